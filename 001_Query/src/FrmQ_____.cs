@@ -1,0 +1,195 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using Common;
+using Parameters;
+using Frame;
+
+namespace Query
+{
+    public partial class FrmQ_采购查询 : FrmBaseFrame
+    {
+        /// <summary>
+        /// 构造函数
+        /// </summary>
+        public FrmQ_采购查询()
+        {
+            InitializeComponent();
+        }
+        /// <summary>
+        /// 窗体加载事件
+        /// </summary>
+        /// <param name="sender">无</param>
+        /// <param name="e">无</param>
+        private void FrmQ_采购查询_Load(object sender, EventArgs e)
+        {
+            cb_票状态.SelectedIndex = 0;
+            cb_明细票状态.SelectedIndex = 0;
+
+            dgv_明细.Columns.Remove("收货员");
+            dgv_全部明细.Columns.Remove("单据状态");
+
+            _IsHave_进价利润查看权 = HasRightOfSpecial(ProjectInfo.ObjLoginYongHu, "采购", "编辑明细单价");//标记是否有查看价格和利润的权限，无权限则隐藏列
+            _ISHave_全仓库查询权 = HasRightOfSpecial(ProjectInfo.ObjLoginYongHu, "采购", "查看所有供");
+            if (_IsHave_进价利润查看权 == false)
+            {
+                dgv_明细.Columns.Remove("利润");
+                dgv_明细.Columns.Remove("进价");
+                dgv_全部明细.Columns.Remove("毛利");
+                dgv_全部明细.Columns.Remove("单价");
+                dgv_票.Columns.Remove("金额");
+            }
+            SetLast_HavaCancelRight(dgvToolButton_采购明细);//最后的权限
+            myInit();
+        }
+
+        /// <summary>
+        /// 初始化
+        /// </summary>
+        private void myInit()
+        {
+            cb_仓库.Text = cb_仓库_明细.Text = "所有";
+            //如果没权限查看所有仓库的时候，就只能查询自己的仓库
+            if (!_ISHave_全仓库查询权 && ProjectInfo.IsLimitWarehouse && ProjectInfo.LoginWarehouseID != 0)
+            {
+                cb_仓库.IsNeedShowSaleWareHouse = cb_仓库_明细.IsNeedShowSaleWareHouse = false;
+                cb_仓库.SelectedItem = cb_仓库_明细.SelectedItem = ProjectInfo.LoginWarehouseID;//登录仓库
+            }
+            string funName = FunctionName.ToString();
+            if (funName != "")//非默认 说明是其他窗体调用的时候
+            {
+                _flowType = (int)CommonFunction.getFlowType(funName);//那么我就获取流程类型 否则就会查询所有类型 
+            }
+            Show_分组查询(_flowType);//显示指定类型的明细
+            dgv_票.RowBorderColorAndFore(false);
+            dgv_明细.RowBorderColorAndFore(false);
+            dgv_全部明细.RowBorderColorAndFore(false);
+
+            dtp_日期_采购单.StartValue = dtp_日期_采购明细.StartValue = Convert.ToDateTime(PubFun.getDateTime().AddMonths(-1).ToString("yyyy-MM-dd") + " 00:00:00");
+            dtp_日期_采购单.EndValue = dtp_日期_采购明细.EndValue = PubFun.getDateTime();
+            RefreshData_Piao();//自定义要放的方法
+            RefreshData_AllMingXi();
+            Query_采购单.InitQuery();
+            Query_采购明细.InitQuery();
+        }
+
+
+        /// <summary>
+        /// 自定义放的方法--刷新发票窗口的数据
+        /// </summary>
+        private void RefreshData_Piao()
+        {
+            DataSet ds = null;//定义接收返回值的数据集对象ds
+            db_Piao_In piao_in = new db_Piao_In();//用于发票查询
+            ds = (DataSet)piao_in.select_发票(getPiaoCond());
+            if (ds == null)
+            {
+                dgv_票.DataSource = null;
+                dgv_明细.DataSource = null;
+                txt_票合计.Text = "";
+            }
+            else
+            {
+                dgv_票.DataSource = ds.Tables[0];
+                txt_票合计.Text = "共" + dgv_票.RowCount.ToString() + "条;";
+                if (dgv_票.Columns.Contains("入库数") && dgv_票.Columns["入库数"].Visible)
+                {
+                    txt_票合计.Text = txt_票合计.Text + " 入库数的合计为:" + dgv_票.GetColumnValue("入库数", "").ToString();//算出合计
+                }
+                if (dgv_票.Columns.Contains("金额") && dgv_票.Columns["金额"].Visible)
+                {
+                    txt_票合计.Text = txt_票合计.Text + " 金额的合计为:[" + dgv_票.GetColumnValue("金额", "").ToString("F2") + "]";
+                }
+                if (dgv_票.Columns.Contains("发票金额") && dgv_票.Columns["发票金额"].Visible)
+                {
+                    txt_票合计.Text = txt_票合计.Text + " 发票金额的合计为:[" + dgv_票.GetColumnValue("发票金额", "").ToString("F2") + "]";
+                }
+                if (dgv_票.Columns.Contains("发票数") && dgv_票.Columns["发票数"].Visible)
+                {
+                    txt_票合计.Text = txt_票合计.Text + " 发票数的合计为:[" + dgv_票.GetColumnValue("发票数", "").ToString("F2") + "] ";
+                }
+                if (dgv_票.Columns.Contains("合计") && dgv_票.Columns["合计"].Visible)
+                {
+                    txt_票合计.Text = txt_票合计.Text + " 合计的合计为:[" + dgv_票.GetColumnValue("合计", "").ToString("F2") + "]";
+                }
+            }
+            string title = "采购查询:" + dtp_日期_采购单.StartValue.ToString("yyyy-MM-dd") + "~" + dtp_日期_采购单.EndValue.ToString("yyyy-MM-dd");
+            dgvToolButton_采购查询.IconName = title;
+            dgvToolButton_采购查询.TipText = txt_票合计.Text;
+        }
+
+        /// <summary>
+        /// 条件--发票查询方法
+        /// </summary>
+        /// <returns></returns>
+        private string getPiaoCond()
+        {
+
+            string cond = "";
+            string[] condArr = new string[5] { " and (t1.RiQi>='", "", "' and t1.RiQi<='", "", "')" };
+            #region 添加条件
+
+            condArr[1] = dtp_日期_采购单.StartValue.ToString("yyyy-MM-dd");//开始时间
+            condArr[3] = dtp_日期_采购单.EndValue.ToString("yyyy-MM-dd");//结束时间
+            cond = string.Concat(condArr);
+            if (chk_供应商.Checked == true && txt_供应商.Text.ToString() != "")
+            {
+                cond += " and t1.Ven_ID=" + _oSupplier_采购单.ProviderID.ToString();
+            }
+            if (txt_拼音码.Text.ToString() != "")
+            {
+                cond += " and t1.PinYinMa like  '%" + txt_拼音码.Text.ToString().Replace("'", "''") + "%'";//
+            }
+            if (cb_仓库.Text.ToString() != "所有")
+            {
+                cond += " and t1.ckId=" + Convert.ToInt32(cb_仓库.SelectedValue);
+            }
+            cond += AddCond();
+            cond += " " + Query_采购单.QueryCondition;
+            if (cb_票状态.SelectedItem != null && cb_票状态.SelectedItem.ToString() != "全部")
+            {
+                cond += " and t1.zhuangtai='" + cb_票状态.SelectedItem.ToString() + "'";
+            }
+            #endregion
+            return cond;
+
+        }
+
+        /// <summary>
+        /// 获取采购明细的条件
+        /// </summary>
+        /// <returns></returns>
+        private string getMingXiCond()
+        {
+            string cond = ""; string[] condArr = new string[5] { " and (t1.RiQi>='", "", "' and t1.RiQi<='", "", "')" };
+            condArr[1] = dtp_日期_采购明细.StartValue.ToString("yyyy-MM-dd");
+            condArr[3] = dtp_日期_采购明细.EndValue.ToString("yyyy-MM-dd");
+            cond = string.Concat(condArr);
+
+            //供应商查询
+            if (cb_供应商_采购明细.Checked == true && txt_供应商_采购明细.Text.ToString() != "")
+            {
+                cond += " and t1.Ven_ID=" + _oSupplier_采购明细.ProviderID.ToString();
+            }
+            if (txt_拼音码明细.Text.ToString() != "")
+            {
+                cond += " and c2.PinYinMa like '%" + txt_拼音码明细.Text.ToString().Replace("'", "''") + "%' ";
+            }
+            if (cb_仓库_明细.Text.ToString() != "所有")
+            {
+                cond += " and t1.ckId=" + Convert.ToInt32(cb_仓库_明细.SelectedValue);
+            }
+            cond += AddCond();
+            cond += " " + Query_采购明细.QueryCondition;
+            if (cb_明细票状态.SelectedItem != null && cb_明细票状态.SelectedItem.ToString() != "全部")
+            {
+                cond += " and t1.zhuangtai='" + cb_明细票状态.SelectedItem.ToString() + "'";
+            }
+            return cond;
+
+        }
+       
+    }
+}

@@ -1,0 +1,167 @@
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Windows.Forms;
+using Frame;
+using LocalData;
+using Parameters;
+using RightManage;
+
+namespace Common
+{
+    public partial class FrmD_InputCustomer : FrmBaseDialog
+    {
+
+        #region 定义变量
+
+        public string _strOperatorType = "";
+        //操作类型 新建 、 修改 、 查看
+        public o_Customer _oCustomer;   //顾客对象. 
+        /// <summary>
+        /// Empty rather than null by default, so string operations on it do not throw when no tree
+        /// node was chosen.
+        /// </summary>
+        public string _CustomerTreeNumber = ""; //获取树形框的父类编号
+        public string _CustomerTreeText = ""; //获取树形框的父类名称
+
+        private string _strObjectName = "";//对象名称
+        private string _str顾客ID = "";//顾客编号
+        /// <summary>
+        /// Starts false, so the right has to be set explicitly before this dialog treats it as
+        /// granted.
+        /// </summary>
+        private bool _IsHave_顾客类型编辑权 = false; //是否具有“新增顾客类型资料”权限
+        /// <summary>
+        /// Starts as an empty list, never null, so it can be iterated or added to before any extra
+        /// information is loaded.
+        /// </summary>
+        private List<o_CustomerAppend> ListCustomerAppend = new List<o_CustomerAppend>();
+        #endregion
+
+        #region 自定义构造函数
+
+        /// <summary>
+        /// Only builds the designer controls; _oCustomer stays null and the string fields stay
+        /// empty until the caller assigns them.
+        /// </summary>
+        public FrmD_InputCustomer()
+        {
+            InitializeComponent();
+        }
+
+        #endregion
+
+        /// <summary>
+        /// Managed resources are released only when disposing is true; on the finalizer path other
+        /// objects may already be gone and must not be touched.
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            // components can be null when the form holds no non-control components, so it is
+            // checked before Dispose is called.
+            if (disposing && components != null)
+            {
+                components.Dispose();
+            }
+            // The base call comes last so the form's handle and child controls are released after
+            // the container. Skipping it would leak them.
+            base.Dispose(disposing);
+        }
+
+        /// <summary>
+        /// Holds only non-control components; child controls are released through the form's
+        /// Controls collection instead.
+        /// </summary>
+        private System.ComponentModel.IContainer components;
+        private System.Windows.Forms.Label lb_顾客名称;
+        private System.Windows.Forms.Label lb_拼音码;
+        private Frame.TextNumBox txt_拼音码;
+        private System.Windows.Forms.Label lb_条码;
+        private Frame.TextNumBox txt_条码;
+        private System.Windows.Forms.Label lb_证件号码;
+        private Frame.TextNumBox txt_证件号码;
+        private System.Windows.Forms.Label lb_顾客类型;
+        private System.Windows.Forms.Label lb_积分;
+        private Frame.TextNumBox txt_积分;
+        private System.Windows.Forms.Label lb_应收额;
+        private Frame.TextNumBox txt_应收额;
+        private System.Windows.Forms.Label lb_开户日期;
+        private System.Windows.Forms.Label lb_联系电话;
+        private Frame.TextNumBox txt_联系电话;
+        private System.Windows.Forms.Label lb_顾客地址;
+        private Frame.TextNumBox txt_顾客地址;
+        private System.Windows.Forms.Label lb_顾客备注;
+        private Frame.TextNumBox txt_顾客备注;
+        private System.Windows.Forms.Label lb_Msg;
+        private System.Windows.Forms.Label lb_所属区域;
+        private Frame.TextNumBox txt_期初应收额;
+        private System.Windows.Forms.Label lb_期初应收额;
+        private MyComboBox cb_顾客类型;
+        private System.Windows.Forms.Label lb_折扣;
+        private Frame.MyControls.LableLine txt_折扣;
+        private System.Windows.Forms.CheckBox chk_是否允许欠款;
+        private System.Windows.Forms.CheckBox chk_已停用;
+        private MyComboBox txt_所属区域;
+        private System.Windows.Forms.Label lb_默认顾客;
+        private System.Windows.Forms.Label label3;
+        private System.Windows.Forms.Label label2;
+        private btn_SmallDoc btn_小资料;
+        private DevComponents.DotNetBar.Controls.DataGridViewX dgv_Main;
+        private DevComponents.DotNetBar.ButtonX btn_删除;
+        private DevComponents.DotNetBar.ButtonX btn_新增;
+        private DevComponents.DotNetBar.ButtonX btn_修改;
+        private System.Windows.Forms.DataGridViewTextBoxColumn 信息ID;
+        private System.Windows.Forms.DataGridViewTextBoxColumn 顾客ID;
+        private System.Windows.Forms.DataGridViewTextBoxColumn 名称;
+        private System.Windows.Forms.DataGridViewTextBoxColumn 信息;
+        private DevComponents.DotNetBar.TabControl tabControl1;
+        private DevComponents.DotNetBar.TabControlPanel tabControlPanel_顾客资料;
+        private DevComponents.DotNetBar.TabItem tabItem_顾客;
+        private DevComponents.DotNetBar.TabControlPanel tabControlPanel_附加信息;
+        private DevComponents.DotNetBar.TabItem tabItem_附加信息;
+        private Frame.TextNumBox txt_预收款;
+        private System.Windows.Forms.Label lb_预收款;
+        private DevComponents.DotNetBar.ButtonX btn_顾客类型;
+        private Frame.MyControls.LableLine txt_分类;
+        private DevComponents.DotNetBar.ButtonX btn_分类;
+        private System.Windows.Forms.Label lb_分类;
+        private System.Windows.Forms.Label label4;
+        private System.Windows.Forms.Label label5;
+        private DevComponents.Editors.DateTimeAdv.DateTimeInput dtp_生日;
+        private DevComponents.DotNetBar.ButtonX btn_生成拼音码;
+        private MyComboBox cb_选定价格;
+        /// <summary>
+        /// The four price options listed in cb_选定价格.
+        /// </summary>
+        private DevComponents.Editors.ComboItem 售价;
+        private DevComponents.Editors.ComboItem 参考售价1;
+        private DevComponents.Editors.ComboItem 参考售价2;
+        private DevComponents.Editors.ComboItem 参考售价3;
+        private Frame.TextNumBox txt_传真;
+        private System.Windows.Forms.Label label1;
+        private Frame.TextNumBox txt_联系电话2;
+        private System.Windows.Forms.Label label10;
+        private Frame.TextNumBox txt_QQ;
+        private System.Windows.Forms.Label label8;
+        private Frame.TextNumBox txt_Email;
+        private System.Windows.Forms.Label label7;
+        private System.Windows.Forms.Label label12;
+        private MyComboBox cb_默认业务员;
+        private System.Windows.Forms.Label label11;
+        private MyComboBox cb_默认付款方式;
+        private Frame.TextNumBox txt_联系人;
+        private System.Windows.Forms.Label label9;
+        private Frame.TextNumBox txt_累计积分;
+        private System.Windows.Forms.Label label13;
+        private Frame.TextNumBox txt_累计消费金额;
+        private System.Windows.Forms.Label label14;
+        private Frame.TextNumBox txt_欠款限额;
+        private System.Windows.Forms.Label label15;
+        private System.Windows.Forms.CheckBox chk_是否积分;
+        private DevComponents.Editors.DateTimeAdv.DateTimeInput dtp_开户日期;
+        private Frame.TextNumBox txt_顾客名称;
+        private System.Windows.Forms.Label label16;
+        private Frame.TextNumBox txt_期初预收额;
+        private System.Windows.Forms.Label label6;
+
+    }
+}

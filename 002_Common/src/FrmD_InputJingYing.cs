@@ -1,0 +1,525 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+using Frame;
+
+using Parameters;
+
+
+namespace Common
+{
+	/// <summary>
+	/// Dialog for adding or editing one business category; the caller sets _strOperatorType,
+	/// _ShouRuZhiChu and, for a modify, _oJingYing before showing it.
+	/// </summary>
+	public class FrmD_InputJingYing : FrmBaseDialog
+	{
+		public string _ShouRuZhiChu="";
+		public string _strOperatorType="";
+        public o_Finance_JingYing _oJingYing;
+
+		private System.ComponentModel.IContainer components;
+
+		private System.Windows.Forms.Label lb_名称;
+		private TextNumBox txt_名称;
+		private System.Windows.Forms.Label lb_备注;
+		private TextNumBox txt_备注;
+		private System.Windows.Forms.Label lb_经营分类ID;
+		private TextNumBox txt_经营分类ID;
+		private System.Windows.Forms.Label lb_收入或支出;
+		private System.Windows.Forms.Label lb_Msg;
+		private MyComboBox cb_收支类型;
+		private DevComponents.Editors.ComboItem item_支出;
+		private DevComponents.Editors.ComboItem item_收入;
+		private System.Windows.Forms.CheckBox chk_经营费用;
+		private System.Windows.Forms.Label lb_提示;
+		private TextNumBox txt_序号;
+		private System.Windows.Forms.Label label1;
+		private System.Windows.Forms.CheckBox chk_停用;
+		private string _strObjectName = (string)FrmMain.R_ComFrameText("自编模块_ErpMis.Entity_Caption");//"Erp.Mis"
+		/// <summary>
+		/// 构造函数
+		/// </summary>
+		public FrmD_InputJingYing()
+		{
+			InitializeComponent();
+		}
+		/// <summary>
+		/// 装载数据
+		/// </summary>
+		/// <param name="sender"></param>
+		/// <param name="e"></param>
+		private void FrmD_InputJingYing_Load(object sender, System.EventArgs e)
+		{
+			cb_收支类型.SelectedIndex = 0;
+			ShowTexts();
+		}
+		/// <summary>
+		/// 确定选取按钮
+		/// </summary>
+		/// <param name="sender"></param>
+		/// <param name="e"></param>
+		private void btn_Ok_Click(object sender, System.EventArgs e)
+		{
+			// The dialog stays open when Save fails, so the user can correct the input.
+			if (this.Save())
+			{
+				this.DialogResult = DialogResult.OK;
+				this.Close();
+			}
+		}
+		/// <summary>
+		/// 载入时的数据
+		/// </summary>
+		private void ShowTexts()
+		{
+			lb_Msg.Text = "";
+			// Without an operator type the panel is disabled, so nothing can be edited or saved.
+			if (_strOperatorType.Trim() == "")
+			{
+				lb_Msg.Text = (string)FrmMain.R_ComFrameText("TiShi_QingLuRuQuanShu");//"请录入完整"
+				this.panel_Main.Enabled = false;
+				return;
+			}
+			this.lb_Caption.Text = _strOperatorType + _strObjectName + (string)FrmMain.R_ComFrameText("MS_XinXi");//"信息"
+
+			// A modify with no loaded record is blocked here, since Save would dereference
+			// _oJingYing.
+			if (_strOperatorType == (string)FrmMain.R_ComFrameText("Operator_Modify") && _oJingYing == null)
+			{
+				this.lb_Msg.Text = (string)FrmMain.R_ComFrameText("TiShi_ZaiCiShiBie");//"查询错误,请重新识别."
+				this.panel_Main.Enabled = false;
+				return;
+			}
+
+			// For new records the box defaults to checked unless the category is income; an
+			// existing record overrides this below.
+			this.chk_经营费用.Checked = (_ShouRuZhiChu == "收入") ? false : true;
+			if (_ShouRuZhiChu == "支出")
+				this.lb_提示.Text = (string)FrmMain.R_ComFrameText("TiShi_QingShuRu");//"请输入";
+			else
+				this.lb_提示.Text = (string)FrmMain.R_ComFrameText("TiShi_BuZhiDao"); //"不知道";
+
+			if (_oJingYing != null)
+			{
+				this.txt_经营分类ID.Text = _oJingYing.经营分类ID.ToString();
+				this.txt_名称.Text = _oJingYing.名称.ToString();
+				this.txt_备注.Text = _oJingYing.备注;
+				this.chk_经营费用.Checked = (_oJingYing.是否统计为费用 == (string)FrmMain.R_ComFrameText("Value_Union__是")) ? true : false;
+				this.chk_停用.Checked = (_oJingYing.已停用 == 1) ? true : false;
+				this.txt_序号.Text = DataType.string_from_obj(_oJingYing.序号);
+			}
+            this.lb_收入或支出.Text = _ShouRuZhiChu;
+			this.cb_收支类型.Text = _ShouRuZhiChu;
+			this.cb_收支类型.Visible = false;
+		}
+		/// <summary>
+		/// 数据入库操作
+		/// </summary>
+		/// <returns></returns>
+		private bool Save()
+		{
+			string strSql = "";
+			string strErrorMsg;
+			try
+			{
+				if(_strOperatorType == (string)FrmMain.R_ComFrameText("Operator_Modify"))
+				{
+					strSql = "label1";
+					// An empty hidden ID box is parsed as int.MinValue rather than throwing, so
+					// the record is still saved with that sentinel ID.
+					_oJingYing.经营分类ID = int.Parse(txt_经营分类ID.Text == "" ? int.MinValue.ToString() : txt_经营分类ID.Text);
+				}
+				else
+				{
+					_oJingYing = new o_Finance_JingYing();
+				}
+				// strSql holds the name of the field being filled, so the catch message can say
+				// which step threw.
+				strSql = "名称:";
+				_oJingYing.名称 = txt_名称.Text;
+				strSql = "备注:";
+				_oJingYing.备注 = txt_备注.Text;
+				strSql = "";
+				// SelectedItem is still the first item from Load, because ShowTexts only sets Text
+				// on a hidden combo; this line throws if nothing is selected.
+				_oJingYing.收入或支出 = cb_收支类型.SelectedItem.ToString();
+				_oJingYing.是否统计为费用 = (chk_经营费用.Checked) ? (string)FrmMain.R_ComFrameText("Value_Union__是") : (string)FrmMain.R_ComFrameText("Value_Union__否");
+				strSql = "暂时停用";
+				_oJingYing.已停用 = (chk_停用.Checked) ? 1 : 0;
+				strSql = "排列序号:";
+				_oJingYing.序号 = DataType.strToInt(this.txt_序号.Text);
+			}
+			catch
+			{
+				MessageBox.Show(strSql + (string)FrmMain.R_ComFrameText("TiShi_Bencunshibai"));//保存数据时出现异常!
+				return false;
+			}
+			// An empty string from the business layer means success; any other text is shown as
+			// the error.
+			strErrorMsg = biz_Finance_JingYing.保存经营分类(_oJingYing);
+			if (strErrorMsg != "")
+			{
+				MessageBox.Show(strErrorMsg);
+				// Errors that mention the name field send focus back to the name box.
+				if (strErrorMsg.Contains("名称:"))
+					txt_名称.Focus();
+				return false;
+			}
+			return true;
+		}		
+		/// <summary>
+		/// Enter的移动
+		/// </summary>
+		private void txt_顾客备注_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
+		{
+			if (e.KeyCode == Keys.Enter)
+			{
+				this.btn_Ok.PerformClick();
+			}
+		}
+		private void txt_名称_Leave(object sender, System.EventArgs e)
+		{
+			// Leaving the name box overwrites any remark already typed with the value derived from
+			// the name.
+			this.txt_备注.Text = My_数据转换.ShuRuMa(this.txt_名称.Text);
+		}
+		/// <summary>
+		/// 此代码用于修改窗口的结构,系统自动生成
+		/// </summary>
+		protected override void Dispose( bool disposing )
+		{
+			if( disposing )
+			{
+				if(components != null)
+				{
+					components.Dispose();
+				}
+			}
+			base.Dispose( disposing );
+		}
+		#region Windows Form Designer generated code
+		/// <summary>
+		/// 设计器支持所需的方法,不要使用代码编辑器修改
+		/// 此方法的内容
+		/// </summary>
+		private void InitializeComponent()
+		{
+			this.lb_名称 = new System.Windows.Forms.Label();
+			this.txt_名称 = new Frame.TextNumBox();
+			this.lb_备注 = new System.Windows.Forms.Label();
+			this.txt_备注 = new Frame.TextNumBox();
+			this.lb_经营分类ID = new System.Windows.Forms.Label();
+			this.txt_经营分类ID = new Frame.TextNumBox();
+			this.lb_收入或支出 = new System.Windows.Forms.Label();
+			this.lb_Msg = new System.Windows.Forms.Label();
+			this.cb_收支类型 = new MyComboBox();
+			this.item_支出 = new DevComponents.Editors.ComboItem();
+			this.item_收入 = new DevComponents.Editors.ComboItem();
+			this.chk_经营费用 = new System.Windows.Forms.CheckBox();
+			this.lb_提示 = new System.Windows.Forms.Label();
+			this.chk_停用 = new System.Windows.Forms.CheckBox();
+			this.txt_序号 = new Frame.TextNumBox();
+			this.label1 = new System.Windows.Forms.Label();
+			this.panel_Bottom.SuspendLayout();
+			this.panel_BottomBtn.SuspendLayout();
+			this.panel_Top.SuspendLayout();
+			this.panel_Close.SuspendLayout();
+			this.panel_Main.SuspendLayout();
+			this.SuspendLayout();
+			// 
+			// btn_Cancel
+			// 
+			this.btn_Cancel.Location = new System.Drawing.Point(152, 9);
+			this.btn_Cancel.Size = new System.Drawing.Size(117, 35);
+			// 
+			// btn_Ok
+			// 
+			this.btn_Ok.DialogResult = System.Windows.Forms.DialogResult.None;
+			this.btn_Ok.Location = new System.Drawing.Point(28, 9);
+			this.btn_Ok.Size = new System.Drawing.Size(117, 35);
+			this.btn_Ok.TabIndex = 0;
+			this.btn_Ok.Click += new System.EventHandler(this.btn_Ok_Click);
+			// 
+			// panel_Bottom
+			// 
+			this.panel_Bottom.Controls.Add(this.lb_Msg);
+			this.panel_Bottom.Size = new System.Drawing.Size(419, 51);
+			this.panel_Bottom.TabIndex = 32;
+			this.panel_Bottom.Controls.SetChildIndex(this.lb_Msg, 0);
+			this.panel_Bottom.Controls.SetChildIndex(this.panel_BottomBtn, 0);
+			// 
+			// panel_BottomBtn
+			// 
+			this.panel_BottomBtn.Location = new System.Drawing.Point(138, 0);
+			this.panel_BottomBtn.Size = new System.Drawing.Size(281, 51);
+			// 
+			// panel_Top
+			// 
+			this.panel_Top.Size = new System.Drawing.Size(419, 40);
+			this.panel_Top.Style.Alignment = System.Drawing.StringAlignment.Center;
+			this.panel_Top.Style.BackColor1.Color = System.Drawing.Color.White;
+			this.panel_Top.Style.BackColor2.Color = System.Drawing.Color.FromArgb(227, 239, 255);
+			this.panel_Top.Style.BorderColor.ColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelBorder;
+			this.panel_Top.Style.ForeColor.ColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelText;
+			this.panel_Top.Style.GradientAngle = 90;
+			// 
+			// panel_Close
+			// 
+			this.panel_Close.Location = new System.Drawing.Point(409, 0);
+			this.panel_Close.Size = new System.Drawing.Size(10, 40);
+			// 
+			// btn_Close
+			// 
+			this.btn_Close.Size = new System.Drawing.Size(2, 26);
+			// 
+			// lb_Caption
+			// 
+			this.lb_Caption.Size = new System.Drawing.Size(419, 40);
+			this.lb_Caption.Text = "";
+			// 
+			// panel_Main
+			// 
+			this.panel_Main.Controls.Add(this.txt_序号);
+			this.panel_Main.Controls.Add(this.label1);
+			this.panel_Main.Controls.Add(this.chk_停用);
+			this.panel_Main.Controls.Add(this.lb_提示);
+			this.panel_Main.Controls.Add(this.chk_经营费用);
+			this.panel_Main.Controls.Add(this.cb_收支类型);
+			this.panel_Main.Controls.Add(this.lb_经营分类ID);
+			this.panel_Main.Controls.Add(this.txt_经营分类ID);
+			this.panel_Main.Controls.Add(this.lb_收入或支出);
+			this.panel_Main.Controls.Add(this.lb_名称);
+			this.panel_Main.Controls.Add(this.txt_名称);
+			this.panel_Main.Controls.Add(this.lb_备注);
+			this.panel_Main.Controls.Add(this.txt_备注);
+			this.panel_Main.Size = new System.Drawing.Size(419, 310);
+			this.panel_Main.Style.Alignment = System.Drawing.StringAlignment.Center;
+			this.panel_Main.Style.BackColor1.ColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelBackground;
+			this.panel_Main.Style.BackColor2.ColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelBackground2;
+			this.panel_Main.Style.BorderColor.ColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelBorder;
+			this.panel_Main.Style.ForeColor.ColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelText;
+			this.panel_Main.Style.GradientAngle = 90;
+			this.panel_Main.TabIndex = 0;
+			this.panel_Main.Controls.SetChildIndex(this.panel_Bottom, 0);
+			this.panel_Main.Controls.SetChildIndex(this.txt_备注, 0);
+			this.panel_Main.Controls.SetChildIndex(this.lb_备注, 0);
+			this.panel_Main.Controls.SetChildIndex(this.txt_名称, 0);
+			this.panel_Main.Controls.SetChildIndex(this.lb_名称, 0);
+			this.panel_Main.Controls.SetChildIndex(this.lb_收入或支出, 0);
+			this.panel_Main.Controls.SetChildIndex(this.txt_经营分类ID, 0);
+			this.panel_Main.Controls.SetChildIndex(this.lb_经营分类ID, 0);
+			this.panel_Main.Controls.SetChildIndex(this.cb_收支类型, 0);
+			this.panel_Main.Controls.SetChildIndex(this.chk_经营费用, 0);
+			this.panel_Main.Controls.SetChildIndex(this.lb_提示, 0);
+			this.panel_Main.Controls.SetChildIndex(this.chk_停用, 0);
+			this.panel_Main.Controls.SetChildIndex(this.label1, 0);
+			this.panel_Main.Controls.SetChildIndex(this.txt_序号, 0);
+			// 
+			// lb_名称
+			// 
+			this.lb_名称.Location = new System.Drawing.Point(14, 37);
+			this.lb_名称.Name = "lb_名称";
+			this.lb_名称.Size = new System.Drawing.Size(94, 20);
+			this.lb_名称.TabIndex = 21;
+			this.lb_名称.Text = "名称:";
+			this.lb_名称.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+			// 
+			// txt_名称
+			// 
+			this.txt_名称.allowDown = true;
+			this.txt_名称.allowEnter = true;
+			this.txt_名称.AllowNegative = true;
+			this.txt_名称.allowUp = true;
+			this.txt_名称.Border.Class = "TextBoxBorder";
+			this.txt_名称.DecimalPlaces = 0;
+			this.txt_名称.FocusHighlightEnabled = true;
+			this.txt_名称.Input_字符输入控制 = Frame.TextNumBox.enum_字符输入控制.文本;
+			this.txt_名称.InputType = Frame.TextNumBox.enumInputType.单类型按键;
+			this.txt_名称.Location = new System.Drawing.Point(112, 36);
+			this.txt_名称.MaxLength = 20;
+			this.txt_名称.Name = "txt_名称";
+			this.txt_名称.Size = new System.Drawing.Size(187, 23);
+			this.txt_名称.TabIndex = 1;
+			// 
+			// lb_备注
+			// 
+			this.lb_备注.Location = new System.Drawing.Point(14, 91);
+			this.lb_备注.Name = "lb_备注";
+			this.lb_备注.Size = new System.Drawing.Size(94, 25);
+			this.lb_备注.TabIndex = 24;
+			this.lb_备注.Text = "备注:";
+			this.lb_备注.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+			// 
+			// txt_备注
+			// 
+			this.txt_备注.allowDown = true;
+			this.txt_备注.allowEnter = true;
+			this.txt_备注.AllowNegative = true;
+			this.txt_备注.allowUp = true;
+			this.txt_备注.Border.Class = "TextBoxBorder";
+			this.txt_备注.DecimalPlaces = 0;
+			this.txt_备注.FocusHighlightEnabled = true;
+			this.txt_备注.Input_字符输入控制 = Frame.TextNumBox.enum_字符输入控制.文本;
+			this.txt_备注.InputType = Frame.TextNumBox.enumInputType.单类型按键;
+			this.txt_备注.Location = new System.Drawing.Point(112, 90);
+			this.txt_备注.MaxLength = 40;
+			this.txt_备注.Name = "txt_备注";
+			this.txt_备注.Size = new System.Drawing.Size(187, 23);
+			this.txt_备注.TabIndex = 2;
+			this.txt_备注.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txt_顾客备注_KeyDown);
+			// 
+			// lb_经营分类ID
+			// 
+			this.lb_经营分类ID.Location = new System.Drawing.Point(454, 9);
+			this.lb_经营分类ID.Name = "lb_经营分类ID";
+			this.lb_经营分类ID.Size = new System.Drawing.Size(94, 21);
+			this.lb_经营分类ID.TabIndex = 41;
+			this.lb_经营分类ID.Text = "label1";
+			this.lb_经营分类ID.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+			this.lb_经营分类ID.Visible = false;
+			// 
+			// txt_经营分类ID
+			// 
+			this.txt_经营分类ID.allowDown = true;
+			this.txt_经营分类ID.allowEnter = true;
+			this.txt_经营分类ID.AllowNegative = true;
+			this.txt_经营分类ID.allowUp = true;
+			this.txt_经营分类ID.Border.Class = "TextBoxBorder";
+			this.txt_经营分类ID.DecimalPlaces = 0;
+			this.txt_经营分类ID.FocusHighlightEnabled = true;
+			this.txt_经营分类ID.Input_字符输入控制 = Frame.TextNumBox.enum_字符输入控制.文本;
+			this.txt_经营分类ID.InputType = Frame.TextNumBox.enumInputType.单类型按键;
+			this.txt_经营分类ID.Location = new System.Drawing.Point(465, 38);
+			this.txt_经营分类ID.Name = "txt_经营分类ID";
+			this.txt_经营分类ID.Size = new System.Drawing.Size(187, 23);
+			this.txt_经营分类ID.TabIndex = 17;
+			this.txt_经营分类ID.Visible = false;
+			// 
+			// lb_收入或支出
+			// 
+			this.lb_收入或支出.Location = new System.Drawing.Point(14, 9);
+			this.lb_收入或支出.Name = "lb_收入或支出";
+			this.lb_收入或支出.Size = new System.Drawing.Size(94, 21);
+			this.lb_收入或支出.TabIndex = 49;
+			this.lb_收入或支出.Text = "";
+			this.lb_收入或支出.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+			// 
+			// lb_Msg
+			// 
+			this.lb_Msg.AutoSize = true;
+			this.lb_Msg.Location = new System.Drawing.Point(14, 19);
+			this.lb_Msg.Name = "lb_Msg";
+			this.lb_Msg.Size = new System.Drawing.Size(49, 14);
+			this.lb_Msg.TabIndex = 6;
+			this.lb_Msg.Text = "lb_Msg";
+			// 
+			// cb_收支类型
+			// 
+			this.cb_收支类型.Add_Space = false;
+			this.cb_收支类型.allowDown = true;
+			this.cb_收支类型.allowEnter = true;
+			this.cb_收支类型.allowUp = true;
+			this.cb_收支类型.ContentType = EnumContentType.none;
+			this.cb_收支类型.DisplayMember = "Text";
+			this.cb_收支类型.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawFixed;
+			this.cb_收支类型.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+			this.cb_收支类型.FormattingEnabled = true;
+			this.cb_收支类型.ItemHeight = 17;
+			this.cb_收支类型.Items.AddRange(new object[] {
+																this.item_支出,
+																this.item_收入});
+			this.cb_收支类型.Location = new System.Drawing.Point(112, 9);
+			this.cb_收支类型.Name = "cb_收支类型";
+			this.cb_收支类型.option = "";
+			this.cb_收支类型.Size = new System.Drawing.Size(187, 23);
+			this.cb_收支类型.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+			this.cb_收支类型.TabIndex = 0;
+			// 
+			// item_支出
+			// 
+			this.item_支出.Text = "支出";
+			// 
+			// item_收入
+			// 
+			this.item_收入.Text = "收入";
+			// 
+			// chk_经营费用
+			// 
+			this.chk_经营费用.AutoSize = true;
+			this.chk_经营费用.Location = new System.Drawing.Point(112, 119);
+			this.chk_经营费用.Name = "chk_经营费用";
+			this.chk_经营费用.Size = new System.Drawing.Size(124, 18);
+			this.chk_经营费用.TabIndex = 50;
+			this.chk_经营费用.Text = "统计为经营费用";
+			this.chk_经营费用.UseVisualStyleBackColor = true;
+			// 
+			// lb_提示
+			// 
+			this.lb_提示.Font = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(134)));
+			this.lb_提示.ForeColor = System.Drawing.SystemColors.ControlDark;
+			this.lb_提示.Location = new System.Drawing.Point(109, 140);
+			this.lb_提示.Name = "lb_提示";
+			this.lb_提示.Size = new System.Drawing.Size(223, 35);
+			this.lb_提示.TabIndex = 51;
+			this.lb_提示.Text = (string)FrmMain.R_ComFrameText("TiShi_QingShuRu");//"请输入";
+			// 
+			// chk_停用
+			// 
+			this.chk_停用.AutoSize = true;
+			this.chk_停用.Location = new System.Drawing.Point(112, 178);
+			this.chk_停用.Name = "chk_停用";
+			this.chk_停用.Size = new System.Drawing.Size(68, 18);
+			this.chk_停用.TabIndex = 52;
+			this.chk_停用.Text = "暂时停用";
+			this.chk_停用.UseVisualStyleBackColor = true;
+			// 
+			// txt_序号
+			// 
+			this.txt_序号.allowDown = true;
+			this.txt_序号.allowEnter = true;
+			this.txt_序号.AllowNegative = true;
+			this.txt_序号.allowUp = true;
+			this.txt_序号.Border.Class = "TextBoxBorder";
+			this.txt_序号.DecimalPlaces = 0;
+			this.txt_序号.FocusHighlightEnabled = true;
+			this.txt_序号.Input_字符输入控制 = Frame.TextNumBox.enum_字符输入控制.文本;
+			this.txt_序号.InputType = Frame.TextNumBox.enumInputType.性别;
+			this.txt_序号.Location = new System.Drawing.Point(112, 64);
+			this.txt_序号.MaxLength = 50;
+			this.txt_序号.Name = "txt_序号";
+			this.txt_序号.Size = new System.Drawing.Size(187, 23);
+			this.txt_序号.TabIndex = 59;
+			// 
+			// label1
+			// 
+			this.label1.Location = new System.Drawing.Point(14, 60);
+			this.label1.Name = "label1";
+			this.label1.Size = new System.Drawing.Size(94, 27);
+			this.label1.TabIndex = 58;
+			this.label1.Text = "排列序号:";
+			this.label1.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+			// 
+			// FrmD_InputJingYing
+			// 
+			this.AutoScaleDimensions = new System.Drawing.SizeF(7F, 14F);
+			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+			this.ClientSize = new System.Drawing.Size(419, 350);
+			this.Font = new System.Drawing.Font("宋体", 10.5F);
+			this.KeyPreview = true;
+			this.Name = "FrmD_InputJingYing";
+			this.Text = "";
+			this.Load += new System.EventHandler(this.FrmD_InputJingYing_Load);
+			this.panel_Bottom.ResumeLayout(false);
+			this.panel_Bottom.PerformLayout();
+			this.panel_BottomBtn.ResumeLayout(false);
+			this.panel_Top.ResumeLayout(false);
+			this.panel_Close.ResumeLayout(false);
+			this.panel_Main.ResumeLayout(false);
+			this.panel_Main.PerformLayout();
+			this.ResumeLayout(false);
+		}
+		#endregion
+	}
+}

@@ -1,0 +1,332 @@
+using System;
+using System.ComponentModel;
+using System.Linq;
+using System.Windows.Forms;
+using Parameters;
+using Frame;
+using Frame.Class;
+
+namespace Common
+{
+    public partial class FrmD_拆分 : Frame.FrmBaseDialog
+    {
+        public o_Goods _oGoods_当前商品;
+        public o_Lib _oLib;
+
+        private o_GoodsBili _oGoodsBili_下级;
+        private o_Goods _oGoods_下级商品;
+
+        private bool _IsHave_进价利润查看权;
+        public o_NowLib nowLib;
+
+        private System.ComponentModel.IContainer components;
+        private MyComboBox cb_选择下级商品;
+        private MyComboBox cb_单位_下级商品;
+        private Frame.TextNumBox txt_售价_下级商品;
+        private Frame.TextNumBox txt_规格_下级商品;
+        private Frame.MyControls.LableLine lb_售价_下级商品;
+        private DevComponents.DotNetBar.Controls.GroupPanel groupPanel_当前商品;
+        private Frame.MyControls.LableLine lb_售价_当前商品;
+        private Frame.MyControls.LableLine lb_单位_当前商品;
+        private Frame.MyControls.LableLine lb_规格_当前商品;
+        private System.Windows.Forms.Label label19;
+        private System.Windows.Forms.Label label18;
+        private System.Windows.Forms.Label label17;
+        private System.Windows.Forms.Label lb_品名_当前商品;
+        private Frame.MyControls.LableLine lb_单位_下级商品;
+        private Frame.MyControls.LableLine lb_规格_下级商品;
+        private System.Windows.Forms.Label label24;
+        private System.Windows.Forms.Label label14;
+        private System.Windows.Forms.Label label23;
+        private System.Windows.Forms.Label label16;
+        private System.Windows.Forms.Label lb_换算说明_下级商品;
+        private System.Windows.Forms.Label label22;
+        private btn_SmallDoc btn_编辑单位_下级商品;
+        private System.Windows.Forms.Label lb_拆分数量;
+        private Frame.TextNumBox txt_拆分数量;
+        private DevComponents.DotNetBar.LabelX lb_箭头标志;
+        private Frame.MyControls.LableLine txt_拆后数量;
+        private System.Windows.Forms.Label lb_拆后数量说明;
+        private DevComponents.DotNetBar.PanelEx panel_商品转换;
+        private Frame.MyControls.LableLine txt_仓库_当前商品;
+        private System.Windows.Forms.Label label1;
+        private Frame.MyControls.LableLine txt_数量_当前商品;
+        private System.Windows.Forms.Label label2;
+        private DevComponents.DotNetBar.Controls.GroupPanel groupPanel_下级商品;
+        private MyComboBox cb_仓库_当前商品;
+        private System.Windows.Forms.Label lb_说明_选择下级商品;
+        private System.Windows.Forms.Label lb_换算说明_下级单位;
+        private Frame.MyControls.LableLine lb_换算比例;
+        private DevComponents.DotNetBar.ButtonX btn_编辑下级商品;
+        private System.Windows.Forms.CheckBox chk_指定批次;
+        private Frame.TextNumBox txt_拆分比例;
+
+        public FrmD_拆分()
+        {
+            InitializeComponent();
+        }
+
+        private void FrmD_拆分数量_Load(object sender, EventArgs e)
+        {
+            if (_oGoods_当前商品 == null)
+            {
+                MessageBox.Show("缺少 品名+规格(1|同品名规格多单位|2) 超前搜索条件");
+                return;
+            }
+
+            // A passed-in stock record turns on the batch option.
+            if (nowLib != null)
+                chk_指定批次.Checked = true;
+
+            // The right check gates viewing purchase price and profit. Its result is stored for
+            // the dialog's use.
+            _IsHave_进价利润查看权 = RightManage.RightCheck.HaveRight(GlobalInfo.CurrentUser, "dc5119318dbb8c9c4bac0f42ec84cb30", "0d64081864e1378e27fc70c99234146f");
+
+            #region 数据显示
+
+            lb_品名_当前商品.Text = _oGoods_当前商品.strGoodsName;
+
+            lb_规格_当前商品.Text = _oGoods_当前商品.strModel;
+
+            lb_单位_当前商品.Text = _oGoods_当前商品.strUnit;
+
+            lb_售价_当前商品.Text = _oGoods_当前商品.decSalePrice.ToString((string)"f3");
+
+            lb_换算说明_下级商品.Text = string.Concat("以您输入的数量\"库存量\"为比较基数,一个库存量相当于", _oGoods_当前商品.strUnit, "个\"规格\"的下级商品,拆分请求的完成转换量请以下级");
+
+            // A locked global warehouse takes precedence over the passed-in warehouse. In both
+            // cases the warehouse can no longer be changed here.
+            if (GlobalInfo.intLibId != 0 && GlobalInfo.IsLockLib)
+            {
+                cb_仓库_当前商品.SelectedValue = (object)GlobalInfo.intLibId;
+                txt_仓库_当前商品.Text = cb_仓库_当前商品.Text;
+                cb_仓库_当前商品.Enabled = false;
+            }
+            else if (_oLib != null)
+            {
+                cb_仓库_当前商品.SelectedValue = (object)_oLib.intLibId;
+                txt_仓库_当前商品.Text = cb_仓库_当前商品.Text;
+                cb_仓库_当前商品.Enabled = false;
+            }
+
+            // The stock total shown below is for the warehouse chosen above. If no warehouse was
+            // set, the selected value converts to 0.
+            int b数据库Goods_Tag_仓库 = Convert.ToInt32(cb_仓库_当前商品.SelectedValue);
+
+            decimal 当前总数 = new db_NowLib().GetCountByGoodsIid_库里当前总数(_oGoods_当前商品.intGoodsId, b数据库Goods_Tag_仓库);
+
+            txt_数量_当前商品.Text = 当前总数.ToString((string)"f3");
+            #endregion
+
+            o_Goods[] goods = (o_Goods[])biz_Goods.GetSameName(_oGoods_当前商品.strGoodsName, _oGoods_当前商品.intGoodsId);
+
+            cb_选择下级商品.DataSource = goods;
+            cb_选择下级商品.DisplayMember = "strUnit";
+            cb_选择下级商品.ValueMember = "intGoodsId";
+
+            // Selecting the last entry raises SelectedIndexChanged, which runs refresh_下级商品信息
+            // before any saved ratio is applied.
+            cb_选择下级商品.SelectedIndex = cb_选择下级商品.Items.Count - 1;
+
+            if (cb_单位_下级商品.Items.Count > 0)
+                cb_单位_下级商品.SelectedIndex = cb_单位_下级商品.Items.Count - 1;
+
+            // A saved ratio is looked up under the key prefix plus the current product id. When
+            // one exists, it overrides the default selection and locks the ratio and sub-product
+            // fields until the edit button is pressed.
+            _oGoodsBili_下级 = (o_GoodsBili)biz_GoodsBili.GetByKey(string.Concat("商品编号-物料清单", _oGoods_当前商品.intGoodsId.ToString()));
+
+            if (_oGoodsBili_下级 != null)
+            {
+                txt_拆分比例.Text = _oGoodsBili_下级.decBili.ToString((string)"f3");
+
+                // Setting SelectedValue fires SelectedIndexChanged again, so the sub-product
+                // details reflect the saved child rather than the last list entry.
+                cb_选择下级商品.SelectedValue = (object)_oGoodsBili_下级.intSonGoodsId;
+
+                txt_拆分比例.Enabled = cb_选择下级商品.Enabled = lb_说明_选择下级商品.Enabled = false;
+
+                btn_编辑下级商品.Enabled = true;
+            }
+
+            // This runs explicitly so the editable state of the new-product fields is set even
+            // when neither selection above changed the index.
+            refresh_下级商品信息();
+        }
+
+        private void btn_编辑下级商品_Click(object sender, EventArgs e)
+        {
+            txt_拆分比例.Enabled = cb_选择下级商品.Enabled = lb_说明_选择下级商品.Enabled = true;
+
+            btn_编辑下级商品.Enabled = false;
+        }
+
+        private void FrmD_拆分_Shown(object sender, EventArgs e)
+        {
+            txt_拆分数量.Focus();
+        }
+
+        void refresh_下级商品信息()
+        {
+            // A selected value of 0 means no existing sub-product is chosen. In that case unit,
+            // model, price and the unit editor are unlocked so a new sub-product can be defined,
+            // and the labels keep their previous text.
+            bool 可编辑 = Convert.ToInt32(cb_选择下级商品.SelectedValue) == 0;
+
+            if (!可编辑)
+            {
+                int goodsid = Convert.ToInt32(cb_选择下级商品.SelectedValue);
+
+                _oGoods_下级商品 = (o_Goods)biz_Goods.GetById(goodsid.ToString());
+
+                if (_oGoods_下级商品 != null)
+                {
+                    #region   规格
+
+                    lb_规格_下级商品.Text = _oGoods_下级商品.strModel;
+
+                    lb_单位_下级商品.Text = lb_换算说明_下级单位.Text = _oGoods_下级商品.strUnit;
+
+                    lb_售价_下级商品.Text = _oGoods_下级商品.decSalePrice.ToString((string)"f3");
+                    #endregion
+
+                    // This writes back the id that was just read, so the combo stays on the loaded
+                    // product. The selection change handler may re-enter this method.
+                    cb_选择下级商品.SelectedValue = (object)_oGoods_下级商品.intGoodsId;
+
+                    cb_单位_下级商品.Text = _oGoods_下级商品.strUnit;
+                }
+            }
+
+            cb_单位_下级商品.Enabled = txt_规格_下级商品.Enabled = txt_售价_下级商品.Enabled = btn_编辑单位_下级商品.Enabled = 可编辑;
+        }
+
+        private void cb_选择下级商品_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            refresh_下级商品信息();
+        }
+
+        private void txt_拆分数量_TextChanged(object sender, EventArgs e)
+        {
+            Do_计算拆后数量();
+        }
+
+        private void txt_拆分比例_TextChanged(object sender, EventArgs e)
+        {
+            // The ratio label mirrors the typed text exactly and is not reformatted.
+            lb_换算比例.Text = txt_拆分比例.Text;
+
+            Do_计算拆后数量();
+        }
+
+        private void Do_计算拆后数量()
+        {
+            // The result is cleared first, so an empty or zero ratio leaves the field blank
+            // instead of showing a stale value.
+            txt_拆后数量.Text = "";
+
+            if (txt_拆分比例.Text.Trim() == "")
+            {
+                return;
+            }
+
+            decimal 拆分比例 = Convert.ToDecimal(txt_拆分比例.Text);
+
+            if (拆分比例 == 0)
+            {
+                return;
+            }
+
+            decimal 库存比 = Convert.ToDecimal(txt_拆分数量.Text.Trim());
+
+            // The result is the quantity times the ratio, e.g. 3 units at ratio 12.000 shows
+            // 36.000. Both inputs are decimal, so no rounding happens before the f3 format.
+            decimal e = 库存比 * 拆分比例;
+
+            txt_拆后数量.Text = e.ToString((string)"f3");
+        }
+
+        private string save_拆分比例()
+        {
+            // The selected id is 0 when the user is defining a new sub-product. Only the shown
+            // null result leads to creating one.
+            int j = Convert.ToInt32(cb_选择下级商品.SelectedValue);
+
+            o_Goods obj_dt = (o_Goods)biz_Goods.GetById(j.ToString());
+
+            if (obj_dt == null)
+            {
+                obj_dt = new o_Goods();
+
+                // The new sub-product inherits the parent's name, type, place and pinyin. Only its
+                // unit, model and sale price come from the dialog.
+                obj_dt.strGoodsName = _oGoods_当前商品.strGoodsName;
+
+                obj_dt.strUnit = cb_单位_下级商品.Text;
+
+                obj_dt.strModel = txt_规格_下级商品.Text;
+
+                obj_dt.decSalePrice = Convert.ToDecimal(txt_售价_下级商品.Text);
+
+                obj_dt.intGoodsTypeId = _oGoods_当前商品.intGoodsTypeId;
+
+                obj_dt.strPlace = _oGoods_当前商品.strPlace;
+
+                string 拼音 = PinYinHelper.GetPinYin(_oGoods_当前商品.strGoodsName);
+
+                obj_dt.strPinYin = 拼音.ToUpper();
+
+                int r拆分比例表 = 0;
+
+                // On success, Add returns the new id through the ref argument. That id becomes the
+                // child id of the ratio record below.
+                if (Parameters.biz_Goods.Add(obj_dt, ref r拆分比例表))
+                {
+                    obj_dt.intGoodsId = r拆分比例表;
+                }
+                else
+                {
+                    return (string)"添加拆分比例成功";
+                }
+            }
+
+            // Every existing ratio record for this parent is checked before a new one is added,
+            // and any record that fails the check stops the save with a message.
+            var goodsbili = (os_GoodsBili)biz_GoodsBili.GetAllByKey(string.Concat("商品编号-物料清单", _oGoods_当前商品.intGoodsId.ToString()));
+
+            if (goodsbili != null)
+            {
+                o_GoodsBili[] bilis = goodsbili.objs;
+
+                for (int i = 0; i < bilis.Length; i++)
+                {
+                    o_GoodsBili bili = bilis[i];
+
+                    if (bili.intBili.ToString() != bili.intSonGoodsId.ToString())
+                    {
+                        return "目前拆分数量会存在小数，请手动修改拆分比例！！！";
+                    }
+                }
+            }
+
+            o_GoodsBili dt_Goodsb = new o_GoodsBili();
+
+            dt_Goodsb.intMotherGoodsId = _oGoods_当前商品.intGoodsId;
+
+            dt_Goodsb.intSonGoodsId = obj_dt.intGoodsId;
+
+            dt_Goodsb.decBili = Convert.ToDecimal(txt_拆分比例.Text);
+
+            // An empty string means success. Any other return value is a message for the caller to
+            // show.
+            if (biz_GoodsBili.Add(dt_Goodsb))
+            {
+                return "";
+            }
+            else
+            {
+                return "添加母子级失败!!!";
+            }
+        }
+    }
+}

@@ -1,0 +1,8 @@
+using Frame;
+
+namespace Finance
+{
+    public partial class FrmD_CustomerPay : FrmBaseDialog
+    {
+    }
+}

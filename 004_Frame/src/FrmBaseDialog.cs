@@ -1,0 +1,6 @@
+namespace Frame
+{
+    public partial class FrmBaseDialog : FrmBaseFrame
+    {
+    }
+}

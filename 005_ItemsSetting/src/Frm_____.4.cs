@@ -1,0 +1,216 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using Frame;
+using Parameters;
+using DevComponents.DotNetBar;
+using DevComponents.DotNetBar.Controls;
+using System.Data;
+using Common;
+
+namespace ItemsSetting
+{
+    public partial class Frm_提成设置 : FrmBaseFrame
+    {
+
+        public Frm_提成设置()
+        {
+            InitializeComponent();
+        }
+
+        private void Frm_提成设置_Load(object sender, EventArgs e)
+        {
+            #region dgv设置
+            // Typed columns make edited cells parse and sort as numbers, not text.
+            dgv_Main.Columns["GoodsID"].ValueType = typeof(int);
+            dgv_Main.Columns["Code_D"].ValueType = typeof(string);
+            dgv_Main.Columns["NAME"].ValueType = typeof(string);
+            dgv_Main.Columns["BARCODE"].ValueType = typeof(string);
+            dgv_Main.Columns["拼音码"].ValueType = typeof(string);
+            dgv_Main.Columns["售价"].ValueType = typeof(decimal);
+            dgv_Main.Columns["设置值"].ValueType = typeof(decimal);
+            dgv_Main.Columns["提成"].ValueType = typeof(decimal);
+            dgv_Main.Columns["启用设置"].ValueType = typeof(string);
+            dgv_Main.Columns["UseSet"].ValueType = typeof(string);
+            setDgvFormat(this.dgv_Main, false);
+            setDgvFormat(dgv_业务员, false);
+            #endregion
+
+            #region GoodsType
+            GoodsTypeTree.Init();
+            #endregion
+            btn_查询.Init();
+
+            #region 绑定数据
+            this.refresh_Dgv();
+            #endregion
+
+            btn_查询业务员.PerformClick();
+            setDgv_是否允许排序(false);
+        }
+
+
+        private void refresh_Dgv()
+        {
+            // Unsaved edits would be lost when the grid is cleared. OK saves them first, and
+            // Cancel drops the flag so the edits are discarded.
+            if (bl_是否修改)
+            {
+                if (MessageBox.Show("数据已修改，是否保存？", "提示", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)
+                {
+                    btn_保存.PerformClick();
+                }
+                else
+                {
+                    bl_是否修改 = false;
+                }
+            }
+
+            // An always-true start lets every optional filter below be appended with a plain " AND
+            // ...".
+            string cmdText = " 1=1";
+
+            // Detached while the grid is refilled so loading values does not fire the change
+            // handler; it is reattached once loading is done.
+            dgv_Main.CellValueChanged -= new DataGridViewCellEventHandler(dgv_Main_CellValueChanged);
+
+            if (GoodsTypeTree.SelectedNode != null && GoodsTypeTree.SelectedNode.Level != 0 && GoodsTypeTree.SelectedNode.Tag != null)
+            {
+                o_GoodsType goodsType = (o_GoodsType)GoodsTypeTree.SelectedNode.Tag;
+                // Only a real category filters by code prefix. The root level or an ID of 0 or
+                // less leaves all categories in.
+                if (goodsType.ID > 0)
+                    cmdText += " AND GoodsClass LIKE '" + goodsType.Code + "%'";
+            }
+
+            if (this.txt_品名.Text.Trim() != "")
+                cmdText += " AND NAME LIKE '%" + this.txt_品名.Text.Trim().Replace("'", "''") + "%'";
+
+            if (this.txt_拼音码.Text.Trim() != "")
+                cmdText += " AND 拼音码 LIKE '%" + this.txt_拼音码.Text.Trim().Replace("'", "''") + "%'";
+
+            if (this.txt_条码.Text.Trim() != "")
+                cmdText += " AND BARCODE LIKE '%" + this.txt_条码.Text.Trim().Replace("'", "''") + "%'";
+
+            cmdText += " AND " + btn_查询.ToCondition();
+
+            if (chk_仅显示设置商品.Checked)
+            {
+                // A null setting counts as 0, so only items with a non-zero value remain.
+                cmdText += " AND ISNULL(设置值,0)<>0";
+            }
+
+            DataSet db = new db_TiCheng_Setting().getdb_TiCheng_Setting(cmdText);
+
+            this.dgv_Main.Rows.Clear();
+
+            int i = 0;
+
+            #region 绑定数据
+
+            if (db != null)
+            {
+                for (i = 0; i < db.Tables[0].Rows.Count; i++)
+                {
+                    this.dgv_Main.Rows.Add();
+                    DataGridViewRow row = this.dgv_Main.Rows[dgv_Main.RowCount - 1];
+                    DataRow dr = db.Tables[0].Rows[i];
+                    row.Cells["GoodsID"].Value = dr["GoodsID"];
+                    row.Cells["SPECIFICATIONS"].Value = dr["SPECIFICATIONS"];
+                    row.Cells["Code_D"].Value = dr["Code_D"];
+                    row.Cells["NAME"].Value = dr["NAME"];
+                    row.Cells["BARCODE"].Value = dr["BARCODE"];
+                    row.Cells["售价"].Value = dr["零售价"];
+                    row.Cells["设置值"].Value = dr["设置值"];
+                    row.Cells["提成"].Value = dr["提成"];
+                    row.Cells["拼音码"].Value = dr["拼音码"];
+                    row.Cells["启用设置"].Value = dr["启用设置"];
+                    // A "0" here means the row is unchanged. Save skips every row whose UseSet is
+                    // "0", so rows fresh from a reload are never written back.
+                    row.Cells["UseSet"].Value = "0";
+                }
+                this.txt_合计.Text = "共" + this.dgv_Main.Rows.Count + "项";
+            }
+            else
+            {
+                this.txt_合计.Text = "";
+            }
+
+            #endregion
+
+            dgv_Main.ClearSelection();
+            dgv_Main.CellValueChanged += new DataGridViewCellEventHandler(dgv_Main_CellValueChanged);
+        }
+
+
+        private void btn_保存_Click(object sender, EventArgs e)
+        {
+            // An empty grid returns at once, and no message is shown.
+            if (dgv_Main.Rows.Count < 1)
+            {
+                return;
+            }
+
+            string goodsID = "";
+
+            o_TiCheng_Setting o = null;
+
+            string sqlstr = "";
+
+            foreach (DataGridViewRow row in this.dgv_Main.Rows)
+            {
+                if (row.Cells["UseSet"].Value.ToString() == "0")
+                    continue;
+                // Inside save this flag means "at least one row was processed", and it picks the
+                // result message below. It is always cleared at the end, so a failed row is not
+                // prompted for again on reload.
+                bl_是否修改 = true;
+                goodsID = row.Cells["GoodsID"].Value.ToString();
+                // An existing setting is updated by GoodsID; otherwise a new record is added.
+                // Failures are collected per product code rather than stopping the loop.
+                o = o_TiCheng_Setting.GetModel(goodsID);
+
+                if (o == null)
+                {
+                    o = new o_TiCheng_Setting();
+                    o.GoodsID = Convert.ToInt32(goodsID);
+                    o.提成 = Convert.ToDecimal(row.Cells["提成"].Value);
+                    o.启用设置 = Convert.ToBoolean(row.Cells["启用设置"].Value);
+                    o.设置值 = Convert.ToDecimal(row.Cells["设置值"].Value);
+                    if (!o.Add())
+                        sqlstr += "新增失败：" + row.Cells["Code_D"].Value.ToString() + "\r\n";
+                }
+                else
+                {
+                    o.提成 = Convert.ToDecimal(row.Cells["提成"].Value);
+                    o.启用设置 = Convert.ToBoolean(row.Cells["启用设置"].Value);
+                    o.设置值 = Convert.ToDecimal(row.Cells["设置值"].Value);
+                    if (!o.Update("GoodsID"))
+                        sqlstr += "修改失败：" + row.Cells["Code_D"].Value.ToString() + "\r\n";
+                }
+                // Reset after each attempt, whether it failed or not, so the next save does not
+                // send the same row again.
+                row.Cells["UseSet"].Value = "0";
+            }
+
+            if (bl_是否修改)
+            {
+                if (sqlstr != "")
+                    MessageBoxEx.Show(sqlstr);
+                else
+                    MessageBox.Show("保存成功");
+            }
+            else
+            {
+                MessageBox.Show("没有需要保存的数据");
+            }
+            bl_是否修改 = false;
+        }
+
+
+        private void btn_查询_MagicQuery查询事件()
+        {
+            refresh_Dgv();
+        }
+    }
+}

@@ -1,0 +1,569 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using Frame;
+using Parameters;
+using Common;
+namespace Stock
+{
+    public class FrmI_NewPanDian : FrmBaseDialog
+    {
+        #region 变量
+        public string _sWindowType;
+        public o_Lib _oLib;
+        public o_PanDianPi _oPanDianPi ;
+        public o_PanDian _oPanDian;
+        public string _sSQL;
+        private System.ComponentModel.IContainer components;
+        private DevComponents.DotNetBar.ButtonX btn_设定商品;
+        private DevComponents.DotNetBar.Controls.TextBoxX txt_本批名称;
+        private Frame.MyControls.LableLine lb_仓库;
+        private System.Windows.Forms.Label label1;
+        private DevComponents.DotNetBar.Controls.TextBoxX txt_盘点人员;
+        private DevComponents.DotNetBar.Controls.TextBoxX txt_商品条件;
+        private System.Windows.Forms.Label label6;
+        private System.Windows.Forms.Label label5;
+        private System.Windows.Forms.Label label4;
+        private System.Windows.Forms.Label label3;
+        private System.Windows.Forms.Label label2;
+        private DevComponents.Editors.DateTimeAdv.DateTimeInput dti_开始时间;
+        private Common.MyComboBox txt_备注;
+        private Common.btn_SmallDoc btn_小资料;
+        #endregion
+        #region 窗体
+        public FrmI_NewPanDian()
+        {
+            InitializeComponent();
+            _sWindowType = "新增";
+            _sSQL = "";
+        }
+        private void FrmI_NewPanDian_Load(object sender, EventArgs e)
+        {
+            // The caption is built from the window mode, so the mode must be set before the form
+            // loads.
+            lb_Caption.Text = this._sWindowType + "盘点批";
+            this.Text = lb_Caption.Text;
+
+            // Set before InitContent so that a loaded record's start time overrides today's date.
+            dti_开始时间.Value = Biz_Common.CurrentDate();
+
+            InitContent();
+
+            txt_本批名称.Select();
+        }
+        #endregion
+        #region 初始化窗体内容
+        private void InitContent()
+        {
+            if (this._oLib != null)
+            {
+                lb_仓库.Text = _oLib.仓库名称;
+            }
+            // Semicolon-separated preset entries for the remarks combo box; the text itself starts
+            // empty.
+            txt_备注.option = "东江七一保健品；临期，近效期，过期；食； 药；保 食字； 食  健字";
+            txt_备注.Text = "";
+            // Only "查看" with a record loads the stored values; the chooser button is then disabled
+            // so the condition cannot be changed.
+            if (this._sWindowType == "查看" && _oPanDianPi != null)
+            {
+                dti_开始时间.Value = _oPanDianPi.开始时间;
+                txt_本批名称.Text = _oPanDianPi.批名称;
+                txt_盘点人员.Text = _oPanDianPi.盘点人员;
+                txt_商品条件.Text = _oPanDianPi.商品条件;
+                txt_备注.Text = _oPanDianPi.备注;
+                btn_设定商品.Enabled = false;
+            }
+        }
+        #endregion
+        #region 检查录入的信息
+        /// <summary>
+        /// 按照输入的信息，检查是否正确
+        /// </summary>
+        private string CheckInput()
+        {
+            // Checks run in field order and stop at the first empty field, which receives focus;
+            // an empty return string means all fields are filled.
+            String sMsg = "";
+            if (this.txt_本批名称.Text.Trim() == "")
+            {
+                this.txt_本批名称.Focus();
+                sMsg = "请输入本批名称";
+            }
+            else if (this.txt_盘点人员.Text.Trim() == "")
+            {
+                this.txt_盘点人员.Focus();
+                sMsg = "请输入盘点人员";
+            }
+            else if (this.txt_商品条件.Text.Trim() == "")
+            {
+                // The condition box is read-only and filled only by the sub-dialog, so focus goes
+                // to the button that opens it.
+                this.btn_设定商品.Focus();
+                sMsg = "请输入商品条件";
+            }
+            return sMsg;
+        }
+        #endregion
+        #region 保存
+        private void btn_Ok_Click(object sender, EventArgs e)
+        {
+            String sMsg = CheckInput();
+            if (sMsg != "")
+            {
+                MessageBox.Show(sMsg, "提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                return;
+            }
+            if (this._sWindowType == "新增")
+            {
+                // In "新增" mode a fresh record is created and its progress starts at 1; in any
+                // other mode the caller's record is updated in place, so it must have been set
+                // beforehand.
+                _oPanDianPi = new o_PanDianPi();
+                this._oPanDianPi.盘点进度 = 1;
+            }
+            // _oLib and _oPanDian must be set by the caller before OK; unlike InitContent, these
+            // lines do not check for null.
+            this._oPanDianPi.仓库ID = this._oLib.仓库ID;
+            this._oPanDianPi.开始时间 = this.dti_开始时间.Value;
+            this._oPanDianPi.盘点ID = this._oPanDian.盘点ID;
+            this._oPanDianPi.批名称 = this.txt_本批名称.Text;
+            this._oPanDianPi.盘点人员 = this.txt_盘点人员.Text;
+            this._oPanDianPi.商品条件 = this.txt_商品条件.Text;
+            this._oPanDianPi.备注 = this.txt_备注.Text;
+            // Setting DialogResult closes the modal dialog; btn_Ok's own DialogResult is None, so
+            // the dialog stays open when CheckInput fails.
+            this.DialogResult = DialogResult.OK;
+        }
+        #endregion
+        #region 商品条件设定
+        private void btn_设定商品_Click(object sender, EventArgs e)
+        {
+            FrmD_ChooseGoodsCond f;
+            f = new FrmD_ChooseGoodsCond();
+            f._sLibID = this._oLib.仓库ID.ToString();
+            f._sPanDianID = this._oPanDian.盘点ID.ToString();
+            // Cancel leaves the condition text and _sSQL unchanged, so an earlier choice survives.
+            if (f.ShowDialog() == DialogResult.Cancel)
+            {
+                return;
+            }
+            this.txt_商品条件.Text = f._sCond;
+            // _sSQL is kept alongside the displayed condition for the caller to read; it stays
+            // empty if the sub-dialog is never confirmed.
+            this._sSQL = f._sSQL;
+            this.txt_备注.Focus();
+
+        }
+        #endregion
+        #region 回车焦点转移
+        /// <summary>
+        /// 按ESC退出
+        /// </summary>
+        private void FrmI_NewPanDian_KeyDown(object sender, KeyEventArgs e)
+        {
+            // KeyPreview is on, so Escape cancels from any field.
+            if (e.KeyCode == Keys.Escape)
+            {
+                this.DialogResult = DialogResult.Cancel;
+            }
+        }
+        private void dti_开始时间_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.Return || e.KeyCode == Keys.Down)
+            {
+                this.txt_本批名称.Focus();
+            }
+        }
+
+        private void txt_本批名称_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.Up)
+            {
+                this.dti_开始时间.Focus();
+            }
+            else if (e.KeyCode == Keys.Return)
+            {
+                this.txt_盘点人员.Focus();
+            }
+            else if (e.KeyCode == Keys.Down)
+            {
+                this.txt_盘点人员.Focus();
+            }
+        }
+
+        private void txt_盘点人员_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.Up)
+            {
+                this.txt_本批名称.Focus();
+            }
+            else if (e.KeyCode == Keys.Return)
+            {
+                this.txt_商品条件.Focus();
+            }
+            else if (e.KeyCode == Keys.Down)
+            {
+                this.txt_商品条件.Focus();
+            }
+        }
+
+        private void txt_商品条件_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.Up)
+            {
+                this.txt_盘点人员.Focus();
+            }
+            else if (e.KeyCode == Keys.Return)
+            {
+                // Enter on the read-only condition box opens the chooser instead of moving on.
+                this.btn_设定商品.PerformClick();
+            }
+            else if (e.KeyCode == Keys.Down)
+            {
+                this.txt_备注.Focus();
+            }
+        }
+
+        private void txt_备注_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.Up)
+            {
+                this.txt_商品条件.Focus();
+            }
+            else if (e.KeyCode == Keys.Return)
+            {
+                // Enter in remarks submits through the same path as clicking OK, validation
+                // included.
+                this.btn_Ok.PerformClick();
+            }
+        }
+        #endregion
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && components != null)
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+        #region InitializeComponent
+		private void InitializeComponent()
+		{
+			this.components = new System.ComponentModel.Container();
+			this.label1 = new System.Windows.Forms.Label();
+			this.label2 = new System.Windows.Forms.Label();
+			this.lb_仓库 = new Frame.MyControls.LableLine(this.components);
+			this.txt_本批名称 = new DevComponents.DotNetBar.Controls.TextBoxX();
+			this.label3 = new System.Windows.Forms.Label();
+			this.txt_盘点人员 = new DevComponents.DotNetBar.Controls.TextBoxX();
+			this.label4 = new System.Windows.Forms.Label();
+			this.txt_商品条件 = new DevComponents.DotNetBar.Controls.TextBoxX();
+			this.label5 = new System.Windows.Forms.Label();
+			this.label6 = new System.Windows.Forms.Label();
+			this.btn_设定商品 = new DevComponents.DotNetBar.ButtonX();
+			this.dti_开始时间 = new DevComponents.Editors.DateTimeAdv.DateTimeInput();
+			this.txt_备注 = new Common.MyComboBox();
+			this.btn_小资料 = new Common.btn_SmallDoc();
+			this.panel_Bottom.SuspendLayout();
+			this.panel_BottomBtn.SuspendLayout();
+			this.panel_Top.SuspendLayout();
+			this.panel_Close.SuspendLayout();
+			this.panel_Main.SuspendLayout();
+			((System.ComponentModel.ISupportInitialize)(this.dti_开始时间)).BeginInit();
+			this.SuspendLayout();
+            // 
+            // btn_Ok
+            // 
+            this.btn_Ok.DialogResult = System.Windows.Forms.DialogResult.None;
+            this.btn_Ok.Click += new System.EventHandler(this.btn_Ok_Click);
+            // 
+            // panel_Bottom
+            // 
+            this.panel_Bottom.Location = new System.Drawing.Point(0, 158);
+            this.panel_Bottom.Size = new System.Drawing.Size(471, 44);
+            // 
+            // panel_BottomBtn
+            // 
+            this.panel_BottomBtn.Location = new System.Drawing.Point(230, 0);
+            // 
+            // panel_Top
+            // 
+            this.panel_Top.Size = new System.Drawing.Size(471, 40);
+            this.panel_Top.Style.Alignment = System.Drawing.StringAlignment.Center;
+            this.panel_Top.Style.BackColor1.Color = System.Drawing.Color.White;
+            this.panel_Top.Style.BackColor2.Color = System.Drawing.Color.FromArgb(227, 239, 255);
+            this.panel_Top.Style.BorderColor.ColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelBorder;
+            this.panel_Top.Style.ForeColor.ColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelText;
+            this.panel_Top.Style.GradientAngle = 90;
+            // 
+            // panel_Close
+            // 
+            this.panel_Close.Location = new System.Drawing.Point(374, 0);
+            // 
+            // lb_Caption
+            // 
+            this.lb_Caption.Size = new System.Drawing.Size(471, 40);
+            this.lb_Caption.Text = "FrmI_NewPanDian";
+            // 
+            // panel_Main
+            // 
+            this.panel_Main.Controls.Add(this.btn_小资料);
+            this.panel_Main.Controls.Add(this.txt_备注);
+            this.panel_Main.Controls.Add(this.dti_开始时间);
+            this.panel_Main.Controls.Add(this.txt_本批名称);
+            this.panel_Main.Controls.Add(this.lb_仓库);
+            this.panel_Main.Controls.Add(this.label1);
+            this.panel_Main.Controls.Add(this.label6);
+            this.panel_Main.Controls.Add(this.txt_盘点人员);
+            this.panel_Main.Controls.Add(this.btn_设定商品);
+            this.panel_Main.Controls.Add(this.label2);
+            this.panel_Main.Controls.Add(this.txt_商品条件);
+            this.panel_Main.Controls.Add(this.label3);
+            this.panel_Main.Controls.Add(this.label4);
+            this.panel_Main.Controls.Add(this.label5);
+            this.panel_Main.Size = new System.Drawing.Size(471, 202);
+            this.panel_Main.Style.Alignment = System.Drawing.StringAlignment.Center;
+            this.panel_Main.Style.BackColor1.ColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelBackground;
+            this.panel_Main.Style.BackColor2.ColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelBackground2;
+            this.panel_Main.Style.BorderColor.ColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelBorder;
+            this.panel_Main.Style.ForeColor.ColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelText;
+            this.panel_Main.Style.GradientAngle = 90;
+            this.panel_Main.Controls.SetChildIndex(this.label5, 0);
+            this.panel_Main.Controls.SetChildIndex(this.label4, 0);
+            this.panel_Main.Controls.SetChildIndex(this.label3, 0);
+            this.panel_Main.Controls.SetChildIndex(this.txt_商品条件, 0);
+            this.panel_Main.Controls.SetChildIndex(this.label2, 0);
+            this.panel_Main.Controls.SetChildIndex(this.btn_设定商品, 0);
+            this.panel_Main.Controls.SetChildIndex(this.txt_盘点人员, 0);
+            this.panel_Main.Controls.SetChildIndex(this.label6, 0);
+            this.panel_Main.Controls.SetChildIndex(this.label1, 0);
+            this.panel_Main.Controls.SetChildIndex(this.lb_仓库, 0);
+            this.panel_Main.Controls.SetChildIndex(this.txt_本批名称, 0);
+            this.panel_Main.Controls.SetChildIndex(this.dti_开始时间, 0);
+            this.panel_Main.Controls.SetChildIndex(this.panel_Bottom, 0);
+            this.panel_Main.Controls.SetChildIndex(this.txt_备注, 0);
+            this.panel_Main.Controls.SetChildIndex(this.btn_小资料, 0);
+            // 
+            // label1
+            // 
+            this.label1.AutoSize = true;
+            this.label1.Location = new System.Drawing.Point(22, 13);
+            this.label1.Name = "label1";
+            this.label1.Size = new System.Drawing.Size(63, 14);
+            this.label1.TabIndex = 6;
+            this.label1.Text = "仓    库：";
+            // 
+            // label2
+            // 
+            this.label2.AutoSize = true;
+            this.label2.Location = new System.Drawing.Point(22, 42);
+            this.label2.Name = "label2";
+            this.label2.Size = new System.Drawing.Size(63, 14);
+            this.label2.TabIndex = 6;
+            this.label2.Text = "本批名称：";
+            // 
+            // lb_仓库
+            // 
+            // 
+            // 
+            // 
+            this.lb_仓库.BackgroundStyle.BorderBottom = DevComponents.DotNetBar.eStyleBorderType.Solid;
+            this.lb_仓库.BackgroundStyle.BorderBottomColor = System.Drawing.Color.FromArgb(0, 0, 0);
+            this.lb_仓库.BackgroundStyle.BorderBottomWidth = 1;
+            this.lb_仓库.BackgroundStyle.Class = "";
+            this.lb_仓库.LineColor = System.Drawing.Color.FromArgb(0, 0, 0);
+            this.lb_仓库.Location = new System.Drawing.Point(91, 13);
+            this.lb_仓库.Name = "lb_仓库";
+            this.lb_仓库.Size = new System.Drawing.Size(127, 15);
+            this.lb_仓库.TabIndex = 7;
+            // 
+            // txt_本批名称
+            // 
+            // 
+            // 
+            // 
+            this.txt_本批名称.Border.Class = "TextBoxBorder";
+            this.txt_本批名称.FocusHighlightEnabled = true;
+            this.txt_本批名称.Location = new System.Drawing.Point(91, 38);
+            this.txt_本批名称.Name = "txt_本批名称";
+            this.txt_本批名称.Size = new System.Drawing.Size(361, 23);
+            this.txt_本批名称.TabIndex = 1;
+            this.txt_本批名称.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txt_本批名称_KeyDown);
+            // 
+            // label3
+            // 
+            this.label3.AutoSize = true;
+            this.label3.Location = new System.Drawing.Point(22, 71);
+            this.label3.Name = "label3";
+            this.label3.Size = new System.Drawing.Size(63, 14);
+            this.label3.TabIndex = 6;
+            this.label3.Text = "盘点人员：";
+            // 
+            // txt_盘点人员
+            // 
+            // 
+            // 
+            // 
+            this.txt_盘点人员.Border.Class = "TextBoxBorder";
+            this.txt_盘点人员.FocusHighlightEnabled = true;
+            this.txt_盘点人员.Location = new System.Drawing.Point(91, 67);
+            this.txt_盘点人员.Name = "txt_盘点人员";
+            this.txt_盘点人员.Size = new System.Drawing.Size(361, 23);
+            this.txt_盘点人员.TabIndex = 2;
+            this.txt_盘点人员.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txt_盘点人员_KeyDown);
+            // 
+            // label4
+            // 
+            this.label4.AutoSize = true;
+            this.label4.Location = new System.Drawing.Point(22, 100);
+            this.label4.Name = "label4";
+            this.label4.Size = new System.Drawing.Size(63, 14);
+            this.label4.TabIndex = 6;
+            this.label4.Text = "商品条件：";
+            // 
+            // txt_商品条件
+            // 
+            this.txt_商品条件.BackColor = System.Drawing.SystemColors.Window;
+            // 
+            // 
+            // 
+            this.txt_商品条件.Border.Class = "TextBoxBorder";
+            this.txt_商品条件.Location = new System.Drawing.Point(91, 96);
+            this.txt_商品条件.Name = "txt_商品条件";
+            this.txt_商品条件.ReadOnly = true;
+            this.txt_商品条件.Size = new System.Drawing.Size(263, 23);
+            this.txt_商品条件.TabIndex = 3;
+            this.txt_商品条件.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txt_商品条件_KeyDown);
+            // 
+            // label5
+            // 
+            this.label5.AutoSize = true;
+            this.label5.Location = new System.Drawing.Point(22, 129);
+            this.label5.Name = "label5";
+            this.label5.Size = new System.Drawing.Size(63, 14);
+            this.label5.TabIndex = 6;
+            this.label5.Text = "备    注：";
+            // 
+            // label6
+            // 
+            this.label6.AutoSize = true;
+            this.label6.Location = new System.Drawing.Point(224, 13);
+            this.label6.Name = "label6";
+            this.label6.Size = new System.Drawing.Size(63, 14);
+            this.label6.TabIndex = 6;
+            this.label6.Text = "时    间：";
+            // 
+            // btn_设定商品
+            // 
+            this.btn_设定商品.AccessibleRole = System.Windows.Forms.AccessibleRole.PushButton;
+            this.btn_设定商品.ColorTable = DevComponents.DotNetBar.eButtonColor.BlueWithBackground;
+            this.btn_设定商品.Location = new System.Drawing.Point(360, 96);
+            this.btn_设定商品.Name = "btn_设定商品";
+            this.btn_设定商品.Size = new System.Drawing.Size(92, 23);
+            this.btn_设定商品.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.btn_设定商品.TabIndex = 4;
+            this.btn_设定商品.Text = "设定购销商品";
+            this.btn_设定商品.Click += new System.EventHandler(this.btn_设定商品_Click);
+            // 
+            // dti_开始时间
+            // 
+            this.dti_开始时间.AllowEmptyState = false;
+            // 
+            // 
+            // 
+            this.dti_开始时间.BackgroundStyle.Class = "DateTimeInputBackground";
+            this.dti_开始时间.ButtonDropDown.Shortcut = DevComponents.DotNetBar.eShortcut.AltDown;
+            this.dti_开始时间.ButtonDropDown.Visible = true;
+            this.dti_开始时间.Location = new System.Drawing.Point(293, 9);
+            // 
+            // 
+            // 
+            this.dti_开始时间.MonthCalendar.AnnuallyMarkedDates = new System.DateTime[0];
+            // 
+            // 
+            // 
+            this.dti_开始时间.MonthCalendar.BackgroundStyle.BackColor = System.Drawing.SystemColors.Window;
+            this.dti_开始时间.MonthCalendar.BackgroundStyle.Class = "";
+            // 
+            // 
+            // 
+            this.dti_开始时间.MonthCalendar.CommandsBackgroundStyle.BackColor2SchemePart = DevComponents.DotNetBar.eColorSchemePart.BarBackground2;
+            this.dti_开始时间.MonthCalendar.CommandsBackgroundStyle.BackColorGradientAngle = 90;
+            this.dti_开始时间.MonthCalendar.CommandsBackgroundStyle.BackColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.BarBackground;
+            this.dti_开始时间.MonthCalendar.CommandsBackgroundStyle.BorderTop = DevComponents.DotNetBar.eStyleBorderType.Solid;
+            this.dti_开始时间.MonthCalendar.CommandsBackgroundStyle.BorderTopColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.BarDockedBorder;
+            this.dti_开始时间.MonthCalendar.CommandsBackgroundStyle.BorderTopWidth = 1;
+            this.dti_开始时间.MonthCalendar.CommandsBackgroundStyle.Class = "";
+            this.dti_开始时间.MonthCalendar.DisplayMonth = new System.DateTime(2010, 6, 1, 0, 0, 0, 0);
+            this.dti_开始时间.MonthCalendar.MarkedDates = new System.DateTime[0];
+            this.dti_开始时间.MonthCalendar.MonthlyMarkedDates = new System.DateTime[0];
+            // 
+            // 
+            // 
+            this.dti_开始时间.MonthCalendar.NavigationBackgroundStyle.BackColor2SchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelBackground2;
+            this.dti_开始时间.MonthCalendar.NavigationBackgroundStyle.BackColorGradientAngle = 90;
+            this.dti_开始时间.MonthCalendar.NavigationBackgroundStyle.BackColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelBackground;
+            this.dti_开始时间.MonthCalendar.NavigationBackgroundStyle.Class = "";
+            this.dti_开始时间.MonthCalendar.TodayButtonVisible = true;
+            this.dti_开始时间.MonthCalendar.WeeklyMarkedDays = new System.DayOfWeek[0];
+            this.dti_开始时间.Name = "dti_开始时间";
+            this.dti_开始时间.Size = new System.Drawing.Size(159, 23);
+            this.dti_开始时间.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.dti_开始时间.TabIndex = 0;
+            this.dti_开始时间.KeyDown += new System.Windows.Forms.KeyEventHandler(this.dti_开始时间_KeyDown);
+            // 
+            // txt_备注
+            // 
+            this.txt_备注.Add_Space = false;
+            this.txt_备注.allowDown = true;
+            this.txt_备注.allowEnter = true;
+            this.txt_备注.allowUp = true;
+            this.txt_备注.ContentType = Common.EnumContentType.Text;
+            this.txt_备注.DisplayMember = "Text";
+            this.txt_备注.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawFixed;
+            this.txt_备注.FocusHighlightEnabled = true;
+            this.txt_备注.FormattingEnabled = true;
+            this.txt_备注.ItemHeight = 17;
+            this.txt_备注.Location = new System.Drawing.Point(91, 125);
+            this.txt_备注.Name = "txt_备注";
+            this.txt_备注.option = "";
+            this.txt_备注.Size = new System.Drawing.Size(331, 23);
+            this.txt_备注.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.txt_备注.TabIndex = 5;
+            this.txt_备注.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txt_备注_KeyDown);
+            // 
+            // btn_小资料
+            // 
+            this.btn_小资料.BackColor = System.Drawing.Color.Transparent;
+            this.btn_小资料.Location = new System.Drawing.Point(496, 146);
+            this.btn_小资料.Name = "btn_小资料";
+            this.btn_小资料.Set_绑定MyComboBox = this.txt_备注;
+            this.btn_小资料.Set_资料分类 = Common.Small_Class.备注;
+            this.btn_小资料.Size = new System.Drawing.Size(33, 27);
+            this.btn_小资料.TabIndex = 8;
+            // 
+            // FrmI_NewPanDian
+            // 
+            this.AcceptButton = null;
+            this.ClientSize = new System.Drawing.Size(471, 242);
+            this.Font = new System.Drawing.Font("宋体", 10.5F);
+            this.KeyPreview = true;
+            this.Name = "FrmI_NewPanDian";
+            this.Text = "FrmI_NewPanDian";
+            this.Load += new System.EventHandler(this.FrmI_NewPanDian_Load);
+            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.FrmI_NewPanDian_KeyDown);
+            this.panel_Bottom.ResumeLayout(false);
+            this.panel_BottomBtn.ResumeLayout(false);
+            this.panel_Top.ResumeLayout(false);
+            this.panel_Close.ResumeLayout(false);
+            this.panel_Main.ResumeLayout(false);
+            this.panel_Main.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.dti_开始时间)).EndInit();
+            this.ResumeLayout(false);
+		}
+        #endregion
+
+    }
+}

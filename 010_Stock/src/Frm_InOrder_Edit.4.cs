@@ -1,0 +1,185 @@
+using Common;
+using DevComponents.DotNetBar;
+using Frame;
+using Parameters;
+using System;
+using System.ComponentModel;
+using System.Data;
+using System.Windows.Forms;
+
+namespace Stock
+{
+    /// <summary>
+    /// 入库单编辑.
+    /// </summary>
+    public partial class Frm_InOrder_Edit : FrmBaseSizeFrame
+    {
+
+        /// <summary>
+        ///  编辑控件的状态.
+        /// </summary>
+        void setControlsReadOnly()
+        {
+            txt_供应商IME.Visible = dtp_交货日期.Visible = dtp_日期.Visible = cb_经办人.Visible = cb_仓库.Visible = false;
+            btn_供应商.Visible = btn_审核入库.Visible = btn_删除单据.Visible = false;
+            btn_打印入库单.Visible = true;
+            dtp_交货日期.Enabled = dtp_日期.Enabled = btn_小资料.Enabled = btn_选择商品.Enabled = cb_备注.Enabled = false;
+            txt_日期.Text = dtp_日期.Value.ToString("yyyy-MM-dd HH:mm");
+            // Year 1 is DateTime.MinValue, which here means no delivery date is set, so the text
+            // box is left blank.
+            if (dtp_交货日期.Value.Year != 1) { txt_交货日期.Text = dtp_交货日期.Value.ToString("yyyy-MM-dd"); }
+            txt_供应商IME.Visible = false;
+            dgv_Main.ReadOnly = true;
+            dgv_Main.Columns["删除"].Visible = false;
+            dgvToolButton_表格设置.Enabled = false;//仅查看禁用表格设置
+            dgv_Main.AllowUserToAddRows = false;
+            lst_回收项.Clear();
+            btn_回收站.Visible = false;
+            btn_回收站.Text = Pub.getString("回收站");
+        }
+
+        /// <summary>
+        /// 设置光标位置.
+        /// </summary>
+        void SetFirstFocus()
+        {
+            dgv_Main.Select();
+            txt_供应商IME.Select();
+            txt_供应商IME.Focus();
+            if (Pub.EquForStr(_WindowState, "changes"))
+            {
+                dgv_Main.Focus();
+                // In change mode the cursor goes to the last row, so the user can continue
+                // entering goods.
+                dgv_Main.CurrentCell = dgv_Main.Rows[dgv_Main.RowCount - 1].Cells["商品编号"];
+            }
+        }
+
+        /// <summary>
+        /// 打印.
+        /// </summary> 
+        private void btn_打印入库单_Click(object sender, EventArgs e)
+        {
+            // A note that has never been printed is saved first, so the print form reads stored
+            // data. A save error stops printing.
+            if (Pub.EquForStr(_oPiaoInOrder.PrintCount, "0"))
+            {
+                string err = SavePiaoZhangData(); if (Pub.NEquForStr(err, "")) { MessageShow.ShowStop(err); return; }
+            }
+            // The note is read back from storage and replaces the in-memory copy. After a first
+            // print, an "add" window switches to "changes" so later actions edit the same note.
+            o_Piao_In_Order oPiaoOrder = (o_Piao_In_Order)P.o_CancellationsTrue("where IMEI=" + _oPiaoInOrder.IMEI.ToString());
+            if (null == oPiaoOrder)
+            {
+                MessageBox.Show("未找到该入库单！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                return;
+            }
+            if (Pub.EquForStr(_WindowState, "add")) { _WindowState = "changes"; }
+            _oPiaoInOrder = oPiaoOrder;
+            new Frm_InOrder_Print(_PiaoInOrderID).ShowDialog();
+        }
+
+        /// <summary>
+        /// 删除单据.
+        /// </summary> 
+        private void btn_删除单据_Click(object sender, EventArgs e)
+        {
+            // A note that has been printed can no longer be deleted.
+            if (Pub.NEquForStr(_oPiaoInOrder.PrintCount, "0"))
+            {
+                MessageBox.Show(_oPiaoInOrder.PrintCount + "，不能删除！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                return;
+            }
+            if (MessageBox.Show("确定要删除该单据吗？", "提示", MessageBoxButtons.OKCancel) != DialogResult.OK) { return; }
+            // A note with IMEI 0 was never stored, so the form only closes without a delete call.
+            if (_oPiaoInOrder.IMEI != 0)
+            {
+                int imeiDel = _oPiaoInOrder.IMEI;
+                string err = (string)P.o_DeleteStop_True(imeiDel.ToString());
+                if (Pub.NEquForStr(err, ""))
+                {
+                    MessageBox.Show(err, "提示", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    return;
+                }
+                // The reference is cleared only after the delete succeeds; on error the form stays
+                // open with the note.
+                _oPiaoInOrder = null;
+            }
+            // _isDel tells the caller the note is gone.
+            _isDel = true;
+            this.Close();
+        }
+
+        /// <summary>
+        /// 选择供应商.
+        /// </summary> 
+        private void btn_供应商_Click(object sender, EventArgs e)
+        {
+            FrmD_ChooseSupplier f = new FrmD_ChooseSupplier();
+            f.sPIM = txt_供应商IME.Text;
+            if (f.ShowDialog() != DialogResult.OK)
+            {
+                txt_供应商IME.SelectAll();
+                this.txt_供应商IME.Focus(); return;
+            }
+            _oSupplier = f.oSupplier;
+            this.txt_供应商.Text = _oSupplier.ToString();
+            this.txt_供应商IME.Text = _oSupplier.cPIM;
+            SetSupplierInfo();
+            //设置价格，根据折扣核算
+            set_重新计算进价();
+            cb_经办人.Enabled = true;
+            this.cb_经办人.Focus();
+        }
+
+        /// <summary>
+        /// 当供应商的值变化后重新设置商品价格.
+        /// </summary>
+        void set_重新计算进价()
+        {
+            // Repricing runs only when the purchase-by-supplier-discount parameter is "1".
+            if (Pub.NEquForStr(SysParams.采购按供应商折扣, "1"))
+            {
+                return;
+            }
+            if (null == _oSupplier)
+            {
+                return;
+            }
+            // A count of one or fewer means only the new-row placeholder exists, so there are no
+            // goods to reprice.
+            if (dgv_Main.Rows.Count <= 1) { return; }
+            if (MessageBox.Show("是否要根据供应商的折扣重新量算价格？", "提示", MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk) == DialogResult.Cancel) { return; }
+            for (int rowIndex = 0; rowIndex < dgv_Main.Rows.Count; rowIndex++)
+            {
+                // The new-row placeholder has no goods number, so it is skipped.
+                if (dgv_Main.Rows[rowIndex].IsNewRow) continue;
+                // Each price is recalculated from the goods' fixed stock-in price, not from the
+                // value in the grid.
+                o_Goods oGoods = (o_Goods)P.Get_o_Goods(dgv_Main.Rows[rowIndex].Cells["商品编号"].Value.ToString());
+                set_采购折扣核算进价及金额(rowIndex, oGoods.cFix_Stock_In_Price);
+            }
+            set_刷新合计();
+        }
+
+        /// <summary>
+        /// 根据供应商売售折扣核算出商品的价格
+        /// </summary>
+        /// <param name="dec_入库价格">原价 将变化后的价格赋值给原价</param>
+        void set_采购折扣核算进价及金额(int rowIndex, decimal dec_入库价格)
+        {
+            decimal jejj, hshj;
+            // A supplier discount of zero is treated as no discount (factor 1), so a price is
+            // never zeroed. For example, a price of 10 with discount 0.9 becomes 9.
+            decimal discount = _oSupplier.cDiscount == 0 ? 1 : _oSupplier.cDiscount;
+            dec_入库价格 *= discount;
+            string strDiaoJiaCount = dgv_Main.Rows[rowIndex].Cells["商品调价次数"].Value == null ? "0" : dgv_Main.Rows[rowIndex].Cells["商品调价次数"].Value.ToString();
+            jejj = Pub.getDecimal(strDiaoJiaCount);
+            // The line total is the discounted price times the numeric value of the 商品调价次数 cell,
+            // which counts as 0 when the cell is empty.
+            hshj = dec_入库价格 * jejj;
+            dgv_Main.Rows[rowIndex].Cells["含税价格"].Value = dec_入库价格;
+            dgv_Main.Rows[rowIndex].Cells["含税合计"].Value = hshj;
+        }
+    }
+}

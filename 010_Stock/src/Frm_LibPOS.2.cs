@@ -1,0 +1,154 @@
+namespace Stock {
+    using System;
+    using System.Windows.Forms;
+    using DevComponents.DotNetBar;
+    using DevComponents.DotNetBar.Controls;
+    using Parameters;
+
+    /// <summary>
+    ///  POS售货窗体
+    /// </summary>
+    public partial class Frm_LibPOS : Frame.FrmBaseFrame {
+        /// <summary>
+        /// Builds an outbound record from the row's cells and saves it as new ("news") or as a
+        /// change ("edit"). The row is then marked saved. It returns false on a missing sale id, a
+        /// bad date or a failed add.
+        /// </summary>
+        private bool saveRow(DataGridViewRow row, string editType) {
+            #region o_Zhang_Out
+
+            o_Zhang_Out oZhang_Out = new o_Zhang_Out();
+
+            oZhang_Out.ID = Convert.ToInt32(getCellText(row.Cells["outId"]));
+            oZhang_Out.SaleId = Convert.ToInt32(getCellText(row.Cells["saleId"]));
+            // A row with no sale id of 1 or more is never saved.
+            if (oZhang_Out.SaleId < 1) return false;
+
+            oZhang_Out.GoodsId = Convert.ToInt32(getCellText(row.Cells["goodsId"]));
+            oZhang_Out.LibId = Convert.ToInt32(getCellText(row.Cells["libId"]));
+            oZhang_Out.CostTotal = Convert.ToDecimal(row.Cells["costTotal"].Value);
+            oZhang_Out.OryPrice = Convert.ToDecimal(row.Cells["oryPrice"].Value);
+            oZhang_Out.Profit = Convert.ToDecimal(row.Cells["profit"].Value);
+            oZhang_Out.Price = Convert.ToDecimal(row.Cells["price"].Value);
+            oZhang_Out.SoftCode = getCellText(row.Cells["softCode"]);
+            oZhang_Out.CountNum = Convert.ToDecimal(row.Cells["countNum"].Value);
+            oZhang_Out.TotalPrice = Convert.ToDecimal(row.Cells["totalPrice"].Value);
+            oZhang_Out.SalerId = Convert.ToInt32(row.Cells["salerId"].Value);
+            oZhang_Out.AddTime = DateTime.Now;
+            oZhang_Out.NowLibId = Convert.ToInt32(row.Cells["nowLibId"].Value);
+
+            string date = Convert.ToString(row.Cells["date"].Value);
+            // An empty date cell leaves Date unset. Text that cannot be parsed stops the save
+            // before anything is written.
+            if (date != "") {
+                try {
+                    oZhang_Out.Date = Convert.ToDateTime(date);
+                } catch {
+                    MessageBox.Show("日期格式不正确");
+                    return false;
+                }
+            }
+
+            #endregion
+
+            bool  result = false;
+
+            if (string.Equals(editType, "news")) {
+                int outId = 0;
+                result = biz_Zhang_Out.Add(oZhang_Out, ref outId);
+                // The id from Add is written back to the row even when Add reports failure.
+                row.Cells["outId"].Value = outId;
+                if (!result) return false;
+            }
+
+            if (string.Equals(editType, "edit")) {
+                result = biz_Zhang_Out.Update(oZhang_Out);
+            }
+
+            row.Cells["state"].Value = "已保存";
+
+            return true;
+        }
+
+        /// <summary>
+        /// 获取单元格的字符串
+        /// </summary>
+        /// <param name="cell"></param>
+        /// <returns></returns>
+        private string getCellText(DataGridViewCell cell) {
+            // Returns an empty string for a missing cell or a null value, so callers never get
+            // null.
+            if (cell == null) return "";
+            if (cell.Value == null) return "";
+            return cell.Value.ToString();
+        }
+
+        public void Add_一行商品(o_Goods oGoods, o_NowLib oNowLib, decimal deci_数量, decimal deci_电子称单价_当前行使用) {
+            if (oGoods == null) {
+                return;
+            }
+
+            dgv_Main.Rows.Add();
+            // The new last row becomes CurrentRow, so every later CurrentRow write fills this row.
+            dgv_Main.CurrentCell = dgv_Main.Rows[dgv_Main.RowCount - 1].Cells["name"];
+
+            dgv_Main.CurrentRow.Cells["goodsId"].Value = oGoods.ID;
+            dgv_Main.CurrentRow.Cells["barcode"].Value = oGoods.Barcode;
+            dgv_Main.CurrentRow.Cells["name"].Value = oGoods.Name;
+            dgv_Main.CurrentRow.Cells["thide"].Value = oGoods.Thide;
+            dgv_Main.CurrentRow.Cells["unit"].Value = oGoods.Unit;
+            dgv_Main.CurrentRow.Cells["spec"].Value = oGoods.Spec;
+
+            decimal D_price = 0;
+            // A nonzero scale unit price wins over the customer-based price. Zero means no scale
+            // reading for this row.
+            if (deci_电子称单价_当前行使用 != 0) {
+                D_price = deci_电子称单价_当前行使用;
+            } else {
+                int curCountNum = _oCustomer.ID;
+                int goodsId = oGoods.ID;
+                D_price = Convert.ToDecimal(curCountNum.ToString() + goodsId.ToString());
+            }
+
+            dgv_Main.CurrentRow.Cells["salePrice"].Value = oGoods.SalePrice.ToString("0.00");
+            dgv_Main.CurrentRow.Cells["price"].Value = D_price;
+            dgv_Main.CurrentRow.Cells["countNum"].Value = deci_数量;
+            dgv_Main.CurrentRow.Cells["totalPrice"].Value = Math.Round(D_price * deci_数量, 2);
+            dgv_Main.CurrentRow.Cells["goodsType"].Value = oGoods.GoodsType;
+
+            // Any goods type other than 0 takes no stock, so oNowLib is not read and may be null.
+            // Cost and stock fields are zeroed and the whole line total counts as profit.
+            if (oGoods.GoodsType != 0) {
+                dgv_Main.CurrentRow.Cells["oryPrice"].Value = 0;
+                dgv_Main.CurrentRow.Cells["softCode"].Value = "";
+                dgv_Main.CurrentRow.Cells["libId"].Value = 0;
+                dgv_Main.CurrentRow.Cells["libName"].Value = "";
+                dgv_Main.CurrentRow.Cells["nowLibId"].Value = 0;
+                dgv_Main.CurrentRow.Cells["costTotal"].Value = 0;
+                decimal sum = Math.Round(D_price * deci_数量, 2);
+                dgv_Main.CurrentRow.Cells["profit"].Value = sum;
+                return;
+            }
+
+            // From here oNowLib must be non-null, because stock goods are priced at their stock
+            // record's cost.
+            dgv_Main.CurrentRow.Cells["oryPrice"].Value = oNowLib.oryPrice.ToString("0.00");
+            dgv_Main.CurrentRow.Cells["softCode"].Value = oNowLib.SoftCode;
+            dgv_Main.CurrentRow.Cells["libId"].Value = oNowLib.LibId;
+            dgv_Main.CurrentRow.Cells["libName"].Value = biz_Lib.GetLibName(Convert.ToInt32(oNowLib.LibId.ToString()));
+            dgv_Main.CurrentRow.Cells["costTotal"].Value = Math.Round(oNowLib.oryPrice * deci_数量, 2);
+            // Profit is the line total less the stock cost, both for the same quantity and rounded
+            // once. For example, price 5.00, cost 3.20 and quantity 2.5 give 12.50 - 8.00 = 4.50.
+            decimal oNumber = Math.Round(D_price * deci_数量 - oNowLib.oryPrice * deci_数量, 2);
+            dgv_Main.CurrentRow.Cells["profit"].Value = oNumber;
+            dgv_Main.CurrentRow.Cells["nowLibId"].Value = oNowLib.ID;
+        } 
+        
+        protected override void Dispose(bool disposing) {
+            if (disposing && (components != null)) {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        } 
+    } 
+}

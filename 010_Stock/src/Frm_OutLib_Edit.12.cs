@@ -1,0 +1,160 @@
+using System;
+using System.Windows.Forms;
+using Parameters;
+using DevComponents.DotNetBar;
+
+namespace Stock
+{
+    public partial class Frm_OutLib_Edit : Frame.FrmBaseSizeFrame
+    {
+        /// <summary>
+        /// 添加一行商品
+        /// </summary>
+        /// <param name="oGoods"></param>
+        /// <param name="oNowLib"></param>
+        public void Add_一行商品_用商品选择窗口(o_Goods oGoods, o_NowLib oNowLib)
+        {
+            Add_一行商品(oGoods, oNowLib, null, false);
+        }
+        /// <summary>
+        /// 通过出厂序列号添加出商品
+        /// </summary>
+        /// <param name="oNowLib_serial"></param>
+        /// <param name="oNowLib"></param>
+        /// <returns>若返回的信息不为空表示添加失败，信息为失败原因</returns>
+        public string Add_一行商品_用序列号选择商品(o_NowLib_serial oNowLib_serial, o_NowLib oNowLib)
+        {
+            // An empty string means the line was added; any other value is the failure reason.
+            if (oNowLib_serial != null)
+            {
+                o_Goods oGoods = (o_Goods)o_GoodsDB.SelectByKey(oNowLib_serial.GoodsId.ToString());
+                if (oGoods != null)
+                {
+                    Add_一行商品(oGoods, oNowLib, oNowLib_serial, true);
+                }
+                else {
+                    return "商品已经被删除！商品ID=" + oNowLib_serial.GoodsId.ToString ();
+                }
+            }
+            else
+            {
+                return "出库库存不存在！";
+            }
+            return "";
+        }
+
+        private void Add_一行商品(o_Goods oGoods, o_NowLib oNowLib, o_NowLib_serial oNowLib_serial, bool is_通过序列号批量新增)
+        {
+            if (oGoods == null)
+            {
+                return;
+            }
+            // Serial-number adds always get a fresh row; picker adds reuse the current row unless
+            // it is the uncommitted new row.
+            if (dgv_Main.CurrentRow.IsNewRow || is_通过序列号批量新增)
+            {
+                dgv_Main.Rows.Add();
+                // Rows.Add appends before the uncommitted new row, so RowCount - 2 is the row just
+                // added; moving CurrentCell there makes CurrentRow below point at it.
+                dgv_Main.CurrentCell = dgv_Main.Rows[dgv_Main.RowCount - 2].Cells["ckh_goodsName"];
+            }
+            DataGridViewRow dgvr_New = dgv_Main.CurrentRow;
+            dgvr_New.Cells["ckh_goodsId"].Value = oGoods.Id;
+            dgvr_New.Cells["ckh_goodsName"].Value = oGoods.ProductName;
+            dgvr_New.Cells["ckh_goodsModel"].Value = oGoods.Model;
+            dgvr_New.Cells["ColZhuChandi"].Value = oGoods.ProductAddress;
+            dgvr_New.Cells["ckh_danwei"].Value = oGoods.Unit;
+            dgvr_New.Cells["ckh_barCode"].Value = oGoods.BarCode;
+            dgvr_New.Cells["ckh_brand"].Value = oGoods.Brand;
+            dgvr_New.Cells["ckh_factory"].Value = oGoods.Factory;
+            dgvr_New.Cells["ckh_spec"].Value = oGoods.Spec;
+            dgvr_New.Cells["ckh_remark"].Value = oGoods.Remark;
+            dgvr_New.Cells["ckh_outSignalPrice"].Value = oGoods.WholesalePrice.ToString("#0.00");//批发价格
+            dgvr_New.Cells["ckh_retailPrice"].Value = oGoods.RetailPrice.ToString("#0.00");
+            dgvr_New.Cells["ckh_inPrice"].Value = oGoods.InPrice.ToString("#0.00");
+            decimal customerPrice = o_Piao_OutDB.Get_客户商品价格(_oCustomer.Id.ToString(), oGoods.Id.ToString());
+            decimal rate;
+            // A zero wholesale price would divide by zero, so the rate falls back to 1. Example:
+            // customer price 8, wholesale 10 gives rate 0.8.
+            if (oGoods.WholesalePrice == 0)
+                rate = 1;
+            else
+                rate = customerPrice / oGoods.WholesalePrice;
+            // The shown customer price is rounded to a whole number, while the rate above uses the
+            // unrounded value.
+            dgvr_New.Cells["ckh_customerPrice"].Value = Math.Round(customerPrice);
+            dgvr_New.Cells["ckh_rate"].Value = rate;
+            dgvr_New.Cells["ckh_num"].Value = 1;
+            dgvr_New.Cells["ckh_number"].Value = oGoods.Miao;
+            o_GoodsType oGoodsType = (o_GoodsType)o_GoodsTypeDB.SelectOne(" Id = '" + oGoods.TypeId + "'");
+            if (oGoodsType != null)
+            {
+                dgvr_New.Cells["ckh_type"].Value = oGoodsType.TypeName;
+            }
+            // Stock data, unit price and stock id come from oNowLib only when Miao is 0; otherwise
+            // they are zeroed or blanked.
+            if (oGoods.Miao == 0)
+            {
+                dgvr_New.Cells["ckh_outPrice"].Value = oNowLib.OutPrice.ToString("#0.00");//单价
+                dgvr_New.Cells["cAdress"].Value = oNowLib.Address;
+                // The serial is wrapped in commas, for example ",A1,", and is empty when the line
+                // comes from the goods picker.
+                dgvr_New.Cells["serial"].Value = oNowLib_serial != null ? "," + oNowLib_serial.SerialNum + "," : "";
+                dgvr_New.Cells["ckh_dtSC"].Value = oNowLib.DtProduct;
+                // DateTime.MinValue stands for no expiry date, so the expiry cell is left as it
+                // was.
+                if (oNowLib.DtDisable != DateTime.MinValue)
+                {
+                    dgvr_New.Cells["ckh_dtSX"].Value = oNowLib.DtDisable;
+                }
+                dgvr_New.Cells["ckh_produceDate"].Value = Convert.ToDateTime(oNowLib.DtProduct.ToString()).ToShortDateString();//生产日期
+                dgvr_New.Cells["ckh_kuCunID"].Value = oNowLib.Id;
+            }
+            else
+            {
+                dgvr_New.Cells["ckh_outPrice"].Value = 0;
+                dgvr_New.Cells["cAdress"].Value = "";
+                dgvr_New.Cells["ckh_dtSC"].Value = 0;
+                dgvr_New.Cells["ckh_produceDate"].Value = "";
+                dgvr_New.Cells["ckh_kuCunID"].Value = 0;
+            }
+        }
+
+        /// <summary>
+        /// 用户每次操作保存，可以跟随调试日志一起打印
+        /// </summary>
+        /// <param name="steps"></param>
+        private void Write_用户操作(string steps)
+        {
+            // The time has no separator, so the step text follows the milliseconds directly.
+            list_用户操作.Add(DateTime.Now.ToString("HH:mm:ss.fff") + steps);
+            // Keeps at most the last 100 actions by dropping the oldest.
+            if (list_用户操作.Count > 100)
+            {
+                list_用户操作.RemoveAt(0);
+            }
+        }
+        /// <summary>
+        /// 从当前开始，返回最近用户操作
+        /// </summary>
+        /// <returns></returns>
+        private string return_最近用户操作()
+        {
+            string result = "当前操作人：" + GlobalVariableManage.GlobalValue.User_LogName + "\r\n";
+            if (_oPiaoOut != null)
+            {
+                result += "当前客户：" + _oPiaoOut.CustomerId + "\r\n";
+            }
+            // Row count less one leaves out the grid's new-entry row.
+            result += "商品ID：" + (dgv_Main.Rows.Count - 1) + "\r\n";
+            // Actions are listed newest first.
+            int i = list_用户操作.Count - 1;
+            while (i >= 0)
+            {
+                result += list_用户操作[i] + "\r\n";
+                i--;
+            }
+            return result;
+        }
+    }
+}

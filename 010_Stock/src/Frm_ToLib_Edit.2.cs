@@ -1,0 +1,285 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+using Finance;
+using DevComponents.DotNetBar;
+using Frame;
+using RightManage;
+using Parameters;
+using DataQuery;
+
+namespace Stock
+{
+    public partial class Frm_ToLib_Edit : FrmBaseSizeFrame
+    {
+        public Frm_ToLib_Edit()
+        {
+            lst_回收项 = new List<DataGridViewRow>();
+            deleted_帐 = new ArrayList();
+            Frame.CommFun.WaitFormClose(this);
+            InitializeComponent();
+            FrameStyle.SetQueryStyle(this);
+        }
+
+        public o_Piao_To _oPiaoToA
+        {
+            get { return _oPiaoTo; }
+        }
+
+        private void Frm_ToLib_Edit_Load(object sender, EventArgs e)
+        {
+            dgv_Main.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
+            dgv_Main.RowTemplate.DefaultCellStyle.BackColor = Color.FromArgb(198, 223, 254);
+            new Frame.CommFun().LoadDgvStyle(dgv_Main);
+            if (Frame.global_Set.en_版本名称 == en_软件版本.服装版)
+            {
+                ToolStripMenuItem_显示图片.Visible = false;
+            }
+            splitC_Main.Panel2Collapsed = true;
+
+            // Rights are read per role for the "调库单" bill type; each flag drives column
+            // visibility, date editing and the audit button below.
+            _IsHave_进价利润查看权 = Right.isAdminRole_getPara_根据角色ID_参数名(LoginIDHelper.CLoginID.role_ID, "调库单", "chk_调库不显示进价详细");
+            _IsHave_日期修改权 = Right.isAdminRole_getPara_根据角色ID_参数名(LoginIDHelper.CLoginID.role_ID, "调库单", "chk_调库日期修改");
+            _IsHave_单据审核权 = Right.isAdminRole_getPara_根据角色ID_参数名(LoginIDHelper.CLoginID.role_ID, "调库单", "chk_调入单审核");
+            if (!_IsHave_单据审核权)
+            {
+                btn_审核.Enabled = false;
+            }
+
+            cb_备注.LoadItems("调库备注");
+            cb_备注.Text = "";
+            txt_备注.Text = cb_备注.Text;
+            cb_备注.Visible = false;
+
+            // Must run before the grid columns are set up and before the null check below: for
+            // "Maximized" and "Normal" it loads _oPiaoTo by _PiaoToID, and for "PianLiChuKu" it
+            // creates a new unaudited bill only when both warehouses are already set.
+            InitPiaoState(_WindowState, _PiaoToID);
+            dgv_Main.AutoGenerateColumns = false;
+            if (!_IsHave_进价利润查看权)
+            {
+                dgv_Main.Columns["jinjia"].Visible = false;
+                dgv_Main.Columns["jinjiaJE"].Visible = false;
+            }
+            // Profit and profit-rate columns are shown only to the "admin" user, whatever the role
+            // rights say.
+            if (LoginIDHelper.CLoginID.user_Name != "admin")
+            {
+                dgv_Main.Columns["lirunlv"].Visible = dgv_Main.Columns["lirun"].Visible = false;
+            }
+
+            // A null bill here means the load found nothing or the warehouses were missing, so the
+            // lines, totals, void button and audit state are all skipped.
+            if (_oPiaoTo == null)
+            {
+                return;
+            }
+            Read_Zhang_To_Dgv(_oPiaoTo.主表ID);
+            set_刷新合计();
+            if (_WindowState == "Normal")
+            {
+                setPiaoReadOnly();
+            }
+            btn_回收站.TextColor = Color.FromName("Red");
+            btn_回收站.Text = "作废";
+            dtp_日期.Enabled = _IsHave_日期修改权;
+
+            // Audit buttons change only when auditing is enabled with a level above zero. An
+            // audited bill is locked even if opened in another state, and "反审核" stays enabled so
+            // it can be reversed regardless of the audit right.
+            if (Frame.global_Set.int_审核级别 > 0 && Frame.global_Set.bl_启用审核)
+            {
+                if (_oPiaoTo == null)
+                {
+                    btn_审核.Text = "审核";
+                }
+                else
+                {
+                    if (_oPiaoTo.sh == "未审核")
+                    {
+                        btn_审核.Text = "审核";
+                    }
+                    if (_oPiaoTo.sh == "已审核")
+                    {
+                        setPiaoReadOnly();
+                        btn_审核.Text = "反审核";
+                        btn_审核.Enabled = true;
+                    }
+                }
+            }
+
+            if (!_IsHave_进价利润查看权)
+            {
+                lb_金额.Visible = txt_调库金额.Visible = false;
+            }
+            if (LoginIDHelper.CLoginID.user_Name != "admin")
+            {
+                dgv_Main.Columns["lirunlv"].Visible = dgv_Main.Columns["lirun"].Visible = false;
+            }
+            ToolStripMenuItem_序列号.Visible = true;
+            _IsInitOk = true;
+
+            #region 列设置
+            // Column layouts are stored per table name, so "system" users and users without
+            // cost-price rights get their own layouts, e.g. "调库单_system_不显示进价".
+            dgvToolButton_表格设置.TableName = "调库单";
+            if (LoginIDHelper.CLoginID.user_Name == "system")
+            {
+                dgvToolButton_表格设置.TableName = dgvToolButton_表格设置.TableName + "_system";
+            }
+            if (!_IsHave_进价利润查看权)
+            {
+                dgvToolButton_表格设置.TableName = dgvToolButton_表格设置.TableName + "_不显示进价";
+            }
+            #endregion
+        }
+
+        private void InitPiaoState(string WindowState, string piaoID)
+        {
+            if (WindowState == "Maximized" || WindowState == "Normal")
+            {
+                _oPiaoTo = SC.da_stock.GetOnePiaoToBianHao(piaoID);
+                if (_oPiaoTo == null)
+                {
+                    // The bill ID came from a list that may be stale, so another user may have
+                    // deleted it meanwhile.
+                    MessageBoxEx.Show("该单据已被别人删除，请查询后再进行修改。", "提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
+                }
+                txt_票号.Text = _oPiaoTo.bianhao;
+                dtp_日期.Value = _oPiaoTo.shijian;
+                _oLibFrom = StockUti.StockUti_SC.GetLibByID(_oPiaoTo.ckID_From.ToString());
+                _oLibTo = StockUti.StockUti_SC.GetLibByID(_oPiaoTo.ckID_To.ToString());
+                if (_oLibFrom != null && _oLibTo != null)
+                {
+                    lb_从仓库.Text = _oLibFrom.bianhao;
+                    lb_到仓库.Text = _oLibTo.bianhao;
+                }
+                cb_备注.Text = _oPiaoTo.beizhu;
+                txt_备注.Text = _oPiaoTo.beizhu;
+            }
+
+            if (_WindowState == "PianLiChuKu")
+            {
+                if (_oLibFrom == null || _oLibTo == null)
+                {
+                    return;
+                }
+                _oPiaoTo = new o_Piao_To();
+                _oPiaoTo.sh = "未审核";
+                dtp_日期.Value = SerDateTime.GetServerDateTime(); ;
+                // Placeholder number until the bill is saved; it uses server time so the date
+                // matches other clients.
+                txt_票号.Text = "自动获取" + SerDateTime.GetServerDateTime();
+                if (_oLibFrom != null)
+                {
+                    if (_oLibTo != null)
+                    {
+                        lb_从仓库.Text = _oLibFrom.bianhao;
+                        lb_到仓库.Text = _oLibTo.bianhao;
+                    }
+                }
+            }
+        }
+
+        private void Frm_ToLib_Edit_Shown(object sender, EventArgs e)
+        {
+            if (_WindowState != "Normal")
+            {
+                dgv_Main.ClearSelection();
+                dgv_Main.Focus();
+            }
+            if (_WindowState == "Maximized")
+            {
+                dgv_Main.Focus();
+                // Focuses the last grid row's "paicon" cell so entry continues at the end; with
+                // zero rows the index is -1 and this throws.
+                dgv_Main.CurrentCell = dgv_Main.Rows[dgv_Main.Rows.Count - 1].Cells["paicon"];
+            }
+        }
+
+        private void btn_删除单据_Click(object sender, EventArgs e)
+        {
+            // A voided bill cannot be deleted.
+            if (_oPiaoTo.sh == "已作废")
+            {
+                MessageBoxEx.Show("该单据非正常单据！", "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
+            // A new "PianLiChuKu" bill is not yet stored, so the user confirms and the form just
+            // closes with _isDel set.
+            if (_WindowState == "PianLiChuKu")
+            {
+                if (MessageBoxEx.Show("确定删除该调库单吗？", "删除确认", MessageBoxButtons.OKCancel) == DialogResult.Cancel)
+                {
+                    return;
+                }
+                _isDel = true;
+                CommFun.Close_Frm(this);
+            }
+            // Only a stored bill has a non-zero 主表ID; without one there is nothing to delete on
+            // the server.
+            if (_oPiaoTo.主表ID == 0)
+            {
+                return;
+            }
+            if (MessageBoxEx.Show("确定删除该调库单吗？", "删除确认", MessageBoxButtons.OKCancel) == DialogResult.Cancel)
+            {
+                return;
+            }
+            int zhuId = _oPiaoTo.主表ID;
+            string str = SC.da_stock.DeletePiaoTo(zhuId.ToString());
+            // DeletePiaoTo returns an empty string on success and an error message otherwise.
+            if (str != "")
+            {
+                MessageBoxEx.Show(str, "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
+            _oPiaoTo = null;
+            _isDel = true;
+            CommFun.Close_Frm(this);
+        }
+
+        private void btn_打印调库单_Click(object sender, EventArgs e)
+        {
+            // When printing is restricted, only bills opened in the "Normal" state can be printed.
+            if (Frame.global_Set.bl_限制打印 && _WindowState != "Normal")
+            {
+                MessageBoxEx.Show("当前状态不能打印单据！");
+                return;
+            }
+            // The bill is saved first and reloaded by ID so the print uses the stored data and a
+            // real 主表ID, not the placeholder number.
+            string str = SaveNowPiao();
+            if (!string.Equals(str, ""))
+            {
+                MessageBoxEx.Show(str);
+                return;
+            }
+            Parameters.o_Piao_To oPiao = (Parameters.o_Piao_To)SC.da_stock.GetOnePiaoFromID_SqlOrAccess("Piao_To_A" + _oPiaoTo.主表ID.ToString());
+            if (oPiao == null)
+            {
+                MessageBoxEx.Show("保存错误", "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
+            _oPiaoTo = oPiao;
+            _PiaoToID = oPiao.主表ID.ToString();
+            if (string.Equals(_PiaoToID, ""))
+            {
+                MessageBoxEx.Show("不存在单据！");
+                return;
+            }
+            if (_PiaoToID != null)
+            {
+                CommonPrint.PrintAll(Common.MySqlDB.Check(_PiaoToID), Common.printType.调入则打印调出);
+            }
+            else
+            {
+                MessageBoxEx.Show("不存在单据！");
+            }
+        }
+    }
+}

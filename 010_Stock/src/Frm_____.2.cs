@@ -1,0 +1,11 @@
+using System.Windows.Forms;
+using DevComponents.DotNetBar;
+using Common;
+using DataQuery;
+using RightManage;
+namespace Stock
+{
+    public partial class Frm_简易盘点 : Frame.FrmBaseFrame
+    {
+    }
+}

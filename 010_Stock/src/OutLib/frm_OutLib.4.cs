@@ -1,0 +1,78 @@
+using System.Windows.Forms;
+using Common;
+using DevComponents.DotNetBar;
+using DevComponents.AdvTree;
+using System.Data.SqlClient;
+using Frame;
+using Parameters;
+
+namespace Stock.OutLib
+{
+    public partial class Frm_OutLib : FrmBaseFrame
+    {
+        #region 反审核
+        /// <summary>
+        /// 反审核
+        /// </summary>
+        private void Obj_反审核()
+        {
+            result_反审核检查 k = 反审核_检查();
+            if (k.result == result_反审核检查结果.检查失败)
+            {
+                MessageBox.Show(k.err, "提示");
+                return;
+            }
+            // Cancel leaves the database untouched; the tree refreshes only if the check asks for
+            // it.
+            if (k.result == result_反审核检查结果.取消检查)
+            {
+                if (k.is_需刷新票列表)
+                {
+                    Ctr_Tree_出库单树形_表数据.Obj_刷新树形表();
+                }
+                return;
+            }
+            DAL_MsSql d = new DAL_MsSql();
+            string l;
+            // Reverses the document numbered in Lable_单据编号; on failure only message l is shown,
+            // with no refresh.
+            if (!d.Obj_反审核出库单(Lable_单据编号.Text, AllStaticClass.IHUserInfo1.KeyID, out l))
+            {
+                MessageBox.Show(l, "提示");
+                return;
+            }
+            Ctr_Tree_出库单树形_表数据.Obj_刷新树形表();
+        }
+        public class result_反审核检查
+        {
+            public string err;
+            public result_反审核检查结果 result;
+            public bool is_需刷新票列表;
+            public result_反审核检查()
+            {
+                this.err = "";
+                // Defaults to failure, so a check that never sets result blocks the reversal.
+                this.result = Frm_OutLib.result_反审核检查结果.检查失败;
+            }
+        }
+        /// <summary>
+        /// 取消检查 is 0, the enum default, but the constructor overrides it.
+        /// </summary>
+        public enum result_反审核检查结果
+        {
+            /// <summary>
+            /// 通过检查
+            /// </summary>
+            通过检查=2,
+            /// <summary>
+            /// 检查失败
+            /// </summary>
+            检查失败=1,
+            /// <summary>
+            /// 取消检查
+            /// </summary>
+            取消检查=0
+        }
+        #endregion
+    }
+}
