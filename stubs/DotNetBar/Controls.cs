@@ -1,0 +1,157 @@
+// Stands in for DevComponents DotNetBar: buttons, labels, panels and forms, each over its nearest
+// WinForms control. Style-only members are stored and otherwise ignored.
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace DevComponents.DotNetBar
+{
+    // In DotNetBar these are the base classes of ButtonX, LabelX ...; here the controls derive from
+    // WinForms controls, so the parts' casts to these names go through interfaces.
+    public interface BaseItemControl
+    {
+        ElementStyle BackgroundStyle { get; }
+    }
+
+    public interface PopupItemControl : BaseItemControl
+    {
+        eDotNetBarStyle Style { get; set; }
+        void PerformClick();
+    }
+
+    public class ButtonX : Button, PopupItemControl
+    {
+        static ToolTip tips;
+        string tooltip;
+        bool isChecked;
+
+        public ElementStyle BackgroundStyle { get; } = new ElementStyle();
+        public eButtonColor ColorTable { get; set; }
+        public eDotNetBarStyle Style { get; set; }
+        public eHotTrackingStyle HotTrackingStyle { get; set; }
+        public eImagePosition ImagePosition { get; set; }
+        public ePopupSide PopupSide { get; set; }
+        public eRenderMode RenderMode { get; set; }
+        public Size ImageFixedSize { get; set; }
+        public string Symbol { get; set; }
+        public Color SymbolColor { get; set; }
+
+        public Color TextColor { get => ForeColor; set => ForeColor = value; }
+
+        public eButtonTextAlignment TextAlignment
+        {
+            get => TextAlign == ContentAlignment.MiddleLeft ? eButtonTextAlignment.Left : eButtonTextAlignment.Center;
+            set => TextAlign = value == eButtonTextAlignment.Left ? ContentAlignment.MiddleLeft : ContentAlignment.MiddleCenter;
+        }
+
+        public string Tooltip
+        {
+            get => tooltip;
+            set { tooltip = value; (tips ?? (tips = new ToolTip())).SetToolTip(this, value); }
+        }
+
+        // A checked button is drawn with a highlighted frame.
+        public bool Checked
+        {
+            get => isChecked;
+            set { isChecked = value; Invalidate(); }
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            if (isChecked)
+                ControlPaint.DrawBorder(e.Graphics, ClientRectangle, SystemColors.Highlight, ButtonBorderStyle.Solid);
+        }
+    }
+
+    public class LabelX : Label, BaseItemControl
+    {
+        StringAlignment h = StringAlignment.Near, v = StringAlignment.Center;
+
+        public LabelX() { TextAlign = ContentAlignment.MiddleLeft; }
+
+        public ElementStyle BackgroundStyle { get; } = new ElementStyle();
+        public eDotNetBarStyle Style { get; set; }
+        public bool WordWrap { get; set; }
+
+        public StringAlignment TextAlignment { get => h; set { h = value; Align(); } }
+        public StringAlignment TextLineAlignment { get => v; set { v = value; Align(); } }
+
+        void Align()
+        {
+            int col = (int)h, row = (int)v;   // Near, Center, Far
+            TextAlign = (ContentAlignment)(1 << (col + 4 * row));
+        }
+    }
+
+    // A panel that shows its Text in the middle, as PanelEx does.
+    public class PanelEx : Panel
+    {
+        public ItemStyle Style { get; } = new ItemStyle();
+        public Color CanvasColor { get; set; }
+        public eDotNetBarStyle ColorSchemeStyle { get; set; }
+
+        protected override void OnTextChanged(EventArgs e) { base.OnTextChanged(e); Invalidate(); }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            if (string.IsNullOrEmpty(Text)) return;
+            using (var f = new StringFormat { Alignment = Style.Alignment, LineAlignment = StringAlignment.Center })
+            using (var b = new SolidBrush(ForeColor))
+                e.Graphics.DrawString(Text, Font, b, ClientRectangle, f);
+        }
+    }
+
+    public class PanelControl : Panel
+    {
+        public ElementStyle Style { get; } = new ElementStyle();
+        public ElementStyle StyleMouseDown { get; } = new ElementStyle();
+        public ElementStyle StyleMouseOver { get; } = new ElementStyle();
+        public Color CanvasColor { get; set; }
+        public eDotNetBarStyle ColorSchemeStyle { get; set; }
+    }
+
+    public class Office2007Form : Form
+    {
+        public bool EnableGlass { get; set; }
+    }
+
+    public class ExpandableSplitter : Splitter
+    {
+    }
+
+    // Shows the chosen colour; a click opens the colour dialog and keeps the colour picked.
+    public class ColorPickerButton : Button
+    {
+        Color selected;
+
+        public Color SelectedColor
+        {
+            get => selected;
+            set { selected = value; BackColor = value.IsEmpty ? SystemColors.Control : value; }
+        }
+
+        protected override void OnClick(EventArgs e)
+        {
+            using (var d = new ColorDialog { Color = selected })
+                if (d.ShowDialog(FindForm()) == DialogResult.OK) SelectedColor = d.Color;
+            base.OnClick(e);
+        }
+    }
+
+    public class StyleManager : Component
+    {
+        public eStyle ManagerStyle { get; set; }
+    }
+
+    public static class MessageBoxEx
+    {
+        public static DialogResult Show(string text) => MessageBox.Show(text);
+        public static DialogResult Show(string text, string caption, MessageBoxButtons buttons) => MessageBox.Show(text, caption, buttons);
+        public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon) => MessageBox.Show(text, caption, buttons, icon);
+        public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon, MessageBoxDefaultButton defaultButton) => MessageBox.Show(text, caption, buttons, icon, defaultButton);
+    }
+}
