@@ -1,0 +1,133 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Windows.Forms;
+using WeiXinZhiFu;
+using WxZhiFu;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>WeChat payment and refund through 011's windows and MicroPay, against stubs/WxPay on 127.0.0.1.</summary>
+    public class WeiXinZhiFuTests : IClassFixture<WeiXinZhiFuTests.WxPayStandIn>
+    {
+        const string Key = "0123456789abcdef0123456789abcdef";
+        const string HiddenStrings = "MicroPay reads the amount format and the reply's fields by hidden strings (LookupString 6436, 1196, 5036, 1222, 2124, 5924): the job stops there";
+        readonly WxPayStandIn server;
+
+        public class WxPayStandIn : IDisposable
+        {
+            readonly Process process;
+            public readonly string Url;
+
+            public WxPayStandIn()
+            {
+                var probe = new TcpListener(IPAddress.Loopback, 0);
+                probe.Start();
+                int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+                probe.Stop();
+                string script = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(typeof(WxPayStandIn).Assembly.Location), "..", "..", "stubs", "WxPay", "server.py"));
+                process = Process.Start(new ProcessStartInfo("python3", $"\"{script}\" {port} {Key}") { UseShellExecute = false });
+                Url = "http://127.0.0.1:" + port;
+                for (int i = 0; i < 50; i++)
+                {
+                    try { using (new TcpClient("127.0.0.1", port)) return; }
+                    catch (SocketException) { System.Threading.Thread.Sleep(100); }
+                }
+            }
+
+            public void MarkPaid(string outTradeNo) => new WebClient().UploadString(Url + "/test/paid?out_trade_no=" + outTradeNo, "");
+
+            public void Dispose() { if (!process.HasExited) process.Kill(); }
+        }
+
+        public WeiXinZhiFuTests(WxPayStandIn server)
+        {
+            this.server = server;
+            WxPayApi.ApiUrl = server.Url;
+            Frm_Main._AppID = "wx0000000000000001";
+            Frm_Main._MCHID = "1900000109";
+            Frm_Main.PaymentKey = Key;
+            Frm_Main._SUBMCHID = "1900000110";
+        }
+
+        static T Field<T>(object form, string name) =>
+            (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+
+        /// <summary>Clicks a window's button; returns the text of the message box it showed (closed at once), or null.</summary>
+        static string Click(Form form, string button)
+        {
+            string shown = null;
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToList())
+                {
+                    shown = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(box) ?? box.Text;
+                    box.Close();
+                }
+            };
+            timer.Start();
+            try { Field<Button>(form, button).PerformClick(); }
+            finally { timer.Dispose(); }
+            return shown;
+        }
+
+        Frm_微信支付 PayWindow(string amount)
+        {
+            var window = new Frm_微信支付();
+            window.Show();
+            Field<TextBox>(window, "txt_付款金额").Text = amount;
+            Field<TextBox>(window, "txt_支付码").Text = "134567890123456789";
+            return window;
+        }
+
+        [Fact]
+        public void Pay_NotPaid_ShowsMessageAndNoTransactionNumber()
+        {
+            using (Frm_微信支付 window = PayWindow("12.34"))
+            {
+                Field<TextBox>(window, "txt_微信单号").Text = "old";
+                string message = Click(window, "btn_支付");
+                Assert.False(string.IsNullOrEmpty(message));
+                Assert.Equal("", Field<TextBox>(window, "txt_微信单号").Text);
+            }
+        }
+
+        [Fact(Skip = HiddenStrings)]
+        public void Pay_OrderMarkedPaid_ShowsTransactionNumber()
+        {
+            using (Frm_微信支付 window = PayWindow("12.34"))
+            {
+                server.MarkPaid(Field<TextBox>(window, "txt_商户订单号").Text);
+                Assert.Null(Click(window, "btn_支付"));
+                Assert.StartsWith("4200", Field<TextBox>(window, "txt_微信单号").Text);
+            }
+        }
+
+        [Fact(Skip = HiddenStrings)]
+        public void Refund_PaidOrder_Succeeds()
+        {
+            string order = "T" + DateTime.Now.Ticks;
+            server.MarkPaid(order);
+            new Frame.API_WxPay(Frm_Main._AppID, Frm_Main._MCHID, Frm_Main.PaymentKey, Frm_Main._SUBMCHID);
+            var pay = new WxPayData();
+            pay.SetValue("out_trade_no", order);
+            pay.SetValue("total_fee", 1234);
+            pay.SetValue("auth_code", "134567890123456789");
+            WxPayApi.Micropay(pay);
+            using (var window = new Frm_微信退款())
+            {
+                window.Show();
+                Field<TextBox>(window, "txt_商户订单号").Text = order;
+                Field<TextBox>(window, "txt_退款金额").Text = "1234";
+                Click(window, "btn_生成商户退款单号");
+                Assert.Equal("退款成功", Click(window, "btn_退款"));
+            }
+        }
+    }
+}
