@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Web;
 using System.Windows.Forms;
 using System.Web.Services;
-using obj_类库_SVR;
 
 
 namespace service_Manage

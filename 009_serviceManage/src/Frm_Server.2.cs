@@ -14,10 +14,10 @@ namespace service_Manage
             {
                 // A non-empty result means the backup parameters are invalid. The service is then
                 // set to stopped, so the timer cycle does not keep retrying with bad settings.
-                string str_检查结果 = Class_云备份参数管理.Check_云备份参数();
+                string str_检查结果 = Class_云备份参数管理.Check_检查必备参数_云备份();
                 if (str_检查结果 != "")
                 {
-                    Class_日志.Show_日志(this.txt_日志_云备份, "", str_检查结果);
+                    CommonX.Write_出错信息(this.txt_日志_云备份, "", str_检查结果);
                     this.StateNow_云备份 = Frm_Server.enum_State.停止;
                     return;
                 }
@@ -26,7 +26,7 @@ namespace service_Manage
                 // message is shown in place of the generic failure line.
                 if (Class_云备份参数管理.Is_当前成功完成了云备份(this.txt_日志_云备份, ref str_信息))
                 {
-                    Class_日志.Show_日志(this.txt_日志_云备份, "");
+                    CommonX.Write_显示信息_换行(this.txt_日志_云备份, "");
                     // Success resets the countdown here, and RunWorkerCompleted resets it again
                     // before restarting the timer.
                     this._int_倒计时读秒_云备份 = this._int_倒计时读秒_总秒数;
@@ -34,18 +34,21 @@ namespace service_Manage
                 }
                 if (str_信息 != "")
                 {
-                    Class_日志.Show_日志(this.txt_日志_云备份, "" + str_信息);
+                    CommonX.Write_显示信息_换行(this.txt_日志_云备份, "" + str_信息);
                     return;
                 }
-                Class_日志.Show_日志_失败(this.txt_日志_云备份);
+                // Not yet backed up today: the backup runs now, and a failure is shown.
+                RunCloudBackup(this.txt_日志_云备份);
+                if (!Class_云备份参数管理.Is_当前成功完成了云备份(this.txt_日志_云备份, ref str_信息))
+                    CommonX.Write_显示信息_换行(this.txt_日志_云备份, "云备份未完成 " + str_信息);
             }
             catch (Exception ex)
             {
                 // Exceptions are written to the log file with the card number, so failed runs can
                 // be traced to an account even though the worker keeps running.
-                Class_日志.Write_日志("" + global_Set.Cloud_卡号, false);
-                Class_日志.Write_日志("" + ex.Message, false);
-                Class_日志.Show_日志(this.txt_日志_云备份, "" + ex.Message);
+                SaveLog.Write_App("" + global_Set.Cloud_卡号, false);
+                SaveLog.Write_App("" + ex.Message, false);
+                CommonX.Write_显示信息_换行(this.txt_日志_云备份, "" + ex.Message);
             }
         }
 
@@ -179,7 +182,7 @@ namespace service_Manage
             // The flag is saved even when the registry save fails. Only a message reports the
             // failure, and the service state is still refreshed.
             global_Set.Is_启用服务_云备份 = this.MenuItem_云备份.Checked;
-            if (!ExcuteFunction_注册表SaveValue())
+            if (!SaveAllLocalSetting())
                 MessageBox.Show("云备份 启动失败");
             this.ChangeState_云备份();
         }
@@ -196,7 +199,7 @@ namespace service_Manage
                 return;
             }
             global_Set.Is_启用服务_动态IP = this.MenuItem_动态IP.Checked;
-            if (!ExcuteFunction_注册表SaveValue())
+            if (!SaveAllLocalSetting())
                 MessageBox.Show("动态IP  启动失败");
             this.ChangeState_动态IP();
         }
@@ -218,8 +221,8 @@ namespace service_Manage
             // loads its saved value into the checkbox.
             if (!this._init_OK)
                 return;
-            Class_注册表.SaveValue("", "", "", this.chk_开机启动.Checked ? "" : "");
-            Class_开机启动.Set_开机启动(Application.ExecutablePath, this.chk_开机启动.Checked);
+            SaveReg("", "", "", this.chk_开机启动.Checked ? "" : "");
+            SetAutoRun(Application.ExecutablePath, this.chk_开机启动.Checked);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -287,7 +290,7 @@ namespace service_Manage
                 if (MessageBox.Show("非常重要信息！\r\n软件重启之前，新密码可能不会生效\r\n\r\n是否确定修改？", "登录密码", MessageBoxButtons.OKCancel) == DialogResult.Cancel)
                     return;
                 global_Set.sDBToolPwd = d_修改登录密码._strName1;
-                ExcuteFunction_注册表SaveValue();
+                SaveAllLocalSetting();
                 MessageBox.Show("");
             }
         }

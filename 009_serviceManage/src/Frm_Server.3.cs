@@ -119,7 +119,7 @@ namespace service_Manage
             // dynamic-IP check has passed, so only the first problem is reported.
             if (tip == "")
             {
-                tip = Check_检查必填参数_云备份();
+                tip = Class_云备份参数管理.Check_检查必备参数_云备份();
             }
             return tip;
         }

@@ -4,9 +4,6 @@ using System.Threading;
 using System.Drawing;
 using System.Windows.Forms;
 using System.ComponentModel;
-using global_Service;
-using global_UDP;
-using global_UserCenter;
 
 namespace service_Manage
 {
@@ -26,70 +23,70 @@ namespace service_Manage
             string msgErr = Check_新海账号填写( str_新海账号, str_新海密码 );
             if( msgErr != "" )
             {
-                AppendLogLine( txt_日志_动态IP, msgErr );
+                CommonX.Write_显示信息_换行( txt_日志_动态IP, msgErr );
                 StateNow_动态IP = enum_State.停止;
                 return;
             }
 
-            AppendLogLine( txt_日志_动态IP, str_账号信息 + "开始检测IP" );
+            CommonX.Write_显示信息_换行( txt_日志_动态IP, str_账号信息 + "开始检测IP" );
 
             //新海账号当前的IP
             string str_新海IP = Common.GetIP_新海账号( str_新海账号, str_新海密码, ref msgErr );
             if( msgErr != "" )
             {
-                WriteLog( msgErr, false );
+                SaveLog.Write_App( msgErr, false );
                 string str_提示 = "获取新海账号IP失败";
                 if( isNeed_关闭定时检测( msgErr ) )
                 {
                     _isNeed_关闭定时检测 = true;
                     str_提示 = "关闭定时检测";
                 }
-                AppendLogValue( txt_日志_动态IP, "错误: ", str_提示 );
-                AppendLog( txt_日志_动态IP, "-" );
+                CommonX.Write_出错信息( txt_日志_动态IP, "错误: ", str_提示 );
+                CommonX.Write_显示信息( txt_日志_动态IP, "-" );
                 return;
             }
-            AppendLog( txt_日志_动态IP, "获取IP [" + str_新海IP + "]" );
+            CommonX.Write_显示信息( txt_日志_动态IP, "获取IP [" + str_新海IP + "]" );
 
             //1.从网络IP获取
-            AppendLogLine( txt_日志_动态IP, "获取网络IP" );
+            CommonX.Write_显示信息_换行( txt_日志_动态IP, "获取网络IP" );
             string str_网络IP = (string)GetIP_网络();
             if( IsValidIP( str_网络IP ) )
             {
-                AppendLog( txt_日志_动态IP, "获取IP [" + str_网络IP + "]" );
+                CommonX.Write_显示信息( txt_日志_动态IP, "获取IP [" + str_网络IP + "]" );
             }
             else
             {
-                WriteLog( "获取IP失败", false );
-                AppendLog( txt_日志_动态IP, "获取IP失败" );
-                AppendLog( txt_日志_动态IP, "-" );
+                SaveLog.Write_App( "获取IP失败", false );
+                CommonX.Write_显示信息( txt_日志_动态IP, "获取IP失败" );
+                CommonX.Write_显示信息( txt_日志_动态IP, "-" );
             }
 
             //2.从IPC获取
-            AppendLogLine( txt_日志_动态IP, "获取IPC IP" );
+            CommonX.Write_显示信息_换行( txt_日志_动态IP, "获取IPC IP" );
             string str_IPC_IP = (string)GetIP_IPC();
             if( IsValidIP( str_IPC_IP ) )
             {
-                AppendLog( txt_日志_动态IP, "获取IP [" + str_IPC_IP + "]" );
+                CommonX.Write_显示信息( txt_日志_动态IP, "获取IP [" + str_IPC_IP + "]" );
             }
             else
             {
-                WriteLog( "获取IP失败", false );
-                AppendLog( txt_日志_动态IP, "获取IP失败" );
-                AppendLog( txt_日志_动态IP, "-" );
+                SaveLog.Write_App( "获取IP失败", false );
+                CommonX.Write_显示信息( txt_日志_动态IP, "获取IP失败" );
+                CommonX.Write_显示信息( txt_日志_动态IP, "-" );
             }
 
             //3.自定义
-            AppendLogLine( txt_日志_动态IP, "获取自定义IP" );
+            CommonX.Write_显示信息_换行( txt_日志_动态IP, "获取自定义IP" );
             string str_自定义IP = (string)GetIP_自定义();
             if( IsValidIP( str_自定义IP ) )
             {
-                AppendLog( txt_日志_动态IP, "获取IP [" + str_自定义IP + "]" );
+                CommonX.Write_显示信息( txt_日志_动态IP, "获取IP [" + str_自定义IP + "]" );
             }
             else
             {
-                WriteLog( "获取IP失败", false );
-                AppendLog( txt_日志_动态IP, "获取IP失败" );
-                AppendLog( txt_日志_动态IP, "-" );
+                SaveLog.Write_App( "获取IP失败", false );
+                CommonX.Write_显示信息( txt_日志_动态IP, "获取IP失败" );
+                CommonX.Write_显示信息( txt_日志_动态IP, "-" );
             }
 
             //状态一致 和服务器的IP一致 则不发送
@@ -115,7 +112,7 @@ namespace service_Manage
 
             if( is_IP没有变化 )
             {
-                AppendLogLine( txt_日志_动态IP, "服务器IP没有变化" );
+                CommonX.Write_显示信息_换行( txt_日志_动态IP, "服务器IP没有变化" );
                 return;
             }
 
@@ -133,7 +130,7 @@ namespace service_Manage
             {
                 str_发送IP = str_自定义IP;
             }
-            AppendLogLine( txt_日志_动态IP, str_账号信息 + " 发送IP [" + str_发送IP + "]" );
+            CommonX.Write_显示信息_换行( txt_日志_动态IP, str_账号信息 + " 发送IP [" + str_发送IP + "]" );
 
             string str_网络IP_SendIPUpdate = "";
             if( global_Set.sIP获取方式 == 1 )
@@ -147,12 +144,12 @@ namespace service_Manage
 
             if( str_网络IP_SendIPUpdate != "" )
             {
-                WriteLog( str_网络IP_SendIPUpdate, false );
-                AppendLogValue( txt_日志_动态IP, "IP更新成功 ", str_网络IP_SendIPUpdate );
+                SaveLog.Write_App( str_网络IP_SendIPUpdate, false );
+                CommonX.Write_出错信息( txt_日志_动态IP, "IP更新成功 ", str_网络IP_SendIPUpdate );
             }
             else
             {
-                AppendLog( txt_日志_动态IP, "服务器地址更新" );
+                CommonX.Write_显示信息( txt_日志_动态IP, "服务器地址更新" );
             }
         }
 
@@ -189,10 +186,10 @@ namespace service_Manage
 
         private void Do_停止动态IP服务( )
         {
-            AppendLogLine( txt_日志_动态IP, "停止动态IP服务-------------" );
+            CommonX.Write_显示信息_换行( txt_日志_动态IP, "停止动态IP服务-------------" );
             Thread.Sleep( 100 );
-            AppendLog( txt_日志_动态IP, "********检测停止动态IP服务********" );
-            WriteLog( "***停止动态IP服务完成***", false );
+            CommonX.Write_显示信息( txt_日志_动态IP, "********检测停止动态IP服务********" );
+            SaveLog.Write_App( "***停止动态IP服务完成***", false );
             StateNow_动态IP = enum_State.停止;
         }
 #endregion
@@ -200,10 +197,10 @@ namespace service_Manage
         #region-------------------云备份------------------------
         private void Do_停止云备份服务( )
         {
-            AppendLogLine( txt_日志_云备份, "停止云备份服务-------------" );
+            CommonX.Write_显示信息_换行( txt_日志_云备份, "停止云备份服务-------------" );
             Thread.Sleep( 100 );
-            AppendLog( txt_日志_云备份, "********检测停止云备份服务********" );
-            WriteLog( "***停止云备份服务完成***", false );
+            CommonX.Write_显示信息( txt_日志_云备份, "********检测停止云备份服务********" );
+            SaveLog.Write_App( "***停止云备份服务完成***", false );
             StateNow_云备份 = enum_State.停止;
         }
 #endregion

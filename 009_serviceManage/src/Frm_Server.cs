@@ -188,9 +188,9 @@ namespace service_Manage
             // A default config file is created on first run so the following read has something to
             // load.
             if (!File.Exists(global_Set.xmlFileName))
-                global_Set.Create_默认配置文件();
+                global_Set.SaveAll_LocalSetting();
 
-            string _msg_读取 = global_Set.Read_读取配置();
+            string _msg_读取 = global_Set.LoadAll_LocalSetting();
             // A non-empty message means the read failed. Returning here leaves _init_OK false, and
             // no timer or worker is started.
             if (_msg_读取 != "")
@@ -215,15 +215,15 @@ namespace service_Manage
             this.WindowState = FormWindowState.Minimized;   // 使其以 最小化隐藏的方式显示。
 
             // 开机启动
-            string _开机启动 = IniHelper.Read("Setting", "开机启动", "config.ini", "1");
+            string _开机启动 = (string)LoadReg("Setting", "开机启动", "config.ini", "1");
             chk_开机启动.Checked = _开机启动 == "1";
             // The value is written straight back, so config.ini always holds "1" or "0". A missing
             // key becomes "1".
-            IniHelper.Write("Setting", "开机启动", "config.ini", chk_开机启动.Checked ? "1" : "0");
+            SaveReg("Setting", "开机启动", "config.ini", chk_开机启动.Checked ? "1" : "0");
 
-            string program_path = StartProgram.CommonCL.GetName_RegKey(); // 取值
+            string program_path = (string)GetExecutablePath(); // 取值
             // The registry autostart entry is set to match the checkbox on every load.
-            StartProgram.CommonCL.SetStartWhenWindowsStart(program_path, chk_开机启动.Checked);
+            SetAutoRun(program_path, chk_开机启动.Checked);
 
             MenuItem_动态IP.Checked = global_Set.Is_启用服务_动态IP;
             MenuItem_云备份.Checked = global_Set.Is_启用服务_云备份;
@@ -264,8 +264,8 @@ namespace service_Manage
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void Frm_Server_Shown(object sender, EventArgs e)
         {
-            Cloud_BasePic.ToolTip_Set(toolTip_Main, this.lb_说明_卡号, global_Set.Cloud_卡号);
-            Cloud_BasePic.ToolTip_Set(toolTip_Main, this.lb_说明_新海账号, global_Set.str_新海账号);
+            SetToolTip(toolTip_Main, this.lb_说明_卡号, global_Set.Cloud_卡号);
+            SetToolTip(toolTip_Main, this.lb_说明_新海账号, global_Set.str_新海账号);
 
             // The form is hidden after the tooltips are set. It is reopened from the tray menu.
             this.Hide();
@@ -374,8 +374,8 @@ namespace service_Manage
                 string _Msg = Check_检查必填参数_动态IP();
                 if (_Msg != "")
                 {
-                    ContextLog.SaveContext_动态IP(this.txt_日志_动态IP, "\t转到动态IP界面。", _Msg);
-                    ContextLog.SaveContext_动态IP(_Msg, false);
+                    CommonX.Write_出错信息(this.txt_日志_动态IP, "\t转到动态IP界面。", _Msg);
+                    SaveLog.Write_App(_Msg, false);
 
                     // Setting the state to stopped keeps the countdown from launching another
                     // attempt while the required fields are still empty.
@@ -391,7 +391,7 @@ namespace service_Manage
                 // written.
                 string _Msg = "新海账号：   " + global_Set.str_新海账号 + "\t新海密码   " + "******" + "   " + Ex.ToString();
 
-                ContextLog.SaveContext_动态IP(_Msg, false);
+                SaveLog.Write_App(_Msg, false);
             }
         }
 
@@ -409,7 +409,7 @@ namespace service_Manage
                 Do_停止动态IP服务();
 
                 string _Msg = "停止动态IP服务 (新海账号：   " + global_Set.str_新海账号 + "\t新海密码   " + "******" + ")";
-                ContextLog.SaveContext_动态IP(_Msg, false);
+                SaveLog.Write_App(_Msg, false);
 
                 return;
             }

@@ -5,6 +5,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Windows.Forms;
 using service_Manage.com.norvovan.www;
+using static service_Manage.Frm_管理互联网备份;
 namespace service_Manage
 {
     public class Frm_备份管理_租用服务器 : Form

@@ -177,4 +177,15 @@ namespace service_Manage
 
         }
     }
+
+    /// <summary>
+    /// Kind of statement Write_Sql logs: a failed one, a write, a write that changed no rows, a read.
+    /// </summary>
+    public enum SqlLogType
+    {
+        Error,
+        OK_Edit,
+        OK_Edit_0_Line,
+        OK_Query
+    }
 }
