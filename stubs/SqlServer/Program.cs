@@ -1,0 +1,474 @@
+// Stands in for Microsoft SQL Server, which does not exist on these machines: a TDS listener on 127.0.0.1 that
+// answers System.Data.SqlClient (as Mono ships it) and runs each statement on SQLite, one file per database
+// name under a data folder, made from the T-SQL schema file the first time that name is opened.
+// Usage: SqlServerStandIn <port> <data folder> <schema file>
+using System.Net;
+using System.Net.Sockets;
+using System.Text.RegularExpressions;
+using Microsoft.Data.Sqlite;
+using SQLitePCL;
+
+if (args.Length < 3) { Console.Error.WriteLine("usage: SqlServerStandIn <port> <data folder> <schema file>"); return 2; }
+var srv = new Server(Path.GetFullPath(args[1]), Path.GetFullPath(args[2]));
+Directory.CreateDirectory(srv.Data);
+var listener = new TcpListener(IPAddress.Loopback, int.Parse(args[0]));
+listener.Start();
+Console.Error.WriteLine($"SQL Server stand-in on 127.0.0.1:{args[0]}, data in {srv.Data}");
+for (int spid = 51; ; spid++)
+{
+    var client = listener.AcceptTcpClient();
+    client.NoDelay = true;
+    var s = new Session(srv, client, spid);
+    new Thread(s.Run) { IsBackground = true }.Start();
+}
+
+/// <summary>The databases: where their files are, how a new one is made, what their columns are.</summary>
+sealed class Server
+{
+    public readonly string Data, Schema;
+    public static readonly string[] SystemDbs = { "master", "tempdb", "model", "msdb" };
+    public static readonly bool Trace = Environment.GetEnvironmentVariable("STANDIN_TRACE") == "1";
+    readonly Dictionary<string, int> gens = new(StringComparer.OrdinalIgnoreCase);
+    readonly Dictionary<string, Dictionary<string, char>> kinds = new();
+
+    public Server(string data, string schema) { Data = data; Schema = schema; }
+
+    public string PathOf(string db) => Path.Combine(Data, db.ToLowerInvariant() + ".db");
+    public bool Exists(string db) => SystemDbs.Contains(db, StringComparer.OrdinalIgnoreCase) || File.Exists(PathOf(db));
+    public IEnumerable<string> UserDbs() => Directory.GetFiles(Data, "*.db").Select(f => Path.GetFileNameWithoutExtension(f))
+        .Where(n => !SystemDbs.Contains(n, StringComparer.OrdinalIgnoreCase)).OrderBy(n => n, StringComparer.Ordinal);
+    public int Gen(string db) { lock (gens) return gens.GetValueOrDefault(db); }
+    public void Bump(string db) { lock (gens) gens[db] = Gen(db) + 1; lock (kinds) kinds.Remove(PathOf(db)); }
+
+    public SqliteConnection Open(string db)
+    {
+        if (db.Length == 0 || db.IndexOfAny(Path.GetInvalidFileNameChars()) >= 0 || db.StartsWith('.'))
+            throw new SqlErr(911, $"Database '{db}' does not exist. Make sure that the name is entered correctly.");
+        lock (this)
+        {
+            string path = PathOf(db);
+            bool fresh = !File.Exists(path);
+            var c = new SqliteConnection($"Data Source={path};Pooling=False");
+            c.Open();
+            Funcs.Register(c);
+            Exec(c, "PRAGMA busy_timeout=15000");
+            if (fresh && !SystemDbs.Contains(db, StringComparer.OrdinalIgnoreCase)) MakeSchema(c, db);
+            return c;
+        }
+    }
+
+    // A new database: every statement of the schema file, translated; a failing one is reported and skipped.
+    void MakeSchema(SqliteConnection c, string db)
+    {
+        List<Stmt> list;
+        try { list = Sql.Translate(File.ReadAllText(Schema), new()); }
+        catch (Exception e) { Console.Error.WriteLine($"schema {Schema}: {e.Message}"); return; }
+        Exec(c, "BEGIN");
+        foreach (var s in list.Where(s => s.Kind == "sql"))
+        {
+            try { Exec(c, s.Text); foreach (var t in s.Tables) Triggers(c, t); }
+            catch (Exception e) { Console.Error.WriteLine($"schema of {db}: {e.Message}\n  in: {s.Text}"); }
+        }
+        Exec(c, "COMMIT");
+        Console.Error.WriteLine($"database {db} made from {Schema}");
+    }
+
+    public static void Exec(SqliteConnection c, string sql, params (string, object)[] ps)
+    {
+        using var cmd = c.CreateCommand();
+        cmd.CommandText = sql;
+        foreach (var (n, v) in ps) cmd.Parameters.AddWithValue(n, v);
+        cmd.ExecuteNonQuery();
+    }
+
+    // datetime and bit columns are kept in one form (see Funcs) whatever text the program writes into them
+    public static void Triggers(SqliteConnection c, string table)
+    {
+        var cols = new List<(string, string)>();
+        using (var cmd = c.CreateCommand())
+        {
+            cmd.CommandText = "select name, lower(type) from pragma_table_info(@t)";
+            cmd.Parameters.AddWithValue("@t", table);
+            using var r = cmd.ExecuteReader();
+            while (r.Read())
+            {
+                string type = r.GetString(1);
+                if (type.StartsWith("date") || type.StartsWith("smalldatetime")) cols.Add((r.GetString(0), "tsql_dt"));
+                else if (type == "bit") cols.Add((r.GetString(0), "tsql_bit"));
+            }
+        }
+        if (cols.Count == 0) return;
+        string Q(string n) => "\"" + n.Replace("\"", "\"\"") + "\"";
+        string when = string.Join(" OR ", cols.Select(x => $"NEW.{Q(x.Item1)} IS NOT {x.Item2}(NEW.{Q(x.Item1)})"));
+        string body = $"BEGIN UPDATE {Q(table)} SET " + string.Join(", ", cols.Select(x => $"{Q(x.Item1)} = {x.Item2}({Q(x.Item1)})")) + " WHERE rowid = NEW.rowid; END";
+        Exec(c, $"CREATE TRIGGER IF NOT EXISTS {Q(table + "$ins")} AFTER INSERT ON {Q(table)} WHEN {when} {body}");
+        Exec(c, $"CREATE TRIGGER IF NOT EXISTS {Q(table + "$upd")} AFTER UPDATE OF {string.Join(",", cols.Select(x => Q(x.Item1)))} ON {Q(table)} WHEN {when} {body}");
+    }
+
+    // Column kinds by name over all tables of a database, for the rewrites that depend on them.
+    public Dictionary<string, char> Kinds(SqliteConnection c, string db)
+    {
+        string key = PathOf(db);
+        lock (kinds) if (kinds.TryGetValue(key, out var k)) return k;
+        var map = new Dictionary<string, char>();
+        using (var cmd = c.CreateCommand())
+        {
+            cmd.CommandText = "select p.name, lower(p.type) from sqlite_master m, pragma_table_info(m.name) p where m.type in ('table','view')";
+            using var r = cmd.ExecuteReader();
+            while (r.Read())
+            {
+                string t = r.IsDBNull(1) ? "" : r.GetString(1);
+                char kind = Regex.IsMatch(t, "char|text|sysname") ? 's' : t.StartsWith("date") || t.StartsWith("smalldatetime") ? 'd' : t == "bit" ? 'b' : 'n';
+                string n = r.GetString(0).ToLowerInvariant();
+                map[n] = map.TryGetValue(n, out var old) && old != kind ? '?' : kind;
+            }
+        }
+        lock (kinds) kinds[key] = map;
+        return map;
+    }
+    public void Forget(string db) { lock (kinds) kinds.Remove(PathOf(db)); }
+}
+
+/// <summary>One client connection: its login, current database, open transaction, and the batches it sends.</summary>
+sealed class Session
+{
+    readonly Server srv;
+    readonly TcpClient client;
+    readonly TdsIo io;
+    readonly int spid;
+    SqliteConnection con;
+    string db = "master";
+    int gen;
+    long tran;
+    bool nocount;
+    static long tranIds;
+    const string Host = "STANDIN";
+
+    public Session(Server srv, TcpClient client, int spid)
+    {
+        this.srv = srv; this.client = client; this.spid = spid;
+        io = new TdsIo(client.GetStream());
+    }
+
+    public void Run()
+    {
+        try
+        {
+            var m = io.Read();
+            if (m?.Type != 0x12) return;
+            io.Send(Prelogin());
+            m = io.Read();
+            if (m?.Type != 0x10 || !Login(m.Value.Data)) return;
+            while ((m = io.Read()) != null)
+            {
+                if ((io.Status & 0x08) != 0) Reset();
+                var r = new Rd(m.Value.Data);
+                switch (m.Value.Type)
+                {
+                    case 0x01: r.SkipAllHeaders(); Batch(r.Rest(), null, false); break;
+                    case 0x03: Rpc(r); break;
+                    case 0x0E: Tm(r); break;
+                    case 0x06: { var w = new Tok(); w.Done(0xFD, Tok.Attn, 0, 0); io.Send(w.M.ToArray()); break; }
+                    default: Console.Error.WriteLine($"spid {spid}: message type {m.Value.Type} not handled"); return;
+                }
+            }
+        }
+        catch (Exception e) when (e is IOException or SocketException or ObjectDisposedException) { }
+        catch (Exception e) { Console.Error.WriteLine($"spid {spid}: {e}"); }
+        finally
+        {
+            try { con?.Dispose(); } catch { }
+            client.Dispose();
+        }
+    }
+
+    static byte[] Prelogin()
+    {
+        var opts = new (byte, byte[])[] { (0, new byte[] { 15, 0, 0x07, 0xD0, 0, 0 }), (1, new byte[] { 2 }), (2, new byte[] { 0 }), (3, Array.Empty<byte>()), (4, new byte[] { 0 }) };
+        var head = new MemoryStream(); var body = new MemoryStream();
+        int off = opts.Length * 5 + 1;
+        foreach (var (t, v) in opts)
+        {
+            head.Write(new byte[] { t, (byte)((off + body.Length) >> 8), (byte)(off + body.Length), (byte)(v.Length >> 8), (byte)v.Length });
+            body.Write(v);
+        }
+        head.WriteByte(0xFF); body.WriteTo(head);
+        return head.ToArray();
+    }
+
+    bool Login(byte[] d)
+    {
+        var r = new Rd(d);
+        string want = r.LoginStr(68);
+        if (want.Length == 0) want = "master";
+        var w = new Tok();
+        try { con = srv.Open(want); db = want; gen = srv.Gen(db); }
+        catch (Exception e)
+        {
+            Console.Error.WriteLine($"login to {want}: {e.Message}");
+            w.Info(4060, $"Cannot open database \"{want}\" requested by the login. The login failed.", 11, Host);
+            w.Done(0xFD, Tok.Error, 0, 0);
+            io.Send(w.M.ToArray());
+            return false;
+        }
+        w.EnvStr(1, db, "master");
+        w.EnvCollation();
+        w.EnvStr(2, "us_english", "");
+        w.LoginAck();
+        w.EnvStr(4, "4096", "4096");
+        w.Done(0xFD, 0, 0, 0);
+        io.Send(w.M.ToArray());
+        if (Server.Trace) Console.Error.WriteLine($"spid {spid}: login {r.LoginStr(40)} to {db}");
+        return true;
+    }
+
+    void Reset()
+    {
+        if (tran != 0) { try { Server.Exec(con, "ROLLBACK"); } catch { } tran = 0; }
+        nocount = false;
+    }
+
+    void Rpc(Rd r)
+    {
+        r.SkipAllHeaders();
+        int n = r.U16();
+        string proc = n == 0xFFFF ? (r.U16() == 10 ? "sp_executesql" : "?") : System.Text.Encoding.Unicode.GetString(r.Bytes(n * 2));
+        r.U16();
+        var ps = new List<(string, object)>();
+        while (!r.End)
+        {
+            string name = r.BStr();
+            r.B();
+            ps.Add((name, r.Value()));
+        }
+        if (!proc.Equals("sp_executesql", StringComparison.OrdinalIgnoreCase) || ps.Count == 0 || ps[0].Item2 is not string sql)
+        {
+            var w = new Tok();
+            w.Info(2812, $"Could not find stored procedure '{proc}'.", 16, Host);
+            w.Done(0xFE, Tok.Error, 0, 0);
+            io.Send(w.M.ToArray());
+            return;
+        }
+        var prms = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
+        foreach (var (k, v) in ps.Skip(2)) prms[k.StartsWith('@') ? k : "@" + k] = v;
+        Batch(sql, prms, true);
+    }
+
+    void Tm(Rd r)
+    {
+        r.SkipAllHeaders();
+        int type = r.U16();
+        var w = new Tok();
+        try
+        {
+            if (type == 5) Begin(w);
+            else if (type == 7) Commit(w);
+            else if (type == 8) Rollback(w);
+            w.Done(0xFD, 0, 0, 0);
+        }
+        catch (SqlErr e) { w.Info(e.Number, e.Message, 16, Host); w.Done(0xFD, Tok.Error, 0, 0); }
+        io.Send(w.M.ToArray());
+    }
+
+    void Begin(Tok w)
+    {
+        if (tran != 0) return;
+        Server.Exec(con, "BEGIN IMMEDIATE");
+        tran = Interlocked.Increment(ref tranIds);
+        w.EnvBytes(8, BitConverter.GetBytes(tran), Array.Empty<byte>());
+    }
+    void Commit(Tok w)
+    {
+        if (tran == 0) throw new SqlErr(3902, "The COMMIT TRANSACTION request has no corresponding BEGIN TRANSACTION.");
+        Server.Exec(con, "COMMIT");
+        w.EnvBytes(9, Array.Empty<byte>(), BitConverter.GetBytes(tran));
+        tran = 0;
+    }
+    void Rollback(Tok w)
+    {
+        if (tran == 0) throw new SqlErr(3903, "The ROLLBACK TRANSACTION request has no corresponding BEGIN TRANSACTION.");
+        try { Server.Exec(con, "ROLLBACK"); } catch { }
+        w.EnvBytes(10, Array.Empty<byte>(), BitConverter.GetBytes(tran));
+        tran = 0;
+    }
+
+    // A batch (or sp_executesql): each statement's results and DONE; the first error ends the batch.
+    void Batch(string sql, Dictionary<string, object> prms, bool rpc)
+    {
+        var w = new Tok();
+        byte done = rpc ? (byte)0xFF : (byte)0xFD;
+        bool failed = false;
+        if (Server.Trace) Console.Error.WriteLine($"spid {spid} [{db}]: {sql}");
+        try
+        {
+            if (srv.Gen(db) != gen && tran == 0) { con.Dispose(); con = srv.Open(db); gen = srv.Gen(db); }
+            var list = Sql.Translate(sql, srv.Kinds(con, db));
+            for (int i = 0; i < list.Count; i++)
+            {
+                try { Run(list[i], prms, w, done, rpc || i < list.Count - 1); }
+                catch (Exception e) { Fail(w, e, list[i].Text, done); failed = true; break; }
+            }
+            if (list.Count == 0 && !rpc) w.Done(done, 0, 0, 0);
+        }
+        catch (Exception e) { Fail(w, e, sql, done); failed = true; }
+        if (rpc) { w.ReturnStatus(failed ? -6 : 0); w.Done(0xFE, failed ? Tok.Error : 0, 0, 0); }
+        io.Send(w.M.ToArray());
+    }
+
+    void Fail(Tok w, Exception e, string sql, byte done)
+    {
+        int number = e is SqlErr se ? se.Number : Number(e.Message);
+        Console.Error.WriteLine($"spid {spid} [{db}] error {number}: {e.Message}\n  in: {sql}");
+        w.Info(number, e.Message, 16, Host);
+        w.Done(done, Tok.Error, 0, 0);
+    }
+    static int Number(string m) => m.Contains("UNIQUE constraint") ? 2627 : m.Contains("no such table") ? 208 : m.Contains("no such column") ? 207 : m.Contains("syntax error") ? 102 : 50000;
+
+    void Run(Stmt s, Dictionary<string, object> prms, Tok w, byte done, bool more)
+    {
+        int M = more ? Tok.More : 0;
+        switch (s.Kind)
+        {
+            case "nop": w.Done(done, M, 0, 0); return;
+            case "nocount": nocount = s.On; w.Done(done, M, 0, 0); return;
+            case "begin": Begin(w); w.Done(done, M, 0, 0); return;
+            case "commit": Commit(w); w.Done(done, M, 0, 0); return;
+            case "rollback": Rollback(w); w.Done(done, M, 0, 0); return;
+            case "use":
+                if (tran != 0) throw new SqlErr(3902, "USE is not allowed within a transaction here.");
+                if (!s.Arg.Equals(db, StringComparison.OrdinalIgnoreCase))
+                {
+                    var c = srv.Open(s.Arg);
+                    con.Dispose(); con = c;
+                    w.EnvStr(1, s.Arg, db); db = s.Arg; gen = srv.Gen(db);
+                }
+                w.Done(done, M, 0, 0); return;
+            case "backup": Backup(s); w.Done(done, M, 0, 0); return;
+            case "restore": Restore(s); w.Done(done, M, 0, 0); return;
+        }
+        if (s.SysDb) SysDatabases();
+        string text = s.Text;
+        while (true)
+        {
+            int rc = raw.sqlite3_prepare_v2(con.Handle, text, out sqlite3_stmt st, out string tail);
+            if (rc != raw.SQLITE_OK) throw new SqlErr(Number(Err()), Err());
+            if (st == null || st.IsInvalid) return;
+            try { Step(st, s, prms, w, done, more || !string.IsNullOrWhiteSpace(tail)); }
+            finally { st.Dispose(); }
+            if (string.IsNullOrWhiteSpace(tail)) break;
+            text = tail;
+        }
+        foreach (var t in s.Tables) Server.Triggers(con, t);
+        if (s.Ddl) srv.Forget(db);
+    }
+
+    string Err() => raw.sqlite3_errmsg(con.Handle).utf8_to_string();
+
+    void Step(sqlite3_stmt st, Stmt s, Dictionary<string, object> prms, Tok w, byte done, bool more)
+    {
+        for (int i = 1, n = raw.sqlite3_bind_parameter_count(st); i <= n; i++)
+        {
+            string name = raw.sqlite3_bind_parameter_name(st, i).utf8_to_string();
+            if (prms == null || !prms.TryGetValue(name, out var v)) throw new SqlErr(137, $"Must declare the scalar variable \"{name}\".");
+            switch (v)
+            {
+                case null: raw.sqlite3_bind_null(st, i); break;
+                case long l: raw.sqlite3_bind_int64(st, i, l); break;
+                case bool b: raw.sqlite3_bind_int64(st, i, b ? 1 : 0); break;
+                case double d: raw.sqlite3_bind_double(st, i, d); break;
+                case float f: raw.sqlite3_bind_double(st, i, f); break;
+                case decimal m: raw.sqlite3_bind_double(st, i, (double)m); break;
+                case DateTime t: raw.sqlite3_bind_text(st, i, Funcs.Dt(t)); break;
+                case byte[] bs: raw.sqlite3_bind_blob(st, i, bs); break;
+                case Guid g: raw.sqlite3_bind_text(st, i, g.ToString().ToUpperInvariant()); break;
+                default: raw.sqlite3_bind_text(st, i, v.ToString()); break;
+            }
+        }
+        int ncol = raw.sqlite3_column_count(st);
+        var rows = new List<object[]>();
+        int rc;
+        while ((rc = raw.sqlite3_step(st)) == raw.SQLITE_ROW)
+        {
+            var row = new object[ncol];
+            for (int c = 0; c < ncol; c++)
+                row[c] = raw.sqlite3_column_type(st, c) switch
+                {
+                    raw.SQLITE_INTEGER => raw.sqlite3_column_int64(st, c),
+                    raw.SQLITE_FLOAT => raw.sqlite3_column_double(st, c),
+                    raw.SQLITE_TEXT => raw.sqlite3_column_text(st, c).utf8_to_string(),
+                    raw.SQLITE_BLOB => raw.sqlite3_column_blob(st, c).ToArray(),
+                    _ => null,
+                };
+            rows.Add(row);
+        }
+        if (rc != raw.SQLITE_DONE) throw new SqlErr(Number(Err()), Err());
+        int M = more ? Tok.More : 0;
+        if (ncol == 0)
+        {
+            bool dml = s.Verb is "insert" or "update" or "delete";
+            int cmd = s.Verb switch { "insert" => 0xC3, "delete" => 0xC4, "update" => 0xC5, _ => 0 };
+            w.Done(done, M | (dml && !nocount ? Tok.Count : 0), cmd, dml ? raw.sqlite3_changes(con.Handle) : 0);
+            return;
+        }
+        var cols = new List<Col>();
+        for (int c = 0; c < ncol; c++)
+        {
+            string name = raw.sqlite3_column_name(st, c).utf8_to_string() ?? "";
+            bool direct = raw.sqlite3_column_origin_name(st, c).utf8_to_string() != null;
+            if (!direct && !Regex.IsMatch(name, @"^[\w$#]+$")) name = "";
+            cols.Add(Types.Of(name, raw.sqlite3_column_decltype(st, c).utf8_to_string(), rows, c));
+        }
+        w.ColMeta(cols);
+        foreach (var row in rows) w.Row(cols, row);
+        w.Done(done, M | (nocount ? 0 : Tok.Count), 0xC1, rows.Count);
+    }
+
+    // sysdatabases (and master..sysdatabases, sys.databases): the system names and one row per database file
+    void SysDatabases()
+    {
+        Server.Exec(con, "CREATE TEMP TABLE IF NOT EXISTS sysdatabases(name nvarchar(128) COLLATE NOCASE, dbid smallint, filename nvarchar(260), crdate datetime)");
+        Server.Exec(con, "DELETE FROM temp.sysdatabases");
+        var names = Server.SystemDbs.Concat(srv.UserDbs()).ToList();
+        for (int i = 0; i < names.Count; i++)
+        {
+            string f = srv.PathOf(names[i]);
+            Server.Exec(con, "INSERT INTO temp.sysdatabases VALUES (@n, @i, @f, @d)", ("@n", names[i]), ("@i", i + 1), ("@f", f),
+                ("@d", Funcs.Dt(File.Exists(f) ? File.GetCreationTime(f) : DateTime.Now)));
+        }
+    }
+
+    static string DiskPath(string p) => p.Replace('\\', '/');
+
+    // BACKUP DATABASE x TO DISK = 'file': a consistent copy of the database's SQLite file
+    void Backup(Stmt s)
+    {
+        if (!File.Exists(srv.PathOf(s.Arg))) throw new SqlErr(911, $"Database '{s.Arg}' does not exist. Make sure that the name is entered correctly.");
+        string path = DiskPath(s.Path);
+        string dir = Path.GetDirectoryName(Path.GetFullPath(path));
+        if (!Directory.Exists(dir)) throw new SqlErr(3201, $"Cannot open backup device '{s.Path}'. Operating system error 3(The system cannot find the path specified.).");
+        if (File.Exists(path)) File.Delete(path);
+        using var c = s.Arg.Equals(db, StringComparison.OrdinalIgnoreCase) ? null : srv.Open(s.Arg);
+        Server.Exec(c ?? con, "VACUUM INTO @p", ("@p", path));
+    }
+
+    // RESTORE DATABASE x FROM DISK = 'file': the backup file becomes the database's file
+    void Restore(Stmt s)
+    {
+        string path = DiskPath(s.Path);
+        if (!File.Exists(path)) throw new SqlErr(3201, $"Cannot open backup device '{s.Path}'. Operating system error 2(The system cannot find the file specified.).");
+        var head = new byte[16];
+        using (var f = File.OpenRead(path)) f.Read(head, 0, 16);
+        if (System.Text.Encoding.ASCII.GetString(head) != "SQLite format 3\0")
+            throw new SqlErr(3241, $"The media family on device '{s.Path}' is incorrectly formed. SQL Server cannot process this media family.");
+        if (s.Arg.Equals(db, StringComparison.OrdinalIgnoreCase))
+            throw new SqlErr(3102, $"RESTORE cannot process database '{s.Arg}' because it is in use by this session. It is recommended that the master database be used when performing this operation.");
+        string target = srv.PathOf(s.Arg), tmp = target + ".restore";
+        File.Copy(path, tmp, true);
+        lock (srv)
+        {
+            File.Move(tmp, target, true);
+            File.Delete(target + "-journal");
+            srv.Bump(s.Arg);
+        }
+    }
+}
