@@ -37,6 +37,12 @@ sealed class Server
     public bool Exists(string db) => SystemDbs.Contains(db, StringComparer.OrdinalIgnoreCase) || File.Exists(PathOf(db));
     public IEnumerable<string> UserDbs() => Directory.GetFiles(Data, "*.db").Select(f => Path.GetFileNameWithoutExtension(f))
         .Where(n => !SystemDbs.Contains(n, StringComparer.OrdinalIgnoreCase)).OrderBy(n => n, StringComparer.Ordinal);
+    public readonly Dictionary<int, Session> Sessions = new();
+    public int DbId(string db)
+    {
+        int i = SystemDbs.Concat(UserDbs()).ToList().FindIndex(n => n.Equals(db, StringComparison.OrdinalIgnoreCase));
+        return i < 0 ? 0 : i + 1;
+    }
     public int Gen(string db) { lock (gens) return gens.GetValueOrDefault(db); }
     public void Bump(string db) { lock (gens) gens[db] = Gen(db) + 1; lock (kinds) kinds.Remove(PathOf(db)); }
 
@@ -51,6 +57,7 @@ sealed class Server
             var c = new SqliteConnection($"Data Source={path};Pooling=False");
             c.Open();
             Funcs.Register(c);
+            c.CreateFunction("db_id", (string n) => DbId(n) is int i && i > 0 ? (object)(long)i : null, false);
             Exec(c, "PRAGMA busy_timeout=15000");
             if (fresh && !SystemDbs.Contains(db, StringComparer.OrdinalIgnoreCase)) MakeSchema(c, db);
             return c;
@@ -149,6 +156,8 @@ sealed class Session
         this.srv = srv; this.client = client; this.spid = spid;
         io = new TdsIo(client.GetStream());
     }
+    public string Db => db;
+    public void Kill() => client.Dispose();
 
     public void Run()
     {
@@ -159,6 +168,7 @@ sealed class Session
             io.Send(Prelogin());
             m = io.Read();
             if (m?.Type != 0x10 || !Login(m.Value.Data)) return;
+            lock (srv.Sessions) srv.Sessions[spid] = this;
             while ((m = io.Read()) != null)
             {
                 if ((io.Status & 0x08) != 0) Reset();
@@ -177,6 +187,7 @@ sealed class Session
         catch (Exception e) { Console.Error.WriteLine($"spid {spid}: {e}"); }
         finally
         {
+            lock (srv.Sessions) srv.Sessions.Remove(spid);
             try { con?.Dispose(); } catch { }
             client.Dispose();
         }
@@ -306,7 +317,7 @@ sealed class Session
             for (int i = 0; i < list.Count; i++)
             {
                 try { Run(list[i], prms, w, done, rpc || i < list.Count - 1); }
-                catch (Exception e) { Fail(w, e, list[i].Text, done); failed = true; break; }
+                catch (Exception e) { Fail(w, e, list[i].Text.Length > 0 ? list[i].Text : sql, done); failed = true; break; }
             }
             if (list.Count == 0 && !rpc) w.Done(done, 0, 0, 0);
         }
@@ -343,10 +354,19 @@ sealed class Session
                     w.EnvStr(1, s.Arg, db); db = s.Arg; gen = srv.Gen(db);
                 }
                 w.Done(done, M, 0, 0); return;
-            case "backup": Backup(s); w.Done(done, M, 0, 0); return;
-            case "restore": Restore(s); w.Done(done, M, 0, 0); return;
+            case "backup": Backup(Param(s.Arg, prms), Param(s.Path, prms)); w.Done(done, M, 0, 0); return;
+            case "restore": Restore(Param(s.Arg, prms), Param(s.Path, prms)); w.Done(done, M, 0, 0); return;
+            case "kill":
+                {
+                    Session other;
+                    lock (srv.Sessions) srv.Sessions.TryGetValue(int.Parse(s.Arg), out other);
+                    if (other == null) throw new SqlErr(6106, $"Process ID {s.Arg} is not an active process ID.");
+                    if (other == this) throw new SqlErr(6104, "Cannot use KILL to kill your own process.");
+                    other.Kill(); w.Done(done, M, 0, 0); return;
+                }
         }
         if (s.SysDb) SysDatabases();
+        if (s.SysProc) SysProcesses();
         string text = s.Text;
         while (true)
         {
@@ -369,6 +389,7 @@ sealed class Session
         for (int i = 1, n = raw.sqlite3_bind_parameter_count(st); i <= n; i++)
         {
             string name = raw.sqlite3_bind_parameter_name(st, i).utf8_to_string();
+            if (name == "@__spid") { raw.sqlite3_bind_int64(st, i, spid); continue; }
             if (prms == null || !prms.TryGetValue(name, out var v)) throw new SqlErr(137, $"Must declare the scalar variable \"{name}\".");
             switch (v)
             {
@@ -437,38 +458,56 @@ sealed class Session
         }
     }
 
+    // sysprocesses: one row per connected session
+    void SysProcesses()
+    {
+        Server.Exec(con, "CREATE TEMP TABLE IF NOT EXISTS sysprocesses(spid smallint, dbid smallint, loginame nvarchar(128), status nvarchar(30))");
+        Server.Exec(con, "DELETE FROM temp.sysprocesses");
+        List<Session> all;
+        lock (srv.Sessions) all = srv.Sessions.Values.ToList();
+        foreach (var x in all)
+            Server.Exec(con, "INSERT INTO temp.sysprocesses VALUES (@s, @d, 'sa', 'sleeping')", ("@s", x.spid), ("@d", srv.DbId(x.Db)));
+    }
+
+    static string Param(string v, Dictionary<string, object> prms)
+    {
+        if (!v.StartsWith('@')) return v;
+        if (prms == null || !prms.TryGetValue(v, out var x)) throw new SqlErr(137, $"Must declare the scalar variable \"{v}\".");
+        return Convert.ToString(x);
+    }
+
     static string DiskPath(string p) => p.Replace('\\', '/');
 
     // BACKUP DATABASE x TO DISK = 'file': a consistent copy of the database's SQLite file
-    void Backup(Stmt s)
+    void Backup(string name, string file)
     {
-        if (!File.Exists(srv.PathOf(s.Arg))) throw new SqlErr(911, $"Database '{s.Arg}' does not exist. Make sure that the name is entered correctly.");
-        string path = DiskPath(s.Path);
+        if (!File.Exists(srv.PathOf(name))) throw new SqlErr(911, $"Database '{name}' does not exist. Make sure that the name is entered correctly.");
+        string path = DiskPath(file);
         string dir = Path.GetDirectoryName(Path.GetFullPath(path));
-        if (!Directory.Exists(dir)) throw new SqlErr(3201, $"Cannot open backup device '{s.Path}'. Operating system error 3(The system cannot find the path specified.).");
+        if (!Directory.Exists(dir)) throw new SqlErr(3201, $"Cannot open backup device '{file}'. Operating system error 3(The system cannot find the path specified.).");
         if (File.Exists(path)) File.Delete(path);
-        using var c = s.Arg.Equals(db, StringComparison.OrdinalIgnoreCase) ? null : srv.Open(s.Arg);
+        using var c = name.Equals(db, StringComparison.OrdinalIgnoreCase) ? null : srv.Open(name);
         Server.Exec(c ?? con, "VACUUM INTO @p", ("@p", path));
     }
 
     // RESTORE DATABASE x FROM DISK = 'file': the backup file becomes the database's file
-    void Restore(Stmt s)
+    void Restore(string name, string file)
     {
-        string path = DiskPath(s.Path);
-        if (!File.Exists(path)) throw new SqlErr(3201, $"Cannot open backup device '{s.Path}'. Operating system error 2(The system cannot find the file specified.).");
+        string path = DiskPath(file);
+        if (!File.Exists(path)) throw new SqlErr(3201, $"Cannot open backup device '{file}'. Operating system error 2(The system cannot find the file specified.).");
         var head = new byte[16];
         using (var f = File.OpenRead(path)) f.Read(head, 0, 16);
         if (System.Text.Encoding.ASCII.GetString(head) != "SQLite format 3\0")
-            throw new SqlErr(3241, $"The media family on device '{s.Path}' is incorrectly formed. SQL Server cannot process this media family.");
-        if (s.Arg.Equals(db, StringComparison.OrdinalIgnoreCase))
-            throw new SqlErr(3102, $"RESTORE cannot process database '{s.Arg}' because it is in use by this session. It is recommended that the master database be used when performing this operation.");
-        string target = srv.PathOf(s.Arg), tmp = target + ".restore";
+            throw new SqlErr(3241, $"The media family on device '{file}' is incorrectly formed. SQL Server cannot process this media family.");
+        if (name.Equals(db, StringComparison.OrdinalIgnoreCase))
+            throw new SqlErr(3102, $"RESTORE cannot process database '{name}' because it is in use by this session. It is recommended that the master database be used when performing this operation.");
+        string target = srv.PathOf(name), tmp = target + ".restore";
         File.Copy(path, tmp, true);
         lock (srv)
         {
             File.Move(tmp, target, true);
             File.Delete(target + "-journal");
-            srv.Bump(s.Arg);
+            srv.Bump(name);
         }
     }
 }

@@ -22,12 +22,12 @@ sealed class T
 /// <summary>One statement of a batch, ready for SQLite or for the server itself.</summary>
 sealed class Stmt
 {
-    public string Kind = "sql";   // sql, begin, commit, rollback, use, backup, restore, nocount, nop
+    public string Kind = "sql";   // sql, begin, commit, rollback, use, backup, restore, kill, nocount, nop
     public string Text = "", Arg = "", Path = "";
     public string Verb = "";      // first word: select, insert, update, delete ...
     public bool On;               // SET NOCOUNT ON
     public List<string> Tables = new();   // tables made by CREATE TABLE (their datetime/bit columns get triggers)
-    public bool Ddl, SysDb;
+    public bool Ddl, SysDb, SysProc;
 }
 
 static class Sql
@@ -188,13 +188,14 @@ static class Sql
                 return s;
             case "backup" or "restore" when w1 == "database":
                 {
-                    s.Kind = s.Verb; s.Arg = l[2].K == K.S ? Unquote(l[2].X) : l[2].Name;
+                    s.Kind = s.Verb; s.Arg = l[2].K == K.S ? Unquote(l[2].X) : l[2].K == K.V ? l[2].X : l[2].Name;
                     int d = l.FindIndex(t => t.Is("disk"));
-                    var p = d < 0 ? null : l.Skip(d).FirstOrDefault(t => t.K == K.S);
+                    var p = d < 0 ? null : l.Skip(d).FirstOrDefault(t => t.K is K.S or K.V);
                     if (p == null) throw new SqlErr(102, "Incorrect syntax near '" + s.Verb.ToUpperInvariant() + "'.");
-                    s.Path = Unquote(p.X);
+                    s.Path = p.K == K.S ? Unquote(p.X) : p.X;
                     return s;
                 }
+            case "kill" when l.Count == 2 && l[1].K == K.N: s.Kind = "kill"; s.Arg = l[1].X; return s;
         }
         if (s.Verb == "create" && w1 == "table") s.Tables.Add(CreateTable(l));
         s.Ddl = s.Verb is "create" or "alter" or "drop";
@@ -273,6 +274,7 @@ static class Sql
         foreach (var t in l) if (t.Kids != null) Fix(t.Kids, s);
         Names(l);
         if (l.Exists(t => t.Is("sysdatabases"))) s.SysDb = true;
+        if (l.Exists(t => t.Is("sysprocesses"))) s.SysProc = true;
         Calls(l);
         Top(l);
         Alias(l);
@@ -297,6 +299,7 @@ static class Sql
             if ((t.K is K.W or K.Q) && i + 3 < l.Count && l[i + 1].Op(".") && l[i + 2].Op(".")) { l[i + 3].Sp = t.Sp; l.RemoveRange(i, 3); i--; continue; }
             if (t.Is("sys") && i + 2 < l.Count && l[i + 1].Op(".") && l[i + 2].Is("databases")) { l.RemoveRange(i, 3); l.Insert(i, new T(K.W, "sysdatabases", t.Sp)); continue; }
             if (t.Is("isnull") && i + 1 < l.Count && l[i + 1].Kids != null) t.X = "ifnull";
+            if (t.K == K.V && t.X.Equals("@@spid", StringComparison.OrdinalIgnoreCase)) t.X = "@__spid";
             if (t.K == K.V && t.X.Equals("@@identity", StringComparison.OrdinalIgnoreCase))
             {
                 l[i] = new T(K.W, "last_insert_rowid", t.Sp);
