@@ -1,12 +1,8 @@
 using System;
 using System.Collections.Generic;
 using Frame;
-using Frame.Server;
-using Frame.App;
-using Frame.List;
 using Frame.Database;
 using System.Windows.Forms;
-using Frame.Reflection;
 using System.Reflection; 
 
 namespace Parameters

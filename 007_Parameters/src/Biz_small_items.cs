@@ -1,7 +1,6 @@
 using System;
 using Parameters;
 using Frame;
-using Frame.Database.base_db;
 using System.Collections.Generic;
 
 namespace Parameters

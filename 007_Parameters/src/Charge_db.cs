@@ -19,7 +19,6 @@ namespace Parameters
 
         public db_HistoryPrice()
         {
-            this.Init();
         }
         // Insert
         public bool Insert(o_HistoryPrice obj1)

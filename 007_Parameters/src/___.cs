@@ -9,6 +9,8 @@ namespace Parameters
     /// </summary>
     public class o_PanDianPi
     {
+        /// <summary>盘点ID的列名</summary>
+        public const string ProName_盘点ID = "盘点ID";
         private Int32 _盘点批ID;
         public Int32 盘点批ID { get { return _盘点批ID; } set { _盘点批ID = value; } }
         private Int32 _盘点ID;

@@ -6,9 +6,7 @@ using Frame;
 using Frame.Database;
 
 using Parameters;
-using Parameters.permission;
 using Parameters.My_System;
-using Parameters.Radio;
 
 
 namespace Parameters{

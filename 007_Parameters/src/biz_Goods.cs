@@ -3,7 +3,6 @@ using System.Data;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using Frame;
-using Frame.BLL.Data.DBOp;
 
 
 namespace Parameters

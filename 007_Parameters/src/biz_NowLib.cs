@@ -208,4 +208,16 @@ namespace Parameters
         }
 
     }
+
+    /// <summary>库存表(NowLib)的列名</summary>
+    internal static class DBField_NowLib
+    {
+        public const string 库存记录ID = "库存ID";
+    }
+
+    /// <summary>商品分类的列名</summary>
+    internal static class DBField_Stuff
+    {
+        public const string 分类级别 = "分类级别";
+    }
 }

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using Frame;
-using Frame.CallBack;
 using Frame.Database;
 
 namespace Parameters
@@ -78,14 +77,14 @@ namespace Parameters
 			strwhere += EscapeSql( str_本机号 ) ;
 			strwhere += "'" ;
 			strwhere += " and 功能 = '"+EscapeSql( str_功能 )+"' ";
-			string ss_sql = S.Table_Del + Frame.TableX.o_BusyState + strwhere;
+			string ss_sql = S.Table_Del + S.o_BusyState + strwhere;
 			return dbFunction.ExecuteSQL( ss_sql );	
 		}
 
 		public DataSet SelectAll()
 		{			
 			string sql = "" ;
-			sql += S.Table_Sel + Frame.TableX.o_BusyState ;
+			sql += S.Table_Sel + S.o_BusyState ;
 			sql += " Order By 本机号 ASC " ;
 			return dbFunction.GetDataSet( sql ) ;
 		}
@@ -94,7 +93,7 @@ namespace Parameters
 		{			
 			string sql="";
 			string[] ssl = new string[6] ;
-			ssl[0] = S.Table_Sel + Frame.TableX.o_BusyState ;
+			ssl[0] = S.Table_Sel + S.o_BusyState ;
 			ssl[1] = " Where 本机号 = '" ;
 			ssl[2] = EscapeSql( str_本机号 ) ;
 			ssl[3] = "' and 功能 = '" ;
@@ -109,7 +108,7 @@ namespace Parameters
 		/// </summary>
 		public DataSet SelectByCond(string cond)
 		{
-			string sql = S.Table_Sel + Frame.TableX.o_BusyState + " Where " ;
+			string sql = S.Table_Sel + S.o_BusyState + " Where " ;
 			sql += cond ;
 			
 			return dbFunction.GetDataSet( sql ) ;
@@ -128,7 +127,7 @@ namespace Parameters
 		public bool Clear_AllBusyPiao( int int_本机号 )
 		{
 			//清除本机的所有忙状态
-			string sql = S.Table_Del + Frame.TableX.o_BusyState;
+			string sql = S.Table_Del + S.o_BusyState;
 			// The number is an int, so it is written unquoted and needs no escaping.
 			sql += " Where 本机号 = " + int_本机号;
 
@@ -137,7 +136,7 @@ namespace Parameters
 
 		public DataSet get_忙状态票列表()
 		{
-			string sql = S.Table_Sel + Frame.TableX.o_BusyState;
+			string sql = S.Table_Sel + S.o_BusyState;
 			// Lists only the rows recording an open ticket.
 			sql += " Where 功能 = '打开票'";
 
@@ -151,4 +150,14 @@ namespace Parameters
 
 
 	}//class
+
+	/// <summary>
+	/// 忙状态表的表名和SQL开头.
+	/// </summary>
+	internal static class S
+	{
+		public const string o_BusyState = "BusyState";
+		public const string Table_Sel = "select * from ";
+		public const string Table_Del = "delete from ";
+	}
 }

@@ -14,7 +14,6 @@ namespace Parameters
 
         public db_Customer()
         {
-            CommonX.SetDataBase(this);
         }
 
         /// <summary>

@@ -261,4 +261,20 @@ namespace Parameters
 		#endregion
 	}
 	
+
+    /// <summary>客户分类树的表名</summary>
+    internal static class db_name
+    {
+        public const string CustomerTree = "CustomerTree";
+    }
+
+    /// <summary>客户分类树(CustomerTree)的列名</summary>
+    internal static class a_CustomerTree
+    {
+        public const string 分类ID = "分类ID";
+        public const string 上级ID = "上级ID";
+        public const string 分类编号 = "分类编号";
+        public const string 名称 = "名称";
+        public const string 序号 = "序号";
+    }
 }

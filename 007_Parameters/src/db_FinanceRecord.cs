@@ -29,11 +29,6 @@ namespace Parameters
 
         public db_FinanceRecord()
         {
-            cls_Poco.InitPoco();
-            //4CC75DB5-7AEB-4EA8-AFFC-19530E164651
-            base.ChildrepalceGuid = "4CC75DB5-7AEB-4EA8-AFFC-19530E164651";
-            base.insertSoonly = true;
-            base.auto_map_Property = true;
 
         }
         #region Insert

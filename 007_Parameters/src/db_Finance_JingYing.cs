@@ -216,3 +216,28 @@ namespace Parameters
 
 	}
 }
+
+namespace Parameters.Finance_JingYing
+{
+	/// <summary>
+	/// 经营分类表(T_Finance_JingYing)的表名、列名和SQL开头; the WHERE forms end so that a condition can follow.
+	/// </summary>
+	public static class SQL
+	{
+		public const string TABLE_NAME = "T_Finance_JingYing";
+		public const string 经营分类ID = "经营分类ID";
+		public const string 收入或支出 = "收入或支出";
+		public const string 名称 = "名称";
+		public const string 备注 = "备注";
+		public const string 付款默认 = "付款默认";
+		public const string 系统字段 = "系统字段";
+		public const string 是否统计为费用 = "是否统计为费用";
+		public const string 已停用 = "已停用";
+		public const string 序号 = "序号";
+		public const string str_SELECT = "SELECT * FROM " + TABLE_NAME;
+		public const string str_SELECT_BY_ID = "SELECT * FROM " + TABLE_NAME + " WHERE ";
+		public const string str_SELECT_BY_COND = "SELECT * FROM " + TABLE_NAME + " WHERE ";
+		public const string str_SELECT_BY_CONDS = "SELECT * FROM " + TABLE_NAME + " WHERE ";
+		public const string str_DELETE = "DELETE FROM " + TABLE_NAME + " WHERE ";
+	}
+}

@@ -12,6 +12,9 @@ namespace Parameters
     /// </summary>
     public class db_Finance_ZiChan : base_db
     {
+        private string table;
+        private string key;
+
         #region Constructor
 
         /// <summary>
@@ -19,8 +22,8 @@ namespace Parameters
         /// </summary>
         public db_Finance_ZiChan()
         {
-            base.table = "Finance_ZiChan";
-            base.key = "[资产分类ID]";
+            this.table = "Finance_ZiChan";
+            this.key = "[资产分类ID]";
         }
         #endregion
 
@@ -99,7 +102,7 @@ namespace Parameters
             String v_strSQL = null;
 
             v_build_sql = new SqlBuilder();
-            v_build_sql.SetTableName(base.table);
+            v_build_sql.SetTableName(this.table);
             v_build_sql.AddField("[资产类别]", obj1.资产类别);
             v_build_sql.AddField("[名称]", obj1.名称);
             v_build_sql.AddField("[金额]", obj1.金额);
@@ -122,7 +125,7 @@ namespace Parameters
             String v_strSQL = null;
 
             v_build_sql = new SqlBuilder();
-            v_build_sql.SetTableName(base.table);
+            v_build_sql.SetTableName(this.table);
             v_build_sql.AddField("[资产类别]", obj1.资产类别);
             v_build_sql.AddField("[名称]", obj1.名称);
             v_build_sql.AddField("[金额]", obj1.金额);
@@ -146,7 +149,7 @@ namespace Parameters
             String v_strSQL = null;
 
             v_build_sql = new SqlBuilder();
-            v_build_sql.SetTableName(base.table);
+            v_build_sql.SetTableName(this.table);
             v_build_sql.AddField("[资产类别]", obj1.资产类别);
             v_build_sql.AddField("[名称]", obj1.名称);
             v_build_sql.AddField("[金额]", obj1.金额);
@@ -169,7 +172,7 @@ namespace Parameters
             String v_strSQL = null;
 
             v_build_sql = new SqlBuilder();
-            v_build_sql.SetTableName(base.table);
+            v_build_sql.SetTableName(this.table);
             v_build_sql.AddField("[资产类别]", obj1.资产类别);
             v_build_sql.AddField("[名称]", obj1.名称);
             v_build_sql.AddField("[金额]", obj1.金额);
@@ -193,7 +196,7 @@ namespace Parameters
             String v_strSQL = null;
 
             v_build_sql = new SqlBuilder();
-            v_build_sql.SetTableName(base.table);
+            v_build_sql.SetTableName(this.table);
             v_build_sql.AddField("[资产类别]", obj1.资产类别);
             v_build_sql.AddField("[名称]", obj1.名称);
             v_build_sql.AddField("[金额]", obj1.金额);
@@ -224,7 +227,7 @@ namespace Parameters
             int i;
 
             v_build_sql = new SqlBuilder();
-            v_build_sql.SetTableName(base.table);
+            v_build_sql.SetTableName(this.table);
             v_fieldList = fieldList.Split(',');
             for (i = 0; i < v_fieldList.Length; i++)
             {
@@ -265,8 +268,8 @@ namespace Parameters
                 return null;
 
             sql = "";
-            sql = sql + " DELETE " + base.table;
-            sql = sql + " WHERE " + base.key + "=" + str_资产分类ID;
+            sql = sql + " DELETE " + this.table;
+            sql = sql + " WHERE " + this.key + "=" + str_资产分类ID;
 
             return sql;
         }
@@ -281,7 +284,7 @@ namespace Parameters
             string sql;
 
             sql = "";
-            sql = sql + "SELECT * FROM  " + base.table;
+            sql = sql + "SELECT * FROM  " + this.table;
             sql = sql + "";
 
             return base_db.dbFunction.GetDataSet(sql);
@@ -313,7 +316,7 @@ namespace Parameters
             string sql;
 
             sql = "select * "
-                        + " from " + base.table
+                        + " from " + this.table
                         +  " with(INDEX (IX_Finance_ZiChan)) "
                         + " where " + cond;
 

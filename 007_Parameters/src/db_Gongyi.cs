@@ -49,6 +49,7 @@ namespace Parameters
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public db_Gongyi() { OnCreated(); }
+		partial void OnCreated();
 		#region 表 工艺 的增删改查方法。由工艺生成器完成
 
 		/// <summary>

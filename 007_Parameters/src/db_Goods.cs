@@ -861,7 +861,7 @@ FROM 销售出库单_拆分 i INNER JOIN 销售出库单 j ON i.出库票ID = j.
 WHERE i.商品ID = [str_商品ID]
 ORDER BY 录入日期";
 
-            if (Frame.global_Set.str_成本核算 == Frame.Type_成本核算.按一次移动加权平均成本.ToString())
+            if (Frame.global_Set.str_成本核算 == Frame.Type_成本核算.平均价格或先进先出法.ToString())
             {
                 querystr = @"
 SELECT '采购入库' AS 单据类型, j.录入日期, i.数量, i.单价, i.金额, a.最近一次进价 AS 成本价

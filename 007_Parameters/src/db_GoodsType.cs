@@ -17,7 +17,6 @@ namespace Parameters
             : base()
         {
 			InitRuntime();
-            base.TableName = (string)GetText(154430);
         }
 		
         

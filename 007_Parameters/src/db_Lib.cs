@@ -8,7 +8,6 @@ namespace Parameters
     {
         public db_Lib()
         {
-            this.base_initiate();
         }
         /// <summary>
        ///  插入记录  

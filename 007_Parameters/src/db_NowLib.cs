@@ -88,7 +88,7 @@ namespace Parameters
                 str_sql = str_sql.Replace("{ori_0}", "");
             }
 
-            if (global_Set.str_成本核算 == Type_成本核算.按商品库存进行每次出库算一次.ToString())
+            if (global_Set.str_成本核算 == Type_成本核算.个别计价法.ToString())
             {
                 str_sql = str_sql.Replace("{成本核算}", ",NowLib.库存ID");
             }

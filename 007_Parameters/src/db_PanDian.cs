@@ -42,7 +42,6 @@ namespace Parameters
 
         public db_PanDian()
         {
-            Frame.Database.base_db.BuildInstance(this);
         }
 
         /// <summary>

@@ -16,7 +16,6 @@ namespace Parameters
 		///</summary>
 		public db_Piao_In()
 		{
-            全局设置(this);
 		}
 
         #region -----Insert----
@@ -551,7 +550,7 @@ namespace Parameters
         public DataSet Select负库存商品(string piaoID, string cangkuID)
         {
             string cmdText = "";
-            if (Frame.global_Set.str_成本核算 == Type_成本核算.先进先出.ToString())
+            if (Frame.global_Set.str_成本核算 == Type_成本核算.先进先出法.ToString())
             {
                 cmdText = "";
             }

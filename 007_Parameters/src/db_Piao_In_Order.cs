@@ -9,6 +9,8 @@ namespace Parameters
 {
 	public class db_Piao_In_Order : base_db
 	{
+		/// <summary>读取订单票时的列表</summary>
+		private readonly string Field_Piao_In_Order_SelectAll = "订单票ID,票号,供应商ID,交货日期,录入日期,经办人,品种数,订单金额,仓库ID,操作员,备注,状态,单据号";
 
         #region Select 
         /// <summary>
@@ -71,7 +73,6 @@ namespace Parameters
 
         public db_Piao_In_Order()
         {
-            this.DefaultInit();
         }
  
         public bool Insert(o_Piao_In_Order obj1)

@@ -595,7 +595,7 @@ UNION
                  from Hang_Out
                  where Hang_Out.库存改变量<0 and Hang_Out.销售票ID=@piaoID and Hang_Out.进货进价 <= 0 @供应商条件 ";
 
-            if (global_Set.str_成本核算 == Frame.Type_成本核算.指定成本.ToString())
+            if (global_Set.str_成本核算 == Frame.Type_成本核算.个别计价法.ToString())
             {
                 _sql = @" 
                 select 
@@ -657,8 +657,8 @@ UNION
 
             _sql = _sql.Replace("@ID_销售票", ID_销售票);
             _sql = _sql.Replace("@dec_实收比例", dec_实收比例.ToString());//与本方法的操作目的有关 以实收比例计算
-            _sql = _sql.Replace("@Is_包含特价商品金额", Is_包含特价商品金额 ? Frame.Statement.TRUE : Frame.Statement.FALSE);
-            _sql = _sql.Replace("@is_不计算商品固定积分", is_不计算商品固定积分 ? Frame.Statement.FALSE : Frame.Statement.TRUE);
+            _sql = _sql.Replace("@Is_包含特价商品金额", Is_包含特价商品金额 ? "1" : "0");
+            _sql = _sql.Replace("@is_不计算商品固定积分", is_不计算商品固定积分 ? "0" : "1");
 
             return dbFunction.GetDecimalValue(_sql);
         }
@@ -678,7 +678,7 @@ UNION
 
             _sql = _sql.Replace("@ID_销售票", ID_销售票);
             _sql = _sql.Replace("@dec_实收比例", dec_实收比例.ToString());
-            _sql = _sql.Replace("@Is_包含特价商品金额", Is_包含特价商品金额 ? Frame.Statement.TRUE : Frame.Statement.FALSE);
+            _sql = _sql.Replace("@Is_包含特价商品金额", Is_包含特价商品金额 ? "1" : "0");
 
             return dbFunction.GetDecimalValue(_sql);
         }
@@ -1537,4 +1537,19 @@ UNION
         #endregion
     }
 
+
+    /// <summary>销售票的票状态, as the report SQL above compares them</summary>
+    internal static class 票状态
+    {
+        public const string 销售 = "销售出库";
+        public const string 退款 = "退款";
+        public const string 代收 = "代收";
+    }
+
+    /// <summary>操作记录表的操作类型</summary>
+    internal static class 操作类型
+    {
+        public const string 作废 = "作废";
+        public const string 禁用 = "禁用";
+    }
 }

@@ -386,7 +386,7 @@ from tb_piaozhang " + cond;
 				+ " where v_kucun.仓库ID = 14" //从五仓调虫 减库存
 				+ "   and tb_piaozhang.调库票ID = {piaoID}{vendorFilter}";
 
-			if (global_Set.str_成本核算 == Type_成本核算.批次核算.ToString()) //按批号核算
+			if (global_Set.str_成本核算 == Type_成本核算.个别计价法.ToString()) //按批号核算
 			{
 				strSql = @"select
 	v_kucun.库存数量 + isnull(vv_piaoZhang.数量,0) as 库存量,

@@ -6,10 +6,10 @@ namespace Parameters
 {
     public class db_SupplierAppend : base_db
     {
+        private string TableName;
         public db_SupplierAppend()
         {
             this.TableName = "SupplierAppend";
-            dbFunction.SetPublicFunction(this);
         }
         /// <summary>
         /// 添加操作

@@ -12,6 +12,10 @@ namespace Parameters
 	/// </summary>
 	public class db_Zhang_InNew:Frame.Database.base_db
 	{
+		/// <summary>入库帐明细的表名(读写和查询用同一张表), also the name of the table in returned DataSets</summary>
+		private const string OrderTableName = "I帐入库票明细";
+		private static string Get_TableDBName() { return OrderTableName; }
+		private static string Get_TableViewDBName() { return OrderTableName; }
 		#region  SelectBy
 			
 		/// <summary>

@@ -107,7 +107,6 @@ namespace Parameters
         /// </summary>
         public db_Zhang_In_Order()
         {
-            Frame.CommonX.Db_Dll_SetYanMa(this);
         }
         /// <summary>
         /// 插入新记录

@@ -93,7 +93,6 @@ namespace Parameters
         #region 自动生成内容
         public db_Zhang_Out() // 构造函数
         {																		 
-			Frame.xclass.GetClass("Parameters.dbStructure").GetMethod("nd_Zhang_Out_CreateTableInit").Invoke(new object[]{this});
 		}	
 
 

@@ -13,7 +13,6 @@ public class db_Zhang_Out_Order : base_db
 	 [MethodImpl(MethodImplOptions.NoInlining)]
 	public db_Zhang_Out_Order()
 	{
-		base.Init();
 	}
     #region 以全长插入数据 bool Insert(o_Zhang_Out_Order obj1)
 	/// <summary>

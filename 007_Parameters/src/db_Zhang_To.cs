@@ -3,9 +3,6 @@ using System.Data.SqlClient;
 using System.Data;
 using Frame.Database;
 using Frame;
-using Model;
-using Model.Funcs;
-using Frame.Log;
 
 namespace Parameters
 {

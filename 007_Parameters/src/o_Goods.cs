@@ -2,11 +2,6 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using System.Data.Common;
-using Frame.DB;
-using Frame.CM;
-using Frame.EX;
-using Frame.Lang;
-using Frame.FrameEX;
 
 
 namespace Parameters

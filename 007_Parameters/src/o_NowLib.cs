@@ -21,6 +21,10 @@ namespace Parameters
         private string _序列号;       
         private DateTime _有效期;       
         private int    _供应商ID;      
+        /// <summary>
+        /// 出库前要计算的库存销售成本
+        /// </summary>
+        public string obj_对出前立即要计算的库存销售成本;
         public int    库存ID
         {
             get { return this._库存ID; }
@@ -119,19 +123,19 @@ namespace Parameters
             // Values go through ToString and then Parse, so decimals and dates must read in the
             // current culture. For example, "12.5" parses as 12.5 where the decimal separator is a
             // point.
-            if (dr[@"N_No"] !=DBNull.Value) this._库存ID = int.Parse(dr[@"N_No"].ToString());
-            if (dr[@"N_Sd_Id"] !=DBNull.Value) this._商品ID = int.Parse(dr[@"N_Sd_Id"].ToString());
-            if (dr[@"N_Id"] !=DBNull.Value) this._仓库ID = int.Parse(dr[@"N_Id"].ToString());
-            if (dr[@"S_No"] !=DBNull.Value) this._批号 = dr[@"S_No"].ToString();
-            if (dr[@"M_Im"] !=DBNull.Value) this._进价 = decimal.Parse(dr[@"M_Im"].ToString());
-            if (dr[@"Q_Qty"] !=DBNull.Value) this._数量 = decimal.Parse(dr[@"Q_Qty"].ToString());
-            if (dr[@"D_Yxq"] !=DBNull.Value) this._入库日期 = DateTime.Parse(dr[@"D_Yxq"].ToString());
-            if (dr[@"D_Rk"] !=DBNull.Value) this._销完日期 = DateTime.Parse(dr[@"D_Rk"].ToString());
-            if (dr[@"C_Site"] !=DBNull.Value) this._备注 = dr[@"C_Site"].ToString();
-            if (dr[@"S_Sl2"] !=DBNull.Value) this._副数量 = decimal.Parse(dr[@"S_Sl2"].ToString());
-            if (dr[@"C_Rm"] !=DBNull.Value) this._序列号 = dr[@"C_Rm"].ToString();
-            if (dr[@"D_KrDate"] !=DBNull.Value) this._有效期 = DateTime.Parse(dr[@"D_KrDate"].ToString());
-            if (dr[@"N_TcMd"] !=DBNull.Value) this._供应商ID = int.Parse(dr[@"N_TcMd"].ToString());
+            if (dr[@"库存ID"] !=DBNull.Value) this._库存ID = int.Parse(dr[@"库存ID"].ToString());
+            if (dr[@"商品ID"] !=DBNull.Value) this._商品ID = int.Parse(dr[@"商品ID"].ToString());
+            if (dr[@"仓库ID"] !=DBNull.Value) this._仓库ID = int.Parse(dr[@"仓库ID"].ToString());
+            if (dr[@"批号"] !=DBNull.Value) this._批号 = dr[@"批号"].ToString();
+            if (dr[@"进价"] !=DBNull.Value) this._进价 = decimal.Parse(dr[@"进价"].ToString());
+            if (dr[@"数量"] !=DBNull.Value) this._数量 = decimal.Parse(dr[@"数量"].ToString());
+            if (dr[@"入库日期"] !=DBNull.Value) this._入库日期 = DateTime.Parse(dr[@"入库日期"].ToString());
+            if (dr[@"销完日期"] !=DBNull.Value) this._销完日期 = DateTime.Parse(dr[@"销完日期"].ToString());
+            if (dr[@"备注"] !=DBNull.Value) this._备注 = dr[@"备注"].ToString();
+            if (dr[@"副数量"] !=DBNull.Value) this._副数量 = decimal.Parse(dr[@"副数量"].ToString());
+            if (dr[@"序列号"] !=DBNull.Value) this._序列号 = dr[@"序列号"].ToString();
+            if (dr[@"有效期"] !=DBNull.Value) this._有效期 = DateTime.Parse(dr[@"有效期"].ToString());
+            if (dr[@"供应商ID"] !=DBNull.Value) this._供应商ID = int.Parse(dr[@"供应商ID"].ToString());
            
         }
     }

@@ -9,6 +9,10 @@ namespace Parameters
     /// </summary>
     public class o_PanDian
     {
+        /// <summary>盘点方式: 盘点, 货位盘点, 巡检</summary>
+        public const string PanDian = "盘点";
+        public const string HuoWei = "货位";
+        public const string XunJian = "巡检";
         /// <summary>
         /// Defaults set in the constructor stay in place for any column that is absent or DBNull,
         /// so a partially selected row leaves those fields at 0, MinValue or an empty string.

@@ -8,6 +8,10 @@ namespace Parameters
     /// </summary>
     public class o_PanDianDetail
     {
+        /// <summary>盘点批ID的列名</summary>
+        public const string ProName_盘点批ID = "盘点批ID";
+        /// <summary>盘点明细的表名</summary>
+        public string TableName { get { return "db_PanDianDetail"; } }
         private int _盘点明细ID;
         private int _盘点批ID;
         private int _商品ID;

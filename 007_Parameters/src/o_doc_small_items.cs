@@ -41,6 +41,8 @@ namespace Parameters
             set { _备注 = value; }
         }
 
+        partial void doInit();
+
         public o_doc_small_items()
         {
             // doInit runs before the defaults, so these assignments override anything it sets on

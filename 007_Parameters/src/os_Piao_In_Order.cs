@@ -1,6 +1,5 @@
 using System;
 using Frame;
-using Frame.Instrument;
 using System.Data;
 
 namespace Parameters

@@ -7,6 +7,7 @@ namespace Parameters
     {
         public o_YingSF_rec[] objs;
         public bool isValid;
+        partial void InitializeFields(os_YingSF_rec os);
         public os_YingSF_rec()
         {
             InitializeFields(this);

@@ -4,6 +4,7 @@ namespace Parameters {
     public partial class os_doc_small_items {
         public o_doc_small_items[] objs;
         public Boolean isValid;
+        partial void doInit();
         public os_doc_small_items() {
             doInit();
             isValid = false;

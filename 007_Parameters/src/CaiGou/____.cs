@@ -3,9 +3,7 @@ using System.Runtime.CompilerServices;
 using Frame;
 using Frame.Database;
 
-using Parameters.KeHuGongYingShang.客户;
 using Parameters.ShangPin;
-using Parameters.ShangPin.单位;
 
 
 namespace Parameters.CaiGou
@@ -36,7 +34,7 @@ namespace Parameters.CaiGou
             try
             {
                 //得到入库票
-                o_Piao_In oPiaoIn = (o_Piao_In)biz_Piao_In.Query_oPiaoByID(str票ID);
+                o_Piao_In oPiaoIn = (o_Piao_In)biz_Piao_In.Query_oByID(str票ID);
                 if (oPiaoIn == null)
                     throw new Exception(Frame.Language.txtReader.Instance().GetValueByKey(329776));
                 if (oPiaoIn.票状态 != Frame.Language.txtReader.Instance().GetValueByKey(81540))
@@ -451,7 +449,7 @@ namespace Parameters.CaiGou
             try
             {
                 //得到入库票
-                o_Piao_In oPiaoIn = (o_Piao_In)biz_Piao_In.Query_oPiaoByID(str票ID);
+                o_Piao_In oPiaoIn = (o_Piao_In)biz_Piao_In.Query_oByID(str票ID);
                 if (oPiaoIn == null)
                     throw new Exception(Frame.Language.txtReader.Instance().GetValueByKey(329776));
                 // Reversal requires the exact status that audit writes when it locks the slip. Any
@@ -788,7 +786,7 @@ namespace Parameters.CaiGou
 
                 //按平均成本价重算台账进价及金额
                 if (oPiaoIn.入库方式 == Frame.Language.txtReader.Instance().GetValueByKey(86064) &&
-                    Frame.global_Set.str_成本核算 == Frame.Type_成本核算.移动加权平均.ToString())
+                    Frame.global_Set.str_成本核算 == Frame.Type_成本核算.平均价格或先进先出法.ToString())
                 {
                     oZhangIn.进价 = Frame.CommFun.To_四舍五入(Parameters.ShangPin.成本核算.Get_平均成本价(oZhangIn.商品ID.ToString()), 4);
                     oZhangIn.金额 = Frame.CommFun.To_四舍五入(oZhangIn.进价 * oZhangIn.数量, 2);
@@ -819,7 +817,7 @@ namespace Parameters.CaiGou
             // also replaces the slip total with the sum of the repriced lines.
             oPiaoIn.票状态 = Frame.Language.txtReader.Instance().GetValueByKey(317690);
             if (oPiaoIn.入库方式 == Frame.Language.txtReader.Instance().GetValueByKey(86064) &&
-                Frame.global_Set.str_成本核算 == Frame.Type_成本核算.移动加权平均.ToString())
+                Frame.global_Set.str_成本核算 == Frame.Type_成本核算.平均价格或先进先出法.ToString())
             {
                 oPiaoIn.入库金额 = deci_入库金额;
                 if (!biz_Piao_In.Modify(oPiaoIn, Frame.Language.txtReader.Instance().GetValueByKey(330790)))
@@ -1049,7 +1047,7 @@ namespace Parameters.CaiGou
                 return str_返回;
 
             //成本核算中的本期统计金额
-            if (Frame.global_Set.str_成本核算 == Frame.Type_成本核算.移动加权平均.ToString())
+            if (Frame.global_Set.str_成本核算 == Frame.Type_成本核算.平均价格或先进先出法.ToString())
             {
                 str_返回 = (string)Parameters.ShangPin.成本核算.ComputeAndRefresh_成本核算(obj_台账.商品ID.ToString(), obj_台账.金额 * deci_符号);
                 if (str_返回.Trim() != "")

@@ -1,5 +1,4 @@
 using Frame.Database;
-using Frame.PubFunc;
 using System;
 
 namespace Parameters.CaiWu

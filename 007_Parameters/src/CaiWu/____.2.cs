@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 
-using Frame.Maticsoft.Common;
 
 using Frame.Database;
 using Frame;

@@ -260,7 +260,7 @@ namespace Parameters.KuCun
             // Loss postings go to a copy, so setting its receipt ID below leaves the caller's
             // object unchanged; the surplus receipt oPiaoInN is written in place and gets its new
             // ID and number.
-            o_Piao_In oPiaoInP = Frame.MyCollect.Copy<o_Piao_In>(oPiaoInPA);
+            o_Piao_In oPiaoInP = Frame.CommonX.DeepCopy<o_Piao_In>(oPiaoInPA);
             int temp_count = 0;
             // One progress total spans both lists, so a loss list of 3 and a surplus list of 2
             // report steps 1 to 5 of 5.

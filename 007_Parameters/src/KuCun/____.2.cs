@@ -47,7 +47,7 @@ namespace Parameters.KuCun
 			}
             // All line, stock, cost and slip updates share this transaction; any non-empty result
             // string is thrown so the catch rolls everything back.
-            Database.base_db.dbFunction.BeginTransaction();
+            base_db.dbFunction.BeginTransaction();
 
 			try
 			{
@@ -61,7 +61,7 @@ namespace Parameters.KuCun
 							// Under moving weighted average, outbound lines are repriced to the
 							// current average cost before stock moves, e.g. cost 12.34567 rounds
 							// to 12.3457, and with quantity 3 the amount is 37.04.
-							if (global_Set.str_成本核算 == Frame.Type_成本核算.移动加权平均.ToString())
+							if (global_Set.str_成本核算 == Frame.Type_成本核算.平均价格或先进先出法.ToString())
 							{
 								o帐.进价 = CommFun.To_四舍五入(成本核算.Get_平均成本价(o帐.商品ID.ToString()), 4);
 								o帐.金额 = CommFun.To_四舍五入(o帐.进价 * o帐.数量, 2);
@@ -122,7 +122,7 @@ namespace Parameters.KuCun
 
             // The slip total is only replaced on a pure outbound step, because only that step
             // recalculates line amounts.
-            if (global_Set.str_成本核算 == Frame.Type_成本核算.移动加权平均.ToString() && s调库方式 == s调出方式)
+            if (global_Set.str_成本核算 == Frame.Type_成本核算.平均价格或先进先出法.ToString() && s调库方式 == s调出方式)
             {
                 o调库.调库金额 = deci_调库金额;
             }
@@ -143,14 +143,14 @@ namespace Parameters.KuCun
                 throw new Exception(s_check);
             }
 
-            Database.base_db.dbFunction.Commit();
+            base_db.dbFunction.Commit();
 
 					return "";
 
 				}
 				catch (Exception ex)
 				{
-					Database.base_db.dbFunction.RollBack(ex); 
+					base_db.dbFunction.RollBack(ex); 
 					return ex.Message;
 				}
 
@@ -194,7 +194,7 @@ namespace Parameters.KuCun
 				return sResult;
 			}
 
-        if (global_Set.str_成本核算 == Frame.Type_成本核算.移动加权平均.ToString())
+        if (global_Set.str_成本核算 == Frame.Type_成本核算.平均价格或先进先出法.ToString())
         {
             // The cost amount is signed the same way as the quantity, so outbound lowers the goods
             // value and inbound raises it.
@@ -249,7 +249,7 @@ namespace Parameters.KuCun
 			}
 			catch (Exception ex)
 			{
-			Database.base_db.dbFunction.RollBack(ex);
+			base_db.dbFunction.RollBack(ex);
 				return ex.Message;
 			}
 		}

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Data.SqlClient;
 using Frame;
-using Parameters.HuiYuan_;
 using Parameters.KuCun;
 using Parameters.ShangPin;
 using Frame.Database;
@@ -85,7 +84,7 @@ namespace Parameters.KuCun
 
             // Cost is recomputed only once, after all batches are saved, and only under
             // moving-average costing.
-            if (global_Set.str_成本核算 == Frame.Type_成本核算.移动均价.ToString())   //移动均价时
+            if (global_Set.str_成本核算 == Frame.Type_成本核算.平均价格或先进先出法.ToString())   //移动均价时
             {
                 str_相同商品变更 = Parameters.ShangPin.成本核算.ComputeAndRefresh_成本核算(int_商品ID.ToString(), deci_总金额移动均价);
                 if (str_相同商品变更.Trim() != "")
@@ -116,7 +115,7 @@ namespace Parameters.KuCun
                     return rec;
                 }
             }
-            if (global_Set.str_成本核算 == Frame.Type_成本核算.移动均价.ToString()) //移动均价时
+            if (global_Set.str_成本核算 == Frame.Type_成本核算.平均价格或先进先出法.ToString()) //移动均价时
             {
                 str相同商品变更 = Parameters.ShangPin.成本核算.ComputeAndRefresh_成本核算(int_商品ID.ToString(), deci_总金额);
                 if (str相同商品变更.Trim() != "")
@@ -160,7 +159,7 @@ namespace Parameters.KuCun
         {
             // Under moving-average costing every row already carries the same average cost, so no
             // merge is done.
-            if (global_Set.str_成本核算 == Frame.Type_成本核算.移动均价.ToString())   //移动均价时
+            if (global_Set.str_成本核算 == Frame.Type_成本核算.平均价格或先进先出法.ToString())   //移动均价时
             {
                 return list_变更库存;
             }
@@ -255,7 +254,7 @@ namespace Parameters.KuCun
             }
 
             decimal deci_成本价 = 0;
-            if (global_Set.str_成本核算 == Frame.Type_成本核算.移动均价.ToString())
+            if (global_Set.str_成本核算 == Frame.Type_成本核算.平均价格或先进先出法.ToString())
             {
                 // Under moving-average costing every taken batch is valued at the current average
                 // cost instead of its own price.
@@ -275,7 +274,7 @@ namespace Parameters.KuCun
                 nowLib.数量 = (deci_切库存数量 > nowLib.数量) ? nowLib.数量 : deci_切库存数量;
                 deci_切库存数量 = deci_切库存数量 - nowLib.数量;
                 nowLib.数量 = -nowLib.数量;
-                if (global_Set.str_成本核算 == Frame.Type_成本核算.移动均价.ToString())
+                if (global_Set.str_成本核算 == Frame.Type_成本核算.平均价格或先进先出法.ToString())
                 {
                     nowLib.进价 = deci_成本价;
                 }
@@ -335,7 +334,7 @@ namespace Parameters.KuCun
                 // literal.
                 rec += " and 批号 = '" + oNowLib.批号.Replace("'", "''") + "'";
             }
-            if (global_Set.str_成本核算 == Frame.Type_成本核算.网络版成本核算.ToString())
+            if (global_Set.str_成本核算 == Frame.Type_成本核算.个别计价法.ToString())
             {
                 rec += " and 进价 = " + oNowLib.进价.ToString();
             }

@@ -54,7 +54,7 @@ namespace Parameters.KuCun
                 if (oPiaoChange.拆分或合并==GetText(126350))
                 {
                     //要修改商品的出库单据信息
-                    if (global_Set.str_成本核算 == Type_成本核算.平均成本价.ToString())
+                    if (global_Set.str_成本核算 == Type_成本核算.平均价格或先进先出法.ToString())
                     {
                         // The average cost is read before this ticket's own stock change refreshes
                         // it, so the price reflects stock as it was before the conversion. The
@@ -88,7 +88,7 @@ namespace Parameters.KuCun
                     if (oPiaoChange.拆分或合并==GetText(126410))
                     {
                         //要修改商品的进货单据信息，保存该进货单的金额
-                        if (str_模块拆分or单位转换 == GetText(126418) && global_Set.str_成本核算 == Type_成本核算.平均成本价.ToString())
+                        if (str_模块拆分or单位转换 == GetText(126418) && global_Set.str_成本核算 == Type_成本核算.平均价格或先进先出法.ToString())
                         {
                             // Same rule for each line: its price is taken from the average before
                             // this line's movement refreshes that average.
@@ -110,7 +110,7 @@ namespace Parameters.KuCun
                     if (oPiaoChange.拆分或合并==GetText(126350))
                     {
                         //修改进货单的金额
-                        if (str_模块拆分or单位转换 == GetText(126418) && global_Set.str_成本核算 == Type_成本核算.平均成本价.ToString())
+                        if (str_模块拆分or单位转换 == GetText(126418) && global_Set.str_成本核算 == Type_成本核算.平均价格或先进先出法.ToString())
                         {
                             // Each line takes the ticket's amount with the sign flipped, so the
                             // cost taken out of the source product is what the lines put back in.
@@ -138,7 +138,7 @@ namespace Parameters.KuCun
                 if (oPiaoChange.拆分或合并==GetText(126410))
                 {
                     //要修改商品的进货单据信息，修改该进货单的金额
-                    if (str_模块拆分or单位转换 == GetText(126418) && global_Set.str_成本核算 == Type_成本核算.平均成本价.ToString())
+                    if (str_模块拆分or单位转换 == GetText(126418) && global_Set.str_成本核算 == Type_成本核算.平均价格或先进先出法.ToString())
                     {
                         // deci_成本 holds the line amounts negated and summed, so the ticket carries
                         // their total with the opposite sign. Lines of -30.00 and -45.50 give
@@ -198,7 +198,7 @@ namespace Parameters.KuCun
                 throw new Exception(strReturn);
             }
 
-            if (global_Set.str_成本核算 == Type_成本核算.平均成本价.ToString())
+            if (global_Set.str_成本核算 == Type_成本核算.平均价格或先进先出法.ToString())
             {
                 int int_商品ID = ooZhangChange.商品ID;
                 // The average cost is refreshed with this line's amount only under average
@@ -236,7 +236,7 @@ namespace Parameters.KuCun
                 throw new Exception(strReturn);
             }
 
-            if (global_Set.str_成本核算 == Type_成本核算.平均成本价.ToString())
+            if (global_Set.str_成本核算 == Type_成本核算.平均价格或先进先出法.ToString())
             {
                 int int_商品ID = ooPiaoChange.商品ID;
                 strReturn = Parameters.ShangPin.成本核算.ComputeAndRefresh_成本核算(int_商品ID.ToString(), ooPiaoChange.金额);
@@ -753,7 +753,7 @@ namespace Parameters.KuCun
                         }
 
                         //单价 金额
-                        if (global_Set.str_成本核算 == Type_成本核算.平均成本价.ToString())
+                        if (global_Set.str_成本核算 == Type_成本核算.平均价格或先进先出法.ToString())
                         {
                             int int_成本商品ID = nl.商品ID;
                             // The cost added is the price times the quantity, rounded to 2 places.

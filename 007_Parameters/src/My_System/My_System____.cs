@@ -4,9 +4,6 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Web.Services;
 using Frame.Database;
-using Frame.Check;
-using Frame.Public;
-using Frame.Other;
 namespace Parameters.My_System
 {
 	public static class 数据库

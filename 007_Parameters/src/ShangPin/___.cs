@@ -275,7 +275,7 @@ namespace Parameters.ShangPin
                     aData[5] = oZhangIn.商品ID.ToString();
                     string cond = string.Concat(aData);
                     //成本核算
-                    if (Frame.global_Set.str_成本核算 == Frame.Type_成本核算.个别计价.ToString())
+                    if (Frame.global_Set.str_成本核算 == Frame.Type_成本核算.个别计价法.ToString())
                     {
                         cond += " and 进价=" + oZhangIn.进价.ToString();
                     }
@@ -370,7 +370,7 @@ namespace Parameters.ShangPin
                     aData[5] = oZhangOut.商品ID.ToString();
                     string cond = string.Concat(aData);
                     //成本核算
-                    if (Frame.global_Set.str_成本核算 == Frame.Type_成本核算.个别计价.ToString())
+                    if (Frame.global_Set.str_成本核算 == Frame.Type_成本核算.个别计价法.ToString())
                     {
                         cond += " and 进价=" + oZhangOut.进价.ToString();
                     }
@@ -435,7 +435,7 @@ namespace Parameters.ShangPin
                     return str调入仓库_检查;
                 }
                 //成本核算
-                if (Frame.global_Set.str_成本核算 == Frame.Type_成本核算.个别计价.ToString())
+                if (Frame.global_Set.str_成本核算 == Frame.Type_成本核算.个别计价法.ToString())
                 {
                     foreach (var oTo in objs_BugDetail)
                     {

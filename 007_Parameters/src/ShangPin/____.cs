@@ -1,7 +1,6 @@
 using System;
 using Frame.Database;
 using Frame;
-using Frame.CaChe;
 
 namespace Parameters.ShangPin
 {
@@ -103,7 +102,7 @@ namespace Parameters.ShangPin
             {
                 int i_GoodsID = oPriceChange.商品ID;
 
-                o_Goods oGoods = Frame.CaChe.biz_Goods.Query_oByID(i_GoodsID.ToString());
+                o_Goods oGoods = biz_Goods.Query_oByID(i_GoodsID.ToString());
                 oPriceChange.当时金额 = oGoods.库存总金额;
                 oPriceChange.时间 = System.DateTime.Now;
                 // 调前进价 uses the stored total amount over the current quantity, e.g. 500 over 20

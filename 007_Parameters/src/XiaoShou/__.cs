@@ -108,7 +108,7 @@ namespace Parameters.XiaoShou
         /// </summary>
         public static void auditing_销售审核_直接抛出异常(stru_销售收款参数集 stru_销售收款, ref int int_付款记录ID_微信支付, ref int int_付款记录ID_支付宝支付)
         {
-            o_Piao_Out o票 = (o_Piao_Out)biz_Piao_Out.Query_PiaoByID(stru_销售收款.Int_票ID.ToString());
+            o_Piao_Out o票 = (o_Piao_Out)biz_Piao_Out.Query_oByID(stru_销售收款.Int_票ID.ToString());
             if (o票 == null)
                 throw new Exception("审核时出错,按票ID查后的票不存在!");
             if (o票.票状态 != "销售收款")
@@ -134,7 +134,7 @@ namespace Parameters.XiaoShou
                 // Under cost algorithm two, each row's cost is refreshed from the current average
                 // cost before stock moves. Example: 12.34567 rounds to 12.3457, and 3 units give a
                 // cost of 37.04 once rounded to 2 places.
-                if (Frame.global_Set.str_成本核算 == Frame.Type_成本核算.严格按照销售票组帐上的时间段算成本_算法二.ToString())
+                if (Frame.global_Set.str_成本核算 == Frame.Type_成本核算.平均价格或先进先出法.ToString())
                 {
                     o帐.进价 = CommFun.To_四舍五入(Parameters.ShangPin.成本核算.Get_平均成本价(o帐.商品ID.ToString()), 4);
                     o帐.成本金额 = CommFun.To_四舍五入(o帐.进价 * o帐.数量, 2);
@@ -148,7 +148,7 @@ namespace Parameters.XiaoShou
                 // stock.
                 s = ZhangOut_增减库存(o帐, true);
                 if (s != "")
-                    throw new Frame.throw_Exception(s, Frame.enum_业务.审核);
+                    throw new Frame.throw_Exception(s, Frame.enum_业务.销售审核);
                 //记录商品历史价
                 if (o票.销售方式 != "销售退货" && o票.销售方式 != "代销出库" && oCustomer.是否默认顾客 != 1 && o帐.卖价 != 0)
                 {
@@ -212,7 +212,7 @@ namespace Parameters.XiaoShou
             }
             // Under algorithm two, the slip totals are the sums of the refreshed row costs and
             // profits accumulated in the loop.
-            if (Frame.global_Set.str_成本核算 == Frame.Type_成本核算.严格按照销售票组帐上的时间段算成本_算法二.ToString())
+            if (Frame.global_Set.str_成本核算 == Frame.Type_成本核算.平均价格或先进先出法.ToString())
             {
                 o票.成本金额 = deciT1;
                 o票.利润 = deciT2;
@@ -454,7 +454,7 @@ namespace Parameters.XiaoShou
             try
             {
                 //================ 反审核开始 ================
-                o_Piao_Out o票 = (o_Piao_Out)biz_Piao_Out.Query_PiaoByID(str_票ID);
+                o_Piao_Out o票 = (o_Piao_Out)biz_Piao_Out.Query_oByID(str_票ID);
                 if (o票 == null)
                     return "审核时出错,按票ID查后的票不存在!";
                 if (o票.票状态 != "销售出库")
@@ -481,7 +481,7 @@ namespace Parameters.XiaoShou
                     // stock.
                     s = ZhangOut_增减库存(o帐, false);
                     if (s != "")
-                        throw new Frame.throw_Exception(s, Frame.enum_业务.审核);
+                        throw new Frame.throw_Exception(s, Frame.enum_业务.销售反审核);
                     if (o票.销售方式 != "批发销售" && o票.销售方式 != "代销出库")
                     {
                         int i仓库ID = o帐.仓库ID;
@@ -605,11 +605,11 @@ namespace Parameters.XiaoShou
             // New stock rows may be created only when the goods go to a return warehouse.
             // Otherwise the matching stock row must already exist.
             string str_Err = Parameters.KuCun.库存管理.SaveNowLib(oNowLib,
-                is_退入仓库 ? Parameters.KuCun.库存管理.Enum是否允许新增库存.允许新增 : Parameters.KuCun.库存管理.Enum是否允许新增库存.不允许新增,
+                is_退入仓库 ? Parameters.KuCun.库存管理.Enum是否允许新增库存.允许新增库存 : Parameters.KuCun.库存管理.Enum是否允许新增库存.禁止新增库存,
                 Frame.global_Set.Allow产生负库存);
             if (str_Err.Trim() != "")
                 return str_Err;
-            if (Frame.global_Set.str_成本核算 == Frame.Type_成本核算.严格按照销售票组帐上的时间段算成本_算法二.ToString())
+            if (Frame.global_Set.str_成本核算 == Frame.Type_成本核算.平均价格或先进先出法.ToString())
             {
                 // Under algorithm two, the average cost is recomputed with the row's cost amount
                 // signed the same way as the quantity.

@@ -2,7 +2,6 @@ using System;
 using Frame;
 using Frame.Database;
 using Parameters;
-using Parameters.Zhang_Zhang;
 
 namespace Parameters.XiaoShou
 {

@@ -3,7 +3,6 @@ using Frame;
 using System.Windows.Forms;
 using Frame.Database;
 using System.Collections.Generic;
-using Frame.UI;
 namespace Parameters.ZiLiao
 {
 public static class 供应商

@@ -1,0 +1,33 @@
+using System;
+using System.Data;
+
+namespace Parameters
+{
+    ///<summary>
+    ///表[Piao_In_Order]的业务逻辑: each call opens its own db_Piao_In_Order; a query that maps no row returns null.
+    ///</summary>
+    public class biz_Piao_In_Order
+    {
+        public static bool Add(o_Piao_In_Order obj1, ref int autoID)
+        {
+            return new db_Piao_In_Order().Insert(obj1, ref autoID);
+        }
+
+        public static bool Modify(o_Piao_In_Order obj1)
+        {
+            return new db_Piao_In_Order().Update(obj1);
+        }
+
+        public static bool Delete(string str_订单票ID)
+        {
+            return new db_Piao_In_Order().Delete(str_订单票ID);
+        }
+
+        public static o_Piao_In_Order Query_oByID(string str_订单票ID)
+        {
+            os_Piao_In_Order os1 = new os_Piao_In_Order();
+            if (os1.Mapping(new db_Piao_In_Order().SelectByID(str_订单票ID))) return os1.objs[0];
+            return null;
+        }
+    }
+}

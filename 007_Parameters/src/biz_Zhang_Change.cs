@@ -1,0 +1,27 @@
+using System;
+using System.Data;
+
+namespace Parameters
+{
+    ///<summary>
+    ///表[Zhang_Change]的业务逻辑: each call opens its own db_Zhang_Change; a query that maps no row returns null.
+    ///</summary>
+    public class biz_Zhang_Change
+    {
+        public static bool Add(o_Zhang_Change obj1)
+        {
+            return new db_Zhang_Change().Insert(obj1);
+        }
+
+        public static bool Add(o_Zhang_Change obj1, ref int autoID)
+        {
+            return new db_Zhang_Change().Insert(obj1, ref autoID);
+        }
+
+        ///<summary>修改指定字段(字段名用逗号分隔)</summary>
+        public static bool Modify(o_Zhang_Change obj1, string fieldList)
+        {
+            return new db_Zhang_Change().Update(obj1, fieldList);
+        }
+    }
+}

@@ -1,0 +1,50 @@
+using System;
+using System.Data;
+
+namespace Parameters
+{
+    /// <summary>
+    /// Fills an array of o_CustomerTree from the first table of a query result.
+    /// </summary>
+    public class os_CustomerTree
+    {
+        public os_CustomerTree()
+        {
+            isValid = false;
+        }
+        //查询结果对象集
+        public o_CustomerTree[] objs;
+        //是否成功返回
+        public bool isValid;
+        //绑定多条记录
+        public bool Mapping(DataSet ds)
+        {
+            if (ds == null) return false;
+            if (ds.Tables.Count == 0) return false;
+            if (ds.Tables[0].Rows.Count < 1) return false;
+            isValid = true;
+            DataTable dt = ds.Tables[0];
+            objs = new o_CustomerTree[dt.Rows.Count];
+            for (int i = 0; i < dt.Rows.Count; i++)
+            {
+                objs[i] = new o_CustomerTree();
+                objs[i].Mapping(dt.Rows[i]);
+            }
+            return true;
+        }
+
+        //绑定一个视图中的多条记录
+        public bool Mapping(DataView dv)
+        {
+            if (dv == null || dv.Count < 1) return false;
+            isValid = true;
+            objs = new o_CustomerTree[dv.Count];
+            for (int i = 0; i < dv.Count; i++)
+            {
+                objs[i] = new o_CustomerTree();
+                objs[i].Mapping(dv[i].Row);
+            }
+            return true;
+        }
+    }
+}
