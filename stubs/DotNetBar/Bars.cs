@@ -57,6 +57,7 @@ namespace DevComponents.DotNetBar
         public int DefaultBalloonWidth { get; set; }
         public int AutoCloseTimeOut { get; set; }
         public bool Enabled { get; set; } = true;
+        public bool AutoClose { get; set; }
         public eBallonStyle Style { get; set; }
         public eAlertAnimation AlertAnimation { get; set; }
 
@@ -94,6 +95,8 @@ namespace DevComponents.DotNetBar
                 closeTimer.Start();
             }
         }
+
+        public void CloseBalloon() => Close();
 
         void Close()
         {

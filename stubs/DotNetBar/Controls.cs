@@ -1,6 +1,7 @@
 // Stands in for DevComponents DotNetBar: buttons, labels, panels and forms, each over its nearest
 // WinForms control. Style-only members are stored and otherwise ignored.
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
@@ -34,7 +35,9 @@ namespace DevComponents.DotNetBar
         public ePopupSide PopupSide { get; set; }
         public eRenderMode RenderMode { get; set; }
         public Size ImageFixedSize { get; set; }
+        public bool FocusCuesEnabled { get; set; }
         public string Symbol { get; set; }
+        public List<BaseItem> SubItems { get; } = new List<BaseItem>();
         public Color SymbolColor { get; set; }
 
         public Color TextColor { get => ForeColor; set => ForeColor = value; }
@@ -74,6 +77,7 @@ namespace DevComponents.DotNetBar
 
         public ElementStyle BackgroundStyle { get; } = new ElementStyle();
         public eDotNetBarStyle Style { get; set; }
+        public eImagePosition ImagePosition { get; set; }
         public bool WordWrap { get; set; }
 
         public StringAlignment TextAlignment { get => h; set { h = value; Align(); } }
@@ -90,6 +94,8 @@ namespace DevComponents.DotNetBar
     public class PanelEx : Panel
     {
         public ItemStyle Style { get; } = new ItemStyle();
+        public ItemStyle StyleMouseDown { get; } = new ItemStyle();
+        public ItemStyle StyleMouseOver { get; } = new ItemStyle();
         public Color CanvasColor { get; set; }
         public eDotNetBarStyle ColorSchemeStyle { get; set; }
 
@@ -121,12 +127,39 @@ namespace DevComponents.DotNetBar
 
     public class ExpandableSplitter : Splitter
     {
+        public eSplitterStyle Style { get; set; }
+        public Color BackColor2 { get; set; }
+        public eColorSchemePart BackColorSchemePart { get; set; }
+        public eColorSchemePart BackColor2SchemePart { get; set; }
+        public Color ExpandFillColor { get; set; }
+        public eColorSchemePart ExpandFillColorSchemePart { get; set; }
+        public Color ExpandLineColor { get; set; }
+        public eColorSchemePart ExpandLineColorSchemePart { get; set; }
+        public Color GripDarkColor { get; set; }
+        public eColorSchemePart GripDarkColorSchemePart { get; set; }
+        public Color GripLightColor { get; set; }
+        public eColorSchemePart GripLightColorSchemePart { get; set; }
+        public Color HotBackColor { get; set; }
+        public eColorSchemePart HotBackColorSchemePart { get; set; }
+        public Color HotBackColor2 { get; set; }
+        public eColorSchemePart HotBackColor2SchemePart { get; set; }
+        public Color HotExpandFillColor { get; set; }
+        public eColorSchemePart HotExpandFillColorSchemePart { get; set; }
+        public Color HotExpandLineColor { get; set; }
+        public eColorSchemePart HotExpandLineColorSchemePart { get; set; }
+        public Color HotGripDarkColor { get; set; }
+        public eColorSchemePart HotGripDarkColorSchemePart { get; set; }
+        public Color HotGripLightColor { get; set; }
+        public eColorSchemePart HotGripLightColorSchemePart { get; set; }
     }
 
     // Shows the chosen colour; a click opens the colour dialog and keeps the colour picked.
     public class ColorPickerButton : Button
     {
         Color selected;
+
+        public bool DisplayMoreColors { get; set; }
+        public Rectangle SelectedColorImageRectangle { get; set; }
 
         public Color SelectedColor
         {

@@ -11,7 +11,9 @@ namespace DevComponents.DotNetBar.Controls
     {
         public ElementStyle Border { get; } = new ElementStyle();
         public bool FocusHighlightEnabled { get; set; }
+        public Color FocusHighlightColor { get; set; }
         public string WatermarkText { get; set; }
+        public Color WatermarkColor { get; set; }
         public eWatermarkBehavior WatermarkBehavior { get; set; }
         public InputButtonSettings ButtonCustom { get; } = new InputButtonSettings();
     }
@@ -30,6 +32,7 @@ namespace DevComponents.DotNetBar.Controls
     public class ComboBoxEx : ComboBox
     {
         public eDotNetBarStyle Style { get; set; }
+        public bool FocusHighlightEnabled { get; set; }
 
         // Entries are drawn with their image (if a ComboItem has one) and text.
         protected override void OnDrawItem(DrawItemEventArgs e)

@@ -21,6 +21,7 @@ namespace DevComponents.Editors
     {
         public eShortcut Shortcut { get; set; }
         public bool Visible { get; set; }
+        public bool Checked { get; set; }
         public ElementStyle BackgroundStyle { get; } = new ElementStyle();
     }
 
@@ -28,12 +29,14 @@ namespace DevComponents.Editors
     public interface VisualControlBase
     {
         ElementStyle BackgroundStyle { get; }
+        bool FocusHighlightEnabled { get; set; }
     }
 
     public class NumericInputBase : NumericUpDown, VisualControlBase
     {
         public ElementStyle BackgroundStyle { get; } = new ElementStyle();
         public bool AllowEmptyState { get; set; }
+        public bool FocusHighlightEnabled { get; set; }
         public bool AutoOverwrite { get; set; }
         public InputButtonSettings ButtonFreeText { get; } = new InputButtonSettings();
         public bool FreeTextEntryMode { get; set; }

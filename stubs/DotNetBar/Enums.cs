@@ -20,6 +20,7 @@ namespace DevComponents.DotNetBar
     public enum eImagePosition { Left }
     public enum ePopupSide { Default }
     public enum eRenderMode { Instance }
+    public enum eSplitterStyle { }
     public enum eShortcut { AltDown, CtrlD, F4 }
     public enum eStyle { Office2007Blue }
     public enum eStyleBorderType { None, Solid }

@@ -81,6 +81,7 @@ namespace DevComponents.DotNetBar
         public eTabItemColor PredefinedColor { get; set; }
         public bool CloseButtonVisible { get; set; }
         public string Tooltip { get => ToolTipText; set => ToolTipText = value; }
+        public bool IsSelected => Parent is System.Windows.Forms.TabControl t && t.SelectedTab == this;
 
         internal void RaiseMouseDown(MouseEventArgs e) => OnMouseDown(e);
     }
@@ -113,6 +114,8 @@ namespace DevComponents.DotNetBar
         public int SelectedTabIndex { get => Tabs.IndexOf(SelectedTab); set => SelectedTab = Tabs[value]; }
 
         public bool AntiAlias { get; set; }
+        public bool CanReorderTabs { get; set; }
+        public Font SelectedTabFont { get; set; }
         public bool AutoSelectAttachedControl { get; set; }
         public bool CloseButtonOnTabsAlwaysDisplayed { get; set; }
         public bool CloseButtonOnTabsVisible { get; set; }
@@ -178,6 +181,7 @@ namespace DevComponents.DotNetBar
         public Font SelectedTabFont { get; set; }
         public Size FixedTabSize { get; set; }
         public bool AutoHideSystemBox { get; set; }
+        public bool ThemeAware { get; set; }
         public TabColorScheme ColorScheme { get; } = new TabColorScheme();
 
         protected override void OnCreateControl()
