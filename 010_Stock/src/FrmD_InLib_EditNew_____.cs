@@ -5,9 +5,7 @@ using DevComponents.DotNetBar;
 using Common;
 
 using Frame;
-using Frame.Class;
 using RightManage;
-using DataQuery;
 using Parameters;
 
 namespace Stock

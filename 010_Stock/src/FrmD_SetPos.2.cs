@@ -4,12 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Stock;
 using Frame;
-using global_Dll;
-using Stock.common;
-using Stock.BaseDataDialog;
-using Stock.Query;
-using Stock.UC_Pos;
-using Stock.Order;
 
 namespace Stock
 {

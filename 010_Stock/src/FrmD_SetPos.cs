@@ -4,10 +4,8 @@ using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Frame;
 using System.IO.Ports;
-using Parameter;
 using Common;
 using DevComponents.DotNetBar.Controls;
-using Frame.Class;
 using DevComponents.DotNetBar;
 namespace Stock
 {

@@ -2,8 +2,6 @@ using DevComponents.DotNetBar;
 using Frame;
 using System.Windows.Forms;
 using Common;
-using Stock.Data;
-using DataQuery;
 namespace Stock
 {
     public partial class FrmD_工艺模板编辑 : FrmBaseDialog

@@ -9,7 +9,6 @@ using RightManage;
 using DevComponents.Editors;
 using DevComponents.Editors.DateTimeAdv;
 using Parameters;
-using DataQuery;
 using Finance;
 
 namespace Stock

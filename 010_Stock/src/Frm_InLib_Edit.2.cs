@@ -8,7 +8,6 @@ using DevComponents.DotNetBar;
 using Common;
 using Frame;
 using RightManage;
-using DataQuery;
 
 namespace Stock
 {

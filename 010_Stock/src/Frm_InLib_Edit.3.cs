@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using Parameters;
-using DataQuery;
 using Finance;
 using Common;
 using Frame;

@@ -2,12 +2,8 @@ using System;
 using System.Windows.Forms;
 using Parameters;
 using DevComponents.DotNetBar;
-using Frame.Class;
-using Commond;
 using System.Data;
 using Common;
-using PubInvoker;
-using Common.Class;
 using DevComponents.Editors;
 namespace Stock
 {

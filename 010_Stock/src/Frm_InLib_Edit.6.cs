@@ -7,7 +7,6 @@ using DevComponents.Editors;
 using DevComponents.DotNetBar;
 using Frame;
 using Common;
-using DataQuery;
 using Parameters;
 
 using Finance;

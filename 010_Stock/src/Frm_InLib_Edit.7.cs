@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using Common;
-using DataQuery;
 using Frame;
 using DevComponents.DotNetBar;
 

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 
 
 using Common;
-using DataQuery;
 using Frame;
 using Parameters;
 

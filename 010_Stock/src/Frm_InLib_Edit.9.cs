@@ -2,17 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using DevComponents.AdvTree;
 using DevComponents.DotNetBar;
-using DevComponents.DotNetBar.Rendering;
 using Parameters;
-using Parameters._Control;
-using Parameters._Data;
 using Parameters.My_System;
-using DataQuery;
 using System.Data.SqlClient;
 using Common;
-using Frame.Class_;
 using Frame.MyControls;
 using Frame;
 namespace Stock

@@ -2,14 +2,10 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Finance;
-using DataQuery;
 using Frame;
-using Frame.Class;
-using Frame.Class.MyFun;
 using Parameters;//参数类
 using RightManage;
 using Common;
-using Depository;
 namespace Stock
 {
     public partial class Frm_InLib_Edit : Frame.FrmBaseSizeFrame

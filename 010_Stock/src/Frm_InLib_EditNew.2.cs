@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using DevComponents.DotNetBar.Keyboard;
 using Parameters;
 using biz = Parameters.biz_Zhang_InNew;
 using System.Collections.Generic;

@@ -8,7 +8,6 @@ using Parameters;
 using System.Collections;
 using Common;
 using DevComponents.Editors.DateTimeAdv;
-using DataQuery;
 using RightManage;
 
 namespace Stock

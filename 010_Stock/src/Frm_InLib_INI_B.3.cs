@@ -3,11 +3,8 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Frame;
-using Message;
-using Frame.Class;
 using Parameters;
 using Parameters.My_System;
-using Frame.Model;
 using Common;
 namespace Stock
 {

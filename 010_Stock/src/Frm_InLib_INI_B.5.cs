@@ -4,7 +4,6 @@ using Parameters;
 using Frame;
 using Common;
 using DevComponents.DotNetBar;
-using DataQuery;
 using DevComponents.Editors;
 
 namespace Stock

@@ -6,7 +6,6 @@ using System.Linq;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using Frame;
-using Frame.Class;
 using Frame.MyControls;
 using Common;
 using RightManage;

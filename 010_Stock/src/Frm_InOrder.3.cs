@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Frame;
 using RightManage;
 using Parameters;
-using DataQuery;
 using Stock.Properties;
 using Finance;
 namespace Stock

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Parameters;
 using Frame;
 using Common;
-using DataQuery;
 using Stock;
 
 namespace Stock

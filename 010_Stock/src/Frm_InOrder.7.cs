@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using DevComponents.DotNetBar.Controls;
 using Frame;
 using Parameters;
-using Parameters.Class;
 using Common;
 using Frame.MyControls;
 using DevComponents.DotNetBar;

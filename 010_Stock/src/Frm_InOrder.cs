@@ -2,10 +2,8 @@ using System;
 using System.Windows.Forms;
 using Parameters;
 using System.Drawing;
-using DataQuery;
 using DevComponents.DotNetBar;
 using DevComponents.Editors;
-using DevComponents.AdvTree;
 using Finance;
 
 namespace Stock

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.Data;
-using DevComponents.DotNetBar.Rendering;
 using System.Drawing.Printing;
 using System.Data;
 using Common;

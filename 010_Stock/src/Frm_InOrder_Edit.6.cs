@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using Common;
 using Parameters;
-using DataQuery;
 using Parameters.My_System;
 using Finance;
 using RightManage;

@@ -1,10 +1,6 @@
 using System;
 using System.Windows.Forms;
-using CYREREN.Query_Select;
-using Microsoft.Office.Interop.Excel;
 using System.Data.OleDb;
-using CYREREN;
-using CYREREN.Select;
 
 namespace Stock
 {

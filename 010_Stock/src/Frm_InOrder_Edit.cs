@@ -1,6 +1,5 @@
 using Parameters;
 using Common;
-using DataQuery;
 using Frame;
 using System.Collections;
 using System.Windows.Forms;

@@ -1,18 +1,9 @@
-using Finance.Controllers;
 using Parameters;
 using System;
 using System.Data;
 using System.Windows.Forms;
 using Common;
-using Common.ControlFactory;
-using Common.Add_Items;
 using DevComponents.DotNetBar;
-using DataQuery.BLL;
-using DataQuery;
-using Frame.Report;
-using Common.Active_Report;
-using Common.ImportExport.ValueControl;
-using RightManage.Controller;
 
 namespace Stock
 {

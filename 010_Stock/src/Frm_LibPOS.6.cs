@@ -11,9 +11,7 @@ using DevComponents.DotNetBar.Controls;
 using Frame;
 using Finance;
 using Stock;
-using Parameter;
 using RightManage;
-using DevComponents.AdvTree;
 
 namespace Stock
 {

@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using Frame;
-using DataQuery;
 using RightManage;
 using Parameters;
 using Finance;

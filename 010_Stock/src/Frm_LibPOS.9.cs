@@ -10,7 +10,6 @@ using DevComponents.DotNetBar.Controls;
 using Parameters;
 using RightManage;
 using Common;
-using DataQuery;
 using Frame;
 
 using KC = Parameters.XiaoShou.销售出库;

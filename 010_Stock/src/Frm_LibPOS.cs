@@ -9,7 +9,6 @@ using Parameters;
 using System.Data;
 using Common;
 using DevComponents.DotNetBar;
-using DataQuery;
 using RightManage;
 using Finance;//结算处使用
 namespace Stock

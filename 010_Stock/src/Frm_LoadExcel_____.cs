@@ -8,7 +8,6 @@ using DevComponents.DotNetBar;
 using Frame;
 using System.Data.OleDb;
 using Parameters;
-using DataQuery;
 using RightManage;
 using Common;
 using System.Collections;

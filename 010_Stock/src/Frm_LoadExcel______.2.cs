@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using Frame;
 using Common;
-using DataQuery;
 using RightManage;
 using Parameters;
 using Finance;

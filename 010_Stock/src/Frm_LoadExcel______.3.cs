@@ -1,11 +1,9 @@
-using DataQuery;
 using Frame;
 using System;
 using System.Text.RegularExpressions;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using Common.Service;
 using Common;
 using Parameters;
 

@@ -5,10 +5,8 @@ using System.Windows.Forms;
 using Parameters;
 using Common;
 using RightManage;
-using DataQuery;
 using Microsoft.Win32;
 
-using DevComponents.DotNetBar.Schedule;
 using Frame;
 
 using DevComponents.Editors.DateTimeAdv;

@@ -6,7 +6,6 @@ using System.Drawing.Imaging;
 using System.Collections.Generic;
 
 using Common;
-using DataQuery;
 using RightManage;
 using Frame;
 

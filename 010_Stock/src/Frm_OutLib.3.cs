@@ -1,12 +1,7 @@
 using System.Windows.Forms;
-using DevComponents.DotNetBar.SuperGrid;
 using Frame;
 using DevComponents.DotNetBar;
-using Frame.DBAccess.Access;
-using Common.UI.SuperGrid;
-using Common.UI;
 using System.Data.SqlClient;
-using Common.Win;
 using Common;
 
 namespace Stock

@@ -6,11 +6,7 @@ using Frame;
 using DevComponents.DotNetBar;
 using DevComponents.Editors;
 using Parameters;
-using Frame.DataReportGrid;
 using System.Data;
-using Frame.Report;
-using Frame.WinMdiTabControl;
-using DataQuery;
 using RightManage;
 using Finance;
 

@@ -4,10 +4,8 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using Common;
 using System.Data;
-using Frame.Model;
 using RightManage;
 using Parameters;
-using DataQuery;
 using Finance;
 #endregion
 

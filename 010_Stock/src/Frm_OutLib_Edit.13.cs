@@ -7,9 +7,7 @@ using System.Windows.Forms;
 using DevComponents.DotNetBar.Controls;
 using Common;
 using DevComponents.DotNetBar;
-using Frame.GridHelper;
 using Parameters;
-using DataQuery;
 using Frame.MyControls;
 
 namespace Stock

@@ -7,16 +7,6 @@ namespace Stock
     public partial class Frm_OutLib_Edit : Frame.FrmBaseSizeFrame
     {
         /// <summary>
-        /// Values start at 1, so the default value 0 matches no state.
-        /// </summary>
-        private enum Type_显示状态
-        {
-            不显示 = 1,
-            显示不可用 = 2,
-            显示可用 = 3
-        }
-
-        /// <summary>
         /// Parses with the current culture, so the same text can give a different date on another
         /// machine. A non-string throws InvalidCastException, null throws ArgumentNullException and
         /// unparsable text throws FormatException.

@@ -7,7 +7,6 @@ using Frame;
 
 using DevComponents.DotNetBar;
 using System.Data.SqlClient;
-using DataQuery;
 
 using RightManage;
 using Finance;

@@ -5,7 +5,6 @@ using RightManage;
 using Finance;
 using Frame;
 using Parameters;
-using DataQuery;
 
 namespace Stock
 {

@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics;
 using System.Windows.Forms;
 using Common;
-using DataQuery;
 using DevComponents.DotNetBar;
 using Frame;
 using Frame.MyControls;

@@ -3,10 +3,7 @@ using System.Windows.Forms;
 using Parameters;
 using Frame;
 using DevComponents.DotNetBar;
-using Frame.Global;
 using Finance;
-using DataQuery;
-using Frame.DrawBorder;
 using RightManage;
 namespace Stock
 {

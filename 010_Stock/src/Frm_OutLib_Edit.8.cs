@@ -5,8 +5,6 @@ using System.Windows.Forms;
 using Frame;
 
 using Parameters;
-using DataQuery;
-using DataQuery.TreeView;
 using Common;
 using Finance;
 using RightManage;

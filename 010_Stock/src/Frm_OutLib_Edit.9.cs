@@ -4,22 +4,14 @@ using System.Drawing;
 using System.Windows.Forms;
 using Frame;
 using Parameters;
-using DataQuery;
 using RightManage;
 using Common;
-using Office;
 using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
 using Frame.MyControls;
-using DevComponents.DotNetBar.Rendering;
-using Stock._Fun;
-using Stock.Property;
 using DevComponents.Editors;
 using DevComponents.DotNetBar;
-using Stock._Property;
 using Finance;
-using Settlement;
-using Finance.UI;
 
 namespace Stock
 {

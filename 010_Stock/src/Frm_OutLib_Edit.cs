@@ -7,11 +7,7 @@ using DevComponents.DotNetBar;
 using Common;
 using Frame;
 using Parameters;
-using Parameters.DSSource;
-using Parameters.TableAdapters;
 using Parameters.My_System;
-using Parameters.My_Class;
-using Frame.Others;
 
 namespace Stock
 {

@@ -3,8 +3,6 @@ using System.Windows.Forms;
 using Stock.OutLib;
 using Frame;
 using Parameters;
-using Frame.Lib;
-using Frame.Class;
 
 namespace Stock
 {

@@ -9,7 +9,6 @@ using Common;
 using Stock.OutLib;
 using DevComponents.DotNetBar.Controls;
 using DevComponents.DotNetBar;
-using Basic;
 using Finance;
 using System.Linq;
 

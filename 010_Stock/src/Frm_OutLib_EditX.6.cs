@@ -2,14 +2,10 @@ using System;
 using System.Windows.Forms;
 using Frame;
 using Parameters;
-using DataQuery;
 using Common;
 using RightManage;
 using DevComponents.DotNetBar.Controls;
-using Stock.CommonTool;
-using Stock.BorrowLib;
 using Stock.OutLib;
-using Stock.OutLib.销售订单;
 
 namespace Stock
 {

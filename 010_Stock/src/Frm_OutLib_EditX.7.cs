@@ -9,14 +9,11 @@ using Parameters;
 using Frame;
 
 using DevComponents.DotNetBar.Controls;
-using DevComponents.DotNetBar.SuperGrid;
 using DevComponents.DotNetBar;
-using DevComponents.DotNetBar.SuperGrid.Style;
 
 using Parameters.My_System;
 using Stock.OutLib;
 using Common;
-using Finance.Out;
 
 
 namespace Stock

@@ -1,7 +1,6 @@
 namespace Stock
 {
     using Common;
-    using DataQuery;
     using Frame;
     using Frame.MyControls;
     using Parameters;

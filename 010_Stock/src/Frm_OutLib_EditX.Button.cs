@@ -7,7 +7,6 @@ using Stock.OutLib;
 
 using Common;
 using DevComponents.DotNetBar;
-using DataQuery;
 
 namespace Stock
 {

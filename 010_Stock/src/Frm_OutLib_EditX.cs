@@ -72,41 +72,57 @@ namespace Stock
         /// <summary>
         /// Meant to be raised once for setup that does not need repeating when the form is reset.
         /// </summary>
-        public delegate void de_初始化_一次就够_EventHandler();
-        public event de_初始化_一次就够_EventHandler ev_初始化_一次就够;
+        public event de_初始化_一次就够_EventHandler ev_初始化_一次就够
+        {
+            add { m += value; }
+            remove { m -= value; }
+        }
 
         /// <summary>
         /// Raised to return the form to its default state, for example between slips; unlike the
         /// one-time setup it may run many times.
         /// </summary>
-        public delegate void de_初始化_窗口恢复默认状态_EventHandler();
-        public event de_初始化_窗口恢复默认状态_EventHandler ev_初始化_窗口恢复默认状态;
+        public event de_初始化_窗口恢复默认状态_EventHandler ev_初始化_窗口恢复默认状态
+        {
+            add { n += value; }
+            remove { n -= value; }
+        }
 
         /// <summary>
         /// Raised to copy values from the data layer onto the controls.
         /// </summary>
-        public delegate void de_从数据层显示数据_EventHandler();
-        public event de_从数据层显示数据_EventHandler ev_从数据层显示数据;
+        public event de_从数据层显示数据_EventHandler ev_从数据层显示数据
+        {
+            add { q += value; }
+            remove { q -= value; }
+        }
 
         /// <summary>
         /// Raised when the slip must become read-only.
         /// </summary>
-        public delegate void de_进入只读状态_EventHandler();
-        public event de_进入只读状态_EventHandler ev_进入只读状态;
+        public event de_进入只读状态_EventHandler ev_进入只读状态
+        {
+            add { r += value; }
+            remove { r -= value; }
+        }
 
         /// <summary>
-        /// A bool event with several handlers returns only the last handler's result, so each check
-        /// that can fail needs its own subscription or a single handler that combines all checks.
+        /// A handler can veto the save by throwing; its message is shown and the check fails.
         /// </summary>
-        public delegate bool de_保存前检测界面错误_EventHandler();
-        public event de_保存前检测界面错误_EventHandler ev_保存前检测界面错误;
+        public event de_保存前检测界面错误_EventHandler ev_保存前检测界面错误
+        {
+            add { s += value; }
+            remove { s -= value; }
+        }
 
-        /// <summary>
-        /// Same rule as the check event: with more than one handler, only the last one's return
-        /// value reaches the caller.
-        /// </summary>
-        public delegate bool de_保存数据_EventHandler();
-        public event de_保存数据_EventHandler ev_保存数据;
+        // Handlers behind the events; ev_保存数据 and ev_读数据到数据层 are declared in Frm_OutLib_EditX.2.cs.
+        private de_初始化_一次就够_EventHandler m;
+        private de_初始化_窗口恢复默认状态_EventHandler n;
+        private de_从数据层显示数据_EventHandler q;
+        private de_进入只读状态_EventHandler r;
+        private de_保存前检测界面错误_EventHandler s;
+        private de_保存数据_EventHandler t;
+        private de_读数据到数据层_EventHandler u;
 
         /// <summary>
         /// Marks that reading data failed while the form was starting up.
@@ -117,13 +133,6 @@ namespace Stock
         /// Row index in dgv_Main that is being edited; starts at 0.
         /// </summary>
         private int _iCurrentEditRowIndex = 0;
-
-        /// <summary>
-        /// Raised to load the slip from the database into the data layer, before the display event
-        /// copies it to the controls.
-        /// </summary>
-        public delegate void de_读数据到数据层_EventHandler();
-        public event de_读数据到数据层_EventHandler ev_读数据到数据层;
 
         #endregion
 

@@ -1,11 +1,9 @@
 using System;
 using System.Linq;
 using Frame;
-using Frame.Static;
 using DevComponents.DotNetBar;
 using RightManage;
 using Parameters;
-using DataQuery;
 using Common;
 using System.Windows.Forms;
 using System.Data;

@@ -3,10 +3,8 @@ using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using Frame;
 using Parameters;
-using DataQuery;
 using Common;
 using RightManage;
-using Frame.Static;
 
 namespace Stock
 {

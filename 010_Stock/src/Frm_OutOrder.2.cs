@@ -3,10 +3,8 @@ using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using Tools;
 using DevComponents.DotNetBar.Controls;
 using Parameters;
-using DataQuery;
 using Frame;
 namespace Stock
 {

@@ -2,15 +2,11 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using Finance;
-using DataQuery;
 using DevComponents.DotNetBar;
-using LocalData;
-using BLL;
 using Frame;
 using Common;
 using RightManage;
 using Parameters;
-using Stock.UI_ZHSM;
 namespace Stock
 {
     public partial class Frm_OutOrder : FrmBaseFrame

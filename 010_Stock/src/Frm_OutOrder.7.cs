@@ -1,7 +1,5 @@
 using Frame;
-using Frame.PartFrm; 
 using Parameters;
-using DataQuery;
 using Finance;
 namespace Stock
 {

@@ -4,11 +4,8 @@ using System.Windows.Forms;
 using System.Windows;
 using System.Data.SqlClient;
 using Parameters;
-using DataQuery;
 using Common;
-using DevComponents.DotNetBar.Metro;
 using DevComponents.DotNetBar;
-using DevComponents.DotNetBar.Metro.ColorTables;
 
 namespace Stock
 {

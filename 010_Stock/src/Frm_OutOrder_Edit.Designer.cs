@@ -5,7 +5,6 @@ namespace Stock
 		/// <summary>
 		/// 必需的设计器变量。
 		/// </summary>
-		private System.ComponentModel.IContainer components = null;
 
 		#region Windows 窗体设计器生成的代码
 
@@ -1473,93 +1472,5 @@ namespace Stock
 
 		#endregion
 
-        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem2;
-        private System.Windows.Forms.DataGridViewTextBoxColumn 商品ID;
-        private System.Windows.Forms.Splitter splitter_Product;
-        private DevComponents.DotNetBar.ButtonX btn_销售收款;
-        private Common.MyComboBox cb_业务员;
-        private DevComponents.DotNetBar.ButtonX btn_业务员;
-        private Frame.TextNumBox txt_单据号;
-        private Frame.MyControls.LableLine lb_单据号;
-        private System.Windows.Forms.Label label1;
-        private System.Windows.Forms.Label label3;
-        private DevComponents.DotNetBar.ButtonX btn_顾客预收款;
-        private Common.MyComboBox cb_备注;
-        private System.Windows.Forms.Label label4;
-        private Frame.MyControls.LableLine txt_顾客;
-        private DevComponents.DotNetBar.Controls.TextBoxX txt_顾客IME;
-        private Frame.MyControls.LableLine txt_品种;
-        private Frame.MyControls.LableLine txt_销售金额;
-        private Frame.MyControls.LableLine txt_备注;
-        private Frame.MyControls.LableLine txt_日期;
-        private Frame.MyControls.LableLine lableLine2;
-        private Frame.MyControls.LableLine lableLine1;
-        private DevComponents.DotNetBar.ButtonX btn_顾客;
-        private System.Windows.Forms.Label label6;
-        private System.Windows.Forms.Label label7;
-        private System.Windows.Forms.Label label8;
-        private System.Windows.Forms.Label label9;
-        private Frame.MyControls.LableLine txt_业务员;
-        private Frame.MyControls.dgvToolButton dgvToolButton_表格设置;
-        private Frame.MyControls.LableLine txt_数量;
-        private System.Windows.Forms.Label label2;
-        private System.Windows.Forms.Label lb_单据号标示;
-        private System.Windows.Forms.Label lb_PiaoTitle;
-        private System.Windows.Forms.Label label5;
-        private System.Windows.Forms.PictureBox pic_Top;
-        private System.Windows.Forms.PictureBox pic_Right;
-        private System.Windows.Forms.PictureBox pic_Left;
-        private DevComponents.DotNetBar.ButtonX btn_选择商品;
-        private Frame.MyControls.LableLine txt_票号;
-        private System.Windows.Forms.PictureBox pic_LeftTop;
-        private System.Windows.Forms.PictureBox pic_RightBottom;
-        private System.Windows.Forms.PictureBox pic_LeftBottom;
-        private System.Windows.Forms.PictureBox pic_RightTop;
-        private System.Windows.Forms.PictureBox pic_Bottom;
-        private Frame.MyControls.LableLine txt_交货日期;
-        private DevComponents.DotNetBar.ButtonX btn_从Excel导入;
-        private DevComponents.DotNetBar.ButtonX btn_回收站;
-        private DevComponents.DotNetBar.ButtonX btn_打印销售单;
-        private System.Windows.Forms.Panel panel_PicCaption;
-        private System.Windows.Forms.Panel panel_PicTop;
-        private System.Windows.Forms.Panel panel_PicBottom;
-        private DevComponents.DotNetBar.BalloonTip balloonTip_顾客;
-        private DevComponents.Editors.DateTimeAdv.DateTimeInput dtp_交货日期;
-        private DevComponents.Editors.DateTimeAdv.DateTimeInput dtp_日期;
-        private System.Windows.Forms.ContextMenuStrip contextMenuStrip_回收站;
-        private DevComponents.DotNetBar.ButtonX btn_删除单据;
-        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem1;
-        private Common.btn_SmallDoc btn_小资料;
-        private System.Windows.Forms.Panel panel_NewPiao;
-        private System.Windows.Forms.Panel panel_Bottom;
-        private System.Windows.Forms.Panel ImgPanel_Center;
-        private System.Windows.Forms.DataGridView dgv_Main;
-        private System.Windows.Forms.Panel panel_NewMain;
-        private System.Windows.Forms.DataGridViewTextBoxColumn 拼音码;
-        private System.Windows.Forms.DataGridViewTextBoxColumn 订单票ID;
-        private System.Windows.Forms.DataGridViewTextBoxColumn 订单帐ID;
-        private System.Windows.Forms.DataGridViewTextBoxColumn 商家编码;
-        private System.Windows.Forms.DataGridViewTextBoxColumn 品名;
-        private System.Windows.Forms.DataGridViewTextBoxColumn 分类;
-        private System.Windows.Forms.DataGridViewTextBoxColumn 规格;
-        private System.Windows.Forms.DataGridViewTextBoxColumn 单位;
-        private System.Windows.Forms.DataGridViewTextBoxColumn 条码;
-        private System.Windows.Forms.DataGridViewTextBoxColumn 零售价;
-        private System.Windows.Forms.DataGridViewTextBoxColumn 数量;
-        private System.Windows.Forms.DataGridViewTextBoxColumn 售价;
-        private System.Windows.Forms.DataGridViewTextBoxColumn 折扣;
-        private System.Windows.Forms.DataGridViewTextBoxColumn 金额;
-        private System.Windows.Forms.DataGridViewTextBoxColumn 备注;
-        private System.Windows.Forms.DataGridViewTextBoxColumn 最低限价;
-        private System.Windows.Forms.DataGridViewTextBoxColumn 普通限价;
-        private System.Windows.Forms.DataGridViewTextBoxColumn 赠品标志;
-        private System.Windows.Forms.DataGridViewTextBoxColumn 出库数量;
-        private System.Windows.Forms.DataGridViewTextBoxColumn 未出库数量;
-        private System.Windows.Forms.DataGridViewTextBoxColumn 库存数量;
-        private System.Windows.Forms.DataGridViewTextBoxColumn 品牌;
-        private System.Windows.Forms.DataGridViewTextBoxColumn 商品备注;
-        private System.Windows.Forms.DataGridViewTextBoxColumn 空白;
-        private System.Windows.Forms.DataGridViewButtonColumn btn_删除行;
-        private System.Windows.Forms.DataGridViewTextBoxColumn 要保存吗;
 	}
 }

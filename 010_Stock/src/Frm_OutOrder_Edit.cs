@@ -2,7 +2,6 @@ namespace Stock
 {
     using DevComponents.DotNetBar;
     using DevComponents.DotNetBar.Controls;
-    using DevComponents.DotNetBar.SuperGrid;
     using DevComponents.Editors;
     using DevComponents.Editors.DateTimeAdv;
     using Frame;

@@ -8,7 +8,6 @@ using DevComponents.DotNetBar;
 using Frame;
 using RightManage;
 using Parameters;
-using DataQuery;
 
 namespace Stock
 {

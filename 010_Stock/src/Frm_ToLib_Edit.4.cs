@@ -4,7 +4,6 @@ using Frame;
 using Parameters;
 using RightManage;
 using Common;
-using DataQuery;
 
 namespace Stock
 {

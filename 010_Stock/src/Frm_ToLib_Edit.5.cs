@@ -2,9 +2,7 @@ using System;
 using System.Windows.Forms;
 using Frame;
 using Parameters;
-using DataQuery;
 using DevComponents.DotNetBar;
-using BaseOp;
 namespace Stock
 {
     public partial class Frm_ToLib_Edit : Frame.FrmBaseSizeFrame

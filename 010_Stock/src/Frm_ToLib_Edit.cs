@@ -4,16 +4,12 @@ using System.ComponentModel;
 using System.Drawing.Printing;
 using System.Windows.Forms;
 using Common;
-using DevComponents.AdvTree;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
-using DevComponents.DotNetBar.Rendering;
 using DevComponents.Editors.DateTimeAdv;
 using Frame;
 using Frame.MyControls;
-using Frame.SystemInterface;
 using Parameters;
-using DataQuery;
 namespace Stock
 {
     public partial class Frm_ToLib_Edit : FrmBaseSizeFrame

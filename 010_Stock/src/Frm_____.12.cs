@@ -6,7 +6,6 @@ using System.Data;
 using Frame.MyControls;
 using Parameters;
 using Frame;
-using Frame.Settings;
 
 namespace Stock
 {

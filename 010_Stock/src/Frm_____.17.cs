@@ -1,11 +1,9 @@
 using System.Data.SqlClient;
 using System.Windows.Forms;
 using Frame;
-using Frame.Class;
 using DevComponents.DotNetBar;
 using Frame.MyControls;
 using DevComponents.DotNetBar.Controls;
-using Frame.Model;
 
 namespace Stock
 {

@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using Common;
-using DataQuery;
 using RightManage;
 namespace Stock
 {

@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
-using Frame.Class;
 using RightManage;
 using Frame.MyControls;
 using Parameters;

@@ -6,7 +6,6 @@ using DevComponents.DotNetBar;
 using Common;
 using Frame;
 using Parameters;
-using Stock.KuCun;
 
 namespace Stock
 {

@@ -58,16 +58,7 @@ namespace Stock
         private System.Windows.Forms.DataGridViewTextBoxColumn 副单位比率;
         private System.Windows.Forms.DataGridViewTextBoxColumn 商家编码;
 
-        public string _WindowState;
-        public string _oPanDianID;
-        public int _区分批号;
-        public int _区分供应商;
-        private Parameters.o_Lib _oCurrentLib;
-        private Parameters.o_PanDian _oCurrentPanDian;
-        private Parameters.o_PanDianPi _oCurrentPanDianPi;
-        private bool IsInitOk;
         private bool IsNeedSave;
-        private bool _IsHave_单据审核权;
 
         /// <summary> 
         /// 清理所有正在使用的资源。

@@ -6,14 +6,11 @@ using Parameters;
 using System.Drawing;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
-using DataQuery;
-using DevComponents.DotNetBar.Rendering;
 using DevComponents.Editors.DateTimeAdv;
 using DevComponents.Editors;
 using Common;
 using System.Runtime.CompilerServices;
 using RightManage;
-using Frame.Class;
 namespace Stock
 {
     public partial class FrmD_加工 : FrmBaseDialog

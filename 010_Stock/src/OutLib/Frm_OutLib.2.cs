@@ -6,7 +6,6 @@ using Common;
 using Frame;
 using Parameters;
 using Parameters.My_System;
-using DataQuery;
 
 namespace Stock.OutLib
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Drawing;
 using Frame;
-using DevComponents.AdvTree;
 
 namespace Stock.OutLib
 {
@@ -12,11 +11,6 @@ namespace Stock.OutLib
     /// </summary>
     public partial class Frm_OutLib : FrmBaseFrame
     {
-        public Frm_OutLib()
-        {
-            InitializeComponent();
-        }
-
         #region ==========变量定义=========
 
         /// <summary>

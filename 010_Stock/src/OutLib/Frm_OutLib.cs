@@ -10,6 +10,11 @@ namespace Stock.OutLib
 {
     public partial class Frm_OutLib : FrmBaseFrame
     {
+        public Frm_OutLib()
+        {
+            InitializeComponent();
+        }
+
         #region 刷新票根状态
 
         //刷新出入库列表

@@ -3,7 +3,6 @@ using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 
 using Frame;
-using Frame.Verify;
 using Parameters;
 using Common;
 

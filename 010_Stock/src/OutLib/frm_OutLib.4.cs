@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using Common;
 using DevComponents.DotNetBar;
-using DevComponents.AdvTree;
 using System.Data.SqlClient;
 using Frame;
 using Parameters;
