@@ -49,8 +49,22 @@ static class Funcs
         c.CreateFunction("dateadd", (string u, long n, object v) => Null(v) ? null : Dt(Add(u, n, Date(v, "DATEADD"))), true);
         c.CreateFunction("datediff", (string u, object a, object b) => Null(a) || Null(b) ? null : (object)Diff(u, Date(a, "DATEDIFF"), Date(b, "DATEDIFF")), true);
         c.CreateFunction("tsql_dt", (object v) => v is string s && TryDate(s, out var d) ? Dt(d) : v, true);
-        c.CreateFunction("tsql_bit", (object v) => v is string s && bool.TryParse(s.Trim(), out var b) ? (b ? 1L : 0L) : v, true);
+        c.CreateFunction("tsql_bit", (object v) => Bit(v), true);
         c.CreateFunction("tsql_convert", (object[] a) => Convert3((string)a[0], a[1], a.Length > 2 && !Null(a[2]) ? Convert.ToInt32(a[2]) : -1), true);
+    }
+
+    // what SQL Server stores in a bit column: 'true'/'false', '' as 0, any other number as 1
+    static object Bit(object v)
+    {
+        if (v is string s)
+        {
+            s = s.Trim();
+            if (bool.TryParse(s, out var b)) return b ? 1L : 0L;
+            if (s == "") return 0L;
+            if (!double.TryParse(s, NumberStyles.Float, Inv, out var n)) return v;
+            v = n;
+        }
+        return v is long or double ? (Convert.ToDouble(v) != 0 ? 1L : 0L) : v;
     }
 
     static string Text(object v) => v is double d ? d.ToString(Inv) : Convert.ToString(v, Inv);
@@ -124,8 +138,7 @@ static class Funcs
                 if (double.TryParse(Text(v).Trim(), NumberStyles.Float, Inv, out var dd)) return Convert3(type, dd, style);
                 throw new Exception($"Error converting data type nvarchar to {t}.");
             case "bit":
-                if (v is string bs && bool.TryParse(bs.Trim(), out var bb)) return bb ? 1L : 0L;
-                return Convert.ToDouble(v is string s3 ? double.Parse(s3, Inv) : v) != 0 ? 1L : 0L;
+                return Bit(v) is long b ? b : throw new Exception($"Conversion failed when converting the nvarchar value '{v}' to data type bit.");
             case "datetime" or "smalldatetime" or "datetime2":
                 return Dt(Date(v, "CONVERT"));
             case "date":

@@ -299,6 +299,8 @@ static class Sql
             if ((t.K is K.W or K.Q) && i + 3 < l.Count && l[i + 1].Op(".") && l[i + 2].Op(".")) { l[i + 3].Sp = t.Sp; l.RemoveRange(i, 3); i--; continue; }
             if (t.Is("sys") && i + 2 < l.Count && l[i + 1].Op(".") && l[i + 2].Is("databases")) { l.RemoveRange(i, 3); l.Insert(i, new T(K.W, "sysdatabases", t.Sp)); continue; }
             if (t.Is("isnull") && i + 1 < l.Count && l[i + 1].Kids != null) t.X = "ifnull";
+            // table hints: WITH (NOLOCK), WITH (INDEX (...))
+            if (t.Is("with") && i + 1 < l.Count && l[i + 1].Kids is { Count: > 0 } h && Hints.Contains(h[0].X)) { l.RemoveRange(i--, 2); continue; }
             if (t.K == K.V && t.X.Equals("@@spid", StringComparison.OrdinalIgnoreCase)) t.X = "@__spid";
             if (t.K == K.V && t.X.Equals("@@identity", StringComparison.OrdinalIgnoreCase))
             {
@@ -307,6 +309,9 @@ static class Sql
             }
         }
     }
+
+    static readonly HashSet<string> Hints = new(StringComparer.OrdinalIgnoreCase)
+    { "nolock", "rowlock", "index", "readpast", "updlock", "holdlock", "tablock", "tablockx", "xlock", "paglock", "readuncommitted", "readcommitted", "serializable", "repeatableread" };
 
     // CONVERT(type, x[, style]) and CAST(x AS type) become tsql_convert('type', x[, style]);
     // the unit of DATEDIFF/DATEADD/DATEPART/DATENAME becomes a string.
