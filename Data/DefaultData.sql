@@ -5,6 +5,682 @@
 
 -- == Parameters ==
 
+-- goods (o_Goods, db_Goods)
+CREATE TABLE 商品档案 (
+    商品ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    分类1ID int NULL,
+    分类2ID int NULL,
+    拼音码 nvarchar(200) NULL,
+    条码 nvarchar(200) NULL,
+    品名 nvarchar(200) NULL,
+    规格 nvarchar(200) NULL,
+    单位 nvarchar(200) NULL,
+    零售价 decimal(18, 4) NULL,
+    参考售价 decimal(18, 4) NULL,
+    是否特价商品 int NULL,
+    特价 decimal(18, 4) NULL,
+    预警下限 decimal(18, 4) NULL,
+    品牌 nvarchar(200) NULL,
+    已停用 int NULL,
+    商品备注 nvarchar(200) NULL,
+    分类编号 nvarchar(200) NULL,
+    副单位 nvarchar(200) NULL,
+    副单位比率 decimal(18, 4) NULL,
+    普通限价 decimal(18, 4) NULL,
+    最低限价 decimal(18, 4) NULL,
+    默认进价 decimal(18, 4) NULL,
+    商品折扣 decimal(18, 4) NULL,
+    参考价2 decimal(18, 4) NULL,
+    参考价3 decimal(18, 4) NULL,
+    库存总金额 decimal(18, 4) NULL,
+    不计算库存 int NULL,
+    积分金额 decimal(18, 4) NULL,
+    商家编码 nvarchar(200) NULL,
+    启用序列号 int NULL
+)
+
+-- customers (o_Customer, db_Customer)
+CREATE TABLE tb_Customer (
+    顾客ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    顾客名称 nvarchar(200) NULL,
+    拼音码 nvarchar(200) NULL,
+    条码 nvarchar(200) NULL,
+    证件号码 nvarchar(200) NULL,
+    顾客类型ID int NULL,
+    所属区域 nvarchar(200) NULL,
+    开户日期 datetime NULL,
+    联系电话 nvarchar(200) NULL,
+    顾客地址 nvarchar(200) NULL,
+    积分 decimal(18, 4) NULL,
+    期初应收额 decimal(18, 4) NULL,
+    期初已收额 decimal(18, 4) NULL,
+    期初欠款额 decimal(18, 4) NULL,
+    期初优惠额 decimal(18, 4) NULL,
+    应收额 decimal(18, 4) NULL,
+    储值金额 decimal(18, 4) NULL,
+    上次积分兑现 nvarchar(200) NULL,
+    上次兑现内容 nvarchar(200) NULL,
+    是否允许欠款 int NULL,
+    是否正式会员 int NULL,
+    是否默认顾客 int NULL,
+    已停用 int NULL,
+    顾客备注 nvarchar(200) NULL,
+    预收款 decimal(18, 4) NULL,
+    期初预收额 decimal(18, 4) NULL,
+    分类编号 nvarchar(200) NULL,
+    生日 datetime NULL,
+    选定价格 nvarchar(200) NULL,
+    默认资产分类ID int NULL,
+    默认业务员ID int NULL,
+    传真号 nvarchar(200) NULL,
+    Email nvarchar(200) NULL,
+    QQ nvarchar(200) NULL,
+    联系方式2 nvarchar(200) NULL,
+    联系人 nvarchar(200) NULL,
+    欠款限额 decimal(18, 4) NULL,
+    累计积分 decimal(18, 4) NULL,
+    累计消费金额 decimal(18, 4) NULL
+)
+
+-- customer types (o_CustomerType, db_CustomerType)
+CREATE TABLE 顾客类型 (
+    顾客类型ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    类型名称 nvarchar(200) NULL,
+    折扣 decimal(18, 4) NULL,
+    备注 nvarchar(200) NULL
+)
+
+-- customer category tree (o_CustomerTree, db_CustomerTree)
+CREATE TABLE CustomerTree (
+    分类ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    上级ID int NULL,
+    分类编号 nvarchar(200) NULL,
+    名称 nvarchar(200) NULL,
+    序号 int NULL
+)
+
+-- extra customer information (o_CustomerAppend)
+CREATE TABLE tb_客户资料扩展 (
+    信息ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    顾客ID int NULL,
+    名称 nvarchar(200) NULL,
+    信息 nvarchar(200) NULL
+)
+
+-- suppliers (o_Supplier, db_Supplier)
+CREATE TABLE 供应商 (
+    供应商ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    供应商分类 nvarchar(200) NULL,
+    拼音码 nvarchar(200) NULL,
+    名称 nvarchar(200) NULL,
+    地址 nvarchar(200) NULL,
+    联系人 nvarchar(200) NULL,
+    联系电话 nvarchar(200) NULL,
+    期初应付额 decimal(18, 4) NULL,
+    期初已付额 decimal(18, 4) NULL,
+    期初欠款额 decimal(18, 4) NULL,
+    期初优惠额 decimal(18, 4) NULL,
+    应付额 decimal(18, 4) NULL,
+    已停用 int NULL,
+    默认供应商 int NULL,
+    供应商备注 nvarchar(200) NULL,
+    账号 nvarchar(200) NULL,
+    税号 nvarchar(200) NULL,
+    预付款 decimal(18, 4) NULL,
+    期初预付额 decimal(18, 4) NULL,
+    默认资产分类ID int NULL,
+    联系电话2 nvarchar(200) NULL,
+    采购折扣 decimal(18, 4) NULL
+)
+
+-- extra supplier information (o_SupplierAppend)
+CREATE TABLE SupplierAppend (
+    信息ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    供应商ID int NULL,
+    名称 nvarchar(200) NULL,
+    信息 nvarchar(200) NULL
+)
+
+-- employees (o_Employee, db_Employee)
+CREATE TABLE Employee (
+    员工ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    姓名 nvarchar(200) NULL,
+    性别 nvarchar(200) NULL,
+    职务 nvarchar(200) NULL,
+    身份证号 nvarchar(200) NULL,
+    联系电话 nvarchar(200) NULL,
+    住址 nvarchar(200) NULL,
+    出生日期 datetime NULL,
+    采购管理权 int NULL,
+    销售管理权 int NULL,
+    库存管理权 int NULL,
+    提成比例 decimal(18, 4) NULL,
+    备注 nvarchar(200) NULL
+)
+
+-- warehouses (o_Lib, db_Lib)
+CREATE TABLE tb_Lib (
+    仓库ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    仓库名称 nvarchar(200) NULL,
+    图片编号 nvarchar(200) NULL,
+    备注 nvarchar(200) NULL,
+    已停用 int NULL
+)
+
+-- stock rows, one per goods/warehouse/batch (o_NowLib, db_NowLib)
+CREATE TABLE NowLib (
+    库存ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    商品ID int NULL,
+    仓库ID int NULL,
+    批号 nvarchar(200) NULL,
+    进价 decimal(18, 4) NULL,
+    数量 decimal(18, 4) NULL,
+    入库日期 datetime NULL,
+    销完日期 datetime NULL,
+    备注 nvarchar(200) NULL,
+    副数量 decimal(18, 4) NULL,
+    序列号 nvarchar(200) NULL,
+    有效期 datetime NULL,
+    供应商ID int NULL
+)
+
+-- serial numbers in stock (o_NowLib_serial)
+CREATE TABLE 序列号管理 (
+    序列号 nvarchar(200) NOT NULL PRIMARY KEY,
+    商品ID int NULL,
+    仓库ID int NULL,
+    状态 nvarchar(200) NULL,
+    进价 decimal(18, 4) NULL,
+    备注 nvarchar(200) NULL
+)
+
+-- inbound slips: purchase receiving, returns, loss/overflow (o_Piao_In)
+CREATE TABLE 入库票 (
+    入库票ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    供应商ID int NULL,
+    仓库ID int NULL,
+    入库方式 nvarchar(200) NULL,
+    日期 datetime NULL,
+    票号 nvarchar(200) NULL,
+    时间 datetime NULL,
+    操作员 nvarchar(200) NULL,
+    采购员 nvarchar(200) NULL,
+    品种数 int NULL,
+    入库金额 decimal(18, 4) NULL,
+    付款方式 nvarchar(200) NULL,
+    付款额 decimal(18, 4) NULL,
+    欠款额 decimal(18, 4) NULL,
+    优惠额 decimal(18, 4) NULL,
+    票状态 nvarchar(200) NULL,
+    备注 nvarchar(200) NULL,
+    单据号 nvarchar(200) NULL,
+    新商品标志 int NULL,
+    订单票ID int NULL,
+    评价 nvarchar(200) NULL
+)
+
+-- inbound slip lines (o_Zhang_In)
+CREATE TABLE 入库帐 (
+    入库帐ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    入库票ID int NULL,
+    商品ID int NULL,
+    序号 int NULL,
+    时间 datetime NULL,
+    数量 decimal(18, 4) NULL,
+    进价 decimal(18, 4) NULL,
+    金额 decimal(18, 4) NULL,
+    批号 nvarchar(200) NULL,
+    副数量 decimal(18, 4) NULL,
+    序列号 nvarchar(200) NULL,
+    有效期 datetime NULL,
+    帐备注 nvarchar(200) NULL,
+    帐供应商ID int NULL
+)
+
+-- inbound slip lines with new goods data (o_Zhang_InNew)
+CREATE TABLE I帐入库票明细 (
+    入库帐ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    入库票ID int NULL,
+    商品ID int NULL,
+    序号 int NULL,
+    时间 datetime NULL,
+    数量 decimal(18, 4) NULL,
+    副数量 decimal(18, 4) NULL,
+    进价 decimal(18, 4) NULL,
+    金额 decimal(18, 4) NULL,
+    品名 nvarchar(200) NULL,
+    规格 nvarchar(200) NULL,
+    单位 nvarchar(200) NULL,
+    副单位 nvarchar(200) NULL,
+    零售价 decimal(18, 4) NULL,
+    分类编号 nvarchar(200) NULL,
+    条码 nvarchar(200) NULL,
+    批号 nvarchar(200) NULL,
+    备注 nvarchar(200) NULL,
+    品牌 nvarchar(200) NULL,
+    序列号 nvarchar(200) NULL,
+    帐备注 nvarchar(200) NULL,
+    有效期 datetime NULL,
+    商家编码 nvarchar(200) NULL,
+    预警下限 decimal(18, 4) NULL,
+    默认进价 decimal(18, 4) NULL,
+    参考售价1 decimal(18, 4) NULL,
+    参考售价2 decimal(18, 4) NULL,
+    参考售价3 decimal(18, 4) NULL,
+    最低限价 decimal(18, 4) NULL
+)
+
+-- sales slips; ID is read as 销售票ID (o_Piao_Out)
+CREATE TABLE Piao_Out (
+    ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    顾客ID int NULL,
+    班组ID int NULL,
+    强制仓库ID int NULL,
+    销售方式 nvarchar(200) NULL,
+    日期 datetime NULL,
+    票号 nvarchar(200) NULL,
+    时间 datetime NULL,
+    操作员 nvarchar(200) NULL,
+    业务员 nvarchar(200) NULL,
+    收款员 nvarchar(200) NULL,
+    品种数 int NULL,
+    付款方式 nvarchar(200) NULL,
+    收银 decimal(18, 4) NULL,
+    收款额 decimal(18, 4) NULL,
+    欠款额 decimal(18, 4) NULL,
+    优惠额 decimal(18, 4) NULL,
+    销售金额 decimal(18, 4) NULL,
+    成本金额 decimal(18, 4) NULL,
+    利润 decimal(18, 4) NULL,
+    票状态 nvarchar(200) NULL,
+    备注 nvarchar(200) NULL,
+    单据号 nvarchar(200) NULL,
+    订单票ID int NULL,
+    付款说明 nvarchar(200) NULL,
+    评价 nvarchar(200) NULL,
+    退入仓库ID int NULL,
+    仓库ID int NULL,
+    本次积分 decimal(18, 4) NULL
+)
+
+-- sales slip lines (o_Zhang_Out)
+CREATE TABLE nd_Zhang_Out (
+    销售帐ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    销售票ID int NULL,
+    商品ID int NULL,
+    数量 decimal(18, 4) NULL,
+    时间 datetime NULL,
+    卖价 decimal(18, 4) NULL,
+    进价 decimal(18, 4) NULL,
+    成本金额 decimal(18, 4) NULL,
+    批号 nvarchar(200) NULL,
+    有效期 datetime NULL,
+    序列号 nvarchar(200) NULL,
+    帐备注 nvarchar(200) NULL,
+    序号 int NULL,
+    是否积分 nvarchar(200) NULL,
+    帐供应商ID int NULL,
+    赠品标志 int NULL,
+    副数量 decimal(18, 4) NULL,
+    利润 decimal(18, 4) NULL,
+    折扣 decimal(18, 4) NULL,
+    仓库ID int NULL,
+    折前售价 decimal(18, 4) NULL,
+    退入仓库ID int NULL,
+    销售金额 decimal(18, 4) NULL
+)
+
+-- purchase orders (o_Piao_In_Order)
+CREATE TABLE Piao_In_Order (
+    订单票ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    品种数 int NULL,
+    仓库ID int NULL,
+    交货日期 datetime NULL,
+    单据号 nvarchar(200) NULL,
+    供应商ID int NULL,
+    票号 nvarchar(200) NULL,
+    订单金额 decimal(18, 4) NULL,
+    录入日期 datetime NULL,
+    操作员 nvarchar(200) NULL,
+    经办人 nvarchar(200) NULL,
+    备注 nvarchar(200) NULL,
+    状态 nvarchar(200) NULL
+)
+
+-- purchase order lines (o_Zhang_In_Order)
+CREATE TABLE ZhangInOrder (
+    订单帐ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    订单票ID int NULL,
+    商品ID int NULL,
+    数量 decimal(18, 4) NULL,
+    进价 decimal(18, 4) NULL,
+    帐备注 nvarchar(200) NULL
+)
+
+-- sales orders (o_Piao_Out_Order)
+CREATE TABLE 订单票 (
+    订单票ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    单据号 nvarchar(200) NULL,
+    顾客ID int NULL,
+    票号 nvarchar(200) NULL,
+    品种数 int NULL,
+    交货日期 datetime NULL,
+    订单金额 decimal(18, 4) NULL,
+    备注 nvarchar(200) NULL,
+    状态 nvarchar(200) NULL,
+    录入日期 datetime NULL,
+    经办人 nvarchar(200) NULL,
+    操作员 nvarchar(200) NULL,
+    强制仓库ID int NULL
+)
+
+-- sales order lines (o_Zhang_Out_Order)
+CREATE TABLE Zhang_Out_Order (
+    订单帐ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    订单票ID int NULL,
+    商品ID int NULL,
+    数量 decimal(18, 4) NULL,
+    售价 decimal(18, 4) NULL,
+    帐备注 nvarchar(200) NULL,
+    折扣 decimal(18, 4) NULL
+)
+
+-- transfer slips (o_Piao_To)
+CREATE TABLE tb_Piao_To (
+    调库票ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    从仓库ID int NULL,
+    到仓库ID int NULL,
+    日期 datetime NULL,
+    票号 nvarchar(200) NULL,
+    时间 datetime NULL,
+    操作员 nvarchar(200) NULL,
+    品种数 int NULL,
+    调库金额 decimal(18, 4) NULL,
+    票状态 nvarchar(200) NULL,
+    备注 nvarchar(200) NULL
+)
+
+-- split/merge slips (o_Piao_Change)
+CREATE TABLE Piao_Change (
+    转换票ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    商品ID int NULL,
+    仓库ID int NULL,
+    拆分或合并 nvarchar(200) NULL,
+    日期 datetime NULL,
+    时间 datetime NULL,
+    票号 nvarchar(200) NULL,
+    操作员 nvarchar(200) NULL,
+    经办人 nvarchar(200) NULL,
+    数量 decimal(18, 4) NULL,
+    单价 decimal(18, 4) NULL,
+    金额 decimal(18, 4) NULL,
+    批号 nvarchar(200) NULL,
+    备注 nvarchar(200) NULL,
+    票供应商ID int NULL
+)
+
+-- split/merge lines (o_Zhang_Change)
+CREATE TABLE Zhang_Change (
+    转换帐ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    转换票ID int NULL,
+    商品ID int NULL,
+    仓库ID int NULL,
+    数量 decimal(18, 4) NULL,
+    单价 decimal(18, 4) NULL,
+    金额 decimal(18, 4) NULL,
+    批号 nvarchar(200) NULL,
+    帐供应商ID int NULL
+)
+
+-- stocktakings (o_PanDian)
+CREATE TABLE 盘点 (
+    盘点ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    开始日期 datetime NULL,
+    完成日期 datetime NULL,
+    差异数量 decimal(18, 4) NULL,
+    差异金额 decimal(18, 4) NULL,
+    盘点结束 int NULL,
+    备注 nvarchar(200) NULL,
+    区分批号 int NULL,
+    区分供应商 int NULL
+)
+
+-- stocktaking batches (o_PanDianPi)
+CREATE TABLE 盘点批 (
+    盘点批ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    盘点ID int NULL,
+    仓库ID int NULL,
+    批名称 nvarchar(200) NULL,
+    开始时间 datetime NULL,
+    盘点人员 nvarchar(200) NULL,
+    商品条件 nvarchar(200) NULL,
+    盘点进度 int NULL,
+    备注 nvarchar(200) NULL
+)
+
+-- stocktaking lines (o_PanDianDetail)
+CREATE TABLE db_PanDianDetail (
+    盘点明细ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    盘点批ID int NULL,
+    商品ID int NULL,
+    批号 nvarchar(200) NULL,
+    库存数量 decimal(18, 4) NULL,
+    盘点数量 decimal(18, 4) NULL,
+    差异数量 decimal(18, 4) NULL,
+    操作员 nvarchar(200) NULL,
+    供应商ID int NULL
+)
+
+-- receivable/payable and payment records (o_YingSF_rec)
+CREATE TABLE YingSF (
+    付款记录ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    收款或付款 nvarchar(200) NULL,
+    来源 nvarchar(200) NULL,
+    单据号 nvarchar(200) NULL,
+    单位ID int NULL,
+    日期 datetime NULL,
+    金额 decimal(18, 4) NULL,
+    优惠额 decimal(18, 4) NULL,
+    付款方式 nvarchar(200) NULL,
+    付款人 nvarchar(200) NULL,
+    收款人 nvarchar(200) NULL,
+    操作员 nvarchar(200) NULL,
+    已红冲 int NULL,
+    备注 nvarchar(200) NULL,
+    作废人员 nvarchar(200) NULL,
+    作废时间 datetime NULL
+)
+
+-- payment record per slip (o_YingSF_rec_detail)
+CREATE TABLE YingSF_rec_detail (
+    明细ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    付款记录ID int NULL,
+    关联票ID int NULL,
+    修改金额 decimal(18, 4) NULL,
+    修改优惠额 decimal(18, 4) NULL
+)
+
+-- income and expense records (o_FinanceRecord)
+CREATE TABLE 费用记录 (
+    费用记录ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    资产分类ID int NULL,
+    收入或支出 nvarchar(200) NULL,
+    日期 datetime NULL,
+    金额 decimal(18, 4) NULL,
+    余额 decimal(18, 4) NULL,
+    经营分类ID int NULL,
+    经办人 nvarchar(200) NULL,
+    操作员 nvarchar(200) NULL,
+    已作废 int NULL,
+    备注 nvarchar(200) NULL,
+    自动记录 int NULL,
+    付款记录ID int NULL,
+    移动支付交易号 nvarchar(200) NULL,
+    移动支付商户订单号 nvarchar(200) NULL
+)
+
+-- assets and payment accounts (o_Finance_ZiChan)
+CREATE TABLE Finance_ZiChan (
+    资产分类ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    资产类别 nvarchar(200) NULL,
+    名称 nvarchar(200) NULL,
+    金额 decimal(18, 4) NULL,
+    图片编号 nvarchar(200) NULL,
+    备注 nvarchar(200) NULL,
+    停用 int NULL
+)
+
+-- income/expense kinds (o_Finance_JingYing)
+CREATE TABLE T_Finance_JingYing (
+    经营分类ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    收入或支出 nvarchar(200) NULL,
+    名称 nvarchar(200) NULL,
+    备注 nvarchar(200) NULL,
+    付款默认 int NULL,
+    系统字段 nvarchar(200) NULL,
+    是否统计为费用 nvarchar(200) NULL,
+    已停用 int NULL,
+    序号 int NULL
+)
+
+-- split ratios between goods (o_GoodsBili)
+CREATE TABLE GoodsBili (
+    上级ID int NULL,
+    下级ID int NULL,
+    拆分比例 decimal(18, 4) NULL
+)
+
+-- points redemption settings (o_SetJiFen)
+CREATE TABLE SetJiFen (
+    设置ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    消耗积分 decimal(18, 4) NULL,
+    兑现商品 nvarchar(200) NULL,
+    兑现商品ID int NULL,
+    备注 nvarchar(200) NULL
+)
+
+-- points redemptions (o_JiFen_DuiXian)
+CREATE TABLE jifen_duixian (
+    兑现记录ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    顾客ID int NULL,
+    日期 datetime NULL,
+    消耗积分 decimal(18, 4) NULL,
+    积分余额 decimal(18, 4) NULL,
+    兑现商品 nvarchar(200) NULL,
+    兑现商品ID int NULL,
+    操作员 nvarchar(200) NULL,
+    备注 nvarchar(200) NULL,
+    积分兑现或积分调整 nvarchar(200) NULL,
+    销售票ID int NULL
+)
+
+-- price history per goods and customer (o_HistoryPrice)
+CREATE TABLE HistoryPrice (
+    商品ID int NULL,
+    顾客ID int NULL,
+    购买价格 decimal(18, 4) NULL,
+    购买时间 datetime NULL
+)
+
+-- cost price changes (o_PriceChange)
+CREATE TABLE PriceChange (
+    调价记录ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    商品ID int NULL,
+    操作员 nvarchar(200) NULL,
+    日期 datetime NULL,
+    时间 datetime NULL,
+    当时金额 decimal(18, 4) NULL,
+    当时数量 decimal(18, 4) NULL,
+    调前进价 decimal(18, 4) NULL,
+    调后进价 decimal(18, 4) NULL,
+    备注 nvarchar(200) NULL
+)
+
+-- shift changes (o_ChangeGroup)
+CREATE TABLE ChangeGroup (
+    班组ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    交班时间 datetime NULL,
+    交班操作员 nvarchar(200) NULL,
+    接班操作员 nvarchar(200) NULL,
+    收款金额 decimal(18, 4) NULL,
+    交班金额 decimal(18, 4) NULL,
+    备注 nvarchar(200) NULL
+)
+
+-- bills held open per workstation (o_BusyState)
+CREATE TABLE BusyState (
+    本机号 int NULL,
+    功能 nvarchar(200) NULL,
+    打开票ID int NULL
+)
+
+-- workstations (o_ComputerLogin)
+CREATE TABLE ComputerLogin (
+    本机号 int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    是否上线 int NULL,
+    登录时间 datetime NULL,
+    退出时间 datetime NULL,
+    机器编号 nvarchar(200) NULL
+)
+
+-- small named lists by 类别 (o_doc_small_items)
+CREATE TABLE doc_small_items (
+    MainID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    类别 nvarchar(200) NULL,
+    名称 nvarchar(200) NULL,
+    序号 int NULL,
+    备注 nvarchar(200) NULL
+)
+
+-- stored files (o_Files)
+CREATE TABLE Files (
+    FileID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    关联类型 nvarchar(200) NULL,
+    文件名称 nvarchar(200) NULL,
+    文件格式 nvarchar(200) NULL,
+    数据 image NULL,
+    长度 int NULL,
+    备注 nvarchar(200) NULL
+)
+
+-- pictures (o_Picture, db_Picture)
+CREATE TABLE 图片 (
+    PIC_ID int NOT NULL PRIMARY KEY,
+    基地 nvarchar(200) NULL,
+    分组 nvarchar(200) NULL,
+    名称 nvarchar(200) NULL,
+    状态 nvarchar(200) NULL,
+    图片格式 nvarchar(200) NULL,
+    备注 nvarchar(200) NULL,
+    长度 int NULL,
+    图片 image NULL
+)
+
+-- processes (o_Gongyi)
+CREATE TABLE 工艺 (
+    工艺ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    工艺名称 nvarchar(200) NULL,
+    分类 nvarchar(200) NULL,
+    备注 nvarchar(200) NULL,
+    是否停用 nvarchar(200) NULL
+)
+
+-- function use counts (o_UsedInfo)
+CREATE TABLE 基础数据_GZJCPT (
+    日期 nvarchar(200) NULL,
+    模块名称 nvarchar(200) NULL,
+    频率 int NULL
+)
+
+-- first rows: the walk-in customer that retail sales default to (是否默认顾客=1, read by biz_Customer.GetDefaultCustomer),
+-- the payment accounts and the income/expense kinds the sales and payment code looks up by name
+INSERT INTO tb_Customer (顾客名称, 拼音码, 条码, 证件号码, 顾客类型ID, 是否允许欠款, 是否正式会员, 是否默认顾客, 已停用, 积分, 应收额, 预收款, 累计积分, 累计消费金额) VALUES (N'散客', N'SK', N'', N'', 0, 0, 0, 1, 0, 0, 0, 0, 0, 0)
+INSERT INTO Finance_ZiChan (资产类别, 名称, 金额, 图片编号, 备注, 停用) VALUES (N'资产类别1', N'现金', 0, N'', N'', 0)
+INSERT INTO Finance_ZiChan (资产类别, 名称, 金额, 图片编号, 备注, 停用) VALUES (N'资产类别1', N'预收款', 0, N'', N'', 0)
+INSERT INTO T_Finance_JingYing (收入或支出, 名称, 备注, 付款默认, 系统字段, 是否统计为费用, 已停用, 序号) VALUES (N'收入', N'顾客', N'', 0, N'顾客', N'否', 0, 1)
+INSERT INTO T_Finance_JingYing (收入或支出, 名称, 备注, 付款默认, 系统字段, 是否统计为费用, 已停用, 序号) VALUES (N'支出', N'供应商', N'', 0, N'供应商', N'否', 0, 2)
+
+
 -- == RightManage ==
 
 -- operators (db_Operator / o_Operator; the log-in reads it)

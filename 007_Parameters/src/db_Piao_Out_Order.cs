@@ -143,7 +143,7 @@ sql
 
 			m_obj1.AddField("单据号",obj1.单据号);//单据复合标识(订单、退票、二次、包装）
 
-		    m_obj1.AddField("客户ID",obj1.顾客ID);
+		    m_obj1.AddField("顾客ID",obj1.顾客ID);
 
 			m_obj1.AddField("票号",obj1.票号);
 
@@ -182,7 +182,7 @@ m_obj1.GetSql_Insert()
 
 			m_obj1.AddField("单据号",obj1.单据号);//单据复合标识(订单、退票、二次、包装）
 
-		    m_obj1.AddField("客户ID",obj1.顾客ID);
+		    m_obj1.AddField("顾客ID",obj1.顾客ID);
 
 			m_obj1.AddField("票号",obj1.票号);
 
@@ -221,7 +221,7 @@ m_obj1.GetSql_Insert(), ref autoID
 
 			m_obj1.AddField("单据号",obj1.单据号);//单据复合标识(订单、退票、二次、包装）
 
-		    m_obj1.AddField("客户ID",obj1.顾客ID);
+		    m_obj1.AddField("顾客ID",obj1.顾客ID);
 
 			m_obj1.AddField("票号",obj1.票号);
 

@@ -129,19 +129,17 @@ namespace Parameters
             if (dr["入库帐ID"] != DBNull.Value) 入库帐ID = int.Parse(dr["入库帐ID"].ToString());
             if (dr["入库票ID"] != DBNull.Value) 入库票ID = int.Parse(dr["入库票ID"].ToString());
             if (dr["商品ID"] != DBNull.Value) 商品ID = int.Parse(dr["商品ID"].ToString());
-            // The column name differs from the property: 分录序号 fills 序号.
-            if (dr["分录序号"] != DBNull.Value) 序号 = int.Parse(dr["分录序号"].ToString());
+            if (dr["序号"] != DBNull.Value) 序号 = int.Parse(dr["序号"].ToString());
             // Values go through ToString and Parse, so the parse uses the current culture; a text
             // date or decimal in another format throws FormatException.
-            if (dr["入库时间"] != DBNull.Value) 时间 = DateTime.Parse(dr["入库时间"].ToString());
+            if (dr["时间"] != DBNull.Value) 时间 = DateTime.Parse(dr["时间"].ToString());
             if (dr["数量"] != DBNull.Value) 数量 = decimal.Parse(dr["数量"].ToString());
             if (dr["进价"] != DBNull.Value) 进价 = decimal.Parse(dr["进价"].ToString());
             if (dr["金额"] != DBNull.Value) 金额 = decimal.Parse(dr["金额"].ToString());
             if (dr["批号"] != DBNull.Value) 批号 = dr["批号"].ToString();
             if (dr["副数量"] != DBNull.Value) 副数量 = decimal.Parse(dr["副数量"].ToString());
             if (dr["序列号"] != DBNull.Value) 序列号 = dr["序列号"].ToString();
-            // The column 有效期限 fills the property 有效期.
-            if (dr["有效期限"] != DBNull.Value) 有效期 = DateTime.Parse(dr["有效期限"].ToString());
+            if (dr["有效期"] != DBNull.Value) 有效期 = DateTime.Parse(dr["有效期"].ToString());
             if (dr["帐备注"] != DBNull.Value) 帐备注 = dr["帐备注"].ToString();
             if (dr["帐供应商ID"] != DBNull.Value) 帐供应商ID = int.Parse(dr["帐供应商ID"].ToString());
         }
