@@ -199,6 +199,15 @@ static class Sql
         }
         if (s.Verb == "create" && w1 == "table") s.Tables.Add(CreateTable(l));
         s.Ddl = s.Verb is "create" or "alter" or "drop";
+        // DELETE name WHERE ... (T-SQL lets FROM out)
+        if (s.Verb == "delete" && l.Count > 1 && l[1].K is K.W or K.Q && !l[1].Is("from") && !l[1].Is("top")) l.Insert(1, W("FROM"));
+        // UPDATE t SET t.col = ...: SQLite takes the bare column name
+        if (s.Verb == "update")
+        {
+            int set = l.FindIndex(t => t.Is("set"));
+            for (int i = set + 1; set > 0 && i + 3 < l.Count && !l[i].Is("where") && !l[i].Is("from"); i++)
+                if ((i == set + 1 || l[i - 1].Op(",")) && l[i].K is K.W or K.Q && l[i + 1].Op(".") && l[i + 3].Op("=")) { l[i + 2].Sp = l[i].Sp; l.RemoveRange(i, 2); }
+        }
         Fix(l, s);
         s.Text = Print(l);
         return s;
