@@ -233,6 +233,7 @@ static class Sql
             if (it[1].K == K.Q) it[1] = new T(K.W, it[1].Name);
             string type = it[1].X.ToLowerInvariant();
             bool args = it.Count > 2 && it[2].Kids != null;
+            if (args && it[2].Kids.Count == 1 && it[2].Kids[0].Is("max")) { it.RemoveAt(2); args = false; }
             if (id > 0)
             {
                 ident = it[0].Name;
@@ -244,10 +245,7 @@ static class Sql
             }
             else if (DecTypes.Contains(type)) it.Insert(2, W("real"));
             else if (CharTypes.Contains(type))
-            {
-                if (args && it[2].Kids.Count == 1 && it[2].Kids[0].Is("max")) { it.RemoveAt(2); args = false; }
                 it.InsertRange(args ? 3 : 2, new[] { W("COLLATE"), W("NOCASE") });
-            }
         }
         // a separate PRIMARY KEY on the identity column is already said by INTEGER PRIMARY KEY
         items.RemoveAll(it =>
