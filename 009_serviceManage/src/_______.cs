@@ -64,9 +64,9 @@ namespace service_Manage
             FtpManage _fm = new FtpManage(ftp_服务器IP, ftp_账号, ftp_密码);
             CommonX.Write_显示信息_换行(writeText, GetString(6482));
             string str_相对路径 = _fm.Do_检查并创建服务器指定文件夹(global_Set._ftpPath, user_卡号);
-            // An empty relative path means the customer folder could not be checked or created;
+            // A non-empty answer is the error of checking or creating the customer folder;
             // upload is skipped and the failure is logged with card number, server and account.
-            if (str_相对路径 == "")
+            if (str_相对路径 != "")
             {
                 strArray = new string[8];
                 strArray[0] = GetString(6514) + str_相对路径;
@@ -91,9 +91,8 @@ namespace service_Manage
             string str_文件访问名 = string_本地文件.Substring(string_本地文件.LastIndexOf(GetString(876)) + 1);
             string str_文件根路径 = string_本地文件.Substring(0, string_本地文件.LastIndexOf(GetString(876)) + 1);
             string str_结果 = _fm.Do_上传(str_文件根路径, str_文件访问名, ftp_相对文件夹名称, ftp_文件名);
-            // A non-empty result from Do_上传 counts as success; an empty result is the failure
-            // path, so the error text appended below is always empty.
-            if (str_结果 != "")
+            // An empty result from Do_上传 is success; otherwise it is the error text appended below.
+            if (str_结果 == "")
             {
                 CommonX.Write_显示信息_换行(writeText, GetString(6670));
                 return true;

@@ -221,13 +221,13 @@ namespace service_Manage
 
             {
                 {
-                    // The encrypted text has '#', '@' and '=' swapped for digit groups before it
+                    // The encrypted text has '+', '/' and '=' swapped for digit groups before it
                     // becomes an element name; Dec_Pass must undo the same three replacements.
-                    str2 =  (str2).Replace("#", "4580"); 
+                    str2 =  (str2).Replace("+", "4580"); 
                    }
 
                 {
-                    str2 =  (str2).Replace("@", "5364"); 
+                    str2 =  (str2).Replace("/", "5364"); 
                    }
 
                 {
@@ -255,11 +255,11 @@ namespace service_Manage
 
             {
                 {
-                    strTo =  (strTo).Replace("4580", "#"); 
+                    strTo =  (strTo).Replace("4580", "+"); 
                    }
 
                 {
-                    strTo =  (strTo).Replace("5364", "@"); 
+                    strTo =  (strTo).Replace("5364", "/"); 
                    }
 
                 {

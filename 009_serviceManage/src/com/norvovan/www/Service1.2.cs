@@ -26,7 +26,9 @@ namespace service_Manage.com.norvovan.www {
         // The address is a setting of the program (service_Manage.exe.config), as a web reference
         // with dynamic URL behaviour keeps it.
         public Service1() {
-            this.Url = System.Configuration.ConfigurationManager.AppSettings["service_Manage_com_norvovan_www_Service1"];
+            string url = System.Configuration.ConfigurationManager.AppSettings["service_Manage_com_norvovan_www_Service1"];
+            if (!string.IsNullOrEmpty(url))
+                this.Url = url;
         }
 
         public CertificationProxy CertificationProxyValue {

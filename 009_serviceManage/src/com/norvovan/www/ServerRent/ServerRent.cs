@@ -9,7 +9,9 @@ namespace service_Manage.com.norvovan.www.ServerRent {
     public partial class ServerRent : System.Web.Services.Protocols.SoapHttpClientProtocol {
 
         public ServerRent() {
-            this.Url = System.Configuration.ConfigurationManager.AppSettings["service_Manage_com_norvovan_www_ServerRent"];
+            string url = System.Configuration.ConfigurationManager.AppSettings["service_Manage_com_norvovan_www_ServerRent"];
+            if (!string.IsNullOrEmpty(url))
+                this.Url = url;
         }
 
         public CertificationProxy CertificationProxyValue { get; set; }
