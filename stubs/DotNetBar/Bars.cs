@@ -7,8 +7,11 @@ using System.Windows.Forms;
 
 namespace DevComponents.DotNetBar
 {
-    public class Bar : ToolStrip
+    public class Bar : ToolStrip, ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
+
         public bool AntiAlias { get; set; }
         public eBarType BarType { get; set; }
         public eGrabHandleStyle GrabHandleStyle { get; set; }

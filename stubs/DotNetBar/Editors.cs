@@ -2,6 +2,7 @@
 // combo items, integer and date inputs over NumericUpDown / DateTimePicker / MonthCalendar.
 // Style-only members are stored and otherwise ignored.
 using System;
+using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
@@ -93,10 +94,15 @@ namespace DevComponents.Editors.DateTimeAdv
 
     // A date input. A value before the picker's range (e.g. DateTime.MinValue) or a null ValueObject
     // leaves it empty: then ValueObject is null and Value is DateTime.MinValue.
-    public class DateTimeInput : DateTimePicker, VisualControlBase
+    public class DateTimeInput : DateTimePicker, VisualControlBase, ISupportInitialize
     {
         bool empty;
         eDateTimePickerFormat format;
+
+        public DateTimeInput() { Format = eDateTimePickerFormat.Short; }
+
+        public void BeginInit() { }
+        public void EndInit() { }
 
         public ElementStyle BackgroundStyle { get; } = new ElementStyle();
         public InputButtonSettings ButtonDropDown { get; } = new InputButtonSettings();

@@ -34,6 +34,7 @@ namespace DevComponents.DotNetBar
         internal void Sync()
         {
             var pages = owner.TabPages;
+            var selected = owner.SelectedTab;
             int k = 0;
             foreach (TabItem t in List)
             {
@@ -46,6 +47,7 @@ namespace DevComponents.DotNetBar
                 k++;
             }
             while (pages.Count > k) pages.RemoveAt(k);
+            if (selected != null && pages.Contains(selected) && owner.SelectedTab != selected) owner.SelectedTab = selected;
         }
     }
 
@@ -132,7 +134,7 @@ namespace DevComponents.DotNetBar
         {
             base.OnSelectedIndexChanged(e);
             var old = last; last = SelectedTab;
-            SelectedTabChanged?.Invoke(this, new TabStripTabChangedEventArgs(old, last));
+            if (old != last) SelectedTabChanged?.Invoke(this, new TabStripTabChangedEventArgs(old, last));
         }
 
         // A press on a tab raises that item's MouseDown.
@@ -144,13 +146,16 @@ namespace DevComponents.DotNetBar
         }
     }
 
-    public class TabControl : System.Windows.Forms.TabControl
+    public class TabControl : System.Windows.Forms.TabControl, ISupportInitialize
     {
         TabItem last;
         int wanted = -1;
         TabStrip strip;
 
         public TabControl() { Tabs = new TabsCollection(this); }
+
+        public void BeginInit() { }
+        public void EndInit() { }
 
         public TabsCollection Tabs { get; }
         public event TabStrip.SelectedTabChangedEventHandler SelectedTabChanged;
@@ -194,7 +199,7 @@ namespace DevComponents.DotNetBar
         {
             base.OnSelectedIndexChanged(e);
             var old = last; last = SelectedTab;
-            SelectedTabChanged?.Invoke(this, new TabStripTabChangedEventArgs(old, last));
+            if (old != last) SelectedTabChanged?.Invoke(this, new TabStripTabChangedEventArgs(old, last));
         }
 
         protected override Control.ControlCollection CreateControlsInstance() => new PanelCollection(this);
