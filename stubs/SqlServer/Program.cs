@@ -118,17 +118,31 @@ sealed class Server
         string key = PathOf(db);
         lock (kinds) if (kinds.TryGetValue(key, out var k)) return k;
         var map = new Dictionary<string, char>();
+        var names = new List<string>();
         using (var cmd = c.CreateCommand())
         {
-            cmd.CommandText = "select p.name, lower(p.type) from sqlite_master m, pragma_table_info(m.name) p where m.type in ('table','view')";
+            cmd.CommandText = "select name from sqlite_master where type in ('table','view')";
             using var r = cmd.ExecuteReader();
-            while (r.Read())
+            while (r.Read()) names.Add(r.GetString(0));
+        }
+        foreach (var name in names)
+        {
+            try
             {
-                string t = r.IsDBNull(1) ? "" : r.GetString(1);
-                char kind = Regex.IsMatch(t, "char|text|sysname") ? 's' : t.StartsWith("date") || t.StartsWith("smalldatetime") ? 'd' : t == "bit" ? 'b' : 'n';
-                string n = r.GetString(0).ToLowerInvariant();
-                map[n] = map.TryGetValue(n, out var old) && old != kind ? '?' : kind;
+                using var cmd = c.CreateCommand();
+                cmd.CommandText = "select name, lower(type) from pragma_table_info(@t)";
+                cmd.Parameters.AddWithValue("@t", name);
+                using var r = cmd.ExecuteReader();
+                while (r.Read())
+                {
+                    string t = r.IsDBNull(1) ? "" : r.GetString(1);
+                    if (t == "") continue;   // a view's computed column
+                    char kind = Regex.IsMatch(t, "char|text|sysname") ? 's' : t.StartsWith("date") || t.StartsWith("smalldatetime") ? 'd' : t == "bit" ? 'b' : 'n';
+                    string n = r.GetString(0).ToLowerInvariant();
+                    map[n] = map.TryGetValue(n, out var old) && old != kind ? '?' : kind;
+                }
             }
+            catch (SqliteException) { }   // a view over a table that is not there yet
         }
         lock (kinds) kinds[key] = map;
         return map;
