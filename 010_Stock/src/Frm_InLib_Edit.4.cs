@@ -37,7 +37,7 @@ namespace Stock
 
             if (_WindowState == "修改" || _WindowState == "浏览")
             {
-                _oPiaoIn = DataQuery.Query_Piao_In.Get_Piao_In(_PiaoInID);
+                _oPiaoIn = Parameters.biz_Piao_In.Query_oByID(_PiaoInID);
                 if (_oPiaoIn == null)
                 {
                     MessageBox.Show("单据加载失败", "提示", MessageBoxButtons.OK, MessageBoxIcon.Hand);

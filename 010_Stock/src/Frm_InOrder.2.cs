@@ -125,7 +125,7 @@ namespace Stock
             int i_id = oCurrent.i_id;
             // Reloaded by id because the list entry may be stale; if it has gone, the list is
             // refreshed so the row disappears.
-            oCurrent = DataQuery.db_In.E_GetModel_ByID(i_id.ToString());
+            oCurrent = biz_Piao_In.Query_oByID(i_id.ToString());
             if (oCurrent == null)
             {
                 CommonFun.BackgroundWorkPopMessage("没有找到关联的入库单");
@@ -202,7 +202,7 @@ namespace Stock
             i_hetong_id = ((o_Piao_In_Order)lv.Tag).i_id;
             // The order is reloaded so the status check uses current data; on mismatch all three
             // lists are refreshed to drop stale rows.
-            o_Piao_In_Order order = DataQuery.db_InOrder.E_GetModel_ByID(i_hetong_id.ToString());
+            o_Piao_In_Order order = biz_Piao_In_Order.Query_oByID(i_hetong_id.ToString());
             if (order == null)
             {
                 CommonFun.BackgroundWorkPopMessage("没有找到该订单");

@@ -28,7 +28,7 @@ namespace Stock
                     int int_订单票ID = o.订单票ID;
                     // The row's Tag may be out of date, so the order is reloaded from the database
                     // by ID and every following check uses the fresh copy.
-                    o = (o_Piao_In_Order)DataQuery_Stock.dq票_订单.get_By票ID_业务类型(int_订单票ID.ToString());
+                    o = (o_Piao_In_Order)biz_Piao_In_Order.Query_oByID(int_订单票ID.ToString());
                     if (null == o)
                     {
                         ShowInfo("订单不存在");
@@ -94,7 +94,7 @@ namespace Stock
                     // Only the state column is written, so other edits held in the reloaded object
                     // are not saved by this call.
                     o.审核类型 = "已审核";
-                    if (!DataQuery_Stock.dq票_订单.updateBill(o, "审核类型"))
+                    if (!new db_Piao_In_Order().Update(o, "审核类型"))
                     {
                         ShowInfo("审核失败");
                         return;
@@ -147,7 +147,7 @@ namespace Stock
             }
 
             o.审核类型 = "制单";
-            if (!DataQuery_Stock.dq票_订单.updateBill(o, "审核类型"))
+            if (!new db_Piao_In_Order().Update(o, "审核类型"))
             {
                 ShowInfo("反审核失败");
                 return;
@@ -166,7 +166,7 @@ namespace Stock
         /// </summary>
         private string checkCode_反审核(int int_订单票ID)
         {
-            o_Piao_In_Order o = (o_Piao_In_Order)DataQuery_Stock.dq票_订单.get_By票ID_业务类型(int_订单票ID.ToString());
+            o_Piao_In_Order o = (o_Piao_In_Order)biz_Piao_In_Order.Query_oByID(int_订单票ID.ToString());
 
             // When the order is gone or its state has changed, all lists are refreshed so the
             // screen stops showing the stale row.
@@ -197,7 +197,7 @@ namespace Stock
             // Any receipt that references this order blocks revoking approval, so a receipt can
             // never point at a draft order.
             string str_条件 = "订单票ID=" + o.订单票ID.ToString();
-            os_Piao_In os = (os_Piao_In)DataQuery_Stock.dq票_入库.get_By条件(str_条件);
+            os_Piao_In os = (os_Piao_In)biz_Piao_In.Query_osByCond(str_条件);
             if (os != null)
             {
                 return "已生成入库单，不能反审核";
@@ -227,7 +227,7 @@ namespace Stock
                 o_Piao_In_Order o = (o_Piao_In_Order)lstv_已审核.SelectedItems[0].Tag;
                 int OrderID = o.订单票ID;
                 // The order is reloaded by ID, and the state checks run on that fresh copy.
-                o = (o_Piao_In_Order)DataQuery_Stock.dq票_订单.get_By票ID_业务类型(OrderID.ToString());
+                o = (o_Piao_In_Order)biz_Piao_In_Order.Query_oByID(OrderID.ToString());
                 if (o == null)
                 {
                     ShowInfo("订单不存在");
@@ -254,7 +254,7 @@ namespace Stock
                 // Completing moves an approved order to done. Both the approved and done lists,
                 // and their receipt lists, are then refreshed.
                 o.审核类型 = "完成";
-                if (!DataQuery_Stock.dq票_订单.updateBill(o, "审核类型"))
+                if (!new db_Piao_In_Order().Update(o, "审核类型"))
                 {
                     ShowInfo("完成操作失败");
                     return;
@@ -291,7 +291,7 @@ namespace Stock
                 }
                 o_Piao_In_Order o = (o_Piao_In_Order)lstv_已完成.SelectedItems[0].Tag;
                 int OrderID = o.订单票ID;
-                o = (o_Piao_In_Order)DataQuery_Stock.dq票_订单.get_By票ID_业务类型(OrderID.ToString());
+                o = (o_Piao_In_Order)biz_Piao_In_Order.Query_oByID(OrderID.ToString());
                 if (o == null)
                 {
                     ShowInfo("订单不存在");
@@ -318,7 +318,7 @@ namespace Stock
                 // Reopening sends a done order back to approved, not to draft. It does not check
                 // for receipts, because an approved order may have them.
                 o.审核类型 = "已审核";
-                if (!DataQuery_Stock.dq票_订单.updateBill(o, "审核类型"))
+                if (!new db_Piao_In_Order().Update(o, "审核类型"))
                 {
                     ShowInfo("反完成操作失败");
                     return;

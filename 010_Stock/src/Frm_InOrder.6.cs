@@ -206,7 +206,7 @@ namespace Stock
                 Parameters.o_Piao_In_Order o_1 = (Parameters.o_Piao_In_Order)os_1.objs[i];
                 int 供应商 = o_1.get供应商();
                 // Here the supplier is fetched per row by ID; a null result shows a blank name.
-                Parameters.o_Supplier o = (Parameters.o_Supplier)DataQuery.DB_Supplier.QueryByID(供应商.ToString());
+                Parameters.o_Supplier o = (Parameters.o_Supplier)Parameters.biz_Supplier.Query_oByID(供应商.ToString());
                 if (o == null)
                     str1 = "";
                 else

@@ -115,7 +115,7 @@ namespace Stock
             this._oPiaoInOrder.P_ShenHeStatus = StringTable.Get(1788);
             // The status is set on the in-memory order before the update, so on failure it is put
             // back to the pending value to keep the form in step with the database.
-            if (!DataQuery.DbPiao.Update_InOrder(this._oPiaoInOrder, StringTable.Get(1856)))
+            if (!new Parameters.db_Piao_In_Order().Update(this._oPiaoInOrder, StringTable.Get(1856)))
             {
                 MessageBox.Show(StringTable.Get(12488), StringTable.Get(4702), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 this._oPiaoInOrder.P_ShenHeStatus = StringTable.Get(6058);
