@@ -23,6 +23,8 @@ namespace DevComponents.DotNetBar
     // Items of a Bar: shown as tool strip labels, which raise Click when clicked.
     public class BaseItem : ToolStripLabel
     {
+        public override string Text { get => base.Text; set => base.Text = Markup.Strip(value); }
+
         public bool ThemeAware { get; set; }
     }
 

@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
 namespace DevComponents.DotNetBar
@@ -21,8 +22,17 @@ namespace DevComponents.DotNetBar
         void PerformClick();
     }
 
+    // DotNetBar draws text markup (<b>, <i>, <font color=...>); here the tags are dropped from the text.
+    static class Markup
+    {
+        static readonly Regex tag = new Regex(@"</?(b|i|u|font|br|div|span)\b[^>]*>", RegexOptions.IgnoreCase);
+        internal static string Strip(string s) => s == null ? null : tag.Replace(s, "");
+    }
+
     public class ButtonX : Button, PopupItemControl
     {
+        public override string Text { get => base.Text; set => base.Text = Markup.Strip(value); }
+
         static ToolTip tips;
         string tooltip;
         bool isChecked;
@@ -74,6 +84,8 @@ namespace DevComponents.DotNetBar
         StringAlignment h = StringAlignment.Near, v = StringAlignment.Center;
 
         public LabelX() { TextAlign = ContentAlignment.MiddleLeft; }
+
+        public override string Text { get => base.Text; set => base.Text = Markup.Strip(value); }
 
         public ElementStyle BackgroundStyle { get; } = new ElementStyle();
         public eDotNetBarStyle Style { get; set; }
