@@ -1,7 +1,5 @@
 using DevComponents.DotNetBar;
 using Frame;
-using Frame.Class;
-using Frame.Classes;
 using Frame.MyControls;
 using Parameters;
 using System;

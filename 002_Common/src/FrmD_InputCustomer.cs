@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Frame;
-using LocalData;
 using Parameters;
 using RightManage;
 
@@ -35,19 +34,6 @@ namespace Common
         /// information is loaded.
         /// </summary>
         private List<o_CustomerAppend> ListCustomerAppend = new List<o_CustomerAppend>();
-        #endregion
-
-        #region 自定义构造函数
-
-        /// <summary>
-        /// Only builds the designer controls; _oCustomer stays null and the string fields stay
-        /// empty until the caller assigns them.
-        /// </summary>
-        public FrmD_InputCustomer()
-        {
-            InitializeComponent();
-        }
-
         #endregion
 
         /// <summary>

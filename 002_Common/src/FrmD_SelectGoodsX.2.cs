@@ -1,4 +1,3 @@
-using Common.Property;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 using Frame;
@@ -28,7 +27,7 @@ namespace Common
 
             // A non-empty message means the rule is invalid for this document type and warehouse.
             // Setup stops before any rights or columns are applied.
-            string 检查信息 = _rule.Check_规则(_rule.en_单据类型, _rule.iLibID);
+            string 检查信息 = _rule.Check_规则(_rule.type_选择商品类型, _rule.int_仓库ID);
             if (检查信息 != "")
             {
                 MessageBox.Show(Get_文本(40532) + 检查信息);
@@ -37,12 +36,12 @@ namespace Common
 
             // A warehouse ID of zero or less means no specific warehouse, so _oLib stays null and
             // the label shows the generic text.
-            if (_rule.iLibID > 0)
+            if (_rule.int_仓库ID > 0)
             {
-                _oLib = Get_仓库(_rule.iLibID.ToString());
+                _oLib = Get_仓库(_rule.int_仓库ID.ToString());
                 if (_oLib == null)
                 {
-                    MessageBox.Show(Get_文本(40560) + _rule.iLibID.ToString());
+                    MessageBox.Show(Get_文本(40560) + _rule.int_仓库ID.ToString());
                     return;
                 }
             }

@@ -2,13 +2,7 @@ using System;
 using System.Windows.Forms;
 using Frame;
 using Parameters;
-using IntPtr_Memory_Operation;
-using Tool;
 using DevComponents.DotNetBar.Controls;
-using Tool_class;
-using container;
-using Frame.Class;
-using Frame.Tools;
 
 namespace Common
 {
@@ -113,7 +107,7 @@ namespace Common
             frm._oGoods = _oGoods;//当前商品
             frm._oNowLib = _oNowLib;//当前库存
             frm.dec_折扣 = dec_折扣;
-            frm._sCustomerID = _rule.iCusID.ToString();
+            frm._sCustomerID = _rule.int_顾客ID.ToString();
             frm._IsHave_低于进价销售权 = _IsHave_低于进价销售权;
             frm._IsHave_进价利润查看权 = _IsHave_进价利润查看权;
             frm._IsHave_修改销售价权 = _IsHave_修改销售价权;
@@ -162,11 +156,11 @@ namespace Common
                 frm._strType = FrmD_批量添加商品.en_操作类型.加工模板;
             }
 
-            // Only sales and sales-return documents forward the batch dialog's Boiled event, and
-            // only when v is set.
-            if ((_strType == "销售出库" || _strType == "销售退货") && v != null)
+            // Only sales and sales-return documents forward the batch dialog's gift-colour event, and
+            // only when _boiledHandler is set.
+            if ((_strType == "销售出库" || _strType == "销售退货") && _boiledHandler != null)
             {
-                frm.Boiled += new FrmD_批量添加商品.BoiledEventHandler(v.Invoke);
+                frm.do_销售出库_对赠品标记为红色字体 += new FrmD_批量添加商品.BoiledEventHandler(_boiledHandler.Invoke);
             }
 
             if (frm.ShowDialog() != DialogResult.OK)

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Frame;
 using Frame.MyControls;
 using Parameters;
-using Global;
 using RightManage;
 
 namespace Common

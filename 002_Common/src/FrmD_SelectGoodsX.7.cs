@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using Frame;
-using MF;
-using dbConn;
 using Parameters;
 
 namespace Common
@@ -22,7 +20,7 @@ namespace Common
         {
             add
             {
-                BoiledEventHandler _当前 = v;
+                BoiledEventHandler _当前 = _boiledHandler;
                 BoiledEventHandler _原值;
                 do
                 {
@@ -31,24 +29,23 @@ namespace Common
                     // CompareExchange returns the value it found; if that differs from the
                     // snapshot, another thread changed the list and the loop rebuilds from the
                     // newer value.
-                    _当前 = System.Threading.Interlocked.CompareExchange(ref v, _新值, _原值);
+                    _当前 = System.Threading.Interlocked.CompareExchange(ref _boiledHandler, _新值, _原值);
                 }
                 while (_当前 != _原值);
             }
             remove
             {
-                BoiledEventHandler _当前 = v;
+                BoiledEventHandler _当前 = _boiledHandler;
                 BoiledEventHandler _原值;
                 do
                 {
                     _原值 = _当前;
                     BoiledEventHandler _新值 = (BoiledEventHandler)Delegate.Remove(_原值, value);
-                    _当前 = System.Threading.Interlocked.CompareExchange(ref v, _新值, _原值);
+                    _当前 = System.Threading.Interlocked.CompareExchange(ref _boiledHandler, _新值, _原值);
                 }
                 while (_当前 != _原值);
             }
         }
-        public delegate void BoiledEventHandler(int _赠品ID);
 
         #endregion
 

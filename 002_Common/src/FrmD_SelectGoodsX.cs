@@ -3,7 +3,6 @@ using System.Windows.Forms;
 
 using Frame;
 using Frame.MyControls;
-using Communal;
 using Parameters;
 using System.Data;
 using DevComponents.DotNetBar.Controls;

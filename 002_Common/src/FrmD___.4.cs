@@ -1,17 +1,11 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using Common.BLL;
-using Common.Entity;
-using Common.ParameterForm;
-using DevComponents.AdvTree;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 using DevComponents.Editors;
 using DevComponents.Editors.DateTimeAdv;
-using DevComponents.Tree;
 using Frame;
-using DevComponents.Editors.ComboTree;
 
 namespace Common
 {

@@ -41,11 +41,6 @@ namespace Common
         
         #endregion
 
-        public FrmD_批量添加商品()
-        {
-            // Must run first so the controls exist before anything uses them.
-            this.InitializeComponent();
-        }
         /// <summary>
         /// Releases the designer components only on an explicit Dispose call; the base form is
         /// released in every case.
