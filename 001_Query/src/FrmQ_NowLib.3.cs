@@ -10,10 +10,8 @@ using System.Windows.Forms;
 #endregion
 using System.Resources;
 using System.Runtime.CompilerServices;
-using Frame.Original;
 using Frame.MyControls;
 using Common;
-using Common.Code;
 
 namespace Query {
     public partial class FrmQ_NowLib : Frame.FrmBaseFrame {

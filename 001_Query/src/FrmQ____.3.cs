@@ -7,7 +7,6 @@ using Common;
 using RightManage;
 using Parameters;
 using grproLib;
-using DevComponents.AdvTree;
 
 namespace Query
 {

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using Frame;
-using CommonClass;
 using Common;
 using DevComponents.DotNetBar;
 using grproLib;

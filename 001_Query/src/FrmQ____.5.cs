@@ -19,7 +19,7 @@ namespace Query
     /// Daily or monthly statistics form. Each member shown takes its arguments as object and casts
     /// them, so a wrong type fails with InvalidCastException inside the method, not at the caller.
     /// </summary>
-    public class FrmQ_日报表 : FrmBaseFrame
+    public partial class FrmQ_日报表 : FrmBaseFrame
     {
         /// <summary>
         /// NoInlining keeps each of these methods as a real call instead of letting the JIT fold it

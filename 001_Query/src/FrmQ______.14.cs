@@ -7,7 +7,6 @@ using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 
 using Frame;
-using Frame.TableStyle;
 using Common;
 using RightManage;
 

@@ -1,9 +1,7 @@
 using System;
 using System.Windows.Forms;
 using Frame;
-using MyControls;
 using Common;
-using Common.Query.UI;
 using DevComponents.DotNetBar;
 using System.Drawing.Drawing2D;
 using DevComponents.DotNetBar.Controls;

@@ -1,4 +1,3 @@
-using Com.Belvolor.NetTrans;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 using Finance;

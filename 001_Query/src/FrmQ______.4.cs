@@ -267,12 +267,6 @@ namespace Query
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetControlName(object e, object i)
-        {
-            ((Control) e).Name = (string) i;
-        }
-
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void AddLoadHandler(object e, object i)
         {
             ((Form) e).Load += (EventHandler) i;

@@ -52,13 +52,6 @@ namespace Query
         /// </summary>
         bool _IsShowValue = true;
         bool _IsInitOk;
-        public FrmQ_费用曲线图()
-        {
-            // Creates every control field declared above. None of them may be used before this
-            // call, since they are null until then.
-            InitializeComponent();
-        }
-
         /// <summary>
         /// 曲线图列名称
         /// </summary>

@@ -1,5 +1,4 @@
 using DevComponents.Editors;
-using Parameters.Config;
 using System.Windows.Forms;
 
 namespace Query

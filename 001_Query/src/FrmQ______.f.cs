@@ -5,7 +5,6 @@ using Frame;
 using DevComponents.DotNetBar;
 using Common;
 using Parameters;
-using DevComponents.AdvTree;
 
 
 namespace Query

@@ -1,6 +1,5 @@
 using System.Data.SqlClient;
 using System.Windows.Forms;
-using DevComponents.AdvTree;
 using DevComponents.DotNetBar;
 using Frame;
 using Common;

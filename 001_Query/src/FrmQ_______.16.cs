@@ -3,11 +3,7 @@ using System.Windows.Forms;
 using Common;
 using Parameters;
 using Frame;
-using Frame.Class;
 using Frame.MyControls;
-using pra = Parameters.AllProperty;
-using Adapter;
-using Finance.Check;
 
 namespace Query
 {

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using DevComponents.DotNetBar.Controls;
 using DevComponents.DotNetBar;
 using System.Linq;
-using Parameters.Entity;
 using System.ComponentModel;
 using Frame;
 using Common;

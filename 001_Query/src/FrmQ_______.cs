@@ -343,31 +343,6 @@ namespace Query
 
         }
 
-        private void btn_供应商_Click(object sender, EventArgs e)
-        {
-            this.txt_供应商.Text = Frame.FrmCRMBrowser.S_GetSupplierNameBySupplierCode(Frame.FrmPublicBrowser.BrowserDataForSupplier.getSingleton(),this._oSupplier_采购单);
-
-        
-        }
-
-        /// <summary>
-        /// This runs on every selection change, including the one set off by rebinding dgv_票, so
-        /// each order refresh also reloads the current order's lines.
-        /// </summary>
-        private void dgv_票_SelectionChanged(object sender, EventArgs e)
-        {
-            this.RefreshData_MingXi();
-        }
-
-        private void RefreshData_AllMingXi()//刷新 所有明细  的DGV 数据
-        {
-            {//显示 所有明细 的数据
-                System.Data.DataSet dsAllMingXi = new Parameters.db_Zhang_In_Order().GetDataSetByCond(this.getMingXiCond());
-
-                this.dgv_全部明细.DataSource = (dsAllMingXi == null) ? null : dsAllMingXi.Tables[0];
-            }
-        }
-
         private void btn_供应商1_Click(object sender, EventArgs e)
         {
             this.txt_供应商_采购明细.Text =  Frame.FrmCRMBrowser.S_GetSupplierNameBySupplierCode(Frame.FrmPublicBrowser.BrowserDataForSupplier.getSingleton(),this._oSupplier_采购明细);

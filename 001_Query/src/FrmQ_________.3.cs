@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using Parameters;
 using Common;
 using DevComponents.DotNetBar;
-using DevComponents.AdvTree;
 using DevComponents.DotNetBar.Controls;
 using Frame;
 

@@ -5,7 +5,6 @@ using Common;
 using Parameters;
 using Frame;
 
-using mcf = Zenvato.Zenvato_MC;
 
 namespace Query
 {

@@ -7,9 +7,6 @@ using Frame;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 
-using Common.Model;
-using Finance.Bll;
-using Finance.Model;
 
 
 
