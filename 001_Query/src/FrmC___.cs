@@ -47,5 +47,11 @@ namespace Query
         {
             ((System.Windows.Forms.Control)e).ResumeLayout(i);
         }
+
+        /// <summary>String lookup by number (PLAN.md "Hidden strings"): Frame's lookup.</summary>
+        internal static string DecryptString(int n)
+        {
+            return btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(n);
+        }
     }
 }

@@ -129,9 +129,9 @@ namespace Query
                 regarray[0] = " and 付款时间>'";
                 // Dates are formatted straight into the condition text; the time part is separated
                 // from the milliseconds by a colon, not a dot.
-                regarray[1] = this.dtp_收付款统计.Start.ToString("yyyy-MM-dd HH:mm:ss:fff");
+                regarray[1] = this.dtp_收付款统计._BeginDate.ToString("yyyy-MM-dd HH:mm:ss:fff");
                 regarray[2] = "' and 付款时间<'";
-                regarray[3] = this.dtp_收付款统计.End.ToString("yyyy-MM-dd HH:mm:ss:fff");
+                regarray[3] = this.dtp_收付款统计._EndDate.ToString("yyyy-MM-dd HH:mm:ss:fff");
                 regarray[4] = "'";
                 xianshi_cond = string.Concat(regarray);
             }

@@ -249,9 +249,9 @@ namespace Query
             // formatted with thousands separators and two decimals.
             this.txt_净利润合计.Text =
                 this.dgv_净利润.Rows.Count.ToString() +
-                " 条记录.  总收入: " + this.dgv_净利润.myGetSumValue("总收入", 0).ToString("#,##0.00") +
-                "元.  总支出: " + this.dgv_净利润.myGetSumValue("总支出", 0).ToString("#,##0.00") +
-                "元.  总净收入: " + this.dgv_净利润.myGetSumValue("总净收入", 0).ToString("#,##0.00") +
+                " 条记录.  总收入: " + Frame.CommFun.GetSumFrom_Dgv(this.dgv_净利润, "总收入", "").ToString("#,##0.00") +
+                "元.  总支出: " + Frame.CommFun.GetSumFrom_Dgv(this.dgv_净利润, "总支出", "").ToString("#,##0.00") +
+                "元.  总净收入: " + Frame.CommFun.GetSumFrom_Dgv(this.dgv_净利润, "总净收入", "").ToString("#,##0.00") +
                 "元";
         }
 

@@ -179,10 +179,10 @@ namespace Query
 
                 // The sums read columns by name ("采购金额", "销售金额", "利润", "成本金额", "销售退货"). Renaming a
                 // grid column breaks these totals.
-                txt_汇总统计.Text = "记录数：" + dgv_汇总统计.RowCount.ToString() + "\t采购总额：" + dgv_汇总统计.GetColumnSum("采购金额", "").ToString("0.00") + "\t销售总额：" + dgv_汇总统计.GetColumnSum("销售金额", "").ToString("0.00")
-                    + "\t盈利总额：" + dgv_汇总统计.GetColumnSum("利润", "").ToString("0.00") + "\t";
-                txt_汇总统计.Text = txt_汇总统计.Text + "成本总额：" + dgv_汇总统计.GetColumnSum("成本金额", "").ToString("0.00")
-                    + "\t退货总额：" + dgv_汇总统计.GetColumnSum("销售退货", "").ToString("0.00") + "\t";
+                txt_汇总统计.Text = "记录数：" + dgv_汇总统计.RowCount.ToString() + "\t采购总额：" + Frame.CommFun.GetSumFrom_Dgv(dgv_汇总统计, "采购金额", "").ToString("0.00") + "\t销售总额：" + Frame.CommFun.GetSumFrom_Dgv(dgv_汇总统计, "销售金额", "").ToString("0.00")
+                    + "\t盈利总额：" + Frame.CommFun.GetSumFrom_Dgv(dgv_汇总统计, "利润", "").ToString("0.00") + "\t";
+                txt_汇总统计.Text = txt_汇总统计.Text + "成本总额：" + Frame.CommFun.GetSumFrom_Dgv(dgv_汇总统计, "成本金额", "").ToString("0.00")
+                    + "\t退货总额：" + Frame.CommFun.GetSumFrom_Dgv(dgv_汇总统计, "销售退货", "").ToString("0.00") + "\t";
             }
             else
             {
@@ -203,8 +203,8 @@ namespace Query
             // builds them from the year and month combos instead.
             if (rb_按日进销存.Checked)
             {
-                rel[1] = dtp_进销存统计.BeginDate.ToString(ConstControls.OutputDateFormat);
-                rel[3] = dtp_进销存统计.EndDate.ToString(ConstControls.OutputDateFormat);
+                rel[1] = dtp_进销存统计._BeginDate.ToString(ConstControls.OutputDateFormat);
+                rel[3] = dtp_进销存统计._EndDate.ToString(ConstControls.OutputDateFormat);
             }
             else
             {

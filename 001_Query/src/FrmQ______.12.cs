@@ -137,9 +137,9 @@ namespace Query
 
             string[] ss = new string[5];
             ss[0] = "起始时间: ";
-            ss[1] = dtp_分类排行.DateBegin.ToString("yyyy-MM-dd");
+            ss[1] = dtp_分类排行._BeginDate.ToString("yyyy-MM-dd");
             ss[2] = "     截始时间(不含): ";
-            ss[3] = dtp_分类排行.DateEnd.ToString("yyyy-MM-dd");
+            ss[3] = dtp_分类排行._EndDate.ToString("yyyy-MM-dd");
             ss[4] = "        ";
             string list = string.Concat(ss);
 
@@ -177,14 +177,14 @@ namespace Query
             }
 
             dgv_分类排行.SetDataTableColumnAutoWidth(ds.Tables[0]);
-            txt_销售排行.Text = "总数: " + dgv_分类排行.RowCount + "    合计数量: " + dgv_分类排行.SumRows("数量", "").ToString("0.##") + "   合计金额:" + dgv_分类排行.SumRows("金额", "").ToString("0.00");
+            txt_销售排行.Text = "总数: " + dgv_分类排行.RowCount + "    合计数量: " + Frame.CommFun.GetSumFrom_Dgv(dgv_分类排行, "数量", "").ToString("0.##") + "   合计金额:" + Frame.CommFun.GetSumFrom_Dgv(dgv_分类排行, "金额", "").ToString("0.00");
         }
         private void btn_查询_分类排行_Click(object sender, EventArgs e)
         {
             // The dates are copied into the detail picker at query time, so later edits to
             // dtp_分类排行 do not change the detail list until the query is run again.
-            dtp_分类排行_帐.DateBegin = dtp_分类排行.DateBegin;
-            dtp_分类排行_帐.DateEnd = dtp_分类排行.DateEnd;
+            dtp_分类排行_帐._BeginDate = dtp_分类排行._BeginDate;
+            dtp_分类排行_帐._EndDate = dtp_分类排行._EndDate;
 
             RefreshDgv_分类排行();
         }
@@ -205,9 +205,9 @@ namespace Query
 
             string[] ss = new string[5];
             ss[0] = "起始时间(含): ";
-            ss[1] = dtp_分类排行_帐.DateBegin.ToString("yyyy-MM-dd");
+            ss[1] = dtp_分类排行_帐._BeginDate.ToString("yyyy-MM-dd");
             ss[2] = "     截始时间(不含): ";
-            ss[3] = dtp_分类排行_帐.DateEnd.ToString("yyyy-MM-dd");
+            ss[3] = dtp_分类排行_帐._EndDate.ToString("yyyy-MM-dd");
             ss[4] = "        ";
 
             str_svalue = string.Concat(ss);

@@ -16,13 +16,13 @@ namespace Query
         /// </summary>
         private string get_顾客排行_票条件(bool is推算)
         {
-            string[] values = new string[] { DecryptString(4856), this.dtp_顾客排行.dateTimePicker_Begin.Value.ToString(DecryptString(382)), DecryptString(4872), this.dtp_顾客排行.dateTimePicker_End.Value.ToString(DecryptString(382)), DecryptString(4900) };
+            string[] values = new string[] { DecryptString(4856), this.dtp_顾客排行._BeginDate.ToString(DecryptString(382)), DecryptString(4872), this.dtp_顾客排行._EndDate.ToString(DecryptString(382)), DecryptString(4900) };
             string str = string.Concat(values);
             if (is推算)
             {
-                DateTime time = this.dtp_顾客排行.dateTimePicker_Begin.Value;
+                DateTime time = this.dtp_顾客排行._BeginDate;
                 DateTime time2 = time.AddDays(-1.0);
-                TimeSpan span = this.dtp_顾客排行.dateTimePicker_End.Value - this.dtp_顾客排行.dateTimePicker_Begin.Value;
+                TimeSpan span = this.dtp_顾客排行._EndDate - this.dtp_顾客排行._BeginDate;
                 // The preceding period ends the day before the chosen start and spans the same
                 // whole-day difference. Example: a chosen range from the 10th to the 19th gives
                 // span.Days = 9, so the earlier range runs from the 0th-day-equivalent 31 days
@@ -161,7 +161,7 @@ namespace Query
             {
                 return;
             }
-            string[] values = new string[] { DecryptString(17082), this.dtp_顾客排行_票.dateTimePicker_Begin.Value.ToString(DecryptString(382)), DecryptString(17096), this.dtp_顾客排行_票.dateTimePicker_End.Value.ToString(DecryptString(382)), DecryptString(4900) };
+            string[] values = new string[] { DecryptString(17082), this.dtp_顾客排行_票._BeginDate.ToString(DecryptString(382)), DecryptString(17096), this.dtp_顾客排行_票._EndDate.ToString(DecryptString(382)), DecryptString(4900) };
             string str = string.Concat(values);
             str = string.Concat(str, DecryptString(43198), this.dgv_顾客排行.CurrentRow.Cells[DecryptString(21936)].Value.ToString());
             str = str + DecryptString(43222);

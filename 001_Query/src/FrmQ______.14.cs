@@ -23,7 +23,7 @@ namespace Query
             if (dgv_顾客排行.CurrentRow == null) return;
             // Both bounds are inclusive and compared as yyyy-MM-dd text, so the range covers whole
             // days from start to end.
-            sSql = " 发车日期 >= '" + dtp_顾客排行_票.StartInt.ToString("yyyy-MM-dd") + "' and 发车日期 <= '" + dtp_顾客排行_票.EndInt.ToString("yyyy-MM-dd") + "'  ";
+            sSql = " 发车日期 >= '" + dtp_顾客排行_票._BeginDate.ToString("yyyy-MM-dd") + "' and 发车日期 <= '" + dtp_顾客排行_票._EndDate.ToString("yyyy-MM-dd") + "'  ";
             // Single quotes are doubled so the customer ID stays inside its quoted SQL literal.
             sSql = sSql + " and 顾客ID = '" + dgv_顾客排行.CurrentRow.Cells["顾客ID"].Value.ToString().Replace("'", "''");
             sSql = sSql + "' ";
@@ -34,12 +34,12 @@ namespace Query
                 dgv_票.DataSource = da票查询.Tables[0];
                 // The totals are summed from the grid rows just bound, so they always match what
                 // is listed.
-                txt_合计票.Text = "共" + dgv_票.Rows.Count.ToString() + "条记录,合计充值：" + dgv_票.AccumulateColumnSum("充值", "").ToString("f2") + "，合计预付款使用：" + dgv_票.AccumulateColumnSum("保证金使用", "").ToString("f2") + "，合计优惠：" + dgv_票.AccumulateColumnSum("优惠金额", "").ToString("f2") + " ";
+                txt_合计票.Text = "共" + dgv_票.Rows.Count.ToString() + "条记录,合计充值：" + Frame.CommFun.GetSumFrom_Dgv(dgv_票, "充值", "").ToString("f2") + "，合计预付款使用：" + Frame.CommFun.GetSumFrom_Dgv(dgv_票, "保证金使用", "").ToString("f2") + "，合计优惠：" + Frame.CommFun.GetSumFrom_Dgv(dgv_票, "优惠金额", "").ToString("f2") + " ";
                 // The ticket amount total is appended only when the staff member holds the sales
                 // amount right; the other totals are always shown.
                 if (Procedures.权限_检查(Pub.StaffID, "销售", "金额"))
                 {
-                    txt_合计票.Text = txt_合计票.Text + "合计金额：" + dgv_票.AccumulateColumnSum("票价", "").ToString("f2") + " ";
+                    txt_合计票.Text = txt_合计票.Text + "合计金额：" + Frame.CommFun.GetSumFrom_Dgv(dgv_票, "票价", "").ToString("f2") + " ";
                 }
             }
             else
@@ -53,8 +53,8 @@ namespace Query
         {
             // Copies the ranking date range to the ticket range so the ticket list matches the
             // ranking just queried.
-            dtp_顾客排行_票.StartInt = dtp_顾客排行.StartInt;
-            dtp_顾客排行_票.EndInt = dtp_顾客排行.EndInt;
+            dtp_顾客排行_票._BeginDate = dtp_顾客排行._BeginDate;
+            dtp_顾客排行_票._EndDate = dtp_顾客排行._EndDate;
             RefreshDgv_顾客排行();
         }
 

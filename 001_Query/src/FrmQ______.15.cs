@@ -167,9 +167,9 @@ namespace Query
 		{
 			string[] dateKeys = new string[5];
 			dateKeys[0] = "酒水";
-			dateKeys[1] = dtp_滞销品.StartDate.ToString("yyyy-MM-dd");
+			dateKeys[1] = dtp_滞销品._BeginDate.ToString("yyyy-MM-dd");
 			dateKeys[2] = "";
-			dateKeys[3] = dtp_滞销品.EndDate.ToString("yyyy-MM-dd");
+			dateKeys[3] = dtp_滞销品._EndDate.ToString("yyyy-MM-dd");
 			dateKeys[4] = "";
 			string dateParam = string.Concat(dateKeys);
 

@@ -46,16 +46,16 @@ namespace Query
             this.dgv_明细.Init_Grid(false);
             // Each range defaults to the last month, starting at midnight one month ago and ending
             // today.
-            this.dtp_商品排行.Value1 = Convert.ToDateTime(DateTime.Today.AddMonths(-1).ToString("yyyy-MM-dd") + " 00:00:00");
-            this.dtp_商品排行.Value2 = DateTime.Today;
-            this.dtp_分类排行.Value1 = Convert.ToDateTime(DateTime.Today.AddMonths(-1).ToString("yyyy-MM-dd") + " 00:00:00");
-            this.dtp_分类排行.Value2 = DateTime.Today;
-            this.dtp_供应商排行.Value1 = Convert.ToDateTime(DateTime.Today.AddMonths(-1).ToString("yyyy-MM-dd") + " 00:00:00");
-            this.dtp_供应商排行.Value2 = DateTime.Today;
-            this.dtp_分类排行_帐.Value1 = Convert.ToDateTime(DateTime.Today.AddMonths(-1).ToString("yyyy-MM-dd") + " 00:00:00");
-            this.dtp_分类排行_帐.Value2 = DateTime.Today;
-            this.dtp_供应商排行_票.Value1 = Convert.ToDateTime(DateTime.Today.AddMonths(-1).ToString("yyyy-MM-dd") + " 00:00:00");
-            this.dtp_供应商排行_票.Value2 = DateTime.Today;
+            this.dtp_商品排行._BeginDate = Convert.ToDateTime(DateTime.Today.AddMonths(-1).ToString("yyyy-MM-dd") + " 00:00:00");
+            this.dtp_商品排行._EndDate = DateTime.Today;
+            this.dtp_分类排行._BeginDate = Convert.ToDateTime(DateTime.Today.AddMonths(-1).ToString("yyyy-MM-dd") + " 00:00:00");
+            this.dtp_分类排行._EndDate = DateTime.Today;
+            this.dtp_供应商排行._BeginDate = Convert.ToDateTime(DateTime.Today.AddMonths(-1).ToString("yyyy-MM-dd") + " 00:00:00");
+            this.dtp_供应商排行._EndDate = DateTime.Today;
+            this.dtp_分类排行_帐._BeginDate = Convert.ToDateTime(DateTime.Today.AddMonths(-1).ToString("yyyy-MM-dd") + " 00:00:00");
+            this.dtp_分类排行_帐._EndDate = DateTime.Today;
+            this.dtp_供应商排行_票._BeginDate = Convert.ToDateTime(DateTime.Today.AddMonths(-1).ToString("yyyy-MM-dd") + " 00:00:00");
+            this.dtp_供应商排行_票._EndDate = DateTime.Today;
             // Only the goods ranking is loaded on open. The other tabs load when their query
             // button or tree is used.
             Refresh_商品排行();
@@ -75,9 +75,9 @@ namespace Query
 
             string[] A = new string[5]; 
             A[0] = " AND a.DateTime >= '"; 
-            A[1] = this.dtp_商品排行.Value1.ToString("yyyy-MM-dd"); 
+            A[1] = this.dtp_商品排行._BeginDate.ToString("yyyy-MM-dd"); 
             A[2] = "' AND a.DateTime <= '";
-            A[3] = this.dtp_商品排行.Value2.ToString("yyyy-MM-dd"); 
+            A[3] = this.dtp_商品排行._EndDate.ToString("yyyy-MM-dd"); 
             A[4] = "'"; 
             str_Cond = string.Concat(A); 
 
@@ -116,7 +116,7 @@ namespace Query
              // The summary shows row count, total quantity and total base amount, each total with
              // two decimals, e.g. 1234.5 shows as 1,234.50 under a culture that groups thousands
              // with commas.
-             this.txt_商品排行.Text="合计:共"+this.dgv_商品排行.RowCount.ToString()+" 条记录"+" / "+this.dgv_商品排行.GetSum("Qty", "").ToString("N2")+" / "+this.dgv_商品排行.GetSum("XXTotalBase", "").ToString("N2")+" / "; 
+             this.txt_商品排行.Text="合计:共"+this.dgv_商品排行.RowCount.ToString()+" 条记录"+" / "+Frame.CommFun.GetSumFrom_Dgv(this.dgv_商品排行, "Qty", "").ToString("N2")+" / "+Frame.CommFun.GetSumFrom_Dgv(this.dgv_商品排行, "XXTotalBase", "").ToString("N2")+" / "; 
          }
 
         private void btn_查询_Click(object sender, EventArgs e)
@@ -133,8 +133,8 @@ namespace Query
             // Copies the ranking range into the detail range. Selection changes read the detail
             // range, so the source details always match the range of the last ranking query, even
             // if the ranking pickers are edited afterwards.
-            this.dtp_分类排行_帐.Value1 = this.dtp_分类排行.Value1;
-            this.dtp_分类排行_帐.Value2 = this.dtp_分类排行.Value2;
+            this.dtp_分类排行_帐._BeginDate = this.dtp_分类排行._BeginDate;
+            this.dtp_分类排行_帐._EndDate = this.dtp_分类排行._EndDate;
 
             Refresh_分类排行();
         }
@@ -143,9 +143,9 @@ namespace Query
         { 
             string[] A = new string[5];
             A[0] = " AND a.DateTime >= '"; 
-            A[1] = this.dtp_分类排行.Value1.ToString("yyyy-MM-dd");
+            A[1] = this.dtp_分类排行._BeginDate.ToString("yyyy-MM-dd");
             A[2] = "' AND a.DateTime <= '";
-            A[3] = this.dtp_分类排行.Value2.ToString("yyyy-MM-dd"); 
+            A[3] = this.dtp_分类排行._EndDate.ToString("yyyy-MM-dd"); 
             A[4] = "'";
             string stra = string.Concat(A); 
             string str3 = ""; 
@@ -193,7 +193,7 @@ namespace Query
                 this.txt_分类排行.Text=""; 
                 return;
             }
-            this.txt_分类排行.Text="合计:共"+this.dgv_分类排行.RowCount.ToString()+" 条记录"+" / "+this.dgv_分类排行.GetSum("Qty", "").ToString("N2") +" / "+this.dgv_分类排行.GetSum("XXTotalBase", "").ToString("N2")+" / "; 
+            this.txt_分类排行.Text="合计:共"+this.dgv_分类排行.RowCount.ToString()+" 条记录"+" / "+Frame.CommFun.GetSumFrom_Dgv(this.dgv_分类排行, "Qty", "").ToString("N2") +" / "+Frame.CommFun.GetSumFrom_Dgv(this.dgv_分类排行, "XXTotalBase", "").ToString("N2")+" / "; 
          }
 
         private void TreeGoods_分类排行_AfterSelect(object sender, TreeViewEventArgs e)
@@ -215,9 +215,9 @@ namespace Query
 
             string[] A = new string[5];
             A[0] = " AND a.DateTime >= '"; 
-            A[1] = this.dtp_分类排行_帐.Value1.ToString("yyyy-MM-dd"); 
+            A[1] = this.dtp_分类排行_帐._BeginDate.ToString("yyyy-MM-dd"); 
             A[2] = "' AND a.DateTime <= '";
-            A[3] = this.dtp_分类排行_帐.Value2.ToString("yyyy-MM-dd"); 
+            A[3] = this.dtp_分类排行_帐._EndDate.ToString("yyyy-MM-dd"); 
             A[4] = "'"; 
             str = string.Concat(A); 
             // A prefix LIKE on TreeID also takes in every subcategory under the selected row's
@@ -254,9 +254,9 @@ namespace Query
 
       	  string[] A = new string[5];
            A[0] = " AND a.DateTime >= '"; 
-           A[1] = this.dtp_供应商排行.Value1.ToString("yyyy-MM-dd"); 
+           A[1] = this.dtp_供应商排行._BeginDate.ToString("yyyy-MM-dd"); 
            A[2] = "' AND a.DateTime <= '";
-           A[3] = this.dtp_供应商排行.Value2.ToString("yyyy-MM-dd"); 
+           A[3] = this.dtp_供应商排行._EndDate.ToString("yyyy-MM-dd"); 
            A[4] = "'"; 
            Cond = string.Concat(A); 
            // Only records that carry a supplier take part in the supplier ranking.

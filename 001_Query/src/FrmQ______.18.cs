@@ -26,7 +26,7 @@ namespace Query
 
             // The count is the number of ranking rows. Sums use the "F" format, so a net weight of
             // 1234.5 shows as 1234.50.
-            txt_供应商排行.Text = "票数:" + dgv_供应商排行.Rows.Count + "  采购数量:"+dgv_供应商排行.sumCells("净重").ToString("F")+ "  采购金额:" + dgv_供应商排行.sumCells("金额").ToString("F");
+            txt_供应商排行.Text = "票数:" + dgv_供应商排行.Rows.Count + "  采购数量:"+Frame.CommFun.GetSumFrom_Dgv(dgv_供应商排行, "净重", "").ToString("F")+ "  采购金额:" + Frame.CommFun.GetSumFrom_Dgv(dgv_供应商排行, "金额", "").ToString("F");
         }
 
         private void Refresh_DGV明细()
@@ -37,7 +37,7 @@ namespace Query
             }
 
             string strCond = "";
-            strCond = "进厂时间 between '" + dtp_供应商排行_票.dtp_开始时间.Value.ToString(db.FORMAT_TIME) + "' and '" + dtp_供应商排行_票.dtp_结束时间.Value.ToString(db.FORMAT_TIME) + "' ";
+            strCond = "进厂时间 between '" + dtp_供应商排行_票._BeginDate.ToString(db.FORMAT_TIME) + "' and '" + dtp_供应商排行_票._EndDate.ToString(db.FORMAT_TIME) + "' ";
             strCond += " and 供应商ID= " + dgv_供应商排行.CurrentRow.Cells["供应商ID"].Value.ToString();
 
 
@@ -54,7 +54,7 @@ namespace Query
                 return;
             }
             // Both modes share txt_合计票, so each refresh overwrites the other mode's totals.
-            txt_合计票.Text = "进厂条数:" + dgv_明细.Rows.Count + " 毛重:" + dgv_明细.sumCells("毛重").ToString("F") + " 净重:" + dgv_明细.sumCells("净重").ToString("F");
+            txt_合计票.Text = "进厂条数:" + dgv_明细.Rows.Count + " 毛重:" + Frame.CommFun.GetSumFrom_Dgv(dgv_明细, "毛重", "").ToString("F") + " 净重:" + Frame.CommFun.GetSumFrom_Dgv(dgv_明细, "净重", "").ToString("F");
         }
 
         private void Refresh_DGV票()
@@ -65,7 +65,7 @@ namespace Query
             }
 
             string strCond = "";
-            strCond = "进厂时间 between '" + dtp_供应商排行_票.dtp_开始时间.Value.ToString(db.FORMAT_TIME) + "' and '" + dtp_供应商排行_票.dtp_结束时间.Value.ToString(db.FORMAT_TIME) + "' ";
+            strCond = "进厂时间 between '" + dtp_供应商排行_票._BeginDate.ToString(db.FORMAT_TIME) + "' and '" + dtp_供应商排行_票._EndDate.ToString(db.FORMAT_TIME) + "' ";
             strCond += " and 供应商ID= " + dgv_供应商排行.CurrentRow.Cells["供应商ID"].Value.ToString();
 
             DataSet ds = new Parameters.db_Piao_In().Method_Query(strCond);
@@ -82,7 +82,7 @@ namespace Query
                 txt_合计票.Text = "";
                 return;
             }
-            txt_合计票.Text = "票数:" + dgv_票.Rows.Count + " 毛重:" + dgv_票.sumCells("毛重").ToString("F") + " 净重:" + dgv_票.sumCells("净重").ToString("F") +" 金额:" + dgv_票.sumCells("金额").ToString("F");
+            txt_合计票.Text = "票数:" + dgv_票.Rows.Count + " 毛重:" + Frame.CommFun.GetSumFrom_Dgv(dgv_票, "毛重", "").ToString("F") + " 净重:" + Frame.CommFun.GetSumFrom_Dgv(dgv_票, "净重", "").ToString("F") +" 金额:" + Frame.CommFun.GetSumFrom_Dgv(dgv_票, "金额", "").ToString("F");
         }
         #endregion
 
@@ -93,8 +93,8 @@ namespace Query
             // The ticket and entry-record queries read their date range from the 票 pickers, so
             // copying the ranking range here keeps both lists within the same period as the
             // ranking.
-            dtp_供应商排行_票.dtp_开始时间.Value = dtp_供应商排行.dtp_开始时间.Value;
-            dtp_供应商排行_票.dtp_结束时间.Value = dtp_供应商排行.dtp_结束时间.Value;
+            dtp_供应商排行_票._BeginDate = dtp_供应商排行._BeginDate;
+            dtp_供应商排行_票._EndDate = dtp_供应商排行._EndDate;
             Refresh_供应商排行();
             // Clearing both cached supplier IDs after a new ranking query forces the ticket list
             // to reload on the next switch back to ticket mode.
@@ -231,7 +231,7 @@ namespace Query
                 }
                 // Totals are rebuilt here because entry-record mode writes its own totals into the
                 // same text box.
-                txt_合计票.Text = "票数:" + dgv_票.Rows.Count + " 毛重:" + dgv_票.sumCells("毛重").ToString("F") + " 净重:" + dgv_票.sumCells("净重").ToString("F") + " 金额:" + dgv_票.sumCells("金额").ToString("F");
+                txt_合计票.Text = "票数:" + dgv_票.Rows.Count + " 毛重:" + Frame.CommFun.GetSumFrom_Dgv(dgv_票, "毛重", "").ToString("F") + " 净重:" + Frame.CommFun.GetSumFrom_Dgv(dgv_票, "净重", "").ToString("F") + " 金额:" + Frame.CommFun.GetSumFrom_Dgv(dgv_票, "金额", "").ToString("F");
             }
         }
     }

@@ -31,7 +31,7 @@ namespace Query
                 {
                     // Same supplier, so rebuild the summary from the rows already shown: [row
                     // count][金额 total][退货金额 total], each total in N2 format.
-                    this.txt_合计票.Text = "[" + dgv_明细.RowCount.ToString() + "][" + dgv_明细.Ft_GetCellStringValue("金额", "0").ToString("N2") + "][" + dgv_明细.Ft_GetCellStringValue("退货金额", "0").ToString("N2") + "]";
+                    this.txt_合计票.Text = "[" + dgv_明细.RowCount.ToString() + "][" + Frame.CommFun.GetSumFrom_Dgv(dgv_明细, "金额", "").ToString("N2") + "][" + Frame.CommFun.GetSumFrom_Dgv(dgv_明细, "退货金额", "").ToString("N2") + "]";
                 }
             }
             else

@@ -28,10 +28,10 @@ namespace Query
                 // The filter needs both the sale date and the payment date inside the chosen
                 // range, so a ticket sold in range but paid after the end date is left out.
                 string[] str_sql_销售票id_where = new string[] { 
-                " @销售日期 >= '", dtp_日期1.DateInterval_Begin.ToString(DateTime_Format),
-                "' and @销售日期 <= '", dtp_日期1.DateInterval_End.ToString(DateTime_Format),
-                "' and @收付款日期 between '", dtp_日期1.DateInterval_Begin.ToString(DateTime_Format),
-                "' and '", dtp_日期1.DateInterval_End.ToString(DateTime_Format),
+                " @销售日期 >= '", dtp_日期1._BeginDate.ToString(DateTime_Format),
+                "' and @销售日期 <= '", dtp_日期1._EndDate.ToString(DateTime_Format),
+                "' and @收付款日期 between '", dtp_日期1._BeginDate.ToString(DateTime_Format),
+                "' and '", dtp_日期1._EndDate.ToString(DateTime_Format),
                 "' and @业务员编号='", dgv_销售提成.CurrentRow.Cells["业务员编号"].Value.ToString().Replace("'", "''"),
                 "'",
                 };
@@ -51,10 +51,10 @@ namespace Query
             }
 
             txt_销售票.Text = "共" + dgv_销售票.RowCount + "笔 "
-                + "数量总计" + dgv_销售票.GetColumnSum("数量", "").ToString("0.##")
-                + " 实收" + dgv_销售票.GetColumnSum("实收", "").ToString("0.##")
-                + " 成本" + dgv_销售票.GetColumnSum("进货价格合计", "").ToString("0.##")
-                + " 盈亏" + dgv_销售票.GetColumnSum("盈亏", "").ToString("0.##") + "";
+                + "数量总计" + Frame.CommFun.GetSumFrom_Dgv(dgv_销售票, "数量", "").ToString("0.##")
+                + " 实收" + Frame.CommFun.GetSumFrom_Dgv(dgv_销售票, "实收", "").ToString("0.##")
+                + " 成本" + Frame.CommFun.GetSumFrom_Dgv(dgv_销售票, "进货价格合计", "").ToString("0.##")
+                + " 盈亏" + Frame.CommFun.GetSumFrom_Dgv(dgv_销售票, "盈亏", "").ToString("0.##") + "";
 
             // When commission is by total amount, the summary stops before the commission total is
             // added.
@@ -62,7 +62,7 @@ namespace Query
                 return;
 
             txt_销售票.Text = txt_销售票.Text
-                + " 提成" + dgv_销售票.GetColumnSum("提成", "").ToString("0.##") + "";
+                + " 提成" + Frame.CommFun.GetSumFrom_Dgv(dgv_销售票, "提成", "").ToString("0.##") + "";
         }
         /// <summary>
         /// Sales details use the same filter as the sales tickets, so both grids always cover the
@@ -93,8 +93,8 @@ namespace Query
             dgv_销售明细.DataSource = ds_piao.Tables[0];
 
             txt_销售明细.Text = "共" + dgv_销售明细.RowCount + "笔 "
-                + "数量总计" + dgv_销售明细.GetColumnSum("数量", "").ToString("0.##")
-                + " 实收总计" + dgv_销售明细.GetColumnSum("实收", "").ToString("0.##") + "";
+                + "数量总计" + Frame.CommFun.GetSumFrom_Dgv(dgv_销售明细, "数量", "").ToString("0.##")
+                + " 实收总计" + Frame.CommFun.GetSumFrom_Dgv(dgv_销售明细, "实收", "").ToString("0.##") + "";
         }
         #endregion
 
@@ -110,8 +110,8 @@ namespace Query
                 // alone, not by sale date.
                 string wherestr =
                     " @票类型='明细' and @收款或付款='收款' "
-                    + " and @收付款日期 between '" + dtp_日期1.DateInterval_Begin.ToString(DateTime_Format) + "'"
-                            + " and '" + dtp_日期1.DateInterval_End.ToString(DateTime_Format) + "'"
+                    + " and @收付款日期 between '" + dtp_日期1._BeginDate.ToString(DateTime_Format) + "'"
+                            + " and '" + dtp_日期1._EndDate.ToString(DateTime_Format) + "'"
                     + " and @提成业务员编号='" + dgv_收款提成.CurrentRow.Cells["提成业务员编号"].Value.ToString().Replace("'", "''") + "'";
                 return wherestr;
             }
@@ -137,8 +137,8 @@ namespace Query
             dgv_收款明细.DataSource = ds_piao.Tables[0];
 
             txt_收款明细.Text = "共" + dgv_收款明细.RowCount + "笔 "
-                + "收款总计" + dgv_收款明细.GetColumnSum("收款金额", "").ToString("0.##")
-                + " 提成总计" + dgv_收款明细.GetColumnSum("提成金额", "").ToString("0.##") + "";
+                + "收款总计" + Frame.CommFun.GetSumFrom_Dgv(dgv_收款明细, "收款金额", "").ToString("0.##")
+                + " 提成总计" + Frame.CommFun.GetSumFrom_Dgv(dgv_收款明细, "提成金额", "").ToString("0.##") + "";
         }
         #endregion
 

@@ -298,9 +298,9 @@ namespace Query
 
             // The format string wraps the date in single quotes, producing for example 日期
             // >='2020-01-01'.
-            msg = msg + ") and 日期 >=" + dtp_曲线图.DateTimeInputFrom.ToString("\\'yyyy-MM-dd\\'");
+            msg = msg + ") and 日期 >=" + dtp_曲线图._BeginDate.ToString("\\'yyyy-MM-dd\\'");
 
-            msg = msg + " and 日期 <=" + dtp_曲线图.DateTimeInputTo.ToString("\\'yyyy-MM-dd\\'");
+            msg = msg + " and 日期 <=" + dtp_曲线图._EndDate.ToString("\\'yyyy-MM-dd\\'");
 
             return msg;
         }

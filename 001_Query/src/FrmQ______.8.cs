@@ -41,7 +41,7 @@ namespace Query
 
             // The end date is extended to 23:59:59, so records on the last chosen day are
             // included; the date is written as yyyy/M/d, for example 2024/3/5.
-            sql = "日期 between '" + dtp_资金流动表.Begin.ToString("yyyy/M/d") + " 0:0:0' and '" + dtp_资金流动表.Last.ToString("yyyy/M/d") + " 23:59:59'";
+            sql = "日期 between '" + dtp_资金流动表._BeginDate.ToString("yyyy/M/d") + " 0:0:0' and '" + dtp_资金流动表._EndDate.ToString("yyyy/M/d") + " 23:59:59'";
 
             DataSet myset = new db_FinanceRecord().GetList(sql);
 
@@ -100,8 +100,8 @@ namespace Query
             else
                 condStr = condStr.Replace("{工资列}", "");
 
-            condStr = condStr.Replace("{开始日期}", dtp_资金使用统计.Begin.ToString("yyyy/M/d"));
-            condStr = condStr.Replace("{结束日期}", dtp_资金使用统计.Last.ToString("yyyy/M/d"));
+            condStr = condStr.Replace("{开始日期}", dtp_资金使用统计._BeginDate.ToString("yyyy/M/d"));
+            condStr = condStr.Replace("{结束日期}", dtp_资金使用统计._EndDate.ToString("yyyy/M/d"));
 
             return condStr;
         }
@@ -135,8 +135,8 @@ namespace Query
             else
                 condStr = condStr.Replace("{工资列}", "");
 
-            condStr = condStr.Replace("{开始日期}", dtp_资金使用统计.Begin.ToString("yyyy/M/d"));
-            condStr = condStr.Replace("{结束日期}", dtp_资金使用统计.Last.ToString("yyyy/M/d"));
+            condStr = condStr.Replace("{开始日期}", dtp_资金使用统计._BeginDate.ToString("yyyy/M/d"));
+            condStr = condStr.Replace("{结束日期}", dtp_资金使用统计._EndDate.ToString("yyyy/M/d"));
             return condStr;
         }
         void btn_查询_资金使用统计_Click(object sender, EventArgs e)

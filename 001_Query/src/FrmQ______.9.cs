@@ -272,7 +272,7 @@ namespace Query
         /// </summary>
         private void refresh_dgv库存数量()
         {
-            decimal temp_库存数量 = dgv_单品库存变化.SumColumn("统计数量", "");
+            decimal temp_库存数量 = Frame.CommFun.GetSumFrom_Dgv(dgv_单品库存变化, "统计数量", "");
 
             // Walks the rows bottom-up, starting from the column total, so each row shows the
             // balance after its own movement. With movements +10, -3, +5 the total is 12: the last
@@ -308,10 +308,10 @@ namespace Query
                 return;
             }
 
-            decimal sum_统计数量 = dgv_单品库存变化.SumColumn("统计数量", "");
+            decimal sum_统计数量 = Frame.CommFun.GetSumFrom_Dgv(dgv_单品库存变化, "统计数量", "");
             // These sums are computed but their results are not used here.
-            dgv_单品库存变化.SumColumn("成本金额", "");
-            dgv_单品库存变化.SumColumn("销售金额", "");
+            Frame.CommFun.GetSumFrom_Dgv(dgv_单品库存变化, "成本金额", "");
+            Frame.CommFun.GetSumFrom_Dgv(dgv_单品库存变化, "销售金额", "");
 
             decimal 即期库存量 = _count_库存数量;
 

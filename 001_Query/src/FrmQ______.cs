@@ -18,13 +18,13 @@ namespace Query
 			}
 			string[] array = new string[9];
 			array[0] = "";
-			array[1] = this.dtp_日期1.GetDate(0).ToString("yyyyMMdd");
+			array[1] = this.dtp_日期1._BeginDate.ToString("yyyyMMdd");
 			array[2] = "";
-			array[3] = this.dtp_日期1.GetDate(1).ToString("yyyyMMdd");
+			array[3] = this.dtp_日期1._EndDate.ToString("yyyyMMdd");
 			array[4] = "'";
-			array[5] = this.dtp_日期1.GetDate(0).ToString("yyyyMMdd");
+			array[5] = this.dtp_日期1._BeginDate.ToString("yyyyMMdd");
 			array[6] = "";
-			array[7] = this.dtp_日期1.GetDate(1).ToString("yyyyMMdd");
+			array[7] = this.dtp_日期1._EndDate.ToString("yyyyMMdd");
 			array[8] = "";
 			string str = string.Concat(array);
 			DataSet dataSet = (DataSet)new db_Piao_Out().GetDataSet_利润(str);
@@ -105,9 +105,9 @@ namespace Query
 			}
 			string[] array = new string[5];
 			array[0] = "";
-			array[1] = this.dtp_日期1.GetDate(0).ToString("yyyyMMdd");
+			array[1] = this.dtp_日期1._BeginDate.ToString("yyyyMMdd");
 			array[2] = "";
-			array[3] = this.dtp_日期1.GetDate(1).ToString("yyyyMMdd");
+			array[3] = this.dtp_日期1._EndDate.ToString("yyyyMMdd");
 			array[4] = "";
 			string cond = string.Concat(array);
 			// Single quotes are doubled so that a product name with an apostrophe stays inside the
@@ -122,16 +122,16 @@ namespace Query
 				return;
 			}
 			this.dgv_单品提成明细.DataSource = dataSet.Tables[0];
-			this.txt_单品合计.SetText("" + dataSet.Tables[0].Rows.Count.ToString() + Environment.NewLine + "总额合计:" + this.dgv_单品提成明细.GetColumnSum("盈亏额", "").ToString("F02") + Environment.NewLine + "利润:" + this.dgv_单品提成明细.GetColumnSum("总成本", "").ToString("F02"));
+			this.txt_单品合计.SetText("" + dataSet.Tables[0].Rows.Count.ToString() + Environment.NewLine + "总额合计:" + Frame.CommFun.GetSumFrom_Dgv(this.dgv_单品提成明细, "盈亏额", "").ToString("F02") + Environment.NewLine + "利润:" + Frame.CommFun.GetSumFrom_Dgv(this.dgv_单品提成明细, "总成本", "").ToString("F02"));
 		}
 
 		private string getCond_销售票()
 		{
 			string[] array = new string[7];
 			array[0] = "";
-			array[1] = this.dtp_日期1.GetDate(0).ToString("yyyyMMdd");
+			array[1] = this.dtp_日期1._BeginDate.ToString("yyyyMMdd");
 			array[2] = "' AND '";
-			array[3] = this.dtp_日期1.GetDate(1).ToString("yyyyMMdd");
+			array[3] = this.dtp_日期1._EndDate.ToString("yyyyMMdd");
 			array[4] = "";
 			// Quotes are doubled for the same reason, because this value is joined straight into
 			// the condition text.
@@ -161,13 +161,13 @@ namespace Query
 				return;
 			}
 			this.dgv_销售票.DataSource = dataSet.Tables[0];
-			this.txt_销售票.SetText("总数量:" + this.dgv_销售票.RowCount.ToString() + Environment.NewLine + "销售额:" + this.dgv_销售票.GetColumnSum("销售额", "").ToString("F02") + Environment.NewLine + "盈亏额:" + this.dgv_销售票.GetColumnSum("盈亏额", "").ToString("F02") + Environment.NewLine + "利润:" + this.dgv_销售票.GetColumnSum("利润", "").ToString("F02") + Environment.NewLine + "总成本:" + this.dgv_销售票.GetColumnSum("总成本", "").ToString("F02") + "");
+			this.txt_销售票.SetText("总数量:" + this.dgv_销售票.RowCount.ToString() + Environment.NewLine + "销售额:" + Frame.CommFun.GetSumFrom_Dgv(this.dgv_销售票, "销售额", "").ToString("F02") + Environment.NewLine + "盈亏额:" + Frame.CommFun.GetSumFrom_Dgv(this.dgv_销售票, "盈亏额", "").ToString("F02") + Environment.NewLine + "利润:" + Frame.CommFun.GetSumFrom_Dgv(this.dgv_销售票, "利润", "").ToString("F02") + Environment.NewLine + "总成本:" + Frame.CommFun.GetSumFrom_Dgv(this.dgv_销售票, "总成本", "").ToString("F02") + "");
 			// The 原单总额 line is appended only when the method is not 按总金额.
 			if (this.cb_提成计算方式.SelectedItem == this.ci_按总金额)
 			{
 				return;
 			}
-			this.txt_销售票.SetText(this.txt_销售票.Text + Environment.NewLine + "原单总额:" + this.dgv_销售票.GetColumnSum("原单总额", "").ToString("F02") + "");
+			this.txt_销售票.SetText(this.txt_销售票.Text + Environment.NewLine + "原单总额:" + Frame.CommFun.GetSumFrom_Dgv(this.dgv_销售票, "原单总额", "").ToString("F02") + "");
 		}
 	}
 }

@@ -18,12 +18,12 @@ namespace Query
         private void FrmQ_销售查询_Load(object sender, EventArgs e)
         {
             DateTime dtStart = DateTime.Parse(DateTime.Now.ToString("yyyy-MM-dd") + " 00:00:00");
-            this.dtp_日期_采购明细.Date1 = dtStart;
-            this.dtp_日期1.Date1 = dtStart;
+            this.dtp_日期_采购明细._BeginDate = dtStart;
+            this.dtp_日期1._BeginDate = dtStart;
 
             DateTime dtNow = DateTime.Now;
-            this.dtp_日期_采购明细.Date2 = dtNow;
-            this.dtp_日期1.Date2 = dtNow;
+            this.dtp_日期_采购明细._EndDate = dtNow;
+            this.dtp_日期1._EndDate = dtNow;
 
             cb_票状态.SelectedIndex = 0;
             cb_票明细状态.SelectedIndex = 0;
@@ -68,12 +68,12 @@ namespace Query
             this.cb_按赠品查询.SelectedIndex = 0;
 
             DateTime dtStart = DateTime.Parse(DateTime.Now.ToString("yyyy-MM-dd") + " 00:00:00");
-            this.dtp_日期_采购明细.Date1 = dtStart;
-            this.dtp_日期1.Date1 = dtStart;
+            this.dtp_日期_采购明细._BeginDate = dtStart;
+            this.dtp_日期1._BeginDate = dtStart;
 
             DateTime dtNow = DateTime.Now;
-            this.dtp_日期_采购明细.Date2 = dtNow;
-            this.dtp_日期1.Date2 = dtNow;
+            this.dtp_日期_采购明细._EndDate = dtNow;
+            this.dtp_日期1._EndDate = dtNow;
 
             this.RefreshData_Piao();
             this.RefreshData_AllMingXi();
@@ -90,12 +90,12 @@ namespace Query
             {
                 this.dgv_票.DataSource = ds.Tables[0];
 
-                this.txt_票合计.Text = "↑记录数:" + this.dgv_票.Rows.Count + "单    总数量:" + this.dgv_票.SumDouble("S_数量", "") + "盒    总金额:" + this.dgv_票.SumDouble("P_总金额", "").ToString("0.00") + "元    总实收:" + this.dgv_票.SumDouble("P_实收金额", "").ToString("0.00") + "元    总积分:" + this.dgv_票.SumDouble("I_积分", "").ToString("0.00") + "分    总运费:" + this.dgv_票.SumDouble("P_运费", "").ToString("0.00") + "元";
+                this.txt_票合计.Text = "↑记录数:" + this.dgv_票.Rows.Count + "单    总数量:" + Frame.CommFun.GetSumFrom_Dgv(this.dgv_票, "S_数量", "") + "盒    总金额:" + Frame.CommFun.GetSumFrom_Dgv(this.dgv_票, "P_总金额", "").ToString("0.00") + "元    总实收:" + Frame.CommFun.GetSumFrom_Dgv(this.dgv_票, "P_实收金额", "").ToString("0.00") + "元    总积分:" + Frame.CommFun.GetSumFrom_Dgv(this.dgv_票, "I_积分", "").ToString("0.00") + "分    总运费:" + Frame.CommFun.GetSumFrom_Dgv(this.dgv_票, "P_运费", "").ToString("0.00") + "元";
 
                 if (_IsHave_进价利润查看权)
                 {
-                    this.txt_票合计.Text = this.txt_票合计.Text + "    总利润:" + this.dgv_票.SumDouble("P_总利润", "").ToString("0.00") + "元";
-                    this.txt_票合计.Text = this.txt_票合计.Text + "    总进价:" + this.dgv_票.SumDouble("P_进价", "").ToString("0.00") + "元";
+                    this.txt_票合计.Text = this.txt_票合计.Text + "    总利润:" + Frame.CommFun.GetSumFrom_Dgv(this.dgv_票, "P_总利润", "").ToString("0.00") + "元";
+                    this.txt_票合计.Text = this.txt_票合计.Text + "    总进价:" + Frame.CommFun.GetSumFrom_Dgv(this.dgv_票, "P_进价", "").ToString("0.00") + "元";
                 }
             }
             else
@@ -105,7 +105,7 @@ namespace Query
                 this.txt_票合计.Text = "";
             }
 
-            string title = "销售单:" + this.dtp_日期1.Date1.ToString("yyyy-MM-dd") + "-" + this.dtp_日期1.Date2.ToString("yyyy-MM-dd");
+            string title = "销售单:" + this.dtp_日期1._BeginDate.ToString("yyyy-MM-dd") + "-" + this.dtp_日期1._EndDate.ToString("yyyy-MM-dd");
             this.dgvToolButton_销售单.Text = title;
 
             this.dgvToolButton_销售单.SelectAllText(this.txt_票合计.Text);
@@ -126,9 +126,9 @@ namespace Query
             string[] strs = new string[5];
 
             strs[0] = "select * from Piao where P_日期>='";
-            strs[1] = this.dtp_日期1.Date1.ToString("yyyy-MM-dd");
+            strs[1] = this.dtp_日期1._BeginDate.ToString("yyyy-MM-dd");
             strs[2] = "' and '";
-            strs[3] = this.dtp_日期1.Date2.ToString("yyyy-MM-dd");
+            strs[3] = this.dtp_日期1._EndDate.ToString("yyyy-MM-dd");
             strs[4] = "' >= P_日期 and P_数量<0";
             string temp = string.Concat(strs);
 
@@ -144,9 +144,9 @@ namespace Query
             string[] strs = new string[5];
 
             strs[0] = "select * from Piao where P_日期>='";
-            strs[1] = this.dtp_日期1.Date1.ToString("yyyy-MM-dd");
+            strs[1] = this.dtp_日期1._BeginDate.ToString("yyyy-MM-dd");
             strs[2] = "' and '";
-            strs[3] = this.dtp_日期1.Date2.ToString("yyyy-MM-dd");
+            strs[3] = this.dtp_日期1._EndDate.ToString("yyyy-MM-dd");
             strs[4] = "' >= P_日期 and P_数量<0";
             return string.Concat(strs);
         }
@@ -156,9 +156,9 @@ namespace Query
             string[] strs = new string[5];
 
             strs[0] = "select * from Paying where P_日期>='";
-            strs[1] = this.dtp_日期_采购明细.Date1.ToString("yyyy-MM-dd");
+            strs[1] = this.dtp_日期_采购明细._BeginDate.ToString("yyyy-MM-dd");
             strs[2] = "' and '";
-            strs[3] = this.dtp_日期_采购明细.Date2.ToString("yyyy-MM-dd");
+            strs[3] = this.dtp_日期_采购明细._EndDate.ToString("yyyy-MM-dd");
             strs[4] = "' >= P_日期 and P_数量<0";
             string temp = string.Concat(strs);
 

@@ -37,8 +37,8 @@ namespace Query
             }
 
             string tag = string.Format("日期:{0} ~ {1}"
-                , dtp_日期_采购明细.BeginTime.ToString("yyMMdd")
-                , dtp_日期_采购明细.EndTime.ToString("yyMMdd"));
+                , dtp_日期_采购明细._BeginDate.ToString("yyMMdd")
+                , dtp_日期_采购明细._EndDate.ToString("yyMMdd"));
             dgvToolButton_采购明细.ResetSouce(tag);
             // The grand total passed to the tool button comes from the order header box, not the
             // detail total just computed.

@@ -36,5 +36,11 @@ namespace Query
         {
             return ((TabItem)tab).IsSelected;
         }
+
+        /// <summary>String lookup by number (PLAN.md "Hidden strings"): Frame's lookup.</summary>
+        internal static string LOtWGcoDQFDcQqlyISx(int n)
+        {
+            return btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(n);
+        }
     }
 }

@@ -29,7 +29,7 @@ namespace Query
             string sql = "";
             if (dgv_商品列表.CurrentRow == null) { return; }
             sql = null
-                + "execute up_G_Goods '" + dtp_日期.Begin.ToString("yyyy-MM-dd") + "'," + "'" + dtp_日期.End.ToString("yyyy-MM-dd") + "'"
+                + "execute up_G_Goods '" + dtp_日期._BeginDate.ToString("yyyy-MM-dd") + "'," + "'" + dtp_日期._EndDate.ToString("yyyy-MM-dd") + "'"
                 + "," + "'" + dgv_商品列表.CurrentRow.Cells["dgv_商品列表列_ID"].Value.ToString().Replace("'", "''") + "'"
                 ;
             DataSet ds = SqlHelper.GetDataSetSql(new db_Goods(), sql);

@@ -28,8 +28,8 @@ namespace Query
             this.InitTree经营();
             // Both ranges default to the last month up to the database's current time rather than
             // the local clock, so every client starts from the same window.
-            this.date_日期资产.Start = this.date_日期经营.Start = G_Util.GetDBDateTime().AddMonths(-1);
-            this.date_日期资产.End = this.date_日期经营.End = G_Util.GetDBDateTime();
+            this.date_日期资产._BeginDate = this.date_日期经营._BeginDate = G_Util.GetDBDateTime().AddMonths(-1);
+            this.date_日期资产._EndDate = this.date_日期经营._EndDate = G_Util.GetDBDateTime();
         }
 
         //资产分类树

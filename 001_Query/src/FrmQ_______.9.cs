@@ -25,9 +25,9 @@ namespace Query
                 INNER JOIN 会计核算主表 ON (会计核算明细.所属单位ID = 会计核算主表.所属单位ID) AND (会计核算明细.年度 = 会计核算主表.年度) AND 
                 (会计核算明细.确认月 = 会计核算主表.确认月) AND (会计核算明细.类型 = 会计核算主表.类型) AND (会计核算明细.链接编号 = 会计核算主表.记录编号)
                 where 会计核算明细.链接关系='5102' and 会计核算主表.价款类型='1' AND 会计核算明细.计算日期 between '";
-            sqlParts[1] = date_日期资产.BeginTimeString;
+            sqlParts[1] = date_日期资产._BeginDate.ToString("yyyy-MM-dd HH:mm:ss");
             sqlParts[2] = "' and '";
-            sqlParts[3] = date_日期资产.EndTimeString;
+            sqlParts[3] = date_日期资产._EndDate.ToString("yyyy-MM-dd HH:mm:ss");
             sqlParts[4] = "' AND 会计核算明细.类型='3' group by 会计核算明细.链接编号";
             string sql = string.Concat(sqlParts);
             DataSet p_Dset = new Parameters.db_FinanceRecord().ExecuteQuery(sql, 0);
@@ -68,9 +68,9 @@ namespace Query
                 INNER JOIN 会计核算主表 ON (会计核算明细.所属单位ID = 会计核算主表.所属单位ID) AND (会计核算明细.年度 = 会计核算主表.年度) AND 
                 (会计核算明细.确认月 = 会计核算主表.确认月) AND (会计核算明细.类型 = 会计核算主表.类型) AND (会计核算明细.链接编号 = 会计核算主表.记录编号)
                 where 会计核算明细.链接关系='5102' and 会计核算主表.价款类型='1' AND 会计核算明细.计算日期 between '";
-            sqlParts[1] = date_日期经营.BeginTimeString;
+            sqlParts[1] = date_日期经营._BeginDate.ToString("yyyy-MM-dd HH:mm:ss");
             sqlParts[2] = "' and '";
-            sqlParts[3] = date_日期经营.EndTimeString;
+            sqlParts[3] = date_日期经营._EndDate.ToString("yyyy-MM-dd HH:mm:ss");
             sqlParts[4] = "' AND 会计核算明细.类型='3' group by 会计核算明细.链接编号";
             string sql = string.Concat(sqlParts);
             DataSet p_Dset = new Parameters.db_FinanceRecord().ExecuteQuery(sql, 0);
@@ -144,9 +144,9 @@ namespace Query
                 string[] Conds_资产 = new string[6];
                 Conds_资产[0] = cond;
                 Conds_资产[1] = " and filesnd.fldrq between '";
-                Conds_资产[2] = date_日期资产.BeginTimeString;
+                Conds_资产[2] = date_日期资产._BeginDate.ToString("yyyy-MM-dd HH:mm:ss");
                 Conds_资产[3] = "' and '";
-                Conds_资产[4] = date_日期资产.EndTimeString;
+                Conds_资产[4] = date_日期资产._EndDate.ToString("yyyy-MM-dd HH:mm:ss");
                 Conds_资产[5] = "'";
                 cond = string.Concat(Conds_资产);
                 cond += chk_显示作废项资产.Checked ? "" : " and (filesnd.fldzyzt = 0)";
@@ -175,9 +175,9 @@ namespace Query
                 string[] Conds_经营 = new string[6];
                 Conds_经营[0] = cond;
                 Conds_经营[1] = " and filesnd.fldrq between '";
-                Conds_经营[2] = date_日期经营.BeginTimeString;
+                Conds_经营[2] = date_日期经营._BeginDate.ToString("yyyy-MM-dd HH:mm:ss");
                 Conds_经营[3] = "' and '";
-                Conds_经营[4] = date_日期经营.EndTimeString;
+                Conds_经营[4] = date_日期经营._EndDate.ToString("yyyy-MM-dd HH:mm:ss");
                 Conds_经营[5] = "'";
                 cond = string.Concat(Conds_经营);
                 cond += chk_显示作废项经营.Checked ? "" : " and (filesnd.fldzyzt = 0)";

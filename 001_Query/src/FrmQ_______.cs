@@ -180,12 +180,12 @@ namespace Query
             // The start date is one month back, cut to midnight, so the first load covers whole
             // days. For example, if now is 15 March 14:30, the range starts at 15 February 00:00.
             DateTime dtBegin = Convert.ToDateTime(DateTime.Now.AddMonths(-1).ToString("yyyy-MM-dd") + " 00:00:00");
-            this.dtp_日期_采购明细.BeginDate = dtBegin;
-            this.dtp_日期_采购单.BeginDate = dtBegin;
+            this.dtp_日期_采购明细._BeginDate = dtBegin;
+            this.dtp_日期_采购单._BeginDate = dtBegin;
 
             DateTime dtEnd = DateTime.Now;
-            this.dtp_日期_采购明细.EndDate = dtEnd;
-            this.dtp_日期_采购单.EndDate = dtEnd;
+            this.dtp_日期_采购明细._EndDate = dtEnd;
+            this.dtp_日期_采购单._EndDate = dtEnd;
 
            // Orders load before the line conditions are restored by GetMyCode, so the first load
            // uses only the date, status and warehouse filters.
@@ -223,7 +223,7 @@ namespace Query
 
             // This range text is only the print heading. It uses the i alias and has no closing
             // quote, unlike the q-aliased condition used for the query.
-            string mySql = " and i.InDate >= '" + this.dtp_日期_采购单.BeginDate.ToString("yyyy-MM-dd") + "' and i.InDate <= '" + this.dtp_日期_采购单.EndDate.ToString("yyyy-MM-dd");
+            string mySql = " and i.InDate >= '" + this.dtp_日期_采购单._BeginDate.ToString("yyyy-MM-dd") + "' and i.InDate <= '" + this.dtp_日期_采购单._EndDate.ToString("yyyy-MM-dd");
 
             this.dgvToolButton_采购查询.PrintCondition = mySql;
 
@@ -247,9 +247,9 @@ namespace Query
             // Only the date part is kept. Because the end is compared with <= on a date alone,
             // rows later on the end day may fall outside the range, depending on how InDate is
             // stored.
-            strArr[2] = this.dtp_日期_采购单.BeginDate.ToString("yyyy-MM-dd");
+            strArr[2] = this.dtp_日期_采购单._BeginDate.ToString("yyyy-MM-dd");
             strArr[3] = "' and q.indate <= '";
-            strArr[4] = this.dtp_日期_采购单.EndDate.ToString("yyyy-MM-dd");
+            strArr[4] = this.dtp_日期_采购单._EndDate.ToString("yyyy-MM-dd");
             strArr[5] = "'";
 
             mySql = string.Concat(strArr);
@@ -294,9 +294,9 @@ namespace Query
             string[] strArr = new string[6];
             strArr[0] = mySql;
             strArr[1] = " and q.indate >= '";
-            strArr[2] = this.dtp_日期_采购明细.BeginDate.ToString("yyyy-MM-dd");
+            strArr[2] = this.dtp_日期_采购明细._BeginDate.ToString("yyyy-MM-dd");
             strArr[3] = "' and q.indate <= '";
-            strArr[4] = this.dtp_日期_采购明细.EndDate.ToString("yyyy-MM-dd");
+            strArr[4] = this.dtp_日期_采购明细._EndDate.ToString("yyyy-MM-dd");
             strArr[5] = "'";
 
             mySql = string.Concat(strArr);

@@ -110,8 +110,8 @@ namespace Query
             dgv_商品列表.Visible = false;
             dgv_Main.Visible = false;
             // Default range is the last month up to today, both truncated to midnight.
-            dtp_日期.Date = Comm.GetDateTimeNow().AddMonths(-1).Date;
-            dtp_日期.Date2 = Comm.GetDateTimeNow().Date;
+            dtp_日期._BeginDate = Comm.GetDateTimeNow().AddMonths(-1).Date;
+            dtp_日期._EndDate = Comm.GetDateTimeNow().Date;
             Tree_Goods_明细.Dock = DockStyle.Fill;
             cb_显示行数.Text = "";
         }
@@ -192,9 +192,9 @@ namespace Query
             string s = "";
             string[] ss_cond = new string[5];
             ss_cond[0] = "";
-            ss_cond[1] = dtp_日期.Date.ToString("");
+            ss_cond[1] = dtp_日期._BeginDate.ToString("");
             ss_cond[2] = "";
-            ss_cond[3] = dtp_日期.Date2.ToString("");
+            ss_cond[3] = dtp_日期._EndDate.ToString("");
             ss_cond[4] = "";
             s = string.Concat(ss_cond);
             if (txt_编码.Text != "")

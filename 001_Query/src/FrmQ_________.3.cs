@@ -61,7 +61,7 @@ namespace Query
 
             // Opening balances come only from movements dated strictly before the start date, so
             // the in-range rows can be added onto them without counting any day twice.
-            sql = " and ( a.rq < '" + dtp_日期.StartDate.ToString("yyyy-MM-dd") + "' )";
+            sql = " and ( a.rq < '" + dtp_日期._BeginDate.ToString("yyyy-MM-dd") + "' )";
             if (_oGoodsType != null)
             {
                 sql = sql + " and ( b.lbdm like '" + _oGoodsType.GoodsTypeCode + "%' )";

@@ -23,7 +23,7 @@ namespace Query
             if (rb_商品统计.Checked && dgv_商品列表.CurrentRow != null)
                 _oGoods = Parameters.o_Goods.GetGoods(dgv_商品列表.CurrentRow.Cells["ID"].Value.ToString());
 
-            string stWhere = "报表类型='" + dtp_日期.Value.ToString("yyyy-MM-dd") + "'";
+            string stWhere = "报表类型='" + dtp_日期._BeginDate.ToString("yyyy-MM-dd") + "'";
             if (_oGoodsType != null) stWhere += "And 商品类型ID=" + _oGoodsType.ID + " ";
             if (_oGoods != null) stWhere += "And 商品ID=" + _oGoods.ID.ToString();
 

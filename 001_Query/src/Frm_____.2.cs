@@ -298,9 +298,9 @@ namespace Query
             // The lower bound is inclusive and the upper bound is exclusive. Only the date part is
             // written, so both bounds fall at midnight of the given day.
             strList[0]=" where 时间>='";
-            strList[1]=dtp_商品排行.StartDate.ToString("yyyy-MM-dd");
+            strList[1]=dtp_商品排行._BeginDate.ToString("yyyy-MM-dd");
             strList[2]="' and 时间<'";
-            strList[3]=dtp_商品排行.EndDate.ToString("yyyy-MM-dd");
+            strList[3]=dtp_商品排行._EndDate.ToString("yyyy-MM-dd");
             strList[4]="'";
             info = info + String.Concat(strList);
             // The previous-period branch replaces the current-period text rather than adding to
@@ -310,8 +310,8 @@ namespace Query
             {
                 // The previous period ends on the day before the chosen start. Because the upper
                 // bound is exclusive, sales on that end day itself are not included.
-                DateTime date = dtp_商品排行.StartDate.AddDays(-1.0);
-                System.TimeSpan span = dtp_商品排行.EndDate - dtp_商品排行.StartDate;
+                DateTime date = dtp_商品排行._BeginDate.AddDays(-1.0);
+                System.TimeSpan span = dtp_商品排行._EndDate - dtp_商品排行._BeginDate;
                 // The previous period reaches back by the whole-day length of the chosen range.
                 // For example, with a start on day 10 and an end on day 17, span.Days is 7. The
                 // previous window then runs from day 2 up to, but not including, day 9. Any part

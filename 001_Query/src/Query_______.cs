@@ -35,7 +35,7 @@ namespace Query
 				}
 			}
 
-			string headerText = "全部明细：" + dtp_日期_采购明细.StartDate.ToString("yyyy-MM-dd") + " 至 " + dtp_日期_采购明细.EndDate.ToString("yyyy-MM-dd");
+			string headerText = "全部明细：" + dtp_日期_采购明细._BeginDate.ToString("yyyy-MM-dd") + " 至 " + dtp_日期_采购明细._EndDate.ToString("yyyy-MM-dd");
 			dgvToolButton_销售明细.TheHeaderText = headerText;
 			// Copied only after every total has been appended, so the footer carries the same
 			// optional weight, cost and profit figures as the text box.

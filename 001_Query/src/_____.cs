@@ -28,8 +28,8 @@ namespace Query
 			this.dgv_收款提成.AllowUserToAddRows = false;
 			// The start date is cut to its date part by formatting and re-parsing, so the range
 			// begins at midnight one month back.
-			this.dtp_日期1.Value1 = Convert.ToDateTime(DateTime.Now.AddMonths(-1).ToString(ConstantRelated.YYYYMMDD));
-			this.dtp_日期1.Value2 = DateTime.Now;
+			this.dtp_日期1._BeginDate = Convert.ToDateTime(DateTime.Now.AddMonths(-1).ToString(ConstantRelated.YYYYMMDD));
+			this.dtp_日期1._EndDate = DateTime.Now;
 			this.cb_提成计算方式.SelectedItem = this.ci_按总金额;
 			this.tabControl_业务员.SelectedTab = this.tab_销售提成;
 			bool flag = RightCheck.Instance.fun_验证设计员权限("新增", "保存");
@@ -119,9 +119,9 @@ namespace Query
 			// Refresh_ method builds it the same way.
 			string[] array = new string[5];
 			array[0] = ConstantRelated.M2.ToString();
-			array[1] = this.dtp_日期1.Value1.ToString(ConstantRelated.YYYYMMDD);
+			array[1] = this.dtp_日期1._BeginDate.ToString(ConstantRelated.YYYYMMDD);
 			array[2] = ConstantRelated.L2.ToString();
-			array[3] = this.dtp_日期1.Value2.ToString(ConstantRelated.YYYYMMDD);
+			array[3] = this.dtp_日期1._EndDate.ToString(ConstantRelated.YYYYMMDD);
 			array[4] = ConstantRelated.ST5.ToString();
 			string text = string.Concat(array);
 			// Only the item-commission query appends this extra suffix to the date filter.
@@ -150,9 +150,9 @@ namespace Query
 			}
 			string[] array = new string[5];
 			array[0] = ConstantRelated.M2.ToString();
-			array[1] = this.dtp_日期1.Value1.ToString(ConstantRelated.YYYYMMDD);
+			array[1] = this.dtp_日期1._BeginDate.ToString(ConstantRelated.YYYYMMDD);
 			array[2] = ConstantRelated.L2.ToString();
-			array[3] = this.dtp_日期1.Value2.ToString(ConstantRelated.YYYYMMDD);
+			array[3] = this.dtp_日期1._EndDate.ToString(ConstantRelated.YYYYMMDD);
 			array[4] = ConstantRelated.ST5.ToString();
 			string text = string.Concat(array);
 			DataSet dataSet = (DataSet)new db_Piao_Out().get_返回销售金额Data(text);
@@ -182,9 +182,9 @@ namespace Query
 			}
 			string[] array = new string[5];
 			array[0] = ConstantRelated.M2.ToString();
-			array[1] = this.dtp_日期1.Value1.ToString(ConstantRelated.YYYYMMDD);
+			array[1] = this.dtp_日期1._BeginDate.ToString(ConstantRelated.YYYYMMDD);
 			array[2] = ConstantRelated.L2.ToString();
-			array[3] = this.dtp_日期1.Value2.ToString(ConstantRelated.YYYYMMDD);
+			array[3] = this.dtp_日期1._EndDate.ToString(ConstantRelated.YYYYMMDD);
 			array[4] = ConstantRelated.ST5.ToString();
 			string text = string.Concat(array);
 			DataSet dataSet = (DataSet)new db_Piao_Out().get_返回收款明细Data(text);
@@ -210,9 +210,9 @@ namespace Query
 			}
 			string[] array = new string[5];
 			array[0] = ConstantRelated.M2.ToString();
-			array[1] = this.dtp_日期1.Value1.ToString(ConstantRelated.YYYYMMDD);
+			array[1] = this.dtp_日期1._BeginDate.ToString(ConstantRelated.YYYYMMDD);
 			array[2] = ConstantRelated.L2.ToString();
-			array[3] = this.dtp_日期1.Value2.ToString(ConstantRelated.YYYYMMDD);
+			array[3] = this.dtp_日期1._EndDate.ToString(ConstantRelated.YYYYMMDD);
 			array[4] = ConstantRelated.ST5.ToString();
 			string text = string.Concat(array);
 			DataSet dataSet = (DataSet)new db_Piao_Out().get_返回销售提成Data(text);
