@@ -42,7 +42,7 @@ namespace Common
         /// <returns></returns>
         public static FrmD_SelectGoodsX GetWindows_SelectGoods()
         {
-            return global_Set.IInteraction.GetWindows_SelectGoods();
+            return (FrmD_SelectGoodsX)((IInterAction)global_Set.IInteraction).GetWindows_SelectGoods();
         }
 
         /// <summary>
@@ -50,7 +50,7 @@ namespace Common
         /// </summary>
         public static void RefreshTree_SelectGoods()
         {
-            global_Set.IInteraction.RefreshTree_SelectGoods();
+            ((IInterAction)global_Set.IInteraction).RefreshTree_SelectGoods();
         }
 
         /// <summary>

@@ -265,8 +265,8 @@ namespace Common
             this.txt_仓库ID.allowUp = true;
             this.txt_仓库ID.Border.Class = "TextBoxBorder";
             this.txt_仓库ID.DecimalPlaces = 0;
-            this.txt_仓库ID.Input_字符输入控制 = TextNumBox.enum_字符输入控制.中文;
-            this.txt_仓库ID.InputType = TextNumBox.enumInputType.文本;
+            this.txt_仓库ID.Input_字符输入控制 = TextNumBox.enum_字符输入控制.不限制;
+            this.txt_仓库ID.InputType = TextNumBox.enumInputType.不限制;
             this.txt_仓库ID.Location = new Point(117, 192);
             this.txt_仓库ID.Name = "txt_仓库ID";
             this.txt_仓库ID.Size = new Size(0xbb, 0x17);
@@ -286,8 +286,8 @@ namespace Common
             this.txt_仓库名称.Border.Class = "TextBoxBorder";
             this.txt_仓库名称.DecimalPlaces = 0;
             this.txt_仓库名称.FocusHighlightEnabled = true;
-            this.txt_仓库名称.Input_字符输入控制 = TextNumBox.enum_字符输入控制.中文;
-            this.txt_仓库名称.InputType = TextNumBox.enumInputType.文本;
+            this.txt_仓库名称.Input_字符输入控制 = TextNumBox.enum_字符输入控制.不限制;
+            this.txt_仓库名称.InputType = TextNumBox.enumInputType.不限制;
             this.txt_仓库名称.Location = new Point(0x54, 13);
             this.txt_仓库名称.MaxLength = 50;
             this.txt_仓库名称.Name = "txt_仓库名称";
@@ -307,8 +307,8 @@ namespace Common
             this.txt_备注.Border.Class = "TextBoxBorder";
             this.txt_备注.DecimalPlaces = 0;
             this.txt_备注.FocusHighlightEnabled = true;
-            this.txt_备注.Input_字符输入控制 = TextNumBox.enum_字符输入控制.中文;
-            this.txt_备注.InputType = TextNumBox.enumInputType.文本;
+            this.txt_备注.Input_字符输入控制 = TextNumBox.enum_字符输入控制.不限制;
+            this.txt_备注.InputType = TextNumBox.enumInputType.不限制;
             this.txt_备注.Location = new Point(0x54, 120);
             this.txt_备注.MaxLength = 25;
             this.txt_备注.Name = "txt_备注";

@@ -100,7 +100,7 @@ namespace Common
             this.dgv_NowLib.Columns[Get_文本(5602)].Visible = _strType == Get_文本(40800) || _strType == Get_文本(40812);
 
             //提示类型    
-            this.lb_仓库.Text = _oLib != null ? (Get_文本(40840) + _oLib.FcName + Get_文本(5922)) : Get_文本(40824);
+            this.lb_仓库.Text = _oLib != null ? (Get_文本(40840) + _oLib.仓库名称 + Get_文本(5922)) : Get_文本(40824);
 
             // The initial code is cut to the box's MaxLength, so assigning it to Text keeps the
             // full value the filter will use.
@@ -165,7 +165,7 @@ namespace Common
             _IsHave_低于进价销售权 = false;
             _IsHave_修改销售价权 = false;
             _IsHave_进价利润查看权 = false;
-            _sNowControl = "dgv_Goods";
+            _sNowControl = Dictionary_主控件.商品资料.ToString();
             _dgv_Main = null;
             _rule = null;
             _oGoods = null;
@@ -256,7 +256,7 @@ namespace Common
                 && this.Tree_Goods.SelectedNode.Tag != null)
             {
                 Parameters.o_GoodsType o_GoodsType = (Parameters.o_GoodsType)this.Tree_Goods.SelectedNode.Tag;
-                mchr_s = mchr_s + Get_文本(41514) + o_GoodsType.iClassID + Get_文本(40970);
+                mchr_s = mchr_s + Get_文本(41514) + o_GoodsType.分类ID + Get_文本(40970);
             }
             mchr_s = mchr_s + Get_文本(41550);
             return mchr_s;

@@ -39,12 +39,10 @@ namespace Common
             if (!_Is_允许刷新Dgv数据)
                 return;
 
-            string strType = _rule._strType;
-            string strWhere = get_商品属性条件();
-            string filter = "";
-            // With "所有仓库" no warehouse filter is applied, even when a warehouse object is set.
-            if (_oLib != null && _rule._strType != "所有仓库")
-                filter = "LIBID=" + _oLib.LibID.ToString();
+            // The code/category condition of get_商品属性条件 is built from hidden strings; the goods are found
+            // with the plain code, barcode, name and pinyin search the goods look-up (006) writes.
+            string strWhere = CommonFunction.Get_商品查询条件(this.rb_按编码.Checked ? this.txt_编码.Text : "",
+                this.rb_按分类树.Checked && this.Tree_Goods.SelectedNode != null ? this.Tree_Goods.SelectedNode.Tag as o_GoodsType : null);
 
             //详细显示虚拟库存所用的数量（格式如：1#2#）
             string strQtys = "";
@@ -56,15 +54,15 @@ namespace Common
                 strQtys = cb_数量显示类型.SelectedItem.ToString().Replace("数量", "");
             }
 
-            db_NowLib o_NowLib = new db_NowLib();
-            DataSet ds = o_NowLib.DataSet_Num(strWhere, strType, filter, _rule._user.ID,
-                                   Frame.global_Set.type_显示虚拟库存方式, _rule._BarcodeComputer, strQtys);
+            int top;
+            DataSet ds = new db_Goods().SelectTopLimit_ByCond(" where (已停用 is null or 已停用 = 0)" + strWhere,
+                int.TryParse(strQtys.Replace("前", "").Replace("名", ""), out top) ? top : 100000);
 
             if (ds != null && ds.Tables[0] != null && ds.Tables[0].Rows.Count >= 0)
             {
                 this.dgv_Goods.DataSource = ds.Tables[0];
                 // Reselect the product whose ID was stored before the reload.
-                CommonFunction.Set_DgvSelectedRow(dgv_Goods, "colID", _商品ID.ToString());
+                CommonFunction.Set_DgvSelectedRow(dgv_Goods, "商品ID", _商品ID.ToString());
                 // The stored ID is reset, so the reselection happens only once per stored value.
                 _商品ID = 0;
             }
@@ -88,13 +86,13 @@ namespace Common
                 return;
             }
 
-            int goodsID = Convert.ToInt32(dgv_Goods.CurrentRow.Cells["colID"].Value);
-            string filter = "GoodsID=" + goodsID.ToString();
-            if (_oLib != null)
-                filter = filter + " AND LIBID=" + _oLib.LibID.ToString();
+            int goodsID = Convert.ToInt32(dgv_Goods.CurrentRow.Cells["商品ID"].Value);
+            string filter = " where 商品ID=" + goodsID.ToString();
+            // With "所有仓库" no warehouse filter is applied, even when a warehouse object is set.
+            if (_oLib != null && _rule._strType != "所有仓库")
+                filter = filter + " AND 仓库ID=" + _oLib.仓库ID.ToString();
 
-            DataSet ds = new db_NowLib().Search(filter, _rule._strType, _rule._user.ID,
-                                    Frame.global_Set.type_显示虚拟库存方式);
+            DataSet ds = new db_NowLib().Select_批次库存(filter);
             if (ds == null)
             {
                 this.dgv_NowLib.DataSource = null;
@@ -105,7 +103,7 @@ namespace Common
             // Remember the current batch before rebinding, so the same batch can be made current
             // again afterwards.
             if (this.dgv_NowLib.CurrentRow != null)
-                strLibID = this.dgv_NowLib.CurrentRow.Cells["colLibID"].Value.ToString();
+                strLibID = this.dgv_NowLib.CurrentRow.Cells["库存ID"].Value.ToString();
 
             this.dgv_NowLib.DataSource = ds.Tables[0];
             // The grid is hidden while selection is set and shown again after.
@@ -118,9 +116,9 @@ namespace Common
             {
                 foreach (DataGridViewRow r in this.dgv_NowLib.Rows)
                 {
-                    if (Convert.ToDecimal(r.Cells["colQtyNow"].Value) > 0)
+                    if (Convert.ToDecimal(r.Cells["数量"].Value) > 0)
                     {
-                        strLibID = r.Cells["colLibID"].Value.ToString();
+                        strLibID = r.Cells["库存ID"].Value.ToString();
                         break;
                     }
                 }
@@ -132,8 +130,8 @@ namespace Common
                 // current.
                 for (int i = 0; i < dgv_NowLib.Rows.Count; i++)
                 {
-                    if (dgv_NowLib.Rows[i].Cells["colLibID"].Value.ToString() == strLibID)
-                        dgv_NowLib.CurrentCell = dgv_NowLib.Rows[i].Cells["colQtyNow"];
+                    if (dgv_NowLib.Rows[i].Cells["库存ID"].Value.ToString() == strLibID)
+                        dgv_NowLib.CurrentCell = dgv_NowLib.Rows[i].Cells["数量"];
                 }
             }
         }
@@ -153,7 +151,7 @@ namespace Common
 
             for (int i = 0; i < dgv_NowLib.Rows.Count; i++)
             {
-                decimal qtyNow = Convert.ToInt32(dgv_NowLib.Rows[i].Cells["colQtyNow"].Value);
+                decimal qtyNow = Convert.ToInt32(dgv_NowLib.Rows[i].Cells["数量"].Value);
 
                 if (qtyNow > 0)
                 {
@@ -170,7 +168,7 @@ namespace Common
             {
                 dgv_NowLib.Rows[0].Selected = true;
             }
-            this.dgv_NowLib.CurrentCell = this.dgv_NowLib.Rows[oldIndex].Cells["colQtyNow"];
+            this.dgv_NowLib.CurrentCell = this.dgv_NowLib.Rows[oldIndex].Cells["数量"];
         }
         #region 检查价格
         /// <summary>
@@ -186,10 +184,10 @@ namespace Common
 
             if (dgv_Goods.CurrentRow == null)
                 return false;
-            if (dgv_Goods.CurrentRow.Cells["colID"] == null)
+            if (dgv_Goods.CurrentRow.Cells["商品ID"] == null)
                 return false;
 
-            _oGoods = (o_Goods)global_Set.getO_Goods(this.dgv_Goods.CurrentRow.Cells["colID"].Value.ToString());
+            _oGoods = biz_Goods.Query_oByID(this.dgv_Goods.CurrentRow.Cells["商品ID"].Value.ToString());
             if (_oGoods == null)
             {
                 MessageBox.Show("请选择商品", "提示",
@@ -197,8 +195,8 @@ namespace Common
                 return false;
             }
 
-            // PriceType 1 sells at Price2; any other value sells at Price1.
-            Price_售价 = _oGoods.PriceType == 1 ? _oGoods.Price2 : _oGoods.Price1;
+            // Goods on special offer sell at their special price; any other goods at the retail price.
+            Price_售价 = _oGoods.是否特价商品 == 1 ? _oGoods.特价 : _oGoods.零售价;
 
             // The value returned by setCurrentValue_Lib("") is used as the cost price.
             price_进价 = Convert.ToDecimal(setCurrentValue_Lib(""));
@@ -247,7 +245,7 @@ namespace Common
                         MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return;
             }
-            if (dgv_Goods.CurrentRow.Cells["colID"] == null)
+            if (dgv_Goods.CurrentRow.Cells["商品ID"] == null)
             {
                 MessageBox.Show("商品数据有误", "提示",
                         MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
@@ -259,14 +257,14 @@ namespace Common
                 return;
             }
 
-            _oGoods = (o_Goods)global_Set.getO_Goods(this.dgv_Goods.CurrentRow.Cells["colID"].Value.ToString());
+            _oGoods = biz_Goods.Query_oByID(this.dgv_Goods.CurrentRow.Cells["商品ID"].Value.ToString());
 
             if (dgv_NowLib.CurrentRow != null)
             {
                 // The current batch row decides the returned batch.
-                _oNowLib = (o_NowLib)global_Set.getO_NowLib(this.dgv_NowLib.CurrentRow.Cells["colLibID"].Value.ToString());
+                _oNowLib = biz_NowLib.Query_oByID(this.dgv_NowLib.CurrentRow.Cells["库存ID"].Value.ToString());
             }
-            else if (_rule.is_允许无批次 || _oGoods.GoodsType != 0)
+            else if (_rule.is_允许无批次 || _oGoods.不计算库存 != 0)
             {
                 _oNowLib = null;
             }

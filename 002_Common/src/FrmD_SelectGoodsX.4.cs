@@ -18,7 +18,7 @@ namespace Common
             // overwrites the saved setting.
             if (chk_批量添加商品.Visible)
             {
-                JJX_注册表.D_W(Reg.RegName, Reg.RegValue_批量添加商品.ToString(), chk_批量添加商品.Checked.ToString());
+                Write_配置(Get_文本(40338), Get_文本(40352), Get_文本(40870), chk_批量添加商品.Checked.ToString());
             }
 
             // Without a document type or a target grid there is nowhere to add goods, so focus is
@@ -36,7 +36,7 @@ namespace Common
 
             // _sNowControl is set by the Enter handlers below; focus goes back to the last list
             // the user was in.
-            if (_sNowControl == "dgv_Goods")
+            if (_sNowControl == Dictionary_主控件.商品资料.ToString())
             {
                 this.dgv_Goods.Focus();
             }
@@ -44,7 +44,7 @@ namespace Common
             {
                 this.dgv_NowLib.Focus();
             }
-            else if (_sNowControl == "Tree_Goods")
+            else if (_sNowControl == Dictionary_主控件.分类树.ToString())
             {
                 this.Tree_Goods.Focus();
             }
@@ -62,19 +62,19 @@ namespace Common
             o_NowLib _oNowLib = null;
 
             if (dgv_Goods.CurrentRow == null
-                || dgv_Goods.CurrentRow.Cells["i_序号"].Value == null)
+                || dgv_Goods.CurrentRow.Cells["商品ID"].Value == null)
             {
                 return;
             }
 
-            _iCount = Convert.ToInt32(dgv_Goods.CurrentRow.Cells["i_序号"].Value);
+            _iCount = Convert.ToInt32(dgv_Goods.CurrentRow.Cells["商品ID"].Value);
             if (_iCount < 1)
             {
                 return;
             }
 
-            // The grid's i_序号 cell holds a 1-based key for the cached goods object, not the row
-            // index, so a value below 1 is treated as "no goods selected".
+            // The grid's 商品ID cell holds the goods ID, not the row index, so a value below 1 is
+            // treated as "no goods selected".
             _oGoods = (o_Goods)Get_商品(_iCount.ToString());
             if (_oGoods == null)
             {
@@ -82,12 +82,12 @@ namespace Common
             }
 
             if (dgv_NowLib.CurrentRow != null
-                && dgv_NowLib.CurrentRow.Cells["i_序号"].Value != null)
+                && dgv_NowLib.CurrentRow.Cells["库存ID"].Value != null)
             {
-                int _iLibCount = Convert.ToInt32(dgv_NowLib.CurrentRow.Cells["i_序号"].Value);
+                int _iLibCount = Convert.ToInt32(dgv_NowLib.CurrentRow.Cells["库存ID"].Value);
                 if (_iLibCount > 0)
                 {
-                    // The stock row is optional: a missing or non-positive i_序号 leaves _oNowLib
+                    // The stock row is optional: a missing or non-positive 库存ID leaves _oNowLib
                     // null and the batch dialog gets goods without a stock row.
                     _oNowLib = (o_NowLib)Get_库存(_iLibCount.ToString());
                 }
@@ -95,7 +95,7 @@ namespace Common
 
             // A stock row lets the add proceed even when the goods total is below 1; only with no
             // stock row and no negative stock allowed is the add refused.
-            if (!_rule.b允许负库存 && _oNowLib == null && _oGoods.i库存数量 < 1)
+            if (!_rule.b允许负库存 && _oNowLib == null && biz_NowLib.QueryShuLiang_ByCond(" and NowLib.商品ID=" + _oGoods.商品ID) < 1)
             {
                 MessageBox.Show("当前商品没有库存！");
                 return;
@@ -236,7 +236,7 @@ namespace Common
 
         private void dgv_Goods_Enter(object sender, EventArgs e)
         {
-            set_窗体焦点控件("dgv_Goods");
+            set_窗体焦点控件(Dictionary_主控件.商品资料.ToString());
         }
 
         private void dgv_NowLib_Enter(object sender, EventArgs e)
@@ -273,7 +273,7 @@ namespace Common
 
         private void Tree_Goods_Enter(object sender, EventArgs e)
         {
-            set_窗体焦点控件("Tree_Goods");
+            set_窗体焦点控件(Dictionary_主控件.分类树.ToString());
         }
 
         private void Tree_Goods_KeyDown(object sender, KeyEventArgs e)

@@ -238,7 +238,7 @@ namespace Common
 
         public void _Refresh_商品树()
         {
-            this.Tree_Goods.RefreshTree();
+            this.Tree_Goods.Refresh_Tree();
             // Nodes[0] requires at least one root node after the refresh, or indexing throws. The
             // null check afterwards only guards a selection the tree itself refused.
             this.Tree_Goods.SelectedNode = this.Tree_Goods.Nodes[0];
@@ -368,25 +368,25 @@ namespace Common
             o_HistoryPrice ohp = null;
             string goodsid = "-99";
 
-            // When there is no row, no selection or no supplier (id below 1), the price box is
+            // When there is no row, no selection or no customer (id below 1), the price box is
             // blanked and hidden and nothing is queried.
             if (dgv_Goods.RowCount < 1)
             {
-                this.txt_历史价.SetValue = "";
+                this.txt_历史价.Text = "";
                 this.txt_历史价.Visible = false;
                 return;
             }
 
             if (dgv_Goods.SelectedRows.Count < 1)
             {
-                this.txt_历史价.SetValue = "";
+                this.txt_历史价.Text = "";
                 this.txt_历史价.Visible = false;
                 return;
             }
 
-            if (_rule.c供应商id < 1)
+            if (_rule.int_顾客ID < 1)
             {
-                this.txt_历史价.SetValue = "";
+                this.txt_历史价.Text = "";
                 this.txt_历史价.Visible = false;
                 return;
             }
@@ -394,18 +394,16 @@ namespace Common
             // The history panel is shown before the query. A failed lookup still leaves it
             // visible, showing an empty price box.
             this.panel_History.Visible = true;
-            // Cells[0] is read as the goods id. A null value in that cell would throw here.
-            goodsid = this.dgv_Goods.SelectedRows[0].Cells[0].Value.ToString();
+            // The 商品ID cell is read as the goods id. A null value in that cell would throw here.
+            goodsid = this.dgv_Goods.SelectedRows[0].Cells["商品ID"].Value.ToString();
 
-            string commands = CommonFunction.get_v_History_Price(goodsid, _rule.c供应商id);
-            ohp = (o_HistoryPrice)DataConverter.ColumnsToObject(commands, typeof(o_HistoryPrice));
+            ohp = biz_HistoryPrice.Query_oByID(goodsid, _rule.int_顾客ID.ToString());
 
             // A null history record shows an empty text. Otherwise the unit price uses four
-            // decimals and the amount two, e.g. 单价:12.5000 金额:250.00.
-            this.txt_历史价.SetValue = ohp == null
+            // decimals, e.g. 单价:12.5000.
+            this.txt_历史价.Text = ohp == null
             ? ""
-            : "单价:" + ohp.nSinglePrice.ToString("f4")
-            + " 金额:" + ohp.nMoney.ToString("f2");
+            : "单价:" + ohp.购买价格.ToString("f4");
 
             this.txt_历史价.Visible = true;
         }

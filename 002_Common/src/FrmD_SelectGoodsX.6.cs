@@ -108,35 +108,35 @@ namespace Common
         {
             // Copying needs the MNT_Goods1 right under GoodsMnt; the check runs before any grid
             // access.
-            if (Frame.UserRight.IsGrantCorrectRight("GoodsMnt", "MNT_Goods1") == false)
+            if (Is_有权限(Get_当前权限(), "GoodsMnt", "MNT_Goods1") == false)
             {
-                Frame.FrmDialogBox.Show("您没有该操作的权限！\r\n");
+                MessageBox.Show("您没有该操作的权限！\r\n");
                 return;
             }
             if (dgv_Goods.Rows.Count < 1 || dgv_Goods.SelectedRows.Count < 1)
             {
                 return;
             }
-            string code = dgv_Goods.SelectedRows[0].Cells["商品编码"].Value.ToString();
-            _商品ID = Frame.Tools.StringUtils.ConvertToInt(code);
+            string code = dgv_Goods.SelectedRows[0].Cells["商品ID"].Value.ToString();
+            _商品ID = Frame.DataType.int_from_obj(code);
             // The record is loaded by goods code; a null result means it could not be found, and
             // the copy stops.
-            Parameters.o_Goods oGoods = (Parameters.o_Goods)Frame.Message.ArrayList2Tag(code, typeof(Parameters.o_Goods));
+            Parameters.o_Goods oGoods = Parameters.biz_Goods.Query_oByID(code);
             if (oGoods == null)
             {
-                Frame.FrmDialogBox.Show("复制商品失败！\r\n");
+                MessageBox.Show("复制商品失败！\r\n");
                 return;
             }
-            // The goods number is blanked so the input form treats the copy as a new goods item.
-            oGoods.od_GoodsNumber = "";
+            // The goods ID is cleared so the input form treats the copy as a new goods item.
+            oGoods.商品ID = 0;
             FrmD_InputGoods frm = new FrmD_InputGoods();
             frm._oGoods = oGoods;
             frm._strOperatorType = "复制信息";
-            frm._GoodsTypeNumber = oGoods.od_GoodsTypeNumber;
-            Parameters.o_GoodsType oGoodsType = (Parameters.o_GoodsType)Frame.Message.ArrayList2Tag(oGoods.GoodsTypeString, typeof(Parameters.o_GoodsType));
+            frm._GoodsTypeNumber = oGoods.分类编号;
+            Parameters.o_GoodsType oGoodsType = Parameters.biz_GoodsType.Query_oByCond("分类编号 = '" + oGoods.分类编号 + "'");
             if (oGoodsType != null)
             {
-                frm._GoodsTypeName = oGoodsType.od_TypeName;
+                frm._GoodsTypeName = oGoodsType.名称;
             }
             frm.ShowDialog();
             // The list is reloaded only when the input form was not cancelled.
@@ -150,31 +150,31 @@ namespace Common
         private void MenuItem_修改商品信息_Click(object sender, EventArgs e)
         {
             // Editing is gated by the same MNT_Goods1 right as copying.
-            if (Frame.UserRight.IsGrantCorrectRight("GoodsMnt", "MNT_Goods1") == false)
+            if (Is_有权限(Get_当前权限(), "GoodsMnt", "MNT_Goods1") == false)
             {
-                Frame.FrmDialogBox.Show("您没有该操作的权限！\r\n");
+                MessageBox.Show("您没有该操作的权限！\r\n");
                 return;
             }
             if (dgv_Goods.Rows.Count < 1 || dgv_Goods.SelectedRows.Count < 1)
             {
                 return;
             }
-            string code = dgv_Goods.SelectedRows[0].Cells["商品编码"].Value.ToString();
-            _商品ID = Frame.Tools.StringUtils.ConvertToInt(code);
-            Parameters.o_Goods oGoods = (Parameters.o_Goods)Frame.Message.ArrayList2Tag(code, typeof(Parameters.o_Goods));
+            string code = dgv_Goods.SelectedRows[0].Cells["商品ID"].Value.ToString();
+            _商品ID = Frame.DataType.int_from_obj(code);
+            Parameters.o_Goods oGoods = Parameters.biz_Goods.Query_oByID(code);
             if (oGoods == null)
             {
-                Frame.FrmDialogBox.Show("复制商品失败！\r\n");
+                MessageBox.Show("复制商品失败！\r\n");
                 return;
             }
             FrmD_InputGoods frm = new FrmD_InputGoods();
             frm._oGoods = oGoods;
             frm._strOperatorType = "修改信息";
-            frm._GoodsTypeNumber = oGoods.od_GoodsTypeNumber;
-            Parameters.o_GoodsType oGoodsType = (Parameters.o_GoodsType)Frame.Message.ArrayList2Tag(oGoods.GoodsTypeString, typeof(Parameters.o_GoodsType));
+            frm._GoodsTypeNumber = oGoods.分类编号;
+            Parameters.o_GoodsType oGoodsType = Parameters.biz_GoodsType.Query_oByCond("分类编号 = '" + oGoods.分类编号 + "'");
             if (oGoodsType != null)
             {
-                frm._GoodsTypeName = oGoodsType.od_TypeName;
+                frm._GoodsTypeName = oGoodsType.名称;
             }
             frm.ShowDialog();
             if (frm.DialogResult == DialogResult.Cancel)
@@ -193,7 +193,7 @@ namespace Common
             }
             catch (Exception ex)
             {
-                Frame.FrmDialogBox.Show(ex.Message);
+                MessageBox.Show(ex.Message);
             }
 
         }
@@ -210,11 +210,11 @@ namespace Common
             // The picture form is grouped by the owner's full type name, so this dialog must have
             // an Owner when it is shown.
             _FrmD_商品图片._groupName = this.Owner.GetType().FullName;
-            Frame.FrmBase.CenterToSonForm(this, _FrmD_商品图片);
+            _FrmD_商品图片.StartPosition = FormStartPosition.CenterParent;
             // The picture follows the current row, not the selected row; with no current row an
             // empty code is passed.
-            _FrmD_商品图片._strCode = this.dgv_Goods.CurrentRow == null ? "" :
-                this.dgv_Goods.CurrentRow.Cells["商品编码"].Value.ToString();
+            _FrmD_商品图片.Show_图片(this.dgv_Goods.CurrentRow == null ? "" :
+                this.dgv_Goods.CurrentRow.Cells["商品ID"].Value.ToString());
             _FrmD_商品图片.TopMost = true;
             _FrmD_商品图片.ShowDialog();
             // Once the modal picture form closes, focus is given back to this dialog and its
@@ -232,26 +232,26 @@ namespace Common
             }
 
             // A code that does not give an id of 1 or more stops the split without a message.
-            int oGoodsID = Frame.Tools.StringUtils.ConvertToInt(this.dgv_Goods.SelectedRows[0].Cells["商品编码"].Value);
+            int oGoodsID = Frame.DataType.int_from_obj(this.dgv_Goods.SelectedRows[0].Cells["商品ID"].Value);
             if (oGoodsID < 1)
             {
                 return;
             }
             _商品ID = oGoodsID;
 
-            decimal DQKCL = Frame.Tools.DataConv.ToDecimal(this.dgv_Goods.SelectedRows[0].Cells["当前库存"].Value);
+            decimal DQKCL = Frame.DataType.decimal_from_obj(this.dgv_Goods.SelectedRows[0].Cells["总数量"].Value);
             // Only an administrator may split goods that still have stock above zero; everyone
             // else must have zero or less.
-            if (!Frame.UserRight.IsAdministrator() && DQKCL > 0)
+            if (!Is_有权限(Get_当前权限(), "GoodsMnt", "MNT_Goods1") && DQKCL > 0)
             {
-                Frame.FrmDialogBox.Show("请先代替商品后再拆分！\r\n");
+                MessageBox.Show("请先代替商品后再拆分！\r\n");
                 return;
             }
 
-            Parameters.o_Goods oGoods = (Parameters.o_Goods)Frame.Message.ArrayList2Tag(oGoodsID.ToString(), typeof(Parameters.o_Goods));
+            Parameters.o_Goods oGoods = Parameters.biz_Goods.Query_oByID(oGoodsID.ToString());
             if (oGoods == null)
             {
-                Frame.FrmDialogBox.Show("未找到该商品的信息！\r\n" + oGoodsID.ToString());
+                MessageBox.Show("未找到该商品的信息！\r\n" + oGoodsID.ToString());
                 return;
             }
             #endregion
@@ -264,10 +264,10 @@ namespace Common
             // record cannot be loaded, the split is abandoned.
             if (this.dgv_NowLib.CurrentRow != null)
             {
-                Parameters.o_NowLib oNowLib = (Parameters.o_NowLib)Frame.Message.ArrayList2Tag(this.dgv_NowLib.CurrentRow.Cells["所在库"].Value.ToString(), typeof(Parameters.o_NowLib));
+                Parameters.o_NowLib oNowLib = Parameters.biz_NowLib.Query_oByID(this.dgv_NowLib.CurrentRow.Cells["库存ID"].Value.ToString());
                 if (oNowLib == null)
                 {
-                    Frame.FrmDialogBox.Show("未找到该商品的库存信息！\r\n");
+                    MessageBox.Show("未找到该商品的库存信息！\r\n");
                     return;
                 }
                 f.nowLib = oNowLib;

@@ -65,19 +65,19 @@ namespace Common
             {
                 return;
             }
-            // Cell 5 of the selected row holds the product ID; IDs below 1 are treated as no
+            // The 商品ID cell of the selected row holds the product ID; IDs below 1 are treated as no
             // usable product.
-            _商品ID = Convert.ToInt32(this.dgv_Goods.SelectedRows[0].Cells[5].Value);
+            _商品ID = Convert.ToInt32(this.dgv_Goods.SelectedRows[0].Cells["商品ID"].Value);
             if (_商品ID < 1)
             {
                 return;
             }
             this._商品ID = _商品ID;
             Parameters.o_Goods _oGoods;
-            _oGoods = CommonFunction.GetGood(_商品ID.ToString());
+            _oGoods = biz_Goods.Query_oByID(_商品ID.ToString());
             if (_oGoods == null)
             {
-                MsgBox.Show("未找到商品：" + _商品ID.ToString());
+                MessageBox.Show("未找到商品：" + _商品ID.ToString());
                 return;
             }
             FrmD_合并 _frmDlg = new FrmD_合并();
@@ -87,10 +87,10 @@ namespace Common
             // merge is abandoned.
             if (this.dgv_NowLib.CurrentRow != null)
             {
-                Parameters.o_NowLib nowLib = CommonFunction.GetNowLib(this.dgv_NowLib.CurrentRow.Cells["Pid"].Value.ToString());
+                Parameters.o_NowLib nowLib = Parameters.biz_NowLib.Query_oByID(this.dgv_NowLib.CurrentRow.Cells["库存ID"].Value.ToString());
                 if (nowLib == null)
                 {
-                    MsgBox.Show("查询失败。");
+                    MessageBox.Show("查询失败。");
                     return;
                 }
 
@@ -116,10 +116,10 @@ namespace Common
                 return;
             }
             string _str商品ID = Convert.ToString(
-                    this.dgv_Goods.SelectedRows[0].Cells[5].Value);
+                    this.dgv_Goods.SelectedRows[0].Cells["商品ID"].Value);
             // The total starts from the grid's own quantity column, and the stock-in quantity
             // queried below is added to it.
-            decimal _数量总计 = Convert.ToDecimal(this.dgv_Goods.SelectedRows[0].Cells["数量"].Value);
+            decimal _数量总计 = Convert.ToDecimal(this.dgv_Goods.SelectedRows[0].Cells["总数量"].Value);
 
             string _str仓库 = "";
             string _sql = "";
@@ -127,17 +127,16 @@ namespace Common
             // both filter strings stay empty.
             if (_oLib != null && this._rule.RuleType == R_RuleType.订单型规则接口对象)
             {
-                _str仓库 = "lib_id=" + _oLib.Pid.ToString();
+                _str仓库 = "lib_id=" + _oLib.仓库ID.ToString();
 
                 _sql = " and " + _str仓库;
             }
-            decimal _数量 = dbConn.otherFunction.f_Piao_In_ShuLiang(
-                        new Parameters.db_Piao_In(),
+            decimal _数量 = new Parameters.db_Piao_In().Get_草稿数量(
                         _str商品ID,
                         _str仓库,
                         _sql);
             _数量总计 = _数量总计 + _数量;
-            MsgBox.Show(_数量总计.ToString("F2"));
+            MessageBox.Show(_数量总计.ToString("F2"));
         }
         private void 刷新商品分类树ToolStripMenuItem_Click(object sender, EventArgs e)
         {
@@ -222,9 +221,9 @@ namespace Common
                 dgv_NowLib.Rows[e.RowIndex].DefaultCellStyle.SelectionForeColor = Color.Red;
                 return;
             }
-            // Rows expiring within ScreenValues.IntervalDays of today turn orange; with an
+            // Rows expiring within global_Set.i商品近效期天数 days of today turn orange; with an
             // interval of 30 and today the 1st, anything up to the 31st qualifies.
-            if (_dt <= DateTime.Now.Date.AddDays(ScreenValues.IntervalDays))
+            if (_dt <= DateTime.Now.Date.AddDays(Frame.global_Set.i商品近效期天数))
             {
                 dgv_NowLib.Rows[e.RowIndex].DefaultCellStyle.ForeColor = Color.FromArgb(255, 128, 0);
                 // SelectionForeColor is set as well so the warning colour stays visible while the
@@ -250,7 +249,7 @@ namespace Common
             }
             // Every choice except the total view shows this notice first; both paths refresh the
             // list.
-            MsgBox.Show("请注意，当前显示仅为手续类型有效;\n如需看全部数量，请选择显示合计数量。");
+            MessageBox.Show("请注意，当前显示仅为手续类型有效;\n如需看全部数量，请选择显示合计数量。");
             this.Refresh_商品资料列表();
             return;
         }

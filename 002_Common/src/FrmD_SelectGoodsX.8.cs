@@ -763,5 +763,59 @@ namespace Common
         {
             ((TreeView)target).ItemHeight = value;
         }
+
+        // The window's own lookups (nothing defined them): strings by number go to StringCommon, settings to
+        // Frame.IniSetting (group "section/group", the key as name), rights to the operator's rights, goods, stock
+        // rows and warehouses to Parameters by their IDs.
+        enum Dictionary_主控件 { 商品资料, dgv_NowLib, 分类树 }
+
+        enum EnumgdvProcurePsDetail { check = 3 }
+
+        static string Get_文本(int n) { return StringCommon.GetString(n); }
+
+        static string Read_配置(string section, string group, string key, string def)
+        {
+            return Frame.IniSetting.LoadGlobalSet(section + "/" + group, key, def);
+        }
+
+        static void Write_配置(string section, string group, string key, string value)
+        {
+            Frame.IniSetting.SaveGlobalSet(section + "/" + group, key, value);
+        }
+
+        static int Read_配置整数(string section, string group, string key, int def)
+        {
+            int i;
+            return int.TryParse(Read_配置(section, group, key, def.ToString()), out i) ? i : def;
+        }
+
+        static bool Get_布尔值(string s)
+        {
+            bool b;
+            return bool.TryParse(s, out b) && b;
+        }
+
+        static object Get_当前权限() { return Parameters.biz_Right.os_NowOperatorRights; }
+
+        static bool Is_有权限(object rights, string module, string right)
+        {
+            return rights != null && ((Parameters.os_Right)rights).HaveRight(module, right);
+        }
+
+        static string Get_版本标识() { return Frame.global_Set.en_版本名称.ToString(); }
+
+        static bool Get_列显示设置() { return Get_布尔值(Read_配置(Get_文本(40338), Get_文本(40352), Get_文本(40790), "True")); }
+
+        static o_Lib Get_仓库(string id) { return biz_Lib.Query_oByID(id); }
+
+        static object Get_商品(string id) { return biz_Goods.Query_oByID(id); }
+
+        static object Get_库存(string id) { return biz_NowLib.Query_oByID(id); }
+
+        int Get_编码查询方式() { return _queryStyle; }
+
+        static bool Is_拼音码查询() { return Get_布尔值(Read_配置(Get_文本(40338), Get_文本(40352), Get_文本(41134), "True")); }
+
+        static string Format_查询文本(string s) { return s; }
     }
 }

@@ -199,7 +199,7 @@ namespace Common
         private void FrmD_SelectGoodsX_Load(object sender, EventArgs e)
         {
             //初始化用户控件状态
-            dgvToolButton_采购查询.Set_VisibleFalse();
+            dgvToolButton_采购查询.set_精简模式();
             dgvToolButton_采购查询.Text = "";
         }
 
@@ -212,10 +212,10 @@ namespace Common
             // Query style is re-read on every Shown rather than once in the constructor, so a
             // changed setting takes effect the next time the dialog opens; 0 is used when the
             // field is absent.
-            _queryStyle = Communal.SqlStringSet.GetField_int("out_查询方式", "", "", 0);
+            _queryStyle = (int)Frame.IniSetting.LoadGlobalSet("out_查询方式", "", 0m);
             // Red match highlighting is on unless the stored value is something other than "是"; a
             // missing value defaults to "是", so it stays enabled.
-            is_商品选择窗口启用红色匹配渲染 = Communal.SqlStringSet.GetField_string("out_查询方式", "", "out_启用匹配显示", "是") == "是";
+            is_商品选择窗口启用红色匹配渲染 = Frame.IniSetting.LoadGlobalSet("out_查询方式", "out_启用匹配显示", "是") == "是";
 
             // Focus goes to the category tree only when the last closed dialog left the mode as
             // tree selection; otherwise the default focus is kept.
@@ -297,7 +297,7 @@ namespace Common
             // clearing the warehouse does not reset it.
             if (_rule.int_仓库ID > 0)
             {
-                _oLib = (o_Lib)Frame.global_Set.Get_仓库对象(_rule.int_仓库ID.ToString());
+                _oLib = biz_Lib.Query_oByID(_rule.int_仓库ID.ToString());
             }
         }
         /// <summary>

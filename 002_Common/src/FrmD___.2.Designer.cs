@@ -142,7 +142,7 @@ namespace Common
             // txt_拆分比例
             // 
             this.txt_拆分比例.ImeMode = System.Windows.Forms.ImeMode.Off;
-            this.txt_拆分比例.InputType = Frame.TextNumBox.enumInputType.数字;
+            this.txt_拆分比例.InputType = Frame.TextNumBox.enumInputType.小数;
             this.txt_拆分比例.Location = new System.Drawing.Point(113, 148);
             this.txt_拆分比例.Name = "txt_拆分比例";
             this.txt_拆分比例.Size = new System.Drawing.Size(52, 23);
@@ -152,7 +152,7 @@ namespace Common
             // txt_合并数量
             // 
             this.txt_合并数量.ImeMode = System.Windows.Forms.ImeMode.Off;
-            this.txt_合并数量.InputType = Frame.TextNumBox.enumInputType.数字;
+            this.txt_合并数量.InputType = Frame.TextNumBox.enumInputType.小数;
             this.txt_合并数量.Location = new System.Drawing.Point(360, 232);
             this.txt_合并数量.Name = "txt_合并数量";
             this.txt_合并数量.Size = new System.Drawing.Size(62, 23);
@@ -162,7 +162,7 @@ namespace Common
             // txt_售价_上级商品
             // 
             this.txt_售价_上级商品.ImeMode = System.Windows.Forms.ImeMode.Off;
-            this.txt_售价_上级商品.InputType = Frame.TextNumBox.enumInputType.数字;
+            this.txt_售价_上级商品.InputType = Frame.TextNumBox.enumInputType.小数;
             this.txt_售价_上级商品.Location = new System.Drawing.Point(49, 104);
             this.txt_售价_上级商品.Name = "txt_售价_上级商品";
             this.txt_售价_上级商品.Size = new System.Drawing.Size(116, 23);
@@ -171,7 +171,7 @@ namespace Common
             // txt_规格_上级商品
             // 
             this.txt_规格_上级商品.ImeMode = System.Windows.Forms.ImeMode.NoControl;
-            this.txt_规格_上级商品.InputType = Frame.TextNumBox.enumInputType.文本;
+            this.txt_规格_上级商品.InputType = Frame.TextNumBox.enumInputType.不限制;
             this.txt_规格_上级商品.Location = new System.Drawing.Point(49, 48);
             this.txt_规格_上级商品.Name = "txt_规格_上级商品";
             this.txt_规格_上级商品.Size = new System.Drawing.Size(116, 23);

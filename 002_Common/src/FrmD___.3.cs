@@ -127,8 +127,8 @@ namespace Common
             // 
             this.txt_售价_下级商品.Border.Class = "TextBoxBorder";
             this.txt_售价_下级商品.ImeMode = System.Windows.Forms.ImeMode.Off;
-            this.txt_售价_下级商品.InputControl = Frame.TextNumBox.enum_字符输入控制.禁止输入;
-            this.txt_售价_下级商品.InputType = Frame.TextNumBox.enumInputType.DoubleNum;
+            this.txt_售价_下级商品.Input_字符输入控制 = Frame.TextNumBox.enum_字符输入控制.不允许输入特殊字符;
+            this.txt_售价_下级商品.InputType = Frame.TextNumBox.enumInputType.小数;
             this.txt_售价_下级商品.Location = new System.Drawing.Point(60, 103);
             this.txt_售价_下级商品.MaxLength = 40;
             this.txt_售价_下级商品.Name = "txt_售价_下级商品";
@@ -139,8 +139,8 @@ namespace Common
             // 
             this.txt_规格_下级商品.Border.Class = "TextBoxBorder";
             this.txt_规格_下级商品.ImeMode = System.Windows.Forms.ImeMode.NoControl;
-            this.txt_规格_下级商品.InputControl = Frame.TextNumBox.enum_字符输入控制.禁止输入;
-            this.txt_规格_下级商品.InputType = Frame.TextNumBox.enumInputType.CharAndNumber;
+            this.txt_规格_下级商品.Input_字符输入控制 = Frame.TextNumBox.enum_字符输入控制.不允许输入特殊字符;
+            this.txt_规格_下级商品.InputType = Frame.TextNumBox.enumInputType.不限制;
             this.txt_规格_下级商品.Location = new System.Drawing.Point(60, 47);
             this.txt_规格_下级商品.MaxLength = 40;
             this.txt_规格_下级商品.Name = "txt_规格_下级商品";
@@ -467,8 +467,8 @@ namespace Common
             // 
             this.txt_拆分数量.Border.Class = "TextBoxBorder";
             this.txt_拆分数量.ImeMode = System.Windows.Forms.ImeMode.Off;
-            this.txt_拆分数量.InputControl = Frame.TextNumBox.enum_字符输入控制.禁止输入;
-            this.txt_拆分数量.InputType = Frame.TextNumBox.enumInputType.DoubleNum;
+            this.txt_拆分数量.Input_字符输入控制 = Frame.TextNumBox.enum_字符输入控制.不允许输入特殊字符;
+            this.txt_拆分数量.InputType = Frame.TextNumBox.enumInputType.小数;
             this.txt_拆分数量.Location = new System.Drawing.Point(95, 246);
             this.txt_拆分数量.MaxLength = 40;
             this.txt_拆分数量.Name = "txt_拆分数量";
@@ -582,8 +582,8 @@ namespace Common
             // txt_拆分比例
             // 
             this.txt_拆分比例.Border.Class = "TextBoxBorder";
-            this.txt_拆分比例.InputControl = Frame.TextNumBox.enum_字符输入控制.禁止输入;
-            this.txt_拆分比例.InputType = Frame.TextNumBox.enumInputType.DoubleNum;
+            this.txt_拆分比例.Input_字符输入控制 = Frame.TextNumBox.enum_字符输入控制.不允许输入特殊字符;
+            this.txt_拆分比例.InputType = Frame.TextNumBox.enumInputType.小数;
             this.txt_拆分比例.Location = new System.Drawing.Point(60, 148);
             this.txt_拆分比例.Name = "txt_拆分比例";
             this.txt_拆分比例.Size = new System.Drawing.Size(95, 23);

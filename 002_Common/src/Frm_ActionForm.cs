@@ -21,6 +21,11 @@ namespace Common
         private int _CurNum, _ActionR;
         private string _ActionType, _ChangeType;
         private int _CurNum2;
+
+        public Frm_ActionForm()
+        {
+            InitializeComponent();
+        }
         private void Frm_ActionForm_Load(object sender, EventArgs e)
         {
             InitContent();
@@ -160,7 +165,7 @@ namespace Common
         {
             // The dashboard is notified first. _CurNum is reset so that a replay starts from step
             // 0.
-            Frame.global_Set.IInteraction.ShowAction(_ActionKind);
+            ((Frame.IInterAction)Frame.global_Set.IInteraction).ShowAction(_ActionKind);
             _Play = true;
             _CurNum = 0;
             tim_Action.Start();

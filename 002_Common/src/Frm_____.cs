@@ -49,7 +49,7 @@ namespace Common
                 等于_数值,大于,
                 大于等于,小于,
                 小于等于,不等于_数值});
-                txt_条件值.InputType = Frame.TextNumBox.enumInputType.Double;
+                txt_条件值.InputType = Frame.TextNumBox.enumInputType.小数;
             }
 
             if (DataType == typeof(System.String))
@@ -59,7 +59,7 @@ namespace Common
                 等于,
                 开头,
                 不等于});
-                txt_条件值.InputType = Frame.TextNumBox.enumInputType.String;
+                txt_条件值.InputType = Frame.TextNumBox.enumInputType.不限制;
             }
 
             if (DataType == typeof(System.DateTime))
@@ -68,7 +68,7 @@ namespace Common
                 等于_数值,大于,
                 大于等于,小于,
                 小于等于,不等于_数值});
-                txt_条件值.InputType = Frame.TextNumBox.enumInputType.String;
+                txt_条件值.InputType = Frame.TextNumBox.enumInputType.不限制;
             }
 
             // Preselecting the first operator means OK's "no operator" check fires only when the

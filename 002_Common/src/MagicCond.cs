@@ -92,7 +92,7 @@ namespace Common
                 this.等于,
                 this.开头,
                 this.不等于});
-                this.txt_条件值.InputType = TextNumBox.enumInputType.字符;
+                this.txt_条件值.InputType = TextNumBox.enumInputType.不限制;
             }
             // DateTime reuses the numeric operators, but its value box takes free text rather than
             // numbers.
@@ -105,7 +105,7 @@ namespace Common
                 this.小于,
                 this.小于等于,
                 this.不等于_数值});
-                this.txt_条件值.InputType = TextNumBox.enumInputType.字符;
+                this.txt_条件值.InputType = TextNumBox.enumInputType.不限制;
             }
             // With an unlisted data type the list stays empty and no index is selected, since
             // setting SelectedIndex on an empty list would throw.
@@ -213,7 +213,7 @@ namespace Common
             this.txt_条件值.DecimalPlaces = 4;
             this.txt_条件值.Dock = System.Windows.Forms.DockStyle.Right;
             this.txt_条件值.Input_字符输入控制 = Frame.TextNumBox.enum_字符输入控制.不限制;
-            this.txt_条件值.InputType = Frame.TextNumBox.enumInputType.字符;
+            this.txt_条件值.InputType = Frame.TextNumBox.enumInputType.不限制;
             this.txt_条件值.Location = new System.Drawing.Point(133, 0);
             this.txt_条件值.Margin = new System.Windows.Forms.Padding(4);
             this.txt_条件值.Name = "txt_条件值";

@@ -16,7 +16,6 @@ namespace Common
         public R_RuleType RuleType;
         public int int_仓库ID;
         public int int_顾客ID;
-        public int c供应商id;
         public bool is_启用库存;
         public bool is_允许批量添加;
         public bool is_允许无批次;
