@@ -7,7 +7,7 @@ namespace Frame
     /// <summary>
     /// 全局参数表的设置
     /// </summary>
-    public class IniSetting
+    public partial class IniSetting
     {
         /// <summary>
         /// 构造函数

@@ -5,7 +5,7 @@ namespace Frame
     /// getter returns its backing field. In app mode each getter reads a global variable by its key
     /// and ignores the field.
     /// </summary>
-    public class MobilePayMent
+    public partial class MobilePayMent
     {
         private bool _wx_启用微信支付;
         private string _wx_开发者AppID;

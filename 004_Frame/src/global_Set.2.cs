@@ -60,7 +60,7 @@ namespace Frame
             str_设置21 = SettingReader.GetString("Frame_ServerSetting", "设置21", "默认值21", dt);
             str_设置22 = SettingReader.GetString("Frame_ServerSetting", "设置22", "默认值22", dt);
             //销售单使用的成本核算 Type_成本核算
-            str_成本核算 = SettingReader.GetString("Frame_ServerSetting", "成本核算2", Type_成本核算.移动加权平均法.ToString(), dt);
+            str_成本核算 = SettingReader.GetString("Frame_ServerSetting", "成本核算2", Type_成本核算.平均价格或先进先出法.ToString(), dt);
             is_设置24 = Convert.ToInt32(SettingReader.GetDecimal("Frame_ServerSetting", "设置24", 0m, dt)) == 1;
             is_设置25 = Convert.ToInt32(SettingReader.GetDecimal("Frame_ServerSetting", "设置25", 1m, dt)) == 1;
             str_设置26 = SettingReader.GetString("Frame_ServerSetting", "设置26", "默认值26", dt);

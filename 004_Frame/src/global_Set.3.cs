@@ -17,7 +17,6 @@ using Microsoft.Win32;
 using System.Reflection;
 using System.Management;
 using System.Windows.Forms;
-using Crypto;
 
 
 namespace Frame

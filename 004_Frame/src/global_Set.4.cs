@@ -25,9 +25,9 @@ namespace Frame
             str = str.Replace("%26", "&");
             str = str.Replace("%20", " ");
             str = str.Replace("%23", "#");
-            // Whatever Decrypto does with text it cannot decrypt goes straight back to the caller.
+            // Whatever DecryptString does with text it cannot decrypt goes straight back to the caller.
             // No exception is caught here.
-            return symmetry.Decrypto(str);
+            return symmetry.DecryptString(str);
         }
     #endregion
     #region 备份本地配置文件
@@ -274,7 +274,7 @@ namespace Frame
         public static string send_IP;
     #endregion
         public static object ojbFormCollect;//存储联动单据的关系
-        public static global_03.Int前台操作界面 ClassComputerName;
+        public static Int前台操作界面 ClassComputerName;
         public static int ifloatmonth;
         public static int nLoginTimesAllowed;
         public static int sPackCodeLen;
@@ -291,8 +291,8 @@ namespace Frame
         public static int iIni_height;
         public static int int_本机默认业务员ID = 0;
         public static System.DateTime dt_宣传信息不显示;
-        public static global_03.en_六种币种 en_币种种类;
-        public static global_03.en_软件版本 en_版本名称 = global_03.en_软件版本.ver_标准版;    //是标准版还是多柜台版本
+        public static en_六种币种 en_币种种类;
+        public static en_软件版本 en_版本名称 = en_软件版本.ver_标准版;    //是标准版还是多柜台版本
         public static bool is_显示当前进度条;
         public static int int_新海通道_端口号 = 9090;
         public static string str_新海密码 = "";
@@ -325,27 +325,6 @@ namespace Frame
         public static int i_条码开始位 = 1;     //从1开始
         public static int i_条码长度 = 1;
         public static bool isDefaultPrice_History;//对于离线单据,使用默认价格  历史销售取单据的价格，还是取现在的价格
-        //保存IP获取方式，1:直连AP获取IP地址信息，2:通过NetClintAssistant.exe获取到的主机名称，以后每次直接使用这个名称
-        //3:每次使用NetClintAssistant.exe获取IP地址等信息，4:主机名称方式变成用NetClintAssistant.exe获取的IP地址方式连接
-        //5:IP地址方式连接
-        public enum Type_IP获取方式
-        {
-            直连往来户信息ap获取地址 = 1,
-            通过主机名称 = 2,
-            通过客户端获取连接方式 = 3,
-            主机名称变IP地址 = 4,
-            直接用IP方式连接 = 5
-        }
-        /// <summary>
-        /// The numbers skip 2. 个别计价法 is 3, so a saved number cannot be read as a count of the
-        /// members.
-        /// </summary>
-        public enum Type_成本核算
-        {
-            平均价格或先进先出法 = 0,
-            先进先出法 = 1,
-            个别计价法 = 3
-        }
         public static string lastSql;
         /// <summary>
         /// Both default to 10, and the decimal places for points default to 0.
@@ -361,8 +340,8 @@ namespace Frame
         public static string Cloud_User = "";
         public static string Cloud_Smtp服务器地址 = "";
         public static string Cloud_Pop服务器地址 = "";
-        public static global_03.en_六种币种 _en_消费者币种种类;
-        public static object payment = new MobilePayMent();//支付
+        public static en_六种币种 _en_消费者币种种类;
+        public static MobilePayMent payment = new MobilePayMent();//支付
         public static object _WaiMaiCommand;
         public static object s自动打印端口集合;//多个自动打印端口集合
         public static string _is_售价方案 = ""; //是否启用售价方案，包含运算符和数字如:+5/-6/*7/＝8
@@ -387,5 +366,31 @@ namespace Frame
         public static string sCustomerDisplayBrand;
         public static string sCustomerDisplayPortBit;
         public static object IInteraction;
+    }
+    //保存IP获取方式，1:直连AP获取IP地址信息，2:通过NetClintAssistant.exe获取到的主机名称，以后每次直接使用这个名称
+    //3:每次使用NetClintAssistant.exe获取IP地址等信息，4:主机名称方式变成用NetClintAssistant.exe获取的IP地址方式连接
+    //5:IP地址方式连接
+    public enum Type_IP获取方式
+    {
+        直连往来户信息ap获取地址 = 1,
+        通过主机名称 = 2,
+        通过客户端获取连接方式 = 3,
+        主机名称变IP地址 = 4,
+        直接用IP方式连接 = 5,
+        通过新海账号,
+        租用服务器,
+        手输IP地址,
+        我的IP,
+        通过注册表获取
+    }
+    /// <summary>
+    /// The numbers skip 2. 个别计价法 is 3, so a saved number cannot be read as a count of the
+    /// members.
+    /// </summary>
+    public enum Type_成本核算
+    {
+        平均价格或先进先出法 = 0,
+        先进先出法 = 1,
+        个别计价法 = 3
     }
 }

@@ -1,27 +1,5 @@
-using Aop.Api;
-using Aop.Api.Domain;
-using Aop.Api.Request;
-using Aop.Api.Response;
-using Aop.Api.Util;
-using AliPay;
 using DevComponents.DotNetBar.Controls;
-using DevComponents.DotNetBar.SuperGrid;
-using DevComponents.Editors.Tools;
-using DevComponents.Schedule.Model;
-using ExcelDataReader;
-using ICSharpCode.SharpZipLib.GZip;
-using Maticsoft.DBUtility;
 using Microsoft.Win32;
-using Microsoft.Win32.TaskScheduler;
-using Senparc.Weixin.MP.AdvancedAPIs;
-using Senparc.Weixin.MP.AdvancedAPIs.Card;
-using Senparc.Weixin.MP.AdvancedAPIs.GroupMessage;
-using Senparc.Weixin.MP.AdvancedAPIs.OAuth;
-using Senparc.Weixin.MP.AdvancedAPIs.Shake;
-using Senparc.Weixin.MP.AdvancedAPIs.User;
-using Senparc.Weixin.MP.Containers;
-using Senparc.Weixin.MP.Entities;
-using Senparc.Weixin.MP.Helpers;
 using System;
 using System.Data.SqlClient;
 using System.Drawing.Drawing2D;
@@ -29,16 +7,12 @@ using System.Dynamic;
 using System.IO.Compression;
 using System.Net.Http;
 using System.Net.Http.Headers;
-using System.Net.Http.Json;
 using System.Runtime.CompilerServices;
 using System.Security.Cryptography;
 using System.Security.Policy;
 using System.Threading.Tasks;
 using System.Web;
 using System.Windows.Forms;
-using wxpaytest;
-using static ICSharpCode.SharpZipLib.Zip.ZipConstants;
-using static Microsoft.Win32.TaskScheduler.TaskContainer;
 
 namespace Frame
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using DevComponents.DotNetBar.SuperGrid.Style;
 using System.Web.SessionState;
 using System.Web;
 

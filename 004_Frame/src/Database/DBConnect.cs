@@ -160,7 +160,7 @@ namespace Frame.Database
             }
             else
             {
-                return new System.Data.OleDb.OleDbConnection();
+                return new System.Data.SqlClient.SqlConnection();
             }
             return null;
         }
@@ -175,7 +175,7 @@ namespace Frame.Database
             }
             else
             {
-                return new System.Data.OleDb.OleDbCommand();
+                return new System.Data.SqlClient.SqlCommand();
             }
             return null;
         }
@@ -190,7 +190,7 @@ namespace Frame.Database
             }
             else
             {
-                return  new System.Data.OleDb.OleDbDataAdapter();
+                return  new System.Data.SqlClient.SqlDataAdapter();
             }
             return null;
         }

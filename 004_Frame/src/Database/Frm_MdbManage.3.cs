@@ -4,10 +4,7 @@ using System.Drawing;
 using System.IO;
 using System.Management;
 using System.Windows.Forms;
-using Common;
 using System.Threading;
-using DotNetBarClasses;
-using DotNetBarClasses.Forms;
 
 namespace Frame.Database
 {

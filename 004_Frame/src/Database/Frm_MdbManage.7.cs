@@ -18,16 +18,6 @@ namespace Frame.Database
 
         #region 主界面初始化
 
-        private void Frm_MdbManage_Shown(object sender, EventArgs e)
-        {
-            try
-            {
-            }
-            catch
-            {
-                ;
-            }
-        }
 
         #endregion
 

@@ -4,8 +4,6 @@ using System.ComponentModel;
 using System.Data;
 using System.IO;
 using System.Windows.Forms;
-using Frame.Log;
-using Frame.Forms;
 
 namespace Frame.Database
 {

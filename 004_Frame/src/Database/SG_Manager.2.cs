@@ -5,9 +5,7 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using DevComponents.Editors.DateTimeAdv;
-using DevComponents.AdvTree;
 using DevComponents.DotNetBar;
-using DevComponents.DotNetBar.SuperGrid;
 using Frame;
 using System.Net.NetworkInformation;
 using Frame.Database;
@@ -15,7 +13,6 @@ using Microsoft.SqlServer.Server;
 using System.Data.SqlClient;
 using System.Xml.Serialization;
 using Frame.ServerRent.Web1;
-using Frame.ServerRent;
 
 namespace Frame.Database
 {

@@ -31,56 +31,6 @@ namespace Frame.Database
         public bool is允许数据库管理 = false;
 
         private System.ComponentModel.IContainer components = null;
-        private DevComponents.DotNetBar.TabControlPanel tabControlPanel8;
-        private System.Windows.Forms.Label label2;
-        private System.Windows.Forms.Label label6;
-        private DevComponents.DotNetBar.ButtonX btn_互联网服务器_发送IP;
-        private DevComponents.DotNetBar.TabControl tabControl_Main;
-        private DevComponents.DotNetBar.TabControlPanel tabControlPanel9;
-        private DevComponents.DotNetBar.TabItem tabItem_客户端;
-        private System.Windows.Forms.RadioButton rb_使用主机名称;
-        private TextNumBox txt_主机名称;
-        private DevComponents.DotNetBar.PanelEx panelEx1;
-        private System.Windows.Forms.RadioButton rb_使用新海账号;
-        private System.Windows.Forms.Label lb_客户端_输入账号;
-        private System.Windows.Forms.Label lb_客户端_输入密码;
-        private TextNumBox txt_客户端_输入账号;
-        private TextNumBox txt_客户端_输入密码;
-        private System.Windows.Forms.Label lb_客户端_数据库密码;
-        private System.Windows.Forms.Label lb_客户端_数据库用户名;
-        private TextNumBox txt_数据库用户名;
-        private TextNumBox txt_数据库密码;
-        private DevComponents.DotNetBar.PanelEx panelEx2;
-        private DevComponents.DotNetBar.ButtonX btn_连接测试_数据库;
-        private System.Windows.Forms.Label lb_客户端_数据库端口号;
-        private TextNumBox txt_实例名或端口号;
-        private DevComponents.DotNetBar.ButtonX btn_客户端_获取服务器外网IP;
-        private System.Windows.Forms.Label label13;
-        private System.Windows.Forms.Label label14;
-        private DevComponents.DotNetBar.ButtonX btn_帐套管理;
-        private DevComponents.DotNetBar.ButtonX btn_修改密码;
-        private System.Windows.Forms.Label lb_实例名或端口号_提示1;
-        private System.Windows.Forms.Label lb_连接超时_提示1;
-        private System.Windows.Forms.Label lb_连接超时_提示2;
-        private TextNumBox txt_连接超时_秒;
-        private DevComponents.Editors.ComboItem comboItem1;
-        private DevComponents.Editors.ComboItem comboItem2;
-        private DevComponents.Editors.ComboItem comboItem3;
-        private DevComponents.Editors.ComboItem comboItem4;
-        private DevComponents.Editors.ComboItem comboItem5;
-        private DevComponents.Editors.ComboItem comboItem6;
-        private System.Windows.Forms.Label lb_实例名或端口号_提示2;
-        private DevComponents.DotNetBar.TabControlPanel tabControlPanel1;
-        private DevComponents.DotNetBar.TabItem tabItem1;
-        private System.Windows.Forms.RadioButton rb_租用服务器;
-        private DevComponents.DotNetBar.ButtonX btn_自动连接_租用服务器;
-        private DevComponents.DotNetBar.ButtonX btn_搜索局域网内主机;
-        private System.Windows.Forms.Label label3;
-        private System.Windows.Forms.Label label1;
-        private DevComponents.DotNetBar.ButtonX btn_删除防火墙端口规则;
-        private DevComponents.DotNetBar.ButtonX btn_添加防火墙端口规则;
-        private DevComponents.DotNetBar.ButtonX btn_关闭防火墙;
-        private DevComponents.DotNetBar.ButtonX btn_开启防火墙;
 
         private void SG_Manager_Load(object sender, EventArgs e)
         {
@@ -130,10 +80,10 @@ namespace Frame.Database
             // The connection is rebuilt from the saved settings, not from the text boxes, so
             // unsaved edits are not applied on close.
             ConnectMsg c = new ConnectMsg();
-            global_Set.Get_ConnectMsg(c);
-            if (Manager.DBConnect.DbConnect1 != null)
+            c.Read_XML_File();
+            if (base_db.dbFunction.DbConnect1 != null)
             {
-                if (Manager.DBConnect.ConnectMsg(c))
+                if (base_db.dbFunction.IniConnect(c))
                 {
                     FormTools.Show.ShowInfo("数据库连接成功");
                 }
@@ -148,7 +98,7 @@ namespace Frame.Database
             }
             // The shared connection string is set on every close, whether or not the connection
             // above succeeded.
-            DBUtility.DbConnectionString = global_Set.sConnectionString;
+            global_Set.ConnectString = c.getConnectString();
         }
 
         /// <summary>
@@ -234,7 +184,7 @@ namespace Frame.Database
 
             // Returns false and shows a message when the settings file cannot be written. The
             // earlier assignments to global_Set stay in memory.
-            if (global_Set.Save() == false)
+            if (global_Set.SaveAll_LocalSetting() == false)
             {
                 FormTools.Show.ShowInfo("保存数据库参数失败");
                 return false;
@@ -276,7 +226,7 @@ namespace Frame.Database
             }
 
             //连接数据库
-            if (Manager.DBConnect.ConnectOk(_conMsg, true) == true)//只有连接成功，才保存，否则保持原来数据库参数
+            if (base_db.dbFunction.IniConnect(_conMsg, true) == true)//只有连接成功，才保存，否则保持原来数据库参数
             {
                 _isConnectOk = true;
 
@@ -294,7 +244,7 @@ namespace Frame.Database
             else
             {
                 _isConnectOk = false;
-                FormTools.Show.ShowInfo("连接测试失败：" + Manager.DBConnect.sErrMsg);
+                FormTools.Show.ShowInfo("连接测试失败：" + base_db.dbFunction.sErrMsg);
             }
         }
 

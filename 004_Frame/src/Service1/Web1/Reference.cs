@@ -8,7 +8,7 @@ namespace Frame.Service1.Web1 {
     [GeneratedCode("System.Web.Services", "4.7.3062.0")]
     [DebuggerStepThrough]
     [DesignerCategory("code")]
-    public class querySoftXuanChuanCompletedEventArgs : AsyncCompletedEventArgs {
+    public partial class querySoftXuanChuanCompletedEventArgs : AsyncCompletedEventArgs {
         private object[] results;
         public o_XuanChuan Result {
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -28,7 +28,7 @@ namespace Frame.Service1.Web1 {
     [GeneratedCode("System.Web.Services", "4.7.3062.0")]
     [DebuggerStepThrough]
     [DesignerCategory("code")]
-    public class querySoftXuanChuanDateTimeCompletedEventArgs : AsyncCompletedEventArgs {
+    public partial class querySoftXuanChuanDateTimeCompletedEventArgs : AsyncCompletedEventArgs {
         private object[] results;
         public o_XuanChuan Result {
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -48,7 +48,7 @@ namespace Frame.Service1.Web1 {
     [GeneratedCode("System.Web.Services", "4.7.3062.0")]
     [DebuggerStepThrough]
     [DesignerCategory("code")]
-    public class Query_SimpleServiceCompletedEventArgs : AsyncCompletedEventArgs {
+    public partial class Query_SimpleServiceCompletedEventArgs : AsyncCompletedEventArgs {
         private object[] results;
         public os_SimpleService Result {
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -76,7 +76,7 @@ namespace Frame.Service1.Web1 {
     [GeneratedCode("System.Web.Services", "4.7.3062.0")]
     [DebuggerStepThrough]
     [DesignerCategory("code")]
-    public class Add_SimpleServiceCompletedEventArgs : AsyncCompletedEventArgs {
+    public partial class Add_SimpleServiceCompletedEventArgs : AsyncCompletedEventArgs {
         private object[] results;
         public string Result {
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -96,7 +96,7 @@ namespace Frame.Service1.Web1 {
     [GeneratedCode("System.Web.Services", "4.7.3062.0")]
     [DebuggerStepThrough]
     [DesignerCategory("code")]
-    public class Modify_SimpleServiceCompletedEventArgs : AsyncCompletedEventArgs {
+    public partial class Modify_SimpleServiceCompletedEventArgs : AsyncCompletedEventArgs {
         private object[] results;
         public string Result {
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -116,7 +116,7 @@ namespace Frame.Service1.Web1 {
     [GeneratedCode("System.Web.Services", "4.7.3062.0")]
     [DebuggerStepThrough]
     [DesignerCategory("code")]
-    public class Check_WenXinZhiFuCompletedEventArgs : AsyncCompletedEventArgs {
+    public partial class Check_WenXinZhiFuCompletedEventArgs : AsyncCompletedEventArgs {
         private object[] results;
 
         /// <remarks/>
@@ -138,7 +138,7 @@ namespace Frame.Service1.Web1 {
     [GeneratedCode("System.Web.Services", "4.7.3062.0")]
     [DebuggerStepThrough]
     [DesignerCategory("code")]
-    public class Get_CardGameServerIPCompletedEventArgs : AsyncCompletedEventArgs {
+    public partial class Get_CardGameServerIPCompletedEventArgs : AsyncCompletedEventArgs {
         private object[] results;
         public string Result {
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -158,7 +158,7 @@ namespace Frame.Service1.Web1 {
     [GeneratedCode("System.Web.Services", "4.7.3062.0")]
     [DebuggerStepThrough]
     [DesignerCategory("code")]
-    public class Get_PaySetCompletedEventArgs : AsyncCompletedEventArgs {
+    public partial class Get_PaySetCompletedEventArgs : AsyncCompletedEventArgs {
         private object[] results;
         public o_PaySetAll Result {
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -186,7 +186,7 @@ namespace Frame.Service1.Web1 {
     [DebuggerStepThrough]
     [GeneratedCode("System.Web.Services", "4.7.3062.0")]
     [DesignerCategory("code")]
-    public class Get_PaySetPublic_PrivateCompletedEventArgs : AsyncCompletedEventArgs {
+    public partial class Get_PaySetPublic_PrivateCompletedEventArgs : AsyncCompletedEventArgs {
         private object[] results;
         public o_PaySetPublic Result {
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -214,7 +214,7 @@ namespace Frame.Service1.Web1 {
     [GeneratedCode("System.Web.Services", "4.7.3062.0")]
     [DebuggerStepThrough]
     [DesignerCategory("code")]
-    public class Get_ReportsCompletedEventArgs : AsyncCompletedEventArgs {
+    public partial class Get_ReportsCompletedEventArgs : AsyncCompletedEventArgs {
         private object[] results;
         public os_Reports Result {
             [MethodImpl(MethodImplOptions.NoInlining)]

@@ -1,4 +1,5 @@
 namespace Frame.Service1.Web1 {
+    using CertificationProxy = Frame.ServerRent.Web1.CertificationProxy;
     using System.Diagnostics;
     using System.Web.Services;
     using System.ComponentModel;
@@ -6,10 +7,6 @@ namespace Frame.Service1.Web1 {
     using System.Xml.Serialization;
     
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.7.3062.0")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Web.Services.WebServiceBindingAttribute(Name="Service1Soap", Namespace="http://tempuri.org/")]
     public partial class Service1 : System.Web.Services.Protocols.SoapHttpClientProtocol {
         private System.Threading.SendOrPostCallback SetIPOperationCompleted;
         private System.Threading.SendOrPostCallback GetIPOperationCompleted;
