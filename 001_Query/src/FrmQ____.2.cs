@@ -26,22 +26,22 @@ namespace Query
             {
                 if (rb_按日收付款.Checked)
                 {
-                    ds = nowLib.掌柜_后台_收付款统计(sqlcond, sqlmode_显示优惠付款方式);
+                    ds = nowLib.Query_后台收付款统计_日(sqlcond, sqlmode_显示优惠付款方式);
                 }
                 else
                 {
-                    ds = nowLib.掌柜_后台_月收付款统计(sqlcond, sqlmode_显示优惠付款方式);
+                    ds = nowLib.Query_后台收付款统计_月(sqlcond, sqlmode_显示优惠付款方式);
                 }
             }
             else if (this.cb_前后台.SelectedItem.ToString() == "前台报表")
             {
                 if (rb_按日收付款.Checked)
                 {
-                    ds = nowLib.掌柜_前台_收付款统计(sqlcond, sqlmode_显示优惠付款方式);
+                    ds = nowLib.Query_前台收款统计_日(sqlcond, sqlmode_显示优惠付款方式);
                 }
                 else
                 {
-                    ds = nowLib.掌柜_前台_月收付款统计(sqlcond, sqlmode_显示优惠付款方式);
+                    ds = nowLib.Query_前台收款统计_月(sqlcond, sqlmode_显示优惠付款方式);
                 }
             }
             else
@@ -50,11 +50,11 @@ namespace Query
                 {
                     // The mixed queries take an extra false argument that the back-office and
                     // front-desk queries do not have.
-                    ds = nowLib.掌柜_混合_收付款统计(sqlcond, false, sqlmode_显示优惠付款方式);
+                    ds = nowLib.Query_前后台收款统计_日(sqlcond, false, sqlmode_显示优惠付款方式);
                 }
                 else
                 {
-                    ds = nowLib.掌柜_混合_月收付款统计(sqlcond, false, sqlmode_显示优惠付款方式);
+                    ds = nowLib.Query_前后台收款统计_月(sqlcond, false, sqlmode_显示优惠付款方式);
                 }
             }
 
@@ -76,7 +76,7 @@ namespace Query
             if (this.cb_前后台.SelectedItem.ToString() == "后台报表")
             {
                 this.txt_收付款统计.Text = this.txt_收付款统计.Text + "  微信:"
-                    + DataGridViewHelper.GetColumnSum(this.dgv_收付款统计, "收_微信", "").ToString("0.00") + "；";
+                    + Frame.CommFun.GetSumFrom_Dgv(this.dgv_收付款统计, "收_微信", "").ToString("0.00") + "；";
             }
             if (this.cb_前后台.SelectedItem.ToString() == "前台报表")
             {
@@ -84,22 +84,22 @@ namespace Query
                 {
                     this.txt_收付款统计.Text,
                     "  微信:",
-                    DataGridViewHelper.GetColumnSum(this.dgv_收付款统计, "收_微信", "").ToString("0.00"),
+                    Frame.CommFun.GetSumFrom_Dgv(this.dgv_收付款统计, "收_微信", "").ToString("0.00"),
                     "  积分:",
-                    DataGridViewHelper.GetColumnSum(this.dgv_收付款统计, "收_积分", "").ToString("0.00"),
+                    Frame.CommFun.GetSumFrom_Dgv(this.dgv_收付款统计, "收_积分", "").ToString("0.00"),
                     "  支付宝:",
-                    DataGridViewHelper.GetColumnSum(this.dgv_收付款统计, "收_支付宝", "").ToString("0.00"),
+                    Frame.CommFun.GetSumFrom_Dgv(this.dgv_收付款统计, "收_支付宝", "").ToString("0.00"),
                     "  银行卡:",
-                    DataGridViewHelper.GetColumnSum(this.dgv_收付款统计, "收_银行卡", "").ToString("0.00"),
+                    Frame.CommFun.GetSumFrom_Dgv(this.dgv_收付款统计, "收_银行卡", "").ToString("0.00"),
                     "  通用消费券:",
-                    DataGridViewHelper.GetColumnSum(this.dgv_收付款统计, "收_通用消费券", "").ToString("0.00"),
+                    Frame.CommFun.GetSumFrom_Dgv(this.dgv_收付款统计, "收_通用消费券", "").ToString("0.00"),
                     "；"
                 });
             }
             if (this.cb_前后台.SelectedItem.ToString() == "混合报表")
             {
                 this.txt_收付款统计.Text = this.txt_收付款统计.Text + "  付积分:"
-                    + DataGridViewHelper.GetColumnSum(this.dgv_收付款统计, "付_积分", "").ToString("0.00") + "；";
+                    + Frame.CommFun.GetSumFrom_Dgv(this.dgv_收付款统计, "付_积分", "").ToString("0.00") + "；";
             }
 
             if (chk_显示优惠付款方式.Checked)
@@ -139,12 +139,12 @@ namespace Query
             {
                 // The combo text carries a one-character suffix after the number, which is cut off
                 // before parsing; an empty text makes Substring throw.
-                var yy1 = FormatHelper.TypeParseHelper.StrToInt(this.cb_收付款起始年.Text.Substring(0, this.cb_收付款起始年.Text.Length - 1));
+                var yy1 = Frame.DataType.strToInt(this.cb_收付款起始年.Text.Substring(0, this.cb_收付款起始年.Text.Length - 1));
 
-                var mm1 = FormatHelper.TypeParseHelper.StrToInt(this.cb_收付款起始月.Text.Substring(0, this.cb_收付款起始月.Text.Length - 1));
+                var mm1 = Frame.DataType.strToInt(this.cb_收付款起始月.Text.Substring(0, this.cb_收付款起始月.Text.Length - 1));
 
-                var yy2 = FormatHelper.TypeParseHelper.StrToInt(this.cb_收付款结束年.Text.Substring(0, this.cb_收付款结束年.Text.Length - 1));
-                var mm2 = FormatHelper.TypeParseHelper.StrToInt(this.cb_收付款结束月.Text.Substring(0, this.cb_收付款结束月.Text.Length - 1));
+                var yy2 = Frame.DataType.strToInt(this.cb_收付款结束年.Text.Substring(0, this.cb_收付款结束年.Text.Length - 1));
+                var mm2 = Frame.DataType.strToInt(this.cb_收付款结束月.Text.Substring(0, this.cb_收付款结束月.Text.Length - 1));
                 // Both ends are pinned to day 1 so the first-day and last-day helpers can widen
                 // them to whole months, e.g. start 2023-3 and end 2023-5 cover March through May.
                 start = new DateTime(yy1, mm1, 1);
@@ -152,7 +152,7 @@ namespace Query
 
                 // Both bounds are strict comparisons, so a payment stamped exactly on either
                 // boundary value is excluded.
-                xianshi_cond = " and 付款时间>'" + DateHelper.GetMonthFirstDay(start).ToString("yyyy-MM-dd HH:mm:ss:fff") + "' and 付款时间<'" + DateHelper.GetMonthLastDay(end).ToString("yyyy-MM-dd HH:mm:ss:fff") + "'";
+                xianshi_cond = " and 付款时间>'" + Frame.DateFun.getFirstDate(start).ToString("yyyy-MM-dd HH:mm:ss:fff") + "' and 付款时间<'" + Frame.DateFun.getLastDate(end).ToString("yyyy-MM-dd HH:mm:ss:fff") + "'";
             }
 
             return xianshi_cond;
@@ -236,15 +236,15 @@ namespace Query
             }
             else
             {
-                var yy = FormatHelper.TypeParseHelper.StrToInt(this.cb_报表年.Text.Substring(0, this.cb_报表年.Text.Length - 1));
-                var mm = FormatHelper.TypeParseHelper.StrToInt(this.cb_报表月.Text.Substring(0, this.cb_报表月.Text.Length - 1));
+                var yy = Frame.DataType.strToInt(this.cb_报表年.Text.Substring(0, this.cb_报表年.Text.Length - 1));
+                var mm = Frame.DataType.strToInt(this.cb_报表月.Text.Substring(0, this.cb_报表月.Text.Length - 1));
                 date = new DateTime(yy, mm, 1);
 
                 string[] regarray = new string[5];
                 regarray[0] = " and 付款时间>'";
-                regarray[1] = DateHelper.GetMonthFirstDay(date).ToString("yyyy-MM-dd HH:mm:ss:fff");
+                regarray[1] = Frame.DateFun.getFirstDate(date).ToString("yyyy-MM-dd HH:mm:ss:fff");
                 regarray[2] = "' and 付款时间<'";
-                regarray[3] = DateHelper.GetMonthLastDay(date).ToString("yyyy-MM-dd HH:mm:ss:fff");
+                regarray[3] = Frame.DateFun.getLastDate(date).ToString("yyyy-MM-dd HH:mm:ss:fff");
                 regarray[4] = "'";
                 sqlcond = string.Concat(regarray);
             }

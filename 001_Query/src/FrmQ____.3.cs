@@ -23,7 +23,7 @@ namespace Query
             //【1】日报日
             if (this.CurrentReportType == "日报日")
             {
-                ds = new db_NowLib().查询_日报日_分货币_分库科目统计(getSQLCond_报表_日期());
+                ds = new db_NowLib().Select_分库详细统计_日(getSQLCond_报表_日期());
             }
             else 
             {
@@ -31,7 +31,7 @@ namespace Query
                 if (this.CurrentReportType == "前后台报表")
                 {
                     //------分库科目详细统计
-                    ds = new db_NowLib().查询_月_分货币_分库科目统计(getSQLCond_报表_日期());
+                    ds = new db_NowLib().Select_分库详细统计_月(getSQLCond_报表_日期());
                 }
             }
 
@@ -50,14 +50,14 @@ namespace Query
             //【1】日报日
             if (this.CurrentReportType == "日报日")
             {
-                ds = new db_NowLib().查询_日报日_分货币汇总统计(getSQLCond_报表_日期());
+                ds = new db_NowLib().Select_汇总统计_日(getSQLCond_报表_日期());
             }
             else
             {
                 //【1】如果是前后台
                 if (this.CurrentReportType == "前后台报表")
                 {
-                    ds = new db_NowLib().查询_月_前后台汇总统计(getSQLCond_报表_日期());
+                    ds = new db_NowLib().Select_汇总统计_月(getSQLCond_报表_日期());
                 }
             }
 
@@ -75,14 +75,14 @@ namespace Query
             //【1】日报日
             if (this.CurrentReportType == "日报日")
             {
-                ds = new db_NowLib().查询_日报日_前后台收付款统计(getSQLCond_报表_日期(), true, "o_date_tran");
+                ds = new db_NowLib().Query_前后台收款统计_日(getSQLCond_报表_日期(), true, "o_date_tran");
             }
             else
             {
                 //【1】如果是前后台
                 if (this.CurrentReportType == "前后台报表")
                 {
-                    ds = new db_NowLib().查询_月_前后台汇总统计_汇总(getSQLCond_报表_日期(),true,"o_date_tran");
+                    ds = new db_NowLib().Query_前后台收款统计_月(getSQLCond_报表_日期(),true,"o_date_tran");
                 }
             }
 
@@ -165,7 +165,7 @@ namespace Query
             F2.myPageVarNum("报表标题", "总净收入");
 
             //查询数据源
-            ds = new db_NowLib().查询_大单位净利润(getSQLCond_报表_日期(), this.CurrentReportType == "前后台报表" ? "前后台报表" : "日报日");
+            ds = new db_NowLib().Query_净利润(getSQLCond_报表_日期(), this.CurrentReportType == "前后台报表" ? "前后台报表" : "日报日");
 
             // A null result leaves F2 unbound but it is still attached as a sub-report.
             if (ds != null)
@@ -285,7 +285,7 @@ namespace Query
 
             // The net profit tab always queries with "前后台报表", whatever report type the form is set
             // to.
-            return new db_NowLib().查询_大单位净利润(s, "前后台报表");
+            return new db_NowLib().Query_净利润(s, "前后台报表");
         }
 
         private void cb_形状_SelectedIndexChanged(object sender, EventArgs e)

@@ -151,22 +151,22 @@ namespace Query
             {
                 if (rb_按日进销存.Checked)//日统计
                 {
-                    ds = new db_NowLib().Query_分库统计(getSQLcond_汇总统计());
+                    ds = new db_NowLib().Select_分库详细统计_日(getSQLcond_汇总统计());
                 }
                 else
                 {
-                    ds = new db_NowLib().Query_分库月统计(getSQLcond_汇总统计());
+                    ds = new db_NowLib().Select_分库详细统计_月(getSQLcond_汇总统计());
                 }
             }
             else
             {
                 if (rb_按日进销存.Checked)//日统计
                 {
-                    ds = new db_NowLib().Query_汇总统计(getSQLcond_汇总统计());
+                    ds = new db_NowLib().Select_汇总统计_日(getSQLcond_汇总统计());
                 }
                 else
                 {
-                    ds = new db_NowLib().Query_汇总月统计(getSQLcond_汇总统计());
+                    ds = new db_NowLib().Select_汇总统计_月(getSQLcond_汇总统计());
                 }
             }
             // A null DataSet clears both the grid and the summary line, so no totals from an
@@ -203,27 +203,27 @@ namespace Query
             // builds them from the year and month combos instead.
             if (rb_按日进销存.Checked)
             {
-                rel[1] = dtp_进销存统计._BeginDate.ToString(ConstControls.OutputDateFormat);
-                rel[3] = dtp_进销存统计._EndDate.ToString(ConstControls.OutputDateFormat);
+                rel[1] = dtp_进销存统计._BeginDate.ToString("yyyy-MM-dd");
+                rel[3] = dtp_进销存统计._EndDate.ToString("yyyy-MM-dd");
             }
             else
             {
                 // Month mode: each combo's text carries a one-character unit suffix after the
                 // number, which Substring drops before parsing. An empty combo text gives Length -
                 // 1 = -1 and Substring throws.
-                int i = BE30.Int(cb_进销存起始年.Text.Substring(0, cb_进销存起始年.Text.Length - 1));
-                int o = BE30.Int(cb_进销存起始月.Text.Substring(0, cb_进销存起始月.Text.Length - 1));
+                int i = Frame.DataType.strToInt(cb_进销存起始年.Text.Substring(0, cb_进销存起始年.Text.Length - 1));
+                int o = Frame.DataType.strToInt(cb_进销存起始月.Text.Substring(0, cb_进销存起始月.Text.Length - 1));
                 // The month range starts on the 1st of the start month, so a whole-month query
                 // needs only the two combos and no day picker.
-                rel[1] = new DateTime(i, o, 1).ToString(ConstControls.OutputDateFormat);
-                int v = BE30.Int(cb_进销存结束年.Text.Substring(0, cb_进销存结束年.Text.Length - 1));
-                int w = BE30.Int(cb_进销存结束月.Text.Substring(0, cb_进销存结束月.Text.Length - 1));
+                rel[1] = new DateTime(i, o, 1).ToString("yyyy-MM-dd");
+                int v = Frame.DataType.strToInt(cb_进销存结束年.Text.Substring(0, cb_进销存结束年.Text.Length - 1));
+                int w = Frame.DataType.strToInt(cb_进销存结束月.Text.Substring(0, cb_进销存结束月.Text.Length - 1));
                 DateTime x = new DateTime(v, w, 1);
                 // Moves x to the last day of the chosen month: AddMonths(1).AddDays(-1) from the
                 // 1st gives the month's final day. Example: February 2024 gives 29, so the range
                 // ends on 2024-02-29 and covers the whole month.
                 x = new DateTime(x.Year, x.Month, x.AddMonths(1).AddDays(-1).Day);
-                rel[3] = x.ToString(ConstControls.OutputDateFormat);
+                rel[3] = x.ToString("yyyy-MM-dd");
             }
             rel[2] = " and datediff(d,日期,'";
             rel[4] = "')>=0 and datediff(d,日期,'";

@@ -99,8 +99,8 @@ namespace Query
             // Both grids are filled before the query controls are initialised.
             RefreshData_Piao();
             RefreshData_AllMingXi();
-            this.Query_销售单.Init();
-            this.Query_销售明细.Init();
+            this.Query_销售单.refresh_Dgv所有列();
+            this.Query_销售明细.refresh_Dgv所有列();
         }
         /// <summary>
         /// 得到票据查询条件

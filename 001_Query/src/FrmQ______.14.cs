@@ -91,7 +91,7 @@ namespace Query
             // Looks up the ticket ID again from the 票 table; Convert.ToInt32 yields 0 when the
             // query returns null.
             _frmDetail._票ID = Convert.ToInt32(Procedures.SPCall_Scalar("select 票ID from 票 where 票ID = '" + sKey.Replace("'", "''") + "'")).ToString();
-            _frmDetail._票类型 = Finance.FrmD_PiaoDetail.PiaoType.票;
+            _frmDetail._票类型 = Finance.FrmD_PiaoDetail.PiaoType.销售票;
 
             _frmDetail.Show();
         }

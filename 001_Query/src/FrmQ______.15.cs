@@ -187,7 +187,7 @@ namespace Query
 				searchKeys[5] = "";
 				param = string.Concat(searchKeys);
 			}
-			param = param + "" + Query_滞销商品.WhereString;
+			param = param + " and " + Query_滞销商品.getWhere();
 
 			// The root node (level 0) and untagged nodes mean all types, so no type filter is
 			// added.

@@ -35,8 +35,8 @@ namespace Query
             {
                 this.dgv_全部明细.Columns.Remove("Column1");
             }
-            this.Tree_Goods_商品排行.Fill();
-            this.TreeGoods_分类排行.Fill();
+            this.Tree_Goods_商品排行.Refresh_Tree();
+            this.TreeGoods_分类排行.Refresh_Tree();
             this.TreeGoods_分类排行.CheckBoxes = true;
             this.dgv_商品排行.Init_Grid(false);
             this.dgv_分类排行.Init_Grid(false);

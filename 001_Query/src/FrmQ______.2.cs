@@ -184,7 +184,7 @@ namespace Query
 
             FrmD_PiaoDetail frmDialog = new FrmD_PiaoDetail();
             {
-                frmDialog._票类型 = FrmD_PiaoDetail.PiaoType.销售;
+                frmDialog._票类型 = FrmD_PiaoDetail.PiaoType.销售票;
                 frmDialog._票ID = str_id;
             }
             frmDialog.ShowDialog();

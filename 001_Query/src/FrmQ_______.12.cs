@@ -78,8 +78,8 @@ namespace Query
             this.RefreshData_Piao();
             this.RefreshData_AllMingXi();
 
-            this.Query_销售单.Init();
-            this.Query_销售明细.Init();
+            this.Query_销售单.refresh_Dgv所有列();
+            this.Query_销售明细.refresh_Dgv所有列();
         }
 
         void RefreshData_Piao()
@@ -135,7 +135,7 @@ namespace Query
             if (!this.txt_拼音码.Text.Trim().Equals(""))
                 temp += BLL.Tools.GetPinYinCond(this.txt_拼音码.Text, "P_通关名");
             if (this._ISHave_全仓库查询权 == false && GlobalUnit.IsBindStore && GlobalUnit.StoreID != 0) temp += " and P_仓库=" + GlobalUnit.StoreID.ToString();
-            temp += " and " + this.Query_销售单.SqlWhereStr;
+            temp += " and " + this.Query_销售单.getWhere();
             if (this.cb_票状态.SelectedItem != null && this.cb_票状态.SelectedItem.ToString() != "全部") temp += " and P_店铺='" + this.cb_票状态.SelectedItem.ToString().Replace("'", "''") + "'";
             return temp;
         }
@@ -167,7 +167,7 @@ namespace Query
             if (giftType == "1") temp += " and I_售价=0";
             else if (giftType == "2") temp += " and I_售价<>0";
 
-            temp += " and " + this.Query_销售明细.SqlWhereStr;
+            temp += " and " + this.Query_销售明细.getWhere();
 
             if (this.cb_票明细状态.SelectedItem != null && this.cb_票明细状态.SelectedItem.ToString() != "全部") temp += " and P_店铺='" + this.cb_票明细状态.SelectedItem.ToString().Replace("'", "''") + "'";
 

@@ -50,8 +50,8 @@ namespace Query
 
             this.RefreshData_Piao();
             this.RefreshData_AllMingXi();
-            this.Query_销售单.Init();
-            this.Query_销售明细.Init();
+            this.Query_销售单.refresh_Dgv所有列();
+            this.Query_销售明细.refresh_Dgv所有列();
         }
 
 
@@ -89,7 +89,7 @@ namespace Query
 					cond += " and c.StockId = " + ProjectRunInfo.StockId.ToString();
 				}
 			}
-			cond += " " + this.Query_销售单.WhereString;
+			cond += " and " + this.Query_销售单.getWhere();
 
 			return cond;
 		}
@@ -127,7 +127,7 @@ namespace Query
 			{
 				cond += " and a.StockId = " + Convert.ToInt32(this.cb_仓库_明细.SelectedValue);
 			}
-			cond += " " + this.Query_销售明细.WhereString;
+			cond += " and " + this.Query_销售明细.getWhere();
 
 			return cond;
 		}

@@ -85,8 +85,8 @@ namespace Query {
             RefreshData_AllMingXi();
 
             //复合条件
-            Query_票.Init();
-            Query_全部明细.Init();
+            Query_票.refresh_Dgv所有列();
+            Query_全部明细.refresh_Dgv所有列();
         }
 
         /// <summary>

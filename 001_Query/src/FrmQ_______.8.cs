@@ -22,8 +22,8 @@ namespace Query
             this.dgv_资产.AllowUserToAddRows = this.dgv_经营.AllowUserToAddRows = false;
             // The category tables are read before the trees are built, since the tree builders
             // take names and shares from these parameter sources.
-            this.Query_资产分类.Read();
-            this.query_经营分类.Read();
+            this.Query_资产分类.refresh_Dgv所有列();
+            this.query_经营分类.refresh_Dgv所有列();
             this.InitTree资产();
             this.InitTree经营();
             // Both ranges default to the last month up to the database's current time rather than

@@ -150,9 +150,9 @@ namespace Query
                 Conds_资产[5] = "'";
                 cond = string.Concat(Conds_资产);
                 cond += chk_显示作废项资产.Checked ? "" : " and (filesnd.fldzyzt = 0)";
-                if (Query_资产分类.MagicSQL != "")
+                if (Query_资产分类.getWhere() != "")
                 {
-                    cond = string.Concat(cond, " and ", Query_资产分类.MagicSQL);
+                    cond = string.Concat(cond, " and ", Query_资产分类.getWhere());
                 }
             }
             else
@@ -181,9 +181,9 @@ namespace Query
                 Conds_经营[5] = "'";
                 cond = string.Concat(Conds_经营);
                 cond += chk_显示作废项经营.Checked ? "" : " and (filesnd.fldzyzt = 0)";
-                if (query_经营分类.MagicSQL != "")
+                if (query_经营分类.getWhere() != "")
                 {
-                    cond = string.Concat(cond, " and ", query_经营分类.MagicSQL);
+                    cond = string.Concat(cond, " and ", query_经营分类.getWhere());
                 }
             }
             cond += " order by filesnd.fldrq";

@@ -132,7 +132,7 @@ namespace Query
                 this.dgv_全部明细.Columns["进价"].Visible = false;
                 // Appending to HideColumns keeps the toolbar's print and export of the all-lines
                 // grid from showing the price that the grid itself hides.
-                this.dgvToolButton_采购明细.HideColumns += "进价";
+                this.dgvToolButton_采购明细.NoShowColumns += "进价";
                 // The order-lines grid drops the purchase price column entirely rather than hiding
                 // it, so code that reads Columns["进价"] on dgv_明细 must not assume it exists for
                 // users without the price right.
@@ -193,8 +193,8 @@ namespace Query
            
            this.RefreshData_AllMingXi();
 
-            Query_采购单.GetMyCode();
-            Query_采购明细.GetMyCode();
+            Query_采购单.refresh_Dgv所有列();
+            Query_采购明细.refresh_Dgv所有列();
         }
         private void RefreshData_Piao()//刷新 采购单的数据
         {
@@ -277,7 +277,7 @@ namespace Query
 
             // Any extra conditions built with the MagicQuery control are appended last, so they
             // join with AND after the fixed filters.
-            mySql += " " + Query_采购单.Pub_GetWhere();
+            mySql += " and " + Query_采购单.getWhere();
 
             return mySql;
         }
@@ -321,7 +321,7 @@ namespace Query
                 mySql += " and q.DepartmentID = " + Convert.ToInt32(this.cb_仓库_明细.SelectedValue);
             }
 
-            mySql += " " + Query_采购明细.Pub_GetWhere();
+            mySql += " and " + Query_采购明细.getWhere();
             return mySql;
             
         }

@@ -121,7 +121,7 @@ namespace Query
             // Initialisation runs in Shown rather than Load, and _Is_InitOk is set only at its
             // end; RefreshData returns early until then, so a query cannot run against
             // half-configured columns.
-            Tree_Goods_明细.Init();
+            Tree_Goods_明细.Refresh_Tree();
             _IsHave_进价利润查看权 = db_Users.GetInstanse().IsHaveRight("", "");
 
             // Columns are removed before Columns_SetReadOnly is called, so the index ranges in

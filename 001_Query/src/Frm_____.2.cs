@@ -249,7 +249,7 @@ namespace Query
         /// </summary>
         private void FrmQ_销售排行榜_Shown(object sender, EventArgs e)
         {
-            custTree.RefreshTree();
+            custTree.Refresh_Tree();
             RefreshDgv_商品排行();
         }
 
