@@ -224,3 +224,15 @@ namespace Maticsoft.DBUtility
         }
     }
 }
+
+namespace Frame
+{
+    /// <summary>Options the connection window's designer sets on its text boxes; kept with the box.</summary>
+    public partial class TextNumBox
+    {
+        public bool Beep { get; set; }
+        public bool ErrorMessageShow { get; set; }
+        public bool LostFocusFormat { get; set; }
+        public bool Required { get; set; }
+    }
+}

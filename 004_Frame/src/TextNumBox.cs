@@ -6,7 +6,7 @@ using System.Windows.Forms;
 
 namespace Frame
 {
-	public class TextNumBox : TextBoxX
+	public partial class TextNumBox : TextBoxX
 	{
 		public enum enumInputType
 		{

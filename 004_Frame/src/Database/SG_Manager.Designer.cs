@@ -23,15 +23,15 @@ namespace Frame.Database
             this.btn_删除防火墙端口规则 = new DevComponents.DotNetBar.ButtonX();
             this.label1 = new System.Windows.Forms.Label();
             this.panelEx1 = new DevComponents.DotNetBar.PanelEx();
-            this.txt_连接超时_秒 = new Frame.Database.TextNumBox();
+            this.txt_连接超时_秒 = new Frame.TextNumBox();
             this.lb_连接超时_提示2 = new System.Windows.Forms.Label();
             this.lb_连接超时_提示1 = new System.Windows.Forms.Label();
-            this.txt_客户端_输入密码 = new Frame.Database.TextNumBox();
-            this.txt_客户端_输入账号 = new Frame.Database.TextNumBox();
-            this.txt_数据库密码 = new Frame.Database.TextNumBox();
-            this.txt_数据库用户名 = new Frame.Database.TextNumBox();
-            this.txt_实例名或端口号 = new Frame.Database.TextNumBox();
-            this.txt_主机名称 = new Frame.Database.TextNumBox();
+            this.txt_客户端_输入密码 = new Frame.TextNumBox();
+            this.txt_客户端_输入账号 = new Frame.TextNumBox();
+            this.txt_数据库密码 = new Frame.TextNumBox();
+            this.txt_数据库用户名 = new Frame.TextNumBox();
+            this.txt_实例名或端口号 = new Frame.TextNumBox();
+            this.txt_主机名称 = new Frame.TextNumBox();
             this.btn_搜索局域网内主机 = new DevComponents.DotNetBar.ButtonX();
             this.btn_连接测试_数据库 = new DevComponents.DotNetBar.ButtonX();
             this.btn_自动连接_租用服务器 = new DevComponents.DotNetBar.ButtonX();
@@ -244,7 +244,7 @@ namespace Frame.Database
             // 
             this.txt_连接超时_秒.Beep = true;
             this.txt_连接超时_秒.ErrorMessageShow = true;
-            this.txt_连接超时_秒.字符输入控制 = Frame.Database.TextNumBox.enum_字符输入控制.不允许输入特殊字符;
+            this.txt_连接超时_秒.Input_字符输入控制 = Frame.TextNumBox.enum_字符输入控制.不允许输入特殊字符;
             this.txt_连接超时_秒.ImeMode = System.Windows.Forms.ImeMode.Off;
             this.txt_连接超时_秒.Location = new System.Drawing.Point(457, 44);
             this.txt_连接超时_秒.LostFocusFormat = true;
@@ -255,7 +255,7 @@ namespace Frame.Database
             this.txt_连接超时_秒.Size = new System.Drawing.Size(32, 23);
             this.txt_连接超时_秒.TabIndex = 2;
             this.txt_连接超时_秒.Text = "0";
-            this.txt_连接超时_秒.textBoxType = Frame.Database.TextNumBox.enumInputType.整数;
+            this.txt_连接超时_秒.InputType = Frame.TextNumBox.enumInputType.整数;
             // 
             // lb_连接超时_提示2
             // 
@@ -285,7 +285,7 @@ namespace Frame.Database
             this.txt_客户端_输入密码.Beep = true;
             this.txt_客户端_输入密码.Enabled = false;
             this.txt_客户端_输入密码.ErrorMessageShow = true;
-            this.txt_客户端_输入密码.字符输入控制 = Frame.Database.TextNumBox.enum_字符输入控制.不允许输入特殊字符;
+            this.txt_客户端_输入密码.Input_字符输入控制 = Frame.TextNumBox.enum_字符输入控制.不允许输入特殊字符;
             this.txt_客户端_输入密码.ImeMode = System.Windows.Forms.ImeMode.Off;
             this.txt_客户端_输入密码.Location = new System.Drawing.Point(219, 90);
             this.txt_客户端_输入密码.LostFocusFormat = true;
@@ -296,14 +296,14 @@ namespace Frame.Database
             this.txt_客户端_输入密码.Required = true;
             this.txt_客户端_输入密码.Size = new System.Drawing.Size(130, 23);
             this.txt_客户端_输入密码.TabIndex = 2;
-            this.txt_客户端_输入密码.textBoxType = Frame.Database.TextNumBox.enumInputType.不限制;
+            this.txt_客户端_输入密码.InputType = Frame.TextNumBox.enumInputType.不限制;
             // 
             // txt_客户端_输入账号
             // 
             this.txt_客户端_输入账号.Beep = true;
             this.txt_客户端_输入账号.Enabled = false;
             this.txt_客户端_输入账号.ErrorMessageShow = true;
-            this.txt_客户端_输入账号.字符输入控制 = Frame.Database.TextNumBox.enum_字符输入控制.不允许输入特殊字符;
+            this.txt_客户端_输入账号.Input_字符输入控制 = Frame.TextNumBox.enum_字符输入控制.不允许输入特殊字符;
             this.txt_客户端_输入账号.ImeMode = System.Windows.Forms.ImeMode.Off;
             this.txt_客户端_输入账号.Location = new System.Drawing.Point(219, 63);
             this.txt_客户端_输入账号.LostFocusFormat = true;
@@ -313,14 +313,14 @@ namespace Frame.Database
             this.txt_客户端_输入账号.Required = true;
             this.txt_客户端_输入账号.Size = new System.Drawing.Size(130, 23);
             this.txt_客户端_输入账号.TabIndex = 1;
-            this.txt_客户端_输入账号.textBoxType = Frame.Database.TextNumBox.enumInputType.不限制;
+            this.txt_客户端_输入账号.InputType = Frame.TextNumBox.enumInputType.不限制;
             this.txt_客户端_输入账号.TextChanged += new System.EventHandler(this.txt_客户端_输入账号_TextChanged);
             // 
             // txt_数据库密码
             // 
             this.txt_数据库密码.Beep = true;
             this.txt_数据库密码.ErrorMessageShow = true;
-            this.txt_数据库密码.字符输入控制 = Frame.Database.TextNumBox.enum_字符输入控制.不允许输入特殊字符;
+            this.txt_数据库密码.Input_字符输入控制 = Frame.TextNumBox.enum_字符输入控制.不允许输入特殊字符;
             this.txt_数据库密码.ImeMode = System.Windows.Forms.ImeMode.Off;
             this.txt_数据库密码.Location = new System.Drawing.Point(256, 73);
             this.txt_数据库密码.LostFocusFormat = true;
@@ -331,13 +331,13 @@ namespace Frame.Database
             this.txt_数据库密码.Required = true;
             this.txt_数据库密码.Size = new System.Drawing.Size(130, 23);
             this.txt_数据库密码.TabIndex = 1;
-            this.txt_数据库密码.textBoxType = Frame.Database.TextNumBox.enumInputType.不限制;
+            this.txt_数据库密码.InputType = Frame.TextNumBox.enumInputType.不限制;
             // 
             // txt_数据库用户名
             // 
             this.txt_数据库用户名.Beep = true;
             this.txt_数据库用户名.ErrorMessageShow = true;
-            this.txt_数据库用户名.字符输入控制 = Frame.Database.TextNumBox.enum_字符输入控制.不允许输入特殊字符;
+            this.txt_数据库用户名.Input_字符输入控制 = Frame.TextNumBox.enum_字符输入控制.不允许输入特殊字符;
             this.txt_数据库用户名.ImeMode = System.Windows.Forms.ImeMode.Off;
             this.txt_数据库用户名.Location = new System.Drawing.Point(256, 44);
             this.txt_数据库用户名.LostFocusFormat = true;
@@ -347,13 +347,13 @@ namespace Frame.Database
             this.txt_数据库用户名.Required = true;
             this.txt_数据库用户名.Size = new System.Drawing.Size(130, 23);
             this.txt_数据库用户名.TabIndex = 0;
-            this.txt_数据库用户名.textBoxType = Frame.Database.TextNumBox.enumInputType.不限制;
+            this.txt_数据库用户名.InputType = Frame.TextNumBox.enumInputType.不限制;
             // 
             // txt_实例名或端口号
             // 
             this.txt_实例名或端口号.Beep = true;
             this.txt_实例名或端口号.ErrorMessageShow = true;
-            this.txt_实例名或端口号.字符输入控制 = Frame.Database.TextNumBox.enum_字符输入控制.不允许输入特殊字符;
+            this.txt_实例名或端口号.Input_字符输入控制 = Frame.TextNumBox.enum_字符输入控制.不允许输入特殊字符;
             this.txt_实例名或端口号.ImeMode = System.Windows.Forms.ImeMode.Off;
             this.txt_实例名或端口号.Location = new System.Drawing.Point(257, 102);
             this.txt_实例名或端口号.LostFocusFormat = true;
@@ -363,14 +363,14 @@ namespace Frame.Database
             this.txt_实例名或端口号.Required = true;
             this.txt_实例名或端口号.Size = new System.Drawing.Size(130, 23);
             this.txt_实例名或端口号.TabIndex = 2;
-            this.txt_实例名或端口号.textBoxType = Frame.Database.TextNumBox.enumInputType.不限制;
+            this.txt_实例名或端口号.InputType = Frame.TextNumBox.enumInputType.不限制;
             // 
             // txt_主机名称
             // 
             this.txt_主机名称.BackColor = System.Drawing.SystemColors.Window;
             this.txt_主机名称.Beep = true;
             this.txt_主机名称.ErrorMessageShow = true;
-            this.txt_主机名称.字符输入控制 = Frame.Database.TextNumBox.enum_字符输入控制.不允许输入特殊字符;
+            this.txt_主机名称.Input_字符输入控制 = Frame.TextNumBox.enum_字符输入控制.不允许输入特殊字符;
             this.txt_主机名称.ImeMode = System.Windows.Forms.ImeMode.Off;
             this.txt_主机名称.Location = new System.Drawing.Point(232, 58);
             this.txt_主机名称.LostFocusFormat = true;
@@ -380,7 +380,7 @@ namespace Frame.Database
             this.txt_主机名称.Required = true;
             this.txt_主机名称.Size = new System.Drawing.Size(234, 23);
             this.txt_主机名称.TabIndex = 0;
-            this.txt_主机名称.textBoxType = Frame.Database.TextNumBox.enumInputType.不限制;
+            this.txt_主机名称.InputType = Frame.TextNumBox.enumInputType.不限制;
             // 
             // btn_搜索局域网内主机
             // 

@@ -295,11 +295,11 @@ namespace Frame.Database
             // runs, and both strings stay empty.
             if (rb_使用新海账号.Checked)
             {
-                ip = WebService_API.MibeRix_GetIP(txt_客户端_输入账号.Text, txt_客户端_输入密码.Text, out sErrMsg);
+                ip = WebService_API.MibeRix_GetIP(txt_客户端_输入账号.Text, txt_客户端_输入密码.Text, ref sErrMsg);
             }
             if (rb_租用服务器.Checked)
             {
-                ip = WebService_API.ServerRent_GetIP(txt_客户端_输入账号.Text, txt_客户端_输入密码.Text, out sErrMsg);
+                ip = WebService_API.ServerRent_GetIP(txt_客户端_输入账号.Text, txt_客户端_输入密码.Text, ref sErrMsg);
             }
 
             // A lookup error comes first. Any IP returned with an error is not shown.
@@ -333,5 +333,98 @@ namespace Frame.Database
                 MessageBox.Show("无法获取租用服务器的计算机信息", "提示");
             }
         }
+            #region 防火墙、局域网主机、修改密码 (the designer wires these buttons)
+        private void btn_开启防火墙_Click(object sender, EventArgs e)
+        {
+            FormTools.Show.ShowInfo(EnableFirewall() ? "开启防火墙成功" : "开启防火墙失败");
+        }
+
+        private void btn_关闭防火墙_Click(object sender, EventArgs e)
+        {
+            FormTools.Show.ShowInfo(DisableFirewall() ? "关闭防火墙成功" : "关闭防火墙失败");
+        }
+
+        private void btn_添加防火墙端口规则_Click(object sender, EventArgs e)
+        {
+            FormTools.Show.ShowInfo(FirewallAddDbPort() ? "添加防火墙端口规则成功" : "添加防火墙端口规则失败");
+        }
+
+        private void btn_删除防火墙端口规则_Click(object sender, EventArgs e)
+        {
+            FormTools.Show.ShowInfo(FirewallRemoveDbPort() ? "删除防火墙端口规则成功" : "删除防火墙端口规则失败");
+        }
+
+        /// <summary>Lists the SQL Servers the network announces and puts the chosen one in the host name box.</summary>
+        private void btn_搜索局域网内主机_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                System.Data.DataTable dt = System.Data.Sql.SqlDataSourceEnumerator.Instance.GetDataSources();
+                if (dt.Rows.Count == 0)
+                {
+                    FormTools.Show.ShowInfo("局域网内没有找到数据库服务器");
+                    return;
+                }
+                System.Data.DataRow r = dt.Rows[0];
+                string name = r["ServerName"].ToString();
+                if (r["InstanceName"] != DBNull.Value && r["InstanceName"].ToString() != "")
+                    name += "\\" + r["InstanceName"].ToString();
+                txt_主机名称.Text = name;
+            }
+            catch (Exception ex)
+            {
+                FormTools.Show.ShowInfo("搜索局域网内主机失败：" + ex.Message);
+            }
+        }
+
+        /// <summary>Connects in rented-server mode with the account entered.</summary>
+        private void btn_自动连接_租用服务器_Click(object sender, EventArgs e)
+        {
+            rb_租用服务器.Focus();
+            rb_租用服务器.Checked = true;
+            btn_连接测试_数据库_Click(sender, e);
+        }
+
+        /// <summary>Changes the password of the database login after a successful connection test.</summary>
+        private void btn_修改密码_Click(object sender, EventArgs e)
+        {
+            if (!_isConnectOk)
+            {
+                FormTools.Show.ShowInfo("请先连接测试成功，再修改密码");
+                return;
+            }
+            FrmD_修改密码 frm = new FrmD_修改密码();
+            if (frm.ShowDialog() != DialogResult.OK)
+                return;
+            try
+            {
+                System.Data.IDbCommand cmd = base_db.dbFunction.DbConnect1.CreateCommand();
+                cmd.CommandText = "EXEC sp_password @old, @new, @login";
+                foreach (var pv in new[] { new { n = "@old", v = txt_数据库密码.Text }, new { n = "@new", v = frm._strName1 }, new { n = "@login", v = txt_数据库用户名.Text } })
+                {
+                    System.Data.IDbDataParameter p = cmd.CreateParameter();
+                    p.ParameterName = pv.n;
+                    p.Value = pv.v;
+                    cmd.Parameters.Add(p);
+                }
+                if (base_db.dbFunction.DbConnect1.State != System.Data.ConnectionState.Open)
+                    base_db.dbFunction.DbConnect1.Open();
+                cmd.ExecuteNonQuery();
+                txt_数据库密码.Text = frm._strName1;
+                Save_客户端();
+                FormTools.Show.ShowInfo("修改密码成功");
+            }
+            catch (Exception ex)
+            {
+                FormTools.Show.ShowInfo("修改密码失败：" + ex.Message);
+            }
+        }
+
+        /// <summary>Another account means the last connection test no longer holds.</summary>
+        private void txt_客户端_输入账号_TextChanged(object sender, EventArgs e)
+        {
+            _isConnectOk = false;
+        }
+        #endregion
     }
 }
