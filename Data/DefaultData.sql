@@ -3,6 +3,19 @@
 
 -- == Frame ==
 
+-- settings by group and name (IniSetting, global_Set.LoadAll_ServerSetting / SaveAll_ServerSetting)
+CREATE TABLE GlobalSet (
+    GroupName nvarchar(100) NOT NULL,
+    Name nvarchar(100) NOT NULL,
+    Value nvarchar(4000) NULL
+);
+
+-- program name and data version that DBConnect.ExecuteUpdateSQL checks and moves on (database update)
+CREATE TABLE LOGIC_VER (
+    APP_NAME nvarchar(100) NULL,
+    PARENT_ID nvarchar(50) NULL
+);
+
 -- == Parameters ==
 
 -- goods (o_Goods, db_Goods)
