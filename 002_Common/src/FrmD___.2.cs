@@ -16,13 +16,13 @@ namespace Common
         private bool is_通过单位规格检查()
         {
             o_Goods goods = null;
-            // A ratio row whose SmaillID is the current item means the current item is the smaller
-            // side of an existing split; its BigID names the parent item.
-            o_GoodsBili bili = (o_GoodsBili) o_GoodsBili.GetObject("SmaillID=" + this._oGoods_当前商品.ID.ToString());
+            // A ratio row whose 下级ID is the current item means the current item is the smaller
+            // side of an existing split; its 上级ID names the parent item.
+            o_GoodsBili bili = biz_GoodsBili.Query_oByCond("下级ID=" + this._oGoods_当前商品.商品ID.ToString());
             if (bili != null)
             {
-                int bigID = bili.BigID;
-                goods = (o_Goods) o_Goods.GetObject(bigID.ToString());
+                int bigID = bili.上级ID;
+                goods = biz_Goods.Query_oByID(bigID.ToString());
             }
             string errMsg = "";
             // Comparison is trimmed and case-insensitive; an empty lower-level spec never counts
@@ -47,11 +47,11 @@ namespace Common
             {
                 return true;
             }
-            if ((goods.Standard.ToLower() == this.lb_规格_下级商品.Text.Trim().ToLower()) && (this.lb_规格_下级商品.Text.Trim() != ""))
+            if ((goods.规格.ToLower() == this.lb_规格_下级商品.Text.Trim().ToLower()) && (this.lb_规格_下级商品.Text.Trim() != ""))
             {
                 errMsg = errMsg + "\r\n·" + Convert.ToString(0x56e8);
             }
-            if ((goods.UnitName.ToLower() == this.lb_单位_下级商品.Text.Trim().ToLower()) && (this.lb_单位_下级商品.Text.Trim() != ""))
+            if ((goods.单位.ToLower() == this.lb_单位_下级商品.Text.Trim().ToLower()) && (this.lb_单位_下级商品.Text.Trim() != ""))
             {
                 errMsg = errMsg + "\r\n·" + Convert.ToString(0x56f5);
             }
@@ -69,12 +69,12 @@ namespace Common
         /// </summary>
         private string check_拆分的商品是否启用了序列号管理()
         {
-            o_Goods mode = (o_Goods) o_Goods.GetObject(this._oGoods_当前商品.ID.ToString());
+            o_Goods mode = biz_Goods.Query_oByID(this._oGoods_当前商品.商品ID.ToString());
             if (mode == null)
             {
                 return Convert.ToString(0x56ca);
             }
-            if (mode.SerialType == 1)
+            if (mode.启用序列号 == 1)
             {
                 return Convert.ToString(0x56ac);
             }
@@ -82,12 +82,12 @@ namespace Common
             {
                 return "";
             }
-            o_Goods goods2 = (o_Goods) o_Goods.GetObject(this._oGoods_下级商品.ID.ToString());
+            o_Goods goods2 = biz_Goods.Query_oByID(this._oGoods_下级商品.商品ID.ToString());
             if (goods2 == null)
             {
                 return Convert.ToString(0xadc8);
             }
-            if (goods2.SerialType == 1)
+            if (goods2.启用序列号 == 1)
             {
                 return Convert.ToString(0x56dc);
             }
@@ -102,7 +102,7 @@ namespace Common
         {
             // These conversions run before the blank-field checks below, so an empty quantity box
             // throws here rather than returning a message.
-            int int_仓库ID = Convert.ToInt32(this.cb_仓库_当前商品.SelectValue);
+            int int_仓库ID = Convert.ToInt32(this.cb_仓库_当前商品.SelectedValue);
             decimal deci_库存数量 = Convert.ToDecimal(this.txt_数量_当前商品.Text);
             decimal deci_拆分数量 = Convert.ToDecimal(this.txt_拆分数量.Text);
             if (int_仓库ID < 1)
@@ -122,32 +122,32 @@ namespace Common
             }
             // Stock limits apply only when negative stock is disallowed; with it allowed, zero or
             // short stock still passes.
-            if (!SysParam.is_允许负数库存() && (deci_库存数量 == 0M))
+            if (!global_Set._Allow产生负库存 && (deci_库存数量 == 0M))
             {
                 return Convert.ToString(0x56e6);
             }
-            if (!SysParam.is_允许负数库存() && (deci_库存数量 < deci_拆分数量))
+            if (!global_Set._Allow产生负库存 && (deci_库存数量 < deci_拆分数量))
             {
                 this.txt_拆分数量.SelectAll();
                 this.txt_拆分数量.Focus();
                 return (Convert.ToString(0x56d2) + deci_库存数量.ToString("0.##") + " " + this.lb_单位_当前商品.Text);
             }
-            int selectValue = Convert.ToInt32(this.cb_选择下级商品.SelectValue);
+            int selectValue = Convert.ToInt32(this.cb_选择下级商品.SelectedValue);
             // No lower-level item chosen means no parent conflict to check.
             if (selectValue <= 0)
             {
                 return "";
             }
-            os_GoodsBili bilis = (os_GoodsBili) o_GoodsBili.GetObjects("SmaillID=" + selectValue.ToString());
+            os_GoodsBili bilis = biz_GoodsBili.Query_osByCond("下级ID=" + selectValue.ToString());
             if (bilis == null)
             {
                 return "";
             }
             // The chosen lower-level item must not already be split from a different parent; any
-            // ratio row naming another BigID rejects it.
+            // ratio row naming another 上级ID rejects it.
             foreach (o_GoodsBili bili in bilis.objs)
             {
-                if (bili.BigID != this._oGoods_当前商品.ID)
+                if (bili.上级ID != this._oGoods_当前商品.商品ID)
                 {
                     this.cb_选择下级商品.Focus();
                     return Convert.ToString(0x56c0);
@@ -163,7 +163,7 @@ namespace Common
         /// </summary>
         private void btn_Ok_Click(object sender, EventArgs e)
         {
-            int int_仓库ID = Convert.ToInt32(this.cb_仓库_当前商品.SelectValue);
+            int int_仓库ID = Convert.ToInt32(this.cb_仓库_当前商品.SelectedValue);
             decimal deci_拆分数量 = Convert.ToDecimal(this.txt_拆分数量.Text);
             string str3 = this.check_拆分的商品是否启用了序列号管理();
             if (str3 != "")
@@ -215,7 +215,7 @@ namespace Common
                 MessageBox.Show(str5);
                 return;
             }
-            str5 = OperationTransform.拆分_拆分(int_仓库ID, this._oGoods_当前商品.ID, deci_拆分数量, iD);
+            str5 = Parameters.KuCun.拆分合并加工.Do_商品拆分(int_仓库ID, this._oGoods_当前商品.商品ID, deci_拆分数量, iD);
             if (str5 != "")
             {
                 MessageBox.Show(str5);
@@ -245,10 +245,10 @@ namespace Common
 
         private void cb_仓库_当前商品_SelectedIndexChanged(object sender, EventArgs e)
         {
-            int int_仓库ID = Convert.ToInt32(this.cb_仓库_当前商品.SelectValue);
+            int int_仓库ID = Convert.ToInt32(this.cb_仓库_当前商品.SelectedValue);
             // Refreshes the shown stock for the chosen warehouse; the quantity checks read this
             // text, not the database.
-            decimal cPU库存 = new db_NowLib().get_CPU库存(this._oGoods_当前商品.ID, int_仓库ID);
+            decimal cPU库存 = new db_NowLib().SelectByID_库存数量(this._oGoods_当前商品.商品ID, int_仓库ID);
             this.txt_数量_当前商品.Text = cPU库存.ToString("0.##");
         }
 

@@ -58,7 +58,7 @@ namespace Common
 
         internal static object GetLookupValueById(int id)
         {
-            return Conversions.ResourceLoader.LookupString(id);
+            return StringCommon.GetString(id);
         }
 
         /// <summary>
@@ -612,12 +612,12 @@ namespace Common
         }
 
         /// <summary>
-        /// The nowLib object must be a Parameters.db_NowLib. The warehouse id comes first and the
-        /// goods id second, and both are ints, so swapping them still compiles.
+        /// The nowLib object must be a Parameters.db_NowLib. The warehouse id comes first here and
+        /// is handed on after the goods id, as SelectByID_库存数量 takes them.
         /// </summary>
         internal static decimal GetStockQuantityById(object nowLib, int libId, int goodsId)
         {
-            return ((Parameters.db_NowLib)nowLib).SelectByID_库存数量(libId, goodsId);
+            return ((Parameters.db_NowLib)nowLib).SelectByID_库存数量(goodsId, libId);
         }
 
         /// <summary>

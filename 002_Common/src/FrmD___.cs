@@ -39,31 +39,31 @@ namespace Common
 
             // The right check gates viewing purchase price and profit. Its result is stored for
             // the dialog's use.
-            _IsHave_进价利润查看权 = RightManage.RightCheck.HaveRight(GlobalInfo.CurrentUser, "dc5119318dbb8c9c4bac0f42ec84cb30", "0d64081864e1378e27fc70c99234146f");
+            _IsHave_进价利润查看权 = biz_Right.os_NowOperatorRights.HaveRight("dc5119318dbb8c9c4bac0f42ec84cb30", "0d64081864e1378e27fc70c99234146f");
 
             #region 数据显示
 
-            lb_品名_当前商品.Text = _oGoods_当前商品.strGoodsName;
+            lb_品名_当前商品.Text = _oGoods_当前商品.品名;
 
-            lb_规格_当前商品.Text = _oGoods_当前商品.strModel;
+            lb_规格_当前商品.Text = _oGoods_当前商品.规格;
 
-            lb_单位_当前商品.Text = _oGoods_当前商品.strUnit;
+            lb_单位_当前商品.Text = _oGoods_当前商品.单位;
 
-            lb_售价_当前商品.Text = _oGoods_当前商品.decSalePrice.ToString((string)"f3");
+            lb_售价_当前商品.Text = _oGoods_当前商品.零售价.ToString((string)"f3");
 
-            lb_换算说明_下级商品.Text = string.Concat("以您输入的数量\"库存量\"为比较基数,一个库存量相当于", _oGoods_当前商品.strUnit, "个\"规格\"的下级商品,拆分请求的完成转换量请以下级");
+            lb_换算说明_下级商品.Text = string.Concat("以您输入的数量\"库存量\"为比较基数,一个库存量相当于", _oGoods_当前商品.单位, "个\"规格\"的下级商品,拆分请求的完成转换量请以下级");
 
             // A locked global warehouse takes precedence over the passed-in warehouse. In both
             // cases the warehouse can no longer be changed here.
-            if (GlobalInfo.intLibId != 0 && GlobalInfo.IsLockLib)
+            if (global_Set.LimitLibID != 0)
             {
-                cb_仓库_当前商品.SelectedValue = (object)GlobalInfo.intLibId;
+                cb_仓库_当前商品.SelectedValue = (object)global_Set.LimitLibID;
                 txt_仓库_当前商品.Text = cb_仓库_当前商品.Text;
                 cb_仓库_当前商品.Enabled = false;
             }
             else if (_oLib != null)
             {
-                cb_仓库_当前商品.SelectedValue = (object)_oLib.intLibId;
+                cb_仓库_当前商品.SelectedValue = (object)_oLib.仓库ID;
                 txt_仓库_当前商品.Text = cb_仓库_当前商品.Text;
                 cb_仓库_当前商品.Enabled = false;
             }
@@ -72,16 +72,16 @@ namespace Common
             // set, the selected value converts to 0.
             int b数据库Goods_Tag_仓库 = Convert.ToInt32(cb_仓库_当前商品.SelectedValue);
 
-            decimal 当前总数 = new db_NowLib().GetCountByGoodsIid_库里当前总数(_oGoods_当前商品.intGoodsId, b数据库Goods_Tag_仓库);
+            decimal 当前总数 = new db_NowLib().SelectByID_库存数量(_oGoods_当前商品.商品ID, b数据库Goods_Tag_仓库);
 
             txt_数量_当前商品.Text = 当前总数.ToString((string)"f3");
             #endregion
 
-            o_Goods[] goods = (o_Goods[])biz_Goods.GetSameName(_oGoods_当前商品.strGoodsName, _oGoods_当前商品.intGoodsId);
+            o_Goods[] goods = CommonBiz.Get_同名商品(_oGoods_当前商品.品名, _oGoods_当前商品.商品ID);
 
             cb_选择下级商品.DataSource = goods;
-            cb_选择下级商品.DisplayMember = "strUnit";
-            cb_选择下级商品.ValueMember = "intGoodsId";
+            cb_选择下级商品.DisplayMember = "品名";
+            cb_选择下级商品.ValueMember = "商品ID";
 
             // Selecting the last entry raises SelectedIndexChanged, which runs refresh_下级商品信息
             // before any saved ratio is applied.
@@ -90,18 +90,18 @@ namespace Common
             if (cb_单位_下级商品.Items.Count > 0)
                 cb_单位_下级商品.SelectedIndex = cb_单位_下级商品.Items.Count - 1;
 
-            // A saved ratio is looked up under the key prefix plus the current product id. When
+            // A saved ratio is looked up by the current product id as the parent. When
             // one exists, it overrides the default selection and locks the ratio and sub-product
             // fields until the edit button is pressed.
-            _oGoodsBili_下级 = (o_GoodsBili)biz_GoodsBili.GetByKey(string.Concat("商品编号-物料清单", _oGoods_当前商品.intGoodsId.ToString()));
+            _oGoodsBili_下级 = biz_GoodsBili.Query_oByCond("上级ID = " + _oGoods_当前商品.商品ID.ToString());
 
             if (_oGoodsBili_下级 != null)
             {
-                txt_拆分比例.Text = _oGoodsBili_下级.decBili.ToString((string)"f3");
+                txt_拆分比例.Text = _oGoodsBili_下级.拆分比例.ToString((string)"f3");
 
                 // Setting SelectedValue fires SelectedIndexChanged again, so the sub-product
                 // details reflect the saved child rather than the last list entry.
-                cb_选择下级商品.SelectedValue = (object)_oGoodsBili_下级.intSonGoodsId;
+                cb_选择下级商品.SelectedValue = (object)_oGoodsBili_下级.下级ID;
 
                 txt_拆分比例.Enabled = cb_选择下级商品.Enabled = lb_说明_选择下级商品.Enabled = false;
 
@@ -136,24 +136,24 @@ namespace Common
             {
                 int goodsid = Convert.ToInt32(cb_选择下级商品.SelectedValue);
 
-                _oGoods_下级商品 = (o_Goods)biz_Goods.GetById(goodsid.ToString());
+                _oGoods_下级商品 = biz_Goods.Query_oByID(goodsid.ToString());
 
                 if (_oGoods_下级商品 != null)
                 {
                     #region   规格
 
-                    lb_规格_下级商品.Text = _oGoods_下级商品.strModel;
+                    lb_规格_下级商品.Text = _oGoods_下级商品.规格;
 
-                    lb_单位_下级商品.Text = lb_换算说明_下级单位.Text = _oGoods_下级商品.strUnit;
+                    lb_单位_下级商品.Text = lb_换算说明_下级单位.Text = _oGoods_下级商品.单位;
 
-                    lb_售价_下级商品.Text = _oGoods_下级商品.decSalePrice.ToString((string)"f3");
+                    lb_售价_下级商品.Text = _oGoods_下级商品.零售价.ToString((string)"f3");
                     #endregion
 
                     // This writes back the id that was just read, so the combo stays on the loaded
                     // product. The selection change handler may re-enter this method.
-                    cb_选择下级商品.SelectedValue = (object)_oGoods_下级商品.intGoodsId;
+                    cb_选择下级商品.SelectedValue = (object)_oGoods_下级商品.商品ID;
 
-                    cb_单位_下级商品.Text = _oGoods_下级商品.strUnit;
+                    cb_单位_下级商品.Text = _oGoods_下级商品.单位;
                 }
             }
 
@@ -211,7 +211,7 @@ namespace Common
             // null result leads to creating one.
             int j = Convert.ToInt32(cb_选择下级商品.SelectedValue);
 
-            o_Goods obj_dt = (o_Goods)biz_Goods.GetById(j.ToString());
+            o_Goods obj_dt = biz_Goods.Query_oByID(j.ToString());
 
             if (obj_dt == null)
             {
@@ -219,21 +219,21 @@ namespace Common
 
                 // The new sub-product inherits the parent's name, type, place and pinyin. Only its
                 // unit, model and sale price come from the dialog.
-                obj_dt.strGoodsName = _oGoods_当前商品.strGoodsName;
+                obj_dt.品名 = _oGoods_当前商品.品名;
 
-                obj_dt.strUnit = cb_单位_下级商品.Text;
+                obj_dt.单位 = cb_单位_下级商品.Text;
 
-                obj_dt.strModel = txt_规格_下级商品.Text;
+                obj_dt.规格 = txt_规格_下级商品.Text;
 
-                obj_dt.decSalePrice = Convert.ToDecimal(txt_售价_下级商品.Text);
+                obj_dt.零售价 = Convert.ToDecimal(txt_售价_下级商品.Text);
 
-                obj_dt.intGoodsTypeId = _oGoods_当前商品.intGoodsTypeId;
+                obj_dt.分类1ID = _oGoods_当前商品.分类1ID;
 
-                obj_dt.strPlace = _oGoods_当前商品.strPlace;
+                obj_dt.商品备注 = _oGoods_当前商品.商品备注;
 
-                string 拼音 = PinYinHelper.GetPinYin(_oGoods_当前商品.strGoodsName);
+                string 拼音 = My_数据转换.ShuRuMa(_oGoods_当前商品.品名);
 
-                obj_dt.strPinYin = 拼音.ToUpper();
+                obj_dt.拼音码 = 拼音.ToUpper();
 
                 int r拆分比例表 = 0;
 
@@ -241,7 +241,7 @@ namespace Common
                 // child id of the ratio record below.
                 if (Parameters.biz_Goods.Add(obj_dt, ref r拆分比例表))
                 {
-                    obj_dt.intGoodsId = r拆分比例表;
+                    obj_dt.商品ID = r拆分比例表;
                 }
                 else
                 {
@@ -251,7 +251,7 @@ namespace Common
 
             // Every existing ratio record for this parent is checked before a new one is added,
             // and any record that fails the check stops the save with a message.
-            var goodsbili = (os_GoodsBili)biz_GoodsBili.GetAllByKey(string.Concat("商品编号-物料清单", _oGoods_当前商品.intGoodsId.ToString()));
+            var goodsbili = biz_GoodsBili.Query_osByCond("上级ID = " + _oGoods_当前商品.商品ID.ToString());
 
             if (goodsbili != null)
             {
@@ -261,7 +261,7 @@ namespace Common
                 {
                     o_GoodsBili bili = bilis[i];
 
-                    if (bili.intBili.ToString() != bili.intSonGoodsId.ToString())
+                    if (bili.拆分比例.ToString() != bili.下级ID.ToString())
                     {
                         return "目前拆分数量会存在小数，请手动修改拆分比例！！！";
                     }
@@ -270,11 +270,11 @@ namespace Common
 
             o_GoodsBili dt_Goodsb = new o_GoodsBili();
 
-            dt_Goodsb.intMotherGoodsId = _oGoods_当前商品.intGoodsId;
+            dt_Goodsb.上级ID = _oGoods_当前商品.商品ID;
 
-            dt_Goodsb.intSonGoodsId = obj_dt.intGoodsId;
+            dt_Goodsb.下级ID = obj_dt.商品ID;
 
-            dt_Goodsb.decBili = Convert.ToDecimal(txt_拆分比例.Text);
+            dt_Goodsb.拆分比例 = Convert.ToDecimal(txt_拆分比例.Text);
 
             // An empty string means success. Any other return value is a message for the caller to
             // show.

@@ -40,7 +40,7 @@ namespace Common
         {
             //获取使用者权限信息
             _IsHave_赠品销售权 =
-            CPublic.CTree.Is_HaveRight(CPublic.Var.LocalUserID, "F_Set19", "F_Right64");     //赠品销售权
+            biz_Right.os_NowOperatorRights.HaveRight("F_Set19", "F_Right64");     //赠品销售权
 
             //窗口初始化
             tab_Main.FixedTabSize = new Size(1, 1);
@@ -69,7 +69,7 @@ namespace Common
                     {
                         if (_oNowLib != null)
                         {
-                            txt_批号_入库.Text = _oNowLib.Piha_Num;  //批号
+                            txt_批号_入库.Text = _oNowLib.批号;  //批号
                         }
                         else
                         {
@@ -79,18 +79,18 @@ namespace Common
 
                     if (_strType == en_操作类型.采购入库)
                     {
-                        txt_进价_入库.Text = _oGoods.Buy_Price.ToString("f2");
-                        // The discount factor is applied only in the default purchase-discount
-                        // mode and only when it is positive; with 0.9 and a list price of 100.00
+                        txt_进价_入库.Text = _oGoods.默认进价.ToString("f2");
+                        // The discount factor is applied only when it is positive (no other
+                        // purchase-discount mode exists); with 0.9 and a list price of 100.00
                         // the field shows 90.00.
-                        if (CPublic.Var.Sys_采购折扣模式 == "" && dec_折扣 > 0)
+                        if (dec_折扣 > 0)
                         {
-                            txt_进价_入库.Text = (dec_折扣 * CPublic.Input.To_Decimal(txt_进价_入库.Text)).ToString("f2");
+                            txt_进价_入库.Text = (dec_折扣 * DataType.strToDecimal(txt_进价_入库.Text)).ToString("f2");
                         }
                     }
                     else if (_oNowLib != null)
                     {
-                        txt_进价_入库.Text = _oNowLib.BuyPrice.ToString("f2");
+                        txt_进价_入库.Text = _oNowLib.进价.ToString("f2");
                     }
 
                     if (_strType == en_操作类型.报损)
@@ -119,9 +119,9 @@ namespace Common
                     // Runs after the discount step, so when purchase-price editing is forbidden
                     // the unrounded list price overwrites any discounted value and the field is
                     // locked.
-                    if (_strType == en_操作类型.采购入库 && CPublic.Var.Is_禁止修改采购价)
+                    if (_strType == en_操作类型.采购入库 && IniSetting.LoadGlobalSet("采购", "禁止修改采购价", "否") == "是")
                     {
-                        txt_进价_入库.Text = _oGoods.Buy_Price.ToString();
+                        txt_进价_入库.Text = _oGoods.默认进价.ToString();
                         txt_进价_入库.Enabled = false;
                     }
                     break;
@@ -132,19 +132,19 @@ namespace Common
 
                     // A customer special price is used only when both a customer and goods are
                     // known; otherwise the goods' list selling price applies.
-                    sGoods_ID = (_oGoods != null) ? _oGoods.Base_ID.ToString() : "";
+                    sGoods_ID = (_oGoods != null) ? _oGoods.商品ID.ToString() : "";
                     if (_sCustomerID != "" && sGoods_ID != "")
                     {
-                        Price = Pub_Class.CInterface_订单.Get_SpecialPrice(_sCustomerID, sGoods_ID);  //取客户的特批价
+                        Price = Get_SpecialPrice(_sCustomerID, sGoods_ID);  //取客户的特批价
                     }
                     else if (_oGoods != null)
                     {
-                        Price = _oGoods.Sell_Price;
+                        Price = _oGoods.零售价;
                     }
                     // A zero or negative price leaves the field blank; otherwise the value is
                     // rounded to two decimals, parsed back as a double and shown, so 12.345
                     // displays as 12.35.
-                    txt_单价_出库.Text = Convert.ToDecimal(CPublic.Input.To_Double((Price > 0) ? Price.ToString("f2") : "")).ToString();
+                    txt_单价_出库.Text = Convert.ToDecimal(DataType.strToDouble((Price > 0) ? Price.ToString("f2") : "")).ToString();
 
                     if (!_IsHave_修改销售价权)
                     {
@@ -162,19 +162,19 @@ namespace Common
                 case en_操作类型.销售订单:
                     if (_strType == en_操作类型.采购订单)
                     {
-                        txt_价格_订单.Text = _oGoods.Buy_Price.ToString("f2");
+                        txt_价格_订单.Text = _oGoods.默认进价.ToString("f2");
                     }
 
                     if (_strType == en_操作类型.销售订单)
                     {
-                        sGoods_ID = (_oGoods != null) ? _oGoods.Base_ID.ToString() : "";
+                        sGoods_ID = (_oGoods != null) ? _oGoods.商品ID.ToString() : "";
                         if (_sCustomerID != "" && sGoods_ID != "")
                         {
-                            Price = Pub_Class.CInterface_订单.Get_SpecialPrice(_sCustomerID, sGoods_ID);  //取客户的特批价
+                            Price = Get_SpecialPrice(_sCustomerID, sGoods_ID);  //取客户的特批价
                         }
                         else if (_oGoods != null)
                         {
-                            Price = _oGoods.Sell_Price;
+                            Price = _oGoods.零售价;
                         }
 
                         txt_单价_出库.Text = (Price > 0) ? Price.ToString("f2") : "";
@@ -241,7 +241,7 @@ namespace Common
                 //判断本次销售价能否低于进价
                 if (!_IsHave_低于进价销售权 && _oNowLib != null && !rb_赠品销售.Checked)
                 {
-                    if (CPublic.Input.To_Decimal(txt_单价_出库.Text) < _oNowLib.BuyPrice)
+                    if (DataType.strToDecimal(txt_单价_出库.Text) < _oNowLib.进价)
                     {
                         sTishi = sTishi + "你没有权限，不能低于商品的进价" + "\r\n";
                         txt_单价_出库.Focus();
@@ -249,10 +249,10 @@ namespace Common
                 }
 
                 //判断本次销售数量能否超过库存数量
-                if (strType == en_操作类型.销售出库 && !CPublic.Var.Is_允许负库存 &&
-                    _oGoods.No_Stock_Check < 1 && _oNowLib != null)
+                if (strType == en_操作类型.销售出库 && !global_Set._Allow产生负库存 &&
+                    _oGoods.不计算库存 < 1 && _oNowLib != null)
                 {
-                    if (_oNowLib.Use_Count < CPublic.Input.To_Decimal(txt_数量_出库.Text))
+                    if (_oNowLib.数量 < DataType.strToDecimal(txt_数量_出库.Text))
                     {
                         // The stock-shortfall notice is built from six parts: earlier messages,
                         // the entered quantity and the available Use_Count, both formatted to two
@@ -260,9 +260,9 @@ namespace Common
                         string[] sType_Error = new string[6];
                         sType_Error[0] = sTishi;
                         sType_Error[1] = "";
-                        sType_Error[2] = CPublic.Input.To_Decimal(txt_数量_出库.Text).ToString("f2");
+                        sType_Error[2] = DataType.strToDecimal(txt_数量_出库.Text).ToString("f2");
                         sType_Error[3] = "";
-                        sType_Error[4] = _oNowLib.Use_Count.ToString("f2");
+                        sType_Error[4] = _oNowLib.数量.ToString("f2");
                         sType_Error[5] = "";
                         sTishi = string.Concat(sType_Error);
                         txt_数量_出库.Focus();
@@ -287,5 +287,14 @@ namespace Common
             return true;
         }
         #endregion
+
+        /// <summary>
+        /// 客户的特批价: the price the customer last bought the goods at (HistoryPrice); 0 when there is none.
+        /// </summary>
+        private static decimal Get_SpecialPrice(string customerID, string goodsID)
+        {
+            o_HistoryPrice o = biz_HistoryPrice.Query_oByID(goodsID, customerID);
+            return o == null ? 0 : o.购买价格;
+        }
     }
 }

@@ -50,40 +50,40 @@ namespace Common
                 case en_操作类型.采购退货:
                 case en_操作类型.报损:
                 case en_操作类型.报溢:
-                    deci_进价 = Convert.ToDecimal(txt_进价_入库.NUD_Value);
-                    deci_数量 = Convert.ToDecimal(txt_数量_入库.NUD_Value);
-                    deci_批号 = (string)txt_批号_入库.NUD_Value;
+                    deci_进价 = Convert.ToDecimal(DataType.strToDecimal(txt_进价_入库.Text));
+                    deci_数量 = Convert.ToDecimal(DataType.strToDecimal(txt_数量_入库.Text));
+                    deci_批号 = txt_批号_入库.Text;
                     Add_NewRow_采购_报损报溢(ref _dgv_Main, _oGoods, deci_进价, deci_数量, deci_批号, _oNowLib);
                     break;
 
                 case en_操作类型.调库:
-                    deci_调库_number = Convert.ToDecimal(txt_数量_调库.NUD_Value);
+                    deci_调库_number = Convert.ToDecimal(DataType.strToDecimal(txt_数量_调库.Text));
                     Add_NewRow_调库(ref _dgv_Main, _oGoods, _oNowLib, deci_调库_number);
                     break;
 
                 case en_操作类型.加工模板:
                     // The processing template reads its quantity from the transfer quantity field.
-                    deci_tms_number = Convert.ToDecimal(txt_数量_调库.NUD_Value);
+                    deci_tms_number = Convert.ToDecimal(DataType.strToDecimal(txt_数量_调库.Text));
                     Add_NewRow_加工模板(ref _dgv_Main, _oGoods, _oNowLib, deci_tms_number);
                     break;
 
                 case en_操作类型.销售订单:
-                    deci_order_price = Convert.ToDecimal(txt_价格_订单.NUD_Value);
-                    deci_order_number = Convert.ToDecimal(txt_数量_订单.NUD_Value);
+                    deci_order_price = Convert.ToDecimal(DataType.strToDecimal(txt_价格_订单.Text));
+                    deci_order_number = Convert.ToDecimal(DataType.strToDecimal(txt_数量_订单.Text));
                     Add_NewRow_销售订单(ref _dgv_Main, _oGoods, _oNowLib, deci_order_price, deci_order_number);
                     break;
 
                 case en_操作类型.采购订单:
-                    deci_purchase_price = Convert.ToDecimal(txt_价格_订单.NUD_Value);
-                    deci_purchase_number = Convert.ToDecimal(txt_数量_订单.NUD_Value);
+                    deci_purchase_price = Convert.ToDecimal(DataType.strToDecimal(txt_价格_订单.Text));
+                    deci_purchase_number = Convert.ToDecimal(DataType.strToDecimal(txt_数量_订单.Text));
                     // Purchase orders add the row without stock information.
                     Add_NewRow_采购订单(ref _dgv_Main, _oGoods, deci_purchase_price, deci_purchase_number);
                     break;
 
                 case en_操作类型.销售出库:
                 case en_操作类型.销售退货:
-                    deci_price = Convert.ToDecimal(txt_单价_出库.NUD_Value);
-                    deci_number = Convert.ToDecimal(txt_数量_出库.NUD_Value);
+                    deci_price = Convert.ToDecimal(DataType.strToDecimal(txt_单价_出库.Text));
+                    deci_number = Convert.ToDecimal(DataType.strToDecimal(txt_数量_出库.Text));
                     Add_NewRow_销售(ref _dgv_Main, _oGoods, _oNowLib, deci_price, deci_number, rb_赠品销售.Checked);
 
                     // The callback runs only for sales and returns, after the row is added.
@@ -122,34 +122,34 @@ namespace Common
             {
                 // The type id is wrapped in single quotes before lookup. The category cell stays
                 // empty when no type is found.
-                oType = (Parameters.o_GoodsType)GetGoodsTypeInfo("'" + oGoods.m_StrGoodsTypeId + "'");
+                oType = Parameters.biz_GoodsType.Query_oByCond("分类编号 = '" + oGoods.分类编号 + "'");
                 if (oType != null)
                 {
-                    dgvr_New.Cells["商品两级分类名称"].Value = oType.m_Name;
+                    dgvr_New.Cells["商品两级分类名称"].Value = oType.名称;
                 }
             }
 
             // These columns are not checked first, so the grid must have them. A missing column
             // name makes the cell indexer throw.
-            dgvr_New.Cells["商品id"].Value = oGoods.m_GoodsId;
+            dgvr_New.Cells["商品id"].Value = oGoods.商品ID;
 
             if (dgv_Main.Columns.Contains("条码"))
             {
-                dgvr_New.Cells["条码"].Value = oGoods.m_StrBarCode;
+                dgvr_New.Cells["条码"].Value = oGoods.条码;
             }
 
             if (dgv_Main.Columns.Contains("商品分类id"))
             {
-                dgvr_New.Cells["商品分类id"].Value = oGoods.m_StrGoodsTypeId;
+                dgvr_New.Cells["商品分类id"].Value = oGoods.分类编号;
             }
 
-            dgvr_New.Cells["编号"].Value = oGoods.m_StrGoodsCode;
-            dgvr_New.Cells["名称"].Value = oGoods.m_StrGoodsName;
-            dgvr_New.Cells["规格"].Value = oGoods.m_StrSpec;
-            dgvr_New.Cells["单位"].Value = oGoods.m_StrUnit;
-            dgvr_New.Cells["产地"].Value = oGoods.m_StrProducer;
-            dgvr_New.Cells["商品原库名字"].Value = oGoods.m_StrLibraryname;
-            dgvr_New.Cells["大库"].Value = oGoods.m_StrFatherLibName;
+            dgvr_New.Cells["编号"].Value = oGoods.商家编码;
+            dgvr_New.Cells["名称"].Value = oGoods.品名;
+            dgvr_New.Cells["规格"].Value = oGoods.规格;
+            dgvr_New.Cells["单位"].Value = oGoods.单位;
+            dgvr_New.Cells["产地"].Value = oGoods.品牌;
+            dgvr_New.Cells["商品原库名字"].Value = "";
+            dgvr_New.Cells["大库"].Value = "";
             dgvr_New.Cells["进价"].Value = deci_进价;
             dgvr_New.Cells["数量"].Value = deci_数量;
             dgvr_New.Cells["批次"].Value = deci_批号;
@@ -164,7 +164,7 @@ namespace Common
 
             if (dgv_Main.Columns.Contains("库存"))
             {
-                dgvr_New.Cells["库存"].Value = oNowlib.m_decStock;
+                dgvr_New.Cells["库存"].Value = oNowlib.数量;
             }
         }
 

@@ -41,50 +41,50 @@ namespace Common
             // exists, and the cell stays empty if the category is not found.
             if (dgv_Main.Columns.Contains("列_分类"))
             {
-                o_GoodsType oGoodsType = (o_GoodsType)DbHelper.Get_GoodsType("NumberID = '" + oGoods.Str_分类ID + "'");
+                o_GoodsType oGoodsType = biz_GoodsType.Query_oByCond("分类编号 = '" + oGoods.分类编号 + "'");
                 if (oGoodsType != null)
                 {
-                    Row.Cells["列_分类"].Value = oGoodsType.Str_分类名称;
+                    Row.Cells["列_分类"].Value = oGoodsType.名称;
                 }
             }
-            Row.Cells["列_商品内码"].Value = oGoods.n_母商品内码;
-            Row.Cells["列_货号"].Value = oGoods.Str_货号;
-            Row.Cells["列_条码"].Value = oGoods.Str_条码;
-            Row.Cells["列_厂家货号"].Value = oGoods.Str_厂家货号;
-            Row.Cells["列_品名"].Value = oGoods.Str_品名;
-            Row.Cells["列_属性"].Value = oGoods.Str_属性;
-            Row.Cells["列_单位"].Value = oGoods.Str_单位名称;
-            Row.Cells["列_商品备注"].Value = oGoods.Str_备注;
-            Row.Cells["列_会员温度"].Value = oGoods.Str_会员温度;
-            Row.Cells["列_零售价"].Value = oGoods.n_Price;
-            Row.Cells["列_简单包装"].Value = oGoods.反包装;
-            Row.Cells["列_最新进价"].Value = oGoods.deci_最新进价;
+            Row.Cells["列_商品内码"].Value = oGoods.商品ID;
+            Row.Cells["列_货号"].Value = oGoods.商家编码;
+            Row.Cells["列_条码"].Value = oGoods.条码;
+            Row.Cells["列_厂家货号"].Value = oGoods.商家编码;
+            Row.Cells["列_品名"].Value = oGoods.品名;
+            Row.Cells["列_属性"].Value = oGoods.规格;
+            Row.Cells["列_单位"].Value = oGoods.单位;
+            Row.Cells["列_商品备注"].Value = oGoods.商品备注;
+            Row.Cells["列_会员温度"].Value = oGoods.积分金额;
+            Row.Cells["列_零售价"].Value = oGoods.零售价;
+            Row.Cells["列_简单包装"].Value = oGoods.副单位;
+            Row.Cells["列_最新进价"].Value = oGoods.默认进价;
             // The discount is the ratio of the sale price to the retail price, e.g. 8 / 10 = 0.8.
             // A zero retail price yields 1 so the division never throws DivideByZeroException.
-            Row.Cells["列_折扣"].Value = oGoods.n_Price == 0 ? 1m : deci_卖价 / oGoods.n_Price;
+            Row.Cells["列_折扣"].Value = oGoods.零售价 == 0 ? 1m : deci_卖价 / oGoods.零售价;
             Row.Cells["列_卖价"].Value = deci_卖价;
             Row.Cells["列_数量"].Value = deci_数量;
-            Row.Cells["列_销售金额"].Value = OwnFunction.dec_进货金额(deci_卖价, deci_数量);
+            Row.Cells["列_销售金额"].Value = deci_卖价 * deci_数量;
 
             // Type 1 goods are outside stock management, so they carry no batch cost, supplier or
             // location. Only other types read oNowLib, which must then be non-null.
-            if (oGoods.n_商品类型 != 1)
+            if (oGoods.不计算库存 != 1)
             {
-                Row.Cells["列_成本金额"].Value = OwnFunction.dec_进货金额(oNowLib.deci_进价, deci_数量);
-                Row.Cells["列_供应商"].Value = oNowLib.Str_批次供应商;
-                Row.Cells["列_进价"].Value = oNowLib.deci_进价;
-                Row.Cells["列_库位"].Value = oNowLib.Int_母库位;
-                Row.Cells["列_库存"].Value = oNowLib.deci_库存;
+                Row.Cells["列_成本金额"].Value = oNowLib.进价 * deci_数量;
+                Row.Cells["列_供应商"].Value = oNowLib.供应商ID;
+                Row.Cells["列_进价"].Value = oNowLib.进价;
+                Row.Cells["列_库位"].Value = oNowLib.仓库ID;
+                Row.Cells["列_库存"].Value = oNowLib.数量;
                 // DateTime.MinValue marks a batch without an expiry date, and that cell is left
                 // empty.
-                if (dgv_Main.Columns.Contains("列_有效期") && oNowLib.dtm_有效期 != DateTime.MinValue)
+                if (dgv_Main.Columns.Contains("列_有效期") && oNowLib.有效期 != DateTime.MinValue)
                 {
-                    Row.Cells["列_有效期"].Value = oNowLib.dtm_有效期;
+                    Row.Cells["列_有效期"].Value = oNowLib.有效期;
                 }
-                o_Lib oLib = (o_Lib)DbHelper.Get_Lib(oNowLib.Int_母库位.ToString());
+                o_Lib oLib = biz_Lib.Query_oByID(oNowLib.仓库ID.ToString());
                 if (oLib != null)
                 {
-                    Row.Cells["列_库位名称"].Value = oLib.Str_库位名称;
+                    Row.Cells["列_库位名称"].Value = oLib.仓库名称;
                 }
             }
             else
@@ -116,7 +116,7 @@ namespace Common
             }
             // Goods outside stock management cannot be moved between locations. The user is told
             // and no row is added.
-            if (oGoods.n_商品类型 == 1)
+            if (oGoods.不计算库存 == 1)
             {
                 MessageBox.Show("该商品不参与库存管理，不能调库！");
                 return;
@@ -127,28 +127,28 @@ namespace Common
             #region
             if (dgv_Main.Columns.Contains("列_分类"))
             {
-                o_GoodsType oGoodsType = (o_GoodsType)DbHelper.Get_GoodsType("NumberID = '" + oGoods.Str_分类ID + "'");
+                o_GoodsType oGoodsType = biz_GoodsType.Query_oByCond("分类编号 = '" + oGoods.分类编号 + "'");
                 if (oGoodsType != null)
                 {
-                    Row.Cells["列_分类"].Value = oGoodsType.Str_分类名称;
+                    Row.Cells["列_分类"].Value = oGoodsType.名称;
                 }
             }
-            Row.Cells["列_商品内码"].Value = oGoods.n_母商品内码;
-            Row.Cells["列_货号"].Value = oGoods.Str_货号;
-            Row.Cells["列_条码"].Value = oGoods.Str_条码;
-            Row.Cells["列_厂家货号"].Value = oGoods.Str_厂家货号;
-            Row.Cells["列_品名"].Value = oGoods.Str_品名;
-            Row.Cells["列_会员温度"].Value = oGoods.Str_会员温度;
-            Row.Cells["列_属性"].Value = oGoods.Str_属性;
-            Row.Cells["列_单位"].Value = oGoods.Str_单位名称;
+            Row.Cells["列_商品内码"].Value = oGoods.商品ID;
+            Row.Cells["列_货号"].Value = oGoods.商家编码;
+            Row.Cells["列_条码"].Value = oGoods.条码;
+            Row.Cells["列_厂家货号"].Value = oGoods.商家编码;
+            Row.Cells["列_品名"].Value = oGoods.品名;
+            Row.Cells["列_会员温度"].Value = oGoods.积分金额;
+            Row.Cells["列_属性"].Value = oGoods.规格;
+            Row.Cells["列_单位"].Value = oGoods.单位;
             // Transfer lines are valued at the batch purchase price, not at a price chosen by the
             // user.
-            Row.Cells["列_进价"].Value = oNowLib.deci_进价;
+            Row.Cells["列_进价"].Value = oNowLib.进价;
             Row.Cells["列_数量"].Value = deci_数量;
-            Row.Cells["列_金额"].Value = OwnFunction.dec_进货金额(oNowLib.deci_进价, deci_数量);
-            Row.Cells["列_供应商"].Value = oNowLib.Str_批次供应商;
-            Row.Cells["列_库位"].Value = oNowLib.Int_母库位;
-            Row.Cells["列_库存"].Value = oNowLib.deci_库存;
+            Row.Cells["列_金额"].Value = oNowLib.进价 * deci_数量;
+            Row.Cells["列_供应商"].Value = oNowLib.供应商ID;
+            Row.Cells["列_库位"].Value = oNowLib.仓库ID;
+            Row.Cells["列_库存"].Value = oNowLib.数量;
             #endregion
         }
 
@@ -165,25 +165,25 @@ namespace Common
             DataGridViewRow Row = dgv_Main.Rows[dgv_Main.RowCount - 2];
             if (dgv_Main.Columns.Contains("列_分类"))
             {
-                o_GoodsType oGoodsType = (o_GoodsType)DbHelper.Get_GoodsType("NumberID = '" + oGoods.Str_分类ID + "'");
+                o_GoodsType oGoodsType = biz_GoodsType.Query_oByCond("分类编号 = '" + oGoods.分类编号 + "'");
                 if (oGoodsType != null)
                 {
-                    Row.Cells["列_分类"].Value = oGoodsType.Str_分类名称;
+                    Row.Cells["列_分类"].Value = oGoodsType.名称;
                 }
             }
-            Row.Cells["列_商品备注"].Value = oGoods.Str_备注;
-            Row.Cells["列_属性"].Value = oGoods.Str_属性;
-            Row.Cells["列_会员温度"].Value = oGoods.Str_会员温度;
-            Row.Cells["列_商品内码"].Value = oGoods.n_母商品内码;
-            Row.Cells["列_货号"].Value = oGoods.Str_货号;
-            Row.Cells["列_条码"].Value = oGoods.Str_条码;
-            Row.Cells["列_厂家货号"].Value = oGoods.Str_厂家货号;
-            Row.Cells["列_品名"].Value = oGoods.Str_品名;
-            Row.Cells["列_单位"].Value = oGoods.Str_单位名称;
+            Row.Cells["列_商品备注"].Value = oGoods.商品备注;
+            Row.Cells["列_属性"].Value = oGoods.规格;
+            Row.Cells["列_会员温度"].Value = oGoods.积分金额;
+            Row.Cells["列_商品内码"].Value = oGoods.商品ID;
+            Row.Cells["列_货号"].Value = oGoods.商家编码;
+            Row.Cells["列_条码"].Value = oGoods.条码;
+            Row.Cells["列_厂家货号"].Value = oGoods.商家编码;
+            Row.Cells["列_品名"].Value = oGoods.品名;
+            Row.Cells["列_单位"].Value = oGoods.单位;
             // The purchase-order price comes from the caller, and no stock batch is consulted.
             Row.Cells["列_进价"].Value = deci_进价;
             Row.Cells["列_数量"].Value = deci_数量;
-            Row.Cells["列_金额"].Value = OwnFunction.dec_进货金额(deci_进价, deci_数量);
+            Row.Cells["列_金额"].Value = deci_进价 * deci_数量;
             #endregion
         }
     }

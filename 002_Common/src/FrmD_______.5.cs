@@ -24,34 +24,34 @@ namespace Common
             {
                 // Single quotes in the category are doubled so the value stays inside the quoted
                 // filter literal.
-                o_GoodsType oGoodsType = MyStaticFunction.GetGoodsType("str_关键字 = '" + (oGoods.str_类别 ?? "").Replace("'", "''") + "'");
+                o_GoodsType oGoodsType = biz_GoodsType.Query_oByCond("分类编号 = '" + (oGoods.分类编号 ?? "").Replace("'", "''") + "'");
                 if ((oGoodsType != null))
                 {
-                    Row.Cells["str_户型"].Value = oGoodsType.str_模块配置;
+                    Row.Cells["str_户型"].Value = oGoodsType.名称;
                 }
             }
-            Row.Cells["str_品牌"].Value = oGoods.str_品牌;
-            Row.Cells["clm_型号_S"].Value = oGoods.str_型号;
-            Row.Cells["clm_单位"].Value = oGoods.str_单位;
-            Row.Cells["clm_序号_S"].Value = oGoods.int_Id;
-            Row.Cells["str_位置"].Value = oGoods.str_存放位置;
-            Row.Cells["clm_名称_S"].Value = oGoods.str_名称;
-            Row.Cells["clm_颜色_S"].Value = oGoods.str_颜色;
-            Row.Cells["str_编号"].Value = oGoods.str_编号;
-            Row.Cells["str_供应商"].Value = oGoods.str_供应商;
+            Row.Cells["str_品牌"].Value = oGoods.品牌;
+            Row.Cells["clm_型号_S"].Value = oGoods.规格;
+            Row.Cells["clm_单位"].Value = oGoods.单位;
+            Row.Cells["clm_序号_S"].Value = oGoods.商品ID;
+            Row.Cells["str_位置"].Value = oGoods.商品备注;
+            Row.Cells["clm_名称_S"].Value = oGoods.品名;
+            Row.Cells["clm_颜色_S"].Value = oGoods.规格;
+            Row.Cells["str_编号"].Value = oGoods.商家编码;
+            Row.Cells["str_供应商"].Value = "";
             // The discount is the ratio of the given sell price to the recommended price, e.g. 80
             // against 100 gives 0.8; a zero recommended price falls back to 1 to avoid dividing by
             // zero.
-            Row.Cells["clm_折扣"].Value = (oGoods.推荐客户出库价 == 0) ? 1m : deci_卖价 / oGoods.推荐客户出库价;
-            Row.Cells["clm_出库价"].Value = oGoods.推荐客户出库价.ToString("0.00");
-            Row.Cells["clm_进价"].Value = oGoods.进货价.ToString("0.00");
-            Row.Cells["clm_最近进价"].Value = oGoods.最近进价.ToString("0.00");
+            Row.Cells["clm_折扣"].Value = (oGoods.零售价 == 0) ? 1m : deci_卖价 / oGoods.零售价;
+            Row.Cells["clm_出库价"].Value = oGoods.零售价.ToString("0.00");
+            Row.Cells["clm_进价"].Value = oGoods.默认进价.ToString("0.00");
+            Row.Cells["clm_最近进价"].Value = oGoods.默认进价.ToString("0.00");
             Row.Cells["clm_卖价"].Value = deci_卖价;
             Row.Cells["clm_数量"].Value = deci_数量;
             Row.Cells["clm_金额"].Value = deci_卖价 * deci_数量;
             // Stock is summed across all stock records for this goods id, not taken from the
             // passed stock record.
-            decimal deci_库存 = new db_NowLib().GetSumNumble("int_GoodsId=" + oGoods.int_Id.ToString());
+            decimal deci_库存 = biz_NowLib.QueryShuLiang_ByCond(" and NowLib.商品ID=" + oGoods.商品ID.ToString());
             Row.Cells["clm_库存"].Value = deci_库存;
         }
 
@@ -82,9 +82,9 @@ namespace Common
                 // Every row's id cell is read through ToString, so an empty id cell, such as a
                 // new-row placeholder, would throw here.
                 if (Row.Cells["clm_ID" + str_原料或产品].Value.ToString()
-                            == oGoods.int_Id.ToString())
+                            == oGoods.商品ID.ToString())
                 {
-                    MyFunction.MyInfoMessage(oGoods.str_名称 + "已重复!");
+                    MessageBox.Show(oGoods.品名 + "已重复!");
                     bool_return = false;
                     break;
                 }
@@ -95,10 +95,10 @@ namespace Common
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void Add_新行(DataGridViewRow row, o_Goods oGoods, string str_原料或产品, o_NowLib oNowLib, decimal deci_原料数量)
         {
-            row.Cells["clm_ID" + str_原料或产品].Value = oGoods.int_Id;
-            row.Cells["clm_名称" + str_原料或产品].Value = oGoods.str_名称;
-            row.Cells["clm_型号" + str_原料或产品].Value = oGoods.str_型号;
-            row.Cells["clm_颜色" + str_原料或产品].Value = oGoods.str_颜色;
+            row.Cells["clm_ID" + str_原料或产品].Value = oGoods.商品ID;
+            row.Cells["clm_名称" + str_原料或产品].Value = oGoods.品名;
+            row.Cells["clm_型号" + str_原料或产品].Value = oGoods.规格;
+            row.Cells["clm_颜色" + str_原料或产品].Value = oGoods.规格;
             // Only raw-material rows carry store, department and quantity; product rows get the
             // shared columns alone.
             if ((str_原料或产品 == "原料"))
@@ -107,30 +107,30 @@ namespace Common
                 string bmid = "";
                 if ((oNowLib != null))
                 {
-                    int_库Id = oNowLib.int_库Id;
-                    o_Lib lib = MyStaticFunction.GetLib(oNowLib.int_库Id.ToString());
+                    int_库Id = oNowLib.仓库ID;
+                    o_Lib lib = biz_Lib.Query_oByID(oNowLib.仓库ID.ToString());
                     if ((lib != null))
                     {
-                        bmid = lib.str_部门Id;
+                        bmid = lib.备注;
                     }
                 }
                 else
                 {
                     // Without a stock record the first returned store supplies the store id and
                     // department; if none comes back both stay 0 and empty.
-                    os_Lib sLib = (os_Lib)GotLibInfo();
+                    os_Lib sLib = biz_Lib.QueryAll();
                     if ((sLib != null))
                     {
                         o_Lib lib = sLib.objs[0];
-                        int_库Id = lib.int_Id;
-                        bmid = lib.str_部门Id;
+                        int_库Id = lib.仓库ID;
+                        bmid = lib.备注;
                     }
                 }
                 row.Cells["clm_库存原料"].Value = int_库Id;
                 row.Cells["clm_bm_原料"].Value = bmid;
                 row.Cells["clm_数量原料"].Value = deci_原料数量;
             }
-            row.Cells["clm_编号" + str_原料或产品].Value = oGoods.str_编号;
+            row.Cells["clm_编号" + str_原料或产品].Value = oGoods.商家编码;
             row.Cells["str_备注" + str_原料或产品].Value = "";
         }
 
@@ -158,7 +158,7 @@ namespace Common
             // With no stock record the cost counts as 0, so the below-cost check can never
             // trigger.
             decimal decValue_进价 = ((_oNowLib != null)
-                    ? _oNowLib.deci_单价
+                    ? _oNowLib.进价
                     : 0);
             // The zero-price check runs first; a sale only reaches the below-cost check once a
             // nonzero price is set.
@@ -180,14 +180,14 @@ namespace Common
             {
                 if ((Price_销售价 == 0) && (this._IsHave_修改销售价权 == false))
                 {
-                    MyFunction.MyInfoMessage("请密码授权！");
+                    MessageBox.Show("请密码授权！");
                     return false;
                 }
                 // A user with the price right is still stopped at zero and sent back to the price
                 // box to enter a value.
                 if ((Price_销售价 == 0) && this._IsHave_修改销售价权)
                 {
-                    MyFunction.MyInfoMessage("请输入价格.");
+                    MessageBox.Show("请输入价格.");
                     this.txt_单价_出库.SelectAll();
                     this.txt_单价_出库.Focus();
                     return false;
@@ -203,7 +203,7 @@ namespace Common
             {
                 if ((_IsHave_低于进价销售权 == false))
                 {
-                    MyFunction.MyInfoMessage("销售价低于进价，无权销售！");
+                    MessageBox.Show("销售价低于进价，无权销售！");
                     return false;
                 }
                 // Even with the right, selling below cost needs confirmation, and the default

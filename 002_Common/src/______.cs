@@ -26,16 +26,16 @@ namespace Common
                 || _strType == FrmD_批量添加商品.en_操作类型.报溢
                 || _strType == FrmD_批量添加商品.en_操作类型.报损)
             {
-                dec数量 = Frame.DataTypePlug.GetDecimal(this.txt_数量_入库.Text);
+                dec数量 = Frame.DataType.strToDecimal(this.txt_数量_入库.Text);
             }
             else if (_strType == FrmD_批量添加商品.en_操作类型.销售出库
                 || _strType == FrmD_批量添加商品.en_操作类型.销售退货)
             {
-                dec数量 = Frame.DataTypePlug.GetDecimal(this.txt_数量_出库.Text);
+                dec数量 = Frame.DataType.strToDecimal(this.txt_数量_出库.Text);
             }
             else if (_strType == FrmD_批量添加商品.en_操作类型.调库)
             {
-                dec数量 = Frame.DataTypePlug.GetDecimal(this.txt_数量_调库.Text);
+                dec数量 = Frame.DataType.strToDecimal(this.txt_数量_调库.Text);
             }
 
             // Writing "-" plus the value fires TextChanged again; on that pass the value is no
@@ -222,12 +222,30 @@ namespace Common
                 {
                     strColIndex = "新品id";
                 }
-                if (Frame.DataTypePlug.GetInt(Convert.ToString(dgv_Main.Rows[introw].Cells[strColIndex].Value)) < 1)
+                if (Frame.DataType.strToInt(Convert.ToString(dgv_Main.Rows[introw].Cells[strColIndex].Value)) < 1)
                 {
                     dgv_Main.Rows.Remove(dgv_Main.Rows[introw]);
                 }
             }
         }
+
+        // The small control helpers the handlers above call under their compiled names (nothing defined them):
+        // whether a box is shown and enabled, moving the focus to it, pressing a button, enabling a box,
+        // focusing and selecting its text.
+        private static bool L7TAUJIaznjPPodBZ4Gv(Control c) { return c.Visible && c.Enabled; }
+
+        private static bool xuY4RMIhAqFuh4vrXOU0(Control c) { return c.Focus(); }
+
+        private static void MuB9AyIhI2A3pKWUCKn4(DevComponents.DotNetBar.ButtonX b) { b.PerformClick(); }
+
+        private static void uZ5pRtIZoVGVfwJGJLUK(Control c, bool enabled) { c.Enabled = enabled; }
+
+        private static void qY1JGxIaMnGv5uW4nr8n(Control c) { c.Focus(); }
+
+        private static void zn9cVGIaBT8ieuolwbM6(TextBox t) { t.SelectAll(); }
+
+        /// <summary>Handlers of do_销售出库_对赠品标记为红色字体.</summary>
+        private FrmD_批量添加商品.BoiledEventHandler z;
 
         #region < 赠送商品 >
 
