@@ -8,17 +8,11 @@ using Frame.MyControls;
 using Common;
 using DevComponents.Editors;
 using Frame;
-using DevComponents.AdvTree;
 
 namespace ItemsSetting
 {
     public partial class Frm_Goods : FrmBaseFrame
     {
-        private enum enum_特定商品
-        {
-            特价, 非特价, 停用, 非停用
-        }
-
         #region init
         private void RefreshData()
         {

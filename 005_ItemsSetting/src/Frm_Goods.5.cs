@@ -4,10 +4,6 @@ using System.Data;
 using Frame;
 using Common;
 using System.Runtime.CompilerServices;
-using DevComponents.DotNetBar.Schedule;
-using DevComponents.Schedule.Model;
-using DevComponents.DotNetBar.Charting;
-using DevComponents.AdvTree;
 using RightManage;
 using System.Web.Services;
 

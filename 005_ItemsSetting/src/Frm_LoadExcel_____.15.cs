@@ -224,11 +224,6 @@ namespace ItemsSetting
             ((System.Windows.Forms.Control)control).Font = (System.Drawing.Font)font;
         }
 
-        internal static void SetControlName(object control, object name)
-        {
-            ((System.Windows.Forms.Control)control).Name = (string)name;
-        }
-
         /// <summary>
         /// Each call adds another subscription, so calling it twice runs the handler twice per
         /// Load.

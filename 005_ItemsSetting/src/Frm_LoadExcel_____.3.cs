@@ -6,27 +6,8 @@ using Frame;
 
 namespace ItemsSetting
 {
-    public class Frm_LoadExcel_商品资料 : FrmBaseFrame
+    public partial class Frm_LoadExcel_商品资料 : FrmBaseFrame
     {
-        #region 私有变量
-
-        private DataTable _dt_XmlDataTable;
-
-        #endregion
-
-        private ButtonX btn_导入数据;
-        private DevComponents.DotNetBar.Controls.ComboBoxEx cb_ExcelWorkSheet;
-        private TextBoxLine txt_Excel文件路径;
-        private ButtonX btn_上一步;
-        private ButtonX btn_下一步;
-        private DevComponents.DotNetBar.TabControl tabControl1;
-        private ButtonX btn_全不选;
-        private ButtonX btn_全选;
-        private ButtonX btn_选择分类;
-        private TextBoxLine txt_合计;
-        private System.Windows.Forms.Label lb_合计;
-        private System.Windows.Forms.Label lb_商品分类提示;
-
         private void btn_上一步_Click(object sender, EventArgs e)
         {
             if (tabControl1.SelectedTabIndex > 0)

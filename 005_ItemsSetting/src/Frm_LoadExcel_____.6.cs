@@ -1,6 +1,5 @@
 using Common;
 using DevComponents.DotNetBar;
-using DevComponents.DotNetBar.SuperGrid;
 using Frame;
 using Parameters;
 using System;

@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Frame;
-using Excel;
 using DevComponents.DotNetBar.Controls;
 
 namespace ItemsSetting

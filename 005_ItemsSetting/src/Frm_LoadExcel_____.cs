@@ -72,11 +72,6 @@ namespace ItemsSetting
         private DataGridViewTextBoxColumn 商家编码;
         private System.Windows.Forms.Label lb_商品分类提示;
 
-        public Frm_LoadExcel_商品资料()
-        {   
-            InitializeComponent();
-        }
-
         private void Frm_LoadExcel_商品资料_Load(object sender, EventArgs e)
         {
             dgv_Main.InitForm(false); 

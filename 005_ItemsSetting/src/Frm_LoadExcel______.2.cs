@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Data.OleDb;
 using System.Windows.Forms;
 
-using Frame.Class;
 using Frame;
 using DevComponents.DotNetBar.Controls;
 using DevComponents.DotNetBar;

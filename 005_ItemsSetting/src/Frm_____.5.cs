@@ -4,8 +4,6 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using cm1 = Common.Common1;
-using com1 = Common.CommonDbOperation;
-using cmm1 = Common.Common;
 using cmd = DevComponents.DotNetBar;
 
 

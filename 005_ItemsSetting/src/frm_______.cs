@@ -6,8 +6,6 @@ using DevComponents.DotNetBar;
 
 using Frame;
 
-using MethodClass;
-using MethodClass.DotNetBarEx;
 using Common;
 
 namespace ItemsSetting
