@@ -1,6 +1,7 @@
 // Stands in for DevComponents DotNetBar (namespace DevComponents.DotNetBar.Controls): text boxes,
 // grid, combo box, check box, progress bar and group panel over their WinForms controls.
 // Style-only members are stored and otherwise ignored.
+using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using DevComponents.Editors;
@@ -16,6 +17,8 @@ namespace DevComponents.DotNetBar.Controls
         public Color WatermarkColor { get; set; }
         public eWatermarkBehavior WatermarkBehavior { get; set; }
         public InputButtonSettings ButtonCustom { get; } = new InputButtonSettings();
+        // Input validators of the box (the parts only clear them).
+        public List<object> Validators { get; } = new List<object>();
     }
 
     public class MaskedTextBoxAdv : MaskedTextBox
