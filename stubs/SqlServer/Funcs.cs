@@ -50,6 +50,8 @@ static class Funcs
         c.CreateFunction("datediff", (string u, object a, object b) => Null(a) || Null(b) ? null : (object)Diff(u, Date(a, "DATEDIFF"), Date(b, "DATEDIFF")), true);
         c.CreateFunction("tsql_dt", (object v) => v is string s && TryDate(s, out var d) ? Dt(d) : v, true);
         c.CreateFunction("tsql_bit", (object v) => Bit(v), true);
+        c.CreateFunction("like", (string p, object v) => Like(p, v, null), true);
+        c.CreateFunction("like", (string p, object v, string e) => Like(p, v, e), true);
         c.CreateFunction("tsql_convert", (object[] a) => Convert3((string)a[0], a[1], a.Length > 2 && !Null(a[2]) ? Convert.ToInt32(a[2]) : -1), true);
     }
 
@@ -65,6 +67,36 @@ static class Funcs
             v = n;
         }
         return v is long or double ? (Convert.ToDouble(v) != 0 ? 1L : 0L) : v;
+    }
+
+    // LIKE as SQL Server reads it: % _ [abc] [a-z] [^abc], without case
+    static readonly System.Collections.Concurrent.ConcurrentDictionary<string, System.Text.RegularExpressions.Regex> likes = new();
+    static object Like(string p, object v, string esc)
+    {
+        if (p == null || Null(v)) return null;
+        var re = likes.GetOrAdd(p + "\0" + esc, _ =>
+        {
+            var sb = new System.Text.StringBuilder("^");
+            for (int i = 0; i < p.Length; i++)
+            {
+                char ch = p[i];
+                int close = ch == '[' ? p.IndexOf(']', i + 2) : -1;
+                if (esc != null && esc.Length == 1 && ch == esc[0] && i + 1 < p.Length) sb.Append(System.Text.RegularExpressions.Regex.Escape(p[++i].ToString()));
+                else if (ch == '%') sb.Append(".*");
+                else if (ch == '_') sb.Append('.');
+                else if (close > 0)
+                {
+                    string set = p.Substring(i + 1, close - i - 1);
+                    bool not = set.StartsWith('^');
+                    if (not) set = set[1..];
+                    sb.Append(not ? "[^" : "[").Append(set.Replace("\\", "\\\\").Replace("[", "\\[")).Append(']');
+                    i = close;
+                }
+                else sb.Append(System.Text.RegularExpressions.Regex.Escape(ch.ToString()));
+            }
+            return new System.Text.RegularExpressions.Regex(sb.Append('$').ToString(), System.Text.RegularExpressions.RegexOptions.IgnoreCase | System.Text.RegularExpressions.RegexOptions.Singleline | System.Text.RegularExpressions.RegexOptions.CultureInvariant);
+        });
+        return re.IsMatch(Text(v)) ? 1L : 0L;
     }
 
     static string Text(object v) => v is double d ? d.ToString(Inv) : Convert.ToString(v, Inv);

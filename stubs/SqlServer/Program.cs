@@ -33,10 +33,15 @@ sealed class Server
 
     public Server(string data, string schema) { Data = data; Schema = schema; }
 
-    public string PathOf(string db) => Path.Combine(Data, db.ToLowerInvariant() + ".db");
+    // database names keep the case they were made with and are looked up without it
+    public string PathOf(string db) =>
+        Directory.GetFiles(Data, "*.db").FirstOrDefault(f => Path.GetFileNameWithoutExtension(f).Equals(db, StringComparison.OrdinalIgnoreCase))
+        ?? Path.Combine(Data, db + ".db");
     public bool Exists(string db) => SystemDbs.Contains(db, StringComparer.OrdinalIgnoreCase) || File.Exists(PathOf(db));
     public IEnumerable<string> UserDbs() => Directory.GetFiles(Data, "*.db").Select(f => Path.GetFileNameWithoutExtension(f))
-        .Where(n => !SystemDbs.Contains(n, StringComparer.OrdinalIgnoreCase)).OrderBy(n => n, StringComparer.Ordinal);
+        .Where(n => !SystemDbs.Contains(n, StringComparer.OrdinalIgnoreCase) && !Detached(n)).OrderBy(n => n, StringComparer.Ordinal);
+    // sp_detach_db leaves the file where it is, marked; sp_attach_db takes the mark away
+    public bool Detached(string db) => File.Exists(PathOf(db) + ".detached");
     public readonly Dictionary<int, Session> Sessions = new();
     public int DbId(string db)
     {
@@ -53,6 +58,7 @@ sealed class Server
         lock (this)
         {
             string path = PathOf(db);
+            if (Detached(db)) throw new SqlErr(911, $"Database '{db}' does not exist. Make sure that the name is entered correctly.");
             bool fresh = !File.Exists(path);
             var c = new SqliteConnection($"Data Source={path};Pooling=False");
             c.Open();
@@ -370,6 +376,23 @@ sealed class Session
                 w.Done(done, M, 0, 0); return;
             case "backup": Backup(Param(s.Arg, prms), Param(s.Path, prms)); w.Done(done, M, 0, 0); return;
             case "restore": Restore(Param(s.Arg, prms), Param(s.Path, prms)); w.Done(done, M, 0, 0); return;
+            case "filelist":
+                {
+                    string path = DiskPath(Param(s.Path, prms));
+                    CheckBackup(path, Param(s.Path, prms));
+                    string name = Path.GetFileNameWithoutExtension(path);
+                    var cols = new List<Col> { new() { Name = "LogicalName", T = CT.NVarChar, Len = 128 }, new() { Name = "PhysicalName", T = CT.NVarChar, Len = 260 },
+                        new() { Name = "Type", T = CT.NVarChar, Len = 1 }, new() { Name = "FileGroupName", T = CT.NVarChar, Len = 128 },
+                        new() { Name = "Size", T = CT.Decimal, Prec = 20 }, new() { Name = "FileId", T = CT.BigInt } };
+                    w.ColMeta(cols);
+                    w.Row(cols, new object[] { name, path, "D", "PRIMARY", (decimal)new FileInfo(path).Length, 1L });
+                    w.Row(cols, new object[] { name + "_log", Path.ChangeExtension(path, ".ldf"), "L", null, 0m, 2L });
+                    w.Done(done, M | Tok.Count, 0xC1, 2);
+                    return;
+                }
+            case "exec":
+                Exec(s.Arg, s.Args.Select(a => Param(a.StartsWith('\'') ? Sql.Unquote(a) : a, prms)).ToList());
+                w.Done(done, M, 0, 0); return;
             case "kill":
                 {
                     Session other;
@@ -381,6 +404,7 @@ sealed class Session
         }
         if (s.SysDb) SysDatabases();
         if (s.SysProc) SysProcesses();
+        if (s.SysFiles) SysAltFiles();
         string text = s.Text;
         while (true)
         {
@@ -450,7 +474,7 @@ sealed class Session
         {
             string name = raw.sqlite3_column_name(st, c).utf8_to_string() ?? "";
             bool direct = raw.sqlite3_column_origin_name(st, c).utf8_to_string() != null;
-            if (!direct && !Regex.IsMatch(name, @"^[\w$#]+$")) name = "";
+            if (!direct && !Regex.IsMatch(name, @"^[^\W\d][\w$#]*$")) name = "";
             cols.Add(Types.Of(name, raw.sqlite3_column_decltype(st, c).utf8_to_string(), rows, c));
         }
         w.ColMeta(cols);
@@ -483,6 +507,62 @@ sealed class Session
             Server.Exec(con, "INSERT INTO temp.sysprocesses VALUES (@s, @d, 'sa', 'sleeping')", ("@s", x.spid), ("@d", srv.DbId(x.Db)));
     }
 
+    // sysaltfiles: each database's data file (group 1) and, as SQL Server lists one, its log (group 0)
+    void SysAltFiles()
+    {
+        Server.Exec(con, "CREATE TEMP TABLE IF NOT EXISTS sysaltfiles(dbid smallint, fileid smallint, groupid smallint, name nvarchar(128), filename nvarchar(260), size int)");
+        Server.Exec(con, "DELETE FROM temp.sysaltfiles");
+        foreach (var n in Server.SystemDbs.Concat(srv.UserDbs()))
+        {
+            string f = srv.PathOf(n);
+            long size = File.Exists(f) ? new FileInfo(f).Length / 8192 : 0;
+            Server.Exec(con, "INSERT INTO temp.sysaltfiles VALUES (@d, 1, 1, @n, @f, @s)", ("@d", srv.DbId(n)), ("@n", n), ("@f", f), ("@s", size));
+            Server.Exec(con, "INSERT INTO temp.sysaltfiles VALUES (@d, 2, 0, @n, @f, 0)", ("@d", srv.DbId(n)), ("@n", n + "_log"), ("@f", Path.ChangeExtension(f, ".ldf")));
+        }
+    }
+
+    // the system procedures the programs call: sp_attach_db, sp_detach_db
+    void Exec(string proc, List<string> a)
+    {
+        if (proc == "sp_detach_db" && a.Count > 0)
+        {
+            if (!File.Exists(srv.PathOf(a[0])) || srv.Detached(a[0])) throw new SqlErr(15010, $"The database '{a[0]}' does not exist. Supply a valid database name.");
+            if (a[0].Equals(db, StringComparison.OrdinalIgnoreCase)) throw new SqlErr(3703, $"Cannot detach the database '{a[0]}' because it is currently in use.");
+            File.WriteAllText(srv.PathOf(a[0]) + ".detached", "");
+            srv.Bump(a[0]);
+            return;
+        }
+        if (proc == "sp_attach_db" && a.Count > 1)
+        {
+            string target = srv.PathOf(a[0]), file = DiskPath(a[1]);
+            if (Server.SystemDbs.Contains(a[0], StringComparer.OrdinalIgnoreCase) || (File.Exists(target) && !srv.Detached(a[0])))
+                throw new SqlErr(1801, $"Database '{a[0]}' already exists. Choose a different database name.");
+            if (!File.Exists(file)) throw new SqlErr(5120, $"Unable to open the physical file \"{a[1]}\". Operating system error 2: \"2(The system cannot find the file specified.)\".");
+            if (!IsSqlite(file)) throw new SqlErr(5172, $"The header for file '{a[1]}' is not a valid database file header.");
+            lock (srv)
+            {
+                if (Path.GetFullPath(file) != target) File.Copy(file, target, true);
+                File.Delete(target + ".detached");
+                srv.Bump(a[0]);
+            }
+            return;
+        }
+        throw new SqlErr(2812, $"Could not find stored procedure '{proc}'.");
+    }
+
+    static bool IsSqlite(string path)
+    {
+        var head = new byte[16];
+        using (var f = File.OpenRead(path)) f.Read(head, 0, 16);
+        return System.Text.Encoding.ASCII.GetString(head) == "SQLite format 3\0";
+    }
+
+    static void CheckBackup(string path, string given)
+    {
+        if (!File.Exists(path)) throw new SqlErr(3201, $"Cannot open backup device '{given}'. Operating system error 2(The system cannot find the file specified.).");
+        if (!IsSqlite(path)) throw new SqlErr(3241, $"The media family on device '{given}' is incorrectly formed. SQL Server cannot process this media family.");
+    }
+
     static string Param(string v, Dictionary<string, object> prms)
     {
         if (!v.StartsWith('@')) return v;
@@ -508,11 +588,7 @@ sealed class Session
     void Restore(string name, string file)
     {
         string path = DiskPath(file);
-        if (!File.Exists(path)) throw new SqlErr(3201, $"Cannot open backup device '{file}'. Operating system error 2(The system cannot find the file specified.).");
-        var head = new byte[16];
-        using (var f = File.OpenRead(path)) f.Read(head, 0, 16);
-        if (System.Text.Encoding.ASCII.GetString(head) != "SQLite format 3\0")
-            throw new SqlErr(3241, $"The media family on device '{file}' is incorrectly formed. SQL Server cannot process this media family.");
+        CheckBackup(path, file);
         if (name.Equals(db, StringComparison.OrdinalIgnoreCase))
             throw new SqlErr(3102, $"RESTORE cannot process database '{name}' because it is in use by this session. It is recommended that the master database be used when performing this operation.");
         string target = srv.PathOf(name), tmp = target + ".restore";

@@ -22,12 +22,13 @@ sealed class T
 /// <summary>One statement of a batch, ready for SQLite or for the server itself.</summary>
 sealed class Stmt
 {
-    public string Kind = "sql";   // sql, begin, commit, rollback, use, backup, restore, kill, nocount, nop
+    public string Kind = "sql";   // sql, begin, commit, rollback, use, backup, restore, filelist, exec, kill, nocount, nop
     public string Text = "", Arg = "", Path = "";
     public string Verb = "";      // first word: select, insert, update, delete ...
     public bool On;               // SET NOCOUNT ON
+    public List<string> Args = new();     // EXEC arguments: 'literal', @variable or number
     public List<string> Tables = new();   // tables made by CREATE TABLE (their datetime/bit columns get triggers)
-    public bool Ddl, SysDb, SysProc;
+    public bool Ddl, SysDb, SysProc, SysFiles;
 }
 
 static class Sql
@@ -196,6 +197,19 @@ static class Sql
                     return s;
                 }
             case "kill" when l.Count == 2 && l[1].K == K.N: s.Kind = "kill"; s.Arg = l[1].X; return s;
+            case "restore" when w1 == "filelistonly":
+                {
+                    var p = l.Skip(2).FirstOrDefault(t => t.K is K.S or K.V);
+                    if (p == null) throw new SqlErr(102, "Incorrect syntax near 'FILELISTONLY'.");
+                    s.Kind = "filelist"; s.Path = p.K == K.S ? Unquote(p.X) : p.X;
+                    return s;
+                }
+            case "exec" or "execute" when l.Count > 1:
+                Names(l);
+                s.Kind = "exec"; s.Arg = l[1].Name.ToLowerInvariant();
+                foreach (var a in Commas(l.Skip(2).ToList()).Where(a => a.Count > 0))
+                    s.Args.Add(a.Count == 1 && a[0].K == K.S ? a[0].X : Print(a));
+                return s;
         }
         if (s.Verb == "create" && w1 == "table") s.Tables.Add(CreateTable(l));
         s.Ddl = s.Verb is "create" or "alter" or "drop";
@@ -282,6 +296,7 @@ static class Sql
         Names(l);
         if (l.Exists(t => t.Is("sysdatabases"))) s.SysDb = true;
         if (l.Exists(t => t.Is("sysprocesses"))) s.SysProc = true;
+        if (l.Exists(t => t.Is("sysaltfiles"))) s.SysFiles = true;
         Calls(l);
         Top(l);
         Alias(l);
