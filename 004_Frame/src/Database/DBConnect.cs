@@ -101,6 +101,12 @@ namespace Frame.Database
             }
             // A new connection and command are built on every call, except in the transaction case
             // above. Any command settings from an earlier call are therefore lost.
+            // The connection of the previous call is closed before it is replaced, so it goes back
+            // to the pool instead of waiting for the garbage collector.
+            if ((dbConnectBase != null))
+            {
+                try { dbConnectBase.Close(); } catch { }
+            }
             dbConnectBase = iMakeConnect();
             dbConnectBase.ConnectionString = conMsg.getConnectString();
             DbConnect1 = dbConnectBase;

@@ -22,10 +22,18 @@ namespace Frame.com.norvovan.www
             this.Invoke("add_ErrorLog", new object[] { item });
         }
 
-        /// <summary>Sends in the background; a failure only reaches the (unset) completion callback.</summary>
+        private System.Threading.SendOrPostCallback add_ErrorLogOperationCompleted;
+
+        /// <summary>Sends in the background; nobody waits for the answer, so a failure is dropped.</summary>
         public void add_ErrorLogAsync(o_Error_Log item)
         {
-            this.InvokeAsync("add_ErrorLog", new object[] { item }, null, null);
+            if (this.add_ErrorLogOperationCompleted == null)
+                this.add_ErrorLogOperationCompleted = new System.Threading.SendOrPostCallback(this.Onadd_ErrorLogOperationCompleted);
+            this.InvokeAsync("add_ErrorLog", new object[] { item }, this.add_ErrorLogOperationCompleted, null);
+        }
+
+        private void Onadd_ErrorLogOperationCompleted(object arg)
+        {
         }
     }
 
