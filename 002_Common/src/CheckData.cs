@@ -62,16 +62,16 @@ namespace Common
             {
                 DataTable dt_检查库存 = ds_检查库存.Tables[0];   // 一条数据：数量、总价、最大单价、最小单价
                 // Only column 0 (quantity) is read here; the amount is read from column 2 further
-                // down, and only under last-purchase-price costing.
+                // down, and only under per-batch (个别计价法) costing.
                 deci_统计数量 = Frame.DataType.decimal_from_obj(dt_检查库存.Rows[0][0]);
             }
 
-            // Under moving-average costing only the quantity is compared; the stored amount is not
+            // Under average costing (平均价格或先进先出法) only the quantity is compared; the stored amount is not
             // checked and deci_统计金额 stays 0.
-            if (Frame.global_Set.str_成本核算 == Type_成本核算.移动平均.ToString())   // 每次进销都计算成本
+            if (Frame.global_Set.str_成本核算 == Type_成本核算.平均价格或先进先出法.ToString())   // 每次进销都计算成本
                 return deci_统计数量 == deci_库存数量;
 
-            if (Frame.global_Set.str_成本核算 == Type_成本核算.上次进价法.ToString())
+            if (Frame.global_Set.str_成本核算 == Type_成本核算.个别计价法.ToString())
             {
                 if (ds_检查库存 != null)
                     deci_统计金额 = Frame.DataType.decimal_from_obj(ds_检查库存.Tables[0].Rows[0][2]);
@@ -82,11 +82,11 @@ namespace Common
                 // The amount may differ by up to the configured tolerance; for example a stored
                 // 100.00 against a summed 100.03 passes when the tolerance is 0.05, but the
                 // quantity must match exactly.
-                if (sum > Frame.DataType.strToDecimal(Frame.global_String.db_NoteInpourCollateMax))
+                if (sum > Frame.IniSetting.LoadGlobalSet("Frame_ServerSetting", "db_NoteInpourCollateMax", 0m))
                     return false;
             }
 
-            // Any costing mode other than moving average or last purchase price returns true
+            // Any costing mode other than the two above returns true
             // without comparing anything.
             return true;
         }

@@ -74,3 +74,20 @@ namespace Common
         Type_供应商修改详细信息
     }
 }
+
+namespace Common
+{
+    /// <summary>How Frm_ActionForm moves: straight out of a control, shrinking into one, or round in a circle.</summary>
+    public static class ActionType
+    {
+        public const string 零售 = "零售";
+        public const string 批发 = "批发";
+        public const string 零售_跳跃 = "零售_跳跃";
+    }
+
+    /// <summary>Kinds of action Frm_ActionForm plays besides the ones it names in plain text.</summary>
+    public static class ActionKind
+    {
+        public const string 零售批发_赊账销售 = "零售批发_赊账销售";
+    }
+}

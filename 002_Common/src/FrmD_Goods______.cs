@@ -137,10 +137,10 @@ namespace Common
             if (cb_商品范围.SelectedItem.ToString() == "所有商品")
             {
                 string text = "";
-                // The ticked box sends an empty condition to QueryBy条码. Unticked, it sends strAll.
+                // The ticked box sends an empty condition to QueryBy条码. Unticked, it sends "1=1" (all rows).
                 if (!chk_条码.Checked)
                 {
-                    text = (string)QueryConditionUserManage.strAll;
+                    text = "1=1";
                 }
                 os_Goods os_Goods = Parameters.biz_Goods.QueryBy条码(text);
                 if (os_Goods == null)

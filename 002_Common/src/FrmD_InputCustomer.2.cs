@@ -66,12 +66,12 @@ namespace Common
                 {
                     chk_是否积分.Visible = true;
                 }
-                else if (_oCustomer.HaveIntegration == 0)
+                else if (_oCustomer.积分 == 0)
                 {
                     chk_是否积分.Visible = true;
                 }
             }
-            SetControlAttribute.SetControlTextValue(txt_所属区域, "所属区域");
+            txt_所属区域.option = "所属区域";
             txt_分类.Text = _CustomerTreeText;
             Refresh_cb付款方式_and_欠款额(cb_默认付款方式);
             // This must come after the list is bound. Setting Text selects an item only when an
@@ -87,24 +87,12 @@ namespace Common
 
         private void Refresh_cb付款方式_and_欠款额(MyComboBox cb_付款方式)
         {
-            string strSql = null;
-            DataSet ds = null;
-            strSql = Common_Frame.Common_Info.db_Finance_InCome_InitValue;
-            // Both checks can apply, so the refund filter is added on top of the payment filter.
-            if (Frame.global_Set.IsAccountPayment(Frame.global_Set.payment))
-            {
-                strSql = SQLFormat.WhereEqual(strSql, "[账户编号]", Frame.global_Set.PaymentID, SQLFormat.BeforeAndEnd.words);
-            }
-            if (Frame.global_Set.IsRefundPayment(Frame.global_Set.payment))
-            {
-                strSql = SQLFormat.WhereEqual(strSql, "[账户编号]", Frame.global_Set.RefundPaymentID, SQLFormat.BeforeAndEnd.words);
-            }
-            ds = DBCommon.Common_DB.Commons.SQLInfo.QueryInfo(new Parameters.db_Finance_ZiChan(), strSql, true);
+            // The accounts (资产分类) are listed as the supplier dialog lists them; SelectedValue holds the
+            // account's ID, which Save stores as the customer's 默认资产分类ID.
+            DataSet ds = new Parameters.db_Finance_ZiChan().SelectAll();
             cb_付款方式.DataSource = ds.Tables[0];
-            // Display and value are both the account name, so SelectedValue holds the name, not
-            // the account number.
-            cb_付款方式.DisplayMember = "账户名称";
-            cb_付款方式.ValueMember = "账户名称";
+            cb_付款方式.DisplayMember = "名称";
+            cb_付款方式.ValueMember = "资产分类ID";
         }
         #endregion
         #endregion
@@ -128,16 +116,16 @@ namespace Common
                 TypeofObj = obj.GetType().ToString();
                 // Matches the exact runtime type name, so subclasses of these controls are not
                 // locked.
-                if (TypeofObj == "Frame.MyComboBox")
+                if (TypeofObj == "Common.MyComboBox")
                 {
                     ((MyComboBox)obj).Enabled = false;
                     ((MyComboBox)obj).SetBaseValue(false);
                 }
-                // Number boxes stay enabled with SetBaseValue(true), but lose tab focus and keep a
+                // Number boxes stay enabled but read-only, lose tab focus and keep a
                 // white background.
                 if (TypeofObj == "Frame.TextNumBox")
                 {
-                    ((Frame.TextNumBox)obj).SetBaseValue(true);
+                    ((Frame.TextNumBox)obj).ReadOnly = true;
                     ((Frame.TextNumBox)obj).TabStop = false;
                     ((Frame.TextNumBox)obj).BackColor = Color.White;
                 }

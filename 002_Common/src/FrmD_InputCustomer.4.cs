@@ -26,7 +26,7 @@ namespace Common
             {
                 strSql = strSql + " and i_顾客ID<>" + (_str顾客ID == "" ? (int.MinValue).ToString() : _str顾客ID);
             }
-            os_Customer o = (os_Customer)DownExcute.DoExecuteJoinPara(strSql);
+            os_Customer o = Query_os(strSql);
 
             if (o != null && o.objs != null && o.objs.Length > 0)
             {
@@ -41,7 +41,7 @@ namespace Common
                 {
                     strSql = strSql + " and i_顾客ID<>" + (_str顾客ID == "" ? (int.MinValue).ToString() : _str顾客ID);
                 }
-                o = (os_Customer)DownExcute.DoExecuteJoinPara(strSql);
+                o = Query_os(strSql);
 
                 if (o != null && o.objs != null && o.objs.Length > 0)
                 {
@@ -67,87 +67,87 @@ namespace Common
             #region 变量赋值
             try
             {
-                _oCustomer.b_Status = chk_是否积分.Checked == true ? 1 : 0;
+                _oCustomer.是否正式会员 = chk_是否积分.Checked == true ? 1 : 0;
 
                 if (_strOperatorType == "2" || _strOperatorType == "3")
                 {
                     strStep = "顾客ID";
-                    _oCustomer.i_梯度 = Convert.ToInt32(_str顾客ID == "" ? (int.MinValue).ToString() : _str顾客ID);
+                    _oCustomer.顾客ID = Convert.ToInt32(_str顾客ID == "" ? (int.MinValue).ToString() : _str顾客ID);
                 }
 
                 strStep = "顾客名称";
-                _oCustomer.cs_CustomerName = txt_顾客名称.Text;
+                _oCustomer.顾客名称 = txt_顾客名称.Text;
                 if (txt_拼音码.Text == "")
                 {
-                    string strSpell = Parameters.BasPublic.GetSpellCode(txt_顾客名称.Text);
+                    string strSpell = Frame.My_数据转换.ShuRuMa(txt_顾客名称.Text);
                     txt_拼音码.Text = strSpell.ToUpper();
                 }
 
                 strStep = "拼音码";
-                _oCustomer.cs_PinYin = txt_拼音码.Text;
+                _oCustomer.拼音码 = txt_拼音码.Text;
                 strStep = "条码";
-                _oCustomer.bn_CustomerNO = txt_条码.Text;
+                _oCustomer.条码 = txt_条码.Text;
                 strStep = "证件号码";
-                _oCustomer.cs_CerNO = txt_证件号码.Text;
+                _oCustomer.证件号码 = txt_证件号码.Text;
 
                 strStep = "顾客类型";
                 if (cb_顾客类型.SelectedValue != null)
-                    _oCustomer.i_客户级 = int.Parse(cb_顾客类型.SelectedValue.ToString());
+                    _oCustomer.顾客类型ID = int.Parse(cb_顾客类型.SelectedValue.ToString());
 
                 strStep = "所属区域";
-                _oCustomer.i_所属区域 = txt_所属区域.Text;
+                _oCustomer.所属区域 = txt_所属区域.Text;
 
                 strStep = "生日";
-                _oCustomer.vd_生日 = Convert.ToDateTime(dtp_生日.Text != "" ? dtp_生日.Text : DateTime.MinValue.ToString("yyyy-MM-dd"));
-                if (_oCustomer.vd_生日 < Convert.ToDateTime("1900-01-01") && dtp_生日.Text != "")
+                _oCustomer.生日 = Convert.ToDateTime(dtp_生日.Text != "" ? dtp_生日.Text : DateTime.MinValue.ToString("yyyy-MM-dd"));
+                if (_oCustomer.生日 < Convert.ToDateTime("1900-01-01") && dtp_生日.Text != "")
                     throw new Exception();
 
                 strStep = "开户日期";
-                _oCustomer.CreateDate = Convert.ToDateTime(dtp_开户日期.Text != "" ? dtp_开户日期.Text : DateTime.MinValue.ToString("yyyy-MM-dd"));
-                if (_oCustomer.CreateDate < Convert.ToDateTime("1900-01-01") && dtp_开户日期.Text != "")
+                _oCustomer.开户日期 = Convert.ToDateTime(dtp_开户日期.Text != "" ? dtp_开户日期.Text : DateTime.MinValue.ToString("yyyy-MM-dd"));
+                if (_oCustomer.开户日期 < Convert.ToDateTime("1900-01-01") && dtp_开户日期.Text != "")
                     throw new Exception();
 
                 strStep = "联系电话";
-                _oCustomer.VTel = txt_联系电话.Text;
+                _oCustomer.联系电话 = txt_联系电话.Text;
                 strStep = "顾客地址";
-                _oCustomer.cs_地址 = txt_顾客地址.Text;
+                _oCustomer.顾客地址 = txt_顾客地址.Text;
                 strStep = "期初应收额";
-                _oCustomer.dgj_FirstDebt = Convert.ToDecimal(txt_期初应收额.Text);
+                _oCustomer.期初应收额 = Convert.ToDecimal(txt_期初应收额.Text);
                 strStep = "期初预收额";
-                _oCustomer.myn_期初预收款 = Convert.ToDecimal(txt_期初预收额.Text);
+                _oCustomer.期初预收额 = Convert.ToDecimal(txt_期初预收额.Text);
                 strStep = "预收款";
-                _oCustomer.dgj_预收款 = Convert.ToDecimal(txt_预收款.Text);
+                _oCustomer.预收款 = Convert.ToDecimal(txt_预收款.Text);
                 strStep = "欠款限额";
-                _oCustomer.mnyLimit = Convert.ToDecimal(txt_欠款限额.Text);
+                _oCustomer.欠款限额 = Convert.ToDecimal(txt_欠款限额.Text);
                 strStep = "是否允许欠款";
-                _oCustomer.byteIsLmitSale = chk_是否允许欠款.Checked == true ? 1 : 0;
+                _oCustomer.是否允许欠款 = chk_是否允许欠款.Checked == true ? 1 : 0;
 
                 strStep = "默认顾客";
                 if (lb_默认顾客.Text != "")
-                    _oCustomer.ByCerType = 1;
+                    _oCustomer.是否默认顾客 = 1;
 
                 strStep = "顾客备注";
-                _oCustomer.cs_Remark = txt_顾客备注.Text;
+                _oCustomer.顾客备注 = txt_顾客备注.Text;
                 strStep = "已停用";
-                _oCustomer.IsStop = chk_已停用.Checked == true ? 1 : 0;
+                _oCustomer.已停用 = chk_已停用.Checked == true ? 1 : 0;
                 strStep = "顾客分类";
-                _oCustomer.TreeNumber = _CustomerTreeNumber;
+                _oCustomer.分类编号 = _CustomerTreeNumber;
                 strStep = "选定价格";
-                _oCustomer.i_价格类型证件_出入 = cb_选定价格.SelectedIndex.ToString();
+                _oCustomer.选定价格 = cb_选定价格.SelectedIndex.ToString();
                 strStep = "传真";
-                _oCustomer.VFax = txt_传真.Text;
+                _oCustomer.传真号 = txt_传真.Text;
                 strStep = "Email";
-                _oCustomer.VEmail = txt_Email.Text;
+                _oCustomer.Email = txt_Email.Text;
                 strStep = "QQ";
-                _oCustomer.VQQ = txt_QQ.Text;
+                _oCustomer.QQ = txt_QQ.Text;
                 strStep = "联系电话2";
-                _oCustomer.VTel2 = txt_联系电话2.Text;
+                _oCustomer.联系方式2 = txt_联系电话2.Text;
                 strStep = "默认业务员";
-                _oCustomer.i_默认业务员 = Convert.ToInt32(cb_默认业务员.SelectedValue);
+                _oCustomer.默认业务员ID = Convert.ToInt32(cb_默认业务员.SelectedValue);
                 strStep = "默认付款方式";
-                _oCustomer.i_默认付款方式 = Convert.ToInt32(cb_默认付款方式.SelectedValue);
+                _oCustomer.默认资产分类ID = Convert.ToInt32(cb_默认付款方式.SelectedValue);
                 strStep = "联系人";
-                _oCustomer.cs_联系人 = txt_联系人.Text.Trim();
+                _oCustomer.联系人 = txt_联系人.Text.Trim();
             }
             catch
             {
@@ -158,8 +158,8 @@ namespace Common
 
             if (_strOperatorType == "1" || _strOperatorType == "4")
             {
-                _oCustomer.dgj_CurDebt = _oCustomer.dgj_FirstDebt;
-                _oCustomer.dgj_余额 = _oCustomer.dgj_FirstDebt;
+                _oCustomer.应收额 = _oCustomer.期初应收额;
+                _oCustomer.期初欠款额 = _oCustomer.期初应收额;
 
                 Customer = 0;
                 blSave = Parameters.biz_Customer.Add(_oCustomer, ref Customer);
@@ -169,13 +169,13 @@ namespace Common
                     return false;
                 }
 
-                _oCustomer.i_梯度 = Customer;
+                _oCustomer.顾客ID = Customer;
 
                 if (ListCustomerAppend.Count > 0)
                 {
                     foreach (o_CustomerAppend Obj in ListCustomerAppend)
                     {
-                        Obj.VOperatorID = _oCustomer.VOperatorID;
+                        Obj.顾客ID = _oCustomer.顾客ID;
                         if (!Parameters.biz_CustomerAppend.Add(Obj))
                         {
                             MessageBox.Show("保存附加信息失败！");
@@ -188,7 +188,7 @@ namespace Common
             if (_strOperatorType == "2" || _strOperatorType == "3")
             {
                 string strKey = "i_顾客ID";
-                blSave = Parameters.biz_Customer.Edit(_oCustomer, strKey);
+                blSave = Parameters.biz_Customer.Modify(_oCustomer);
                 if (!blSave)
                 {
                     MessageBox.Show("修改顾客失败！");
@@ -199,10 +199,17 @@ namespace Common
             return blSave;
         }
 
+        /// <summary>Runs a customer query (vi_Customer, the customers under the names this dialog queries them by).</summary>
+        private static os_Customer Query_os(string strSql)
+        {
+            os_Customer o = new os_Customer();
+            return o.Mapping(Frame.Database.base_db.dbFunction.GetDataSet(strSql)) ? o : null;
+        }
+
         private void txt_名称_Leave(object sender, EventArgs e)
         {
             if (txt_拼音码.Text == "")
-                txt_拼音码.Text = Parameters. BasPublic.GetSpellCode(txt_顾客名称.Text);
+                txt_拼音码.Text = Frame.My_数据转换.ShuRuMa(txt_顾客名称.Text);
 
             txt_顾客名称.Text = txt_顾客名称.Text.Trim();
         }
@@ -215,11 +222,11 @@ namespace Common
             Parameters.o_CustomerType objStyle;
 
             if (bytCusttype >= 1)
-                objStyle = (Parameters.o_CustomerType)Parameters. biz_CustomerType.GetModelByKeyID(bytCusttype.ToString());
+                objStyle = Parameters.biz_CustomerType.Query_oByID(bytCusttype.ToString());
             else
                 return;
 
-            decimal dcDiscount = (objStyle == null ? 100 : objStyle.BlDiscount);
+            decimal dcDiscount = (objStyle == null ? 100 : objStyle.折扣);
 
             txt_折扣.Text = (objStyle == null ? "" : ((dcDiscount / 100).ToString("0.00")) + "折");
 

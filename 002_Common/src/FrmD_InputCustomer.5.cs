@@ -389,7 +389,7 @@ namespace Common
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void RunStartupSequence()
         {
-            AppBootstrap.StartupHelper.Initialize();
+            cJxwT5Abi5ieaPFhYb.VGBw0HDkD6ecRxNgrT.jnSRsHSz202RL();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

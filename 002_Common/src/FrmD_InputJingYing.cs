@@ -37,7 +37,7 @@ namespace Common
 		private TextNumBox txt_序号;
 		private System.Windows.Forms.Label label1;
 		private System.Windows.Forms.CheckBox chk_停用;
-		private string _strObjectName = (string)FrmMain.R_ComFrameText("自编模块_ErpMis.Entity_Caption");//"Erp.Mis"
+		private string _strObjectName = (string)R_ComFrameText("自编模块_ErpMis.Entity_Caption");//"Erp.Mis"
 		/// <summary>
 		/// 构造函数
 		/// </summary>
@@ -78,17 +78,17 @@ namespace Common
 			// Without an operator type the panel is disabled, so nothing can be edited or saved.
 			if (_strOperatorType.Trim() == "")
 			{
-				lb_Msg.Text = (string)FrmMain.R_ComFrameText("TiShi_QingLuRuQuanShu");//"请录入完整"
+				lb_Msg.Text = (string)R_ComFrameText("TiShi_QingLuRuQuanShu");//"请录入完整"
 				this.panel_Main.Enabled = false;
 				return;
 			}
-			this.lb_Caption.Text = _strOperatorType + _strObjectName + (string)FrmMain.R_ComFrameText("MS_XinXi");//"信息"
+			this.lb_Caption.Text = _strOperatorType + _strObjectName + (string)R_ComFrameText("MS_XinXi");//"信息"
 
 			// A modify with no loaded record is blocked here, since Save would dereference
 			// _oJingYing.
-			if (_strOperatorType == (string)FrmMain.R_ComFrameText("Operator_Modify") && _oJingYing == null)
+			if (_strOperatorType == "修改" && _oJingYing == null)
 			{
-				this.lb_Msg.Text = (string)FrmMain.R_ComFrameText("TiShi_ZaiCiShiBie");//"查询错误,请重新识别."
+				this.lb_Msg.Text = (string)R_ComFrameText("TiShi_ZaiCiShiBie");//"查询错误,请重新识别."
 				this.panel_Main.Enabled = false;
 				return;
 			}
@@ -97,16 +97,16 @@ namespace Common
 			// existing record overrides this below.
 			this.chk_经营费用.Checked = (_ShouRuZhiChu == "收入") ? false : true;
 			if (_ShouRuZhiChu == "支出")
-				this.lb_提示.Text = (string)FrmMain.R_ComFrameText("TiShi_QingShuRu");//"请输入";
+				this.lb_提示.Text = (string)R_ComFrameText("TiShi_QingShuRu");//"请输入";
 			else
-				this.lb_提示.Text = (string)FrmMain.R_ComFrameText("TiShi_BuZhiDao"); //"不知道";
+				this.lb_提示.Text = (string)R_ComFrameText("TiShi_BuZhiDao"); //"不知道";
 
 			if (_oJingYing != null)
 			{
 				this.txt_经营分类ID.Text = _oJingYing.经营分类ID.ToString();
 				this.txt_名称.Text = _oJingYing.名称.ToString();
 				this.txt_备注.Text = _oJingYing.备注;
-				this.chk_经营费用.Checked = (_oJingYing.是否统计为费用 == (string)FrmMain.R_ComFrameText("Value_Union__是")) ? true : false;
+				this.chk_经营费用.Checked = (_oJingYing.是否统计为费用 == "是") ? true : false;
 				this.chk_停用.Checked = (_oJingYing.已停用 == 1) ? true : false;
 				this.txt_序号.Text = DataType.string_from_obj(_oJingYing.序号);
 			}
@@ -124,7 +124,7 @@ namespace Common
 			string strErrorMsg;
 			try
 			{
-				if(_strOperatorType == (string)FrmMain.R_ComFrameText("Operator_Modify"))
+				if(_strOperatorType == "修改")
 				{
 					strSql = "label1";
 					// An empty hidden ID box is parsed as int.MinValue rather than throwing, so
@@ -145,7 +145,7 @@ namespace Common
 				// SelectedItem is still the first item from Load, because ShowTexts only sets Text
 				// on a hidden combo; this line throws if nothing is selected.
 				_oJingYing.收入或支出 = cb_收支类型.SelectedItem.ToString();
-				_oJingYing.是否统计为费用 = (chk_经营费用.Checked) ? (string)FrmMain.R_ComFrameText("Value_Union__是") : (string)FrmMain.R_ComFrameText("Value_Union__否");
+				_oJingYing.是否统计为费用 = (chk_经营费用.Checked) ? "是" : "否";
 				strSql = "暂时停用";
 				_oJingYing.已停用 = (chk_停用.Checked) ? 1 : 0;
 				strSql = "排列序号:";
@@ -153,7 +153,7 @@ namespace Common
 			}
 			catch
 			{
-				MessageBox.Show(strSql + (string)FrmMain.R_ComFrameText("TiShi_Bencunshibai"));//保存数据时出现异常!
+				MessageBox.Show(strSql + (string)R_ComFrameText("TiShi_Bencunshibai"));//保存数据时出现异常!
 				return false;
 			}
 			// An empty string from the business layer means success; any other text is shown as
@@ -463,7 +463,7 @@ namespace Common
 			this.lb_提示.Name = "lb_提示";
 			this.lb_提示.Size = new System.Drawing.Size(223, 35);
 			this.lb_提示.TabIndex = 51;
-			this.lb_提示.Text = (string)FrmMain.R_ComFrameText("TiShi_QingShuRu");//"请输入";
+			this.lb_提示.Text = (string)R_ComFrameText("TiShi_QingShuRu");//"请输入";
 			// 
 			// chk_停用
 			// 
@@ -521,5 +521,12 @@ namespace Common
 			this.ResumeLayout(false);
 		}
 		#endregion
+
+		// The text lookup by key these labels use (nothing defined it): a visible key comes back unchanged. The
+		// operator-type and yes/no comparisons above use the plain values the other input dialogs compare with.
+		private static string R_ComFrameText(string key)
+		{
+			return key;
+		}
 	}
 }

@@ -19,7 +19,7 @@ namespace Common
 
             this._strOperatorType = "";
 
-            this._strObjectName = DBConstText.const_DBTabName_Supplier;
+            this._strObjectName = "供应商";
 
             this.ID_供应商 = "";
         }
@@ -44,12 +44,11 @@ namespace Common
 
         private void Refresh_cb付款方式_and_欠款()
         {
-            string strSql = DBConstText.strSql_AccountList_Select_SupplierId;
-            DataSet ds = Frame.DBQuery.Query(new db_Finance_ZiChan(), strSql, true);
+            DataSet ds = new db_Finance_ZiChan().SelectAll();
 
             cb_默认付款方式.DataSource = ds.Tables[0];
-            cb_默认付款方式.DisplayMember = "账户名称";
-            cb_默认付款方式.ValueMember = "Id";
+            cb_默认付款方式.DisplayMember = "名称";
+            cb_默认付款方式.ValueMember = "资产分类ID";
         }
 
         //设置详细信息是否显示
@@ -190,7 +189,7 @@ namespace Common
                 txt_期初预付额.BackColor = SystemColors.Control;
             }
 
-            txt_供应商分类.SmallDocName = "供应商分类";
+            txt_供应商分类.option = "供应商分类";
 
             // Add mode may come with no supplier, and then the fields stay empty.
             if (_oSupplier == null)
@@ -199,7 +198,7 @@ namespace Common
             }
 
             // Copy also takes the source supplier's Id here.
-            this.ID_供应商 = _oSupplier.Id.ToString();
+            this.ID_供应商 = _oSupplier.供应商ID.ToString();
 
             //展示主对象的数据
             if (_strOperatorType == "复制")
@@ -213,26 +212,26 @@ namespace Common
                 txt_拼音码.Text = _oSupplier.拼音码.ToString();
             }
 
-            txt_名称.Text = _oSupplier.供应商名称.ToString();
+            txt_名称.Text = _oSupplier.名称.ToString();
             txt_地址.Text = _oSupplier.地址.ToString();
-            txt_联系人.Text = _oSupplier.负责人.ToString();
-            txt_联系电话.Text = _oSupplier.电话.ToString();
-            txt_联系电话2.Text = _oSupplier.电话2.ToString();
+            txt_联系人.Text = _oSupplier.联系人.ToString();
+            txt_联系电话.Text = _oSupplier.联系电话.ToString();
+            txt_联系电话2.Text = _oSupplier.联系电话2.ToString();
 
             if (_strOperatorType == "修改" || _strOperatorType == "查看")
             {
-                this.txt_期初应付额.Text = this._oSupplier.期初应付欠款.ToString();
+                this.txt_期初应付额.Text = this._oSupplier.期初应付额.ToString();
             }
 
             if (_strOperatorType == "修改" || _strOperatorType == "查看")
             {
-                this.txt_期初预付额.Text = this._oSupplier.期初预付款.ToString();
+                this.txt_期初预付额.Text = this._oSupplier.期初预付额.ToString();
             }
 
             if (_strOperatorType == "修改" || _strOperatorType == "查看")
             {
                 //共享应付余额
-                txt_应付额.Text = _oSupplier.应付余额.ToString();
+                txt_应付额.Text = _oSupplier.应付额.ToString();
             }
 
             if (_strOperatorType == "修改" || _strOperatorType == "查看")
@@ -240,7 +239,7 @@ namespace Common
                 txt_预付款.Text = _oSupplier.预付款.ToString();
             }
 
-            txt_供应商备注.Text = _oSupplier.备注.ToString(); 
+            txt_供应商备注.Text = _oSupplier.供应商备注.ToString(); 
 
             // Only 1 counts as checked, and any other stored value shows as unchecked.
             chk_已停用.Checked = _oSupplier.已停用 == 1 ? true : false;
@@ -250,11 +249,11 @@ namespace Common
 
             txt_税号.Text = _oSupplier.税号;
 
-            txt_帐号.Text = _oSupplier.帐号;
+            txt_帐号.Text = _oSupplier.账号;
 
             // Set after the list is bound in Load, so the saved account Id can match a row whose
-            // ValueMember is "Id". An Id not in the list leaves no account selected.
-            cb_默认付款方式.SelectedValue = _oSupplier.默认付款方式Id;
+            // ValueMember is "资产分类ID". An Id not in the list leaves no account selected.
+            cb_默认付款方式.SelectedValue = _oSupplier.默认资产分类ID;
 
             //折扣
             decimal dt;

@@ -103,7 +103,9 @@ namespace Common
             {
                 // In checkbox mode only _CustomerTreeNums is refreshed; _oCustomerTree and
                 // _CustomerTreeName keep whatever they held before.
-                _CustomerTreeNums = (string)tree_Menu.GetSelectSQL((string)StringCommon.GetString((int)eString.T_FieldName.分类名称), _is优化返回值);
+                // The field name was looked up by a hidden string; the ticks are read back by 分类编号 (IsCheckedNode),
+                // the field FrmD_SelectGoodsType names for the same list.
+                _CustomerTreeNums = (string)tree_Menu.GetSelectSQL("分类编号", _is优化返回值);
 
                 if (_CustomerTreeNums == "")
                 {

@@ -33,7 +33,7 @@ namespace Common
         /// </summary>
         private void FrmD_成本调价_Load(object sender, EventArgs e)
         {
-            lb_商品信息.Text = string.Concat(global_Const.gType_商品, ":", _oGoods.品名, "　　　　　", global_Const.gType_规格, ":", _oGoods.规格);
+            lb_商品信息.Text = string.Concat("商品", ":", _oGoods.品名, "　　　　　", "规格", ":", _oGoods.规格);
             txt_调前价格.Text = _进价;
             txt_调后价格.Focus();
 
@@ -59,7 +59,7 @@ namespace Common
                 return;
             }
 
-            if (MessageBox.Show(string.Concat(global_Const.gType_调后价格, txt_调后价格.Text.Trim(), "与调整前价格相同,是否继续？"), global_Const.str_消息提示框, MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.Cancel)
+            if (MessageBox.Show(string.Concat("调后价格", txt_调后价格.Text.Trim(), "与调整前价格相同,是否继续？"), "提示", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.Cancel)
             {
                 return;
             }

@@ -35,9 +35,9 @@ namespace Common
             this.帐套名称 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.panel_Bottom.SuspendLayout();
             this.panel_BottomBtn.SuspendLayout();
-            ((Frame.FrmBaseFrame)(this)).panel_Close.SuspendLayout();
-            ((Frame.FrmBaseFrame)(this)).panel_Top.SuspendLayout();
-            ((Frame.FrmBaseFrame)(this)).panel_Main.SuspendLayout();
+            this.panel_Close.SuspendLayout();
+            this.panel_Top.SuspendLayout();
+            this.panel_Main.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.dgv_账套)).BeginInit();
             this.SuspendLayout();
             // 
@@ -64,38 +64,38 @@ namespace Common
             // 
             // lb_Caption
             // 
-            ((Frame.FrmBaseFrame)(this)).lb_Caption.Font = new System.Drawing.Font("宋体", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            ((Frame.FrmBaseFrame)(this)).lb_Caption.Size = new System.Drawing.Size(308, 20);
-            ((Frame.FrmBaseFrame)(this)).lb_Caption.Text = "选择帐套";
+            this.lb_Caption.Font = new System.Drawing.Font("宋体", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.lb_Caption.Size = new System.Drawing.Size(308, 20);
+            this.lb_Caption.Text = "选择帐套";
             // 
             // panel_Close
             // 
-            ((Frame.FrmBaseFrame)(this)).panel_Close.Location = new System.Drawing.Point(211, 0);
-            ((Frame.FrmBaseFrame)(this)).panel_Close.Size = new System.Drawing.Size(97, 20);
+            this.panel_Close.Location = new System.Drawing.Point(211, 0);
+            this.panel_Close.Size = new System.Drawing.Size(97, 20);
             // 
             // panel_Top
             // 
-            ((Frame.FrmBaseFrame)(this)).panel_Top.Size = new System.Drawing.Size(308, 20);
-            ((Frame.FrmBaseFrame)(this)).panel_Top.Style.Alignment = System.Drawing.StringAlignment.Center;
-            ((Frame.FrmBaseFrame)(this)).panel_Top.Style.BackColor1.Color = System.Drawing.Color.White;
-            ((Frame.FrmBaseFrame)(this)).panel_Top.Style.BackColor2.Color = System.Drawing.Color.FromArgb(((int)(((byte)(227)))), ((int)(((byte)(239)))), ((int)(((byte)(255)))));
-            ((Frame.FrmBaseFrame)(this)).panel_Top.Style.BorderColor.ColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelBorder;
-            ((Frame.FrmBaseFrame)(this)).panel_Top.Style.ForeColor.ColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelText;
-            ((Frame.FrmBaseFrame)(this)).panel_Top.Style.GradientAngle = 90;
+            this.panel_Top.Size = new System.Drawing.Size(308, 20);
+            this.panel_Top.Style.Alignment = System.Drawing.StringAlignment.Center;
+            this.panel_Top.Style.BackColor1.Color = System.Drawing.Color.White;
+            this.panel_Top.Style.BackColor2.Color = System.Drawing.Color.FromArgb(((int)(((byte)(227)))), ((int)(((byte)(239)))), ((int)(((byte)(255)))));
+            this.panel_Top.Style.BorderColor.ColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelBorder;
+            this.panel_Top.Style.ForeColor.ColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelText;
+            this.panel_Top.Style.GradientAngle = 90;
             // 
             // panel_Main
             // 
-            ((Frame.FrmBaseFrame)(this)).panel_Main.Controls.Add(this.dgv_账套);
-            ((Frame.FrmBaseFrame)(this)).panel_Main.Location = new System.Drawing.Point(0, 20);
-            ((Frame.FrmBaseFrame)(this)).panel_Main.Size = new System.Drawing.Size(308, 160);
-            ((Frame.FrmBaseFrame)(this)).panel_Main.Style.Alignment = System.Drawing.StringAlignment.Center;
-            ((Frame.FrmBaseFrame)(this)).panel_Main.Style.BackColor1.ColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelBackground;
-            ((Frame.FrmBaseFrame)(this)).panel_Main.Style.BackColor2.ColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelBackground2;
-            ((Frame.FrmBaseFrame)(this)).panel_Main.Style.BorderColor.ColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelBorder;
-            ((Frame.FrmBaseFrame)(this)).panel_Main.Style.ForeColor.ColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelText;
-            ((Frame.FrmBaseFrame)(this)).panel_Main.Style.GradientAngle = 90;
-            ((Frame.FrmBaseFrame)(this)).panel_Main.Controls.SetChildIndex(this.panel_Bottom, 0);
-            ((Frame.FrmBaseFrame)(this)).panel_Main.Controls.SetChildIndex(this.dgv_账套, 0);
+            this.panel_Main.Controls.Add(this.dgv_账套);
+            this.panel_Main.Location = new System.Drawing.Point(0, 20);
+            this.panel_Main.Size = new System.Drawing.Size(308, 160);
+            this.panel_Main.Style.Alignment = System.Drawing.StringAlignment.Center;
+            this.panel_Main.Style.BackColor1.ColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelBackground;
+            this.panel_Main.Style.BackColor2.ColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelBackground2;
+            this.panel_Main.Style.BorderColor.ColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelBorder;
+            this.panel_Main.Style.ForeColor.ColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelText;
+            this.panel_Main.Style.GradientAngle = 90;
+            this.panel_Main.Controls.SetChildIndex(this.panel_Bottom, 0);
+            this.panel_Main.Controls.SetChildIndex(this.dgv_账套, 0);
             // 
             // dgv_账套
             // 
@@ -153,9 +153,9 @@ namespace Common
             this.Load += new System.EventHandler(this.Frm_帐套_Load);
             this.panel_Bottom.ResumeLayout(false);
             this.panel_BottomBtn.ResumeLayout(false);
-            ((Frame.FrmBaseFrame)(this)).panel_Close.ResumeLayout(false);
-            ((Frame.FrmBaseFrame)(this)).panel_Top.ResumeLayout(false);
-            ((Frame.FrmBaseFrame)(this)).panel_Main.ResumeLayout(false);
+            this.panel_Close.ResumeLayout(false);
+            this.panel_Top.ResumeLayout(false);
+            this.panel_Main.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.dgv_账套)).EndInit();
             this.ResumeLayout(false);
 
