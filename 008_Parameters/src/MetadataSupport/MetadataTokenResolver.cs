@@ -45,6 +45,11 @@ namespace MetadataSupport
 			moduleHandle = GetModuleHandle(((object[])GetModules(GetTypeFromHandle(typeof(MetadataTokenResolver).TypeHandle).Assembly))[0]);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
+		// Runtime hook called by the constructor; does nothing.
+		private static void L2FwfMx2TZ3riIQuWAS(object o)
+		{
+		}
+		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static bool ReturnTrue()
 		{
 			return true;

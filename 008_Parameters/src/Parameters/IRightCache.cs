@@ -1,4 +1,3 @@
-using os.ctl;
 namespace Parameters
 {
     /// <summary>

@@ -9,11 +9,18 @@ namespace Parameters
     public class db_OperatorRole :base_db
     {
         /// <summary>
-        /// Holds no state of its own; the table and field names come from base_db.
+        /// The table and field names are the fields below.
         /// </summary>
         public db_OperatorRole() 
         {
         }
+
+        // 表 userrole: 操作员ID, 角色ID, 权限值 (db_Operator.SelectByRoleID joins it as userrole).
+        private readonly string TableName = "userrole";
+        private readonly string FieldName_OperatorID = "操作员ID";
+        private readonly string FieldName_RoleID = "角色ID";
+        private readonly string FieldName_PermissionValue = "权限值";
+        private readonly string Query_Fields = "操作员ID,角色ID,权限值";
         /// <summary>
         /// 新增一个操作员角色设置。
         /// </summary>

@@ -22,7 +22,7 @@ namespace Parameters
         #region 基础
         private bool WriteRight(XmlDocument tmp)
         {
-            string fileName = global_Set.xml_RightFile;
+            string fileName = global_Set.AppStartPath + global_Set.xml_RightFile;
             try
             {
                 XmlDocument doc = new XmlDocument();
@@ -54,7 +54,7 @@ namespace Parameters
 
         public XmlDocument ReadRight_重新读文件()
         {
-            string safeStr = global_Set.xml_RightFile;
+            string safeStr = global_Set.AppStartPath + global_Set.xml_RightFile;
             DocRight = new XmlDocument();
             DocRight.Load(safeStr);
             DocRight.DocumentElement.InnerXml = Dec_Pass(DocRight.DocumentElement.InnerXml);
@@ -107,7 +107,7 @@ namespace Parameters
                 FieldInfo[] fs = t.GetFields(BindingFlags.NonPublic | BindingFlags.Instance);
                 XmlDocument doc = ReadRight();
                 XmlNode xdn, xchild;
-                xdn = doc.DocumentElement.SelectSingleNode(OTE.XmlNodeType_Element + OTE.操作表_权限 + OTE.带有属性的字段ID + OTE.字段_权限ID + OTE.带有属性的字段VALUE1 + obj1.权限ID + OTE.带有属性的字段VALUE2);
+                xdn = doc.DocumentElement.SelectSingleNode(OTE.操作表_权限 + OTE.带有属性的字段ID + OTE.字段_权限ID + OTE.带有属性的字段VALUE1 + obj1.权限ID + OTE.带有属性的字段VALUE2);
                 // A missing ID makes the method return false without writing anything.
                 if (xdn == null) return false;
                 // The old node is removed and a rebuilt one is appended, so an updated entry moves
@@ -135,7 +135,7 @@ namespace Parameters
             try
             {
                 XmlDocument doc = ReadRight();
-                XmlNode xdn = doc.DocumentElement.SelectSingleNode(OTE.XmlNodeType_Element + OTE.操作表_权限 + OTE.带有属性的字段ID + OTE.字段_权限ID + OTE.带有属性的字段VALUE1 + str_ID_Value + OTE.带有属性的字段VALUE2);
+                XmlNode xdn = doc.DocumentElement.SelectSingleNode(OTE.操作表_权限 + OTE.带有属性的字段ID + OTE.字段_权限ID + OTE.带有属性的字段VALUE1 + str_ID_Value + OTE.带有属性的字段VALUE2);
 
                 if (xdn != null)
                 {
@@ -164,11 +164,11 @@ namespace Parameters
             try
             {
                 XmlDocument doc = ReadRight();
-                XmlNode xdn = doc.DocumentElement.SelectSingleNode(OTE.XmlNodeType_Element + OTE.操作表_权限 + OTE.带有属性的字段ID + OTE.字段_权限ID + OTE.带有属性的字段VALUE1 + sRightID + OTE.带有属性的字段VALUE2);
+                XmlNode xdn = doc.DocumentElement.SelectSingleNode(OTE.操作表_权限 + OTE.带有属性的字段ID + OTE.字段_权限ID + OTE.带有属性的字段VALUE1 + sRightID + OTE.带有属性的字段VALUE2);
                 if (xdn != null)
                 {
-                    XmlNode xchildX = xdn.SelectSingleNode(OTE.XmlNodeType_Element + OTE.字段_X轴);
-                    XmlNode xchildY = xdn.SelectSingleNode(OTE.XmlNodeType_Element + OTE.字段_Y轴);
+                    XmlNode xchildX = xdn.SelectSingleNode(OTE.字段_X轴);
+                    XmlNode xchildY = xdn.SelectSingleNode(OTE.字段_Y轴);
                     // The node must already have both position elements. Neither is created here.
                     if (xchildX == null || xchildY == null) return false;
                     xchildX.InnerText = newX.ToString();
@@ -296,7 +296,7 @@ namespace Parameters
         /// </summary>
         public DataSet SelectAllMenu(string strOperatorID)
         {
-            return SelectOperatorRightByCond(strOperatorID, global_Set.H("权限TYPE!='Button'"));
+            return SelectOperatorRightByCond(strOperatorID, global_Set.H("权限TYPE<>'Button'"));
         }
         public DataSet SelectAllByOperator(string strOperatorID)
         {
@@ -309,7 +309,7 @@ namespace Parameters
         }
         public DataSet SelectRoleRight(string strOperatorID)
         {
-            return SelectOperatorRoleRightByCond(strOperatorID, global_Set.H("权限TYPE!='Button'"));
+            return SelectOperatorRoleRightByCond(strOperatorID, global_Set.H("权限TYPE<>'Button'"));
         }
         /// <summary>
         /// 根据条件返回受权限控制菜单
@@ -451,7 +451,7 @@ namespace Parameters
             {
                 int Max = 0;
                 XmlDocument doc = ReadRight();
-                System.Collections.IEnumerator enumerator = doc.DocumentElement.SelectNodes(OTE.字段_权限ID).GetEnumerator();
+                System.Collections.IEnumerator enumerator = doc.DocumentElement.SelectNodes(OTE.操作表_权限 + "/" + OTE.字段_权限ID).GetEnumerator();
                 while (enumerator.MoveNext())
                 {
                     XmlNode xn = (XmlNode)enumerator.Current;

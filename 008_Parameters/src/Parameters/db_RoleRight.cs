@@ -137,6 +137,10 @@ namespace Parameters
         }
         private string _权限值;
         /// <summary>
+        /// 创建人 (set by Frm_OperatorRight before saving; not a column of OperatorRight)
+        /// </summary>
+        public string 创建人 { get; set; }
+        /// <summary>
         /// 角色权限对应表 null constructor
         /// </summary>
         public o_OperatorRight()

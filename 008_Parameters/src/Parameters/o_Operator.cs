@@ -14,7 +14,7 @@ namespace Parameters
             操作员ID = 0;
             科室ID = 0;
             性别 = "";
-            // DateTime.MinValue stands for no expiry date when ValidDate is null in the row.
+            // DateTime.MinValue stands for no expiry date when 有效日期 is null in the row.
             有效日期 = DateTime.MinValue;
             联系方式 = "";
             输入码 = "";
@@ -33,60 +33,60 @@ namespace Parameters
         /// </summary>
         public void Mapping(DataRow dr)
         {
-            if (dr["PK_Operator"] != System.DBNull.Value)
+            if (dr["操作员ID"] != System.DBNull.Value)
             {
                 // Values go through ToString and back through int.Parse, so the text must be a
                 // plain integer in the current culture, e.g. "12"; a value beyond int range throws
                 // OverflowException.
-                操作员ID = int.Parse(dr["PK_Operator"].ToString());
+                操作员ID = int.Parse(dr["操作员ID"].ToString());
             }
-            if (dr["FK_DeptID"] != System.DBNull.Value)
+            if (dr["科室ID"] != System.DBNull.Value)
             {
-                科室ID = int.Parse(dr["FK_DeptID"].ToString());
+                科室ID = int.Parse(dr["科室ID"].ToString());
             }
-            if (dr["Sex"] != System.DBNull.Value)
+            if (dr["性别"] != System.DBNull.Value)
             {
-                性别 = dr["Sex"].ToString();
+                性别 = dr["性别"].ToString();
             }
-            if (dr["ValidDate"] != System.DBNull.Value)
+            if (dr["有效日期"] != System.DBNull.Value)
             {
                 // Parsing the string form depends on the current culture matching the one that
                 // produced it.
-                有效日期 = DateTime.Parse(dr["ValidDate"].ToString());
+                有效日期 = DateTime.Parse(dr["有效日期"].ToString());
             }
-            if (dr["S_Phone"] != System.DBNull.Value)
+            if (dr["联系方式"] != System.DBNull.Value)
             {
-                联系方式 = dr["S_Phone"].ToString();
+                联系方式 = dr["联系方式"].ToString();
             }
-            if (dr["S_InputCode"] != System.DBNull.Value)
+            if (dr["输入码"] != System.DBNull.Value)
             {
-                输入码 = dr["S_InputCode"].ToString();
+                输入码 = dr["输入码"].ToString();
             }
-            if (dr["S_CategoryCode"] != System.DBNull.Value)
+            if (dr["权限类别"] != System.DBNull.Value)
             {
-                权限类别 = dr["S_CategoryCode"].ToString();
+                权限类别 = dr["权限类别"].ToString();
             }
-            if (dr["Name"] != System.DBNull.Value)
+            if (dr["姓名"] != System.DBNull.Value)
             {
-                姓名 = dr["Name"].ToString();
+                姓名 = dr["姓名"].ToString();
             }
-            if (dr["Password"] != System.DBNull.Value)
+            if (dr["密码"] != System.DBNull.Value)
             {
-                密码 = dr["Password"].ToString();
+                密码 = dr["密码"].ToString();
             }
-            if (dr["IsStop"] != System.DBNull.Value)
+            if (dr["是否停用"] != System.DBNull.Value)
             {
-                是否停用 = dr["IsStop"].ToString();
+                是否停用 = dr["是否停用"].ToString();
             }
-            if (dr["SaleDiscount"] != System.DBNull.Value)
+            if (dr["销售优惠限额"] != System.DBNull.Value)
             {
                 // decimal.Parse is culture-sensitive, so "0.5" fails under a culture that uses a
                 // comma separator.
-                销售优惠限额 = decimal.Parse(dr["SaleDiscount"].ToString());
+                销售优惠限额 = decimal.Parse(dr["销售优惠限额"].ToString());
             }
-            if (dr["Comment"] != System.DBNull.Value)
+            if (dr["备注"] != System.DBNull.Value)
             {
-                备注 = dr["Comment"].ToString();
+                备注 = dr["备注"].ToString();
             }
         }
               

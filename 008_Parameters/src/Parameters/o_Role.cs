@@ -46,15 +46,15 @@ namespace Parameters
         public void Mapping(DataRow dr)
         {
             #region 角色ID
-            if (dr["角色ID"] != System.DBNull.Value)
+            if (dr["RoleID"] != System.DBNull.Value)
             {
-                _角色ID = int.Parse(dr["角色ID"].ToString());
+                _角色ID = int.Parse(dr["RoleID"].ToString());
             }
             #endregion
             #region 角色名字
-            if (dr["名字"] != System.DBNull.Value)
+            if (dr["角色名称"] != System.DBNull.Value)
             {
-                _名称 = dr["名字"].ToString();
+                _名称 = dr["角色名称"].ToString();
             }
             #endregion
             #region 角色备注

@@ -4,7 +4,6 @@ using System.Diagnostics.CodeAnalysis;
 using System.Windows.Forms;
 using Frame;
 using Parameters;
-using DevComponents.DotNetBar.SuperGrid;
 
 namespace RightManage
 {
@@ -22,9 +21,9 @@ namespace RightManage
             tabControl1.SelectedTab = this.tabItem_图形;
             btn_图形.Checked = true;
             btn_表格.Checked = !btn_图形.Checked;
-            // Stores the choice under the given section and key so the icon view can be restored
-            // next time; the stored value is "Graph" here because btn_图形 was just checked.
-            saveViewSetting("ViewSection", "ViewMode", "ConfigFile", btn_图形.Checked ? "Graph" : "Table");
+            // Stores the choice where the load handler reads it, so the icon view is restored next
+            // time; the stored value is "图形" here because btn_图形 was just checked.
+            CommonX.SaveReg(RegistryKeyClass.RegistryKeyForAppFrame, "FrmQ_Operator", "TabControlShowText", btn_图形.Checked ? "图形" : "文本");
         }
 
         #endregion 菜单事件
@@ -45,10 +44,10 @@ namespace RightManage
             string identity = "";
             for (int i = 0; i < ds.Tables[0].Rows.Count; i++)
             {
-                name = ds.Tables[0].Rows[i]["Name"].ToString();
-                identity = ds.Tables[0].Rows[i]["identity"].ToString();
-                operator_id = ds.Tables[0].Rows[i]["Operator_ID"].ToString();
-                id=ds.Tables[0].Rows[i]["ID"].ToString();
+                name = ds.Tables[0].Rows[i]["姓名"].ToString();
+                identity = ds.Tables[0].Rows[i]["权限类别"].ToString();
+                operator_id = ds.Tables[0].Rows[i]["是否停用"].ToString();
+                id=ds.Tables[0].Rows[i]["操作员ID"].ToString();
                 ListViewItem viewitem = new ListViewItem(name);
                 viewitem.Tag = id;
                 // A row matching none of the four role/status pairs is still added, with no image
@@ -110,28 +109,28 @@ namespace RightManage
             {
                 return;
             }
-            o_oParameter = (o_Operator)selectRowData2Obj(int_ID2.ToString());
+            o_oParameter = (o_Operator)QueryOperatorById(int_ID2.ToString());
             if (o_oParameter == null)
             {
-                MsgBox("清空操作员密码失败!");
+                ShowMessage("清空操作员密码失败!");
                 return;
             }
             // The password is cleared only on the loaded object; nothing is saved unless the user
             // confirms with OK.
-            o_oParameter.Password = "";
-            if (MsgBox("是否清空操作员密码？", "提示", MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk) != DialogResult.OK)
+            o_oParameter.密码 = "";
+            if (MessageBox.Show("是否清空操作员密码？", "提示", MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk) != DialogResult.OK)
             {
                 return;
             }
-            if (updateO2Row(o_oParameter))
+            if (biz_Operator.Modify(o_oParameter))
             {
-                MsgBox("操作员密码置空成功!");
+                ShowMessage("操作员密码置空成功!");
                 // Reloads the list and count so the views show the saved state.
                 setListViewAndcount();
             }
             else
             {
-                MsgBox("操作员密码置空失败!");
+                ShowMessage("操作员密码置空失败!");
             }
         }
         #endregion 界面功能

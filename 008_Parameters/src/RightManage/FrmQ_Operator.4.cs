@@ -21,9 +21,9 @@ namespace RightManage
                 #region 删除操作员
                 if (MessageBox.Show(string.Concat("您确认删除在操作员'", operatorInfo.姓名, "'吗?"), "提示信息", MessageBoxButtons.OKCancel) == DialogResult.OK)
                 {
-                    if (Parameters.biz_Operator.Delete(operatorInfo.操作员ID))
+                    if (Parameters.biz_Operator.Delete(operatorInfo.操作员ID.ToString()))
                     {
-                        this.reflesh();
+                        this.setListViewAndcount();
                     }
                 }
                 #endregion

@@ -3,10 +3,7 @@ using System.Drawing;
 using System.Data;
 using System.Windows.Forms;
 using Frame;
-using CtrlLibrary;
 using RightManage;
-using RightManage.Basal;
-using RightManage.Frm_Base;
 using DevComponents.DotNetBar;
 
 namespace RightManage
@@ -25,7 +22,7 @@ namespace RightManage
             InitImageList();
 
             //加载 ，Tab图标
-            string strshow = (string)GetRegistryData(RegistryKeyClass.RegistryKeyForAppFrame,
+            string strshow = (string)LoadRegistryValue(RegistryKeyClass.RegistryKeyForAppFrame,
                           "FrmQ_Operator",
                           "TabControlShowText",
                           "图形");
@@ -102,11 +99,11 @@ namespace RightManage
                     //判断是否选择有当前行
                     if (lstv_顾客.Items.Count < 1) { return; }
                     if (lstv_顾客.SelectedItems.Count < 1) { return; }
-                    code = lstv_顾客.SelectedItems[0].SubItems[0].Text.ToString();
+                    code = lstv_顾客.SelectedItems[0].Tag.ToString();
                 }
                 // The selected row or item only supplies the code; the record is fetched again by
                 // that code, so a record deleted since the last query is reported as not found.
-                o = (Parameters.o_Operator)GlobalFun.getOperatorByCode(code);
+                o = (Parameters.o_Operator)QueryOperatorById(code);
                 if (o == null)
                 {
                     MessageBox.Show("未找到该" + _strObjectName + "的资料 !");
@@ -139,7 +136,7 @@ namespace RightManage
                     if (dgv_Main.SelectedRows.Count < 1) { return; }
 
                     code = dgv_Main.SelectedRows[0].Cells[_strObjectName + "Code"].Value.ToString();
-                    o = (Parameters.o_Operator)GlobalFun.getOperatorByCode(code);
+                    o = (Parameters.o_Operator)QueryOperatorById(code);
                 }
                 else if (tabControl1.SelectedTab == tabItem_图形)
                 {
@@ -148,8 +145,8 @@ namespace RightManage
                     if (lstv_顾客.Items.Count < 1) { return; }
                     if (lstv_顾客.SelectedItems.Count < 1) { return; }
 
-                    code = lstv_顾客.SelectedItems[0].SubItems[0].Text.ToString();
-                    o = (Parameters.o_Operator)GlobalFun.getOperatorByCode(code);
+                    code = lstv_顾客.SelectedItems[0].Tag.ToString();
+                    o = (Parameters.o_Operator)QueryOperatorById(code);
                 }
                 if (o == null)
                 {
@@ -183,7 +180,7 @@ namespace RightManage
                 if (dgv_Main.SelectedRows.Count < 1) { return; }
 
                 code = dgv_Main.SelectedRows[0].Cells[_strObjectName + "Code"].Value.ToString();
-                o = (Parameters.o_Operator)GlobalFun.getOperatorByCode(code);
+                o = (Parameters.o_Operator)QueryOperatorById(code);
             }
             else if (tabControl1.SelectedTab == tabItem_图形)
             {
@@ -191,19 +188,19 @@ namespace RightManage
                 if (lstv_顾客.Items.Count < 1) { return; }
                 if (lstv_顾客.SelectedItems.Count < 1) { return; }
 
-                code = lstv_顾客.SelectedItems[0].SubItems[0].Text.ToString();
-                o = (Parameters.o_Operator)GlobalFun.getOperatorByCode(code);
+                code = lstv_顾客.SelectedItems[0].Tag.ToString();
+                o = (Parameters.o_Operator)QueryOperatorById(code);
 
             }
             // In the table view o is null only when no record matches the selected code; nothing
             // is shown then, unlike add and edit, which report the missing record.
             if (o == null) { return; }
-            if (MessageBox.Show("确实要删除" + _strObjectName + "[" + o.m_Name + "]吗 ! ", "提示", MessageBoxButtons.OKCancel) == DialogResult.Cancel)
+            if (MessageBox.Show("确实要删除" + _strObjectName + "[" + o.姓名 + "]吗 ! ", "提示", MessageBoxButtons.OKCancel) == DialogResult.Cancel)
             { return; }
 
 
             //实施删除
-            if (GlobalFun.deleteOperatorByCode(code))
+            if (Parameters.biz_Operator.Delete(code))
             {
                 setListViewAndcount();
 
@@ -235,7 +232,7 @@ namespace RightManage
             string strWhere = getSQL();
             Parameters.db_Operator operatorPara = new Parameters.db_Operator();
 
-            return (DataSet)operatorPara.getDataSetBySql(strWhere);
+            return (DataSet)operatorPara.SelectByCond(" where 1=1 " + strWhere);
         }
 
         /// <summary>
@@ -270,13 +267,13 @@ namespace RightManage
             {
                 // Single quotes are doubled so a name such as O'Neil becomes 'O''Neil' inside the
                 // SQL literal.
-                strReturn = strReturn + "and Name='" + txt_姓名.Text.Trim().Replace("'", "''") + "' ";
+                strReturn = strReturn + "and 姓名='" + txt_姓名.Text.Trim().Replace("'", "''") + "' ";
             }
             // The input-code filter is an exact match on the trimmed text, the same as the name
             // filter.
             if (txt_输入码.Text.Trim() != "")
             {
-                strReturn = strReturn + "and InputCode='" + txt_输入码.Text.Trim().Replace("'", "''") + "' ";
+                strReturn = strReturn + "and 输入码='" + txt_输入码.Text.Trim().Replace("'", "''") + "' ";
             }
             return strReturn;
         }
@@ -323,7 +320,7 @@ namespace RightManage
             tabControl1.SelectedTab = tabItem_表格;
             btn_图形.Checked = false;
             btn_表格.Checked = !btn_图形.Checked;
-            SetRegistryData(RegistryKeyClass.RegistryKeyForAppFrame,
+            CommonX.SaveReg(RegistryKeyClass.RegistryKeyForAppFrame,
                         "FrmQ_Operator",
                         "TabControlShowText",
                         btn_图形.Checked ? "图形" : "文本");

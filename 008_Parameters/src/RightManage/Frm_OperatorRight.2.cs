@@ -28,8 +28,8 @@ namespace RightManage
             }
 
             o_OperatorRight objTmp = new o_OperatorRight();
-            objTmp.set_操作员ID(this.get_操作员ID());
-            objTmp.set_创建人("1");
+            objTmp.操作员ID = this.get_操作员ID();
+            objTmp.创建人 = "1";
 
             if (!checkOper())
             {
@@ -38,7 +38,7 @@ namespace RightManage
 
             // The operator's rights are initialised before any per-node Update runs. The save
             // below relies on that order.
-            db_OperatorRight.InitOperatorRight(objTmp.get_操作员ID().ToString());
+            biz_OperatorRight.read_权限缓存(objTmp.操作员ID.ToString());
             SaveTreeAll(tree_Menu.Nodes[0], objTmp, ref iAddCount, ref iDelCount);
 
             sMsg = "";
@@ -120,11 +120,11 @@ namespace RightManage
             // other node's Tag must parse as an int, or int.Parse throws partway through the save.
             if (tnParent.Tag.ToString() != "系统管理员")
             {
-                objTmp.set_菜单权限ID(int.Parse(tnParent.Tag.ToString()));
+                objTmp.权限ID = int.Parse(tnParent.Tag.ToString());
                 // The add and delete counts rise only when Update reports true. A row that Update
                 // reports false for is not counted, so the totals can be lower than the number of
                 // ticked nodes.
-                if (objTmp.Update(tnParent.Checked))
+                if (biz_OperatorRight.SaveIt(objTmp, tnParent.Checked))
                 {
                     if (tnParent.Checked)
                     {
@@ -230,7 +230,7 @@ namespace RightManage
             if (e.Index >= 0)
             {
                 Object obj1 = cmb.Items[e.Index];
-                strBusinessName = ((o_Right)obj1).get_业务名();
+                strBusinessName = ((o_Right)obj1).业务权限名称;
             }
 
             e.Graphics.DrawString(strBusinessName, e.Font, myBrush, e.Bounds, StringFormat.GenericDefault);
@@ -265,14 +265,14 @@ namespace RightManage
                 return;
             }
 
-            o_Right objOneBiz = (o_Right)db_Right.GetByID(this.dg_BizRight.SelectedRows[0].Cells["菜单权限ID"].Value.ToString());
+            o_Right objOneBiz = (o_Right)biz_Right.Query_oByID(this.dg_BizRight.SelectedRows[0].Cells["菜单权限ID"].Value.ToString());
 
             if (objOneBiz == null)
             {
                 return;
             }
 
-            this.lb_业务说明.Text = objOneBiz.get_业务说明();
+            this.lb_业务说明.Text = objOneBiz.功能说明;
         }
 
         #endregion
@@ -300,26 +300,26 @@ namespace RightManage
             }
 
             o_OperatorRight objTmp = new o_OperatorRight();
-            objTmp.set_操作员ID(this.get_操作员ID());
+            objTmp.操作员ID = this.get_操作员ID();
             // As with the menu save, rights are initialised before the row updates.
-            db_OperatorRight.InitOperatorRight(objTmp.get_操作员ID().ToString());
+            biz_OperatorRight.read_权限缓存(objTmp.操作员ID.ToString());
 
             for (int i = 0; i < this.dg_BizRight.Rows.Count; i++)
             {
                 // Each row reuses the same objTmp. Only the right ID changes between Updates.
-                objTmp.set_菜单权限ID(Convert.ToInt32(this.dg_BizRight.Rows[i].Cells["菜单权限ID"].Value.ToString()));
-                objTmp.set_创建人("1");
+                objTmp.权限ID = (Convert.ToInt32(this.dg_BizRight.Rows[i].Cells["菜单权限ID"].Value.ToString()));
+                objTmp.创建人 = "1";
 
                 // Only a cell value of "1" counts as ticked. Any other value removes the right. A
                 // null cell Value throws here.
-                if (this.dg_BizRight.Rows[i].Cells["col_业务选择"].Value.ToString() == "1")
+                if (this.dg_BizRight.Rows[i].Cells["dgCol_权限"].Value.ToString() == "1")
                 {
-                    if (objTmp.Update(true))
+                    if (biz_OperatorRight.SaveIt(objTmp, true))
                     {
                         iAddCount++;
                     }
                 }
-                else if (objTmp.Update(false))
+                else if (biz_OperatorRight.SaveIt(objTmp, false))
                 {
                     iDelCount++;
                 }
@@ -327,9 +327,9 @@ namespace RightManage
 
             // When the edited operator is the one logged in, their rights are reloaded so the
             // running session reflects the save.
-            if (objTmp.get_操作员ID().ToString() == Frame.global_Set.sNowOperatorID)
+            if (objTmp.操作员ID.ToString() == Frame.global_Set.sNowOperatorID)
             {
-                Frame.global_Set.LoadOperatorRight(Convert.ToInt32(Frame.global_Set.sNowOperatorID));
+                biz_Right.os_NowOperatorRights = biz_Right.QueryAllByOperator_强制读取(Frame.global_Set.sNowOperatorID);
             }
 
             sMsg = "";
@@ -347,7 +347,7 @@ namespace RightManage
             SaveResult.SetMsg("已成功保存业务权限！" + sMsg);
 
             // The grid-tool flag is re-read after saving so it matches the stored rights.
-            Frame.global_Set.IsHave_表格工具使用权 = db_OperatorRight.GetCurrent().isHaveRight("3474", "表格工具使用权");
+            Frame.global_Set.IsHave_表格工具使用权 = biz_Right.os_NowOperatorRights.HaveRight("3474", "表格工具使用权");
 
          }//end 方法
 

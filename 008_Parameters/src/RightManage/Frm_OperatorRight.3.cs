@@ -12,7 +12,7 @@ namespace RightManage
             tabControl1.SelectedTab = tabItem_表格;
             btn_图形.Checked = false;
             btn_表格.Checked = !btn_图形.Checked;
-            WriteConfigValue("", "", "", btn_图形.Checked ? "" : "");
+            Frame.CommonX.SaveReg("个性化设置", "权限菜单按钮", @"右键管理\UserCustomize.ini", btn_图形.Checked ? "图形" : "表格");
             // The operator ID is read from whichever tab is selected, so the tab must be switched
             // before this call.
             changeOperator();
@@ -27,7 +27,7 @@ namespace RightManage
             // The two view buttons stay mutually exclusive because the table button always takes
             // the opposite state.
             btn_表格.Checked = !btn_图形.Checked;
-            WriteConfigValue("", "", "", btn_图形.Checked ? "" : "");
+            Frame.CommonX.SaveReg("个性化设置", "权限菜单按钮", @"右键管理\UserCustomize.ini", btn_图形.Checked ? "图形" : "表格");
             changeOperator();
             this.Cursor = Cursors.Default;
         }
@@ -73,8 +73,8 @@ namespace RightManage
             {
                 if (lstv_operator.SelectedItems.Count > 0)
                 {
-                    // The first subitem must hold numeric text.
-                    iOpID = Convert.ToInt32(lstv_operator.SelectedItems[0].SubItems[0].Text.ToString());
+                    // The item's Tag holds the operator ID as text (load_操作员).
+                    iOpID = Convert.ToInt32(lstv_operator.SelectedItems[0].Tag.ToString());
                 }
             }
             else if (tabControl1.SelectedTab == tabItem_表格)

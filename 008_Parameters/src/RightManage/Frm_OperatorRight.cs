@@ -30,7 +30,7 @@ namespace RightManage
 			{
 				return;
 			}
-			os_Right oS_Right = (os_Right)new db_Right().SelectById(iOperatorID.ToString());
+			os_Right oS_Right = (os_Right)QueryRightsByOperator("", iOperatorID.ToString());
 			// The operator's own rights tick matching items. With no valid rights of its own, the
 			// operator's role rights are marked red instead, and nothing is ticked.
 			if (oS_Right != null && oS_Right.isValid)
@@ -38,7 +38,7 @@ namespace RightManage
 				ArrayList arrayList = new ArrayList();
 				for (int i = 0; i < oS_Right.objs.Length; i++)
 				{
-					arrayList.Add(oS_Right.objs[i].RightID);
+					arrayList.Add(oS_Right.objs[i].权限ID);
 				}
 				FindNodeExt_New((TreeNode)tree_Menu.Nodes[0], ref arrayList, "提示菜单项");
 			}
@@ -67,8 +67,9 @@ namespace RightManage
 			foreach (DataRowView dataRowView in array2)
 			{
 				string text = dataRowView["菜单项名称"].ToString();
-				// The financial analysis item appears only when Type_核算 equals c_核算.
-				if (text == "财务分析" && Type_核算.ToString() != Type_成本核算.c_核算.ToString())
+				// The financial analysis item appears only under the default cost method (the one
+				// global_Set reads when none is set).
+				if (text == "财务分析" && global_Set.str_成本核算 != Type_成本核算.平均价格或先进先出法.ToString())
 				{
 					continue;
 				}
@@ -155,7 +156,7 @@ namespace RightManage
 			o_Right[] objs = osRight.objs;
 			foreach (o_Right oRight in objs)
 			{
-				if (rightID == oRight.RightID.ToString())
+				if (rightID == oRight.权限ID.ToString())
 				{
 					return true;
 				}
@@ -249,14 +250,14 @@ namespace RightManage
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void AddTreeRoleRight(int iOperatorID)
 		{
-			os_Right oS_Right = (os_Right)db_Right.SelectRoleRight(iOperatorID.ToString());
+			os_Right oS_Right = (os_Right)biz_Right.QueryRoleRight(iOperatorID.ToString());
 			if (oS_Right == null)
 			{
 				return;
 			}
 			for (int i = 0; i < oS_Right.objs.Length; i++)
 			{
-				int rightId = oS_Right.objs[i].RightID;
+				int rightId = oS_Right.objs[i].权限ID;
 				FindNodeExt((TreeNode)tree_Menu.Nodes[0], rightId, "角色菜单项");
 			}
 		}

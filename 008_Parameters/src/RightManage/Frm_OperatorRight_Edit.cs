@@ -4,8 +4,7 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 
-using RightManage.Parameters;
-using RightManage.public_pro;
+using Parameters;
 
 using Frame;
 
@@ -45,20 +44,20 @@ namespace RightManage
             Image myImage;
             this.imageListMain.ColorDepth = System.Windows.Forms.ColorDepth.Depth32Bit;
             //--默认操作员
-            myImage = (Image)RightManage.Properties.IMGResource.ResourceManager.GetObject("授权_16");
+            myImage = (Image)RightManage.Properties.Resources.ResourceManager.GetObject("授权_16");
             imageListMain.Images.Add("默认操作员", myImage);
-            myImage = (Image)RightManage.Properties.IMGResource.ResourceManager.GetObject("锁定");
+            myImage = (Image)RightManage.Properties.Resources.ResourceManager.GetObject("锁定");
             imageListMain.Images.Add("默认操作员关闭", myImage);
             //--启用
-            myImage = (Image)RightManage.Properties.IMGResource.ResourceManager.GetObject("启用");
+            myImage = (Image)RightManage.Properties.Resources.ResourceManager.GetObject("启用");
             imageListMain.Images.Add("操作员启用", myImage);
-            myImage = (Image)RightManage.Properties.IMGResource.ResourceManager.GetObject("断开");
+            myImage = (Image)RightManage.Properties.Resources.ResourceManager.GetObject("断开");
             imageListMain.Images.Add("操作员关闭", myImage);
             //--
-            myImage = (Image)RightManage.Properties.IMGResource.ResourceManager.GetObject("图形");
+            myImage = (Image)RightManage.Properties.Resources.ResourceManager.GetObject("图形");
             btn_图形.Image = myImage;
             //--
-            myImage = (Image)RightManage.Properties.IMGResource.ResourceManager.GetObject("图层");
+            myImage = (Image)RightManage.Properties.Resources.ResourceManager.GetObject("图层");
             btn_表格.Image = myImage;
         }
 #endregion
@@ -68,7 +67,7 @@ namespace RightManage
         private void load_个性化设置()
         {
             //--右键按钮
-            string szval  = cConfigIniHelper.ReadIniKeys("个性化设置", "权限菜单按钮", @"右键管理\UserCustomize.ini", "图形");
+            string szval  = (string)LoadRegistryValue("个性化设置", "权限菜单按钮", @"右键管理\UserCustomize.ini", "图形");
 
             // Any value other than "图形", including a hand-edited one, falls back to the table
             // view.
@@ -99,7 +98,7 @@ namespace RightManage
             string szEnable;
             string szID;
 
-            rs = db_Operator.SelectAll();
+            rs = biz_Operator.QueryAll();
             // With no result the grid and list keep their old contents, since the clear below is
             // skipped.
             if (rs == null || rs.objs == null)
@@ -111,10 +110,10 @@ namespace RightManage
             foreach (o_Operator _rsRow in rs.objs)
             {
                 rsRow = _rsRow;
-                szName = rsRow.szName;
-                szType = rsRow.szType;
-                szEnable = rsRow.szEnable;
-                szID = rsRow.ID_操作员.ToString();
+                szName = rsRow.姓名;
+                szType = rsRow.权限类别;
+                szEnable = rsRow.是否停用 == "False" ? "1" : "0";
+                szID = rsRow.操作员ID.ToString();
                 item = new ListViewItem(szName);
                 // The ID is stored as a string, so readers of Tag must parse it back.
                 item.Tag = szID;
@@ -240,7 +239,7 @@ namespace RightManage
             {
                 return;
             }
-            rs = db_Right.SelectObjsByCond("业务逻辑权限", ID_操作员.ToString());
+            rs = biz_Right.QueryByOperator("业务逻辑权限", ID_操作员.ToString());
             for (i = 0; i < this.dg_BizRight.Rows.Count; i++)
             {
                 // The new-row placeholder has no ID value, and ToString on it would fail.
@@ -276,16 +275,16 @@ namespace RightManage
                 return;
             }
             //--获取右键权限
-            rs = db_Right.SelectObjsByCond("菜单按钮", (iOperatorID).ToString());
+            rs = biz_Right.QueryByOperator("菜单按钮", (iOperatorID).ToString());
 
             //取消右键菜单的选择
-            SetTreeAll(tree_Menu.Nodes[0], false, false);
+            SetTreeAll(tree_Menu.Nodes[0], false, Color.Empty);
             if (rs != null && rs.isValid)
             {
                 alRight = new ArrayList();
                 for (i = 0; i < rs.objs.Length; i++)
                 {
-                    objID = rs.objs[i].objID;
+                    objID = rs.objs[i].权限ID;
                     alRight.Add(objID);
                 }
                 //--启用右键菜单

@@ -395,7 +395,7 @@ namespace RightManage
             strWheres[4] = "'";
             strWhere = string.Concat(strWheres);
 
-            Parameters.db_Right olddb = new RightManage.Parameters.db_Right();//获得权限类别的对象
+            Parameters.db_Right olddb = new Parameters.db_Right();//获得权限类别的对象
             ds = olddb.SelectByTypeName(strWhere);
             if (ds == null)
                 return false;

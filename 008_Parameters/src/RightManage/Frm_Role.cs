@@ -241,7 +241,7 @@ namespace RightManage
             {
                 return false;
             }
-            if (strOperate == "add")
+            if (strOperate == "Edit")
             {
                 return Parameters.biz_Role.Modify(o1);
             }

@@ -33,5 +33,9 @@ namespace RuntimeSupport
 		static RuntimeInitializer()
 		{
 		}
+		// Runtime hook called by the constructor; does nothing.
+		private static void nXbfnmxgfnedh7uCry4(object o)
+		{
+		}
 	}
 }
