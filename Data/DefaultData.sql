@@ -713,7 +713,53 @@ CREATE TABLE Operatorinfo (
     Job nvarchar(50) NULL,
     ComputerID int NULL
 )
-INSERT INTO Operatorinfo (科室ID, 输入码, 权限类别, 姓名, 性别, 联系方式, 密码, 是否停用, 销售优惠限额, 备注) VALUES (1, N'admin', N'', N'admin', N'', N'', N'', 0, 0, N'')
+-- password: SymmetryCrypt.MD5_Encrypt of the text, as the screen lock and Frm_ChangePassword compare it (admin / admin)
+INSERT INTO Operatorinfo (科室ID, 输入码, 权限类别, 姓名, 性别, 联系方式, 密码, 是否停用, 销售优惠限额, 备注) VALUES (1, N'admin', N'', N'admin', N'', N'', N'21232f297a57a5a743894a0e4a801fc3', 0, 0, N'')
+
+-- roles (db_Role; role 1 is the built-in one the role list leaves out)
+CREATE TABLE Role (
+    RoleID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    RoleName nvarchar(50) NULL,
+    MEMO nvarchar(200) NULL,
+    输入码 nvarchar(50) NULL,
+    是否启用 bit NOT NULL DEFAULT (1)
+)
+INSERT INTO Role (RoleName, MEMO) VALUES (N'系统管理员', N'')
+
+-- operator <-> role (db_OperatorRole)
+CREATE TABLE userrole (
+    操作员ID int NOT NULL,
+    角色ID int NOT NULL,
+    权限值 nvarchar(50) NULL,
+    PRIMARY KEY (操作员ID, 角色ID)
+)
+INSERT INTO userrole (操作员ID, 角色ID, 权限值) VALUES (1, 1, N'')
+
+-- the roles of an operator (db_Role.SelectByOperator) and roles under their column names (db_Operator.SelectByRoleID)
+CREATE VIEW UserOrRole AS SELECT r.RoleID, r.RoleName, r.MEMO, u.操作员ID AS UserCard FROM Role r INNER JOIN userrole u ON r.RoleID = u.角色ID
+CREATE VIEW RoleInfo AS SELECT RoleID AS 角色ID, RoleName AS 角色名称, MEMO AS 备注, 输入码, 是否启用 FROM Role
+
+-- the right IDs of the rights file Right.xml (db_Right deletes from it by 权限ID)
+CREATE TABLE 权限 (
+    权限ID int NOT NULL PRIMARY KEY
+)
+INSERT INTO 权限 (权限ID) VALUES (1), (101), (102), (103), (104), (105), (106), (107), (108), (109), (2), (201), (202), (203), (204), (205), (206), (207), (208), (209), (210), (211), (212), (213), (214), (215), (216), (217), (3), (301), (302), (303), (304), (305), (306), (4), (401), (402), (403), (404), (5), (501), (502), (503), (504), (505), (6), (601), (602), (603), (604), (605), (606), (607), (608), (609), (610), (611), (612), (613), (7), (701), (702), (703), (704), (705), (706), (707), (708), (709), (710), (711), (712), (713), (714), (715), (716), (717), (718), (719), (720), (8), (801), (802), (803), (804), (805)
+
+-- rights of a role (db_RoleRight) and of an operator (db_OperatorRight)
+CREATE TABLE 角色权限对应 (
+    角色ID int NOT NULL,
+    权限ID int NOT NULL,
+    权限值 nvarchar(50) NULL,
+    PRIMARY KEY (角色ID, 权限ID)
+)
+INSERT INTO 角色权限对应 (角色ID, 权限ID, 权限值) SELECT 1, 权限ID, N'' FROM 权限
+CREATE TABLE OperatorRight (
+    操作员ID int NOT NULL,
+    权限ID int NOT NULL,
+    权限值 nvarchar(50) NULL,
+    PRIMARY KEY (操作员ID, 权限ID)
+)
+INSERT INTO OperatorRight (操作员ID, 权限ID, 权限值) SELECT 1, 权限ID, N'' FROM 权限
 
 -- == Common ==
 
