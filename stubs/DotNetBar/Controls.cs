@@ -71,9 +71,19 @@ namespace DevComponents.DotNetBar
             set { isChecked = value; Invalidate(); }
         }
 
+        static readonly bool mono = Type.GetType("Mono.Runtime") != null;
+
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
+            // Mono's Button leaves out a text taller than the button less its 4-pixel margins (a 23-pixel
+            // button with a 10.5-point CJK font); such a text is drawn here, clipped, as DotNetBar draws it.
+            if (mono && !string.IsNullOrEmpty(Text) && TextRenderer.MeasureText(Text, Font).Height > ClientSize.Height - 8)
+            {
+                var flags = TextFormatFlags.VerticalCenter | TextFormatFlags.SingleLine
+                          | (TextAlignment == eButtonTextAlignment.Left ? TextFormatFlags.Left : TextFormatFlags.HorizontalCenter);
+                TextRenderer.DrawText(e.Graphics, Text, Font, ClientRectangle, Enabled ? ForeColor : SystemColors.GrayText, flags);
+            }
             if (isChecked)
                 ControlPaint.DrawBorder(e.Graphics, ClientRectangle, SystemColors.Highlight, ButtonBorderStyle.Solid);
         }
