@@ -8,7 +8,7 @@ using System.Data.OleDb;
 using DevComponents.DotNetBar.Controls;
 namespace Frame
 {
-    public class CommFun
+    public partial class CommFun
     {
         /// <summary>
         /// 得到Table中的某列的值的和
