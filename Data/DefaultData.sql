@@ -685,6 +685,19 @@ CREATE TABLE 基础数据_GZJCPT (
     频率 int NULL
 )
 
+-- document-number sequences read by Biz_Common.SelectMaxNum(type): table <type>, column <type>ID ("yyyyMMdd-000001")
+CREATE TABLE SFK (
+    SFKID nvarchar(50) NULL
+)
+
+CREATE TABLE s_piao_in (
+    s_piao_inID nvarchar(50) NULL
+)
+
+CREATE TABLE 收款 (
+    收款ID nvarchar(50) NULL
+)
+
 -- first rows: the walk-in customer that retail sales default to (是否默认顾客=1, read by biz_Customer.GetDefaultCustomer),
 -- the payment accounts and the income/expense kinds the sales and payment code looks up by name
 INSERT INTO tb_Customer (顾客名称, 拼音码, 条码, 证件号码, 顾客类型ID, 是否允许欠款, 是否正式会员, 是否默认顾客, 已停用, 积分, 应收额, 预收款, 累计积分, 累计消费金额) VALUES (N'散客', N'SK', N'', N'', 0, 0, 0, 1, 0, 0, 0, 0, 0, 0)
@@ -762,6 +775,9 @@ CREATE TABLE OperatorRight (
 INSERT INTO OperatorRight (操作员ID, 权限ID, 权限值) SELECT 1, 权限ID, N'' FROM 权限
 
 -- == Common ==
+
+-- the customers under the names FrmD_InputCustomer's duplicate-name and duplicate-barcode checks query them by
+CREATE VIEW vi_Customer AS SELECT tb_Customer.*, 顾客名称 AS cs_CustomerName, 条码 AS bn_CustomerNO, 顾客ID AS i_顾客ID FROM tb_Customer
 
 -- == ItemsSetting ==
 

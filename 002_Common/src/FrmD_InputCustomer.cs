@@ -203,7 +203,7 @@ namespace Common
             if (_CustomerTreeNumber == "")
             {
                 _CustomerTreeNumber = _oCustomer.分类编号;
-                o_CustomerTree tree = biz_CustomerTree.Query_oByCond("分类编号 = '" + (_oCustomer.分类编号 ?? "").Replace("'", "''") + "'");
+                o_CustomerTree tree = biz_CustomerTree.Query_oByCond(" where 分类编号 = '" + (_oCustomer.分类编号 ?? "").Replace("'", "''") + "'");
                 txt_分类.Text = tree == null ? "" : tree.名称;
             }
         }

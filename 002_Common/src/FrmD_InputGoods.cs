@@ -84,17 +84,20 @@ namespace Common
         }
 
         /// <summary>
-        /// "" when the entry can be saved: a name is needed, and a barcode may belong to no other goods.
+        /// "" when the entry can be saved: a name is needed, and a barcode or shop code may belong to no other goods.
         /// </summary>
         public static string Check_商品(o_Goods goods)
         {
             if ((goods.品名 ?? "").Trim() == "")
                 return "请输入品名";
-            if ((goods.条码 ?? "").Trim() != "")
+            foreach (string field in new[] { "条码", "商家编码" })
             {
-                o_Goods same = biz_Goods.Query_oByCond("条码 = '" + goods.条码.Trim().Replace("'", "''") + "' and 商品ID <> " + goods.商品ID);
+                string value = Convert.ToString(typeof(o_Goods).GetProperty(field).GetValue(goods, null)).Trim();
+                if (value == "")
+                    continue;
+                o_Goods same = biz_Goods.Query_oByCond(" where " + field + " = '" + value.Replace("'", "''") + "' and 商品ID <> " + goods.商品ID);
                 if (same != null)
-                    return "条码已被商品“" + same.品名 + "”使用";
+                    return field + "已被商品“" + same.品名 + "”使用";
             }
             return "";
         }

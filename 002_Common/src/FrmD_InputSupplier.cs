@@ -143,7 +143,7 @@ namespace Common
 
         private void refresh_Dgv详细信息()
         {
-            os_SupplierAppend os = biz_SupplierAppend.Query_osByCond("供应商ID = " + Frame.DataType.strToInt(ID_供应商));
+            os_SupplierAppend os = biz_SupplierAppend.Query_osByCond(" where 供应商ID = " + Frame.DataType.strToInt(ID_供应商));
             dgv_Main.DataSource = os == null ? null : os.objs;
         }
 

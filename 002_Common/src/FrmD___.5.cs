@@ -17,7 +17,7 @@ namespace Common
         private bool is_通过单位规格检查()
         {
             o_Goods goods = null;
-            o_GoodsBili bili = biz_GoodsBili.Query_oByCond("下级ID=" + this._oGoods_当前商品.商品ID.ToString());
+            o_GoodsBili bili = biz_GoodsBili.Query_oByCond(" where 下级ID=" + this._oGoods_当前商品.商品ID.ToString());
             if (bili != null)
             {
                 int num = bili.上级ID;
@@ -108,7 +108,7 @@ namespace Common
             {
                 return "";
             }
-            os_GoodsBili _bili = biz_GoodsBili.Query_osByCond("上级ID=" + intParent.ToString());
+            os_GoodsBili _bili = biz_GoodsBili.Query_osByCond(" where 上级ID=" + intParent.ToString());
             if (_bili == null)
             {
                 return "";
@@ -293,7 +293,7 @@ namespace Common
             this.cb_选择上级商品.ValueMember = "商品ID";
             this.cb_选择上级商品.SelectedIndex = this.cb_选择上级商品.Items.Count - 1;
             // A saved ratio with the current goods as the smaller one names its parent and locks the choice.
-            this._oGoodsBili = biz_GoodsBili.Query_oByCond("下级ID=" + this._oGoods_当前商品.商品ID.ToString());
+            this._oGoodsBili = biz_GoodsBili.Query_oByCond(" where 下级ID=" + this._oGoods_当前商品.商品ID.ToString());
             if (this._oGoodsBili != null)
             {
                 this.txt_拆分比例.Text = this._oGoodsBili.拆分比例.ToString("f3");

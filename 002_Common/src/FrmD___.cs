@@ -93,7 +93,7 @@ namespace Common
             // A saved ratio is looked up by the current product id as the parent. When
             // one exists, it overrides the default selection and locks the ratio and sub-product
             // fields until the edit button is pressed.
-            _oGoodsBili_下级 = biz_GoodsBili.Query_oByCond("上级ID = " + _oGoods_当前商品.商品ID.ToString());
+            _oGoodsBili_下级 = biz_GoodsBili.Query_oByCond(" where 上级ID = " + _oGoods_当前商品.商品ID.ToString());
 
             if (_oGoodsBili_下级 != null)
             {
@@ -251,7 +251,7 @@ namespace Common
 
             // Every existing ratio record for this parent is checked before a new one is added,
             // and any record that fails the check stops the save with a message.
-            var goodsbili = biz_GoodsBili.Query_osByCond("上级ID = " + _oGoods_当前商品.商品ID.ToString());
+            var goodsbili = biz_GoodsBili.Query_osByCond(" where 上级ID = " + _oGoods_当前商品.商品ID.ToString());
 
             if (goodsbili != null)
             {
