@@ -3,7 +3,6 @@ using Parameters;
 using System;
 using System.Data;
 using System.Windows.Forms;
-using cm1 = Common.Common1;
 using cmd = DevComponents.DotNetBar;
 
 
@@ -262,13 +261,13 @@ namespace ItemsSetting
             // The flag, not the row marks, decides the "nothing to save" message. Any collected
             // errors are shown before the success message.
             if (bl_修改业务员提成 == false)
-                cm1.MessageBox提示消息框("没有需要保存的修改！");
+                MessageBox.Show("没有需要保存的修改！");
 
             else if (str_Temp != "")
                 MessageBox.Show(str_Temp);
 
             else
-                cm1.MessageBox提示消息框("保存成功！");
+                MessageBox.Show("保存成功！");
 
             //确保只修改1次
             bl_修改业务员提成 = false;

@@ -12,7 +12,7 @@ namespace ItemsSetting.Properties {
     // 若要添加或移除成员，请编辑 .ResX 文件，然后重新运行 ResGen
     // (以 /str 作为命令选项)，或重新生成 VS 项目。
     [GeneratedCode("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0"), DebuggerNonUserCode]
-    internal class Resources {
+    internal partial class Resources {
 		private static global::System.Resources.ResourceManager resourceMan;
 
         private static global::System.Globalization.CultureInfo resourceCulture;
@@ -28,7 +28,7 @@ namespace ItemsSetting.Properties {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
                 if (object.ReferenceEquals(resourceMan, null)) {
-                    resourceMan = new global::System.Resources.ResourceManager("ItemsSetting.Properties.Resources", typeof(Resources).Assembly);
+                    resourceMan = new PlaceholderResources();
                 }
                 return resourceMan;
             }
