@@ -343,6 +343,9 @@ CREATE TABLE nd_Zhang_Out (
     销售金额 decimal(18, 4) NULL
 )
 
+-- the sales lines under the names db_Piao_Out's report and check SQL reads them by (Hang_Out)
+CREATE VIEW Hang_Out AS SELECT 销售帐ID AS ID, 销售票ID, 商品ID AS 货品ID, 时间 AS 日期, 数量 AS 销售数量, 销售金额, 成本金额, 利润, 进价, 帐供应商ID AS 供应商ID, 仓库ID FROM nd_Zhang_Out
+
 -- purchase orders (o_Piao_In_Order)
 CREATE TABLE Piao_In_Order (
     订单票ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,

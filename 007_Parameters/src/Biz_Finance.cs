@@ -47,11 +47,11 @@ namespace Parameters
             // Opening balance is the sum of every non-voided entry for this asset dated on or
             // before this entry's day. For example, earlier entries of 100 and -30 give 70, and a
             // new amount of 20 stores 余额 = 90.
-            str = "SELECT ISNULL(SUM([金额]), 0) FROM [流水表] WHERE [日期] <= '"
+            str = "SELECT ISNULL(SUM([金额]), 0) FROM [费用记录] WHERE [日期] <= '"
                         + ((o_FinanceRecord)oFinanceRecord).日期.ToString("yyyy-MM-dd")
                         + "' AND [资产分类ID] = "
                         + ((o_FinanceRecord)oFinanceRecord).资产分类ID.ToString()
-                        + " AND [是否已作废] = 0"
+                        + " AND [已作废] = 0"
                         ;
 
             deci_余额 = Frame.Database.base_db.dbFunction.GetDecimalValue(str);
@@ -84,7 +84,7 @@ namespace Parameters
 
             // Rows dated strictly after this day are shifted by this entry's amount, so their
             // running balances include it. Rows on the same day keep their balance.
-            str = "SELECT * FROM [流水表] WHERE [日期] > '"
+            str = "[日期] > '"
                         + ((o_FinanceRecord)oFinanceRecord).日期.ToString("yyyy-MM-dd")
                         + "' AND [资产分类ID] = "
                         + ((o_FinanceRecord)oFinanceRecord).资产分类ID.ToString()
@@ -97,7 +97,7 @@ namespace Parameters
             // row have already been written.
             if (ds == null) return;
 
-            str = "UPDATE [流水表] SET [余额] = [余额] + "
+            str = "UPDATE [费用记录] SET [余额] = [余额] + "
                         + ((o_FinanceRecord)oFinanceRecord).金额.ToString()
                         + " WHERE [日期] > '"
                         + ((o_FinanceRecord)oFinanceRecord).日期.ToString("yyyy-MM-dd")
@@ -136,7 +136,7 @@ namespace Parameters
 
             // Rows after the voided one lose its amount. That means later days, or the same day
             // with a higher 费用记录ID, for the same asset only.
-            str = "UPDATE [流水表] SET ";
+            str = "UPDATE [费用记录] SET ";
             str += "[余额] = [余额] - " + ((o_FinanceRecord)oKillRecord).金额.ToString();
             str += " WHERE ([日期] > '" + str作废日期 + "'";
             str += " OR ([日期] = '" + str作废日期 + "'";

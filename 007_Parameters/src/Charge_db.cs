@@ -67,9 +67,9 @@ namespace Parameters
             int.TryParse(str_顾客ID, out 顾客ID);
             string[] strArr = new string[5];
             strArr[0] = strSQL;
-            strArr[1] = " and 商品ID";
+            strArr[1] = " and 商品ID=";
             strArr[2] = 商品ID.ToString();
-            strArr[3] = " and 顾客ID";
+            strArr[3] = " and 顾客ID=";
             strArr[4] = 顾客ID.ToString();
             strSQL = string.Concat(strArr);
             return dbFunction.ExecuteSQL(strSQL);
@@ -92,9 +92,9 @@ namespace Parameters
             int.TryParse(str_顾客ID, out 顾客ID);
             string[] strArr = new string[5];
             strArr[0] = strSQL;
-            strArr[1] = " and 商品ID";
+            strArr[1] = " and 商品ID=";
             strArr[2] = 商品ID.ToString();
-            strArr[3] = " and 顾客ID";
+            strArr[3] = " and 顾客ID=";
             strArr[4] = 顾客ID.ToString();
             strSQL = string.Concat(strArr);
             return dbFunction.GetDataSet(strSQL);

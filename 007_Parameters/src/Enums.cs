@@ -2,11 +2,14 @@ namespace Parameters
 {
     /// <summary>
     /// 财务记录类型: which kind of money movement a payment record stands for. Only the names are
-    /// used (compared and handed on), never the numbers.
+    /// used (compared and handed on), never the numbers; two names of one kind share its value.
     /// </summary>
     public enum enumFinanceRec
     {
-        付款记录, 供应商_应付, 供应商_期初, 供应商_退货, 供应商_采购, 供应商_预付, 供应商_预付款单, 供应商付款, 供应商支出, 品牌商_预付款付款单, 实购实释退货, 实购实释采购, 收款, 收款记录, 普通销售, 期初收款, 积分兑换, 纯现金支出, 纯现金收入, 进货记录, 退货记录, 采购付款, 采购退货收款, 销售退货付款, 顾客_应收, 顾客_期初, 顾客_退货, 顾客_销售, 顾客_预收, 顾客短款, 顾客长款, 顾客预收款
+        付款记录, 供应商_应付, 供应商_期初, 供应商_退货, 供应商_采购, 供应商_预付, 供应商_预付款单, 供应商付款, 供应商支出, 品牌商_预付款付款单, 实购实释退货, 实购实释采购, 收款, 收款记录, 期初收款, 纯现金支出, 纯现金收入, 进货记录, 退货记录, 采购付款, 采购退货收款, 销售退货付款, 顾客_应收, 顾客_期初, 顾客_退货, 顾客_销售, 顾客_预收, 顾客短款, 顾客长款, 顾客预收款,
+        // the sales-payment dialog hands an ordinary sale (and a sale paid partly with points) over under these names;
+        // the finance-record rules know it as 顾客_销售
+        普通销售 = 顾客_销售, 积分兑换 = 顾客_销售
     }
 
     /// <summary>

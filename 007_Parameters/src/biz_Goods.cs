@@ -402,7 +402,7 @@ namespace Parameters
                 return "此商品在入库单中有记录,不能删除. ";
             }
 
-            os_zhang_out = (os_Zhang_Out)biz_Zhang_Out.Query_osByCond(" where 商品ID = " + 商品ID);
+            os_zhang_out = (os_Zhang_Out)biz_Zhang_Out.Query_osByCond("商品ID = " + 商品ID);
             if ((os_zhang_out != null) && (os_zhang_out.objs != null) && (os_zhang_out.objs.Length > 0))
             {
                 return "此商品在出库单中有记录,不能删除. ";

@@ -13,9 +13,10 @@ namespace Parameters
             return new db_NowLib_serial().Insert(obj1);
         }
 
-        ///<summary>修改指定字段(字段名用逗号分隔)</summary>
+        ///<summary>修改指定字段(字段名用逗号分隔); an empty list writes every field</summary>
         public static bool Modify(o_NowLib_serial obj1, string fieldList)
         {
+            if (fieldList == "") return new db_NowLib_serial().Update(obj1);
             return new db_NowLib_serial().Update(obj1, fieldList);
         }
 

@@ -13,9 +13,10 @@ namespace Parameters
             return new db_Piao_In().Insert(obj1, ref autoID);
         }
 
-        ///<summary>修改指定字段(字段名用逗号分隔)</summary>
+        ///<summary>修改指定字段(字段名用逗号分隔); an empty list writes every field</summary>
         public static bool Modify(o_Piao_In obj1, string fieldList)
         {
+            if (fieldList == "") return new db_Piao_In().Update(obj1);
             return new db_Piao_In().Update(obj1, fieldList);
         }
 

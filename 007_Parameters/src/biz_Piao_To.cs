@@ -8,9 +8,10 @@ namespace Parameters
     ///</summary>
     public class biz_Piao_To
     {
-        ///<summary>修改指定字段(字段名用逗号分隔)</summary>
+        ///<summary>修改指定字段(字段名用逗号分隔); an empty list writes every field</summary>
         public static bool Modify(o_Piao_To obj1, string fieldList)
         {
+            if (fieldList == "") return new db_Piao_To().Update(obj1);
             return new db_Piao_To().Update(obj1, fieldList);
         }
 

@@ -128,7 +128,7 @@ namespace Parameters
             }
             else
             {
-                if (biz_Supplier.Modify(saveSupplier, "名称,助记符,联系电话,传真,联系人,所属地区,邮编,地址,开户银行,银行账号,供应商编码,供应商分类,采购折扣,备注,外卖供应商,营业原料供应商"))
+                if (biz_Supplier.Modify(saveSupplier, "名称,拼音码,联系电话,联系电话2,联系人,地址,账号,税号,供应商分类,采购折扣,供应商备注,默认供应商"))
                 {
                     return "";
                 }

@@ -18,9 +18,10 @@ namespace Parameters
             return new db_Zhang_Change().Insert(obj1, ref autoID);
         }
 
-        ///<summary>修改指定字段(字段名用逗号分隔)</summary>
+        ///<summary>修改指定字段(字段名用逗号分隔); an empty list writes every field</summary>
         public static bool Modify(o_Zhang_Change obj1, string fieldList)
         {
+            if (fieldList == "") return new db_Zhang_Change().Update(obj1);
             return new db_Zhang_Change().Update(obj1, fieldList);
         }
     }

@@ -222,7 +222,7 @@ namespace Parameters
         /// <returns></returns>
         public DataSet SelectByCond(String cond)
         {
-            String sql = "select * from 费用记录" + cond;
+            String sql = "select * from 费用记录 where " + cond;
             return dbFunction.GetDataSet(sql);
         }
         #endregion

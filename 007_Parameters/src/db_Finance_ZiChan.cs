@@ -65,7 +65,7 @@ namespace Parameters
                 return false;
             if (!long.TryParse(s资产分类ID, NumberStyles.Integer, CultureInfo.InvariantCulture, out v_id))
                 return false;
-            sql = "update Finance_ZiChan set 金额=金额" + s金额变化值 + " where 资产分类ID=" + s资产分类ID;
+            sql = "update Finance_ZiChan set 金额=金额+(" + v_change.ToString(CultureInfo.InvariantCulture) + ") where 资产分类ID=" + s资产分类ID;
             return base_db.dbFunction.ExecuteSQL(sql);
         }
         /// <summary>
@@ -301,7 +301,7 @@ namespace Parameters
             long v_id;
             if (!long.TryParse(str_资产分类ID, NumberStyles.Integer, CultureInfo.InvariantCulture, out v_id))
                 return null;
-            sql = "" ;
+            sql = "SELECT * FROM " + this.table + " " ;
             sql = sql + "WHERE [资产分类ID] = " + str_资产分类ID;
             return base_db.dbFunction.GetDataSet(sql);
         }

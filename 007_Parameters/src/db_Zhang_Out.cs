@@ -319,7 +319,7 @@ namespace Parameters
 		/// </summary>
         public System.Data.DataSet SelectByCond(string cond)
         {		
-			string strSql = "select * from nd_Zhang_Out"+cond;
+			string strSql = "select * from nd_Zhang_Out where "+cond;
 			return Frame.Database.base_db.dbFunction.GetDataSet(strSql);
 		}
 		#endregion

@@ -327,7 +327,7 @@ namespace Parameters.KuCun
 
             // Batch, purchase price and supplier are matching conditions only when the batch is
             // given, network costing is active, or suppliers are tracked separately.
-            string rec = "商品ID = " + oNowLib.商品ID.ToString() + " and 仓库ID = " + oNowLib.仓库ID.ToString();
+            string rec = " where 商品ID = " + oNowLib.商品ID.ToString() + " and 仓库ID = " + oNowLib.仓库ID.ToString();
             if (oNowLib.批号 != "")
             {
                 // Single quotes are doubled so the batch number stays inside the SQL string

@@ -30,7 +30,7 @@ namespace Parameters.ShangPin
             }
             else
             {
-                o_NowLib oLib = (o_NowLib)biz_NowLib.Query_oByCond(base_Sql.Equa("商品ID", str_商品ID));
+                o_NowLib oLib = (o_NowLib)biz_NowLib.Query_oByCond(" where " + base_Sql.Equa("商品ID", str_商品ID));
                 if (oLib != null)
                 {
                     deci_平均成本 = oLib.进价;

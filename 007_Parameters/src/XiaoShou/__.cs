@@ -624,7 +624,7 @@ namespace Parameters.XiaoShou
         /// </summary>
         private static string Update_商品历史价(int str_商品ID, int str_顾客ID, DateTime Dt_时间, decimal deci_卖价)
         {
-            string str_Where = "商品ID=" + str_商品ID.ToString() + " and 顾客ID=" + str_顾客ID.ToString();
+            string str_Where = " and 商品ID=" + str_商品ID.ToString() + " and 顾客ID=" + str_顾客ID.ToString();
             if (deci_卖价 == 0)
                 return "";
             o_HistoryPrice o = (o_HistoryPrice)biz_HistoryPrice.Query_oByCond(str_Where);
