@@ -5,6 +5,8 @@ using System.Drawing;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using System.Data.OleDb;
+using System.IO;
+using ExcelDataReader;
 using DevComponents.DotNetBar.Controls;
 namespace Frame
 {
@@ -745,14 +747,17 @@ namespace Frame
         /// <returns>Sheet信息表</returns>
         public static DataTable GetExcelSheetNames(string excePath)
         {
-            string strExcel = GetExcelConnectionString(excePath);
-            DataTable dataTable;
-            OleDbConnection odbcConnInfo = new OleDbConnection(strExcel);
-            odbcConnInfo.Open();
-            // The restriction array keeps only entries whose type is "TABLE", i.e. sheets and
-            // named ranges, leaving out system tables.
-            dataTable = odbcConnInfo.GetOleDbSchemaTable(System.Data.OleDb.OleDbSchemaGuid.Tables, new object[] { null, null, null, "TABLE" });
-            odbcConnInfo.Close();
+            // The sheets come as the OleDb schema table gave them: the name with a trailing $ in
+            // the third column (TABLE_NAME).
+            DataTable dataTable = new DataTable();
+            dataTable.Columns.Add("TABLE_CATALOG");
+            dataTable.Columns.Add("TABLE_SCHEMA");
+            dataTable.Columns.Add("TABLE_NAME");
+            dataTable.Columns.Add("TABLE_TYPE");
+            foreach (DataTable sheet in ReadExcel(excePath).Tables)
+            {
+                dataTable.Rows.Add(null, null, sheet.TableName + "$", "TABLE");
+            }
             return dataTable;
         }
         /// <summary>
@@ -763,14 +768,46 @@ namespace Frame
         /// <param name="excePath">Excel磁盘全路径</param>
         /// <param name="dic_列类型">指定列的数据类型，未指定的列为字符串</param>
         /// <returns>读取到的DataSet</returns>
+        /// <summary>
+        /// Reads every sheet of an .xls or .xlsx file (ExcelDataReader; the Jet/ACE OleDb drivers
+        /// are not on every machine): one table per sheet, columns F1, F2 ..., every cell as text.
+        /// </summary>
+        private static DataSet ReadExcel(string excePath)
+        {
+            DataSet ds = new DataSet();
+            using (FileStream fs = File.Open(excePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+            using (IExcelDataReader reader = ExcelReaderFactory.CreateReader(fs))
+            {
+                do
+                {
+                    DataTable dt = new DataTable(reader.Name);
+                    while (reader.Read())
+                    {
+                        while (dt.Columns.Count < reader.FieldCount)
+                            dt.Columns.Add("F" + (dt.Columns.Count + 1));
+                        DataRow r = dt.NewRow();
+                        for (int i = 0; i < reader.FieldCount; i++)
+                        {
+                            object v = reader.GetValue(i);
+                            r[i] = v == null ? (object)DBNull.Value : v.ToString();
+                        }
+                        dt.Rows.Add(r);
+                    }
+                    ds.Tables.Add(dt);
+                } while (reader.NextResult());
+            }
+            return ds;
+        }
+
         public static DataSet GetExcelSheetContent(string sql, string excePath, Dictionary<string, Type> dic_列类型 = null)
         {
             try
             {
-                string strExcel = GetExcelConnectionString(excePath);
+                // The sheet named in the statement ("select * from [Sheet1$]"), every row including
+                // the header row, as the OleDb driver gave it with HDR=No.
+                string sheetName = Regex.Match(sql, @"from\s*\[([^\]]+)\]", RegexOptions.IgnoreCase).Groups[1].Value.TrimEnd('$');
                 DataSet ds = new DataSet();
-                OleDbDataAdapter odda = new OleDbDataAdapter(sql, strExcel);
-                odda.Fill(ds);
+                ds.Tables.Add(ReadExcel(excePath).Tables[sheetName].Copy());
                 if (ds != null)
                 {
                     // An empty first table leaves the DataSet as the driver filled it, so no

@@ -143,4 +143,24 @@ namespace Frame
             Invalidate(new Rectangle(0, 0, Width, ColumnHeadersHeight));
         }
     }
+
+    /// <summary>What the main window offers the other parts through global_Set.IInteraction.</summary>
+    public interface IInterAction
+    {
+        void ShowAction(string ActionType);
+        object GetWindows_SelectGoods();
+        void RefreshTree_SelectGoods();
+    }
+
+    public static partial class global_Set
+    {
+        /// <summary>Main-window controls the action animation flies to (set by MainForm).</summary>
+        public static Control Ctrl_库存, Ctrl_现金, Ctrl_应收, Ctrl_应付;
+        /// <summary>"是": the goods picker hides stock quantities.</summary>
+        public static string str_不显示数量 = "";
+        /// <summary>"选定价格": the customer dialog offers the price tier.</summary>
+        public static string CustomerTypeCaption = "";
+        /// <summary>The customer dialog offers points.</summary>
+        public static bool UseIntegration;
+    }
 }
