@@ -196,8 +196,8 @@ namespace ItemsSetting
 			this.txt_浮动比例.DecimalPlaces = 2;
 			this.txt_浮动比例.FocusHighlightEnabled = true;
 			this.txt_浮动比例.ImeMode = System.Windows.Forms.ImeMode.Disable;
-			this.txt_浮动比例.Input_字符输入控制 = Frame.TextNumBox.enum_字符输入控制.只允许_数字;
-			this.txt_浮动比例.InputType = Frame.TextNumBox.enumInputType.非负实数;
+			this.txt_浮动比例.Input_字符输入控制 = Frame.TextNumBox.enum_字符输入控制.不允许输入特殊字符;
+			this.txt_浮动比例.InputType = Frame.TextNumBox.enumInputType.小数;
 			this.txt_浮动比例.Location = new System.Drawing.Point(267, 9);
 			this.txt_浮动比例.MaxLength = 6;
 			this.txt_浮动比例.Name = "txt_浮动比例";
@@ -290,14 +290,14 @@ private void btn_Ok_Click(object sender, EventArgs e)
             }
             if (this.chk_固定价格.Checked)
             {
-                dec_浮动比例 = this.txt_浮动比例.Text.strToDecimal();
+                dec_浮动比例 = Frame.DataType.strToDecimal(this.txt_浮动比例.Text);
             }
             else
             {
                 // Percent mode stores a multiplier fraction rather than the typed number, so 15
                 // becomes 0.15; the caller must read is固定金额 to tell a fraction from a fixed
                 // amount.
-                dec_浮动比例 = this.txt_浮动比例.Text.strToDecimal() / 100;
+                dec_浮动比例 = Frame.DataType.strToDecimal(this.txt_浮动比例.Text) / 100;
             }
 
             is固定金额 = this.chk_固定价格.Checked;

@@ -79,7 +79,7 @@ namespace ItemsSetting
         {
             // Stays null when no sheet qualifies, leaving the list empty.
             ArrayList arrayList = null;
-            DataTable dataTable = Frame.CommFun.GetExceSheetName(txt_Excel文件路径.Text);
+            DataTable dataTable = Frame.CommFun.GetExcelSheetNames(txt_Excel文件路径.Text);
             foreach (DataRow dr in dataTable.Rows)
             {
                 //非打印工作表

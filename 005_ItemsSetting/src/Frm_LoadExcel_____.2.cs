@@ -132,13 +132,13 @@ namespace ItemsSetting
 
             if (!File.Exists(txt_Excel文件路径.Text))
             {
-                MsgBox.Show("");
+                MessageBox.Show("");
                 return false;
             }
 
             if (cb_ExcelWorkSheet.SelectedIndex < 0)
             {
-                MsgBox.Show("");
+                MessageBox.Show("");
                 return false;
             }
 
@@ -223,7 +223,7 @@ namespace ItemsSetting
 
                 if (errS != "")
                 {
-                    MsgBox.Show("" + errS + "");
+                    MessageBox.Show("" + errS + "");
                     return false;
                 }
             }
@@ -245,7 +245,7 @@ namespace ItemsSetting
             DataTable dt_过滤 = dv.ToTable();
             if (dt_过滤 != null && dt_过滤.Rows.Count != 0)
             {
-                MsgBox.Show("");
+                MessageBox.Show("");
                 return false;
             }
             #endregion

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using Parameters;
 using Common;
+using DevComponents.DotNetBar;
 
 namespace ItemsSetting
 {
@@ -61,7 +62,7 @@ namespace ItemsSetting
         private bool check_字段长度_提示(string str_字段名, string str_字段值, int max)
         {
             string str_string = string.Concat(new object[] { str_字段名, "【", str_字段值, "】，字符长度不能大于【", max, "】，请修改导入文件！" });
-            Function.MessageBoxEx.Show(str_string);
+            MessageBoxEx.Show(str_string);
             return false;
 
         }
@@ -83,7 +84,7 @@ namespace ItemsSetting
                 return true;
             }
 
-            Function.MessageBoxEx.Show(str);
+            MessageBoxEx.Show(str);
             return false;
         }
 
@@ -295,7 +296,7 @@ namespace ItemsSetting
         {
             if (oGoodsType == null)
             {
-                Function.MessageBoxEx.Show("请先选择商品分类！");
+                MessageBoxEx.Show("请先选择商品分类！");
                 return;
             }
 

@@ -118,7 +118,7 @@ namespace ItemsSetting
                     }
 
                     cb_ExcelWorkSheet.DataSource = null;
-                    MessageDialog.ShowPromptMessage("请选择正确的进销存商品导入文件");
+                    MessageBox.Show("请选择正确的进销存商品导入文件");
                 }
 
             }
@@ -131,7 +131,7 @@ namespace ItemsSetting
         private ArrayList LoadExcelTableName()
         {
             ArrayList alist = new ArrayList();
-            foreach (DataRow dr in FormDeal.DataReader.ReadExcelSheetName(txt_Excel文件路径.Text.Trim()).Rows)
+            foreach (DataRow dr in Frame.CommFun.GetExcelSheetNames(txt_Excel文件路径.Text.Trim()).Rows)
             {
                 alist.Add(dr[2]);
             }

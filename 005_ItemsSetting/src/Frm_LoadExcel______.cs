@@ -206,13 +206,13 @@ namespace ItemsSetting
                 //期初应付额
                 if (cells["期初应付额"].Value != null
                     && cells["期初应付额"].Value.ToString() != ""
-                    && !CommFun.IsNumeric(cells["期初应付额"].Value.ToString()))
+                    && !Microsoft.VisualBasic.Information.IsNumeric(cells["期初应付额"].Value.ToString()))
                     strErrorMessage += "4、[期初应付额]不是数字\r\n";
 
                 //期初预付额
                 if (cells["期初预付额"].Value != null
                     && cells["期初预付额"].Value.ToString() != ""
-                    && !CommFun.IsNumeric(cells["期初预付额"].Value.ToString()))
+                    && !Microsoft.VisualBasic.Information.IsNumeric(cells["期初预付额"].Value.ToString()))
                     strErrorMessage += "5、[期初预付额]不是数字\r\n";
 
                 // The check sits inside the loop, so validation stops at the first bad row. The

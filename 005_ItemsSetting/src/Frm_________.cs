@@ -31,14 +31,14 @@ namespace ItemsSetting
 				base.DialogResult = DialogResult.None;
 				return;
 			}
-			if (this.txt_浮动比例.Text.strToDecimal() < 0m)
+			if (Frame.DataType.strToDecimal(this.txt_浮动比例.Text) < 0m)
 			{
 				MessageBox.Show(_多语言.uiProvider.GetString(104110));
 				base.DialogResult = DialogResult.None;
 				return;
 			}
 			// Only reached for a non-negative entry; read by the caller after OK.
-			this.dec_默认进价 = this.txt_浮动比例.Text.strToDecimal();
+			this.dec_默认进价 = Frame.DataType.strToDecimal(this.txt_浮动比例.Text);
 			base.DialogResult = DialogResult.OK;
 			base.Close();
 		}
@@ -94,8 +94,8 @@ namespace ItemsSetting
 			this.txt_浮动比例.DecimalPlaces = 4;
 			this.txt_浮动比例.FocusHighlightEnabled = true;
 			this.txt_浮动比例.ImeMode = ImeMode.Disable;
-			this.txt_浮动比例.Input_字符输入控制 = TextNumBox.enum_字符输入控制.字符输入正数负数删除;
-			this.txt_浮动比例.InputType = TextNumBox.enumInputType.尺寸;
+			this.txt_浮动比例.Input_字符输入控制 = TextNumBox.enum_字符输入控制.不允许输入特殊字符;
+			this.txt_浮动比例.InputType = TextNumBox.enumInputType.小数;
 			this.txt_浮动比例.Location = new Point(158, 23);
 			this.txt_浮动比例.MaxLength = 10;
 			this.txt_浮动比例.Name = _多语言.uiProvider.GetString(86692);

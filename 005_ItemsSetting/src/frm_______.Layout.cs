@@ -1,6 +1,12 @@
 // Layout of Frm_默认进价管理: its designer code (InitializeComponent) is missing from the sources; this
 // one builds the controls the form declares, puts them in the base frame's panel_Main and joins
 // the handlers the form's pieces define to their controls' events.
+using System.Windows.Forms;
+using DevComponents.DotNetBar;
+using DevComponents.DotNetBar.Controls;
+using Frame;
+using Common;
+
 namespace ItemsSetting
 {
     public partial class Frm_默认进价管理

@@ -46,7 +46,7 @@ namespace ItemsSetting
         private void Frm_售价管理_FormClosing(object sender, FormClosingEventArgs e)
         {
             if (isDgv_数据修改了()
-                && XtraMessageBox.Show("数据已修改未保存，是否退出？", "", MessageBoxButtons.OKCancel) == DialogResult.OK)
+                && MessageBoxEx.Show("数据已修改未保存，是否退出？", "", MessageBoxButtons.OKCancel) == DialogResult.OK)
             {
                 btn_保存售价.PerformClick();
             }
@@ -97,7 +97,7 @@ namespace ItemsSetting
             Parameters.o_GoodsType o_GoodsType;
 
             if (isDgv_数据修改了()
-                && XtraMessageBox.Show("数据已修改未保存，是否退出？", "", MessageBoxButtons.OKCancel) == DialogResult.OK)
+                && MessageBoxEx.Show("数据已修改未保存，是否退出？", "", MessageBoxButtons.OKCancel) == DialogResult.OK)
             {
                 btn_保存售价.PerformClick();
             }
@@ -161,7 +161,7 @@ namespace ItemsSetting
             }
             if (!isDgv_数据修改了())
             {
-                XtraMessageBox.Show("没有需要保存的数据", "提示");
+                MessageBoxEx.Show("没有需要保存的数据", "提示");
                 return;
             }
 
@@ -180,7 +180,7 @@ namespace ItemsSetting
                             o_Goods.成本价 = Convert.ToDouble(dr.Cells["成本价"].Value);
                             if (!o_Goods.UpdateField("成本价"))
                             {
-                                XtraMessageBox.Show("保存失败：" + goodsId.ToString());
+                                MessageBoxEx.Show("保存失败：" + goodsId.ToString());
                             }
                         }
                     }
@@ -193,7 +193,7 @@ namespace ItemsSetting
 
         private void dgv_售价_DataError(object sender, DataGridViewDataErrorEventArgs e)
         {
-            XtraMessageBox.Show("请录入正确格式的数据");
+            MessageBoxEx.Show("请录入正确格式的数据");
             if (dgv_售价.EditingControl != null)
             {
                 dgv_售价.EditingControl.Text = "";
