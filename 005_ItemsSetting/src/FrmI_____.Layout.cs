@@ -70,7 +70,6 @@ namespace ItemsSetting
             this.tabControl1.Name = "tabControl1";
             this.tabControlPanel1.Name = "tabControlPanel1";
             this.dgvToolButton1.Name = "dgvToolButton1";
-            this.dgvToolButton1.Text = "dgvToolButton1";
             this.dgvToolButton1.AutoSize = true;
             this.dgv_Main.Name = "dgv_Main";
             this.label1.Name = "label1";

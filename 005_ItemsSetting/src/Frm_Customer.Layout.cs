@@ -125,7 +125,6 @@ namespace ItemsSetting
             this.btn_复制新增.Text = "复制新增";
             this.btn_复制新增.AutoSize = true;
             this.dgvToolButton1.Name = "dgvToolButton1";
-            this.dgvToolButton1.Text = "dgvToolButton1";
             this.dgvToolButton1.AutoSize = true;
             this.label1.Name = "label1";
             this.label1.Text = "";

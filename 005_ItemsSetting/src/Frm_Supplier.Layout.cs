@@ -103,7 +103,6 @@ namespace ItemsSetting
             this.btn_查询.Text = "查询";
             this.btn_查询.AutoSize = true;
             this.dgvToolButton1.Name = "dgvToolButton1";
-            this.dgvToolButton1.Text = "dgvToolButton1";
             this.dgvToolButton1.AutoSize = true;
             this.btn_复制新增.Name = "btn_复制新增";
             this.btn_复制新增.Text = "复制新增";

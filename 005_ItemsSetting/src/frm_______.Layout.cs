@@ -64,7 +64,6 @@ namespace ItemsSetting
             this.lb_剂型.Text = "剂型";
             this.lb_剂型.AutoSize = true; this.lb_剂型.Margin = new System.Windows.Forms.Padding(3, 8, 3, 3);
             this.dgvToolButton3.Name = "dgvToolButton3";
-            this.dgvToolButton3.Text = "dgvToolButton3";
             this.dgvToolButton3.AutoSize = true;
             this.txt_合计售价.Name = "txt_合计售价";
             this.label2.Name = "label2";
