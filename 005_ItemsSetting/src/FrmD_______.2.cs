@@ -137,7 +137,7 @@ namespace ItemsSetting
 			this.cb_选择价格.allowDown = true;
 			this.cb_选择价格.allowEnter = true;
 			this.cb_选择价格.allowUp = true;
-			this.cb_选择价格.ContentType = Common.EnumContentType.only_汉字_数字_英文;
+			this.cb_选择价格.ContentType = Common.EnumContentType.none;
 			this.cb_选择价格.DisplayMember = "Text";
 			this.cb_选择价格.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawFixed;
 			this.cb_选择价格.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
