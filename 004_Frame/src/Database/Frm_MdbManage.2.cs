@@ -168,7 +168,7 @@ namespace Frame.Database
 
             //结束数据库连接。才能压缩文件
             if (global_Set.sIniDataBase.ToLower() == archiveName.ToLower())
-                ((DBConnect)Frm_Student.C_conn()).DbConnect1.Close();
+                ((DBConnect)base_db.dbFunction).DbConnect1.Close();
 
             CompressArchive(archivePath);
 
@@ -177,7 +177,7 @@ namespace Frame.Database
                 //新建一个数据库连接是必须要的
                 ConnectMsg pMsg = new ConnectMsg();
                 Load_ConnectMsg(pMsg);
-                Create_conn(Frm_Student.C_conn(), pMsg);
+                Create_conn(base_db.dbFunction, pMsg);
             }
 
             MessageBox.Show(XKfwUMHx8X38jX934mm3(182998));

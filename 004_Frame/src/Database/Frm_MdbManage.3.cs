@@ -44,7 +44,7 @@ namespace Frame.Database
 
             global_Set.sIniDataBase = dgv_帐套.SelectedRows[0].Cells[0].Value.ToString();
 
-            if (!global_Set.Save())
+            if (!global_Set.SaveAll_LocalSetting())
             {
                 MsgBox.ShowAlert("设置失败！");
                 return;
@@ -108,7 +108,7 @@ namespace Frame.Database
                 image_U盘.Image = null;
                 return;
             }
-            image_U盘.Image = WinCE.Common.CommonImgRes.Instance.GetImage("USB.png");
+            image_U盘.Image = new System.Drawing.Bitmap(48, 48); // blank placeholder for the USB picture
         }
  
         /// <summary>
@@ -180,7 +180,7 @@ namespace Frame.Database
                 {
                     i = 0;
                 }
-                frm.SetProgress(30, i);
+                frm.AddValue(30, i);
                 frm.Refresh();
             }
 
@@ -248,7 +248,7 @@ namespace Frame.Database
                     {
                         i = 0;
                     }
-                    frm.SetProgress(30, i);
+                    frm.AddValue(30, i);
                     frm.Refresh();
                 }
 
@@ -345,7 +345,7 @@ namespace Frame.Database
                         {
                             i = 0;
                         }
-                        frm.SetProgress(30, i);
+                        frm.AddValue(30, i);
                         frm.Refresh();
                     }
 

@@ -123,7 +123,7 @@ namespace Frame.Database
                 i += 1;
                 if (i >= 80)
                     i = 30;
-                frm_进度._bt_更新进度(100, i);
+                frm_进度.AddValue(100, i);
                 System.Threading.Thread.Sleep(200);
                 Application.DoEvents();
             }
@@ -184,7 +184,7 @@ namespace Frame.Database
                 i += 1;
                 if (i >= 80)
                     i = 30;
-                frm_进度._bt_更新进度(100, i);
+                frm_进度.AddValue(100, i);
                 System.Threading.Thread.Sleep(200);
                 Application.DoEvents();
             }
@@ -261,7 +261,7 @@ namespace Frame.Database
                 num++;
                 if (num >= 80)
                     num = 30;
-                frm_进度._bt_更新进度(100, num);
+                frm_进度.AddValue(100, num);
                 System.Threading.Thread.Sleep(200);
                 Application.DoEvents();
             }

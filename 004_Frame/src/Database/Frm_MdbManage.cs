@@ -206,6 +206,12 @@ namespace Frame.Database
 
         private void Frm_MdbManage_Load(object sender, EventArgs e)
         {
+            // The account-set files lie in the program's Data folder, where ConnectMsg opens them; the
+            // backups go to the configured backup folder unless one of the usual folders exists.
+            _DBPath = global_Set.AppStartPath + "Data\\";
+            _BackUpPath = global_Set.DB_备份路径 + "\\";
+            do_设置新备份路径();
+            lb_DB_BakPath.Text = _BackUpPath;
             // The same form serves two functions. Backup and restore shows the backup, USB and
             // cloud tabs, while any other function shows only the database list.
             if (FunctionName == "数据库备份还原")
