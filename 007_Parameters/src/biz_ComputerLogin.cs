@@ -58,7 +58,7 @@ namespace Parameters
 				// If the process check returns an empty string, login stops here and returns that
 				// empty string, which callers read as success, yet ComputerNum is not written
 				// back.
-				string str_进程 = Frame.MySystem.Is_软件进程已启动();
+				string str_进程 = Is_软件进程已启动();
 				if (str_进程 == "")
 				{
 					return str_进程;
@@ -131,6 +131,20 @@ namespace Parameters
 		/// 这是处理机房里非本机的用户登录
 		/// </summary>
 		/// <returns></returns>
+		/// <summary>
+		/// "" when another copy of this program is running on this machine (its login stands), else why not.
+		/// </summary>
+		private static string Is_软件进程已启动()
+		{
+			System.Diagnostics.Process current = System.Diagnostics.Process.GetCurrentProcess();
+			foreach (System.Diagnostics.Process p in System.Diagnostics.Process.GetProcessesByName(current.ProcessName))
+			{
+				if (p.Id != current.Id)
+					return "";
+			}
+			return "软件进程未启动";
+		}
+
 		public static bool Check_非本机的登录()
 		{
 			// The condition compares 机器编号 against the station number, not the serial; any match
