@@ -177,7 +177,8 @@ CREATE TABLE tb_Lib (
     仓库名称 nvarchar(200) NULL,
     图片编号 nvarchar(200) NULL,
     备注 nvarchar(200) NULL,
-    已停用 int NULL
+    已停用 int NULL,
+    Card_Print bit NULL
 )
 
 -- stock rows, one per goods/warehouse/batch (o_NowLib, db_NowLib)
@@ -543,7 +544,8 @@ CREATE TABLE Finance_ZiChan (
     金额 decimal(18, 4) NULL,
     图片编号 nvarchar(200) NULL,
     备注 nvarchar(200) NULL,
-    停用 int NULL
+    停用 int NULL,
+    XiaoKeXianJin bit NULL
 )
 
 -- income/expense kinds (o_Finance_JingYing)
@@ -704,8 +706,8 @@ CREATE TABLE 收款 (
 -- first rows: the walk-in customer that retail sales default to (是否默认顾客=1, read by biz_Customer.GetDefaultCustomer),
 -- the payment accounts and the income/expense kinds the sales and payment code looks up by name
 INSERT INTO tb_Customer (顾客名称, 拼音码, 条码, 证件号码, 顾客类型ID, 是否允许欠款, 是否正式会员, 是否默认顾客, 已停用, 积分, 应收额, 预收款, 累计积分, 累计消费金额) VALUES (N'散客', N'SK', N'', N'', 0, 0, 0, 1, 0, 0, 0, 0, 0, 0)
-INSERT INTO Finance_ZiChan (资产类别, 名称, 金额, 图片编号, 备注, 停用) VALUES (N'资产类别1', N'现金', 0, N'', N'', 0)
-INSERT INTO Finance_ZiChan (资产类别, 名称, 金额, 图片编号, 备注, 停用) VALUES (N'资产类别1', N'预收款', 0, N'', N'', 0)
+INSERT INTO Finance_ZiChan (资产类别, 名称, 金额, 图片编号, 备注, 停用, XiaoKeXianJin) VALUES (N'资产类别1', N'现金', 0, N'', N'', 0, 1)
+INSERT INTO Finance_ZiChan (资产类别, 名称, 金额, 图片编号, 备注, 停用, XiaoKeXianJin) VALUES (N'资产类别1', N'预收款', 0, N'', N'', 0, 0)
 INSERT INTO T_Finance_JingYing (收入或支出, 名称, 备注, 付款默认, 系统字段, 是否统计为费用, 已停用, 序号) VALUES (N'收入', N'顾客', N'', 0, N'顾客', N'否', 0, 1)
 INSERT INTO T_Finance_JingYing (收入或支出, 名称, 备注, 付款默认, 系统字段, 是否统计为费用, 已停用, 序号) VALUES (N'支出', N'供应商', N'', 0, N'供应商', N'否', 0, 2)
 
