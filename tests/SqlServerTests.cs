@@ -79,5 +79,23 @@ namespace Tests
             db.RollBack(null);
             Assert.Equal(before, db.GetIntValue("select count(*) from Operatorinfo"));
         }
+
+        [Fact]
+        public void FailingStatement_ReturnsFalseWithTheServersMessage()
+        {
+            bool willThrow = global_Set.willThrowSqlError;
+            try
+            {
+                // the program's default rethrows the server's error; without it the call returns false
+                Assert.Throws<System.Data.SqlClient.SqlException>(() => db.ExecuteSQL("insert into NoSuchTable (a) values (1)"));
+                global_Set.willThrowSqlError = false;
+                Assert.False(db.ExecuteSQL("insert into NoSuchTable (a) values (1)"));
+                Assert.Contains("NoSuchTable", db.sErrMsg);
+            }
+            finally
+            {
+                global_Set.willThrowSqlError = willThrow;
+            }
+        }
     }
 }
