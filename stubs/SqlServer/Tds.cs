@@ -233,7 +233,7 @@ sealed class Rd
             else { int n = U16(); v = n == 0xFFFF ? null : Bytes(n); }
         }
         else if (t is 0x22 or 0x23 or 0x63) { int n = I32(); v = n == -1 ? null : Bytes(n); }
-        else { int n = B(); v = n == 0 && t != 0x28 ? null : Bytes(n); if (t == 0x28 && n == 0) v = null; }
+        else { int n = B(); v = n == 0 ? null : Bytes(n); }
         if (v == null) return null;
         switch (t)
         {
