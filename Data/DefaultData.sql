@@ -690,6 +690,14 @@ CREATE TABLE 基础数据_GZJCPT (
     频率 int NULL
 )
 
+-- commission per goods (o_TiCheng_Setting)
+CREATE TABLE TiCheng_Setting (
+    商品ID int NOT NULL PRIMARY KEY,
+    单品提成 decimal(18, 4) NULL,
+    百分比提成 decimal(18, 4) NULL,
+    备注 nvarchar(200) NULL
+)
+
 -- document-number sequences read by Biz_Common.SelectMaxNum(type): table <type>, column <type>ID ("yyyyMMdd-000001")
 CREATE TABLE SFK (
     SFKID nvarchar(50) NULL
