@@ -185,6 +185,10 @@ namespace Tests
 
             Assert.Equal(7m, biz_NowLib.Query_oByCond(" where 商品ID=" + goods).数量);
             Assert.Equal("销售出库", biz_Piao_Out.Query_oByID(slipId.ToString()).票状态);
+
+            Assert.Equal("", Parameters.XiaoShou.销售出库.Auditing_Trans_销售反审核(slipId.ToString()));
+            Assert.Equal(10m, biz_NowLib.Query_oByCond(" where 商品ID=" + goods).数量);
+            Assert.Equal("销售收款", biz_Piao_Out.Query_oByID(slipId.ToString()).票状态);
         }
     }
 }

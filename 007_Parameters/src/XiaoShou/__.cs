@@ -544,7 +544,7 @@ namespace Parameters.XiaoShou
         private static string Kill_顾客_销售付款(object str_票ID, object str_顾客ID, decimal deci_欠款额)
         {
             string str_Err = "";
-            os_YingSF_rec os欠款记录 = (os_YingSF_rec)biz_YingSF_rec.Query_应收付记录("票ID=" + (string)str_票ID);
+            os_YingSF_rec os欠款记录 = (os_YingSF_rec)biz_YingSF_rec.Query_应收付记录("付款记录ID in (select 付款记录ID from YingSF_rec_detail where 关联票ID=" + (string)str_票ID + ")");
             if (os欠款记录 != null)
             {
                 o_YingSF_rec[] oQians = os欠款记录.objs;
