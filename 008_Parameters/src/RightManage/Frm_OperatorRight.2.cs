@@ -52,8 +52,9 @@ namespace RightManage
                 sMsg += "删除了 " + iDelCount.ToString() + " 项菜单权限。\r\n";
             }
             sMsg += "权限保存成功！\r\n";
-            Frame.FrmD_CommonDialog SaveResult = new Frame.FrmD_CommonDialog();
-            SaveResult.SetMsg(sMsg);
+            Frame.FrmD_Dialog SaveResult = new Frame.FrmD_Dialog();
+            SaveResult.str_msg = sMsg;
+            SaveResult.ShowDialog();
         }
         #endregion
 
@@ -343,8 +344,9 @@ namespace RightManage
                 sMsg += "删除了 " + iDelCount.ToString() + " 项菜单权限。\r\n";
             }
 
-            Frame.FrmD_CommonDialog SaveResult = new Frame.FrmD_CommonDialog();
-            SaveResult.SetMsg("已成功保存业务权限！" + sMsg);
+            Frame.FrmD_Dialog SaveResult = new Frame.FrmD_Dialog();
+            SaveResult.str_msg = "已成功保存业务权限！" + sMsg;
+            SaveResult.ShowDialog();
 
             // The grid-tool flag is re-read after saving so it matches the stored rights.
             Frame.global_Set.IsHave_表格工具使用权 = biz_Right.os_NowOperatorRights.HaveRight("3474", "表格工具使用权");
