@@ -32,6 +32,11 @@ namespace Frame.Database
 
         private System.ComponentModel.IContainer components = null;
 
+        public SG_Manager()
+        {
+            InitializeComponent();
+        }
+
         private void SG_Manager_Load(object sender, EventArgs e)
         {
             // Puts the host name box right after the account label so both modes line up in one
