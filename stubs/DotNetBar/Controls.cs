@@ -197,6 +197,10 @@ namespace DevComponents.DotNetBar
         }
     }
 
+    public class SuperTooltip : Component
+    {
+    }
+
     public class StyleManager : Component
     {
         public eStyle ManagerStyle { get; set; }

@@ -34,6 +34,16 @@ namespace DevComponents.DotNetBar
         internal void Sync()
         {
             var pages = owner.TabPages;
+            // A selected tab that leaves the row hands the selection to the next shown tab first (else
+            // the previous one), so that tab's panel shows (Mono shows nothing when the selected page goes).
+            if (owner.SelectedTab is TabItem sel && (!sel.Visible || !List.Contains(sel)))
+            {
+                int at = List.IndexOf(sel);
+                TabItem next = null;
+                foreach (TabItem t in List)
+                    if (t.Visible && pages.Contains(t) && (next == null || List.IndexOf(next) < at)) next = t;
+                if (next != null) owner.SelectedTab = next;
+            }
             var selected = owner.SelectedTab;
             int k = 0;
             foreach (TabItem t in List)
