@@ -2,5 +2,10 @@ namespace Frame
 {
     public partial class FrmBaseDialog : FrmBaseFrame
     {
+        public FrmBaseDialog()
+        {
+            InitializeComponent();
+        }
+
     }
 }

@@ -10,6 +10,11 @@ namespace Frame
     /// </summary>
     public class FrmD_Dialog : FrmBaseDialog
     {
+        public FrmD_Dialog()
+        {
+            InitializeComponent();
+        }
+
         private System.ComponentModel.IContainer components;
 
 

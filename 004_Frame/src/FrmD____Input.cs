@@ -2,6 +2,11 @@ namespace Frame
 {
     public class FrmD_菜单项Input : FrmBaseDialog
     {
+        public FrmD_菜单项Input()
+        {
+            InitializeComponent();
+        }
+
         //Name="FrmD_菜单项Input" 名称
         public string CaptionText;
 

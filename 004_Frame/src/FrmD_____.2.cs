@@ -16,6 +16,11 @@ namespace Frame
     /// </summary>
     public class FrmD_帐套管理 : FrmBaseFrame
     {
+        public FrmD_帐套管理()
+        {
+            InitializeComponent();
+        }
+
         /// <summary>
         /// Required designer variable.
         /// </summary>

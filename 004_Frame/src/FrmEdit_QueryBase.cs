@@ -12,6 +12,11 @@ namespace Frame
 {
 	public class FrmEdit_QueryBase : FrmBaseFrame , ICommand
     {
+        public FrmEdit_QueryBase()
+        {
+            InitializeComponent();
+        }
+
         private string strNowOperate = "";	//"Edit" "AddNew"
 		
 		protected int iNowPoint_base = 0;

@@ -6,6 +6,11 @@ namespace Frame
 {
     public class Frm_InputDialog : FrmBaseDialog
     {
+        public Frm_InputDialog()
+        {
+            InitializeComponent();
+        }
+
         private System.ComponentModel.IContainer components = null;
         private System.Windows.Forms.Label lb_Prompt;
         private TextNumBox txt_returnText;

@@ -8,6 +8,11 @@ namespace Frame
 {
     public class FrmD_MessageBox : FrmBaseDialog
     {
+        public FrmD_MessageBox()
+        {
+            InitializeComponent();
+        }
+
         /// <summary>
         /// Set these before the dialog is shown. They are copied into controls only during Load and
         /// Shown, so later changes are not displayed.

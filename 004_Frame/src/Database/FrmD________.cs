@@ -6,6 +6,11 @@ namespace Frame.Database
 {
     public partial class FrmD_数据库文件路径 : FrmBaseDialog
     {
+        public FrmD_数据库文件路径()
+        {
+            InitializeComponent();
+        }
+
         public string _str_数据文件路径;
         public string _str_日志文件路径;
 

@@ -10,6 +10,11 @@ namespace Frame.MyControls
 {
     public class Frm_统计 : FrmBaseDialog
     {
+        public Frm_统计()
+        {
+            InitializeComponent();
+        }
+
         public DataGridView dgv_Main;
         DataTable dt;
         private System.ComponentModel.IContainer components;

@@ -7,6 +7,11 @@ namespace Frame.MyControls
 {
     public partial class Frm_统计结果 : FrmBaseDialog
     {
+        public Frm_统计结果()
+        {
+            InitializeComponent();
+        }
+
         public DataTable _dt_源;
         public string[] _str_统计项目, _str_统计条件;
 

@@ -10,6 +10,11 @@ namespace Frame.MyControls
     /// </summary>
     public class Frm_dgvHideCol : FrmBaseDialog
     {
+        public Frm_dgvHideCol()
+        {
+            InitializeComponent();
+        }
+
         private IContainer components;
         public CheckedListBox clst_columns;
         private Label lb_Prompt;
