@@ -67,13 +67,16 @@ namespace Tests
             }
         }
 
-        // The main form opens a window by dll and class name; a class that isn't there gives null.
+        // The main form opens a window by dll and class name (built with its controls); a class that
+        // isn't there gives null.
         [Fact]
         public void CommandGenerator_OpensWindowByDllAndClassName()
         {
             global_Set.AppStartPath = Path.GetDirectoryName(typeof(FrmBaseFrame).Assembly.Location) + Path.DirectorySeparatorChar;
-            ICommand command = CommandBase.GetCalss("Frame.dll", "Frame.FrmBaseFrame");
-            Assert.IsType<FrmBaseFrame>(command);
+            ICommand command = CommandBase.GetCalss("Frame.dll", "Frame.FrmD_帐套管理");
+            Assert.IsType<FrmD_帐套管理>(command);
+            // The window is built by its own designer part, beside the base frame's controls.
+            Assert.Single(((Form)command).Controls.Find("dgv_帐套_服务器", true));
             ((Form)command).Dispose();
 
             Assert.Null(CommandGenerator.GetCommand("Frame.NoSuchWindow", "Frame.dll"));
