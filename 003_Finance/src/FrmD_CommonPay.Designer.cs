@@ -2,7 +2,6 @@ namespace Finance
 {
     public partial class FrmD_公共付款对话框 : Frame.FrmBaseDialog
     {
-        System.ComponentModel.IContainer components = new System.ComponentModel.Container();
 
         private void InitializeComponent()
         {
@@ -214,16 +213,14 @@ namespace Finance
             // 
             // txt_付款人
             // 
-            this.txt_付款人.AutoSelectAll = true;
-            this.txt_付款人.AutoTrim = true;
-            this.txt_付款人.EnterToTab = true;
-            this.txt_付款人.UpDownToMove = true;
+            this.txt_付款人.allowEnter = true;
+            this.txt_付款人.allowUp = this.txt_付款人.allowDown = true;
             this.txt_付款人.Border.Class = "";
             this.txt_付款人.DecimalPlaces = 0;
             this.txt_付款人.FocusHighlightEnabled = true;
             this.txt_付款人.Font = new System.Drawing.Font("宋体", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.txt_付款人.InputCharControl = Frame.TextNumBox.enum_字符输入控制.全部字符;
-            this.txt_付款人.InputType = Frame.TextNumBox.enumInputType.String;
+            this.txt_付款人.Input_字符输入控制 = Frame.TextNumBox.enum_字符输入控制.不限制;
+            this.txt_付款人.InputType = Frame.TextNumBox.enumInputType.不限制;
             this.txt_付款人.Location = new System.Drawing.Point(100, 178);
             this.txt_付款人.MaxLength = 8;
             this.txt_付款人.Name = "txt_付款人";
@@ -233,16 +230,14 @@ namespace Finance
             // 
             // txt_收款人
             // 
-            this.txt_收款人.AutoSelectAll = true;
-            this.txt_收款人.AutoTrim = true;
-            this.txt_收款人.EnterToTab = true;
-            this.txt_收款人.UpDownToMove = true;
+            this.txt_收款人.allowEnter = true;
+            this.txt_收款人.allowUp = this.txt_收款人.allowDown = true;
             this.txt_收款人.Border.Class = "";
             this.txt_收款人.DecimalPlaces = 0;
             this.txt_收款人.FocusHighlightEnabled = true;
             this.txt_收款人.Font = new System.Drawing.Font("宋体", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.txt_收款人.InputCharControl = Frame.TextNumBox.enum_字符输入控制.全部字符;
-            this.txt_收款人.InputType = Frame.TextNumBox.enumInputType.String;
+            this.txt_收款人.Input_字符输入控制 = Frame.TextNumBox.enum_字符输入控制.不限制;
+            this.txt_收款人.InputType = Frame.TextNumBox.enumInputType.不限制;
             this.txt_收款人.Location = new System.Drawing.Point(100, 210);
             this.txt_收款人.MaxLength = 8;
             this.txt_收款人.Name = "txt_收款人";
@@ -261,16 +256,14 @@ namespace Finance
             // 
             // txt_备注
             // 
-            this.txt_备注.AutoSelectAll = false;
-            this.txt_备注.AutoTrim = false;
-            this.txt_备注.EnterToTab = true;
-            this.txt_备注.UpDownToMove = true;
+            this.txt_备注.allowEnter = true;
+            this.txt_备注.allowUp = this.txt_备注.allowDown = true;
             this.txt_备注.Border.Class = "";
             this.txt_备注.DecimalPlaces = 0;
             this.txt_备注.FocusHighlightEnabled = true;
             this.txt_备注.Font = new System.Drawing.Font("宋体", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.txt_备注.InputCharControl = Frame.TextNumBox.enum_字符输入控制.全部字符;
-            this.txt_备注.InputType = Frame.TextNumBox.enumInputType.String;
+            this.txt_备注.Input_字符输入控制 = Frame.TextNumBox.enum_字符输入控制.不限制;
+            this.txt_备注.InputType = Frame.TextNumBox.enumInputType.不限制;
             this.txt_备注.Location = new System.Drawing.Point(100, 242);
             this.txt_备注.MaxLength = 199;
             this.txt_备注.Name = "txt_备注";
@@ -280,17 +273,15 @@ namespace Finance
             // 
             // txt_实际收付金额
             // 
-            this.txt_实际收付金额.AutoSelectAll = true;
-            this.txt_实际收付金额.AutoTrim = true;
-            this.txt_实际收付金额.EnterToTab = true;
-            this.txt_实际收付金额.UpDownToMove = true;
+            this.txt_实际收付金额.allowEnter = true;
+            this.txt_实际收付金额.allowUp = this.txt_实际收付金额.allowDown = true;
             this.txt_实际收付金额.Border.Class = "";
             this.txt_实际收付金额.DecimalPlaces = 2;
             this.txt_实际收付金额.FocusHighlightEnabled = true;
             this.txt_实际收付金额.Font = new System.Drawing.Font("宋体", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.txt_实际收付金额.ImeMode = System.Windows.Forms.ImeMode.Disable;
-            this.txt_实际收付金额.InputCharControl = Frame.TextNumBox.enum_字符输入控制.全部字符;
-            this.txt_实际收付金额.InputType = Frame.TextNumBox.enumInputType.Decimal;
+            this.txt_实际收付金额.Input_字符输入控制 = Frame.TextNumBox.enum_字符输入控制.不限制;
+            this.txt_实际收付金额.InputType = Frame.TextNumBox.enumInputType.小数;
             this.txt_实际收付金额.Location = new System.Drawing.Point(100, 111);
             this.txt_实际收付金额.MaxLength = 12;
             this.txt_实际收付金额.Name = "txt_实际收付金额";
@@ -463,17 +454,15 @@ namespace Finance
             // 
             // txt_输入优惠额
             // 
-            this.txt_输入优惠额.AutoSelectAll = true;
-            this.txt_输入优惠额.AutoTrim = true;
-            this.txt_输入优惠额.EnterToTab = true;
-            this.txt_输入优惠额.UpDownToMove = true;
+            this.txt_输入优惠额.allowEnter = true;
+            this.txt_输入优惠额.allowUp = this.txt_输入优惠额.allowDown = true;
             this.txt_输入优惠额.Border.Class = "";
             this.txt_输入优惠额.DecimalPlaces = 2;
             this.txt_输入优惠额.FocusHighlightEnabled = true;
             this.txt_输入优惠额.Font = new System.Drawing.Font("宋体", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.txt_输入优惠额.ImeMode = System.Windows.Forms.ImeMode.Disable;
-            this.txt_输入优惠额.InputCharControl = Frame.TextNumBox.enum_字符输入控制.全部字符;
-            this.txt_输入优惠额.InputType = Frame.TextNumBox.enumInputType.Decimal;
+            this.txt_输入优惠额.Input_字符输入控制 = Frame.TextNumBox.enum_字符输入控制.不限制;
+            this.txt_输入优惠额.InputType = Frame.TextNumBox.enumInputType.小数;
             this.txt_输入优惠额.Location = new System.Drawing.Point(100, 146);
             this.txt_输入优惠额.MaxLength = 12;
             this.txt_输入优惠额.Name = "txt_输入优惠额";
@@ -483,11 +472,7 @@ namespace Finance
             // 
             // cb_付款方式
             // 
-            this.cb_付款方式.AllowEmpty = false;
-            this.cb_付款方式.AutoDropDown = true;
-            this.cb_付款方式.AutoFilter = true;
-            this.cb_付款方式.BindOnCreate = false;
-            this.cb_付款方式.ContentType = Common.EnumContentType.None;
+            this.cb_付款方式.ContentType = Common.EnumContentType.none;
             this.cb_付款方式.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawFixed;
             this.cb_付款方式.DropDownHeight = 220;
             this.cb_付款方式.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
@@ -497,7 +482,6 @@ namespace Finance
             this.cb_付款方式.ItemHeight = 20;
             this.cb_付款方式.Location = new System.Drawing.Point(100, 79);
             this.cb_付款方式.Name = "cb_付款方式";
-            this.cb_付款方式.QueryText = "";
             this.cb_付款方式.Size = new System.Drawing.Size(174, 26);
             this.cb_付款方式.TabIndex = 0;
             this.cb_付款方式.SelectedIndexChanged += new System.EventHandler(this.cb_付款方式_SelectedIndexChanged);
@@ -566,32 +550,5 @@ namespace Finance
 
         }
 
-        private Common.MyComboBox cb_付款方式;
-        private System.Windows.Forms.Label lb_收付款日期;
-        private DevComponents.Editors.DateTimeAdv.DateTimeInput dtp_日期;
-        private Frame.MyControls.LableLine txt_收付款日期;
-        private System.Windows.Forms.Label lb_收付款对象;
-        private System.Windows.Forms.Label lb_应收付金额;
-        private Frame.MyControls.LableLine txt_收付款对象;
-        private System.Windows.Forms.CheckBox chk_收付款后打印;
-        private System.Windows.Forms.Label lb_欠款金额;
-        private System.Windows.Forms.Label lb_以往欠款额;
-        private System.Windows.Forms.Label lb_付款方式;
-        private System.Windows.Forms.Label lb_付款人;
-        private System.Windows.Forms.Label lb_收款人;
-        private System.Windows.Forms.Label lb_备注;
-        private Frame.TextNumBox txt_备注;
-        private Frame.TextNumBox txt_收款人;
-        private Frame.TextNumBox txt_付款人;
-        private Frame.MyControls.LableLine txt_应收付金额;
-        private Frame.TextNumBox txt_实际收付金额;
-        private Frame.MyControls.LableLine txt_欠款金额;
-        private DevComponents.DotNetBar.ButtonX btn_优惠;
-        private Frame.TextNumBox txt_输入优惠额;
-        private System.Windows.Forms.Label lb_输入优惠额;
-        private System.Windows.Forms.Label lb_显示预付款;
-        private Frame.MyControls.LableLine txt_显示预付款;
-        private System.Windows.Forms.Label lb_实际收付金额;
-        private DevComponents.DotNetBar.ButtonX btn_银行设置;
     }
 }

@@ -2,8 +2,6 @@ using System;
 using System.Windows.Forms;
 using Parameters;
 using System.Data;
-using Manage_Main.My_Code;
-using Lib2.My_Class;
 
 namespace Finance
 {
@@ -17,20 +15,20 @@ namespace Finance
         {
             try
             {
-                decimal JinE_供应商需付 = txt_金额.Value_Decimal();
+                decimal JinE_供应商需付 = ParseDecimal(txt_金额.Text);
                 if (JinE_供应商需付 < 0) throw new Exception("付款额不能小于> 0");
                 // A maximum discount of -1 or less means no discount is allowed, so any text in
                 // the discount box is rejected.
                 if (_JinE_最大优惠 > -1)
                 {
-                    if (txt_优惠额.Value_Decimal() > _JinE_最大优惠) throw new Exception("优惠不能大于> 最大优惠");
+                    if (ParseDecimal(txt_优惠额.Text) > _JinE_最大优惠) throw new Exception("优惠不能大于> 最大优惠");
                 }
-                else if (txt_优惠额.Text_Trim() != "") throw new Exception("优惠不能大于> 0");
+                else if (txt_优惠额.Text.Trim() != "") throw new Exception("优惠不能大于> 0");
 
-                decimal JinE_欠款额 = txt_欠款额.Value_Decimal();
-                if (txt_实际付款.Text_Trim() == "") throw new Exception("请输入实付额");
-                decimal JinE_实付款 = txt_实际付款.Value_Decimal();
-                decimal JinE_优惠 = txt_优惠额.Value_Decimal();
+                decimal JinE_欠款额 = ParseDecimal(txt_欠款额.Text);
+                if (txt_实际付款.Text.Trim() == "") throw new Exception("请输入实付额");
+                decimal JinE_实付款 = ParseDecimal(txt_实际付款.Text);
+                decimal JinE_优惠 = ParseDecimal(txt_优惠额.Text);
 
                 // The amount must equal paid plus discount plus debt exactly. The check is exact
                 // because set_合计信息 derives debt from the other three.
@@ -47,7 +45,7 @@ namespace Finance
             }
             catch (Exception Error)
             {
-                this.ShowMsgInfo(Error);
+                ShowMessage(Error.Message);
                 return false;
             }
         }
@@ -80,8 +78,8 @@ namespace Finance
             db_Piao_Out db = new db_Piao_Out();
             // _strPiaoIDs is placed directly inside the SQL IN list, so it must already be a
             // comma-separated list of IDs.
-            ds = db.DB_GetDateSet(" And " + db_Piao_Out.P_ID + " IN (" + _strPiaoIDs +
-                ") Order by " + db_Piao_Out.P_DateTime + " DESC");
+            ds = db.SelectByCond("ID IN (" + _strPiaoIDs +
+                ") Order by 日期 DESC");
             if (ds != null && ds.Tables != null && ds.Tables[0].Rows.Count > 0)
             {
                 int i = 0;
@@ -111,12 +109,12 @@ namespace Finance
         /// </summary>
         private void set_合计信息()
         {
-            txt_实际付款.SetText(dgv_票.Get_Sum(CO_YiFuJinE, "").ToString());
-            txt_优惠额.SetText(dgv_票.Get_Sum(CO_XuanJi, "").ToString());
+            SetText(txt_实际付款, SumGridColumn(dgv_票, CO_YiFuJinE, "").ToString());
+            SetText(txt_优惠额, SumGridColumn(dgv_票, CO_XuanJi, "").ToString());
             // Debt is whatever remains. For example, amount 500, paid 300 and discount 50 gives
             // debt 150.
-            txt_欠款额.SetText(
-            (txt_金额.Value_Decimal() - txt_实际付款.Value_Decimal() - txt_优惠额.Value_Decimal()).ToString());
+            SetText(txt_欠款额, 
+            (ParseDecimal(txt_金额.Text) - ParseDecimal(txt_实际付款.Text) - ParseDecimal(txt_优惠额.Text)).ToString());
         }
         private void dgv_票_CellValidated(object sender, DataGridViewCellEventArgs e)
         {
@@ -137,9 +135,9 @@ namespace Finance
             {
                 dgv_票.CurrentCell.Value = 0;
             }
-            JinE_余额 = dgv_票.CurrentRow.Cells[CO_SheJiJinE].Value.ToString().Value_Decimal();
-            JinE_实付 = dgv_票.CurrentRow.Cells[CO_YiFuJinE].Value.ToString().Value_Decimal();
-            JinE_优惠 = dgv_票.CurrentRow.Cells[CO_XuanJi].Value.ToString().Value_Decimal();
+            JinE_余额 = ParseDecimal(dgv_票.CurrentRow.Cells[CO_SheJiJinE].Value.ToString());
+            JinE_实付 = ParseDecimal(dgv_票.CurrentRow.Cells[CO_YiFuJinE].Value.ToString());
+            JinE_优惠 = ParseDecimal(dgv_票.CurrentRow.Cells[CO_XuanJi].Value.ToString());
             // On a negative balance, a positive paid amount is rejected. On a positive balance, a
             // negative paid amount is rejected.
             if (JinE_余额 < 0)
@@ -147,21 +145,21 @@ namespace Finance
                 boAdd = false;
                 if (dgv_票.Columns[iColumnIndex].Name == CO_YiFuJinE && JinE_实付 > 0)
                 {
-                    Mylib.ShowMsgInfo("发票金额 > 余额 才能核销");
+                    ShowMessage("发票金额 > 余额 才能核销");
                     dgv_票.CurrentCell.Value = 0;
                     return false;
                 }
             }
             else if (JinE_余额 > 0 && dgv_票.Columns[iColumnIndex].Name == CO_YiFuJinE && JinE_实付 < 0)
             {
-                Mylib.ShowMsgInfo("发票金额 > 余额 才能核销");
+                ShowMessage("发票金额 > 余额 才能核销");
                 dgv_票.CurrentCell.Value = 0;
                 return false;
             }
             // From here on, amounts are compared as magnitudes. boAdd restores the negative sign
             // when a correction is written back.
-            JinE_实付 = JinE_实付.Abs();
-            JinE_余额 = JinE_余额.Abs();
+            JinE_实付 = AbsDecimal(JinE_实付);
+            JinE_余额 = AbsDecimal(JinE_余额);
 
             //实付
             if (dgv_票.Columns[iColumnIndex].Name == CO_YiFuJinE)
@@ -173,12 +171,12 @@ namespace Finance
                 }
                 if (JinE_余额 < JinE_实付 + JinE_优惠)
                 {
-                    Mylib.ShowMsgInfo("发票金额 > 余额 才能核销");
+                    ShowMessage("发票金额 > 余额 才能核销");
                     // Keeps the newly entered paid amount and lowers the discount to fill the rest
                     // of the balance. For example, balance 100, paid 80 and discount 30 gives
                     // discount 20.
                     JinE_优惠 = JinE_余额 - JinE_实付;
-                    dgv_票.CurrentRow.Cells[CO_XuanJi].Value = boAdd ? JinE_优惠 : JinE_优惠.Neg();
+                    dgv_票.CurrentRow.Cells[CO_XuanJi].Value = boAdd ? JinE_优惠 : NegateDecimal(JinE_优惠);
                     return false;
                 }
             }
@@ -193,11 +191,11 @@ namespace Finance
                 }
                 if (JinE_余额 < JinE_实付 + JinE_优惠)
                 {
-                    Mylib.ShowMsgInfo("发票金额 > 余额 才能核销");
+                    ShowMessage("发票金额 > 余额 才能核销");
                     // Keeps the newly entered discount and lowers the paid amount to fill the
                     // rest. For example, balance 100, discount 40 and paid 70 gives paid 60.
                     JinE_实付 = JinE_余额 - JinE_优惠;
-                    dgv_票.CurrentRow.Cells[CO_YiFuJinE].Value = boAdd ? JinE_实付 : JinE_实付.Neg();
+                    dgv_票.CurrentRow.Cells[CO_YiFuJinE].Value = boAdd ? JinE_实付 : NegateDecimal(JinE_实付);
                     return false;
                 }
             }
@@ -233,24 +231,25 @@ namespace Finance
             try
             {
                 //银行设置
-                if (Mylib.Authorize.Check_RightLevel(My_Right.ChaOS, "基础项目") == 1)
+                if (HasRight(GetOperatorRights(), "业务权限", "基础项目"))
                 {
                     // The current payment method is remembered so it can be selected again after
                     // the list reloads.
-                    string strBank = (string)cb_付款方式.Get_Combobox();
+                    string strBank = cb_付款方式.Text;
                     ItemsSetting.Frm_ZiChan fm = new ItemsSetting.Frm_ZiChan();
                     fm.ShowDialog();
-                    cb_付款方式.RefreshDatas();
-                    cb_付款方式.SetSelect(strBank);
+                    cb_付款方式.DataSource = (_osFinance_ZiChan = (os_Finance_ZiChan)QueryAllAssets()).objs;
+                    cb_付款方式.Text = strBank;
+
                 }
                 else
                 {
-                    Mylib.ShowMsgInfo("您没有此权限");
+                    ShowMessage("您没有此权限");
                 }
             }
             catch (Exception error)
             {
-                this.ShowMsgInfo(error);
+                ShowMessage(error.Message);
             }
         }
     }

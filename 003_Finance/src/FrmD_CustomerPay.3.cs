@@ -21,7 +21,7 @@ namespace Finance
                 // was.
                 if (_oCustomer == null) return;
                 // The balance is shown with two decimals, e.g. 12.5 becomes "12.50".
-                txt_预付金额.Text = _oCustomer.M0.ToString("F2");
+                txt_预付金额.Text = GetPrepayment(_oCustomer).ToString("F2");
             }
             else
             {
@@ -80,9 +80,9 @@ namespace Finance
 
             // 筛选条件
             if (_payType == (int)EY_PayType.现金)
-                str_筛选 = "应付金额 > 0";
+                str_筛选 = "欠款额 > 0";
             else
-                str_筛选 = "应付金额 <> 0";
+                str_筛选 = "欠款额 <> 0";
             dt_票.DefaultView.RowFilter = str_筛选;
             // ToTable copies the filtered rows, so 支付金额 written below goes to this copy only and
             // has to be copied back into the grid by matching 单据号.
@@ -99,35 +99,35 @@ namespace Finance
                     decimal num_优惠 = 0;       // 优惠额
 
                     // Bills with an empty payable are skipped and their 支付金额 stays unchanged.
-                    if (row["应付金额"] == null || row["应付金额"].ToString() == "") continue;
+                    if (row["欠款额"] == null || row["欠款额"].ToString() == "") continue;
 
-                    if (row["优惠金额"] != null && row["优惠金额"].ToString() != "")
-                        num_优惠 = Convert.ToDecimal(row["优惠金额"].ToString());
+                    if (row["优惠额"] != null && row["优惠额"].ToString() != "")
+                        num_优惠 = Convert.ToDecimal(row["优惠额"].ToString());
 
                     // The amount still due on a bill is the payable minus the discount, e.g. 应付金额
                     // 100 and 优惠金额 10 give 90.
-                    num_差额 = Convert.ToDecimal(row["应付金额"].ToString()) - num_优惠;
+                    num_差额 = Convert.ToDecimal(row["欠款额"].ToString()) - num_优惠;
 
                     // Bills with a zero or positive balance are filled in grid order.
                     if (num_差额 >= 0)
                     {
                         if (_payMoney - num_已分配 > num_差额 && _payMoney - num_已分配 > 0)
                         {
-                            row["支付金额"] = num_差额;
+                            row["收款额"] = num_差额;
                             _payMoney = _payMoney + (-num_差额);
                         }
                         else
-                            row["支付金额"] = 0;
+                            row["收款额"] = 0;
                     }
                     else
                     {
                         // Negative balances take their own branch, and only these add to num_已分配.
                         if (_payMoney - num_已分配 <= num_差额)
-                            row["支付金额"] = num_差额;
+                            row["收款额"] = num_差额;
                         else if (_payMoney > num_已分配)
-                            row["支付金额"] = _payMoney - num_已分配;
+                            row["收款额"] = _payMoney - num_已分配;
                         else
-                            row["支付金额"] = 0;
+                            row["收款额"] = 0;
 
                         num_已分配 = num_已分配 + num_差额;
                     }
@@ -144,8 +144,8 @@ namespace Finance
                 {
                     // Rows are matched by 单据号, so each bill must have a distinct 单据号 or every
                     // matching grid row gets the same amount.
-                    if (dt_筛选.Rows[i]["单据号"].ToString() == dgv_票.Rows[j].Cells["单据号"].Value.ToString())
-                        dgv_票.Rows[j].Cells["支付金额"].Value = dt_筛选.Rows[i]["支付金额"];
+                    if (dt_筛选.Rows[i]["票号"].ToString() == dgv_票.Rows[j].Cells["票号"].Value.ToString())
+                        dgv_票.Rows[j].Cells["收款额"].Value = dt_筛选.Rows[i]["收款额"];
                 }
             }
         }
@@ -156,8 +156,7 @@ namespace Finance
         private void chk_收付款后打印_CheckedChanged(object sender, EventArgs e)
         {
             // The checkbox state is saved as 1 for checked and 0 for unchecked.
-            ConfigXML.SetDate_Reg("finance_wholesale", "customerpay",
-                                  "isprint",
+            SaveRegistryValue("f_030042", "SaveValue", "Type_0014_001",
                                   Convert.ToInt32(chk_收付款后打印.Checked));
         }
 
@@ -193,13 +192,14 @@ namespace Finance
             str = dgv_票.Columns[dgv_票.CurrentCell.ColumnIndex].Name;
             // Only the amount columns are restricted, and every other column returns without
             // filtering keys.
-            if (str == "支付金额" || str == "优惠金额")
+            if (str == "收款额" || str == "优惠额")
                 y = 2;
             else
                 return;
 
             // 数字键盘0至9-删除-'.'
-            Formula.Formula.AllowNumber(dgv_票, e, y);
+            AllowDigitsOnly(dgv_票, e, y);
+
         }
 
         protected override void Dispose(bool disposing)

@@ -58,7 +58,8 @@ namespace Finance
 
         internal static void RefreshComboData(object comboBox)
         {
-            ((Common.MyComboBox)comboBox).refresh_data();
+            ((Common.MyComboBox)comboBox).Refresh_Items();
+
         }
 
         internal static int GetBusinessCategoryId(Common.Type_JingYing type)

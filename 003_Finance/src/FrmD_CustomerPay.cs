@@ -80,48 +80,50 @@ namespace Finance
 			_ID_经营分类 = -1;
 			_strPiaoIDs = "";
 
-			_osFinance_ZiChan = (os_Finance_ZiChan)ShareClass.ReadFinance_ZiChan();
+			_osFinance_ZiChan = (os_Finance_ZiChan)QueryAllAssets();
 		}
 
 		private void FrmD_CustomerPay_Load(object sender, EventArgs e)
 		{
 			if (_oCustomer == null)
 			{
-				ShareClass.ShowMsg("没有选择顾客.");
+				ShowMessage("没有选择顾客.");
 				return;
 			}
 
 			// The print-after-payment choice is stored as an integer setting; only the value 1
 			// turns it on.
-			bool 收钱后打印 = ShareClass.读取数据(
+			bool 收钱后打印 = LoadRegistryValue(
 				"f_030042", "SaveValue", "Type_0014_001", 0) == 1;
 
 			chk_收付款后打印.Checked = 收钱后打印;
 
-			_JinE_最大优惠 = ShareClass.ReadSysSet_DH(global_Set.sNowOperatorID);
+			_JinE_最大优惠 = GetMaxDiscountAmount(global_Set.sNowOperatorID);
 
-			this.cb_付款方式.oText = (Finance.FinanceSet.ReadFinanceOther(
-				FinanceSet.Type_FinanceOther.收款结算方式)).Res(Resource.res_FinanceOther);
+			this.cb_付款方式.DisplayMember = "名称";
+			this.cb_付款方式.ValueMember = "资产分类ID";
+			this.cb_付款方式.DataSource = _osFinance_ZiChan.objs;
 
 			//分类
-			_ID_经营分类 = ShareClass.GetLyFenleiID(Common.Type_JingYing.销售);
+			_ID_经营分类 = GetBusinessCategoryId(Common.Type_JingYing.收入_销售收入);
 
-			dtp_日期.Text = DateTime.Now.ToString(CF.DB日期形式);
-			dtp_日期.CustomFormat = (Parameters.global_Value.DB年月日时分秒格式);
+			dtp_日期.Value = GetNow();
+			dtp_日期.CustomFormat = ("yyyy-MM-dd HH:mm:ss");
 
 			// Both the total and the remaining debt start at the full receivable amount;
 			// btn_Ok_Click later requires the debt box to match the row totals.
 			txt_欠款额.Text = txt_金额.Text = _JinE_总应收额.ToString("0.00");
 			txt_名称.Text = _oCustomer.顾客名称;
 
-			cb_付款方式.oCurText = (_oCustomer.付款方式);
+			SetSelectedValue(cb_付款方式, _oCustomer.默认资产分类ID);
 
 			// When the customer's stored payment method matches no entry, cash is used so the
 			// combo box never stays empty.
 			if (cb_付款方式.Text == "")
-				cb_付款方式.Text = Parameters.Obj_付款方式.付现金.ToString();
+				cb_付款方式.Text = "现金";
 
-			dgv_票.MyNoAddReadOnly(false);
+
+			dgv_票.AllowUserToAddRows = false; dgv_票.ReadOnly = false;
 
 			RefreshData_Piao();
 		}
@@ -130,36 +132,36 @@ namespace Finance
 		{
 			if (dgv_票.RowCount < 1)
 			{
-				ShareClass.ShowMsg("没有数据.");
+				ShowMessage("没有数据.");
 				return;
 			}
 
 			// Totals are recomputed first so the three comparisons below test current row values.
 			set_合计信息();
 
-			decimal 收款额合计 = ShareClass.GetCellValue_Sum(dgv_票, "收款额", "");
+			decimal 收款额合计 = SumGridColumn(dgv_票, "收款额", "");
 
 			if (!Decimal.Parse(txt_实际付款.Text).Equals(收款额合计))
 			{
-				ShareClass.ShowMsg("\"实际付款\"应当等于金额.");
+				ShowMessage("\"实际付款\"应当等于金额.");
 				return;
 			}
 
-			decimal 优惠额合计 = ShareClass.GetCellValue_Sum(dgv_票, "优惠额", "");
+			decimal 优惠额合计 = SumGridColumn(dgv_票, "优惠额", "");
 
 			if (!decimal.Parse(txt_优惠额.Text).Equals(优惠额合计))
 			{
-				ShareClass.ShowMsg("\"优惠额\"应当等于选中的票的优惠额.");
+				ShowMessage("\"优惠额\"应当等于选中的票的优惠额.");
 				return;
 			}
 
 			// Remaining debt is the ticket debt minus what is paid and discounted, e.g. 500 - 300
 			// - 20 = 180.
-			decimal 金额 = ShareClass.GetCellValue_Sum(dgv_票, "欠款额", "") - 收款额合计 - 优惠额合计;
+			decimal 金额 = SumGridColumn(dgv_票, "欠款额", "") - 收款额合计 - 优惠额合计;
 
 			if (!decimal.Parse(txt_欠款额.Text).Equals(金额))
 			{
-				ShareClass.ShowMsg("\"欠款额\"应当等于选中的票的金额.");
+				ShowMessage("\"欠款额\"应当等于选中的票的金额.");
 				return;
 			}
 
@@ -183,7 +185,7 @@ namespace Finance
 			}
 			if (!iHasNull)
 			{
-				ShareClass.ShowMsg("没有数据.00.\r\n" +
+				ShowMessage("没有数据.00.\r\n" +
 					"有可能是在单元格直接修改了数据");
 				// EndEdit commits a cell still being edited, so the next click sees its value.
 				dgv_票.EndEdit();
@@ -192,7 +194,7 @@ namespace Finance
 
 			stru_收款信息 = new stru_付款参数集();
 
-			int num = Convert.ToInt32(cb_付款方式.oCurText);
+			int num = IntFromObject(cb_付款方式.SelectedValue);
 
 			stru_收款信息.资产分类ID = (num);
 
@@ -204,7 +206,7 @@ namespace Finance
 			{
 				if (Decimal.Parse(txt_预付金额.Text) < Decimal.Parse(txt_实际付款.Text))
 				{
-					ShareClass.ShowMsg("单据保存不成功\r\n预付且金额不够.");
+					ShowMessage("单据保存不成功\r\n预付且金额不够.");
 					return;
 				}
 				else 
@@ -219,7 +221,7 @@ namespace Finance
 
 			stru_收款信息.付款人 = (txt_付款人.Text);
 			stru_收款信息.顾客或供应商 = ((string)_oCustomer.顾客名称);
-			stru_收款信息.顾客或供应商ID = (_oCustomer.ID);
+			stru_收款信息.顾客或供应商ID = (_oCustomer.顾客ID);
 
 			stru_收款信息.金额 = decimal.Parse(txt_实际付款.Text);
 
@@ -262,7 +264,7 @@ namespace Finance
 				if ((票欠款 > 0 && 票收款 + 票优惠 > 票欠款)
 					|| (票欠款 < 0 && 票收款 + 票优惠 < 票欠款))
 				{
-					ShareClass.ShowMsg(s);
+					ShowMessage(s);
 					dgv_票.ClearSelection();
 					dgv_票.CurrentCell = dgv_票.Rows[row2.Index].Cells["收款额"];
 					dgv_票.CurrentCell.Selected = true;
@@ -275,7 +277,8 @@ namespace Finance
 					continue;
 
 				oStru.付款额 = 票收款;
-				oStru.票ID = "" + row2.Cells["销售票ID"].Value + "";
+				oStru.票ID = ParseInt("" + row2.Cells["销售票ID"].Value + "");
+
 				oStru.优惠额 = 票优惠;
 				list.Add(oStru);
 			}
@@ -291,7 +294,8 @@ namespace Finance
 
 			// The dialog result is OK only after every check has passed and the user has
 			// confirmed.
-			base.oDiaTag = (DialogResult.OK);
+			SetDialogResult(this, DialogResult.OK);
+
 		}
 	}
 }

@@ -18,15 +18,16 @@ namespace Finance
         private bool CheckInput()
         {
             // Checks the totals before saving. Errors are thrown as exceptions and shown by the
-            // catch; a cancelled overdue prompt returns false with no message.
+            // catch.
+
             try
             {
                 // decimal.Parse throws on an empty or non-numeric box, so any blank total ends in
                 // the catch as a parse error.
-                decimal aa = decimal.Parse(this.txt_金额.ItemValue);
-                decimal bb = decimal.Parse(this.txt_实际付款.ItemValue);
-                decimal cc = decimal.Parse(this.txt_优惠额.ItemValue);
-                decimal dd = decimal.Parse(this.txt_欠款额.ItemValue);
+                decimal aa = decimal.Parse(this.txt_金额.Text);
+                decimal bb = decimal.Parse(this.txt_实际付款.Text);
+                decimal cc = decimal.Parse(this.txt_优惠额.Text);
+                decimal dd = decimal.Parse(this.txt_欠款额.Text);
 
                 if (cc < 0)
                 {
@@ -38,7 +39,7 @@ namespace Finance
                     }
                 }
 
-                if (this.txt_优惠额.ItemValue.Trim() == "" && this.txt_实际付款.ItemValue.Trim() == "")
+                if (this.txt_优惠额.Text.Trim() == "" && this.txt_实际付款.Text.Trim() == "")
                 {
                     throw (new Exception("实付款额不能空。"));
                 }
@@ -68,27 +69,13 @@ namespace Finance
                 {
                     throw (new Exception("应付款额不等于 实付款额+优惠额+欠款额 。"));
                 }
-
-                Parameters.db_YingSF_rec TiaoJian = new Parameters.db_YingSF_rec();
-                DateTime DaoQi = TiaoJian.Get_DaoQiRi_ByPiaoIDs(this._strPiaoIDs, Finance_Common_Class.Finance_Way.供应商往来);
-
-                DateTime ShiJian = this.dtp_日期.Value;
-                // Only the date part is compared, so paying on the due day itself raises no
-                // prompt.
-                if (ShiJian.Date > DaoQi.Date)
-                {
-                    if (MessageBox.Show("付款日期超过了应付款日期，确定这么做吗 ？", "询问", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) != DialogResult.OK)
-                    {
-                        return false;
-                    }
-                }
             }
             catch (Exception es)
             {
                 // An exception with an empty message still returns false, just with no dialog.
                 if (es.Message != "")
                 {
-                    MyMessageBox.ShowError(es.Message);
+                    MessageBox.Show(es.Message);
                 }
                 return false;
             }
@@ -116,7 +103,7 @@ namespace Finance
 
             // _strPiaoIDs is placed straight into an IN list, so it must be a comma-separated list
             // of IDs and not empty.
-            tDataSet = pRecord.Get_Table_By_Exp("ID in (" + this._strPiaoIDs + ") ");
+            tDataSet = pRecord.SelectByCond("入库票ID in (" + this._strPiaoIDs + ") ");
 
             if (tDataSet == null)
             {
@@ -139,12 +126,12 @@ namespace Finance
             dgv_Main.DataSource = tDataSet.Tables[0];
             foreach (DataRow pRow in tDataSet.Tables[0].Rows)
             {
-                this.dgv_Main.Rows[i].Cells["票_ID"].Value = pRow["票_ID"].ToString();
-                this.dgv_Main.Rows[i].Cells["票_未付款"].Value = pRow["票_未付款"].ToString();
+                this.dgv_Main.Rows[i].Cells["入库票ID"].Value = pRow["入库票ID"].ToString();
+                this.dgv_Main.Rows[i].Cells["欠款额"].Value = pRow["欠款额"].ToString();
                 // Paid defaults to the unpaid balance, so untouched rows settle the whole invoice.
-                this.dgv_Main.Rows[i].Cells["票_实付款"].Value = pRow["票_未付款"].ToString();
-                this.dgv_Main.Rows[i].Cells["票_优惠额"].Value = 0;
-                this.dgv_Main.Rows[i].Cells["票_应付款"].Value = pRow["票_应付款"].ToString();
+                this.dgv_Main.Rows[i].Cells["付款额"].Value = pRow["欠款额"].ToString();
+                this.dgv_Main.Rows[i].Cells["优惠额"].Value = 0;
+                this.dgv_Main.Rows[i].Cells["入库金额"].Value = pRow["入库金额"].ToString();
 
                 i++;
             }
@@ -157,11 +144,11 @@ namespace Finance
         private void set_合计信息()
         {
             // Totals are summed from the grid; owed is the remainder, e.g. 100 - 60 - 10 = 30.
-            this.txt_实际付款.ItemValue = this.GetDicStringValue(this.dgv_Main, "票_实付款", "").ToString(db_GongFei_rec.JinE格式化);
-            this.txt_优惠额.ItemValue = this.GetDicStringValue(this.dgv_Main, "票_优惠额", "").ToString(db_GongFei_rec.JinE格式化);
-            this.txt_欠款额.ItemValue = (decimal.Parse(this.txt_金额.ItemValue)
-                - decimal.Parse(this.txt_实际付款.ItemValue)
-                - decimal.Parse(this.txt_优惠额.ItemValue)).ToString(db_GongFei_rec.JinE格式化);
+            this.txt_实际付款.Text = Frame.CommFun.GetSumFrom_Dgv(this.dgv_Main, "付款额", "").ToString("0.00");
+            this.txt_优惠额.Text = Frame.CommFun.GetSumFrom_Dgv(this.dgv_Main, "优惠额", "").ToString("0.00");
+            this.txt_欠款额.Text = (decimal.Parse(this.txt_金额.Text)
+                - decimal.Parse(this.txt_实际付款.Text)
+                - decimal.Parse(this.txt_优惠额.Text)).ToString("0.00");
         }
         private void dgv_票_CellValidated(object sender, DataGridViewCellEventArgs e)
         {
@@ -180,7 +167,7 @@ namespace Finance
 
             string strColumnName = this.dgv_Main.Columns[iColumnIndex].Name;
 
-            if (strColumnName != "票_实付款" && strColumnName != "票_优惠额")
+            if (strColumnName != "付款额" && strColumnName != "优惠额")
             {
                 return true;
             }
@@ -191,18 +178,18 @@ namespace Finance
                 this.dgv_Main.CurrentCell.Value = 0;
             }
 
-            jinE = decimal.Parse(this.dgv_Main.CurrentRow.Cells["票_未付款"].Value.ToString());
-            jinE_ShiFu = decimal.Parse(this.dgv_Main.CurrentRow.Cells["票_实付款"].Value.ToString());
-            jinE_YouHui = decimal.Parse(this.dgv_Main.CurrentRow.Cells["票_优惠额"].Value.ToString());
+            jinE = decimal.Parse(this.dgv_Main.CurrentRow.Cells["欠款额"].Value.ToString());
+            jinE_ShiFu = decimal.Parse(this.dgv_Main.CurrentRow.Cells["付款额"].Value.ToString());
+            jinE_YouHui = decimal.Parse(this.dgv_Main.CurrentRow.Cells["优惠额"].Value.ToString());
 
             //负数票，实付款不能大于零
             if (jinE < 0)
             {
                 isFuShu = true;
 
-                if (strColumnName == "票_实付款" && jinE_ShiFu > 0)
+                if (strColumnName == "付款额" && jinE_ShiFu > 0)
                 {
-                    MyMessageBox.ShowError("输入的金额不正确！");
+                    MessageBox.Show("输入的金额不正确！");
 
                     this.dgv_Main.CurrentCell.Value = 0;
 
@@ -213,9 +200,9 @@ namespace Finance
             //否则，实付款不能小于零
             if (jinE > 0)
             {
-                if (strColumnName == "票_实付款" && jinE_ShiFu < 0)
+                if (strColumnName == "付款额" && jinE_ShiFu < 0)
                 {
-                    MyMessageBox.ShowError("输入的金额不正确！");
+                    MessageBox.Show("输入的金额不正确！");
 
                     this.dgv_Main.CurrentCell.Value = 0;
 
@@ -228,11 +215,11 @@ namespace Finance
             jinE_ShiFu = Math.Abs(jinE_ShiFu);
             jinE = Math.Abs(jinE);
 
-            if (strColumnName == "票_实付款")
+            if (strColumnName == "付款额")
             {
                 if (jinE_ShiFu + jinE_YouHui > jinE)
                 {
-                    MyMessageBox.ShowError("输入的金额不正确！");
+                    MessageBox.Show("输入的金额不正确！");
 
                     this.dgv_Main.CurrentCell.Value = 0;
 
@@ -241,7 +228,7 @@ namespace Finance
 
                 if (jinE == 0)
                 {
-                    MyMessageBox.ShowError("输入的金额不正确！");
+                    MessageBox.Show("输入的金额不正确！");
 
                     this.dgv_Main.CurrentCell.Value = 0;
 
@@ -250,22 +237,22 @@ namespace Finance
 
                 if (jinE < jinE_ShiFu + jinE_YouHui)
                 {
-                    MyMessageBox.ShowError("输入的金额不正确！");
+                    MessageBox.Show("输入的金额不正确！");
 
                     // Discount is cut to what the payment leaves, keeping the invoice's sign:
                     // unpaid -100, paid -80 gives discount -20.
                     jinE_YouHui = jinE - jinE_ShiFu;
-                    this.dgv_Main.CurrentRow.Cells["票_优惠额"].Value = isFuShu ? -jinE_YouHui : jinE_YouHui;
+                    this.dgv_Main.CurrentRow.Cells["优惠额"].Value = isFuShu ? -jinE_YouHui : jinE_YouHui;
 
                     return false;
                 }
             }
 
-            if (strColumnName == "票_优惠额")
+            if (strColumnName == "优惠额")
             {
                 if (jinE_YouHui > jinE)
                 {
-                    MyMessageBox.ShowError("输入的金额不正确！");
+                    MessageBox.Show("输入的金额不正确！");
 
                     this.dgv_Main.CurrentCell.Value = 0;
 
@@ -274,7 +261,7 @@ namespace Finance
 
                 if (jinE == 0)
                 {
-                    MyMessageBox.ShowError("输入的金额不正确！");
+                    MessageBox.Show("输入的金额不正确！");
 
                     this.dgv_Main.CurrentCell.Value = 0;
 
@@ -283,12 +270,12 @@ namespace Finance
 
                 if (jinE < jinE_ShiFu + jinE_YouHui)
                 {
-                    MyMessageBox.ShowError("输入的金额不正确！");
+                    MessageBox.Show("输入的金额不正确！");
 
                     // Payment is cut to what the discount leaves, with the sign restored for
                     // credit invoices.
                     jinE_ShiFu = jinE - jinE_YouHui;
-                    this.dgv_Main.CurrentRow.Cells["票_实付款"].Value = isFuShu ? -jinE_ShiFu : jinE_ShiFu;
+                    this.dgv_Main.CurrentRow.Cells["付款额"].Value = isFuShu ? -jinE_ShiFu : jinE_ShiFu;
 
                     return false;
                 }
@@ -321,24 +308,25 @@ namespace Finance
         {
             if (this.dgv_Main.Rows.Count > 0)
             {
-                this.dgv_Main.CurrentCell = this.dgv_Main.Rows[0].Cells["票_实付款"];
+                this.dgv_Main.CurrentCell = this.dgv_Main.Rows[0].Cells["付款额"];
             }
         }
 
         private void btn_银行设置_Click(object sender, EventArgs e)
         {
-            if (MMClass.IsHaveThisRight_Tip(RightManage_Class.Right_Item.某物项_设置, "银行账户设置") == true)
+            if (biz_Right.os_NowOperatorRights.HaveRight("业务权限", "基础项目") == true)
             {
                 // The current selection is saved and restored because Initialize reloads the list
                 // after the accounts may have changed.
-                string strName = (string)cb_付款方式.ItemValue;
+                string strName = cb_付款方式.Text;
                 Frm_ZiChan frm = new Frm_ZiChan();
                 frm.ShowDialog();
-                this.cb_付款方式.Initialize();
-                cb_付款方式.ItemValue = strName;
+                this.cb_付款方式.DataSource = biz_Finance_ZiChan.QueryAll().objs;
+
+                cb_付款方式.Text = strName;
                 return;
             }
-            MyMessageBox.ShowError("没有该权限，请联系管理员。");
+            MessageBox.Show("没有该权限，请联系管理员。");
         }
     }
 }

@@ -4,17 +4,10 @@ using System.Data;
 using System.Windows.Forms;
 using System.Data.SqlClient;
 using Frame;
-using Frame.Basis;
 using Parameters;
-using Frame.UI;
 using Common;
-using Min.Finance.Interface;
-using Min.PubVariables;
 using RightManage;
-using Min.Components;
-using Frame.Excel;
 using Frame.MyControls;
-using Finance.Report;
 using DevComponents.DotNetBar.Controls;
 
 namespace Finance
@@ -35,7 +28,7 @@ namespace Finance
                 // earlier text.
                 if (_oSupplier != null)
                 {
-                    txt_显示预付款.Text = _oSupplier.f预付款额.ToString("###,###,##0.00");
+                    txt_显示预付款.Text = _oSupplier.预付款.ToString("###,###,##0.00");
                 }
             }
             else
@@ -46,7 +39,7 @@ namespace Finance
         }
         private bool Is_用预付款(string str_付款方式)
         {
-            return str_付款方式 == Txt.付款_预付款;
+            return str_付款方式 == "预付款";
         }
         #endregion
         #region 自动填充金额
@@ -87,11 +80,11 @@ namespace Finance
             // _payType 0 pays the oldest bills first; any other value pays the newest first.
             if (_payType == 0)
             {
-                v_排序 = "单据日期 ASC";
+                v_排序 = "日期 ASC";
             }
             else
             {
-                v_排序 = "单据日期 DESC";
+                v_排序 = "日期 DESC";
             }
             t.DefaultView.Sort = v_排序;
             // The allocation is done on a sorted copy, so it must be copied back onto the grid by
@@ -103,17 +96,17 @@ namespace Finance
                 {
                     decimal d_未付 = 0;
                     decimal d_已付 = 0;
-                    if (T1.Rows[i]["f未付"] == null && T1.Rows[i]["f未付"].ToString() == "")
+                    if (T1.Rows[i]["欠款额"] == null && T1.Rows[i]["欠款额"].ToString() == "")
                     {
                         continue;
                     }
-                    if (T1.Rows[i]["f已付"] != null && T1.Rows[i]["f已付"].ToString() != "")
+                    if (T1.Rows[i]["优惠额"] != null && T1.Rows[i]["优惠额"].ToString() != "")
                     {
-                        d_已付 = LibString.ToDecimal(T1.Rows[i]["f已付"].ToString());
+                        d_已付 = DataType.strToDecimal(T1.Rows[i]["优惠额"].ToString());
                     }
                     // The outstanding amount is f未付 minus f已付, e.g. 500 unpaid with 120 paid
                     // leaves 380 to allocate.
-                    d_未付 = LibString.ToDecimal(T1.Rows[i]["f未付"].ToString()) - d_已付;
+                    d_未付 = DataType.strToDecimal(T1.Rows[i]["欠款额"].ToString()) - d_已付;
                     // A negative balance is a credit bill: it is filled in full while budget
                     // remains, and its size is added to _payMoney, so later bills can take more.
                     if (d_未付 < 0)
@@ -149,7 +142,7 @@ namespace Finance
                     d_未付合计 += d_未付;
                 }
             }
-            t.DefaultView.Sort = "单据号 ASC";
+            t.DefaultView.Sort = "票号 ASC";
             t.DefaultView.ToTable();
             for (int i_索 = 0; i_索 < T1.Rows.Count; i_索++)
             {
@@ -157,7 +150,9 @@ namespace Finance
                 {
                     // Matching is by bill number, so rows sharing a 单据号 all receive the last
                     // matched amount.
-                    if (T1.Rows[i_索]["单据号"].ToString() == dgv_Main.Rows[j].Cells["单据号"].Value.ToString())
+                    if (T1.Rows[i_索]["票号"]
+.ToString() == dgv_Main.Rows[j].Cells["票号"]
+.Value.ToString())
                     {
                         dgv_Main.Rows[j].Cells["付款额"].Value = T1.Rows[i_索]["付款额"];
                     }

@@ -7,6 +7,7 @@ using System.Windows.Forms;
 
 using Frame;
 using Parameters;
+using XiaoShou = Parameters.XiaoShou;
 
 namespace Finance
 {

@@ -4,10 +4,6 @@ using DevComponents.DotNetBar;
 using Common;
 using Frame;
 using Parameters;
-using Frame.Class;
-using Common.Draw;
-using Common.Data;
-using RightManage.Role;
 
 ////////////////////////////////////////////
 //---功能详述: 销售结算

@@ -2,16 +2,13 @@ using System;
 using System.Drawing;
 using Frame;
 
-using Frame.Class;
 using Finance;
 using ItemsSetting;
 using Common;
 using DevComponents.Editors;
-using Frame.Controls;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 using System.Windows.Forms;
-using Frame._Form.DB;
 
 namespace Finance
 {

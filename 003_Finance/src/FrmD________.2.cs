@@ -31,19 +31,19 @@ namespace Finance
 
             _str_备注 = "";
 
-            _rule = new Rule_公共付款(_recTypeIni);
+            _rule = new Parameters.Rule_公共付款(_recTypeIni);
 
         }
 
         private void FrmD_CommonPay_Load(object sender, EventArgs e)
         {
             //20100826默认日期在窗口载入事件里赋值
-            SetControl.SetString(txt_收付款日期, _日期.ToString("yyyy年M月d日"));
+            txt_收付款日期.Text = (_日期.ToString("yyyy年M月d日"));
             // The date is applied on load rather than in the constructor, so the value set in the
             // constructor is the one used.
             dtp_日期.Value = _日期;
 
-            SetControl.SetString(txt_备注, _str_备注);
+            txt_备注.Text = (_str_备注);
 
             switch (_recType)
             {
@@ -70,12 +70,12 @@ namespace Finance
         private void set_根据规则初始化控件()
         {
             // With the "##.##" format, 12.5 shows as "￥12.5" and 0 shows as "￥".
-            SetControl.SetString(txt_应收付金额, _JinE_应收付.ToString("￥##.##"));
-            SetControl.SetString(txt_实际收付金额, _JinE_应收付.ToString("￥##.##"));
-            SetControl.SetString(this.lb_Caption, _rule.付款窗口标题);
-            SetControl.SetString(lb_应收付金额, _rule.应收付额显示文字);
-            SetControl.SetString(lb_收付款对象, _rule.顾客或供应商);
-            SetControl.SetString(lb_实际收付金额, _rule.顾客或供应商 == "输入顾客或供应商" ? "款额:" : "收款额:");
+            txt_应收付金额.Text = (_JinE_应收付.ToString("￥##.##"));
+            txt_实际收付金额.Text = (_JinE_应收付.ToString("##.##"));
+            this.lb_Caption.Text = (_rule.付款窗口标题);
+            lb_应收付金额.Text = (_rule.应收付额显示文字);
+            lb_收付款对象.Text = (_rule.顾客或供应商);
+            lb_实际收付金额.Text = (_rule.顾客或供应商 == "输入顾客或供应商" ? "款额:" : "收款额:");
 
             // The debt box is shown whenever either debt or discount is allowed. The toggle button
             // needs both.
@@ -87,19 +87,19 @@ namespace Finance
             if (lb_欠款金额.Visible)
             {
                 if (_rule.is允许优惠)
-                    SetControl.SetString(lb_欠款金额, "欠款金额");
+                    lb_欠款金额.Text = ("欠款金额");
 
                 if (_rule.is允许欠款)
-                    SetControl.SetString(lb_欠款金额, "欠款/优惠　");
+                    lb_欠款金额.Text = ("欠款/优惠　");
             }
 
             if (_rule.thisPayType == enumFinanceRec.收款记录)
-                SetControl.SetString(txt_应收付金额, _oCustomer.Get_欠款额().ToString("￥##.##"));
+                txt_应收付金额.Text = (_oCustomer.应收额.ToString("￥##.##"));
 
             // For receipts and payments the due box shows the party's outstanding debt instead of
             // the passed amount.
             if (_rule.thisPayType == enumFinanceRec.付款记录)
-                SetControl.SetString(txt_应收付金额, _oSupplier.Get_欠款额().ToString("￥##.##"));
+                txt_应收付金额.Text = (_oSupplier.应付额.ToString("￥##.##"));
 
             this.txt_输入优惠额.Visible = this.lb_输入优惠额.Visible = _rule.Is优惠手输入;
 
@@ -107,16 +107,16 @@ namespace Finance
             {
                 // Tag holds the available balance. When both objects are given, the supplier's
                 // prepaid amount below overwrites it.
-                cb_付款方式.Tag = _oCustomer.Get_余额();
+                cb_付款方式.Tag = _oCustomer.预收款;
                 if (cb_付款方式.Text == "")
-                    SetControl.SetString(cb_付款方式, "现金");
+                    cb_付款方式.Text = ("现金");
             }
 
             if (_oSupplier != null)
             {
-                cb_付款方式.Tag = _oSupplier.Get_预付款额();
+                cb_付款方式.Tag = _oSupplier.预付款;
                 if (cb_付款方式.Text == "")
-                    SetControl.SetString(cb_付款方式, "现金");
+                    cb_付款方式.Text = ("现金");
             }
         }
 
@@ -131,23 +131,24 @@ namespace Finance
                 return;
             }
 
-            _stru_返回参数.金额 = txt_实际收付金额.GetDecimal();
+            _stru_返回参数.金额 = DataType.strToDecimal(txt_实际收付金额.Text)
+;
             _stru_返回参数.付款人 = txt_付款人.Text;
             _stru_返回参数.收款人 = txt_收款人.Text;
             _stru_返回参数.备注 = txt_备注.Text;
             _stru_返回参数.付款方式 = cb_付款方式.Text;
 
-            // Picks the customer name when the rule asks for a customer, otherwise the supplier
-            // name. The object matching the rule must not be null.
-            _stru_返回参数.顾客或供应商 = _rule.顾客或供应商 == "输入顾客或供应商" ? _oCustomer.Get_顾客名() : _oSupplier.Get_供应商名();
+            // Picks the customer name when a customer is given, otherwise the supplier name.
+            _stru_返回参数.顾客或供应商 = _oCustomer != null ? _oCustomer.顾客名称 : _oSupplier.名称;
+
             if (_oSupplier != null)
-                _stru_返回参数.顾客或供应商ID = _oSupplier.Get_供应商ID();
+                _stru_返回参数.顾客或供应商ID = _oSupplier.供应商ID;
             // Runs after the supplier ID is set, so if both objects are given the customer ID
             // wins.
             if (_oCustomer != null)
-                _stru_返回参数.顾客或供应商ID = _oCustomer.Get_顾客ID();
+                _stru_返回参数.顾客或供应商ID = _oCustomer.顾客ID;
             _stru_返回参数.财务记录类型 = this._recType;
-            _stru_返回参数.资产分类ID = cb_付款方式.GetSelectedID() ;
+            _stru_返回参数.资产分类ID = DataType.int_from_obj(cb_付款方式.SelectedValue) ;
 
             _stru_返回参数.使用预付款 = cb_付款方式.Text == "预付款" || cb_付款方式.Text == "使用预付款";
 
@@ -155,11 +156,12 @@ namespace Finance
             // counts as a discount only while the label reads "欠款金额", and in every other case it
             // is 0.
             if (txt_输入优惠额.Visible)
-                _stru_返回参数.优惠额 = txt_输入优惠额.GetDecimal();
+                _stru_返回参数.优惠额 = DataType.strToDecimal(txt_输入优惠额.Text)
+;
             else
-                _stru_返回参数.优惠额 = lb_欠款金额.Text == "欠款金额" ? txt_欠款金额.GetDecimal() : 0;
+                _stru_返回参数.优惠额 = lb_欠款金额.Text == "欠款金额" ? DataType.strToDecimal(txt_欠款金额.Text.Trim('￥')) : 0;
 
-            _stru_返回参数.日期 = txt_收付款日期.GetStringDT();
+            _stru_返回参数.日期 = dtp_日期.Value.Date;
             _IsPrint = chk_收付款后打印.Checked;
 
             string str_检查 = "";
@@ -192,9 +194,11 @@ namespace Finance
                 return "请输入预付款!";
             }
 
-            decimal j实付 = txt_实际收付金额.GetDecimal();
-            decimal j优惠 = txt_输入优惠额.GetDecimal();
-            decimal j欠款 = txt_欠款金额.GetDecimal();
+            decimal j实付 = DataType.strToDecimal(txt_实际收付金额.Text)
+;
+            decimal j优惠 = DataType.strToDecimal(txt_输入优惠额.Text)
+;
+            decimal j欠款 = DataType.strToDecimal(txt_欠款金额.Text.Trim('￥'));
 
             string str_欠款优惠 = lb_欠款金额.Visible == true ? lb_欠款金额.Text : "";
 
@@ -228,7 +232,9 @@ namespace Finance
             {
                 // When prepaid is the method, the amount paid cannot exceed the prepaid balance
                 // shown.
-                if (txt_显示预付款.GetDecimal() < txt_实际收付金额.GetDecimal())
+                if (DataType.strToDecimal(txt_显示预付款.Text)
+ < DataType.strToDecimal(txt_实际收付金额.Text)
+)
                 {
                     return "预付款使用额不能大于预付款!";
                 }
@@ -236,7 +242,7 @@ namespace Finance
 
             if (_recType == enumFinanceRec.进货记录)
             {
-                if (Math.Abs(j实付 + j优惠) > txt_应收付金额.GetDecimal())
+                if (Math.Abs(j实付 + j优惠) > DataType.strToDecimal(txt_应收付金额.Text.Trim('￥')))
                 {
                     return "应收付款超出应收付额!";
                 }
@@ -244,7 +250,7 @@ namespace Finance
 
             if (_recType == enumFinanceRec.退货记录)
             {
-                if (Math.Abs(j实付 + j优惠) > txt_应收付金额.GetDecimal())
+                if (Math.Abs(j实付 + j优惠) > DataType.strToDecimal(txt_应收付金额.Text.Trim('￥')))
                 {
                     return "请输入客户退款额(可在客户预付款里加上此部分金额)";
                 }
@@ -262,7 +268,8 @@ namespace Finance
             // event again, but the value is then negative, so it does not loop.
             if (this._rule.输入正负限制 == "正数")
             {
-                decimal j实付 = this.txt_实际收付金额.GetDecimal();
+                decimal j实付 = DataType.strToDecimal(txt_实际收付金额.Text)
+;
                 if (j实付 > 0)
                 {
                     this.txt_实际收付金额.Text = (j实付 * -1).ToString();
@@ -279,8 +286,9 @@ namespace Finance
 
             // Worked example: due 100 and paid 80 gives a debt of 20. With "##.##" a zero result
             // shows only "￥".
-            decimal jinE_欠款 = (this._JinE_应收付 - this.txt_实际收付金额.GetDecimal());
-            SetControl.SetString(this.txt_欠款金额, jinE_欠款.ToString("￥##.##"));
+            decimal jinE_欠款 = (this._JinE_应收付 - DataType.strToDecimal(txt_实际收付金额.Text)
+);
+            this.txt_欠款金额.Text = (jinE_欠款.ToString("￥##.##"));
 
         }
 

@@ -16,19 +16,19 @@ namespace Finance
         {
             // Only these two methods offset against the party's prepaid balance, so it is shown
             // only for them and cleared otherwise.
-            if (cb_付款方式.Text == Program.str_抵款 || cb_付款方式.Text == Program.str_转应付款)
+            if (cb_付款方式.Text == "预付款" || cb_付款方式.Text == "使用预付款")
             {
                 txt_显示预付款.Visible = true;
                 lb_显示预付款.Visible = true;
                 if (_oCustomer != null)
                 {
-                    txt_显示预付款.Text = _oCustomer.dec预收款余额.ToString("f2");
+                    txt_显示预付款.Text = _oCustomer.预收款.ToString("f2");
                 }
                 // If both parties were set, the supplier balance is the one shown, because it is
                 // written last.
                 if (_oSupplier != null)
                 {
-                    txt_显示预付款.Text = _oSupplier.dec预付款余额.ToString("f2");
+                    txt_显示预付款.Text = _oSupplier.预付款.ToString("f2");
                 }
             }
             else
@@ -38,26 +38,26 @@ namespace Finance
                 txt_显示预付款.Text = "";
             }
 
-            if (cb_付款方式.Text == Program.str_预付款)
+            if (cb_付款方式.Text == "预付款")
             {
                 // Choosing prepayment resets the amount to a default and disallows negative input.
                 // Every other method allows negative amounts again.
-                txt_实际收付金额.Text = Program.str_默认转预付款;
-                lb_欠款金额.Text = Program.str_付款欠款;
-                txt_实际收付金额.allowNumMinor = false;
+                txt_实际收付金额.Text = _JinE_应收付.ToString("0.00");
+                lb_欠款金额.Text = "欠款金额";
+                txt_实际收付金额.AllowNegative = false;
             }
             else
             {
-                txt_实际收付金额.allowNumMinor = true;
+                txt_实际收付金额.AllowNegative = true;
             }
         }
 
 
         private void btn_银行设置_Click(object sender, EventArgs e)
         {
-            if (!Program.HasRight(Program.GetCurrentUser(), Program.str权限_资产设置模块, Program.str权限_资产设置操作))
+            if (!biz_Right.os_NowOperatorRights.HaveRight("业务权限", "基础项目"))
             {
-                MessageOK(Program.str提示_无权限);
+                MessageBox.Show("您没有此权限");
                 return;
             }
 
@@ -73,11 +73,11 @@ namespace Finance
         }
         private void cb_付款方式_KeyDown(object sender, KeyEventArgs e)
         {
-            if (cb_付款方式.Text == Program.str_预付款)
+            if (cb_付款方式.Text == "预付款")
             {
                 if (e.KeyData == Keys.Down || e.KeyData == Keys.Enter)
                 {
-                    sender_Focus(txt_付款人);
+                    txt_付款人.Focus();
                     txt_付款人.SelectAll();
                 }
             }
@@ -86,7 +86,7 @@ namespace Finance
         {
             if (e.KeyData == Keys.Enter)
             {
-                GoEnter(btn_Ok);
+                btn_Ok.PerformClick();
             }
         }
         private void txt_实际收付金额_KeyDown(object sender, KeyEventArgs e)
@@ -97,7 +97,7 @@ namespace Finance
             {
                 if (e.KeyData == Keys.Enter || e.KeyData == Keys.Down)
                 {
-                    sender_Focus(txt_付款人);
+                    txt_付款人.Focus();
                 }
             }
         }
@@ -105,15 +105,15 @@ namespace Finance
         {
             // With prepayment the payer field follows the method combo directly, so Up returns
             // there and skips the amount check.
-            if (cb_付款方式.Text == Program.str_预付款 && e.KeyData == Keys.Up)
+            if (cb_付款方式.Text == "预付款" && e.KeyData == Keys.Up)
             {
-                sender_Focus(cb_付款方式);
+                cb_付款方式.Focus();
                 return;
             }
 
             if (!txt_输入优惠额.Visible && e.KeyData == Keys.Up)
             {
-                sender_Focus(txt_实际收付金额);
+                txt_实际收付金额.Focus();
             }
         }
         private void FrmD_公共付款对话框_KeyDown(object sender, KeyEventArgs e)
@@ -122,7 +122,7 @@ namespace Finance
             {
                 if (btn_优惠.Visible)
                 {
-                    GoEnter(btn_优惠);
+                    btn_优惠.PerformClick();
                 }
             }
         }
@@ -131,21 +131,21 @@ namespace Finance
         #region 方法
 
         /// <summary>
-        /// The party name and earlier debt are filled before the query runs. The method filter is
-        /// appended only when the record type is not a prepayment type, so prepayment records see
-        /// every method.
+        /// The party name and earlier debt are filled before the query runs; the list holds the
+        /// accounts in use.
+
         /// </summary>
         void Refresh_cb付款方式_and_欠款额()
         {
-            string str初始化sql = Program.str初始化_付款方式sql;
+            string str初始化sql = " where 停用=0";
 
             if (_oSupplier != null)
             {
-                txt_收付款对象.Text = _oSupplier.str供应商名;
+                txt_收付款对象.Text = _oSupplier.名称;
 
-                if (_oSupplier.dec欠款余额 != 0)
+                if (_oSupplier.应付额 != 0)
                 {
-                    lb_以往欠款额.Text = Program.str以往欠款 + _oSupplier.dec欠款余额.ToString("f2") + Program.str欠款金额;
+                    lb_以往欠款额.Text = "以往欠款额:" + _oSupplier.应付额.ToString("f2");
                 }
                 else
                 {
@@ -153,37 +153,30 @@ namespace Finance
                     lb_以往欠款额.Visible = false;
                 }
 
-                if (_recType != enumFinanceRec.供应商_预付款单)
-                {
-                    str初始化sql = str初始化sql + Program.str初始化_付款方式Where供应商;
-                }
             }
 
             if (_oCustomer != null)
             {
-                txt_收付款对象.Text = _oCustomer.str品牌名;
+                txt_收付款对象.Text = _oCustomer.顾客名称;
 
-                if (_oCustomer.dec欠款余额 != 0)
+                if (_oCustomer.应收额 != 0)
                 {
-                    lb_以往欠款额.Text = Program.str以往欠款 + _oCustomer.dec欠款余额.ToString("f2") + Program.str欠款金额;
+                    lb_以往欠款额.Text = "以往欠款额:" + _oCustomer.应收额.ToString("f2");
                 }
                 else
                 {
                     lb_以往欠款额.Visible = false;
                 }
 
-                if (_recType != enumFinanceRec.品牌商_预付款付款单)
-                {
-                    str初始化sql = str初始化sql + Program.str初始化_付款方式Where是建设银行;
-                }
             }
 
             // The allow-debt rule goes to the query helper along with the SQL.
-            DataSet dsPublic = Program.ShowDS(new db_Finance_ZiChan(), str初始化sql, _rule.is允许欠款);
+            DataSet dsPublic = new db_Finance_ZiChan().SelectByCond_公共付款对话框(str初始化sql, _rule.is允许欠款);
 
             cb_付款方式.DataSource = dsPublic.Tables[0];
-            cb_付款方式.DisplayMember = Program.str付款方式_显示列;
-            cb_付款方式.ValueMember = Program.str付款方式_值列;
+            cb_付款方式.DisplayMember = "名称";
+            cb_付款方式.ValueMember = "资产分类ID";
+
         }
         #endregion
 

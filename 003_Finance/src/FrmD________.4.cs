@@ -2,7 +2,6 @@ using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using DevComponents.Editors;
 using Parameters;
-using Parameters.BaseInformation;
 
 namespace Finance
 {

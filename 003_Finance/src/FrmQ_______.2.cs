@@ -36,7 +36,7 @@ namespace Finance
         {
             // A non-empty ID that does not convert to a positive integer stops the scan before the
             // ID box is disabled.
-            if (this.txt_顾客ID.Text.Trim() != "" && Common.DataConvert.CInt(this.txt_顾客ID.Text.Trim()) <= 0)
+            if (this.txt_顾客ID.Text.Trim() != "" && Frame.DataType.strToInt(this.txt_顾客ID.Text.Trim()) <= 0)
             {
                 MessageBox.Show("不明确的错误，请查看会计科目设置！");
                 return;
@@ -44,7 +44,7 @@ namespace Finance
 
             this.txt_顾客ID.Enabled = false;
 
-            this._dt_顾客应收 = (DataTable)Common.CheckData.Get_顾客应收();
+            this._dt_顾客应收 = (DataTable)Common.CheckData.Get_全部顾客();
 
             if (_dt_顾客应收 == null)
             {
@@ -68,7 +68,7 @@ namespace Finance
         //应收与往来对照
         private void Check_应付与统计应付()
         {
-            int int_起始顾客ID = Common.DataConvert.CInt(this.txt_顾客ID.Text.Trim());
+            int int_起始顾客ID = Frame.DataType.strToInt(this.txt_顾客ID.Text.Trim());
             decimal deci_统计应付额 = 0;
 
             if (this._dt_顾客应收 == null)
@@ -91,7 +91,7 @@ namespace Finance
                 // scan starts from the saved index instead, so the filter is not re-applied.
                 if (int_起始顾客ID > 0 && this._当前数组下标 < 1)
                 {
-                    if (Common.DataConvert.CInt(this._dt_顾客应收.Rows[i]["顾客ID"]) < int_起始顾客ID)
+                    if (Frame.DataType.int_from_obj(this._dt_顾客应收.Rows[i]["顾客ID"]) < int_起始顾客ID)
                     {
                         continue;
                     }
@@ -104,7 +104,7 @@ namespace Finance
 
                 // deci_统计应付额 is filled by reference with the recomputed balance; it is only used
                 // when the check fails.
-                bool ok = Common.CheckData.Check_应收_By收款记录(this._dt_顾客应收.Rows[i]["顾客ID"].ToString(), Common.DataConvert.CDecimal(this._dt_顾客应收.Rows[i]["余额"]), Common.DataConvert.CDecimal(this._dt_顾客应收.Rows[i]["往来次数"]), ref deci_统计应付额);
+                bool ok = Common.CheckData.Check_应收_By收款记录(this._dt_顾客应收.Rows[i]["顾客ID"].ToString(), Frame.DataType.decimal_from_obj(this._dt_顾客应收.Rows[i]["应收额"]), Frame.DataType.decimal_from_obj(this._dt_顾客应收.Rows[i]["期初应收额"]), ref deci_统计应付额);
 
                 if (!ok)
                 {
@@ -131,13 +131,13 @@ namespace Finance
         {
             DataRow dr = _dt_应收差异.NewRow();
 
-            dr["顾客姓名"] = _dt_顾客应收.Rows[i]["顾客姓名"];
+            dr["顾客姓名"] = _dt_顾客应收.Rows[i]["顾客名称"];
           
             dr["顾客ID"] = _dt_顾客应收.Rows[i]["顾客ID"];
 
-            dr["应收次数"] = _dt_顾客应收.Rows[i]["应收次数"];
+            dr["应收次数"] = _dt_顾客应收.Rows[i]["期初应收额"];
           
-            dr["余额"] = _dt_顾客应收.Rows[i]["余额"];
+            dr["余额"] = _dt_顾客应收.Rows[i]["应收额"];
             
             dr["统计余额"] = deci_统计应付额;
 
@@ -217,7 +217,8 @@ namespace Finance
             if (str_顾客ID != "")
             {
                 Parameters.db_YingSF_rec sql = new db_YingSF_rec();
-                ds = sql.Data_搜索_By顾客id(str_顾客ID);
+                ds = sql.Select_顾客应收明细(str_顾客ID);
+
             }
             else
             {
@@ -240,7 +241,7 @@ namespace Finance
             {
                 // Adds each row's net change to a running total, e.g. 应收款 100 + 其它借款 20 − 折扣 5 −
                 // 实收款 50 adds 65.
-                deci_余额 = deci_余额 + (Common.DataConvert.CDecimal(dr["应收款"]) + Common.DataConvert.CDecimal(dr["其它借款"]) - Common.DataConvert.CDecimal(dr["折扣"]) - Common.DataConvert.CDecimal(dr["实收款"]));
+                deci_余额 = deci_余额 + (Frame.DataType.decimal_from_obj(dr["应收款"]) + Frame.DataType.decimal_from_obj(dr["其它借款"]) - Frame.DataType.decimal_from_obj(dr["折扣"]) - Frame.DataType.decimal_from_obj(dr["实收款"]));
                 dr["新余额"] = deci_余额;
             }
             this.dgv_往来.DataSource = dt;
@@ -249,7 +250,7 @@ namespace Finance
         //查询异常往来
         private void Star_搜素异常应付2()
         {
-            if (this.txt_顾客ID2.Text.Trim() != "" && Common.DataConvert.CInt(this.txt_顾客ID2.Text.Trim()) <= 0)
+            if (this.txt_顾客ID2.Text.Trim() != "" && Frame.DataType.strToInt(this.txt_顾客ID2.Text.Trim()) <= 0)
             {
                 MessageBox.Show("不明确的错误，请查看会计科目设置！");
                 return;
@@ -257,7 +258,7 @@ namespace Finance
 
             this.txt_顾客ID2.Enabled = false;
 
-            this._dt_顾客应收2 = (DataTable)Common.CheckData.Get_顾客应收();
+            this._dt_顾客应收2 = (DataTable)Common.CheckData.Get_全部顾客();
 
             if (_dt_顾客应收2 == null)
             {

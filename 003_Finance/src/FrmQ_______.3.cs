@@ -33,7 +33,7 @@ namespace Finance
                     // convert to an integer here or Convert throws.
                     if (i_起始顾客 > 0 && _当前数组下标2 < 1)
                     {
-                        if (Convert.ToInt32(_dt_顾客应收2.Rows[i]["Name"]) < i_起始顾客)
+                        if (Convert.ToInt32(_dt_顾客应收2.Rows[i]["顾客ID"]) < i_起始顾客)
                         {
                             continue;
                         }
@@ -41,9 +41,9 @@ namespace Finance
                         // index.
                         progressBar2.Value = i;
                     }
-                    lb_检索位置2.Text = "检索位置：" + _dt_顾客应收2.Rows[i]["Name"].ToString();
+                    lb_检索位置2.Text = "检索位置：" + _dt_顾客应收2.Rows[i]["顾客ID"].ToString();
                     //检查顾客的所有应收与统计应收是否相同
-                    if (Common.CheckData.Check_应收_By票(_dt_顾客应收2.Rows[i]["Name"].ToString(), _dt_顾客应收2.Rows[i]["顾客ID"], _dt_顾客应收2.Rows[i]["客名"], out deci_统计应付) == false)
+                    if (Common.CheckData.Check_应收_By票(_dt_顾客应收2.Rows[i]["顾客ID"].ToString(), Frame.DataType.decimal_from_obj(_dt_顾客应收2.Rows[i]["应收额"]), Frame.DataType.decimal_from_obj(_dt_顾客应收2.Rows[i]["期初欠款额"]), ref deci_统计应付) == false)
                     {
                         Add_异常应付2(i, deci_统计应付);
                     }
@@ -68,11 +68,11 @@ namespace Finance
         {
             DataRow dr = _dt_应收差异2.NewRow();
             dr["统计应收"] = deci_统计应付额;
-            dr["应收账款"] = _dt_顾客应收2.Rows[i]["应收账款"];
-            dr["Name"] = _dt_顾客应收2.Rows[i]["Name"];
-            dr["客名"] = _dt_顾客应收2.Rows[i]["客名"];
+            dr["应收账款"] = _dt_顾客应收2.Rows[i]["应收额"];
+            dr["Name"] = _dt_顾客应收2.Rows[i]["顾客ID"];
+            dr["客名"] = _dt_顾客应收2.Rows[i]["顾客名称"];
             dr["顾客ID"] = _dt_顾客应收2.Rows[i]["顾客ID"];
-            dr["差异金额"] = _dt_顾客应收2.Rows[i]["应收账款"];
+            dr["差异金额"] = _dt_顾客应收2.Rows[i]["应收额"];
             _dt_应收差异2.Rows.Add(dr);
         }
         private void btn_控制进度条2_Click(object sender, EventArgs e)
@@ -129,7 +129,7 @@ namespace Finance
             {
                 return;
             }
-            DataSet ds = new Parameters.db_YingSF_rec().Query_By_顾客ID(str_顾客ID);
+            DataSet ds = new Parameters.db_YingSF_rec().Select_顾客应收明细2(str_顾客ID);
             DataTable dt_Y_SKRecord2 = null;
             if (ds != null)
             {
@@ -147,7 +147,7 @@ namespace Finance
         //差异明细
         private void dgv_应收差异2_SelectionChanged_1(object sender, EventArgs e)
         {
-            string str_顾客ID = Reference.ToString(Reference.GetCellValue(Reference.GetSelectedRow(dgv_应收差异2), "顾客ID"));
+            string str_顾客ID = dgv_应收差异2.CurrentRow == null ? "" : Frame.DataType.string_from_obj(dgv_应收差异2.CurrentRow.Cells["顾客ID"].Value);
             ReFresh_顾客应收明细2(str_顾客ID);
 
         }
@@ -166,13 +166,14 @@ namespace Finance
             string str_ID = "";//获取需要检查的ID
 
 
-            DataSet ds = new Parameters.db_YingSKD().Sql_读取造成应收金额2(str_ID);
+            DataSet ds = new Parameters.db_YingSF_rec().Select_顾客应收明细2(str_ID);
 
             // A null result is treated as no row selected.
             if (ds == null)
             {
                 
-                Common.FrmD_PromptBox.ShowInformation("请选中需要检查的行！");
+                MessageBox.Show(
+"请选中需要检查的行！");
                 return;
             }
             Common.FrmD_整单提示 frm = new Common.FrmD_整单提示();//检查结果

@@ -13,7 +13,7 @@ namespace Finance
         private void btn_票检查_Click(object sender, EventArgs e)
         {
             string _str_sql = "select 供应商ID,供应商名称 from db_供应商档案资料 where 供应商 like '700%'";
-            DataSet _ds = ShowMember(_str_sql);
+            DataSet _ds = Frame.Database.base_db.dbFunction.GetDataSet(_str_sql);
             if (_ds == null)
             {
                 MessageBox.Show("查询数据失败");
@@ -152,7 +152,7 @@ namespace Finance
                 dgv_往来2.DataSource = null;
                 return;
             }
-            DataSet _ds = new Parameters.db_YingSF_rec().SelectByDelete_IsUse_供应商ID(str_供应商ID);
+            DataSet _ds = new Parameters.db_YingSF_rec().Select_供应商应付明细2(str_供应商ID);
             if (_ds == null)
             {
                 dgv_往来2.DataSource = null;

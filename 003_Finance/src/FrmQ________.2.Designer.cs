@@ -451,7 +451,6 @@ namespace Finance
 			// 
 			this.dgvToolButton3.AccessibleRole = System.Windows.Forms.AccessibleRole.PushButton;
 			this.dgvToolButton3.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-			this.dgvToolButton3.FixedColumnCaption = null;
 			this.dgvToolButton3.Location = new System.Drawing.Point(809, 3);
 			this.dgvToolButton3.Name = "dgvToolButton3";
 			this.dgvToolButton3.Size = new System.Drawing.Size(70, 23);
@@ -542,7 +541,7 @@ namespace Finance
 			this.date_往来日期.Name = "date_往来日期";
 			this.date_往来日期.Size = new System.Drawing.Size(320, 23);
 			this.date_往来日期.TabIndex = 82;
-			this.date_往来日期.Value = new System.DateTime(2010, 6, 17, 0, 0, 0, 0);
+			this.date_往来日期._CurrentDate = new System.DateTime(2010, 6, 17, 0, 0, 0, 0);
 			// 
 			// panel2
 			// 
@@ -587,43 +586,6 @@ namespace Finance
 			this.ResumeLayout(false);
 		}
 
-        private DevComponents.DotNetBar.LabelX labelX2;
-        private DevComponents.DotNetBar.ButtonX btn_查询;
-        private Frame.TextBoxLine txt_往来;
-        private Frame.DataGridViewEx dgv_往来;
-        private DevComponents.DotNetBar.ButtonX btn_作废;
-		private Common.DateInterval date_往来日期;
-		private System.Windows.Forms.CheckBox chk_仅显示应收收款记录;
-		private DevComponents.DotNetBar.ButtonX btn_定位销售票付款单;
-		private System.Windows.Forms.Label label6;
-		private DevComponents.DotNetBar.PanelEx panelEx4;
-		private Frame.MyControls.dgvToolButton dgvToolButton3;
-		private DevComponents.DotNetBar.TabControl tabControl1;
-		private DevComponents.DotNetBar.TabControlPanel tabControlPanel2;
-		private DevComponents.DotNetBar.TabItem tp_往来记录;
-		private System.Windows.Forms.Panel panel2;
-		private System.Windows.Forms.DataGridViewTextBoxColumn 销售票ID_票;
-		private System.Windows.Forms.DataGridViewTextBoxColumn 顾客ID_票;
-		private System.Windows.Forms.DataGridViewTextBoxColumn 日期_票;
-		private System.Windows.Forms.DataGridViewTextBoxColumn 票号_票;
-		private System.Windows.Forms.DataGridViewTextBoxColumn 顾客名称;
-		private System.Windows.Forms.DataGridViewTextBoxColumn 销售金额_票;
-		private System.Windows.Forms.DataGridViewTextBoxColumn 首次付款_票;
-		private System.Windows.Forms.DataGridViewTextBoxColumn 欠款额_票;
-		private System.Windows.Forms.DataGridViewTextBoxColumn 操作员_票;
-		private System.Windows.Forms.DataGridViewButtonColumn btn_明细查询;
-		private System.Windows.Forms.DataGridViewTextBoxColumn 付款对象_单;
-		private System.Windows.Forms.DataGridViewTextBoxColumn 付款单号_单;
-		private System.Windows.Forms.DataGridViewTextBoxColumn 付款方式_单;
-		private System.Windows.Forms.DataGridViewTextBoxColumn 付款额_单;
-		private System.Windows.Forms.DataGridViewTextBoxColumn 优惠额_单;
-		private System.Windows.Forms.DataGridViewTextBoxColumn 付款人_单;
-		private System.Windows.Forms.DataGridViewTextBoxColumn 收款人_单;
-		private System.Windows.Forms.DataGridViewTextBoxColumn 操作员_单;
-		private System.Windows.Forms.DataGridViewTextBoxColumn 备注_单;
-		private System.Windows.Forms.DataGridViewTextBoxColumn 付款记录ID;
-		private System.Windows.Forms.DataGridViewTextBoxColumn 来源;
-		private System.Windows.Forms.DataGridViewTextBoxColumn 记录类型;
 
 	}
 }

@@ -10,14 +10,14 @@ namespace Finance
 
         private void ShowWangLaiDetail(int rowIndex)
         {
-            string str = this.dgv_往来.Rows[rowIndex].Cells["类型"].Value.ToString();
+            string str = this.dgv_往来.Rows[rowIndex].Cells["记录类型"].Value.ToString();
             string pID = "";
             // An invoice row is opened by 票ID. Other rows fall back to 付款记录ID, and this runs
             // before the 合计/期初 check, so that cell must be non-null even on those rows.
-            if (this.dgv_往来.Rows[rowIndex].Cells["票ID"].Value != null
-                && this.dgv_往来.Rows[rowIndex].Cells["票ID"].Value.ToString().Trim() != "")
+            if (this.dgv_往来.Rows[rowIndex].Cells["入库票ID_票"].Value != null
+                && this.dgv_往来.Rows[rowIndex].Cells["入库票ID_票"].Value.ToString().Trim() != "")
             {
-                pID = this.dgv_往来.Rows[rowIndex].Cells["票ID"].Value.ToString();
+                pID = this.dgv_往来.Rows[rowIndex].Cells["入库票ID_票"].Value.ToString();
             }
             else
             {
@@ -26,7 +26,7 @@ namespace Finance
 
             if (str.Trim() == "合计" || str.Trim() == "期初")
             {
-                Frame.mForms.msger.MessageReport(str + "无明细");
+                MessageBox.Show(str + "无明细");
                 return;
             }
 
@@ -56,7 +56,7 @@ namespace Finance
                 {
                     // Only clicks on the 票号 column open a detail. Header clicks (row -1) and
                     // row-header clicks (column -1) are ignored.
-                    if (this.dgv_往来.Columns[e.ColumnIndex].Name == "票号")
+                    if (this.dgv_往来.Columns[e.ColumnIndex].Name == "票号_票")
                     {
                         this.ShowWangLaiDetail(e.RowIndex);
                     }
@@ -77,8 +77,8 @@ namespace Finance
             for (int i = 0; i < this.dgv_往来.Rows.Count; i++)
             {
                 //非票据记录
-                if (this.dgv_往来.Rows[i].Cells["票ID"].Value == null
-                    || this.dgv_往来.Rows[i].Cells["票ID"].Value.ToString().Trim() == "")
+                if (this.dgv_往来.Rows[i].Cells["入库票ID_票"].Value == null
+                    || this.dgv_往来.Rows[i].Cells["入库票ID_票"].Value.ToString().Trim() == "")
                 {
                     // Columns at index 3 to 7 belong to the invoice side, so they are greyed when
                     // the row has no 票ID. This relies on the grid's column order.
@@ -103,22 +103,22 @@ namespace Finance
                 string pID = this.dgv_往来.Rows[i].Cells["付款记录ID"].Value.ToString();
                 // Opening-balance (期初) rows have no invoices to count, so they get a fixed label
                 // and no lookup is made.
-                if (this.dgv_往来.Rows[i].Cells["类型"].Value.ToString() == "期初")
+                if (this.dgv_往来.Rows[i].Cells["记录类型"].Value.ToString() == "期初")
                 {
-                    this.dgv_往来.Rows[i].Cells["付款票据"].Value = "期初";
+                    this.dgv_往来.Rows[i].Cells["来源"].Value = "期初";
                     continue;
                 }
 
-                int count = rec.GetPiaoCount(pID);
+                int count = rec.Select_Detail数目(pID);
                 // With a count of 0 the cell keeps whatever value it had. A single invoice shows
                 // its number, and several show a count, for example "3张票".
                 if (count == 1)
                 {
-                    this.dgv_往来.Rows[i].Cells["付款票据"].Value = "票号:" + rec.GetPiaoNo(pID);
+                    this.dgv_往来.Rows[i].Cells["来源"].Value = "票号:" + rec.Select_In票号By付款记录ID(pID);
                 }
                 else if (count > 1)
                 {
-                    this.dgv_往来.Rows[i].Cells["付款票据"].Value = count.ToString() + "张票";
+                    this.dgv_往来.Rows[i].Cells["来源"].Value = count.ToString() + "张票";
                 }
             }
         }
@@ -127,38 +127,39 @@ namespace Finance
         {
             if (this.dgv_往来.CurrentRow != null)
             {
-                if (this.dgv_往来.CurrentRow.Cells["票ID"].Value == null) return;
-                if (this.dgv_往来.CurrentRow.Cells["票ID"].Value.ToString() == "") return;
+                if (this.dgv_往来.CurrentRow.Cells["入库票ID_票"].Value == null) return;
+                if (this.dgv_往来.CurrentRow.Cells["入库票ID_票"].Value.ToString() == "") return;
 
-                string pID = this.dgv_往来.CurrentRow.Cells["票ID"].Value.ToString();
+                string pID = this.dgv_往来.CurrentRow.Cells["入库票ID_票"].Value.ToString();
 
                 bool findReturn;
                 // The match can come back as null, as a null array or as an empty array. All three
                 // give the same "no detail" message below.
-                Parameters.os_YingSF_rec fu = (Parameters.os_YingSF_rec)Frame.CommonlyClass.catchFunc("51FDFAF4-F58F-4a08-A495-3F810C43FF2B", pID, out findReturn);
+                Parameters.os_YingSF_rec fu = (Parameters.os_YingSF_rec)QueryRecordsByCond("付款记录ID in (select 付款记录ID from YingSF_rec_detail where 关联票ID=" + pID + ")");
 
                 if (fu == null)//没有匹配记录
                 {
-                    Frame.mForms.msger.MessageReport("没有匹配明细");
+                    MessageBox.Show("没有匹配明细");
                     return;
                 }
 
                 if (fu.objs == null)
                 {
-                    Frame.mForms.msger.MessageReport("没有匹配明细");
+                    MessageBox.Show("没有匹配明细");
                     return;
                 }
 
                 if (fu.objs.Length == 0)
                 {
-                    Frame.mForms.msger.MessageReport("没有匹配明细");
+                    MessageBox.Show("没有匹配明细");
                     return;
                 }
                 else if (fu.objs.Length == 1)
                 {
                     // One match is located straight away. With more than one, the user picks a
                     // payment in a dialog, and cancelling it leaves the selection unchanged.
-                    this.set_定位(int.Parse(fu.objs[0]));
+                    this.set_定位(fu.objs[0].付款记录ID);
+
                 }
                 else
                 {
@@ -184,7 +185,7 @@ namespace Finance
                 if (r.Cells["付款记录ID"].Value.ToString() == "") { continue; }
                 try { if (付款记录ID != int.Parse(r.Cells["付款记录ID"].Value.ToString())) { continue; } }
                 catch { continue; }
-                this.dgv_往来.CurrentCell = r.Cells["票号"];
+                this.dgv_往来.CurrentCell = r.Cells["票号_票"];
             }
         }
 

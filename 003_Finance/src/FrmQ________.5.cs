@@ -81,10 +81,12 @@ namespace Finance
             dgv_往来.AllowUserToAddRows = false;
             // The default range is the last month up to today, with both ends inclusive in the
             // query.
-            date_往来日期.StartDate = DateTime.Today.AddMonths(-1);
-            date_往来日期.EndDate = DateTime.Today;
-            dgv_往来.SetGroup(3, 5, "销售票据明细");
-            dgv_往来.SetGroup(10, 9, "DtoV");
+            date_往来日期._BeginDate = DateTime.Today.AddMonths(-1);
+            date_往来日期._EndDate = DateTime.Today;
+            dgv_往来.AddSpanHeader(
+3, 5, "销售票据明细");
+            dgv_往来.AddSpanHeader(
+10, 9, "DtoV");
         }
         #endregion
         #region 引用带有外部参数的刷新表格
@@ -110,12 +112,12 @@ namespace Finance
                 txt_往来.Text = "";
                 return;
             }
-            o_顾客 = Customers.GetCustomer(_i_顾客ID.ToString());
+            o_顾客 = biz_Customer.Query_oByID(_i_顾客ID.ToString());
             // An unknown customer leaves the grid and totals showing whatever was there before.
             if (o_顾客 == null)
                 return;
 
-            cmdtext = "select * from V_往来记录_应收 where 顾客ID_票 = @顾客ID and 日期_票 >= '" + date_往来日期.StartDate.ToString("yyyy-MM-dd") + "' and 日期_票 <= '" + date_往来日期.EndDate.ToString("yyyy-MM-dd") + "'";
+            cmdtext = "select * from V_往来记录_应收 where 顾客ID_票 = @顾客ID and 日期_票 >= '" + date_往来日期._BeginDate.ToString("yyyy-MM-dd") + "' and 日期_票 <= '" + date_往来日期._EndDate.ToString("yyyy-MM-dd") + "'";
             cmdtext = cmdtext.Replace("@顾客ID", _i_顾客ID.ToString());
             // Voided records are never listed.
             cmdtext = cmdtext + " and 作废 = 0";
@@ -126,7 +128,7 @@ namespace Finance
                 cmdtext = cmdtext + " and 付款记录ID is not null";
 
             db_YingSF_rec od = new db_YingSF_rec();
-            DataSet dataSet = od.GetData(cmdtext);
+            DataSet dataSet = Frame.Database.base_db.dbFunction.GetDataSet(cmdtext);
             // Cleared here because the totals line is built by appending to this text.
             txt_往来.Text = "";
             if (dataSet == null)
@@ -189,19 +191,19 @@ namespace Finance
                 // Counts the tickets this payment covers. With 1 ticket the source shows its bill
                 // number, and with more it shows the count, for example "3张票据". With 0 the source
                 // cell is left unchanged.
-                int i_票数 = od.GetRecordCount(s_付款记录ID);
+                int i_票数 = od.Select_Detail数目(s_付款记录ID);
                 if (i_票数 == 1)
-                    dgv_往来.Rows[i].Cells["来源"].Value = "票号:" + od.GetBillNo(s_付款记录ID);
+                    dgv_往来.Rows[i].Cells["来源"].Value = "票号:" + od.Select_Out票号By付款记录ID(s_付款记录ID);
                 else if (i_票数 > 1)
                     dgv_往来.Rows[i].Cells["来源"].Value = i_票数.ToString() + "张票据";
             }
 
             // These sums see the zeroed duplicate rows, so sales and receivables are per ticket
             // while payments and discounts are per row.
-            decimal i_Getout = dgv_往来.GetColumnSum("销售金额_票", "");
-            decimal i_Pay = dgv_往来.GetColumnSum("欠款额_票", "");
-            decimal i_Getin = dgv_往来.GetColumnSum("付款额_单", "");
-            decimal i_Getoff = dgv_往来.GetColumnSum("优惠额_单", "");
+            decimal i_Getout = CommFun.GetSumFrom_Dgv(dgv_往来, "销售金额_票", "");
+            decimal i_Pay = CommFun.GetSumFrom_Dgv(dgv_往来, "欠款额_票", "");
+            decimal i_Getin = CommFun.GetSumFrom_Dgv(dgv_往来, "付款额_单", "");
+            decimal i_Getoff = CommFun.GetSumFrom_Dgv(dgv_往来, "优惠额_单", "");
             txt_往来.Text = txt_往来.Text + "共产生:  " + i_Getout.ToString("0.00") + "    产生应收:  " + i_Pay.ToString("0.00") + "    入账纪录:  " + i_Getin.ToString("0.00") + "    优惠金额:  " + i_Getoff.ToString("0.00");
         }
         #endregion

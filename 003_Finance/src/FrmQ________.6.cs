@@ -4,7 +4,6 @@ using Frame;
 using System.Windows.Forms;
 using System.Drawing;
 using DevComponents.DotNetBar;
-using DevComponents.AdvTree;
 using Parameters;
 using ItemsSetting;
 using DevComponents.Editors;
@@ -30,10 +29,10 @@ namespace Finance
                 return false;
             // The status comes from the grid cell, not the database, so a row shown as voided or
             // reversed is refused before any lookup.
-            str = dgv_往来.SelectedRows[0].Cells["状态"].Value.ToString();
+            str = dgv_往来.SelectedRows[0].Cells["记录类型"].Value.ToString();
             if ((str == "已作废") || (str == "已冲销"))
             {
-                MyFun.ShowError("该记录" + str + "，不能作废！");
+                MessageBox.Show("该记录" + str + "，不能作废！");
                 return false;
             }
             // An empty payment record ID means the row has no receivable record, so it returns
@@ -41,66 +40,64 @@ namespace Finance
             str2 = dgv_往来.SelectedRows[0].Cells["付款记录ID"].Value.ToString();
             if (str2 == "")
                 return false;
-            yingSF_Rec = (Parameters.o_YingSF_rec)Parameters.db_YingSF_rec.GetByID(str2);
+            yingSF_Rec = Parameters.biz_YingSF_rec.Query_oByID(str2);
             if (yingSF_Rec == null)
                 return false;
             // The rights check runs only after the record is found, so an unknown ID never
             // produces a rights error.
-            if (!ClsRight.HasRight(ClsVariable.s_用户ID, "财务", "作废往来记录"))
+            if (!biz_Right.os_NowOperatorRights.HaveRight("业务权限", "作废往来记录"))
             {
-                MyFun.ShowError("没有作废往来记录的权限！");
+                MessageBox.Show("没有作废往来记录的权限！");
                 return false;
             }
             // Records of this type can never be voided here, whatever their state.
-            if (yingSF_Rec.类型 == "预收款")
+            if (yingSF_Rec.来源 == "预收款")
             {
-                MyFun.ShowError("此类记录不能作废！");
+                MessageBox.Show("此类记录不能作废！");
                 return false;
             }
-            if (yingSF_Rec.是否结账 == 1)
+            if (yingSF_Rec.已红冲 == 1)
             {
-                MyFun.ShowError("该记录已结账，不能作废！");
+                MessageBox.Show("该记录已结账，不能作废！");
                 return false;
             }
             if (MessageBox.Show("确定要作废所选记录吗？", "", MessageBoxButtons.OKCancel) == DialogResult.Cancel)
                 return false;
             // Which reference field is checked depends on the type. Any other type leaves str3
             // empty and passes this check.
-            if (yingSF_Rec.类型 == "销售收款")
-                str3 = (string)yingSF_Rec.关联收款单;
-            else if (yingSF_Rec.类型 == "期初应收")
-                str3 = (string)yingSF_Rec.关联销售票;
-            // CutSpace makes a field holding only spaces count as no reference.
-            if (MyStr.CutSpace(str3) != "")
+            if (yingSF_Rec.来源 == "销售收款" || yingSF_Rec.来源 == "期初应收")
+                str3 = Parameters.CaiWu.付款记录.isKillRecord(yingSF_Rec);
+            // Trim makes a text holding only spaces count as no reference.
+            if (str3.Trim() != "")
             {
-                MyFun.ShowError("该记录已被单据引用：" + str3);
+                MessageBox.Show("该记录已被单据引用：" + str3);
                 return false;
             }
-            MyFun.ShowError("所选记录将被作废！");
-            if (this.n != null)
-                this.n(this);
+            MessageBox.Show("所选记录将被作废！");
+            if (this.Boiled != null)
+                this.Boiled(this, new BoiledEventArgs("付款记录ID", str2));
             return true;
         }
         //显示往来详情
         void ShowWangLaiDetail(int rowIndex)
         {
-            string str = this.dgv_往来.Rows[rowIndex].Cells["类型"].Value.ToString();
+            string str = this.dgv_往来.Rows[rowIndex].Cells["记录类型"].Value.ToString();
             string str2 = "";
             FrmD_PiaoDetail detail;
             FrmD_YingSF_PiaoDetail detail2;
             // The ticket ID is used when present. Otherwise the payment record ID is passed on,
             // and the type decides which detail form receives it.
-            if ((this.dgv_往来.Rows[rowIndex].Cells["销售票ID"].Value != null) && (MyStr.CutSpace(this.dgv_往来.Rows[rowIndex].Cells["销售票ID"].Value.ToString()) != ""))
-                str2 = this.dgv_往来.Rows[rowIndex].Cells["销售票ID"].Value.ToString();
+            if ((this.dgv_往来.Rows[rowIndex].Cells["销售票ID_票"].Value != null) && ((this.dgv_往来.Rows[rowIndex].Cells["销售票ID_票"].Value.ToString()).Trim() != ""))
+                str2 = this.dgv_往来.Rows[rowIndex].Cells["销售票ID_票"].Value.ToString();
             else
                 str2 = this.dgv_往来.Rows[rowIndex].Cells["付款记录ID"].Value.ToString();
             // The type is trimmed before comparing, so padded values still match.
-            if ((MyStr.CutSpace(str) == "预期应收") || (MyStr.CutSpace(str) == "期初应收"))
+            if ((str.Trim() == "预期应收") || (str.Trim() == "期初应收"))
             {
-                MyFun.ShowError(str + ",没有需要查看的信息！");
+                MessageBox.Show(str + ",没有需要查看的信息！");
                 return;
             }
-            if ((MyStr.CutSpace(str) == "销售收款") || (MyStr.CutSpace(str) == "预收款"))
+            if ((str.Trim() == "销售收款") || (str.Trim() == "预收款"))
             {
                 detail2 = new FrmD_YingSF_PiaoDetail();
                 detail2._收款或付款 = "收款";
@@ -124,10 +121,10 @@ namespace Finance
                 // Blank IDs are skipped before conversion, so ToInt only sees non-empty values.
                 if ((row.Cells["付款记录ID"].Value != null) && (row.Cells["付款记录ID"].Value.ToString() != ""))
                 {
-                    int num = MyConvert.ToInt(row.Cells["付款记录ID"].Value);
+                    int num = DataType.int_from_obj(row.Cells["付款记录ID"].Value);
                     if (num == 付款记录ID)
                     {
-                        this.dgv_往来.CurrentCell = row.Cells["单据号"];
+                        this.dgv_往来.CurrentCell = row.Cells["付款单号_单"];
                     }
                 }
             }
@@ -141,17 +138,17 @@ namespace Finance
             Parameters.os_YingSF_rec yingSFArray;
             FrmD_往来记录_定位 frmD_往来记录_定位;
             if (dgv_往来.CurrentRow == null) return;
-            if (dgv_往来.CurrentRow.Cells["销售票ID"].Value == null) return;
-            if (dgv_往来.CurrentRow.Cells["销售票ID"].Value.ToString() == "") return;
-            str = dgv_往来.CurrentRow.Cells["销售票ID"].Value.ToString();
-            str2 = dgv_往来.CurrentRow.Cells["销售票号"].Value.ToString();
+            if (dgv_往来.CurrentRow.Cells["销售票ID_票"].Value == null) return;
+            if (dgv_往来.CurrentRow.Cells["销售票ID_票"].Value.ToString() == "") return;
+            str = dgv_往来.CurrentRow.Cells["销售票ID_票"].Value.ToString();
+            str2 = dgv_往来.CurrentRow.Cells["票号_票"].Value.ToString();
             // Single quotes are doubled to keep the ID inside the SQL string literal. For example,
             // a'b becomes 'a''b'.
-            str3 = "销售票ID='" + str.Replace("'", "''") + "'";
-            yingSFArray = Parameters.db_YingSF_rec.GetObjs(str3);
+            str3 = "付款记录ID in (select 付款记录ID from YingSF_rec_detail where 关联票ID='" + str.Replace("'", "''") + "')";
+            yingSFArray = Parameters.biz_YingSF_rec.Query_osByCond(str3);
             if ((yingSFArray == null) || (yingSFArray.objs == null) || (yingSFArray.objs.Length == 0))
             {
-                MyFun.ShowError("该销售票尚没有付款单！");
+                MessageBox.Show("该销售票尚没有付款单！");
                 return;
             }
             //如果只有一条付款记录，直接定位
@@ -166,7 +163,7 @@ namespace Finance
             frmD_往来记录_定位.lb_Caption.Text = str2 + "的付款单";
             frmD_往来记录_定位.yingSFArray = yingSFArray;
             if (frmD_往来记录_定位.ShowDialog() == DialogResult.OK)
-                set_定位(MyConvert.ToInt(frmD_往来记录_定位.付款记录ID));
+                set_定位(DataType.int_from_obj(frmD_往来记录_定位.付款记录ID));
         }
 
         /// <summary>
@@ -184,7 +181,7 @@ namespace Finance
         {
             if (e.RowIndex >= 0)
                 if (e.ColumnIndex >= 0)
-                    if (this.dgv_往来.Columns[e.ColumnIndex].Name == "单据号")
+                    if (this.dgv_往来.Columns[e.ColumnIndex].Name == "付款单号_单")
                     {
                         ShowWangLaiDetail(e.RowIndex);
                     }
@@ -209,12 +206,12 @@ namespace Finance
                 // Shading uses column positions. Columns 3–8 are grayed when there is no sales
                 // ticket, and columns 10–18 when there is no payment record, so reordering columns
                 // changes which cells are shaded.
-                if ((row.Cells["销售票ID"].Value == null) || (MyStr.CutSpace(row.Cells["销售票ID"].Value.ToString()) == ""))
+                if ((row.Cells["销售票ID_票"].Value == null) || ((row.Cells["销售票ID_票"].Value.ToString()).Trim() == ""))
                 {
                     for (num2 = 3; num2 < 9; num2++)
                         row.Cells[num2].Style.BackColor = Color.LightGray;
                 }
-                if ((row.Cells["付款记录ID"].Value == null) || (MyStr.CutSpace(row.Cells["付款记录ID"].Value.ToString()) == ""))
+                if ((row.Cells["付款记录ID"].Value == null) || ((row.Cells["付款记录ID"].Value.ToString()).Trim() == ""))
                 {
                     for (num3 = 10; num3 < 19; num3++)
                         row.Cells[num3].Style.BackColor = Color.LightGray;
@@ -222,18 +219,19 @@ namespace Finance
                     continue;
                 }
                 str = row.Cells["付款记录ID"].Value.ToString();
-                if (row.Cells["类型"].Value.ToString() == "期初应收")
+                if (row.Cells["记录类型"].Value.ToString() == "期初应收")
                 {
-                    row.Cells["引用单据"].Value = "期初应收";
+                    row.Cells["来源"].Value = "期初应收";
                     continue;
                 }
                 // A count of 0 leaves the cell unchanged. A count of 1 names the document, and
                 // larger counts show only the number, e.g. 3 gives "3处引用".
-                count = rec.Get引用次数(str);
+                count = rec.Select_Detail数目(str);
                 if (count == 1)
-                    row.Cells["引用单据"].Value = "已被引用：" + rec.Get引用单据(str);
+                    row.Cells["来源"].Value = "已被引用：" + rec.Select_Out票号By付款记录ID(str)
+;
                 else if (count > 1)
-                    row.Cells["引用单据"].Value = count.ToString() + "处引用";
+                    row.Cells["来源"].Value = count.ToString() + "处引用";
             }
         }
     }

@@ -485,9 +485,8 @@ namespace Finance
             // 
             // date_日期
             // 
-            this.date_日期.End_Time_B = new System.DateTime(2010, 6, 17, 0, 0, 0, 0);
-            this.date_日期.End_Time_A = new System.DateTime(2010, 6, 17, 11, 32, 46, 136);
-            this.date_日期.ReadOnly = true;
+            this.date_日期._EndDate = new System.DateTime(2010, 6, 17, 0, 0, 0, 0);
+            this.date_日期._BeginDate = new System.DateTime(2010, 6, 17, 11, 32, 46, 136);
             this.date_日期.BackColor = System.Drawing.Color.Transparent;
             this.date_日期.Font = new System.Drawing.Font("微软雅黑", 10.5F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.date_日期.Location = new System.Drawing.Point(46, 4);
@@ -521,7 +520,7 @@ namespace Finance
             // 
             this.dgvToolButton3.AccessibleRole = System.Windows.Forms.AccessibleRole.PushButton;
             this.dgvToolButton3.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.dgvToolButton3.DropDownDirection = System.Windows.Forms.ToolStripDropDownDirection.Default;
+            this.dgvToolButton3.menuLocation = System.Windows.Forms.ToolStripDropDownDirection.Default;
             this.dgvToolButton3.Location = new System.Drawing.Point(808, 3);
             this.dgvToolButton3.Name = "dgvToolButton3";
             this.dgvToolButton3.Size = new System.Drawing.Size(70, 23);

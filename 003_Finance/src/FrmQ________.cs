@@ -19,21 +19,17 @@ namespace Finance
         }
 
 
-        public FrmQ_往来记录_应付()
-        {
-             InitializeComponent();
-        }
         #region 窗体级函数
 
         private void FrmQ_供应商往来记录_应付_Load(object sender, System.EventArgs e)
         {
-            dgv_往来.PopUpMenu_CanSelect(false);
-            date_日期.Value1 = AppBaseCall.GetSystemTime.AddMonths(-1);
-            date_日期.Value2 = AppBaseCall.GetSystemTime;
+            dgv_往来.AllowUserToAddRows = false;
+            date_日期._BeginDate = GetNow().AddMonths(-1);
+            date_日期._EndDate = GetNow();
             // Groups header columns 3 to 4 under "期初" and column 9 under "本期"; the greying ranges
             // in Refresh_WangLai rely on the same column positions.
-            dgv_往来.CCN_Init(3, 4, "期初");
-            dgv_往来.CCN_Init(9, 9, "本期");
+            dgv_往来.AddSpanHeader(3, 4, "期初");
+            dgv_往来.AddSpanHeader(9, 9, "本期");
         }
 
         /// <summary>
@@ -59,30 +55,30 @@ namespace Finance
                 return;
             }
 
-            o_Supplier 供应商明细 = WebMethod.MainBusWebMethod.BMB_Supplier_明细_GET(_供应商ID.ToString());
+            o_Supplier 供应商明细 = (o_Supplier)QuerySupplierByID(_供应商ID.ToString());
             // An unknown supplier returns without clearing, so the grid keeps what it showed
             // before.
             if (供应商明细 == null)
                 return;
 
             string[] ss = new string[5];
-            ss[0] = "交易日期>='";
-            ss[1] = date_日期.Value1.ToString("yyyy-MM-dd");
-            ss[2] = "' and 交易日期<='";
-            ss[3] = date_日期.Value2.ToString("yyyy-MM-dd");
+            ss[0] = "日期_排列>='";
+            ss[1] = GetBeginDate(date_日期).ToString("yyyy-MM-dd");
+            ss[2] = "' and 日期_排列<='";
+            ss[3] = GetEndDate(date_日期).ToString("yyyy-MM-dd");
             ss[4] = "'";
 
             // Builds the date range clause from the two date pickers, inclusive at both ends,
             // compared as yyyy-MM-dd text.
             string wherestring = string.Concat(ss);
-            wherestring = wherestring + " and 供应商ID=" + _供应商ID.ToString();
-            wherestring = wherestring + " and 子系统='应付'";
+            wherestring = wherestring + " and 供应商ID_票=" + _供应商ID.ToString();
+            wherestring = wherestring + " and 记录类型 <> ''";
             // A null void flag counts as not voided, so only live entries are listed.
             wherestring = wherestring + " and isnull(作废,0)=0";
-            if (chk_仅显示应付付款记录.Checked) wherestring = wherestring + " and 类型 = '付款'";
+            if (chk_仅显示应付付款记录.Checked) wherestring = wherestring + " and 付款记录ID is not null";
 
             //从往来明细表中获取记录
-            DataSet dc = new Parameters.db_YingSF_rec().GetDataSet(wherestring);
+            DataSet dc = Frame.Database.base_db.dbFunction.GetDataSet("select * from V_往来记录_应付 where " + wherestring);
             txt_往来.Text = "";
             Parameters.db_YingSF_rec 往来 = new Parameters.db_YingSF_rec();
             if (dc == null)
@@ -98,13 +94,13 @@ namespace Finance
             {
                 DataGridViewRow row = dgv_往来.Rows[i];
 
-                if (row.Cells["应付金额"].Value == null || row.Cells["应付金额"].Value.ToString().Trim() == "")
+                if (row.Cells["入库票ID_票"].Value == null || row.Cells["入库票ID_票"].Value.ToString().Trim() == "")
                 {
                     for (int j = 3; j < 8; j++)
                         row.Cells[j].Style.BackColor = Color.LightGray;
                 }
 
-                if (row.Cells["单据号"].Value == null || row.Cells["单据号"].Value.ToString().Trim() == "")
+                if (row.Cells["付款记录ID"].Value == null || row.Cells["付款记录ID"].Value.ToString().Trim() == "")
                 {
                     // No document number means no linked document to look up, so cells 9 to 17 are
                     // greyed and the row skips the lookup below.
@@ -113,40 +109,41 @@ namespace Finance
                     continue;
                 }
 
-                string 单据号 = row.Cells["单据号"].Value.ToString();
+                string 单据号 = row.Cells["付款记录ID"].Value.ToString();
                 // Payment rows have no linked documents to count; the column is just labelled as a
                 // payment.
-                if (row.Cells["类型"].Value.ToString() == "付款")
+                if (row.Cells["记录类型"].Value.ToString() == "预付款")
                 {
-                    row.Cells["关联单据"].Value = "付款";
+                    row.Cells["来源"].Value = "预付款";
                     continue;
                 }
 
                 // A single linked document shows its number; several show only the count; zero
                 // leaves the column unchanged.
-                int 单据数 = 往来.Get关联单据数(单据号);
+                int 单据数 = 往来.Select_Detail数目(单据号);
                 if (单据数 == 1)
                 {
-                    row.Cells["关联单据"].Value = "单据：" + 往来.Get关联单据号(单据号);
+                    row.Cells["来源"].Value = "单据：" + 往来.Select_In票号By付款记录ID(单据号);
                 }
                 else if (单据数 > 1)
                 {
-                    row.Cells["关联单据"].Value = 单据数.ToString() + "张单据";
+                    row.Cells["来源"].Value = 单据数.ToString() + "张单据";
                 }
             }
 
-            // Opening totals are summed over the rows now in the grid, so the payments-only filter
-            // also narrows them.
-            decimal ys_qc = dgv_往来.PR_Column_Sum_ToDec("期初应付", "");
-            decimal js_qc = dgv_往来.PR_Column_Sum_ToDec("期初已结", "");
-            decimal yf_qc = dgv_往来.PR_Column_Sum_ToDec("期初付款", "");
-            decimal qc_ye = dgv_往来.PR_Column_Sum_ToDec("期初余额", "");
+            // Totals are summed over the rows now in the grid, so the payments-only filter also
+            // narrows them.
+            decimal ys_qc = GetSumFromDgv(dgv_往来, "采购金额_票", "");
+            decimal js_qc = GetSumFromDgv(dgv_往来, "欠款额_票", "");
+            decimal yf_qc = GetSumFromDgv(dgv_往来, "付款额_单", "");
+            decimal qc_ye = GetSumFromDgv(dgv_往来, "优惠额_单", "");
+
 
             txt_往来.Text = txt_往来.Text
-                + "期初应付：" + ys_qc.ToString("N2")
-                + "  期初已结：" + js_qc.ToString("N2")
-                + "  期初付款：" + yf_qc.ToString("N2")
-                + "  期初余额：" + qc_ye.ToString("N2")
+                + "采购金额：" + ys_qc.ToString("N2")
+                + "  欠款额：" + js_qc.ToString("N2")
+                + "  付款额：" + yf_qc.ToString("N2")
+                + "  优惠额：" + qc_ye.ToString("N2")
                 + " 元";
         }
 
@@ -175,33 +172,36 @@ namespace Finance
 
             // Opening and adjustment entries are never voided here; they are rejected before any
             // server call or permission check.
-            string 来源单据类型 = dgv_往来.SelectedRows[0].Cells["来源单据类型"].Value.ToString();
+            string 来源单据类型 = dgv_往来.SelectedRows[0].Cells["记录类型"].Value.ToString();
             if (来源单据类型 == "期初" || 来源单据类型 == "调整")
             {
-                sl_提示对话框("此记录为" + 来源单据类型 + "往来，不能作废！");
+                ShowMessage(
+"此记录为" + 来源单据类型 + "往来，不能作废！");
                 return false;
             }
 
-            单据号 = dgv_往来.SelectedRows[0].Cells["单据号"].Value.ToString();
+            单据号 = dgv_往来.SelectedRows[0].Cells["付款记录ID"].Value.ToString();
             if (单据号 == "")
                 return false;
 
-            Parameters.o_YingSF_rec o = WebMethod.MainBusWebMethod.BMB_YingSF_rec_明细_GET(单据号);
+            Parameters.o_YingSF_rec o = (Parameters.o_YingSF_rec)QueryRecordByID(单据号);
             if (o == null)
                 return false;
 
             // The permission check comes after the record lookup, so a record that cannot be
             // fetched fails silently whatever the user's rights.
-            if (!RightManage.RightCheck.CheckRight(GlobalStaticObj.CurrentUser, "应付往来", "作废"))
+            if (!HasRight(GetNowOperatorRights(), "业务权限", "作废往来记录"))
             {
-                sl_提示对话框("您没有作废权限！");
+                ShowMessage(
+"您没有作废权限！");
                 return false;
             }
 
-            string 检查结果 = WebMethod.MainBusWebMethod.BMB_YingSF_rec_作废检查(o);
+            string 检查结果 = (string)IsKillRecord(o);
             if (检查结果 != "")
             {
-                sl_提示对话框(检查结果);
+                ShowMessage(
+检查结果);
                 return false;
             }
 
@@ -209,24 +209,26 @@ namespace Finance
                 return false;
 
             string 作废结果 = "";
-            // Only payable and payment types are voided; any other type leaves the result empty,
+            // Only payments against slips and opening balances are voided; any other type leaves the result empty,
             // which the check below reads as success.
-            if (o.类型 == "应付")
+            if ((string)GetSource(o) == "应收款")
             {
-                作废结果 = WebMethod.MainBusWebMethod.BMB_YingSF_rec_应付作废(o);
+                作废结果 = (string)KillRecordPayable(o);
             }
-            else if (o.类型 == "付款")
+            else if ((string)GetSource(o) == "期初")
             {
-                作废结果 = WebMethod.MainBusWebMethod.BMB_YingSF_rec_付款作废(o);
+                作废结果 = (string)KillRecordOpening(o);
             }
 
             if (作废结果.Trim() != "")
             {
-                sl_提示对话框("作废失败：" + 作废结果);
+                ShowMessage(
+"作废失败：" + 作废结果);
                 return false;
             }
 
-            sl_提示对话框("作废成功！");
+            ShowMessage(
+"作废成功！");
             // Listeners are told only after a successful void, before the grid reloads.
             if (l != null)
                 l(this);

@@ -2,8 +2,6 @@ using System;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using Com.Belvolor.Zxa;
-using Com.Belvolor.Zxa.Client;
 using DevComponents.DotNetBar;
 using Common;
 using Frame;

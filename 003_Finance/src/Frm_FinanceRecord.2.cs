@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using Frame;
 using Parameters;
-using Services.FinanceServices;
 using Common;
 
 namespace Finance

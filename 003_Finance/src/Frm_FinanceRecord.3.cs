@@ -8,7 +8,6 @@ using DtBase = Parameters.db_FinanceRecord;
 
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
-using Parameters.Commonality;
 using Common;
 
 

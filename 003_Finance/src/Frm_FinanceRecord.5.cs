@@ -3,12 +3,9 @@ using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using Common;
 using DevComponents.DotNetBar.Controls;
-using EvnerelLL;
-using EvnerelFinance;
 using System.Drawing;
 using Frame;
 using ItemsSetting;
-using FWB;
 using Parameters;
 using RightManage;
 

@@ -3,12 +3,10 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using Common;
-using MyDataGrid;
 using Frame;
 using RightManage;
 using Parameters;
 using ItemsSetting;
-using UClass;
 
 namespace Finance
 {

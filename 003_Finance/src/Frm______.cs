@@ -106,7 +106,7 @@ namespace Finance
 
             // The whole supplier list is loaded once per scan; pausing and resuming reuse this
             // table.
-            _dt_供应商应付 = (DataTable)Common.CheckData.Select_供应商应付();
+            _dt_供应商应付 = (DataTable)Common.CheckData.Get_所有供应商();
 
             if (_dt_供应商应付 == null)
             {
@@ -276,7 +276,7 @@ namespace Finance
             decimal deci_期初金额 = 0;
 
             db_YingSF_rec records = new db_YingSF_rec();
-            DataSet ds = (DataSet)records.Select供应商应收记录(str_供应商ID);
+            DataSet ds = (DataSet)records.Select_供应商应付明细(str_供应商ID);
 
             //<编辑 往来明细数据
             if (ds == null)
@@ -335,7 +335,7 @@ namespace Finance
             // keep separate state.
             this.txt_供应商ID2.Enabled = false;
 
-            _dt_供应商应付2 = (DataTable)Common.CheckData.Select_供应商应付();
+            _dt_供应商应付2 = (DataTable)Common.CheckData.Get_所有供应商();
 
             if (_dt_供应商应付2 == null)
             {
