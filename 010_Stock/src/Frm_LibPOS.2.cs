@@ -19,22 +19,22 @@ namespace Stock {
 
             o_Zhang_Out oZhang_Out = new o_Zhang_Out();
 
-            oZhang_Out.ID = Convert.ToInt32(getCellText(row.Cells["outId"]));
+            oZhang_Out.销售帐ID = Convert.ToInt32(getCellText(row.Cells["outId"]));
             oZhang_Out.SaleId = Convert.ToInt32(getCellText(row.Cells["saleId"]));
             // A row with no sale id of 1 or more is never saved.
             if (oZhang_Out.SaleId < 1) return false;
 
-            oZhang_Out.GoodsId = Convert.ToInt32(getCellText(row.Cells["goodsId"]));
-            oZhang_Out.LibId = Convert.ToInt32(getCellText(row.Cells["libId"]));
-            oZhang_Out.CostTotal = Convert.ToDecimal(row.Cells["costTotal"].Value);
-            oZhang_Out.OryPrice = Convert.ToDecimal(row.Cells["oryPrice"].Value);
-            oZhang_Out.Profit = Convert.ToDecimal(row.Cells["profit"].Value);
-            oZhang_Out.Price = Convert.ToDecimal(row.Cells["price"].Value);
+            oZhang_Out.商品ID = Convert.ToInt32(getCellText(row.Cells["goodsId"]));
+            oZhang_Out.仓库ID = Convert.ToInt32(getCellText(row.Cells["libId"]));
+            oZhang_Out.成本金额 = Convert.ToDecimal(row.Cells["costTotal"].Value);
+            oZhang_Out.折前售价 = Convert.ToDecimal(row.Cells["oryPrice"].Value);
+            oZhang_Out.利润 = Convert.ToDecimal(row.Cells["profit"].Value);
+            oZhang_Out.卖价 = Convert.ToDecimal(row.Cells["price"].Value);
             oZhang_Out.SoftCode = getCellText(row.Cells["softCode"]);
-            oZhang_Out.CountNum = Convert.ToDecimal(row.Cells["countNum"].Value);
-            oZhang_Out.TotalPrice = Convert.ToDecimal(row.Cells["totalPrice"].Value);
+            oZhang_Out.数量 = Convert.ToDecimal(row.Cells["countNum"].Value);
+            oZhang_Out.销售金额 = Convert.ToDecimal(row.Cells["totalPrice"].Value);
             oZhang_Out.SalerId = Convert.ToInt32(row.Cells["salerId"].Value);
-            oZhang_Out.AddTime = DateTime.Now;
+            oZhang_Out.时间 = DateTime.Now;
             oZhang_Out.NowLibId = Convert.ToInt32(row.Cells["nowLibId"].Value);
 
             string date = Convert.ToString(row.Cells["date"].Value);
@@ -92,12 +92,12 @@ namespace Stock {
             // The new last row becomes CurrentRow, so every later CurrentRow write fills this row.
             dgv_Main.CurrentCell = dgv_Main.Rows[dgv_Main.RowCount - 1].Cells["name"];
 
-            dgv_Main.CurrentRow.Cells["goodsId"].Value = oGoods.ID;
-            dgv_Main.CurrentRow.Cells["barcode"].Value = oGoods.Barcode;
-            dgv_Main.CurrentRow.Cells["name"].Value = oGoods.Name;
+            dgv_Main.CurrentRow.Cells["goodsId"].Value = oGoods.商品ID;
+            dgv_Main.CurrentRow.Cells["barcode"].Value = oGoods.条码;
+            dgv_Main.CurrentRow.Cells["name"].Value = oGoods.品名;
             dgv_Main.CurrentRow.Cells["thide"].Value = oGoods.Thide;
-            dgv_Main.CurrentRow.Cells["unit"].Value = oGoods.Unit;
-            dgv_Main.CurrentRow.Cells["spec"].Value = oGoods.Spec;
+            dgv_Main.CurrentRow.Cells["unit"].Value = oGoods.单位;
+            dgv_Main.CurrentRow.Cells["spec"].Value = oGoods.规格;
 
             decimal D_price = 0;
             // A nonzero scale unit price wins over the customer-based price. Zero means no scale
@@ -105,12 +105,12 @@ namespace Stock {
             if (deci_电子称单价_当前行使用 != 0) {
                 D_price = deci_电子称单价_当前行使用;
             } else {
-                int curCountNum = _oCustomer.ID;
-                int goodsId = oGoods.ID;
+                int curCountNum = _oCustomer.顾客ID;
+                int goodsId = oGoods.商品ID;
                 D_price = Convert.ToDecimal(curCountNum.ToString() + goodsId.ToString());
             }
 
-            dgv_Main.CurrentRow.Cells["salePrice"].Value = oGoods.SalePrice.ToString("0.00");
+            dgv_Main.CurrentRow.Cells["salePrice"].Value = oGoods.参考售价.ToString("0.00");
             dgv_Main.CurrentRow.Cells["price"].Value = D_price;
             dgv_Main.CurrentRow.Cells["countNum"].Value = deci_数量;
             dgv_Main.CurrentRow.Cells["totalPrice"].Value = Math.Round(D_price * deci_数量, 2);

@@ -15,7 +15,7 @@ namespace Stock
         {
             // Zero stands for "no customer" so that a first pick always counts as a change in the
             // checks below.
-            int oldCustomerId = _oCustomer == null ? 0 : _oCustomer.o_id;
+            int oldCustomerId = _oCustomer == null ? 0 : _oCustomer.顾客ID;
 
             if (IsReChooseCustomer || _oCustomer == null)
             {
@@ -29,7 +29,7 @@ namespace Stock
 
             // True tells ShowCustomerInf this is a switch, so a new customer without their own
             // salesperson leaves the current salesperson as is.
-            if (oldCustomerId != _oCustomer.o_id)
+            if (oldCustomerId != _oCustomer.顾客ID)
                 ShowCustomerInf(true);
             else
                 ShowCustomerInf();
@@ -38,7 +38,7 @@ namespace Stock
             if (this.lb_状态.Text != "")
                 return true;
 
-            if (_oCustomer.o_id == oldCustomerId)
+            if (_oCustomer.顾客ID == oldCustomerId)
                 return true;
 
             if (dgv_Main.RowCount == 0)
@@ -81,7 +81,7 @@ namespace Stock
             }
 
             //默认业务员
-            if (!is切换顾客 || _oCustomer.o_userId != 0)
+            if (!is切换顾客 || _oCustomer.默认业务员ID != 0)
                 Set_默认业务员(_oCustomer);
 
             //计算折扣
@@ -94,7 +94,7 @@ namespace Stock
                 txt_折扣.SetText(((decimal)((oct.Deci_discount) * 100)).ToString("#.##"));
 
             //计算积分
-            txt_积分.SetText(_oCustomer.C_int_Score.ToString("#.##"));
+            txt_积分.SetText(_oCustomer.积分.ToString("#.##"));
 
             return true;
         }
@@ -108,9 +108,9 @@ namespace Stock
             {
                 // Order of preference: the customer's own salesperson, then this machine's
                 // default, otherwise blank.
-                if ((customer.o_userId > 0))
+                if ((customer.默认业务员ID > 0))
                 {
-                    this.cb_业务员.SetItemIndex(customer.o_userId);
+                    this.cb_业务员.SetItemIndex(customer.默认业务员ID);
                     return;
                 }
                 if (global_Set.int_本机默认业务员ID != 0)

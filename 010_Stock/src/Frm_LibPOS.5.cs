@@ -100,7 +100,7 @@ namespace Stock
             // Without a customer, an empty member level is passed, so the price is worked out with
             // no member level.
             decimal deci = (_oCustomer != null)
-                 ? FrmExchangeRateSettingController.GetActualExchangeRate(_oCustomer.ID_会员等级.ToString(), ID_商品.ToString())
+                 ? FrmExchangeRateSettingController.GetActualExchangeRate(_oCustomer.顾客类型ID.ToString(), ID_商品.ToString())
                  : FrmExchangeRateSettingController.GetActualExchangeRate("", ID_商品.ToString());
             return deci;
         }
@@ -172,7 +172,7 @@ namespace Stock
                 else
                 {
                     //获取计算的商品单价,带入卖价计算
-                    str_会员等级 = (_oCustomer != null) ? _oCustomer.ID_会员等级.ToString() : "";
+                    str_会员等级 = (_oCustomer != null) ? _oCustomer.顾客类型ID.ToString() : "";
                     deci_电子称单价_当前行使用 = Math.Abs(FrmExchangeRateSettingController.GetActualExchangeRate(str_会员等级, int_商品ID.ToString()));
                 }
 
@@ -190,7 +190,7 @@ namespace Stock
 
             // An existing line matches on goods, stock record, sequence number, sale price and
             // remark together.
-            int_行序号 = Get_已有行序号(dgv_Main, oGoods.ID, int_库存记录ID, int_单行上次序号, deciSalePrice, strRemark);
+            int_行序号 = Get_已有行序号(dgv_Main, oGoods.商品ID, int_库存记录ID, int_单行上次序号, deciSalePrice, strRemark);
 
             // A new line is always added when no matching line exists (index below zero) or when
             // the global add mode is set to add new lines; otherwise the matching line's quantity
@@ -346,7 +346,7 @@ namespace Stock
 
                 // Only goods under serial-number management are refused. The first such row stops
                 // the scan, and its code, name and model go into the message.
-                if (o.序列号管理 != 1)
+                if (o.启用序列号 != 1)
                 {
                     continue;
                 }
@@ -354,9 +354,9 @@ namespace Stock
                 str_ = new string[6];
                 str_[0] = o.产品编号;
                 str_[1] = "-";
-                str_[2] = o.名称;
+                str_[2] = o.品名;
                 str_[3] = "-";
-                str_[4] = o.规格型号;
+                str_[4] = o.规格;
                 str_[5] = "禁止:POS销售；未输入产品序列号";
                 str_错误信息 = string.Concat(str_);
                 return str_错误信息;

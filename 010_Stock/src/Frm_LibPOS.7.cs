@@ -74,8 +74,8 @@ namespace Stock
                 // dialog.
                 _FrmD_ModifyInf._str_零售价 = Global.StrToDecimal(str_原零售价);
                 _FrmD_ModifyInf._d_进价 = d_进价;
-                _FrmD_ModifyInf._d_普通限价 = _oGoods._d_OutPrice;
-                _FrmD_ModifyInf._d_最低限价 = _oGoods._d_Min_OutPrice;
+                _FrmD_ModifyInf._d_普通限价 = _oGoods.参考售价;
+                _FrmD_ModifyInf._d_最低限价 = _oGoods.最低限价;
                 // The goods record's stock-count flag value 1 maps to true.
                 _FrmD_ModifyInf._is_不计算库存 = _oGoods._is_SetStockCount == 1 ? true : false;
                 // On Cancel the row is left untouched.
@@ -265,9 +265,9 @@ namespace Stock
                 // are kept unchanged.
                 if (null != _oCustomer)
                 {
-                    int i_CustomerId = _oCustomer._i_CustomerId;
-                    _decimal_零售价 = PosDB.GetCustomerGoodsPrice(i_CustomerId.ToString(), _oGoods._i_GoodsId.ToString());
-                    _decimal_原零售价 = _oGoods._d_RetailPrice;
+                    int i_CustomerId = _oCustomer.顾客ID;
+                    _decimal_零售价 = PosDB.GetCustomerGoodsPrice(i_CustomerId.ToString(), _oGoods.商品ID.ToString());
+                    _decimal_原零售价 = _oGoods.零售价;
                 }
             }
             decimal _decimal_数量 = Global.StrToDecimal(dgv_Main.CurrentRow.Cells[AppConstVar.Str_COUNT].Value.ToString());

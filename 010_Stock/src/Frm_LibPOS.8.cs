@@ -33,7 +33,7 @@ namespace Stock
 
             if (oPiaoOut != null)
             {
-                Read_Zhang_To_Dgv(oPiaoOut.PiaoNo);
+                Read_Zhang_To_Dgv(oPiaoOut.票号);
             }
             setRedColorRow_赠品();
         }
@@ -76,7 +76,7 @@ namespace Stock
             string strCustomerLevel = "";
             if (this._oCustomer != null)
             {
-                strCustomerLevel = _oCustomer.C_ID.ToString();
+                strCustomerLevel = _oCustomer.顾客ID.ToString();
             }
 
             // The price comes from the customer ID paired with the goods' G_Weight. With no
@@ -120,9 +120,9 @@ namespace Stock
         {
             // A slip that already has a number is re-read first. It is not saved again if it can
             // no longer be read or if its type is 10072.
-            if (this._oPiaoOut != null && this._oPiaoOut.PiaoNo > 0)
+            if (this._oPiaoOut != null && this._oPiaoOut.票号 > 0)
             {
-                o_Piao_Out o = (o_Piao_Out)Piao和OutPT.Sel表单和货物(this._oPiaoOut.PiaoNo.ToString());
+                o_Piao_Out o = (o_Piao_Out)Piao和OutPT.Sel表单和货物(this._oPiaoOut.票号.ToString());
                 if (o == null)
                 {
                     return false;
@@ -149,36 +149,36 @@ namespace Stock
             if (this._oPiaoOut == null)
             {
                 this._oPiaoOut = new o_Piao_Out();
-                this._oPiaoOut.CreateTime = DateTime.Now.Date;
+                this._oPiaoOut.时间 = DateTime.Now.Date;
             }
-            this._oPiaoOut.Note = "";
-            this._oPiaoOut.Yewuyuan = this.cb_业务员.Text;
-            this._oPiaoOut.Shouyinyuan = SET_User.UserName;
-            this._oPiaoOut.CustomerInfoID = (this._oCustomer == null ? 0 : this._oCustomer.C_ID);
+            this._oPiaoOut.备注 = "";
+            this._oPiaoOut.业务员 = this.cb_业务员.Text;
+            this._oPiaoOut.收款员 = SET_User.UserName;
+            this._oPiaoOut.CustomerInfoID = (this._oCustomer == null ? 0 : this._oCustomer.顾客ID);
             this._oPiaoOut.CreateUserID = SET_User.UserID;
-            this._oPiaoOut.ZongNumber = iGoodsCount;
-            this._oPiaoOut.Zongjine = f单据总金额;
+            this._oPiaoOut.品种数 = iGoodsCount;
+            this._oPiaoOut.销售金额 = f单据总金额;
             this._oPiaoOut.ZongQuantity = f单据总量;
             // An empty status label saves the slip as √, and any text in the label saves it as ×.
-            this._oPiaoOut.OutStatus = (this.lb_状态.Text == "" ? "√" : "×");
+            this._oPiaoOut.票状态 = (this.lb_状态.Text == "" ? "√" : "×");
             // Divides the summed amount by the summed actual-weight column from
             // sumJinECount_checkPiaoZhang, so it throws DivideByZeroException when every counted
             // row has zero weight. Example: amount 120.00 over weight 40 gives 3.
             this._oPiaoOut.Junjia = f单据总金额 / f单据总量;
             this._oPiaoOut.OutType = "销售出库";
-            this._oPiaoOut.Note = this.txt_备注.Text;
+            this._oPiaoOut.备注 = this.txt_备注.Text;
 
             // The user's default warehouse wins only when it is non-zero and enabled. On that path
             // WarehouseIn_ID is left unset, while the combo path sets both in and out to the same
             // warehouse.
             if (SET_User.DefaultWarehouseID != 0 && SET_User.UseDefaultWarehouse)
             {
-                this._oPiaoOut.WarehouseOut_ID = SET_User.DefaultWarehouseID;
+                this._oPiaoOut.仓库ID = SET_User.DefaultWarehouseID;
             }
             else
             {
-                this._oPiaoOut.WarehouseOut_ID = Class_Convert.ObjTointNumber(this.cb_仓库.SelectedValue);
-                this._oPiaoOut.WarehouseIn_ID = Class_Convert.ObjTointNumber(this.cb_仓库.SelectedValue);
+                this._oPiaoOut.仓库ID = Class_Convert.ObjTointNumber(this.cb_仓库.SelectedValue);
+                this._oPiaoOut.退入仓库ID = Class_Convert.ObjTointNumber(this.cb_仓库.SelectedValue);
             }
 
             string strSavePiaoZhang = Save_PiaoZhang_销售出库(this._oPiaoOut, this._WindowState);
@@ -194,13 +194,13 @@ namespace Stock
 
             // The slip is reloaded so the number the store assigned shows in the form. If the
             // reload returns null, the object that was just saved stays in use.
-            o_Piao_Out oPiaoOutTmp = (o_Piao_Out)Piao和OutPT.Sel表单和货物(this._oPiaoOut.PiaoNo.ToString());
+            o_Piao_Out oPiaoOutTmp = (o_Piao_Out)Piao和OutPT.Sel表单和货物(this._oPiaoOut.票号.ToString());
             if (oPiaoOutTmp != null)
             {
                 this._oPiaoOut = oPiaoOutTmp;
             }
 
-            this.txt_单号.Text = this._oPiaoOut.No;
+            this.txt_单号.Text = this._oPiaoOut.票号;
 
             return true;
         }

@@ -201,11 +201,11 @@ namespace Stock
                     }
                     // The ID from Add is written back onto oPiaoOut, so the caller's object holds
                     // the new ticket's ID after this returns.
-                    oPiaoOut.ID = _int_outPiaoID;
+                    oPiaoOut.销售票ID = _int_outPiaoID;
 
                     //检查对应出入货单是否已被审核,有可能开单同时别人已审核此单,并开单库存与可用量已不正确
                     if (oPiaoOut.出入货单位 != "" &&
-                        !ParameterBLL.My_Piao.Is_唯一无明细Sage(Parameters.My_System.BusyState_功能.pos发货, _oPiaoOut.ID))
+                        !ParameterBLL.My_Piao.Is_唯一无明细Sage(Parameters.My_System.BusyState_功能.pos发货, _oPiaoOut.销售票ID))
                     {
                         throw new Exception((string)"本单已被审核.");
                     }
@@ -216,7 +216,7 @@ namespace Stock
                 {
                     // An ID below 1 means no header was ever created, so there is nothing to
                     // issue.
-                    if (oPiaoOut.ID < 1)
+                    if (oPiaoOut.销售票ID < 1)
                     { throw new System.Exception((string)"没有明细不让出."); }
                     if (!ClassNumber.Decide(oPiaoOut))
                     {
@@ -234,7 +234,7 @@ namespace Stock
                     {
                         continue;
                     }
-                    dgvRow.Cells["销售票ID"].Value = oPiaoOut.ID;
+                    dgvRow.Cells["销售票ID"].Value = oPiaoOut.销售票ID;
                 }
                 #endregion
                 // save_all_zhang reports failure as a non-empty message, not an exception; it is

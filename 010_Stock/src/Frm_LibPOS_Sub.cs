@@ -74,11 +74,11 @@ namespace Stock
                 return;
             if (SavePiaoZhang() == false)
                 return;
-            if (_oPiaoOut.单号 == "")
+            if (_oPiaoOut.票号 == "")
                 return;
             // Reload the slip by ID after saving so the checks and the payment dialog use the
             // stored amounts and date, not the form's copy.
-            _oPiaoOut = (o_Piao_Out)o_Piao_Out.GetObject("ID=" + _oPiaoOut.ID.ToString());
+            _oPiaoOut = (o_Piao_Out)o_Piao_Out.GetObject("ID=" + _oPiaoOut.销售票ID.ToString());
             if (_oPiaoOut == null)
             {
                 MessageBox.Show("票据不存在", "提示",
@@ -87,7 +87,7 @@ namespace Stock
             }
             // Only a slip that is neither reviewed nor paid has its date moved to today; a
             // reviewed or paid slip keeps its original date.
-            if (_oPiaoOut.审核人 == "" && _oPiaoOut.收款人 == ""
+            if (_oPiaoOut.审核人 == "" && _oPiaoOut.收款员 == ""
                 && _oPiaoOut.日期 != DateTime.Now.Date)
             {
                 _oPiaoOut.日期 = DateTime.Now.Date;
@@ -206,7 +206,7 @@ namespace Stock
             obj_Pay._YingShouFuJinE = _oPiaoOut.实收复价金额;
             obj_Pay._oCustomer = _oCustomer;
             obj_Pay._日期 = _oPiaoOut.日期.Date;
-            obj_Pay._票ID = _oPiaoOut.ID;
+            obj_Pay._票ID = _oPiaoOut.销售票ID;
             obj_Pay._IS_POS销售 = true;
             // Cancelling payment returns after the slip has already been saved, leaving it saved
             // but unpaid.
@@ -231,7 +231,7 @@ namespace Stock
             {
                 if (Frame.global_Set.iPrintPiaoWithPay == 1)
                 {
-                    Print(_oPiaoOut.ID.ToString(), false);
+                    Print(_oPiaoOut.销售票ID.ToString(), false);
                 }
             }
             catch (Exception E3434434)

@@ -46,12 +46,12 @@ namespace Stock
                 if (intT != int_销售票ID) continue;
                 oPO = (Parameters.o_Piao_Out)Frame.DataQuery.GetDataQueryO(int_销售票ID.ToString());
                 if (oPO == null) break;
-                ID = oPO.客户ID;
+                ID = oPO.顾客ID;
                 oCU = (Parameters.o_Customer)Frame.DataQuery.GetDataQueryO(ID.ToString());
                 // A missing customer blanks column 0 rather than keeping the old name.
-                lvi.SubItems[0].Text = oCU == null ? "" : oCU.客户全称;
-                lvi.SubItems[2].Text = "ID:" + oPO.出库单ID;
-                lvi.SubItems[4].Text = "制单:" + oPO.经手人 + "    时间:" + oPO.操作时间.ToString("yyyy-MM-dd HH:mm");
+                lvi.SubItems[0].Text = oCU == null ? "" : oCU.顾客名称;
+                lvi.SubItems[2].Text = "ID:" + oPO.销售票ID;
+                lvi.SubItems[4].Text = "制单:" + oPO.操作员 + "    时间:" + oPO.时间.ToString("yyyy-MM-dd HH:mm");
                 break;
             }
         }
@@ -156,7 +156,7 @@ namespace Stock
                 intBusy = 0;
                 if (Parameters.My_System.忙状态控制.TestBusy_票(_myBusyState, ID, ref intBusy))
                 {
-                    object[] mes = { "单据ID：", oP.出库单ID, "  仍正在被其他工作站编辑：", intBusy, "  问题修订后重试" };
+                    object[] mes = { "单据ID：", oP.销售票ID, "  仍正在被其他工作站编辑：", intBusy, "  问题修订后重试" };
                     MessageBox.Show(string.Concat(mes)); continue;
                 }
                 // An empty message means the shift-handover check passed. Only slips that pass all

@@ -50,22 +50,22 @@ namespace Stock
             refresh_dgv_金额_成本_利润();
 
             //采集输入数据
-            _oPiaoOut.d_Date = dtp_日期.Value.Date;
-            _oPiaoOut.s_Memo = cb_备注.Text;
-            _oPiaoOut.s_BusinessMan = cb_业务员.Text;
+            _oPiaoOut.日期 = dtp_日期.Value.Date;
+            _oPiaoOut.备注 = cb_备注.Text;
+            _oPiaoOut.业务员 = cb_业务员.Text;
             _oPiaoOut.n_Operator = Get_操作员ID();
-            _oPiaoOut.n_CustomerID = _oCustomer.n_CustomerID;
-            _oPiaoOut.d_MakeTime = Get_制单时间();
+            _oPiaoOut.顾客ID = _oCustomer.顾客ID;
+            _oPiaoOut.时间 = Get_制单时间();
             // Rows.Count includes the grid's new-row placeholder, so subtracting one gives the
             // count of real lines when that placeholder is shown.
             _oPiaoOut.n_Sort = dgv_Main.Rows.Count - 1;
-            _oPiaoOut.d_Money = Math.Round(Get_列合计(dgv_Main, "n_Money", ""), 2);
-            _oPiaoOut.d_Cost = Math.Round(Get_列合计(dgv_Main, "n_Cost", ""), 2);
+            _oPiaoOut.销售金额 = Math.Round(Get_列合计(dgv_Main, "n_Money", ""), 2);
+            _oPiaoOut.成本金额 = Math.Round(Get_列合计(dgv_Main, "n_Cost", ""), 2);
             _oPiaoOut.s_Type = _strOutLibType;
             // Profit is taken from the already rounded totals, so it always equals the saved money
             // minus the saved cost; e.g. 100.00 - 63.40 = 36.60.
-            _oPiaoOut.d_Profit = Math.Round(_oPiaoOut.d_Money - _oPiaoOut.d_Cost, 2);
-            _oPiaoOut.s_Code = txt_单据号.Text;
+            _oPiaoOut.利润 = Math.Round(_oPiaoOut.销售金额 - _oPiaoOut.成本金额, 2);
+            _oPiaoOut.票号 = txt_单据号.Text;
 
             if (Get_部门ID() != 0 && Is_按部门())
             {
@@ -75,11 +75,11 @@ namespace Stock
             // same combo feeds a different field per type.
             if (_strOutLibType == "销售出库")
             {
-                _oPiaoOut.n_OutRoom = Convert.ToInt32(cb_仓库.SelectedValue);
+                _oPiaoOut.仓库ID = Convert.ToInt32(cb_仓库.SelectedValue);
             }
             if (_strOutLibType == "销售退货")
             {
-                _oPiaoOut.n_InRoom = Convert.ToInt32(cb_仓库.SelectedValue);
+                _oPiaoOut.退入仓库ID = Convert.ToInt32(cb_仓库.SelectedValue);
             }
 
             // This message is returned only when the state is neither unsaved nor saved; both
@@ -177,7 +177,7 @@ namespace Stock
             decimal d折扣 = 0;
 
             // Ids below 1 mean no customer is chosen, so no discount text is shown.
-            if (oCustomer.n_CustomerID < 1)
+            if (oCustomer.顾客ID < 1)
             {
                 return "";
             }
@@ -249,33 +249,33 @@ namespace Stock
                 return;
             }
 
-            dtp_日期.Value = oPiaoOut.d_Date;
-            txt_票号.Text = oPiaoOut.s_PiaoCode;
-            cb_业务员.Text = oPiaoOut.s_BusinessMan;
-            cb_备注.Text = oPiaoOut.s_Memo;
-            txt_备注.Text = oPiaoOut.s_Memo;
-            txt_单据号.Text = oPiaoOut.s_Code;
+            dtp_日期.Value = oPiaoOut.日期;
+            txt_票号.Text = oPiaoOut.票号;
+            cb_业务员.Text = oPiaoOut.业务员;
+            cb_备注.Text = oPiaoOut.备注;
+            txt_备注.Text = oPiaoOut.备注;
+            txt_单据号.Text = oPiaoOut.票号;
 
             txt_业务员.Text = this.cb_业务员.Text;
             txt_日期.Text = dtp_日期.Value.ToString("yyyy-MM-dd");
-            txt_顾客.Text = oCustomer.s_Name + Get_顾客_折扣(oCustomer, oCustomerType);
+            txt_顾客.Text = oCustomer.顾客名称 + Get_顾客_折扣(oCustomer, oCustomerType);
 
             int n;
             if (_strOutLibType == "销售出库")
             {
                 // Outbound bills show the source warehouse, returns the target one, mirroring how
                 // the save stores it.
-                n = oPiaoOut.n_OutRoom;
+                n = oPiaoOut.仓库ID;
             }
             else
             {
-                n = oPiaoOut.n_InRoom;
+                n = oPiaoOut.退入仓库ID;
             }
             this.cb_仓库.SelectedValue = n;
             txt_仓库.Text = this.cb_仓库.Text;
 
             // An unsaved bill has id 0 and no order records to look up yet.
-            if (oPiaoOut.n_PiaoID == 0)
+            if (oPiaoOut.销售票ID == 0)
             {
                 return;
             }
@@ -285,7 +285,7 @@ namespace Stock
             {
                 str_条件 = " and n_Dept=" + Get_部门ID().ToString();
             }
-            DataSet ds = new Parameters.db_Zhang_Out_Order().qurPiaoZhang(oPiaoOut.n_PiaoID.ToString(), str_条件);
+            DataSet ds = new Parameters.db_Zhang_Out_Order().qurPiaoZhang(oPiaoOut.销售票ID.ToString(), str_条件);
             // The button is shown only when order records exist for this bill; it is never hidden
             // here, so a previous visible state persists.
             if (ds != null && ds.Tables[0] != null && ds.Tables[0].Rows.Count > 0)

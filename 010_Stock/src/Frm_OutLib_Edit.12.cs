@@ -59,34 +59,34 @@ namespace Stock
                 dgv_Main.CurrentCell = dgv_Main.Rows[dgv_Main.RowCount - 2].Cells["ckh_goodsName"];
             }
             DataGridViewRow dgvr_New = dgv_Main.CurrentRow;
-            dgvr_New.Cells["ckh_goodsId"].Value = oGoods.Id;
-            dgvr_New.Cells["ckh_goodsName"].Value = oGoods.ProductName;
-            dgvr_New.Cells["ckh_goodsModel"].Value = oGoods.Model;
+            dgvr_New.Cells["ckh_goodsId"].Value = oGoods.商品ID;
+            dgvr_New.Cells["ckh_goodsName"].Value = oGoods.品名;
+            dgvr_New.Cells["ckh_goodsModel"].Value = oGoods.规格;
             dgvr_New.Cells["ColZhuChandi"].Value = oGoods.ProductAddress;
-            dgvr_New.Cells["ckh_danwei"].Value = oGoods.Unit;
-            dgvr_New.Cells["ckh_barCode"].Value = oGoods.BarCode;
-            dgvr_New.Cells["ckh_brand"].Value = oGoods.Brand;
+            dgvr_New.Cells["ckh_danwei"].Value = oGoods.单位;
+            dgvr_New.Cells["ckh_barCode"].Value = oGoods.条码;
+            dgvr_New.Cells["ckh_brand"].Value = oGoods.品牌;
             dgvr_New.Cells["ckh_factory"].Value = oGoods.Factory;
-            dgvr_New.Cells["ckh_spec"].Value = oGoods.Spec;
-            dgvr_New.Cells["ckh_remark"].Value = oGoods.Remark;
-            dgvr_New.Cells["ckh_outSignalPrice"].Value = oGoods.WholesalePrice.ToString("#0.00");//批发价格
-            dgvr_New.Cells["ckh_retailPrice"].Value = oGoods.RetailPrice.ToString("#0.00");
-            dgvr_New.Cells["ckh_inPrice"].Value = oGoods.InPrice.ToString("#0.00");
-            decimal customerPrice = o_Piao_OutDB.Get_客户商品价格(_oCustomer.Id.ToString(), oGoods.Id.ToString());
+            dgvr_New.Cells["ckh_spec"].Value = oGoods.规格;
+            dgvr_New.Cells["ckh_remark"].Value = oGoods.商品备注;
+            dgvr_New.Cells["ckh_outSignalPrice"].Value = oGoods.参考售价.ToString("#0.00");//批发价格
+            dgvr_New.Cells["ckh_retailPrice"].Value = oGoods.零售价.ToString("#0.00");
+            dgvr_New.Cells["ckh_inPrice"].Value = oGoods.默认进价.ToString("#0.00");
+            decimal customerPrice = o_Piao_OutDB.Get_客户商品价格(_oCustomer.顾客ID.ToString(), oGoods.商品ID.ToString());
             decimal rate;
             // A zero wholesale price would divide by zero, so the rate falls back to 1. Example:
             // customer price 8, wholesale 10 gives rate 0.8.
-            if (oGoods.WholesalePrice == 0)
+            if (oGoods.参考售价 == 0)
                 rate = 1;
             else
-                rate = customerPrice / oGoods.WholesalePrice;
+                rate = customerPrice / oGoods.参考售价;
             // The shown customer price is rounded to a whole number, while the rate above uses the
             // unrounded value.
             dgvr_New.Cells["ckh_customerPrice"].Value = Math.Round(customerPrice);
             dgvr_New.Cells["ckh_rate"].Value = rate;
             dgvr_New.Cells["ckh_num"].Value = 1;
             dgvr_New.Cells["ckh_number"].Value = oGoods.Miao;
-            o_GoodsType oGoodsType = (o_GoodsType)o_GoodsTypeDB.SelectOne(" Id = '" + oGoods.TypeId + "'");
+            o_GoodsType oGoodsType = (o_GoodsType)o_GoodsTypeDB.SelectOne(" Id = '" + oGoods.分类1ID + "'");
             if (oGoodsType != null)
             {
                 dgvr_New.Cells["ckh_type"].Value = oGoodsType.TypeName;
@@ -143,7 +143,7 @@ namespace Stock
             string result = "当前操作人：" + GlobalVariableManage.GlobalValue.User_LogName + "\r\n";
             if (_oPiaoOut != null)
             {
-                result += "当前客户：" + _oPiaoOut.CustomerId + "\r\n";
+                result += "当前客户：" + _oPiaoOut.顾客ID + "\r\n";
             }
             // Row count less one leaves out the grid's new-entry row.
             result += "商品ID：" + (dgv_Main.Rows.Count - 1) + "\r\n";

@@ -50,16 +50,16 @@ namespace Stock
             else
             {
                 // A type ID of 0 or less leaves _oCustomerType as it was before this reset.
-                if (_oCustomer.intIDCustomerType > 0)
+                if (_oCustomer.顾客类型ID > 0)
                 {
-                    _oCustomerType = (o_CustomerType)Class_CustomerType.GetModel(_oCustomer.intIDCustomerType.ToString());
+                    _oCustomerType = (o_CustomerType)Class_CustomerType.GetModel(_oCustomer.顾客类型ID.ToString());
                 }
 
-                txt_顾客.Text = _oCustomer.str_名字 + Get_顾客_折扣(_oCustomer, _oCustomerType);
+                txt_顾客.Text = _oCustomer.顾客名称 + Get_顾客_折扣(_oCustomer, _oCustomerType);
 
                 if (cb_业务员.Items.Count > 0)
                 {
-                    cb_业务员.SetSelectedValue(_oCustomer.intIDOwner);
+                    cb_业务员.SetSelectedValue(_oCustomer.默认业务员ID);
                 }
             }
 
@@ -105,21 +105,21 @@ namespace Stock
                 return "未找到销售票：" + int_销售票ID;
             }
 
-            if (oPiaoOut.intIDCustomer > 0)
+            if (oPiaoOut.顾客ID > 0)
             {
-                oCustomer = (o_Customer)Class_Customer.GetModel(oPiaoOut.intIDCustomer.ToString());
+                oCustomer = (o_Customer)Class_Customer.GetModel(oPiaoOut.顾客ID.ToString());
             }
 
             // A ticket with customer ID 0 never looks up a customer, so a null customer passed in
             // also ends up here.
             if (oCustomer == null)
             {
-                return "未找到顾客：" + oPiaoOut.intIDCustomer;
+                return "未找到顾客：" + oPiaoOut.顾客ID;
             }
 
-            if (oCustomer.intIDCustomerType > 0)
+            if (oCustomer.顾客类型ID > 0)
             {
-                oCustomerType = (o_CustomerType)Class_CustomerType.GetModel(oCustomer.intIDCustomerType.ToString());
+                oCustomerType = (o_CustomerType)Class_CustomerType.GetModel(oCustomer.顾客类型ID.ToString());
             }
             else
             {
@@ -180,19 +180,19 @@ namespace Stock
                     _oCustomer = v_FrmD_ChooseCustomer.oCustomer;
 
                     _oCustomerType = null;
-                    if (_oCustomer.intIDCustomerType > 0)
+                    if (_oCustomer.顾客类型ID > 0)
                     {
-                        _oCustomerType = (o_CustomerType)Class_CustomerType.GetModel(_oCustomer.intIDCustomerType.ToString());
+                        _oCustomerType = (o_CustomerType)Class_CustomerType.GetModel(_oCustomer.顾客类型ID.ToString());
                     }
 
-                    txt_顾客.Text = _oCustomer.str_名字 + Get_顾客_折扣(_oCustomer, _oCustomerType);
+                    txt_顾客.Text = _oCustomer.顾客名称 + Get_顾客_折扣(_oCustomer, _oCustomerType);
 
-                    txt_顾客IME.Text = _oCustomer.str_全名;
+                    txt_顾客IME.Text = _oCustomer.顾客名称;
 
                     // An owner ID of 0 leaves the current salesman selected.
-                    if (_oCustomer.intIDOwner != 0)
+                    if (_oCustomer.默认业务员ID != 0)
                     {
-                        cb_业务员.SetSelectedValue(_oCustomer.intIDOwner);//改变业务员
+                        cb_业务员.SetSelectedValue(_oCustomer.默认业务员ID);//改变业务员
                     }
 
                     if (dgv_Main.Rows.Count > 1 && is_已有顾客)
@@ -255,10 +255,10 @@ namespace Stock
                 string str_顾客ID = "";
                 if (_oCustomer != null)
                 {
-                    str_顾客ID = _oCustomer.ID.ToString();
+                    str_顾客ID = _oCustomer.顾客ID.ToString();
                 }
 
-                decimal di_单价 = Convert.ToDecimal(Class_Goods.Get_顾客商品单价(str_顾客ID, oGoods.ID.ToString()));
+                decimal di_单价 = Convert.ToDecimal(Class_Goods.Get_顾客商品单价(str_顾客ID, oGoods.商品ID.ToString()));
                 decimal di_数量 = Convert.ToDecimal(row.Cells["Col_数量"].Value);
                 decimal di_优惠 = Convert.ToDecimal(row.Cells["Col_优惠金额"].Value);
                 decimal di_原价 = Convert.ToDecimal(row.Cells["Col_原价"].Value);

@@ -53,13 +53,13 @@ namespace Stock
                     // picker. Level 0 passes an empty level string.
                     if (_oCustomer != null)
                     {
-                        if (_oCustomer.customerLevel == 0)
+                        if (_oCustomer.顾客类型ID == 0)
                         {
                             frm.setLockWinForm(_oCustomer.Code, "");
                         }
                         else
                         {
-                            frm.setLockWinForm(_oCustomer.Code, _oCustomer.customerLevel.ToString());
+                            frm.setLockWinForm(_oCustomer.Code, _oCustomer.顾客类型ID.ToString());
                         }
                     }
                     else
@@ -84,7 +84,7 @@ namespace Stock
                         //如果没有选择1号库，则执行用户修改（其实可以允许用户批量增加商品）
                         frm.set_批量添加(ref this.dgv_Main, _strOutLibType);
 
-                        Write_用户操作("在选择商品窗口选择" + oGoods.Caption + "商品");
+                        Write_用户操作("在选择商品窗口选择" + oGoods.品名 + "商品");
                         break;
                     }
                     else
@@ -93,7 +93,7 @@ namespace Stock
                         {
                             Add_一行商品_用商品选择窗口(oGoods, oNowLib);
 
-                            Write_用户操作("在选择商品窗口选择" + oGoods.Caption + "商品");
+                            Write_用户操作("在选择商品窗口选择" + oGoods.品名 + "商品");
                         }
                         else
                         {
@@ -120,7 +120,7 @@ namespace Stock
                     {
                         Add_一行商品_用商品选择窗口(oGoods, oNowLib);
 
-                        Write_用户操作("在选择商品窗口选择" + oGoods.Caption + "商品");
+                        Write_用户操作("在选择商品窗口选择" + oGoods.品名 + "商品");
                     }
                     else
                     {
@@ -224,10 +224,10 @@ namespace Stock
                                 // The sales-out text reports AmountPaid, while the return text
                                 // reports AmountShouldPaid. F0 drops the decimals, so 12.6 prints
                                 // as "13".
-                                frm._str_提示 = "单号为" + _oPiaoOut.Code.ToString() + "\r\n出库总数量 " + _oPiaoOut.OnlineSale_AmountPaid.ToString("F0") + " 共" + MyCommon.DGV_行数(dgv_Main) + "品，低价销售";
+                                frm._str_提示 = "单号为" + _oPiaoOut.票号.ToString() + "\r\n出库总数量 " + _oPiaoOut.OnlineSale_AmountPaid.ToString("F0") + " 共" + MyCommon.DGV_行数(dgv_Main) + "品，低价销售";
                                 break;
                             case "销售退货":
-                                frm._str_提示 = "单号为" + _oPiaoOut.Code.ToString() + "\r\n退货总数量 " + _oPiaoOut.OnlineSale_AmountShouldPaid.ToString("F0") + " 共" + MyCommon.DGV_行数(dgv_Main) + "品，低价退货";
+                                frm._str_提示 = "单号为" + _oPiaoOut.票号.ToString() + "\r\n退货总数量 " + _oPiaoOut.OnlineSale_AmountShouldPaid.ToString("F0") + " 共" + MyCommon.DGV_行数(dgv_Main) + "品，低价退货";
                                 break;
                             default:
                                 break;
@@ -267,7 +267,7 @@ namespace Stock
                 // The enum value of _state_PiaoOut doubles as the slip ID here and at line 275; a
                 // value above zero marks a slip that already exists.
                 frm._票ID = (int)this._state_PiaoOut;
-                frm._日期 = this._oPiaoOut.开单时间.Date;
+                frm._日期 = this._oPiaoOut.时间.Date;
                 // The payment window receives the amount due after the member rebate, not the
                 // plain amount due.
                 frm._YingShouFuJinE = this._oPiaoOut.OnlineSale_AmountShouldPaid_WithMemberRebate;

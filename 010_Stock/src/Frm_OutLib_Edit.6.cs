@@ -319,7 +319,7 @@ namespace Stock
             }
 
             //顾客信息
-            if (_oCustomer == null || _oCustomer._n积分 < 1)
+            if (_oCustomer == null || _oCustomer.积分 < 1)
                 return;
             balloonTip_顾客.SetBalloonCaption(txt_顾客, "顾客信息");
             balloonTip_顾客.SetBalloonText(txt_顾客, GetCustomerInfo());

@@ -162,7 +162,7 @@ namespace Stock
                 // With no customer chosen, unmarking a gift leaves the user price at zero.
                 if (_oCustomer != null)
                 {
-                    int iCustomerId = _oCustomer.int_客户ID;
+                    int iCustomerId = _oCustomer.顾客ID;
                     decimal dUserPrice = B_YsparaUtility.B_GoodsUnitYs.T_GetPrice(iCustomerId.ToString(), iGoodsId.ToString());
                     // The customer price is kept to 4 decimals, as the sale price is below, so
                     // both match when compared or multiplied.

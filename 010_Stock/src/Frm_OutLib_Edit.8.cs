@@ -237,7 +237,7 @@ namespace Stock
 
             // This runs after the enable block above, so goods with n允许特价 = 0 keep 特价 disabled
             // even in the 显示可用 state.
-            if (goods.n允许特价 == 0)
+            if (goods.是否特价商品 == 0)
             {
                 this.MenuItem_特价.Enabled = false;
             }
@@ -247,27 +247,27 @@ namespace Stock
             this.MenuItem_参考售价.Name = o_t_OutLibraryDetail.Col_参考售价;
             // The "#.00" format drops the leading zero, so 0.5 shows as ".50" and 0 shows as
             // ".00".
-            this.MenuItem_参考售价.Text = "参考售价:" + goods.deci_参考售价.ToString("#.00");
+            this.MenuItem_参考售价.Text = "参考售价:" + goods.参考售价.ToString("#.00");
             this.MenuItem_参考价2.Name = o_t_OutLibraryDetail.Col_参考价2;
-            this.MenuItem_参考价2.Text = "参考价2:" + goods.deci_WholeSalePrice.ToString("#.00");
+            this.MenuItem_参考价2.Text = "参考价2:" + goods.参考售价.ToString("#.00");
             this.MenuItem_参考价3.Name = o_t_OutLibraryDetail.Col_参考价3;
-            this.MenuItem_参考价3.Text = "参考价3:" + goods.deci_RetailPrice.ToString("#.00");
+            this.MenuItem_参考价3.Text = "参考价3:" + goods.零售价.ToString("#.00");
             this.MenuItem_普通限价.Name = o_t_OutLibraryDetail.Col_普通限价;
-            this.MenuItem_普通限价.Text = "普通限价:" + goods.deci_普通限价.ToString("#.00");
+            this.MenuItem_普通限价.Text = "普通限价:" + goods.普通限价.ToString("#.00");
             this.MenuItem_最低限价.Name = o_t_OutLibraryDetail.Col_最低限价;
-            this.MenuItem_最低限价.Text = "最低限价:" + goods.deci_最低限价.ToString("#.00");
+            this.MenuItem_最低限价.Text = "最低限价:" + goods.最低限价.ToString("#.00");
             this.MenuItem_售价.Name = o_t_OutLibraryDetail.Col_售价;
-            this.MenuItem_售价.Text = "售价:" + goods.deci_标准售价.ToString("#.00");
+            this.MenuItem_售价.Text = "售价:" + goods.参考售价.ToString("#.00");
             this.MenuItem_特价.Name = o_t_OutLibraryDetail.Col_特价;
-            this.MenuItem_特价.Text = "特价:" + goods.deci_特价.ToString("#.00");
+            this.MenuItem_特价.Text = "特价:" + goods.特价.ToString("#.00");
 
-            this.MenuItem_参考售价.Tag = goods.deci_参考售价;
-            this.MenuItem_参考价2.Tag = goods.deci_WholeSalePrice;
-            this.MenuItem_参考价3.Tag = goods.deci_RetailPrice;
-            this.MenuItem_普通限价.Tag = goods.deci_普通限价;
-            this.MenuItem_最低限价.Tag = goods.deci_最低限价;
-            this.MenuItem_售价.Tag = goods.deci_标准售价;
-            this.MenuItem_特价.Tag = goods.deci_特价;
+            this.MenuItem_参考售价.Tag = goods.参考售价;
+            this.MenuItem_参考价2.Tag = goods.参考售价;
+            this.MenuItem_参考价3.Tag = goods.零售价;
+            this.MenuItem_普通限价.Tag = goods.普通限价;
+            this.MenuItem_最低限价.Tag = goods.最低限价;
+            this.MenuItem_售价.Tag = goods.参考售价;
+            this.MenuItem_特价.Tag = goods.特价;
         }
         #endregion
     }

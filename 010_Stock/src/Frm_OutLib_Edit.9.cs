@@ -65,7 +65,7 @@ namespace Stock
                     continue;
                 // For the special-price level, goods that are not flagged as special-priced keep
                 // their current price.
-                if (_type_销售 == FrmD_SetType.Type_销售价格.特价 && o.是否特价 != 1)
+                if (_type_销售 == FrmD_SetType.Type_销售价格.特价 && o.是否特价商品 != 1)
                     continue;
 
                 decimal newDanjia = frm.Get单价(_type_销售, o),

@@ -15,12 +15,12 @@ namespace Stock
         {
 
             #region 检查当前数据库里面的单是不是--普通的编辑
-            int old_ID = oPiaoOut.ID;
+            int old_ID = oPiaoOut.销售票ID;
             retrun_新增票ID = 0;
 
             // The id check runs before the transaction starts, so this early return leaves nothing
             // to roll back.
-            if (oPiaoOut.ID != this._state_PiaoOut.ID)
+            if (oPiaoOut.销售票ID != this._state_PiaoOut.ID)
             {
                 return "---oPiaoOut.ID 与 _state_PiaoOut.ID 不一致---";
             }
@@ -58,16 +58,16 @@ namespace Stock
                 // back to the object before building any line from it.
                 if (this._state_PiaoOut.State == Parameters.Enum_State.未保存)
                 {
-                    oPiaoOut.制单人 = string.Concat("用户:", Parameters.My_System.UserName);
+                    oPiaoOut.操作员 = string.Concat("用户:", Parameters.My_System.UserName);
                     if (Parameters.biz_Piao_Out.Add(oPiaoOut, ref retrun_新增票ID) != true)
                     {
                         throw (new NoSendMessageException("出库销售票Add---失败"));
                     }
                     
-                    oPiaoOut.ID = retrun_新增票ID;
+                    oPiaoOut.销售票ID = retrun_新增票ID;
                     // A failure to register the new id as busy throws, which rolls back the header
                     // that was just added.
-                    if (this._myBusyState.AddCurrent(oPiaoOut.ID) != true)
+                    if (this._myBusyState.AddCurrent(oPiaoOut.销售票ID) != true)
                     {
                         throw (new System.Exception("---_myBusyState.AddCurrent---"));
                     }
@@ -95,7 +95,7 @@ namespace Stock
                         continue;
                     }
                     //--帐
-                    var o帐销售出库 = return_ZhangByRow(dr1, oPiaoOut.ID);
+                    var o帐销售出库 = return_ZhangByRow(dr1, oPiaoOut.销售票ID);
                     if (s行状态 == "修改")
                     {
                         if (o帐销售出库.OfflineEdit() != true)
@@ -110,7 +110,7 @@ namespace Stock
                         {
                             throw (new NoSendMessageException("帐销售出库Add---失败"));
                         }
-                        o帐销售出库.ID = newID;
+                        o帐销售出库.销售帐ID = newID;
 
                         //--把新增ID 回写 到行里面
                         dr1.Cells["colZhangid"].Value = newID;
@@ -139,7 +139,7 @@ namespace Stock
                 #endregion
 
                 #region --先删除部分规格回收项 , 同时还是要保持, 以前存的实际落数
-                string result = (string)new Parameters.db_Piao_Out().Delete(oPiaoOut.ID);
+                string result = (string)new Parameters.db_Piao_Out().Delete(oPiaoOut.销售票ID);
                 if (result != "")
                 {
                     throw (new System.Exception(result));
@@ -183,7 +183,7 @@ namespace Stock
                     }
                     // Rows written in this pass take the header id and are marked saved. This
                     // happens only after every database step has succeeded.
-                    dr1.Cells["colPiaoid"].Value = oPiaoOut.ID;
+                    dr1.Cells["colPiaoid"].Value = oPiaoOut.销售票ID;
                     dr1.Cells["colState"].Value = "已保存";
                 }
                 //--提交
@@ -200,7 +200,7 @@ namespace Stock
             {
                 // The caller's object gets its id back, so a header added in the failed
                 // transaction is not referenced.
-                oPiaoOut.ID = old_ID;
+                oPiaoOut.销售票ID = old_ID;
 
                 foreach (DataGridViewRow dr2 in dgv_Main.Rows)
                 {
@@ -294,8 +294,8 @@ namespace Stock
         private o_Zhang_Out return_ZhangByRow(DataGridViewRow row,int int_销售票ID)
         {
             o_Zhang_Out o帐销售出库 = new o_Zhang_Out();
-            o帐销售出库.Piaoid = int_销售票ID;
-            o帐销售出库.ID = Convert.ToInt32(getCellText(row.Cells["colZhangid"]));
+            o帐销售出库.销售票ID = int_销售票ID;
+            o帐销售出库.销售帐ID = Convert.ToInt32(getCellText(row.Cells["colZhangid"]));
             o帐销售出库.Kip = Convert.ToInt32(getCellText(row.Cells["colKip"]));
             o帐销售出库.FinalCount = Convert.ToInt32(getCellText(row.Cells["colFinalCount"]));
             o帐销售出库.计算方式 = Convert.ToDecimal(row.Cells["colCalcType"].Value);//--计算方式
@@ -306,20 +306,20 @@ namespace Stock
             {
                 o帐销售出库.CC = 1m;
             }
-            o帐销售出库.ProviderID = Convert.ToDecimal(row.Cells["colProviderID"].Value);
+            o帐销售出库.帐供应商ID = Convert.ToDecimal(row.Cells["colProviderID"].Value);
             o帐销售出库.colour颜色Nr = getCellText(row.Cells["colcolor"]);
             o帐销售出库.列ID = Convert.ToDecimal(row.Cells["列ID"].Value);
             o帐销售出库.总公斤数 = Math.Round(o帐销售出库.数量 * o帐销售出库.单重, 2);//总公斤数
             o帐销售出库.BzKg = Math.Round(o帐销售出库.包装数 * o帐销售出库.单重, 2);//kg 计算bzKg
             o帐销售出库.PL = o帐销售出库.净重 / o帐销售出库.PLKGRatio;//--计算PL
             o帐销售出库.Yards = Convert.ToInt32(row.Cells["colyards"].Value);
-            o帐销售出库.备注 = getCellText(row.Cells["colremark"]);
+            o帐销售出库.帐备注 = getCellText(row.Cells["colremark"]);
             o帐销售出库.CID = Convert.ToInt32(row.Cells["colCID"].Value);
             o帐销售出库.制单人 = Parameters.My_System.UserName;
-            o帐销售出库.ProductID = row.Cells["colProductID"].Value;
+            o帐销售出库.商品ID = row.Cells["colProductID"].Value;
             string s1 = (string)row.Cells["colDate"].Value;
             o帐销售出库.DZ = Convert.ToInt32(row.Cells["colDZ"].Value);
-            o帐销售出库.Price = Convert.ToDecimal(row.Cells["colprice"].Value);
+            o帐销售出库.卖价 = Convert.ToDecimal(row.Cells["colprice"].Value);
             // An empty or unparsable date leaves Date at the value the new object starts with.
             if (s1 != "")
             {

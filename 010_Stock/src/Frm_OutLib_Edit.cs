@@ -227,7 +227,7 @@ namespace Stock
 
             // An order id of 0 means the ticket has no linked order, so the order-completion
             // button is hidden.
-            if (_oPiaoOut.id_订单 == 0)
+            if (_oPiaoOut.订单票ID == 0)
             {
                 btn_标识订单未完成.Visible = false;
             }

@@ -26,7 +26,7 @@ namespace Stock
         {
             int int_当前行号 = 0,int_当前仓库ID = 0;
 
-            if (_o数据层.oCustomer == null || _o数据层.oCustomer.CustomerID < 1)
+            if (_o数据层.oCustomer == null || _o数据层.oCustomer.顾客ID < 1)
             {
                 Msg.ShowError("请先选择：结算账户");
                 txt_顾客IME.Focus();
@@ -64,7 +64,7 @@ namespace Stock
             if (_type_销售方式 == "档口配货")
             {
                 F.Type = Common.enum_选择商品类型.选择商品_仅成品;
-                F._CustomerID = _o数据层.oCustomer.CustomerID;
+                F._CustomerID = _o数据层.oCustomer.顾客ID;
                 int_当前仓库ID = System.Convert.ToInt32(cb_仓库.SelectedValue);
                 // A warehouse ID of 0 or less means none is chosen, so the picker is not limited
                 // by warehouse.
@@ -76,7 +76,7 @@ namespace Stock
             if (_type_销售方式 == "档口散货")
             {
                 F.Type = Common.enum_选择商品类型.选择商品_仅散货;
-                F._CustomerID = _o数据层.oCustomer.CustomerID;
+                F._CustomerID = _o数据层.oCustomer.顾客ID;
             }
 
             DialogResult result = F.ShowDialog();
@@ -95,7 +95,7 @@ namespace Stock
             {
                 o_Goods r_Goods = F._oGoods;
                 o_NowLib r_Lib = F._oNowLib;
-                string str_商品编码 = r_Goods.GoodsCode;
+                string str_商品编码 = r_Goods.商家编码;
                 string str_错误 = "";
                 Row_Data r_Data = (Row_Data)dgv_Main.CurrentRow.DataBoundItem;
                 // A row that already holds a bound item has its goods replaced in place; otherwise

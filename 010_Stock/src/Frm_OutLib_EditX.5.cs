@@ -40,7 +40,7 @@ namespace Stock {
             }
             // Goods with serial management turned off are refused with a message, not ignored
             // silently.
-            if (o_Goods._int_序列号管理 == 0) {
+            if (o_Goods.启用序列号 == 0) {
                 AlertBox.Show("该商品未启用序列号管理！");
                 return;
             }
@@ -185,32 +185,32 @@ namespace Stock {
             }
             // This runs after the enable block, so it overrides it: 特价 stays greyed out for goods
             // that are not on special, even when the menu is otherwise usable.
-            if (modg._int_是否特价 == 0) {
+            if (modg.是否特价商品 == 0) {
                 MenuItem_特价.Enabled = false;
             }
             MenuItem_参考售价.ToolTipText = "参考售价";
-            MenuItem_参考售价.Text = "参考售价(" + modg._deci_参考售价.ToString("0.00");
+            MenuItem_参考售价.Text = "参考售价(" + modg.参考售价.ToString("0.00");
             MenuItem_参考价2.ToolTipText = "参考价2";
-            MenuItem_参考价2.Text = "参考普通价(" + modg._deci_参考价2.ToString("0.00");
+            MenuItem_参考价2.Text = "参考普通价(" + modg.参考价2.ToString("0.00");
             MenuItem_参考价3.ToolTipText = "参考价3";
-            MenuItem_参考价3.Text = "参考价3(" + modg._deci_参考价3.ToString("0.00");
+            MenuItem_参考价3.Text = "参考价3(" + modg.参考价3.ToString("0.00");
             MenuItem_普通限价.ToolTipText = "普通限价";
-            MenuItem_普通限价.Text = "普通价(" + modg._deci_普通限价.ToString("0.00");
+            MenuItem_普通限价.Text = "普通价(" + modg.普通限价.ToString("0.00");
             MenuItem_最低限价.ToolTipText = "最低限价";
-            MenuItem_最低限价.Text = "最低限价(" + modg._deci_最低限价.ToString("0.00");
+            MenuItem_最低限价.Text = "最低限价(" + modg.最低限价.ToString("0.00");
             MenuItem_售价.ToolTipText = "售价";
-            MenuItem_售价.Text = "售价(" + modg._deci_售价.ToString("0.00");
+            MenuItem_售价.Text = "售价(" + modg.参考售价.ToString("0.00");
             MenuItem_特价.ToolTipText = "特价";
-            MenuItem_特价.Text = "特价(" + modg._deci_特价.ToString("0.00");
+            MenuItem_特价.Text = "特价(" + modg.特价.ToString("0.00");
             // Each Tag holds the decimal that set_卖价 copies into the line. For example, 售价 12.5
             // puts 12.5 in the Tag.
-            MenuItem_参考售价.Tag = modg._deci_参考售价;
-            MenuItem_参考价2.Tag = modg._deci_参考价2;
-            MenuItem_参考价3.Tag = modg._deci_参考价3;
-            MenuItem_普通限价.Tag = modg._deci_普通限价;
-            MenuItem_最低限价.Tag = modg._deci_最低限价;
-            MenuItem_售价.Tag = modg._deci_售价;
-            MenuItem_特价.Tag = modg._deci_特价;
+            MenuItem_参考售价.Tag = modg.参考售价;
+            MenuItem_参考价2.Tag = modg.参考价2;
+            MenuItem_参考价3.Tag = modg.参考价3;
+            MenuItem_普通限价.Tag = modg.普通限价;
+            MenuItem_最低限价.Tag = modg.最低限价;
+            MenuItem_售价.Tag = modg.参考售价;
+            MenuItem_特价.Tag = modg.特价;
         }
 
         #endregion

@@ -75,7 +75,7 @@ namespace Stock
                 }
             }
 
-            decimal dec_应收 = _o数据层.oPiao.应收欠款;
+            decimal dec_应收 = _o数据层.oPiao.欠款额;
             bool is_print = false;
 
             Finance.FrmD_销售_Pay frm = new Finance.FrmD_销售_Pay();
@@ -83,7 +83,7 @@ namespace Stock
             frm._PiaoType = this._type_销售方式;
             frm._YingShouFuJinE = dec_应收;
             frm._oCustomer = _o数据层.oCustomer;
-            frm._日期 = _o数据层.oPiao.来往日期.Date;
+            frm._日期 = _o数据层.oPiao.日期.Date;
             frm._票ID = _state.PiaoID;
 
             // Only Cancel aborts. Any other dialog result goes on to record the payment with
@@ -129,21 +129,21 @@ namespace Stock
                 if (this._type_销售方式 == "退货")
                 {
                     Common.客显.set_状态("退货");
-                    Common.客显.show("单号", _o数据层.oPiao.票ID.ToString());
+                    Common.客显.show("单号", _o数据层.oPiao.销售票ID.ToString());
                     // A zero total is not sent to the customer display, so only the bill number
                     // shows.
-                    if (_o数据层.oPiao.合计金额 != 0)
+                    if (_o数据层.oPiao.销售金额 != 0)
                     {
-                        Common.客显.show("退款", _o数据层.oPiao.合计金额.ToString("0.00"));
+                        Common.客显.show("退款", _o数据层.oPiao.销售金额.ToString("0.00"));
                     }
                 }
                 else
                 {
                     Common.客显.set_状态("销售");
-                    Common.客显.show("单号", _o数据层.oPiao.票ID.ToString());
-                    if (_o数据层.oPiao.合计金额 != 0)
+                    Common.客显.show("单号", _o数据层.oPiao.销售票ID.ToString());
+                    if (_o数据层.oPiao.销售金额 != 0)
                     {
-                        Common.客显.show("金额", _o数据层.oPiao.合计金额.ToString("0.00"));
+                        Common.客显.show("金额", _o数据层.oPiao.销售金额.ToString("0.00"));
                     }
                 }
 
@@ -192,7 +192,7 @@ namespace Stock
                 decimal dec_当前库存价格 = Convert.ToDecimal(_row.Cells["colID"].Value);
                 decimal dec_进价 = oRow.oNowLib.进价;
                 decimal dec_数量 = Convert.ToDecimal(_row.Cells["数量"].Value);
-                decimal dec_售价 = oRow.oGoods.标准售价;
+                decimal dec_售价 = oRow.oGoods.参考售价;
                 decimal dec_赠品价格 = oRow.oGoods.赠品价格;
                 bool is_赠品 = oRow.o系统标记.赠品标记 == 1 ? true : false;
                 bool is_小单位是负数 = oRow.oGoods.小单位负数标记 == 1 ? true : false;
@@ -239,7 +239,7 @@ namespace Stock
                     decimal dec_当前库存价格 = Convert.ToDecimal(_row.Cells["colID"].Value);
                     decimal dec_进价 = oRow.oNowLib.进价;
                     decimal dec_数量 = Convert.ToDecimal(_row.Cells["数量"].Value);
-                    decimal dec_售价 = oRow.oGoods.标准售价;
+                    decimal dec_售价 = oRow.oGoods.参考售价;
                     decimal dec_赠品价格 = oRow.oGoods.赠品价格;
                     bool is_赠品 = oRow.o系统标记.赠品标记 == 1 ? true : false;
                     bool is_小单位是负数 = oRow.oGoods.小单位负数标记 == 1 ? true : false;

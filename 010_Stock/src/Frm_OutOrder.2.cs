@@ -26,13 +26,13 @@ namespace Stock
 
             if (lstv_已审核.Items.Count < 1 || lstv_已审核.CheckedItems.Count < 1)
             {
-                MessageUtil.ShowError("请至少选择一个入库单");
+                MessageBox.Show("请至少选择一个入库单", "提示", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return;
             }
 
             // Only the first checked order is used even when several are checked.
-            ID = Convert.ToInt32(lstv_已审核.CheckedItems[0].Text);
-            o_piao_Out_Order = (o_Piao_Out_Order)o_Piao_Out_Order.search_Id(ID.ToString());
+            ID = Convert.ToInt32(lstv_已审核.CheckedItems[0].Tag.ToString());
+            o_piao_Out_Order = biz_Piao_Out_Order.Query_oByID(ID.ToString());
             if (o_piao_Out_Order == null)
             {
                 MessageBox.Show("出库票异常", "提示", MessageBoxButtons.OK, MessageBoxIcon.Hand);
@@ -42,47 +42,46 @@ namespace Stock
             入库仓库id = new List<int>();
             // A configured default warehouse skips the selection dialog; an ID of 0 counts as not
             // configured.
-            if (系统设置.是否使用默认仓库 && 系统设置.默认仓库ID != 0)
-                入库仓库id.Add(系统设置.默认仓库ID);
+            if (global_Set.LimitLibID != 0)
+                入库仓库id.Add(global_Set.LimitLibID);
 
             //没有默认仓库时选择仓库
             if (入库仓库id.Count == 0)
             {
-                FrmD_选择指定仓库 frm = new FrmD_选择指定仓库();
-                if (frm.ShowDialog() != DialogResult.OK)
+                FrmD_选择仓库 frm = new FrmD_选择仓库();
+                if (frm.ShowDialog() != DialogResult.OK || frm._o_Lib == null)
                     return;
-                入库仓库id = frm.仓库List;
+                入库仓库id.Add(frm._o_Lib.仓库ID);
             }
 
             o_Piao_Out 出库票 = new o_Piao_Out();
-            出库票.客户ID = o_piao_Out_Order.客户ID;
-            出库票.制单人ID = UserInfo.UserId;
-            出库票.部门ID = o_piao_Out_Order.部门ID;
-            出库票.单号 = CodeHelper.GetCode("CK", DateTime.Now);
-            出库票.业务员ID = o_piao_Out_Order.业务员ID;
-            出库票.状态 = "未审核";
-            出库票.cp组ID = 0;
-            出库票.出库日期 = DateTime.Now.Date;
-            出库票.出库类型 = "销售出库";
+            出库票.顾客ID = o_piao_Out_Order.顾客ID;
+            出库票.操作员 = global_Set.sNowOperatorName;
+            出库票.票号 = "CK" + DateTime.Now.ToString("yyyyMMddHHmmss");
+            出库票.业务员 = o_piao_Out_Order.经办人;
+            出库票.票状态 = "销售收款";
+            出库票.品种数 = 0;
+            出库票.日期 = DateTime.Now.Date;
+            出库票.销售方式 = "销售出库";
             出库票.成本金额 = 0;
-            出库票.金额 = 0;
+            出库票.销售金额 = 0;
             出库票.利润 = 0;
-            出库票.制单时间 = DateTime.Now;
-            出库票.订单ID = o_piao_Out_Order.Id;
-            出库票.订单号 = o_piao_Out_Order.订单号;
+            出库票.时间 = DateTime.Now;
+            出库票.订单票ID = o_piao_Out_Order.订单票ID;
+            出库票.单据号 = o_piao_Out_Order.票号;
             // Document-level warehouse fields are set only when exactly one warehouse is chosen;
             // with several, each line carries its own 仓库ID.
             if (入库仓库id.Count == 1)
             {
                 出库票.仓库ID = 入库仓库id[0];
-                出库票.出库仓库ID = 入库仓库id[0];
+                出库票.仓库ID = 入库仓库id[0];
             }
 
             List<o_Zhang_Out> lst出库订单 = new List<o_Zhang_Out>();
             db_Zhang_Out_Order db_订单 = new db_Zhang_Out_Order();
-            int 订单ID = o_piao_Out_Order.Id;
-            DataSet dts_list_订单 = (DataSet)db_订单.GetList(订单ID.ToString(), "Id");
-            int 库存产品数 = new db_Zhang_Out_Order().Get库存产品数(o_piao_Out_Order.Id);
+            int 订单ID = o_piao_Out_Order.订单票ID;
+            DataSet dts_list_订单 = db_订单.SelectByCond(" where 订单票ID=" + 订单ID);
+            int 库存产品数 = new db_Zhang_Out_Order().Select_非不计库存商品种数(o_piao_Out_Order.订单票ID);
             if (dts_list_订单 == null || dts_list_订单.Tables[0] == null || dts_list_订单.Tables[0].Rows.Count < 1)
             {
                 MessageBox.Show("此订单没有产品入库", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -98,28 +97,27 @@ namespace Stock
                 cpid = cpid + item + ",";
             }
             cpid = cpid.Trim(',');
-            DataSet dts_订单_表 = (DataSet)new db_NowLib().GetList("WhereId<<and>>Zd_ID=" + o_piao_Out_Order.Id + "<<and>>cp公司名称 in (" + cpid + ")");
+            DataSet dts_订单_表 = new db_NowLib().SelectByCond(" where 商品ID in (select 商品ID from Zhang_Out_Order where 订单票ID=" + o_piao_Out_Order.订单票ID + ") and 仓库ID in (" + cpid + ")");
 
             // An empty stock query only stops here when the order has stock-tracked products; an
             // order of Kind 1 products alone can proceed without stock rows.
             if (库存产品数 != 0 && (dts_订单_表 == null || dts_订单_表.Tables.Count == 0 || dts_订单_表.Tables[0].Rows.Count == 0))
             {
-                MessageUtil.ShowError("没有可出库的库存");
+                MessageBox.Show("没有可出库的库存", "提示", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return;
             }
 
             foreach (DataRow dr in dts_list_订单.Tables[0].Rows)
             {
-                decimal 数量 = Convert.ToDecimal(dr["sl数量"]);
-                int 产品ID = Convert.ToInt32(dr["cp_产品ID"].ToString());
-                decimal 入库单价 = Convert.ToDecimal(dr["cp出库单价"]);
-                decimal s3 = Convert.ToDecimal(dr["cp税率"]);
-                string 批号 = dr["cp批号"].ToString();
-                string 产品名字 = dr["cp产品名称"].ToString();
-                Parameters.o_Goods 产品 = (o_Goods)o_cpData.get(产品ID.ToString());
+                decimal 数量 = Convert.ToDecimal(dr["数量"]);
+                int 产品ID = Convert.ToInt32(dr["商品ID"].ToString());
+                decimal 入库单价 = Convert.ToDecimal(dr["售价"]);
+                string 批号 = "";
+                Parameters.o_Goods 产品 = biz_Goods.Query_oByID(产品ID.ToString());
+                string 产品名字 = 产品 == null ? "" : 产品.品名;
                 if (产品 == null)
-                    MessageUtil.ShowError("产品数据异常");
-                else if (产品.Kind == 1)
+                    MessageBox.Show("产品数据异常", "提示", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                else if (产品.不计算库存 == 1)
                 {
                     // For Kind 1 products no stock is consulted; the full ordered quantity goes
                     // out on one line, and cost, warehouse and stock ID come from a freshly
@@ -128,26 +126,22 @@ namespace Stock
                     o_Zhang_Out zhang_Out = new o_Zhang_Out();
                     decimal 出库数量 = 数量;
                     zhang_Out.数量 = 出库数量;
-                    zhang_Out.成本价 = o_NowLib_订单.成本价;
-                    zhang_Out.单价 = 入库单价;
-                    zhang_Out.金额 = zhang_Out.数量 * zhang_Out.单价;
-                    zhang_Out.成本金额 = zhang_Out.数量 * zhang_Out.成本价;
-                    zhang_Out.利润 = zhang_Out.金额 - zhang_Out.成本金额;
+                    zhang_Out.进价 = o_NowLib_订单.进价;
+                    zhang_Out.卖价 = 入库单价;
+                    zhang_Out.销售金额 = zhang_Out.数量 * zhang_Out.卖价;
+                    zhang_Out.成本金额 = zhang_Out.数量 * zhang_Out.进价;
+                    zhang_Out.利润 = zhang_Out.销售金额 - zhang_Out.成本金额;
                     zhang_Out.仓库ID = o_NowLib_订单.仓库ID;
-                    zhang_Out.产品ID = 产品ID;
-                    zhang_Out.库存ID = o_NowLib_订单.Id;
-                    zhang_Out.供应商ID = o_NowLib_订单.供应商ID;
-                    zhang_Out.入库日期 = o_NowLib_订单.入库日期;
-                    zhang_Out.税率 = s3;
+                    zhang_Out.商品ID = 产品ID;
+                    zhang_Out.帐供应商ID = o_NowLib_订单.供应商ID;
                     zhang_Out.批号 = 批号;
-                    zhang_Out.出库时间 = DateTime.Now;
-                    zhang_Out.是否无成本 = zhang_Out.成本价 == 0 ? 1 : 0;
-                    出库票.金额 = 出库票.金额 + zhang_Out.金额;
+                    zhang_Out.时间 = DateTime.Now;
+                    出库票.销售金额 = 出库票.销售金额 + zhang_Out.销售金额;
                     出库票.成本金额 = 出库票.成本金额 + zhang_Out.成本金额;
                     出库票.利润 = 出库票.利润 + zhang_Out.利润;
-                    // cp组ID counts the lines added to the document, one per stock record drawn
+                    // 品种数 counts the lines added to the document, one per stock record drawn
                     // from.
-                    出库票.cp组ID = 出库票.cp组ID + 1;
+                    出库票.品种数 = 出库票.品种数 + 1;
                     lst出库订单.Add(zhang_Out);
                 }
                 else
@@ -159,7 +153,7 @@ namespace Stock
                         // The filter is rebuilt for each warehouse on the same shared view;
                         // sorting by 入库日期 makes the loop below draw from the earliest stock
                         // records first.
-                        dv_库存.RowFilter = "cp_产品ID=" + 产品ID + " and cp公司名称=" + item;
+                        dv_库存.RowFilter = "商品ID=" + 产品ID + " and 仓库ID=" + item;
                         dv_库存.Sort = "入库日期";
                         DataTable dt_库存 = dv_库存.ToTable();
                         DataSet dts_仓库 = new DataSet();
@@ -168,7 +162,7 @@ namespace Stock
                             continue;
 
                         os_NowLib os_库存 = new os_NowLib();
-                        os_库存.Fill(dts_仓库);
+                        os_库存.Mapping(dts_仓库);
                         o_NowLib[] 库存 = os_库存.objs;
                         for (int i = 0; i < 库存.Length; i++)
                         {
@@ -195,24 +189,20 @@ namespace Stock
                                 数量 = 数量 - 出库数量;
                             }
                             zhang_Out.数量 = 出库数量;
-                            zhang_Out.成本价 = o_NowLib_订单.成本价;
-                            zhang_Out.单价 = 入库单价;
-                            zhang_Out.金额 = zhang_Out.数量 * zhang_Out.单价;
-                            zhang_Out.成本金额 = zhang_Out.数量 * zhang_Out.成本价;
-                            zhang_Out.利润 = zhang_Out.金额 - zhang_Out.成本金额;
+                            zhang_Out.进价 = o_NowLib_订单.进价;
+                            zhang_Out.卖价 = 入库单价;
+                            zhang_Out.销售金额 = zhang_Out.数量 * zhang_Out.卖价;
+                            zhang_Out.成本金额 = zhang_Out.数量 * zhang_Out.进价;
+                            zhang_Out.利润 = zhang_Out.销售金额 - zhang_Out.成本金额;
                             zhang_Out.仓库ID = o_NowLib_订单.仓库ID;
-                            zhang_Out.入库日期 = o_NowLib_订单.入库日期;
-                            zhang_Out.产品ID = 产品ID;
-                            zhang_Out.库存ID = o_NowLib_订单.Id;
-                            zhang_Out.供应商ID = o_NowLib_订单.供应商ID;
-                            zhang_Out.税率 = s3;
-                            zhang_Out.批号 = 批号;
-                            zhang_Out.出库时间 = DateTime.Now;
-                            zhang_Out.是否无成本 = zhang_Out.成本价 == 0 ? 1 : 0;
-                            出库票.金额 = 出库票.金额 + zhang_Out.金额;
+                            zhang_Out.商品ID = 产品ID;
+                            zhang_Out.帐供应商ID = o_NowLib_订单.供应商ID;
+                            zhang_Out.批号 = o_NowLib_订单.批号;
+                            zhang_Out.时间 = DateTime.Now;
+                            出库票.销售金额 = 出库票.销售金额 + zhang_Out.销售金额;
                             出库票.成本金额 = 出库票.成本金额 + zhang_Out.成本金额;
                             出库票.利润 = 出库票.利润 + zhang_Out.利润;
-                            出库票.cp组ID = 出库票.cp组ID + 1;
+                            出库票.品种数 = 出库票.品种数 + 1;
                             lst出库订单.Add(zhang_Out);
                             if (数量 <= 0)
                                 break;
@@ -234,7 +224,7 @@ namespace Stock
             // document is saved.
             if (lst出库订单.Count == 0)    //没有合适的产品
             {
-                MessageUtil.ShowError("没有产品订单");
+                MessageBox.Show("没有产品订单", "提示", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return;
             }
 
@@ -247,7 +237,7 @@ namespace Stock
             }
 
             // An empty string from Save means success; any other text is shown as the error.
-            string 错误信息 = (string)db_Piao_Out.Save(出库票, lst出库订单.ToArray());
+            string 错误信息 = Parameters.XiaoShou.销售订单.Create销售出库单(出库票, lst出库订单.ToArray());
             if (错误信息 != "")
             {
                 MessageBox.Show(错误信息, "提示", MessageBoxButtons.OK, MessageBoxIcon.Hand);
@@ -256,7 +246,7 @@ namespace Stock
 
             // The document is reloaded by its generated 单号 to get the saved record before it is
             // opened for editing.
-            出库票 = (o_Piao_Out)o_Piao_Out.search_Where("单号='" + 出库票.单号 + "'");
+            出库票 = biz_Piao_Out.Query_oByCond("票号='" + 出库票.票号 + "'");
             if (出库票 == null)
             {
                 MessageBox.Show("出库票异常", "提示", MessageBoxButtons.OK, MessageBoxIcon.Hand);

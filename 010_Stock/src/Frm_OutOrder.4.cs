@@ -37,7 +37,7 @@ namespace Stock
                     return;
                 }
                 //设置当前出入库界面状态为准备状态
-                if (!set_BusyState(My_System.BusyState_功能.FrmOutStock当前卡正忙着, oPiaoOutOrder.ID))
+                if (!Parameters.My_System.忙状态控制.SetBusy_票(Parameters.My_System.BusyState_功能.FrmOutStock当前卡正忙着, oPiaoOutOrder.订单票ID))
                 {
                     MessageBox.Show("[unreadable]");
                     return;
@@ -57,7 +57,7 @@ namespace Stock
             this._FrmOutOrderEdit = new Frm_OutOrder_Edit();
             this._FrmOutOrderEdit.TopLevel = false;
             this._FrmOutOrderEdit._WindowState = state_窗口票状态.ToString();
-            this._FrmOutOrderEdit._PiaoOutID = oPiaoOutOrder != null ? oPiaoOutOrder.ID.ToString() : "";
+            this._FrmOutOrderEdit._PiaoOutID = oPiaoOutOrder != null ? oPiaoOutOrder.订单票ID.ToString() : "";
             this._FrmOutOrderEdit.Show();
             this.panel_编辑窗口容器.Controls.Add(_FrmOutOrderEdit);
             this._FrmOutOrderEdit.Dock = DockStyle.Fill;
@@ -75,7 +75,7 @@ namespace Stock
         {
             // Release is attempted on every close, new orders included. A failed release only
             // warns, and the close goes on.
-            if (!set_EndingState(My_System.BusyState_功能.FrmOutStock当前卡正忙着))
+            if (!Parameters.My_System.忙状态控制.CancelBusy_票(Parameters.My_System.BusyState_功能.FrmOutStock当前卡正忙着))
             {
                 MessageBox.Show("[unreadable]");
             }
@@ -88,19 +88,19 @@ namespace Stock
             }
             // An order with no number or no state was never saved. Only the draft list can have
             // changed.
-            if (_oPiaoOutOrder == null || _oPiaoOutOrder.PiaoNo == "" || _oPiaoOutOrder.state_PiaoOutOrder == "")
+            if (_oPiaoOutOrder == null || _oPiaoOutOrder.票号 == "" || _oPiaoOutOrder.状态 == "")
             {
                 //更新草稿列表
                 refresh_List草稿();
                 ClearAll_入库票窗口打开操作所使用的变量();
                 return;
             }
-            if (_oPiaoOutOrder.state_PiaoOutOrder == "草稿")
+            if (_oPiaoOutOrder.状态 == "草稿")
             {
                 //刷新草稿列表
                 refresh_List草稿();
             }
-            else if (_oPiaoOutOrder.state_PiaoOutOrder == "已经审核")
+            else if (_oPiaoOutOrder.状态 == "已审核")
             {
                 // A new order approved straight away never was a draft, so only the approved list
                 // is refreshed.
@@ -149,7 +149,7 @@ namespace Stock
                 // reservation, unlike orders, which are reserved in read-only mode too.
                 if (state_窗口票状态 == State_窗口票状态.修改)
                 {
-                    if (!set_BusyState(Parameters.My_System.BusyState_功能.FrmInOutStock当前卡正忙着, this._oPiaoOut.ID))
+                    if (!Parameters.My_System.忙状态控制.SetBusy_票(Parameters.My_System.BusyState_功能.FrmInOutStock当前卡正忙着, this._oPiaoOut.销售票ID))
                     {
                         MessageBox.Show("[unreadable]");
                         return;
@@ -168,7 +168,7 @@ namespace Stock
             _FrmOutLibEdit = new Frm_OutLib_Edit();
             // A new slip uses the parameterless editor created just above. PiaoID only reaches the
             // constructors for modify and read-only.
-            int PiaoID = this._oPiaoOut == null ? 0 : this._oPiaoOut.ID;
+            int PiaoID = this._oPiaoOut == null ? 0 : this._oPiaoOut.销售票ID;
             if (state_窗口票状态 == State_窗口票状态.修改)
             {
                 _FrmOutLibEdit = new Frm_OutLib_Edit(PiaoID, false);
@@ -195,13 +195,13 @@ namespace Stock
         /// </summary>
         private void Close_出库单()
         {
-            if (!set_EndingState(Parameters.My_System.BusyState_功能.FrmInOutStock当前卡正忙着))
+            if (!Parameters.My_System.忙状态控制.CancelBusy_票(Parameters.My_System.BusyState_功能.FrmInOutStock当前卡正忙着))
             {
                 MessageBox.Show("[unreadable]");
             }
             if (this._FrmOutLibEdit != null)
             {
-                _oPiaoOut = (o_Piao_Out)My_Factory.DataFactory.fun_GetEntity(Convert.ToInt32(this._FrmOutLibEdit._state_PiaoOut).ToString());
+                _oPiaoOut = biz_Piao_Out.Query_oByID(this._FrmOutLibEdit._state_PiaoOut.PiaoID.ToString());
             }
             System.Windows.Forms.ListView lstv_出库单 = null;
             System.Int32 PiaoID = 0;
@@ -219,7 +219,7 @@ namespace Stock
             }
             this.panel_Top.Visible = true;
             refresh_List出库单(PiaoID, lstv_出库单);
-            if (_oPiaoOut == null || _oPiaoOut.PiaoNo == "" || _oPiaoOut.state_PiaoOut == "")
+            if (_oPiaoOut == null || _oPiaoOut.票号 == "" || _oPiaoOut.票状态 == "")
             {
                 ClearAll_入库票窗口打开操作所使用的变量();
                 return;
@@ -282,15 +282,8 @@ namespace Stock
             this.btn_删除草稿.Enabled = false;
             this.btn_清空草稿.Enabled = false;
             lstv_草稿.Items.Clear();
-            str_sql = "select * from " + (new Parameters.db_Piao_Out_Order()).get_Tbl_Piao_Out_OrderName() + " where state_PiaoOutOrder='草稿'";
-            // User ID 0, or a user without the limit flag, sees every user's drafts.
-            if (My_System.Get_UserID() != 0 && My_System.Is_Limit_User())
-            {
-                str_sql = str_sql + "[unreadable]" + My_System.Get_UserID().ToString();
-            }
-            // Only internal and customer orders are listed as drafts.
-            str_sql += " and (state_Out_Type='内部订单' or state_Out_Type='客户订单')";
-            ds = (new Parameters.db_Piao_Out_Order()).fun_GetEntitiesDS(str_sql);
+            str_sql = "状态='草稿'";
+            ds = (new Parameters.db_Piao_Out_Order()).SelectPiaoInfoByCond(str_sql);
             if (ds == null)
             {
                 return;

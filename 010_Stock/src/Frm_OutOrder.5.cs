@@ -45,30 +45,28 @@ namespace Stock
             pDate[0] = strCondition;
             // Each filter fragment starts with AND and is concatenated in order onto the condition
             // string passed to Select.
-            pDate[1] = " AND IsCanceled<>1 ";
-            pDate[2] = this.dtp_已审核.seDate;
+            pDate[1] = "状态='已审核' ";
+            pDate[2] = " AND 录入日期>='" + this.dtp_已审核._strBeginDate + "' AND 录入日期<'" + this.dtp_已审核._EndDate.AddDays(1).ToString("yyyy-MM-dd") + "'";
             strCondition = string.Concat(pDate);
-            if (txt_顾客.IT != null)
+            if (txt_顾客.Tag != null)
             {
-                // This assumes IT on the customer box holds an o_Customer. On the salesperson
+                // This assumes Tag on the customer box holds an o_Customer. On the salesperson
                 // button it must hold an o_Employee.
-                strCondition += " AND CustomerID=" + ((Parameters.o_Customer)this.txt_顾客.IT).CustomerID;
+                strCondition += " AND 顾客ID=" + ((Parameters.o_Customer)this.txt_顾客.Tag).顾客ID;
             }
-            if (this.btn_业务员.IT != null)
+            if (this.btn_业务员.Tag != null)
             {
-                strCondition += " AND Employee.EmployeeID=" + ((Parameters.o_Employee)this.btn_业务员.IT).EmployeeID + " ";
+                strCondition += " AND 经办人='" + ((Parameters.o_Employee)this.btn_业务员.Tag).姓名.Replace("'", "''") + "' ";
             }
             if (txt_票号.Text != "")
             {
                 // Doubling single quotes keeps the typed ticket text inside the SQL string
                 // literal. The surrounding % wildcards make this a contains-match.
-                strCondition += " AND InOrderCode LIKE '%'+'" + this.txt_票号.Text.Replace("'", "''") + "' + '%'";
+                strCondition += " AND 票号 LIKE '%'+'" + this.txt_票号.Text.Replace("'", "''") + "' + '%'";
             }
 
-            // ORDER BY has to stay the last fragment, after every filter, or the appended
-            // conditions would follow it.
-            strCondition += " ORDER BY OutOrder.OutOrderID DESC";
-            System.Data.DataSet o列表 = (System.Data.DataSet)new Parameters.db_Piao_Out_Order().Select(strCondition);
+            // SelectPiaoInfoByCond appends its own ORDER BY after every filter.
+            System.Data.DataSet o列表 = new Parameters.db_Piao_Out_Order().SelectPiaoInfoByCond(strCondition);
             if (o列表 != null && o列表.Tables[0].Rows.Count != 0)
             {
                 System.Collections.IEnumerator enu = o列表.Tables[0].Rows.GetEnumerator();
@@ -85,20 +83,20 @@ namespace Stock
                         // Orders with an empty customer name are shown as walk-in customers
                         // ("散客").
                         strItems[0] =
-                            ((row[Parameters.o_OutOrder.CustomerName_NAME].ToString() == "") ?
-                          "散客" : row[Parameters.o_OutOrder.CustomerName_NAME].ToString());
+                            ((row["顾客名称"].ToString() == "") ?
+                          "散客" : row["顾客名称"].ToString());
                         strItems[1] = "";
-                        strItems[2] = "票号:" + row[Parameters.o_Out_Order.OutOrderCode_NAME].ToString();
-                        strItems[3] = "业务员:" + row[Parameters.o_Out_Order.EmployeeName_NAME].ToString();
-                        strItems[4] = "¥" + row[Parameters.o_Out_TotalToSell.TotalMoney_NAME].ToString() + " " +
-                            this.GetPropertiesValue(row[Parameters.o_Out_Order.EmployeeName_NAME].ToString());
+                        strItems[2] = "票号:" + row["票号"].ToString();
+                        strItems[3] = "业务员:" + row["经办人"].ToString();
+                        strItems[4] = "¥" + row["订单金额"].ToString();
 
                         ListViewItem item = new ListViewItem(strItems);
                         // Tag carries the OutOrderID, which is read back with Convert.ToInt32 when
                         // loading the order lines.
-                        item.Tag = row[Parameters.o_Out_Order.OutOrderID_NAME];
+                        item.Tag = row["订单票ID"];
+                        item.Name = row["订单票ID"].ToString();
                         item.ImageIndex = 1;
-                        System.DateTime aDate = (System.DateTime)row[Parameters.o_Out_Order.AccountDate_NAME];
+                        System.DateTime aDate = (System.DateTime)row["录入日期"];
                         // A new group starts whenever the account date changes. Rows come ordered
                         // by OutOrderID descending, so each distinct date gets its own group,
                         // keyed by the date string.

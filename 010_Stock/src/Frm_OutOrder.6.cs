@@ -33,10 +33,10 @@ namespace Stock
             {
                 // Single quotes are doubled so the salesperson ID stays inside the quoted SQL
                 // literal of the filter.
-                strWhere = "ID = '" + ("" + global_Set.str_本机业务员ID).Replace("'", "''") + "'";
+                strWhere = " where 员工ID = '" + ("" + global_Set.str_本机业务员ID).Replace("'", "''") + "'";
             }
 
-            os_Employee _employees = (os_Employee)M_System.DG_Dal.Read_Object_Array_ByNum(E_RIGHT_MENUS_ID.选项_销售出货_销售订单,E_Member_ID.权限_销售出货_销售订单_业务员_查看下拉列表,false, strWhere);
+            os_Employee _employees = biz_Employee.Query_osByCond(strWhere);
             //创建菜单
             this.Menu_业务员.Items.Clear();
             ToolStripMenuItem item;
@@ -55,7 +55,7 @@ namespace Stock
                 for (int ii = 0; ii < _employees.objs.Length; ii++)
                 {
                     item = new ToolStripMenuItem();
-                    item.Text = _employees.objs[ii].ToString();
+                    item.Text = _employees.objs[ii].姓名;
                     item.Tag = _employees.objs[ii];
                     item.Click += new EventHandler(toolStripMenuItem_Click);
                     items[ii + 1] = item;
@@ -88,7 +88,7 @@ namespace Stock
                 return;
             }
 
-            this.btn_业务员.Text = _employee.ToString();
+            this.btn_业务员.Text = _employee.姓名;
             this.refresh_List已审核();
         }
 
@@ -160,7 +160,7 @@ namespace Stock
             // The row Tag holds the order ID as text; Convert.ToInt32 throws if it is not a
             // number.
             int _intPiaoID = Convert.ToInt32(item.Tag.ToString());
-            o_Piao_Out_Order _piao = (o_Piao_Out_Order)XiaoShou.销售订单.Read_Piao(_intPiaoID.ToString());
+            o_Piao_Out_Order _piao = biz_Piao_Out_Order.Query_oByID(_intPiaoID.ToString());
             if (_piao == null)
             {
                 MessageBox.Show("当前销售订单不存在!");
@@ -175,7 +175,7 @@ namespace Stock
             int _int忙状态 = 0;
             // The busy check runs before the confirmation, so the user is not asked to confirm an
             // order that another operation holds; _int忙状态 receives that operation.
-            if (My_System.忙状态控制.TestBusy_票(My_System.BusyState_功能.销售订单, _intPiaoID, ref _int忙状态))
+            if (Parameters.My_System.忙状态控制.TestBusy_票(Parameters.My_System.BusyState_功能.销售订单, _intPiaoID, ref _int忙状态))
             {
                 MessageBox.Show("[销售订单] 正在进行 " + _int忙状态 + " 操作,现在不可进行【转换为采购订单】操作!");
                 return;
@@ -189,7 +189,7 @@ namespace Stock
 
             string _strID = "";
             // An empty message means success; _strID receives the new purchase order number.
-            string msg = XiaoShou.销售订单.Create_PiaoZhang_采购订单(_intPiaoID.ToString(), ref _strID);
+            string msg = Parameters.XiaoShou.销售订单.Create_PiaoZhang_采购订单(_intPiaoID.ToString(), ref _strID);
             if (msg != "")
             {
                 MessageBox.Show(msg, "提示", MessageBoxButtons.OK, MessageBoxIcon.Hand);
@@ -224,7 +224,7 @@ namespace Stock
                 MessageBox.Show("选择复制的销售单请不要为空!", "提示", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return;
             }
-            o_Piao_Out_Order _oSelect = (o_Piao_Out_Order)XiaoShou.销售订单.Read_Piao(frm._strPiaoID);
+            o_Piao_Out_Order _oSelect = biz_Piao_Out_Order.Query_oByID(frm._strPiaoID);
             if (_oSelect == null)
             {
                 MessageBox.Show("选择复制的销售单不存在!", "提示", MessageBoxButtons.OK, MessageBoxIcon.Hand);
@@ -234,20 +234,15 @@ namespace Stock
             // The copy starts as a fresh order in the "整理中" state with new times; only the header
             // fields below are taken from the source.
             o_Piao_Out_Order _oNewPiaoMain = new o_Piao_Out_Order();//票main
-            _oNewPiaoMain.State = "整理中";
-            _oNewPiaoMain.Customer_ID = _oSelect.Customer_ID;
-            _oNewPiaoMain.PiaoZhang_Time = DateTime.Now;
-            _oNewPiaoMain.Employee_ID = _oSelect.Employee_ID;
-            _oNewPiaoMain.Remark = string.Format("复制 {0}", DateTime.Now);
-            _oNewPiaoMain.Dept_ID = _oSelect.Dept_ID;
-            _oNewPiaoMain.Create_Time = DateTime.Now;
-            _oNewPiaoMain.Address = _oSelect.Address;
-            _oNewPiaoMain.Contact = _oSelect.Contact;
-            _oNewPiaoMain.Phone = _oSelect.Phone;
-            _oNewPiaoMain.Memo = _oSelect.Memo;
+            _oNewPiaoMain.状态 = "整理中";
+            _oNewPiaoMain.顾客ID = _oSelect.顾客ID;
+            _oNewPiaoMain.经办人 = _oSelect.经办人;
+            _oNewPiaoMain.备注 = string.Format("复制 {0}", DateTime.Now);
+            _oNewPiaoMain.录入日期 = DateTime.Now;
+            _oNewPiaoMain.备注 = _oSelect.备注;
 
             // A non-empty message from PhUpdate is an error, and the editor is then not opened.
-            string msg = PhUpdate(_oSelect, _oNewPiaoMain);
+            string msg = Parameters.XiaoShou.销售订单.Trans_复制销售订单(_oSelect, _oNewPiaoMain);
             if (msg != "")
             {
                 MessageBox.Show(msg, "提示", MessageBoxButtons.OK, MessageBoxIcon.Hand);

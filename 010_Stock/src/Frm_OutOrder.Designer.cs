@@ -15,7 +15,7 @@ namespace Stock
         return;
       this._ClosePoint = FormPoint_To_ClosePoint(this.lstv_已完成, this._UserMousePostion);
       int num1 = int.Parse(this.lstv_已完成.SelectedItems[0].Text);
-      Parameters.o_Piao_Out_Order out_O = (Parameters.o_Piao_Out_Order) DataBase_O["采购订单"].Rows.Find((object) num1.ToString());
+      Parameters.o_Piao_Out_Order out_O = Parameters.biz_Piao_Out_Order.Query_oByID(num1.ToString());
       if (out_O == null)
       {
         MessageBox.Show("当前选中的出库单未打开");
@@ -24,16 +24,16 @@ namespace Stock
         this.refresh_List已完成();
         return;
       }
-      if (out_O.票据状态 != "已完成")
+      if (out_O.状态 != "已完成")
       {
-        MessageBox.Show("单据状态为：" + out_O.票据状态);
+        MessageBox.Show("单据状态为：" + out_O.状态);
         this.refresh_List草稿();
         this.refresh_List已审核();
         this.refresh_List已完成();
         return;
       }
       int num4 = 0;
-      if (Parameters.My_System.忙状态控制.TestBusy_票(Parameters.My_System.BusyState_功能.订单, out_O.票ID, ref num4))
+      if (Parameters.My_System.忙状态控制.TestBusy_票(Parameters.My_System.BusyState_功能.订单, out_O.订单票ID, ref num4))
       {
         MessageBox.Show("单据已被终端 " + (object) num4 + " 打开，不能重复打开！");
         return;
@@ -85,7 +85,7 @@ namespace Stock
         return;
       this._ClosePoint = FormPoint_To_ClosePoint(this.lstv_出库单_完成订单, this._UserMousePostion);
       int out_int = int.Parse(this.lstv_出库单_完成订单.SelectedItems[0].Text);
-      Parameters.o_Piao_Out out_O1 = (Parameters.o_Piao_Out) DataBase_O["出库单"].Rows.Find((object) out_int.ToString());
+      Parameters.o_Piao_Out out_O1 = Parameters.biz_Piao_Out.Query_oByID(out_int.ToString());
       if (out_O1 == null)
       {
         MessageBox.Show("当前选中的出库单未打开");
@@ -93,12 +93,12 @@ namespace Stock
         return;
       }
       int num2 = 0;
-      if (Parameters.My_System.忙状态控制.TestBusy_票(Parameters.My_System.BusyState_功能.出库单, out_O1.票ID, ref num2))
+      if (Parameters.My_System.忙状态控制.TestBusy_票(Parameters.My_System.BusyState_功能.出库单, out_O1.销售票ID, ref num2))
       {
         MessageBox.Show("单据已被终端 " + (object) num2 + " 打开，不能重复打开！");
         return;
       }
-      if (out_O1.票据状态 == "草稿")
+      if (out_O1.票状态 == "草稿")
       {
         this.Open_出库单(Frm_OutOrder.State_窗口票状态.只读, out_O1);
         return;
@@ -125,9 +125,9 @@ namespace Stock
     private void btn_草稿_Click(object sender, EventArgs e)
     {
       this.tab_订单.SelectedTab = this.tab_草稿;
-      this.btn_草稿.Style.BackgroundImage = (Image) Properties.Resources.ResourceManager.GetObject("按钮_选中");
-      this.btn_已审核.Style.BackgroundImage = (Image) Properties.Resources.ResourceManager.GetObject("按钮_未选中");
-      this.btn_已完成.Style.BackgroundImage = (Image) Properties.Resources.ResourceManager.GetObject("按钮_未选中");
+      this.btn_草稿.BackgroundImage = (Image) Properties.Resources.ResourceManager.GetObject("按钮_选中");
+      this.btn_已审核.BackgroundImage = (Image) Properties.Resources.ResourceManager.GetObject("按钮_未选中");
+      this.btn_已完成.BackgroundImage = (Image) Properties.Resources.ResourceManager.GetObject("按钮_未选中");
       this.refresh_List草稿();
     }
 
@@ -135,9 +135,9 @@ namespace Stock
     private void btn_已审核_Click(object sender, EventArgs e)
     {
       this.tab_订单.SelectedTab = this.tab_已审核;
-      this.btn_草稿.Style.BackgroundImage = (Image) Properties.Resources.ResourceManager.GetObject("按钮_未选中");
-      this.btn_已审核.Style.BackgroundImage = (Image) Properties.Resources.ResourceManager.GetObject("按钮_选中");
-      this.btn_已完成.Style.BackgroundImage = (Image) Properties.Resources.ResourceManager.GetObject("按钮_未选中");
+      this.btn_草稿.BackgroundImage = (Image) Properties.Resources.ResourceManager.GetObject("按钮_未选中");
+      this.btn_已审核.BackgroundImage = (Image) Properties.Resources.ResourceManager.GetObject("按钮_选中");
+      this.btn_已完成.BackgroundImage = (Image) Properties.Resources.ResourceManager.GetObject("按钮_未选中");
       this.refresh_List已审核();
     }
 
@@ -145,9 +145,9 @@ namespace Stock
     private void btn_已完成_Click(object sender, EventArgs e)
     {
       this.tab_订单.SelectedTab = this.tab_完成;
-      this.btn_草稿.Style.BackgroundImage = (Image) Properties.Resources.ResourceManager.GetObject("按钮_未选中");
-      this.btn_已审核.Style.BackgroundImage = (Image) Properties.Resources.ResourceManager.GetObject("按钮_未选中");
-      this.btn_已完成.Style.BackgroundImage = (Image) Properties.Resources.ResourceManager.GetObject("按钮_选中");
+      this.btn_草稿.BackgroundImage = (Image) Properties.Resources.ResourceManager.GetObject("按钮_未选中");
+      this.btn_已审核.BackgroundImage = (Image) Properties.Resources.ResourceManager.GetObject("按钮_未选中");
+      this.btn_已完成.BackgroundImage = (Image) Properties.Resources.ResourceManager.GetObject("按钮_选中");
       this.refresh_List已完成();
     }
 
@@ -170,13 +170,13 @@ namespace Stock
         return;
       }
       int num1 = int.Parse(this.lstv_草稿.SelectedItems[0].Text);
-      Parameters.o_Piao_Out_Order out_O = (Parameters.o_Piao_Out_Order) DataBase_O["采购订单"].Rows.Find((object) num1.ToString());
+      Parameters.o_Piao_Out_Order out_O = Parameters.biz_Piao_Out_Order.Query_oByID(num1.ToString());
       if (out_O == null)
       {
         MessageBox.Show("发生错误的单据票ID为" + (object) num1);
         return;
       }
-      string text = this.checkCode_审核(out_O.票ID);
+      string text = this.checkCode_审核(out_O.订单票ID);
       if (text != "")
       {
         MessageBox.Show(text);
@@ -184,14 +184,14 @@ namespace Stock
       }
       if (MessageBox.Show("确定要审核选中的单据吗？", "", MessageBoxButtons.OKCancel) == DialogResult.Cancel)
         return;
-      text = this.checkCode_审核(out_O.票ID);
+      text = this.checkCode_审核(out_O.订单票ID);
       if (text != "")
       {
         MessageBox.Show(text);
         return;
       }
-      out_O.票据状态 = "已审核";
-      if (!out_O.Update("审核"))
+      out_O.状态 = "已审核";
+      if (!new Parameters.db_Piao_Out_Order().Update(out_O, "状态"))
       {
         MessageBox.Show("审核失败!");
         return;
@@ -204,7 +204,7 @@ namespace Stock
     [MethodImpl(MethodImplOptions.NoInlining)]
     private string checkCode_审核(int int_订单票ID)
     {
-      Parameters.o_Piao_Out_Order out_O = (Parameters.o_Piao_Out_Order) DataBase_O["采购订单"].Rows.Find((object) int_订单票ID.ToString());
+      Parameters.o_Piao_Out_Order out_O = Parameters.biz_Piao_Out_Order.Query_oByID(int_订单票ID.ToString());
       if (out_O == null)
       {
         this.refresh_List草稿();
@@ -212,21 +212,21 @@ namespace Stock
         this.refresh_List已完成();
         return "当前选中的出库单未打开";
       }
-      if (out_O.票据状态 != "草稿")
+      if (out_O.状态 != "草稿")
       {
         this.refresh_List草稿();
         this.refresh_List已审核();
         this.refresh_List已完成();
-        return "单据状态为：" + out_O.票据状态;
+        return "单据状态为：" + out_O.状态;
       }
       int num4 = 0;
-      if (Parameters.My_System.忙状态控制.TestBusy_票(Parameters.My_System.BusyState_功能.订单, out_O.票ID, ref num4))
+      if (Parameters.My_System.忙状态控制.TestBusy_票(Parameters.My_System.BusyState_功能.订单, out_O.订单票ID, ref num4))
         return "单据已被终端 " + (object) num4 + " 打开，不能重复打开！";
-      if (out_O.写据时间.Date == DateTime.MinValue)
+      if (out_O.录入日期.Date == DateTime.MinValue)
         return "请填写写据时间";
-      if (out_O.客户ID <= 0)
+      if (out_O.顾客ID <= 0)
         return "请选择一个客户";
-      string str1 = Parameters.o_Piao_Out_Order.Check出库数量(out_O.票ID.ToString());
+      string str1 = Check出库数量(out_O.订单票ID.ToString());
       if (str1 == "")
         return "";
       return str1 + "，不能审核";

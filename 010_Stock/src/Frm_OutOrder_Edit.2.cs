@@ -64,8 +64,8 @@ namespace Stock
             }
 
             //4.顾客
-            if (_oPiaoOutOrder.所属顾客 > 0)
-            { this._oCustomer = (Parameters.o_Customer)Parameters.biz_Customer.Query_By_ID(this._oPiaoOutOrder.所属顾客.ToString()); }
+            if (_oPiaoOutOrder.顾客ID > 0)
+            { this._oCustomer = (Parameters.o_Customer)Parameters.biz_Customer.Query_By_ID(this._oPiaoOutOrder.顾客ID.ToString()); }
 
             // The fallback order is the stored customer, then the default customer, then an empty
             // customer. After this block _oCustomer is never null.
@@ -83,13 +83,13 @@ namespace Stock
             }
 
             //5.顾客类型
-            if (this._oCustomer.所属客户类别编码 <= 0)
+            if (this._oCustomer.顾客类型ID <= 0)
             {
                 this._oCustomerType = null;
             }
             else
             {
-                this._oCustomerType = (Parameters.o_CustomerType)Parameters.biz_CustomerType.Query_By_ID(this._oCustomer.所属客户类别编码.ToString());
+                this._oCustomerType = (Parameters.o_CustomerType)Parameters.biz_CustomerType.Query_By_ID(this._oCustomer.顾客类型ID.ToString());
             }
 
             //6.正文内容
@@ -163,23 +163,23 @@ namespace Stock
                 dgv_Main.CurrentCell = dgv_Main.Rows[dgv_Main.RowCount - 2].Cells["IDGoodsPinYin"];
             }
 
-            dgv_Main.CurrentRow.Cells["IDGoods"].Value = oGoods.ID;
-            dgv_Main.CurrentRow.Cells["IDGoodsPinYin"].Value = oGoods.拼音;
-            dgv_Main.CurrentRow.Cells["名称"].Value = oGoods.名称;
+            dgv_Main.CurrentRow.Cells["IDGoods"].Value = oGoods.商品ID;
+            dgv_Main.CurrentRow.Cells["IDGoodsPinYin"].Value = oGoods.拼音码;
+            dgv_Main.CurrentRow.Cells["名称"].Value = oGoods.品名;
             dgv_Main.CurrentRow.Cells["规格"].Value = oGoods.规格;
             dgv_Main.CurrentRow.Cells["产地"].Value = oGoods.产地;
-            dgv_Main.CurrentRow.Cells["编码"].Value = oGoods.编码;
-            dgv_Main.CurrentRow.Cells["单位"].Value = oGoods.计价单位;
+            dgv_Main.CurrentRow.Cells["编码"].Value = oGoods.商家编码;
+            dgv_Main.CurrentRow.Cells["单位"].Value = oGoods.单位;
             dgv_Main.CurrentRow.Cells["倍数"].Value = oGoods.每XX重量单位为多少个();
             dgv_Main.CurrentRow.Cells["weight_details"].Value = oGoods.重量明细;
             dgv_Main.CurrentRow.Cells["产地"].Value = oGoods.产地;
-            dgv_Main.CurrentRow.Cells["标准价"].Value = oGoods.标准售价.ToString("0.00");
-            dgv_Main.CurrentRow.Cells["进价"].Value = oGoods.进价.ToString("0.00");
-            dgv_Main.CurrentRow.Cells["批发价"].Value = oGoods.批发价.ToString("0.00");
+            dgv_Main.CurrentRow.Cells["标准价"].Value = oGoods.参考售价.ToString("0.00");
+            dgv_Main.CurrentRow.Cells["进价"].Value = oGoods.默认进价.ToString("0.00");
+            dgv_Main.CurrentRow.Cells["批发价"].Value = oGoods.参考售价.ToString("0.00");
 
             //顾客 价格 刷新
-            int int_顾客ID = _oCustomer.ID;
-            decimal dec_销售基价 = Parameters.biz_Goods.Query_顾客售价(int_顾客ID.ToString(), oGoods.ID.ToString());
+            int int_顾客ID = _oCustomer.顾客ID;
+            decimal dec_销售基价 = Parameters.biz_Goods.Query_顾客售价(int_顾客ID.ToString(), oGoods.商品ID.ToString());
             // Math.Round with no digits rounds to a whole number using banker's rounding, so 12.5
             // becomes 12 and 13.5 becomes 14.
             dgv_Main.CurrentRow.Cells["基价"].Value = Math.Round(dec_销售基价);
@@ -193,7 +193,7 @@ namespace Stock
             }
 
             decimal dec_折扣;
-            if (oGoods.标准售价 == 0)
+            if (oGoods.参考售价 == 0)
             {
                 dec_折扣 = 1;
             }
@@ -201,12 +201,12 @@ namespace Stock
             {
                 // 售价 holds a ratio, not an amount: a customer price of 8 against a standard price
                 // of 10 stores 0.8. A zero standard price gives 1 instead of dividing by zero.
-                dec_折扣 = dec_销售基价 / oGoods.标准售价;
+                dec_折扣 = dec_销售基价 / oGoods.参考售价;
             }
             dgv_Main.CurrentRow.Cells["售价"].Value = dec_折扣;
 
             //库存
-            decimal dec = new Parameters.db_NowLib().Get_库存数量(" where GoodsID = " + oGoods.ID.ToString());
+            decimal dec = new Parameters.db_NowLib().Get_库存数量(" where GoodsID = " + oGoods.商品ID.ToString());
             dgv_Main.CurrentRow.Cells["oxAvailable"].Value = dec;
         }
 
@@ -228,11 +228,11 @@ namespace Stock
             Parameters.o_Zhang_Out_Order zhang = new Parameters.o_Zhang_Out_Order();
             bool isOk = false;
 
-            zhang.ID = Frame.CommFun.ToInt(getCellText(row.Cells["IDZhang"]));
-            zhang.WHOLESALEORDERID = Frame.CommFun.ToInt(getCellText(row.Cells["IDOrder"]));
-            zhang.Goods_ID = Frame.CommFun.ToInt(getCellText(row.Cells["IDGoods"]));
-            zhang.基价 = Convert.ToDecimal(row.Cells["基价"].Value);
-            zhang.卖货量 = Convert.ToDecimal(row.Cells["卖货量"].Value);
+            zhang.订单帐ID = Frame.CommFun.ToInt(getCellText(row.Cells["IDZhang"]));
+            zhang.订单票ID = Frame.CommFun.ToInt(getCellText(row.Cells["IDOrder"]));
+            zhang.商品ID = Frame.CommFun.ToInt(getCellText(row.Cells["IDGoods"]));
+            zhang.售价 = Convert.ToDecimal(row.Cells["基价"].Value);
+            zhang.数量 = Convert.ToDecimal(row.Cells["卖货量"].Value);
             zhang.售价 = Convert.ToDecimal(row.Cells["售价"].Value);
 
             if (zhang.单总金额2 > 9999)

@@ -37,7 +37,7 @@ namespace Stock
             this.txt_业务员.Text = this.cb_业务员.Text;
             this.txt_日期.Text = this.dtp_日期.Value.ToString(SystemInfo.sDateFormat);    //时间
             this.txt_顾客.Text = _oCustomer.tlbl_Print_Infor(this.GetCustomerZheKou());
-            this.txt_单据号.Text = this._oPiaoOutOrder.s_Code;
+            this.txt_单据号.Text = this._oPiaoOutOrder.票号;
 
             // The delivery date is shown only when the order holds a real modify time;
             // DateTime.MinValue means none is set.
@@ -48,7 +48,7 @@ namespace Stock
 
             // The return value is always empty, whether or not the lines load; a failed load only
             // skips the total refresh.
-            if (!Read_Zhang_To_Dgv(_oPiaoOutOrder.i_Code))
+            if (!Read_Zhang_To_Dgv(_oPiaoOutOrder.票号))
             {
                 return "";
             }
@@ -68,7 +68,7 @@ namespace Stock
 
             // The order is reloaded by its code, and the header fields are filled from that fresh
             // copy. If the reload finds nothing, the fields keep their current values.
-            o_Piao_Out_Order oPiaoOutOrder = (o_Piao_Out_Order)GetData.Get_Piao_Out_Order_ByCode(this._oPiaoOutOrder.i_Code.ToString());
+            o_Piao_Out_Order oPiaoOutOrder = (o_Piao_Out_Order)GetData.Get_Piao_Out_Order_ByCode(this._oPiaoOutOrder.票号.ToString());
             if (oPiaoOutOrder == null)
             {
                 return;
@@ -76,11 +76,11 @@ namespace Stock
 
             this._oPiaoOutOrder = oPiaoOutOrder;
 
-            this.dtp_日期.Value = this._oPiaoOutOrder.dt_Creat_DateTime;
-            this.txt_票号.Text = this._oPiaoOutOrder.i_Code + Language.StringByID(StringID.sPiao);
-            this.cb_业务员.Text = this._oPiaoOutOrder.s_Saleman_Name;
-            this.cb_备注.Text = this._oPiaoOutOrder.Memo;
-            this.txt_备注.Text = this._oPiaoOutOrder.Memo;
+            this.dtp_日期.Value = this._oPiaoOutOrder.录入日期;
+            this.txt_票号.Text = this._oPiaoOutOrder.票号 + Language.StringByID(StringID.sPiao);
+            this.cb_业务员.Text = this._oPiaoOutOrder.经办人;
+            this.cb_备注.Text = this._oPiaoOutOrder.备注;
+            this.txt_备注.Text = this._oPiaoOutOrder.备注;
 
             if (this._oPiaoOutOrder.dt_Last_Modify_DateTime != DateTime.MinValue)
             {
@@ -114,9 +114,9 @@ namespace Stock
             this._oCustomer = oFrm.oCustomer;//顾客
 
             //刷新
-            if (this._oCustomer.i_CustomerType_Code > 0)
+            if (this._oCustomer.顾客类型ID > 0)
             {
-                this._oCustomerType = (o_CustomerType)DataCache.GetModel(DataCacheID.eCustomerType, this._oCustomer.i_CustomerType_Code.ToString());
+                this._oCustomerType = (o_CustomerType)DataCache.GetModel(DataCacheID.eCustomerType, this._oCustomer.顾客类型ID.ToString());
             }
             else
             {
@@ -124,7 +124,7 @@ namespace Stock
             }
 
             this.txt_顾客.Text = this._oCustomer.tlbl_Print_Infor(this.GetCustomerZheKou());
-            this.txt_顾客IME.Text = this._oCustomer.s_Pin_Yin_Name;
+            this.txt_顾客IME.Text = this._oCustomer.拼音码;
 
             // Repricing runs after _oCustomer and _oCustomerType are replaced, so the lines use
             // the newly picked customer.
@@ -132,11 +132,11 @@ namespace Stock
 
             this.cb_业务员.i_Syn_Data(true);//同步数据
 
-            if (this._oCustomer.i_Saleman_Code != 0)
+            if (this._oCustomer.默认业务员ID != 0)
             {
                 // The salesman list is synced first so the customer's salesman code can be found
                 // among its values. A code of 0 leaves the current choice as it is.
-                this.cb_业务员.SelectedValue = this._oCustomer.i_Saleman_Code;
+                this.cb_业务员.SelectedValue = this._oCustomer.默认业务员ID;
             }
 
             this.cb_业务员.Focus();

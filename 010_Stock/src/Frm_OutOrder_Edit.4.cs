@@ -29,7 +29,7 @@ namespace Stock
                 return;
             }
 
-            if (_oPiaoOutOrder.status != "整单")
+            if (_oPiaoOutOrder.状态 != "整单")
             {
                 return;
             }
@@ -106,11 +106,11 @@ namespace Stock
 
             // Reload the saved record so later steps work on the stored row rather than the edited
             // in-memory object.
-            o_T = (Parameters.o_Piao_Out_Order)testSomething.SelectReturnOneTable("rows_id=" + _oPiaoOutOrder.rows_id.ToString());
+            o_T = (Parameters.o_Piao_Out_Order)testSomething.SelectReturnOneTable("rows_id=" + _oPiaoOutOrder.订单票ID.ToString());
             if (o_T != null)
             {
                 // Drop the time part of out_date so the reloaded date compares as a date only.
-                o_T.out_date = o_T.out_date.Date;
+                o_T.交货日期 = o_T.交货日期.Date;
             }
 
             if (o_T == null)
@@ -129,7 +129,7 @@ namespace Stock
             // Any table rows that come back are a stock warning. The list is shown and the method
             // returns without approving, but the order has already been saved and the form has
             // switched from 新增 to 修改.
-            ds = (DataSet)testSomething.Check出库单库存(_oPiaoOutOrder.rows_id);
+            ds = (DataSet)testSomething.Check出库单库存(_oPiaoOutOrder.订单票ID);
             if (ds != null && ds.Tables.Count != 0 && ds.Tables[0].Rows.Count != 0)
             {
                 f_DelInfo = new FrmD_整单提示();
@@ -148,13 +148,13 @@ namespace Stock
 
             // Status is set on the object before UpdateStatus because that call writes the
             // "status" field from it.
-            _oPiaoOutOrder.status = "审核";
+            _oPiaoOutOrder.状态 = "审核";
             if (!testSomething.UpdateStatus(_oPiaoOutOrder, "status"))
             {
                 MessageBox.Show("审核失败 !", "提示！", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 // Roll the status back to 整单 when the update fails, so the form still treats the
                 // order as an editable draft.
-                _oPiaoOutOrder.status = "整单";
+                _oPiaoOutOrder.状态 = "整单";
                 dgv_Main.Focus();
                 return;
             }
@@ -224,7 +224,7 @@ namespace Stock
             string s_Msg = "";
 
             // A rows_id below 1 means no customer has been chosen.
-            if (_oCustomer.rows_id < 1)
+            if (_oCustomer.顾客ID < 1)
             {
                 s_Msg = s_Msg + "请选择顾客 !\r\n";
             }
@@ -262,7 +262,7 @@ namespace Stock
             Parameters.o_Piao_Out_Order o_T = null;
             // Only a draft is saved before printing. Orders with any other status are printed as
             // stored.
-            if (_oPiaoOutOrder.status == "整单")
+            if (_oPiaoOutOrder.状态 == "整单")
             {
                 DeleteNullRows();
 
@@ -274,7 +274,7 @@ namespace Stock
                 }
             }
 
-            o_T = (Parameters.o_Piao_Out_Order)testSomething.SelectReturnOneTable("rows_id=" + _oPiaoOutOrder.rows_id.ToString());
+            o_T = (Parameters.o_Piao_Out_Order)testSomething.SelectReturnOneTable("rows_id=" + _oPiaoOutOrder.订单票ID.ToString());
             if (o_T == null)
             {
                 MessageBox.Show("销售单没有保存!", "提示！", MessageBoxButtons.OK, MessageBoxIcon.Hand);
@@ -305,22 +305,22 @@ namespace Stock
             int I_ID = default(int);
             string s_Msg = default(string);
 
-            if (_oPiaoOutOrder.status != "整单")
+            if (_oPiaoOutOrder.状态 != "整单")
             {
-                MessageBox.Show(_oPiaoOutOrder.status + "不可删 !", "提示！", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show(_oPiaoOutOrder.状态 + "不可删 !", "提示！", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return;
             }
 
             // A rows_id of 0 means the order was never saved. The form then closes without a
             // server delete, but _isDel is still set.
-            if (_oPiaoOutOrder.rows_id != 0)
+            if (_oPiaoOutOrder.订单票ID != 0)
             {
                 if (MessageBox.Show("确定要删除本销售单吗？", "提示", MessageBoxButtons.OKCancel) == DialogResult.Cancel)
                 {
                     return;
                 }
 
-                I_ID = _oPiaoOutOrder.rows_id;
+                I_ID = _oPiaoOutOrder.订单票ID;
 
                 s_Msg = testSomething.Delete出库单(I_ID + "");
                 if (s_Msg != "")

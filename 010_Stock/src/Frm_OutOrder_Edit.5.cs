@@ -164,7 +164,7 @@ namespace Stock
             {
                 return;
             }
-            if (_oPiaoOutOrder.strNo != "")
+            if (_oPiaoOutOrder.票号 != "")
             {
                 return;
             }
@@ -235,7 +235,7 @@ namespace Stock
                     e.Cancel = true;
                     return;
                 }
-                string delInfo = DeletePiaoOutOrder(_oPiaoOutOrder.int_Id.ToString());
+                string delInfo = DeletePiaoOutOrder(_oPiaoOutOrder.订单票ID.ToString());
                 if (delInfo != "")
                 {
                     MessageBox.Show(delInfo);
@@ -291,7 +291,7 @@ namespace Stock
                 btn_顾客.Enabled = true;
             }
             // No balloon is shown until a customer with a positive id is set.
-            if (_oCustomer.int_Id < 1)
+            if (_oCustomer.顾客ID < 1)
             {
                 return;
             }
@@ -315,17 +315,17 @@ namespace Stock
             {
                 strInfo = strInfo + "类型：\r\n";
             }
-            strInfo = strInfo + "电话：" + _oCustomer.str_Mobile + "\r\n";
+            strInfo = strInfo + "电话：" + _oCustomer.联系电话 + "\r\n";
             strInfo = strInfo + "状态：" + _oCustomer.str_Status + "\r\n";
-            strInfo = strInfo + "应收账款：" + _oCustomer.dec_Qian_Need_Money.ToString() + "\r\n";
-            strInfo = strInfo + "消费额度：" + _oCustomer.dec_ConsumeMoney + "\r\n";
+            strInfo = strInfo + "应收账款：" + _oCustomer.应收额.ToString() + "\r\n";
+            strInfo = strInfo + "消费额度：" + _oCustomer.累计消费金额 + "\r\n";
             string text = strInfo;
             decimal num = _oCustomer.dec_SheJiJinE;
             strInfo = text + "涉及金额：" + num.ToString() + "\r\n";
-            strInfo = strInfo + "超额费用：" + _oCustomer.dec_ChaoE.ToString("N2") + "\r\n";
+            strInfo = strInfo + "超额费用：" + _oCustomer.欠款限额.ToString("N2") + "\r\n";
             strInfo += "消费额度：";
             string text2 = strInfo;
-            num = _oCustomer.dec_ConsumeMoney;
+            num = _oCustomer.累计消费金额;
             // The consumption amount is listed twice, first unformatted and here with no decimals
             // (N0).
             return text2 + num.ToString("N0") + "\r\n";

@@ -24,7 +24,7 @@ namespace Stock
 			{
 				// Reloads the customer by ID so the dialog works on the stored record rather than
 				// the copy held by the form.
-				o_Customer = (Parameters.o_Customer)StockProvider.Stock_Foundation_Rendanor.FoundationBaseProvider.GetInfoById(this._oCustomer.ID.ToString());
+				o_Customer = (Parameters.o_Customer)StockProvider.Stock_Foundation_Rendanor.FoundationBaseProvider.GetInfoById(this._oCustomer.顾客ID.ToString());
 				if (o_Customer == null)
 				{
 					MyClass.SetHintShow("未找到该顾客的资料", "提示");

@@ -250,7 +250,7 @@ namespace Stock
             Parameters.o_Goods oGoods = biz_Goods.Query(DataRow["商品ID"].ToString());
             // The goods type is looked up by the goods' 类型ID. When no type is found the 分类 cell
             // stays empty rather than failing the load.
-            o_GoodsType ogType = (o_GoodsType)biz_GoodsType.QueryOnly("类型ID=" + oGoods.类型ID + " and Name");
+            o_GoodsType ogType = (o_GoodsType)biz_GoodsType.QueryOnly("类型ID=" + oGoods.分类1ID + " and Name");
             if (ogType != null)
                 newRow.Cells["分类"].Value = ogType.Name;
             newRow.Cells["备注"].Value = DataRow["备注"];
@@ -298,9 +298,9 @@ namespace Stock
                         throw new Exception("票保存失败！");
                     }
                     else
-                        oPiaoOutOrder.票ID = _PiaoID;
+                        oPiaoOutOrder.订单票ID = _PiaoID;
                     // 产生单据号
-                    if (!GetBusyNO.BusyNO_Save(My_System.BusyState_功能.订单票, oPiaoOutOrder.票ID))
+                    if (!GetBusyNO.BusyNO_Save(My_System.BusyState_功能.订单票, oPiaoOutOrder.订单票ID))
                     {
                         throw new Exception("更新单据号失败！");
                     }
@@ -318,7 +318,7 @@ namespace Stock
                 foreach (DataGridViewRow row in dgv_Main.Rows)
                 {
                     if (row.IsNewRow) continue;
-                    row.Cells["订单票ID"].Value = oPiaoOutOrder.票ID;
+                    row.Cells["订单票ID"].Value = oPiaoOutOrder.订单票ID;
                 }
                 #endregion
                 // 保存账

@@ -40,21 +40,21 @@ namespace Stock.OutLib
 
             #region 生成新的主表数据
             Parameters.o_Piao_Out myNew = new o_Piao_Out();
-            myNew.iCusID = oPiaoOut.iCusID;
-            myNew.cMaker = o_Parameters.g_strUserName;
+            myNew.顾客ID = oPiaoOut.顾客ID;
+            myNew.操作员 = o_Parameters.g_strUserName;
             myNew.cCusName = oPiaoOut.cCusName;
             // The new number is built from the current time, so two slips made within the same
             // formatted time unit would get the same cCode.
-            myNew.cCode = string.Format("[单号格式{0}]", DateTime.Now);
+            myNew.票号 = string.Format("[单号格式{0}]", DateTime.Now);
             myNew.iDepID = oPiaoOut.iDepID;
             myNew.iMakerID = o_Parameters.g_intUserID;
             myNew.cPiaoType = "[销售单类型]";
-            myNew.dMoney = oPiaoOut.dMoney;
+            myNew.销售金额 = oPiaoOut.销售金额;
             myNew.dTax = oPiaoOut.dTax;
             myNew.dSum = oPiaoOut.dSum;
-            myNew.dDate = DateTime.Now;
-            myNew.cMemo = oPiaoOut.cMemo;
-            myNew.cState = "[新单据状态]";
+            myNew.日期 = DateTime.Now;
+            myNew.备注 = oPiaoOut.备注;
+            myNew.票状态 = "[新单据状态]";
             // Unlike the full return below, the copy keeps the source slip's iSourceID.
             myNew.iSourceID = oPiaoOut.iSourceID;
             #endregion
@@ -73,7 +73,7 @@ namespace Stock.OutLib
             State_PiaoOut stateResult = new State_PiaoOut();
             // myNew.iPiaoID is read after saving, so the save is expected to fill it in; the slip
             // opens only if it then loads.
-            if (stateResult.Load(myNew.iPiaoID))
+            if (stateResult.Load(myNew.销售票ID))
                 Open_销售票(stateResult);
 
         }
@@ -106,22 +106,22 @@ namespace Stock.OutLib
 
             #region 生成新的主表数据
             Parameters.o_Piao_Out myNew = new o_Piao_Out();
-            myNew.iCusID = oPiaoOut.iCusID;
-            myNew.cMaker = o_Parameters.g_strUserName;
+            myNew.顾客ID = oPiaoOut.顾客ID;
+            myNew.操作员 = o_Parameters.g_strUserName;
             myNew.cCusName = oPiaoOut.cCusName;
-            myNew.cCode = string.Format("[单号格式{0}]", DateTime.Now);
+            myNew.票号 = string.Format("[单号格式{0}]", DateTime.Now);
             myNew.iDepID = oPiaoOut.iDepID;
             myNew.iMakerID = o_Parameters.g_intUserID;
-            myNew.dDate = DateTime.Now;
+            myNew.日期 = DateTime.Now;
             myNew.cPiaoType = "[退货单类型]";
             // The return slip carries the source amounts with their signs flipped, e.g. a source
             // with dMoney 100, dTax 13, dSum 113 yields -100, -13, -113.
-            myNew.dMoney = -oPiaoOut.dMoney;
+            myNew.销售金额 = -oPiaoOut.销售金额;
             myNew.dTax = -oPiaoOut.dTax;
             myNew.dSum = -oPiaoOut.dSum;
-            myNew.dDate = DateTime.Now;
-            myNew.cMemo = oPiaoOut.cMemo;
-            myNew.cState = "[新单据状态]";
+            myNew.日期 = DateTime.Now;
+            myNew.备注 = oPiaoOut.备注;
+            myNew.票状态 = "[新单据状态]";
             #endregion
 
             string strErr;
@@ -134,7 +134,7 @@ namespace Stock.OutLib
             }
 
             State_PiaoOut stateResult = new State_PiaoOut();
-            if (stateResult.Load(myNew.iPiaoID))
+            if (stateResult.Load(myNew.销售票ID))
                 Open_销售票(stateResult);
 
         }
@@ -263,7 +263,7 @@ namespace Stock.OutLib
                 // message.
                 if (忙状态控制.TestBusy_票(_myBusyState, p, ref intRdCode))
                 {
-                    MessageBox.Show("[单据]" + myCurrent.cCode + "[正被占用]" + intRdCode + "[无法删除]");
+                    MessageBox.Show("[单据]" + myCurrent.票号 + "[正被占用]" + intRdCode + "[无法删除]");
                     continue;
                 }
 

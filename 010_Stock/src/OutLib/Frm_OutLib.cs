@@ -155,9 +155,9 @@ namespace Stock.OutLib
             }
             // A draft that has already been submitted is refused. Both lists are refreshed because
             // it now belongs with the received tickets.
-            if (o.状态 == "已提交")
+            if (o.票状态 == "已提交")
             {
-                MessageBox.Show("该票据状态为：" + o.状态);
+                MessageBox.Show("该票据状态为：" + o.票状态);
                 refresh_List草稿();
                 refresh_List已入库();
                 return;
@@ -213,9 +213,9 @@ namespace Stock.OutLib
                 return;
             }
             // A voided ticket is refused, and both lists are refreshed to drop it.
-            if (o.状态 == "已作废")
+            if (o.票状态 == "已作废")
             {
-                MessageBox.Show("该票据状态为：" + o.状态);
+                MessageBox.Show("该票据状态为：" + o.票状态);
                 refresh_List草稿();
                 refresh_List已入库();
                 return;
