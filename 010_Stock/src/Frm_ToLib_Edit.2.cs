@@ -17,9 +17,7 @@ namespace Stock
         {
             lst_回收项 = new List<DataGridViewRow>();
             deleted_帐 = new ArrayList();
-            Frame.CommFun.WaitFormClose(this);
             InitializeComponent();
-            FrameStyle.SetQueryStyle(this);
         }
 
         public o_Piao_To _oPiaoToA
@@ -31,7 +29,6 @@ namespace Stock
         {
             dgv_Main.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             dgv_Main.RowTemplate.DefaultCellStyle.BackColor = Color.FromArgb(198, 223, 254);
-            new Frame.CommFun().LoadDgvStyle(dgv_Main);
             if (Frame.global_Set.en_版本名称 == en_软件版本.服装版)
             {
                 ToolStripMenuItem_显示图片.Visible = false;
@@ -40,15 +37,17 @@ namespace Stock
 
             // Rights are read per role for the "调库单" bill type; each flag drives column
             // visibility, date editing and the audit button below.
-            _IsHave_进价利润查看权 = Right.isAdminRole_getPara_根据角色ID_参数名(LoginIDHelper.CLoginID.role_ID, "调库单", "chk_调库不显示进价详细");
-            _IsHave_日期修改权 = Right.isAdminRole_getPara_根据角色ID_参数名(LoginIDHelper.CLoginID.role_ID, "调库单", "chk_调库日期修改");
-            _IsHave_单据审核权 = Right.isAdminRole_getPara_根据角色ID_参数名(LoginIDHelper.CLoginID.role_ID, "调库单", "chk_调入单审核");
+            _IsHave_进价利润查看权 = biz_Right.os_NowOperatorRights.HaveRight("业务权限", "chk_调库不显示进价详细");
+            _IsHave_日期修改权 = biz_Right.os_NowOperatorRights.HaveRight("业务权限", "chk_调库日期修改");
+            _IsHave_单据审核权 = biz_Right.os_NowOperatorRights.HaveRight("业务权限", "chk_调入单审核");
             if (!_IsHave_单据审核权)
             {
                 btn_审核.Enabled = false;
             }
 
-            cb_备注.LoadItems("调库备注");
+            cb_备注.option = "申请单摘要库";
+            cb_备注.ContentType = Common.EnumContentType.SmallDoc;
+
             cb_备注.Text = "";
             txt_备注.Text = cb_备注.Text;
             cb_备注.Visible = false;
@@ -60,14 +59,8 @@ namespace Stock
             dgv_Main.AutoGenerateColumns = false;
             if (!_IsHave_进价利润查看权)
             {
-                dgv_Main.Columns["jinjia"].Visible = false;
-                dgv_Main.Columns["jinjiaJE"].Visible = false;
-            }
-            // Profit and profit-rate columns are shown only to the "admin" user, whatever the role
-            // rights say.
-            if (LoginIDHelper.CLoginID.user_Name != "admin")
-            {
-                dgv_Main.Columns["lirunlv"].Visible = dgv_Main.Columns["lirun"].Visible = false;
+                dgv_Main.Columns["进价"].Visible = false;
+                dgv_Main.Columns["金额"].Visible = false;
             }
 
             // A null bill here means the load found nothing or the warehouses were missing, so the
@@ -76,7 +69,7 @@ namespace Stock
             {
                 return;
             }
-            Read_Zhang_To_Dgv(_oPiaoTo.主表ID);
+            Read_Zhang_To_Dgv(_oPiaoTo.调库票ID);
             set_刷新合计();
             if (_WindowState == "Normal")
             {
@@ -89,7 +82,6 @@ namespace Stock
             // Audit buttons change only when auditing is enabled with a level above zero. An
             // audited bill is locked even if opened in another state, and "反审核" stays enabled so
             // it can be reversed regardless of the audit right.
-            if (Frame.global_Set.int_审核级别 > 0 && Frame.global_Set.bl_启用审核)
             {
                 if (_oPiaoTo == null)
                 {
@@ -97,11 +89,11 @@ namespace Stock
                 }
                 else
                 {
-                    if (_oPiaoTo.sh == "未审核")
+                    if (_oPiaoTo.票状态 == "未审核")
                     {
                         btn_审核.Text = "审核";
                     }
-                    if (_oPiaoTo.sh == "已审核")
+                    if (_oPiaoTo.票状态 == "审核")
                     {
                         setPiaoReadOnly();
                         btn_审核.Text = "反审核";
@@ -114,24 +106,20 @@ namespace Stock
             {
                 lb_金额.Visible = txt_调库金额.Visible = false;
             }
-            if (LoginIDHelper.CLoginID.user_Name != "admin")
-            {
-                dgv_Main.Columns["lirunlv"].Visible = dgv_Main.Columns["lirun"].Visible = false;
-            }
             ToolStripMenuItem_序列号.Visible = true;
             _IsInitOk = true;
 
             #region 列设置
             // Column layouts are stored per table name, so "system" users and users without
             // cost-price rights get their own layouts, e.g. "调库单_system_不显示进价".
-            dgvToolButton_表格设置.TableName = "调库单";
-            if (LoginIDHelper.CLoginID.user_Name == "system")
+            dgvToolButton_表格设置.ExcelCaption = "调库单";
+            if (Frame.global_Set.sNowOperatorName == "system")
             {
-                dgvToolButton_表格设置.TableName = dgvToolButton_表格设置.TableName + "_system";
+                dgvToolButton_表格设置.ExcelCaption = dgvToolButton_表格设置.ExcelCaption + "_system";
             }
             if (!_IsHave_进价利润查看权)
             {
-                dgvToolButton_表格设置.TableName = dgvToolButton_表格设置.TableName + "_不显示进价";
+                dgvToolButton_表格设置.ExcelCaption = dgvToolButton_表格设置.ExcelCaption + "_不显示进价";
             }
             #endregion
         }
@@ -140,7 +128,7 @@ namespace Stock
         {
             if (WindowState == "Maximized" || WindowState == "Normal")
             {
-                _oPiaoTo = SC.da_stock.GetOnePiaoToBianHao(piaoID);
+                _oPiaoTo = biz_Piao_To.Query_oByID(piaoID);
                 if (_oPiaoTo == null)
                 {
                     // The bill ID came from a list that may be stale, so another user may have
@@ -148,17 +136,17 @@ namespace Stock
                     MessageBoxEx.Show("该单据已被别人删除，请查询后再进行修改。", "提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }
-                txt_票号.Text = _oPiaoTo.bianhao;
-                dtp_日期.Value = _oPiaoTo.shijian;
-                _oLibFrom = StockUti.StockUti_SC.GetLibByID(_oPiaoTo.ckID_From.ToString());
-                _oLibTo = StockUti.StockUti_SC.GetLibByID(_oPiaoTo.ckID_To.ToString());
+                txt_票号.Text = _oPiaoTo.票号;
+                dtp_日期.Value = _oPiaoTo.日期;
+                _oLibFrom = biz_Lib.Query_oByID(_oPiaoTo.从仓库ID.ToString());
+                _oLibTo = biz_Lib.Query_oByID(_oPiaoTo.到仓库ID.ToString());
                 if (_oLibFrom != null && _oLibTo != null)
                 {
-                    lb_从仓库.Text = _oLibFrom.bianhao;
-                    lb_到仓库.Text = _oLibTo.bianhao;
+                    lb_从仓库.Text = _oLibFrom.仓库名称;
+                    lb_到仓库.Text = _oLibTo.仓库名称;
                 }
-                cb_备注.Text = _oPiaoTo.beizhu;
-                txt_备注.Text = _oPiaoTo.beizhu;
+                cb_备注.Text = _oPiaoTo.备注;
+                txt_备注.Text = _oPiaoTo.备注;
             }
 
             if (_WindowState == "PianLiChuKu")
@@ -168,17 +156,17 @@ namespace Stock
                     return;
                 }
                 _oPiaoTo = new o_Piao_To();
-                _oPiaoTo.sh = "未审核";
-                dtp_日期.Value = SerDateTime.GetServerDateTime(); ;
+                _oPiaoTo.票状态 = "未审核";
+                dtp_日期.Value = Biz_Common.CurrentDate(); ;
                 // Placeholder number until the bill is saved; it uses server time so the date
                 // matches other clients.
-                txt_票号.Text = "自动获取" + SerDateTime.GetServerDateTime();
+                txt_票号.Text = "自动获取" + Biz_Common.CurrentDate();
                 if (_oLibFrom != null)
                 {
                     if (_oLibTo != null)
                     {
-                        lb_从仓库.Text = _oLibFrom.bianhao;
-                        lb_到仓库.Text = _oLibTo.bianhao;
+                        lb_从仓库.Text = _oLibFrom.仓库名称;
+                        lb_到仓库.Text = _oLibTo.仓库名称;
                     }
                 }
             }
@@ -196,14 +184,14 @@ namespace Stock
                 dgv_Main.Focus();
                 // Focuses the last grid row's "paicon" cell so entry continues at the end; with
                 // zero rows the index is -1 and this throws.
-                dgv_Main.CurrentCell = dgv_Main.Rows[dgv_Main.Rows.Count - 1].Cells["paicon"];
+                dgv_Main.CurrentCell = dgv_Main.Rows[dgv_Main.Rows.Count - 1].Cells["商家编码"];
             }
         }
 
         private void btn_删除单据_Click(object sender, EventArgs e)
         {
             // A voided bill cannot be deleted.
-            if (_oPiaoTo.sh == "已作废")
+            if (_oPiaoTo.票状态 == "已作废")
             {
                 MessageBoxEx.Show("该单据非正常单据！", "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
@@ -217,11 +205,11 @@ namespace Stock
                     return;
                 }
                 _isDel = true;
-                CommFun.Close_Frm(this);
+                Close();
             }
             // Only a stored bill has a non-zero 主表ID; without one there is nothing to delete on
             // the server.
-            if (_oPiaoTo.主表ID == 0)
+            if (_oPiaoTo.调库票ID == 0)
             {
                 return;
             }
@@ -229,8 +217,8 @@ namespace Stock
             {
                 return;
             }
-            int zhuId = _oPiaoTo.主表ID;
-            string str = SC.da_stock.DeletePiaoTo(zhuId.ToString());
+            int zhuId = _oPiaoTo.调库票ID;
+            string str = Parameters.KuCun.调库管理.DelToLib_PiaoZhang(zhuId.ToString());
             // DeletePiaoTo returns an empty string on success and an error message otherwise.
             if (str != "")
             {
@@ -239,13 +227,13 @@ namespace Stock
             }
             _oPiaoTo = null;
             _isDel = true;
-            CommFun.Close_Frm(this);
+            Close();
         }
 
         private void btn_打印调库单_Click(object sender, EventArgs e)
         {
             // When printing is restricted, only bills opened in the "Normal" state can be printed.
-            if (Frame.global_Set.bl_限制打印 && _WindowState != "Normal")
+            if (Frame.global_Set._isPrintMustCheck && _WindowState != "Normal")
             {
                 MessageBoxEx.Show("当前状态不能打印单据！");
                 return;
@@ -258,14 +246,14 @@ namespace Stock
                 MessageBoxEx.Show(str);
                 return;
             }
-            Parameters.o_Piao_To oPiao = (Parameters.o_Piao_To)SC.da_stock.GetOnePiaoFromID_SqlOrAccess("Piao_To_A" + _oPiaoTo.主表ID.ToString());
+            Parameters.o_Piao_To oPiao = biz_Piao_To.Query_oByID(_oPiaoTo.调库票ID.ToString());
             if (oPiao == null)
             {
                 MessageBoxEx.Show("保存错误", "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
             _oPiaoTo = oPiao;
-            _PiaoToID = oPiao.主表ID.ToString();
+            _PiaoToID = oPiao.调库票ID.ToString();
             if (string.Equals(_PiaoToID, ""))
             {
                 MessageBoxEx.Show("不存在单据！");
@@ -273,7 +261,8 @@ namespace Stock
             }
             if (_PiaoToID != null)
             {
-                CommonPrint.PrintAll(Common.MySqlDB.Check(_PiaoToID), Common.printType.调入则打印调出);
+                Print_调库单(_PiaoToID);
+
             }
             else
             {

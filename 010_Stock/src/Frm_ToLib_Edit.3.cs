@@ -15,9 +15,9 @@ namespace Stock
         {
             string str编号条码 = "";
 
-            if (dgv_Main.CurrentRow != null && dgv_Main.CurrentRow.Cells["编号条码0"].Value != null)
+            if (dgv_Main.CurrentRow != null && dgv_Main.CurrentRow.Cells["商家编码"].Value != null)
             {
-                str编号条码 = dgv_Main.CurrentRow.Cells["编号条码0"].Value.ToString();
+                str编号条码 = dgv_Main.CurrentRow.Cells["商家编码"].Value.ToString();
             }
 
             SelectGoods(str编号条码);
@@ -34,11 +34,10 @@ namespace Stock
         {
             if (dgv_Main.CurrentRow == null) return;
 
-            FrmD_SelectGoodsX fClass = (FrmD_SelectGoodsX)FrmD_SelectGoodsX.CreateFrm();
+            FrmD_SelectGoodsX fClass = new FrmD_SelectGoodsX();
             fClass._IniCode = strCode;
-            fClass.set_批量添加(ref dgv_Main, "编号条码0");
-            fClass._返回按扭返回 = enum_选择商品类型.F2模式;
-            fClass._oLib = _oLibFrom;
+            fClass.set_批量添加(ref dgv_Main, "调库");
+            fClass._int_仓库ID = _oLibFrom.仓库ID;
             if (fClass.ShowDialog() == DialogResult.OK)
             {
                 o_Goods oGoods = fClass._oGoods;
@@ -46,21 +45,21 @@ namespace Stock
                 // A result of 1 rejects the picked goods with a message, and no row is added.
                 if (enum_库存调整汇总_编号条码_Check(oGoods) == 1)
                 {
-                    AppMsg.AfxMsg(Language.total_global.SubToLibErr6);
+                    MessageBox.Show("该商品不计库存，不能调库！");
                     return;
                 }
 
                 Add_一行商品(oGoods, oNowLib);
-                if (dgv_Main.CurrentRow.Cells["数量3"].Visible)
+                if (dgv_Main.CurrentRow.Cells["数量"].Visible)
                 {
-                    dgv_Main.CurrentCell = dgv_Main.CurrentRow.Cells["数量3"];
+                    dgv_Main.CurrentCell = dgv_Main.CurrentRow.Cells["数量"];
                 }
             }
             else
             {
-                if (dgv_Main.CurrentRow.Cells["编号条码0"].Visible)
+                if (dgv_Main.CurrentRow.Cells["商家编码"].Visible)
                 {
-                    dgv_Main.CurrentCell = dgv_Main.CurrentRow.Cells["编号条码0"];
+                    dgv_Main.CurrentCell = dgv_Main.CurrentRow.Cells["商家编码"];
                 }
             }
 
@@ -73,7 +72,7 @@ namespace Stock
         {
             string s调库方式 = "";
 
-            if (_WindowState == enum_WindowState.查看.ToString())
+            if (_WindowState == "Normal")
             {
                 return;
             }
@@ -91,17 +90,17 @@ namespace Stock
             // reopened instead.
             if (_oPiaoTo == null)
             {
-                CheckPiaoTo(enum_BtnCon.审核.ToString());
+                CheckPiaoTo("审核");
                 return;
             }
 
-            if (_oPiaoTo._状态 == "未审核")
+            if (_oPiaoTo.票状态 == "未审核")
             {
-                CheckPiaoTo(enum_BtnCon.审核.ToString());
+                CheckPiaoTo("审核");
                 return;
             }
 
-            if (_oPiaoTo._状态 == "已审核")
+            if (_oPiaoTo.票状态 == "审核")
             {
                 CheckPiaoTo("重开");
             }
@@ -118,12 +117,12 @@ namespace Stock
                 // any row produced text.
                 if (oMsg != "") oMsg += "\r\r";
 
-                oMsg += Get_行提示(oRow.Cells["编号条码0"].Value.ToString(),
-                                   oRow.Cells["商品名称1"].Value.ToString(),
+                oMsg += Get_行提示(oRow.Cells["商家编码"].Value.ToString(),
+                                   oRow.Cells["品名"].Value.ToString(),
                                    oRow.Cells["规格"].Value.ToString(),
                                    oRow.Cells["数量"].Value.ToString(),
-                                   MyCstr(oRow.Cells["备注"].Value.ToString()),
-                                   MyCstr(oRow.Cells["数量3"].Value.ToString()));
+                                   MyCstr(oRow.Cells["商品备注"].Value.ToString()),
+                                   MyCstr(oRow.Cells["数量"].Value.ToString()));
             }
 
             if (oMsg != "") oMsg += "\r\r";
@@ -139,12 +138,12 @@ namespace Stock
             DataSet ds;
             FrmD_整单提示 F;
 
-            ds = new db_Piao_To().NJ_数量超出(str_票ID);
+            ds = new db_Piao_To().Select负库存商品(str_票ID);
             if (ds == null) return true;
 
             F = new FrmD_整单提示();
             F._dt = ds.Tables[0];
-            F._str_提示 = Language.total_global.Sub_ToLibErrX;
+            F._str_提示 = "以下商品调出数量超出库存：";
             F._is_询问 = false;
 
             F.ShowDialog();
@@ -161,7 +160,7 @@ namespace Stock
             {
                 if (dgv_Main.Focused || dgv_Main.IsCurrentCellInEditMode)
                 {
-                    Frm_Lib.Libchange(dgv_Main, -1, false);
+                    dgv_Main.A_MoveCell(-1, false);
                     return true;
                 }
             }
@@ -171,7 +170,7 @@ namespace Stock
             {
                 if (dgv_Main.Focused || dgv_Main.IsCurrentCellInEditMode)
                 {
-                    Frm_Lib.Libchange(dgv_Main, 1, false);
+                    dgv_Main.A_MoveCell(1, false);
                     return true;
                 }
             }
@@ -187,14 +186,14 @@ namespace Stock
                 {
                     // Return in the code cell opens the picker with the trimmed typed text as its
                     // starting code; in any other cell it advances one cell.
-                    if (dgv_Main.CurrentCell.OwningColumn.Name == "编号条码0")
+                    if (dgv_Main.CurrentCell.OwningColumn.Name == "商家编码")
                     {
-                        Frame.global_Set.type_商品选择模式 = Common.Type_商品选择方式.基本信息.ToString();
+                        Frame.global_Set.type_商品选择模式 = Common.Type_商品选择方式.按编码.ToString();
                         SelectGoods(dgv_Main.CurrentCell.Value.ToString().Trim());
                         return true;
                     }
 
-                    Frm_Lib.Libchange(dgv_Main, 1, true);
+                    dgv_Main.A_MoveCell(1, true);
                     return true;
                 }
                 return false;
@@ -214,13 +213,13 @@ namespace Stock
             // Only an audit runs these checks, in this order: booking period, account set, save,
             // over-stock, server check. Saving first means the later checks run against the stored
             // slip and its ID. Adjustment and reopen skip straight to the confirmation.
-            if (s调库方式 == enum_BtnCon.审核.ToString())
+            if (s调库方式 == "审核")
             {
                 if (!Check_结账日期(dtp_日期.Value)) return;
 
-                if (check_ZhangInfo() != "OK")
+                if (check_ZhangInfo() != "")
                 {
-                    AppMsg.AfxMsg("账套信息有误!");
+                    MessageBox.Show("账套信息有误!");
                     dgv_Main.Focus();
                     return;
                 }
@@ -228,18 +227,18 @@ namespace Stock
                 Mes = SaveNowPiao();
                 if (Mes != "")
                 {
-                    AppMsg.AfxMsg(Mes);
+                    MessageBox.Show(Mes);
                     return;
                 }
 
-                int int票ID = _oPiaoTo._票ID;
+                int int票ID = _oPiaoTo.调库票ID;
                 // _oPiaoTo is read here only after SaveNowPiao reported no error.
                 if (!Check_调库数量超出库存(int票ID.ToString())) return;
 
-                string strCheck = db_Lib.PiaoTo_Check(_oPiaoTo._票ID, s调库方式, _oPiaoTo._票据号, _oPiaoTo._日期);
+                string strCheck = new db_Piao_To().Check_票帐数据一致性(_oPiaoTo.调库票ID);
                 if (strCheck != "")
                 {
-                    AppMsg.AfxMsg(strCheck, "编号条码0");
+                    MessageBox.Show(strCheck);
                     dgv_Main.Focus();
                     return;
                 }
@@ -248,14 +247,14 @@ namespace Stock
             // The confirmation shows the sum of column 数量3 with no decimals, for example 12.6
             // shows as 13.
             string strMsgBox = "请确认数据信息\n" + s调库方式 + "数量总计: " +
-                               Get_Dgv_Sum(dgv_Main, "数量3", "").ToString("0");
+                               Frame.CommFun.GetSumFrom_Dgv(dgv_Main, "数量").ToString("0");
 
             if (MessageBox.Show(strMsgBox, "提醒", MessageBoxButtons.OKCancel) == DialogResult.Cancel)
             {
                 return;
             }
 
-            string strErr = db_Lib.PiaoTo_调库(_oPiaoTo._票ID.ToString(), s调库方式);
+            string strErr = Parameters.KuCun.调库管理.AuditingPiaoTo(_oPiaoTo.调库票ID.ToString(), s调库方式 == "审核" ? "调出调入" : s调库方式);
             if (strErr != "")
             {
                 MessageBox.Show(strErr, "警告", MessageBoxButtons.OK, MessageBoxIcon.Hand);
@@ -264,21 +263,20 @@ namespace Stock
 
             // Under moving-weighted costing an audit reloads the grid from the stored slip, so the
             // rows show what the server recorded.
-            if (s调库方式 == enum_BtnCon.审核.ToString() &&
-                Frame.global_Set.type_成本核算 == Frame.Type_成本核算.移动加权.ToString())
+            if (s调库方式 == "审核" &&
+                Frame.global_Set.str_成本核算 == Frame.Type_成本核算.平均价格或先进先出法.ToString())
             {
                 dgv_Main.Rows.Clear();
-                Read_Zhang_To_Dgv(_oPiaoTo._票ID);
+                Read_Zhang_To_Dgv(_oPiaoTo.调库票ID);
                 set_刷新合计();
             }
 
             // After any successful action the slip is re-read from the database and the whole form
             // becomes read-only, so the next button click returns at once.
-            _WindowState = enum_WindowState.查看.ToString();
-            Frm_Lib.Reset_Lib("编号条码0");
-            _oPiaoTo = (o_Piao_To)db_Piao_To.DtRowToSqlPara(_oPiaoTo._票ID.ToString());
+            _WindowState = "Normal";
+            _oPiaoTo = biz_Piao_To.Query_oByID(_oPiaoTo.调库票ID.ToString());
             setPiaoReadOnly();
-            Frm_Lib.Set_Frm_ReadOnly(this);
+
         }
     }
 }

@@ -16,14 +16,14 @@ namespace Stock
             if (dgv_Main.RowCount > 1)
             {
                 // The count subtracts one row, taken to be the new-entry row.
-                txt_品种.Txt_Value = (dgv_Main.RowCount - 1).ToString();
-                txt_数量.Txt_Value = CommRows.getColSum(dgv_Main, z11_数量, "").ToString(SystemParm.FormatDJ);
-                txt_调库金额.Txt_Value = CommRows.getColSum(dgv_Main, z11_小计, "").ToString(SystemParm.FormatJE);
+                txt_品种.Text = (dgv_Main.RowCount - 1).ToString();
+                txt_数量.Text = Frame.CommFun.GetSumFrom_Dgv(dgv_Main, "数量").ToString("0.00");
+                txt_调库金额.Text = Frame.CommFun.GetSumFrom_Dgv(dgv_Main, "金额").ToString("0.00");
             }
             else
             {
                 // Also covers a grid with only the new-entry row.
-                txt_品种.Txt_Value = txt_数量.Txt_Value = txt_调库金额.Txt_Value = "0";
+                txt_品种.Text = txt_数量.Text = txt_调库金额.Text = "0";
             }
         }
         #endregion
@@ -43,10 +43,10 @@ namespace Stock
 
                 // A row missing any of these four values counts as unfinished and is not counted
                 // as goods.
-                if (getCellText(dgvr.Cells[z11_商品ID]) == ""
-                    || getCellText(dgvr.Cells[z11_数量]) == ""
-                    || getCellText(dgvr.Cells[z11_进价]) == ""
-                    || getCellText(dgvr.Cells[z11_单价]) == "")
+                if (getCellText(dgvr.Cells["商品ID"]) == ""
+                    || getCellText(dgvr.Cells["数量"]) == ""
+                    || getCellText(dgvr.Cells["进价"]) == ""
+                    || getCellText(dgvr.Cells["进价"]) == "")
                 {
                     帐_未填完++;
                     continue;
@@ -89,28 +89,28 @@ namespace Stock
         {
             string msg = "";
             //单据
-            _oPiaoTo.rq = dtp_日期.Value.Date;
-            _oPiaoTo.member_initiator = txt_票号.QueryValue();
-            _oPiaoTo.debz = cb_备注.QueryValue();
-            _oPiaoTo.lib_from = _oLibFrom.lsh;
-            _oPiaoTo.lib_to = _oLibTo.lsh;
-            _oPiaoTo.zdr = SystemParm.UserID;
-            _oPiaoTo.zdsj = DateTime.Now;
+            _oPiaoTo.日期 = dtp_日期.Value.Date;
+            _oPiaoTo.票号 = txt_票号.QueryValue();
+            _oPiaoTo.备注 = cb_备注.QueryValue();
+            _oPiaoTo.从仓库ID = _oLibFrom.仓库ID;
+            _oPiaoTo.到仓库ID = _oLibTo.仓库ID;
+            _oPiaoTo.操作员 = Frame.global_Set.sNowOperatorName;
+            _oPiaoTo.时间 = DateTime.Now;
             // Counts every entered row, finished or not. The completeness rules are in
             // check_ZhangInfo.
-            _oPiaoTo.pzs = get_帐品种数();
-            _oPiaoTo.eight_money_gross = CommRows.getColSum(dgv_Main, z11_小计, "");
+            _oPiaoTo.品种数 = get_帐品种数();
+            _oPiaoTo.调库金额 = Frame.CommFun.GetSumFrom_Dgv(dgv_Main, "金额");
 
             msg = Save_PiaoZhang_调库(_oPiaoTo, _WindowState);
 
             if (msg == "")
             {
-                _PiaoToID = _oPiaoTo.lsh.ToString();
+                _PiaoToID = _oPiaoTo.调库票ID.ToString();
                 // After the first save the slip exists, so the state becomes modify and later
                 // saves update it instead of adding another.
-                if (_WindowState == EnumWindowState.新增.ToString())
+                if (_WindowState == "PianLiChuKu")
                 {
-                    _WindowState = EnumWindowState.修改.ToString();
+                    _WindowState = "Maximized";
                 }
                 // Reloads the form from the saved slip ID.
                 InitPiaoState(_WindowState, _PiaoToID);
@@ -129,12 +129,12 @@ namespace Stock
         {
             // The date is copied to the label before the picker is hidden, so the read-only view
             // still shows it.
-            lb_日期.Txt_Value = dtp_日期.QueryValue();
+            lb_日期.Text = dtp_日期.QueryValue();
 
             dtp_日期.Visible = false;
             dgv_Main.ReadOnly = true;
             dgv_Main.AllowUserToAddRows = false;
-            dgv_Main.Columns[z11_选择].Visible = false;
+            dgv_Main.Columns["btn_删除行"].Visible = false;
 
             splitC_Main.Panel1Collapsed = true;
 
@@ -145,12 +145,12 @@ namespace Stock
 
             cb_备注.Visible = false;
             // The remark is copied the same way before its combo box is hidden.
-            txt_备注.Txt_Value = cb_备注.QueryValue();
+            txt_备注.Text = cb_备注.QueryValue();
 
             // Pending recycle-bin items are dropped, since a locked slip cannot restore rows.
             lst_回收项.Clear();
             btn_回收站.Enabled = false;
-            btn_回收站.Image = Common.ImageHelper.GetImage("回收站");
+            btn_回收站.Image = Common.CommonBiz.GetImageResource("回收站");
         }
 
         #endregion
@@ -167,16 +167,11 @@ namespace Stock
                 return;
             }
 
-            if (_WindowState == EnumWindowState.查看.ToString())
+            if (_WindowState == "Normal")
             {
                 return;
             }
 
-            // Slips marked this way have no goods to act on.
-            if (_oPiaoTo.信息字段6 == "无商品")
-            {
-                return;
-            }
             // Negative offsets open the menu above the button with the right edges aligned. For a
             // 150-wide menu and an 80-wide button, x = -70 and y = -menu height.
             contextMenuStrip_商品菜单.Show(btn_商品菜单, -(contextMenuStrip_商品菜单.Width - btn_商品菜单.Width), -contextMenuStrip_商品菜单.Height);
@@ -200,7 +195,7 @@ namespace Stock
                 return;
             }
             // A blank ID converts to 0 here, so rows without a product get no serial menu.
-            if (Convert.ToInt32(dgv_Main[z11_商品ID, dgv_Main.CurrentRow.Index].Value) < 1)
+            if (Convert.ToInt32(dgv_Main["商品ID", dgv_Main.CurrentRow.Index].Value) < 1)
             {
                 e.Cancel = true;
             }
@@ -214,25 +209,25 @@ namespace Stock
             {
                 return;
             }
-            id = Convert.ToInt32(dgv_Main[z11_商品ID, dgv_Main.CurrentRow.Index].Value);
+            id = Convert.ToInt32(dgv_Main["商品ID", dgv_Main.CurrentRow.Index].Value);
             // Blank quantity or cost cells convert to 0 rather than throwing.
-            shu = Convert.ToDecimal(dgv_Main[z11_数量, dgv_Main.CurrentRow.Index].Value);
-            jin = Convert.ToDecimal(dgv_Main[z11_进价, dgv_Main.CurrentRow.Index].Value);
-            string xulie = Convert.ToString(dgv_Main[z11_序列号s, dgv_Main.CurrentRow.Index].Value);
+            shu = Convert.ToDecimal(dgv_Main["数量", dgv_Main.CurrentRow.Index].Value);
+            jin = Convert.ToDecimal(dgv_Main["进价", dgv_Main.CurrentRow.Index].Value);
+            string xulie = Convert.ToString(dgv_Main["序列号", dgv_Main.CurrentRow.Index].Value);
 
             if (id < 1)
             {
                 return;
             }
 
-            o_Goods oG = (o_Goods)CommGoods.Get_Goods(id.ToString());
+            o_Goods oG = biz_Goods.Query_oByID(id.ToString());
 
             if (oG == null)
             {
                 MessageBox.Show("商品" + id + "不存在!");
                 return;
             }
-            if (oG.FW商品属性 == 0)
+            if (oG.启用序列号 == 0)
             {
                 MessageBox.Show("非序列商品!");
                 return;
@@ -243,7 +238,8 @@ namespace Stock
             frm._deci_商品数量 = shu;
             frm._str_序列号s = xulie;
             // Serials are picked against the source warehouse, the one the goods leave.
-            frm._int_仓库ID = _oLibFrom.lsh;
+            frm._int_仓库ID = _oLibFrom.仓库ID;
+
             frm._deci_进价 = jin;
             if (frm.ShowDialog() != DialogResult.OK)
             {
@@ -252,7 +248,7 @@ namespace Stock
 
             // The list is written back only when the dialog returns OK. Cancel keeps the old
             // serials.
-            dgv_Main[z11_序列号s, dgv_Main.CurrentRow.Index].Value = frm._str_序列号s;
+            dgv_Main["序列号", dgv_Main.CurrentRow.Index].Value = frm._str_序列号s;
         }
 
         /// <summary>
@@ -294,7 +290,7 @@ namespace Stock
         {
             // A row with product ID 0 shows no picture. With no current row, ID "0" is sent
             // instead.
-            if (dgv_Main.CurrentRow != null && Convert.ToInt32(dgv_Main.CurrentRow.Cells[z11_商品ID].Value) == 0)
+            if (dgv_Main.CurrentRow != null && Convert.ToInt32(dgv_Main.CurrentRow.Cells["商品ID"].Value) == 0)
             {
                 return;
             }
@@ -305,7 +301,7 @@ namespace Stock
                 // As an owned form, the picture window stays above this form and closes with it.
                 this.AddOwnedForm(_FrmD_商品图片);
             }
-            _FrmD_商品图片.SetID(dgv_Main.CurrentRow == null ? "0" : dgv_Main.CurrentRow.Cells[z11_商品ID].Value.ToString());
+            _FrmD_商品图片.Show_图片(dgv_Main.CurrentRow == null ? "0" : dgv_Main.CurrentRow.Cells["商品ID"].Value.ToString());
             _FrmD_商品图片.Visible = true;
             // Focus returns here so grid editing continues after the picture window opens.
             this.Activate();
