@@ -7,7 +7,7 @@ using DevComponents.DotNetBar;
 using Common;
 using Parameters;
 using RightManage;
-using Parameters.My_System;
+using My_System = Parameters.My_System;
 namespace Stock
 {
     public partial class Frm_InOrder : Frame.FrmBaseFrame
@@ -21,83 +21,72 @@ namespace Stock
             // selected order is used below.
             if (lstv_已审核.Items.Count < 1 || lstv_已审核.SelectedItems.Count < 1)
             {
-                CommonFun.BackgroundWorkPopMessage("请选择已审核的订单");
+                MessageBox.Show("请选择已审核的订单");
                 return;
             }
             o_Piao_In_Order order = (o_Piao_In_Order)lstv_已审核.SelectedItems[0].Tag;
             if (order == null)
             {
-                MessageBox.Show("没有找到合同", Common.CommonStringFile.提示System, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show("没有找到合同", "提示", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return;
             }
             o_Piao_In oPIn = new o_Piao_In();
-            oPIn.i_hetong = order.i_hetong;
-            oPIn.i_Processor = order.i_Processor;
-            // A processor who is logged in takes over the receipt from the order's processor; a
-            // UserID of 0 keeps the order's value.
-            if (RightManage.CurrentUser.UserID != 0 && RightManage.CurrentUser.IsProcessor)
-            {
-                oPIn.i_Processor = RightManage.CurrentUser.UserID;
-            }
-            oPIn.i_zhidanren = RightManage.CurrentUser.UserName;
-            oPIn.i_warehouse = order.i_warehouse;
-            // The receipt number is built from the "RK" prefix and the server date, so numbering
+            oPIn.订单票ID = order.订单票ID;
+            oPIn.采购员 = order.经办人;
+            oPIn.操作员 = Frame.global_Set.sNowOperatorName;
+            oPIn.仓库ID = order.仓库ID;
+            // The receipt number is built from the server date, so numbering
             // follows the server clock rather than the client's.
-            oPIn.i_piaohao = CommonFun.GetNewPiaoHao("RK", CommonFun.getServerDate());
-            // New receipts always start as drafts ("草页"), which is what later lets them open in
+            oPIn.票号 = Biz_Common.SelectMaxNum("s_piao_in", Biz_Common.CurrentDate());
+            // New receipts always start as drafts ("草稿"), which is what later lets them open in
             // edit mode.
-            oPIn.i_zhuangtai = "草页";
-            oPIn.i_gongyingshang = order.i_gongyingshang;
-            oPIn.i_check = CommonFun.getServerDate().Date;
-            oPIn.i_zhang_in = "client:Add_Success";
-            oPIn.o_config_id = order.o_config_id;
-            oPIn.i_create_time = CommonFun.getServerDate();
-            oPIn.i_hetong_link_order = order.i_id;
-            oPIn.i_hetong = order.i_hetong;
-            oPIn.i_hetong_ming = order.i_hetong_ming;
-            oPIn.i_gongyingshang_ming = order.i_gongyingshang_ming;
+            oPIn.票状态 = "草稿";
+            oPIn.入库方式 = "采购入库";
+            oPIn.供应商ID = order.供应商ID;
+            oPIn.日期 = Biz_Common.CurrentDate().Date;
+            oPIn.时间 = Biz_Common.CurrentDate();
 
             #region 入库账单
             List<o_Zhang_In> zhangList = new List<o_Zhang_In>();
             o_Zhang_In zz = null;
 
-            DataSet allDt = new db_Zhang_In_Order().GetListByKey(order.i_id.ToString(), "1=1");
+            os_Zhang_In_Order allDt = biz_Zhang_In_Order.Query_osByCond("订单票ID=" + order.订单票ID);
             // An order with no bill lines aborts before anything is written, so no empty receipt
             // is created.
-            if (allDt == null || allDt.Tables[0] == null || allDt.Tables[0].Rows.Count < 1)
+            if (allDt == null || allDt.objs == null || allDt.objs.Length < 1)
             {
-                MessageBox.Show("关联的账单查询出错", Common.CommonStringFile.提示System, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                MessageBox.Show("关联的账单查询出错", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 return;
             }
-            foreach (DataRow r in allDt.Tables[0].Rows)
+            foreach (o_Zhang_In_Order r in allDt.objs)
             {
                 zz = new o_Zhang_In();
-                zz.i_order_id = Convert.ToInt32(r["i_hetong"].ToString());
-                zz.i_config_id = "";
-                zz.i_price = Convert.ToDouble(r["i_jiage"].ToString().Trim());
-                zz.i_riqi = CommonFun.getServerDate();
-                zz.i_order_id_sub = Convert.ToInt32(r["i_hetong_sub"].ToString().Trim());
-                // The key joins the two ids as text with no separator, e.g. 12 and 3 give "123",
-                // the same as 1 and 23.
-                zz.i_key = string.Concat(zz.i_order_id, zz.i_order_id_sub);
-                zz.i_detail = r["i_detail"].ToString();
+                zz.商品ID = r.商品ID;
+                zz.数量 = r.数量;
+                zz.进价 = r.进价;
+                zz.金额 = r.数量 * r.进价;
+                zz.时间 = Biz_Common.CurrentDate();
+                zz.帐备注 = r.帐备注;
+                zz.帐供应商ID = order.供应商ID;
 
                 zhangList.Add(zz);
             }
+            oPIn.品种数 = zhangList.Count;
+            foreach (o_Zhang_In z in zhangList) oPIn.入库金额 += z.金额;
             #endregion
             // The receipt and all its bill lines go in one call; an empty string means success.
-            string err = DataQuery.db_In.E_Add(oPIn, zhangList.ToArray());
+            string err = Parameters.CaiGou.采购订单.New_采购入库单(oPIn, zhangList.ToArray());
             if (err != "")
             {
-                MessageBox.Show(err, Common.CommonStringFile.提示System, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show(err, "提示", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return;
             }
-            // Re-reading by receipt number returns the stored record with its database id, which
+            // Re-reading by the new receipt id returns the stored record, which
             // the edit form needs.
-            oPIn = DataQuery.db_In.E_GetModel("i_piaohao='" + oPIn.i_piaohao + "'");
+            oPIn = biz_Piao_In.Query_oByID(oPIn.入库票ID.ToString());
             if (oPIn == null)
             {
-                MessageBox.Show("新入库单读取失败", Common.CommonStringFile.提示System, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show("新入库单读取失败", "提示", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return;
             }
             // The close point is the centre of the receipt list (offset 14,34) in screen
@@ -122,13 +111,13 @@ namespace Stock
             }
             o_Piao_In oCurrent = (o_Piao_In)lstv_入库单_审核订单.SelectedItems[0].Tag;
             _ClosePoint = lstv_入库单_审核订单.PointToScreen(_UserMousePostion);
-            int i_id = oCurrent.i_id;
+            int i_id = oCurrent.入库票ID;
             // Reloaded by id because the list entry may be stale; if it has gone, the list is
             // refreshed so the row disappears.
             oCurrent = biz_Piao_In.Query_oByID(i_id.ToString());
             if (oCurrent == null)
             {
-                CommonFun.BackgroundWorkPopMessage("没有找到关联的入库单");
+                MessageBox.Show("没有找到关联的入库单");
 
                 ReFresh_list审核订单对应入库单();
                 return;
@@ -136,12 +125,12 @@ namespace Stock
             int o_Busy = 0;
             // Another user holding this receipt blocks opening it; o_Busy receives the state
             // reported for the holder.
-            if (Parameters.My_System.忙状态控制.TestBusy_票(Parameters.My_System.BusyState_功能.入库票, oCurrent.i_id, ref o_Busy))
+            if (Parameters.My_System.忙状态控制.TestBusy_票(Parameters.My_System.BusyState_功能.入库票, oCurrent.入库票ID, ref o_Busy))
             {
-                CommonFun.BackgroundWorkPopMessage("本票页正在" + o_Busy + "中!");
+                MessageBox.Show("本票页正在" + o_Busy + "中!");
                 return;
             }
-            if (oCurrent.i_zhuangtai == "草页")//草稿
+            if (oCurrent.票状态 == "草稿")//草稿
             {
                 // Only drafts open for editing, and the list is refreshed afterwards because
                 // saving can change or remove the draft.
@@ -185,7 +174,7 @@ namespace Stock
             // or not.
             if (lstv_入库单_审核订单.Items.Count > 0)
             {
-                CommonFun.BackgroundWorkPopMessage("入库申请单未完成\n请完成所有的入库单或删除所有草页的入库票后再删除");
+                MessageBox.Show("入库申请单未完成\n请完成所有的入库单或删除所有草页的入库票后再删除");
                 return;
             }
             if (MessageBox.Show("是否删除这笔订单?\n以及订单下的所有草稿入库单？", "确认", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.Cancel)
@@ -195,42 +184,42 @@ namespace Stock
             ListViewItem lv = lstv_已审核.SelectedItems[0];
             if (lv.Tag == null)
             {
-                MessageBox.Show("订单【" + lv.Text + "】数据无效", Common.CommonStringFile.提示System, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show("订单【" + lv.Text + "】数据无效", "提示", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return;
             }
             int i_hetong_id;//订单的主键
-            i_hetong_id = ((o_Piao_In_Order)lv.Tag).i_id;
+            i_hetong_id = ((o_Piao_In_Order)lv.Tag).订单票ID;
             // The order is reloaded so the status check uses current data; on mismatch all three
             // lists are refreshed to drop stale rows.
             o_Piao_In_Order order = biz_Piao_In_Order.Query_oByID(i_hetong_id.ToString());
             if (order == null)
             {
-                CommonFun.BackgroundWorkPopMessage("没有找到该订单");
+                MessageBox.Show("没有找到该订单");
                 refresh_List草稿();
                 refresh_List已审核();
                 refresh_List已完成();
                 return;
             }
-            if (order.i_zhuangtai != "已审核")
+            if (order.状态 != "已审核")
             {
-                CommonFun.BackgroundWorkPopMessage("订单状态为：" + order.i_zhuangtai);
+                MessageBox.Show("订单状态为：" + order.状态);
                 refresh_List草稿();
                 refresh_List已审核();
                 refresh_List已完成();
                 return;
             }
             string err = ""; int oBusy = 0;
-            if (Parameters.My_System.忙状态控制.TestBusy_票(Parameters.My_System.BusyState_功能.入库订单, order.i_id, ref oBusy))
+            if (Parameters.My_System.忙状态控制.TestBusy_票(Parameters.My_System.BusyState_功能.入库订单, order.订单票ID, ref oBusy))
             {
-                CommonFun.BackgroundWorkPopMessage("本票页正在" + oBusy + "中!");
+                MessageBox.Show("本票页正在" + oBusy + "中!");
                 return;
             }
             // Deletes the order together with its linked draft receipts, as the confirmation text
             // states.
-            err = DataQuery.db_InOrder.E_Delten_Order_Link_InVoice(i_hetong_id.ToString());
+            err = Parameters.CaiGou.采购订单.Delete_采购订单(i_hetong_id.ToString());
             if (err != "")
             {
-                MessageBox.Show(err, Common.CommonStringFile.提示System, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show(err, "提示", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return;
             }
             refresh_List已审核();
@@ -253,7 +242,8 @@ namespace Stock
                 // The chosen supplier object is kept in Tag; clearing the filter sets it back to
                 // null.
                 this.txt_供应商.Tag = frm.oSupplier;
-                this.txt_供应商.Text = frm.oSupplier.supplier_name;
+                this.txt_供应商.Text = frm.oSupplier.名称;
+
                 this.btn_供应商.Text = "取消供应商过滤";
                 this.refresh_List已审核();
             }

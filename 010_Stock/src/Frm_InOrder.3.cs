@@ -7,6 +7,7 @@ using RightManage;
 using Parameters;
 using Stock.Properties;
 using Finance;
+using My_System = Parameters.My_System;
 namespace Stock
 {
     public partial class Frm_InOrder : FrmBaseFrame
@@ -48,7 +49,7 @@ namespace Stock
             }
             // An approved receipt is no longer a draft and must not be deleted here; reloading the
             // list drops or updates the stale row.
-            if (o.ApprovedStateId == (int)My_System.ApprovedState_单票状态.OK_审核通过)
+            if (o.票状态 != "草稿")
             {
                 ReFresh_list审核订单对应入库单();
                 return;
@@ -57,42 +58,27 @@ namespace Stock
             // The busy check comes before the confirmation prompt so the user is not asked to
             // confirm a delete another user is already working on. p_id receives the id shown in
             // the message.
-            if (My_System.忙状态控制.TestBusy_票(My_System.BusyState_功能.草稿票, o.Id, ref p_id))             //测试是否忙（有时）用于在删除或进行版本回退重编写至数据表时有“正忙”提示，避免其他用户同时进行操作。
+            if (My_System.忙状态控制.TestBusy_票(My_System.BusyState_功能.草稿票, o.入库票ID, ref p_id))             //测试是否忙（有时）用于在删除或进行版本回退重编写至数据表时有“正忙”提示，避免其他用户同时进行操作。
             {
                 string p_msg = "【" + p_id + "】单据服务器繁忙中。";
-                TechnologyMeans.MessageBoxExW.Show(p_msg, BillLabel.Msg_EWR_Title, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(p_msg, "错误", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
             // Only Cancel aborts; closing the dialog any other way returns a result other than
             // Cancel and the delete goes ahead.
-            DialogResult p_dlr = MessageBox.Show("确定要删除？", BillLabel.Title, MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
+            DialogResult p_dlr = MessageBox.Show("确定要删除？", "提示", MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
             if (p_dlr == DialogResult.Cancel)
             {
                 return;
             }
-            string p_msg2;
-            // The data delete and the command delete run inside one transaction so a receipt is
-            // not left half removed.
-            if (!DataCommandBase.DataBaseCmd.开始事务(out p_msg2))
+            // The receipt and its lines are deleted in one transaction; "" means success.
+            string p_msg2 = Parameters.CaiGou.采购入库.Delete_PiaoZhang_采购入库(o.入库票ID.ToString());
+            if (p_msg2 == "")
             {
-                TechnologyMeans.MessageBoxExW.Show(p_msg2, BillLabel.Msg_EWR_Title, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                ReFresh_list审核订单对应入库单();
                 return;
             }
-            // Each step runs only if the previous one succeeded, and the list is reloaded only
-            // after a successful commit. Any failure falls through to the single error message
-            // below, and p_msg2 from the failing step is not shown.
-            if (o.Delete_O_Data(out p_id))
-            {
-                if (o.Delete_Cmd(out p_msg2))
-                {
-                    if (DataCommandBase.DataBaseCmd.提交事务(out p_msg2))
-                    {
-                        ReFresh_list审核订单对应入库单();
-                        return;
-                    }
-                }
-            }
-            TechnologyMeans.MessageBoxExW.Show(BillLabel.Msg_DelSaveError, BillLabel.Msg_EWR_Title, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            MessageBox.Show(p_msg2, "错误", MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
         #endregion
 
@@ -124,9 +110,9 @@ namespace Stock
             }
             // A cancelled order is not opened; all three lists are reloaded so the stale row
             // disappears.
-            if (o.CancelStateId == 1)               //【 1 】=已取消
+            if (o.状态 == "已取消")               //【 1 】=已取消
             {
-                TechnologyMeans.MessageBoxExW.Show("该采购订单已取消，请检查。", BillLabel.Msg_EWR_Title, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MessageBox.Show("该采购订单已取消，请检查。", "错误", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 refresh_List草稿();
                 refresh_List已审核();
                 refresh_List已完成();
@@ -135,10 +121,10 @@ namespace Stock
             int p_id = 0;
             // This uses the 撤销 busy state rather than 草稿票, so it checks whether the order is being
             // reversed by another user.
-            if (My_System.忙状态控制.TestBusy_票(My_System.BusyState_功能.撤销, o.Id, ref p_id))             //测试是否忙（有时）用于在撤销时有“正忙”提示，避免其他用户同时进行操作。
+            if (My_System.忙状态控制.TestBusy_票(My_System.BusyState_功能.撤销, o.订单票ID, ref p_id))             //测试是否忙（有时）用于在撤销时有“正忙”提示，避免其他用户同时进行操作。
             {
                 string p_msg = "【" + p_id + "】单据服务器繁忙中。";
-                TechnologyMeans.MessageBoxExW.Show(p_msg, BillLabel.Msg_EWR_Title, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(p_msg, "错误", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
             // Completed orders always open read-only.
@@ -150,7 +136,7 @@ namespace Stock
         {
             // Double-click and Enter go through the open button, so the checks in its Click
             // handler always apply.
-            FrmBase.Change_App_ShortcutKeys(btn_打开已完成);
+            btn_打开已完成.PerformClick();
         }
 
 
@@ -158,7 +144,7 @@ namespace Stock
         {
             if (e.KeyCode == Keys.Enter)
             {
-                FrmBase.Change_App_ShortcutKeys(btn_打开已完成);
+                btn_打开已完成.PerformClick();
             }
         }
 
@@ -210,14 +196,14 @@ namespace Stock
                 return;
             }
             int p_id = 0;
-            if (My_System.忙状态控制.TestBusy_票(My_System.BusyState_功能.草稿票, o.Id, ref p_id))           //测试是否忙（有时）用于在进行版本回退前重编写时有“正忙”提示，避免其他用户同时进行操作。
+            if (My_System.忙状态控制.TestBusy_票(My_System.BusyState_功能.草稿票, o.入库票ID, ref p_id))           //测试是否忙（有时）用于在进行版本回退前重编写时有“正忙”提示，避免其他用户同时进行操作。
             {
                 string p_msg = "【" + p_id + "】单据服务器繁忙中。";
-                TechnologyMeans.MessageBoxExW.Show(p_msg, BillLabel.Msg_EWR_Title, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(p_msg, "错误", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
             // Approved receipts open read-only; any other state opens for editing.
-            if (o.ApprovedStateId == (int)My_System.ApprovedState_单票状态.OK_审核通过)
+            if (o.票状态 != "草稿")
             {
                 Open_入库单(State_窗口票状态.只读, o);
             }
@@ -235,14 +221,14 @@ namespace Stock
         {
             if (e.KeyCode == Keys.Enter)
             {
-                FrmBase.Change_App_ShortcutKeys(btn_查看入库单);
+                btn_查看入库单.PerformClick();
             }
         }
 
         //打开已审核票据 - MouseDoubleClick
         private void lstv_入库单_完成订单_MouseDoubleClick(object sender, MouseEventArgs e)
         {
-            FrmBase.Change_App_ShortcutKeys(btn_查看入库单);
+            btn_查看入库单.PerformClick();
         }
         #endregion
 
@@ -251,30 +237,28 @@ namespace Stock
         private void btn_草稿_Click(object sender, EventArgs e)
         {
             tab_订单.SelectedTab = tab_草稿;
-            // Gradient image 2 marks the active category button and image 1 the inactive ones. The
-            // files are loaded from the Image folder under the startup path on every click, so a
-            // missing file throws here.
-            btn_草稿.Style.BackgroundImage = Image.FromFile(Application.StartupPath + "\\Image\\Basic_Grad_2.gif");
-            btn_已审核.Style.BackgroundImage = Image.FromFile(Application.StartupPath + "\\Image\\Basic_Grad_1.gif");
-            btn_已完成.Style.BackgroundImage = Image.FromFile(Application.StartupPath + "\\Image\\Basic_Grad_1.gif");
+            // The checked button marks the active category.
+            btn_草稿.Checked = true;
+            btn_已审核.Checked = false;
+            btn_已完成.Checked = false;
         }
 
         //已审核按鈕
         private void btn_已审核_Click(object sender, EventArgs e)
         {
             tab_订单.SelectedTab = tab_已审核;
-            btn_草稿.Style.BackgroundImage = Image.FromFile(Application.StartupPath + "\\Image\\Basic_Grad_1.gif");
-            btn_已审核.Style.BackgroundImage = Image.FromFile(Application.StartupPath + "\\Image\\Basic_Grad_2.gif");
-            btn_已完成.Style.BackgroundImage = Image.FromFile(Application.StartupPath + "\\Image\\Basic_Grad_1.gif");
+            btn_草稿.Checked = false;
+            btn_已审核.Checked = true;
+            btn_已完成.Checked = false;
         }
 
         //已完成按鈕
         private void btn_已完成_Click(object sender, EventArgs e)
         {
             tab_订单.SelectedTab = tab_完成;
-            btn_草稿.Style.BackgroundImage = Image.FromFile(Application.StartupPath + "\\Image\\Basic_Grad_1.gif");
-            btn_已审核.Style.BackgroundImage = Image.FromFile(Application.StartupPath + "\\Image\\Basic_Grad_1.gif");
-            btn_已完成.Style.BackgroundImage = Image.FromFile(Application.StartupPath + "\\Image\\Basic_Grad_2.gif");
+            btn_草稿.Checked = false;
+            btn_已审核.Checked = false;
+            btn_已完成.Checked = true;
 
         }
         #endregion

@@ -39,9 +39,9 @@ namespace Stock
                     }
                     // Only an order in the draft state may be approved. Any other state means
                     // someone else has already acted on it.
-                    if (o.审核类型 != "制单")
+                    if (o.状态 != "制单")
                     {
-                        ShowInfo("订单当前状态为：" + o.审核类型);
+                        ShowInfo("订单当前状态为：" + o.状态);
                         refresh_List草稿();
                         refresh_List已审核();
                         refresh_List已完成();
@@ -63,7 +63,7 @@ namespace Stock
                         ShowInfo("请填写交货日期");
                         return;
                     }
-                    if (o.往来单位 <= 0)
+                    if (o.供应商ID <= 0)
                     {
                         ShowInfo("请选择往来单位");
                         return;
@@ -72,7 +72,7 @@ namespace Stock
                     // Every row returned here is an item short of tagged stock. Any row at all
                     // blocks approval, and the dialog lists those rows without asking whether to
                     // continue.
-                    DataTable _dt = DataQuery_Stock.dq票_订单.get_订单明细(o.订单票ID.ToString());
+                    DataTable _dt = Parameters.CaiGou.采购订单.Check_采购订单单品唯一性(o.订单票ID.ToString());
                     if (_dt != null && _dt.Rows.Count != 0)
                     {
                         FrmD_整单提示 frmD_整单提示 = new FrmD_整单提示();
@@ -93,8 +93,8 @@ namespace Stock
 
                     // Only the state column is written, so other edits held in the reloaded object
                     // are not saved by this call.
-                    o.审核类型 = "已审核";
-                    if (!new db_Piao_In_Order().Update(o, "审核类型"))
+                    o.状态 = "已审核";
+                    if (!new db_Piao_In_Order().Update(o, "状态"))
                     {
                         ShowInfo("审核失败");
                         return;
@@ -146,8 +146,8 @@ namespace Stock
                 return;
             }
 
-            o.审核类型 = "制单";
-            if (!new db_Piao_In_Order().Update(o, "审核类型"))
+            o.状态 = "制单";
+            if (!new db_Piao_In_Order().Update(o, "状态"))
             {
                 ShowInfo("反审核失败");
                 return;
@@ -179,13 +179,13 @@ namespace Stock
                 return "订单不存在";
             }
 
-            if (o.审核类型 != "已审核")
+            if (o.状态 != "已审核")
             {
                 refresh_List草稿();
                 refresh_List已审核();
                 ReFresh_list审核订单对应入库单();
                 refresh_List已完成();
-                return "订单当前状态为：" + o.审核类型;
+                return "订单当前状态为：" + o.状态;
             }
 
             int Tz = 0;
@@ -236,9 +236,9 @@ namespace Stock
                     refresh_List已完成();
                     return;
                 }
-                if (o.审核类型 != "已审核")
+                if (o.状态 != "已审核")
                 {
-                    ShowInfo("订单当前状态为：" + o.审核类型);
+                    ShowInfo("订单当前状态为：" + o.状态);
                     refresh_List草稿();
                     refresh_List已审核();
                     refresh_List已完成();
@@ -253,8 +253,8 @@ namespace Stock
 
                 // Completing moves an approved order to done. Both the approved and done lists,
                 // and their receipt lists, are then refreshed.
-                o.审核类型 = "完成";
-                if (!new db_Piao_In_Order().Update(o, "审核类型"))
+                o.状态 = "完成";
+                if (!new db_Piao_In_Order().Update(o, "状态"))
                 {
                     ShowInfo("完成操作失败");
                     return;
@@ -300,9 +300,9 @@ namespace Stock
                     refresh_List已完成();
                     return;
                 }
-                if (o.审核类型 != "完成")
+                if (o.状态 != "完成")
                 {
-                    ShowInfo("订单当前状态为：" + o.审核类型);
+                    ShowInfo("订单当前状态为：" + o.状态);
                     refresh_List草稿();
                     refresh_List已审核();
                     refresh_List已完成();
@@ -317,8 +317,8 @@ namespace Stock
 
                 // Reopening sends a done order back to approved, not to draft. It does not check
                 // for receipts, because an approved order may have them.
-                o.审核类型 = "已审核";
-                if (!new db_Piao_In_Order().Update(o, "审核类型"))
+                o.状态 = "已审核";
+                if (!new db_Piao_In_Order().Update(o, "状态"))
                 {
                     ShowInfo("反完成操作失败");
                     return;

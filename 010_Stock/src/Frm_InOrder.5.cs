@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using Frame;
 using Parameters;
 using RightManage;
+using My_System = Parameters.My_System;
 
 namespace Stock
 {
@@ -39,7 +40,7 @@ namespace Stock
 
                 //修改时占用该订单票
                 if (state_窗口票状态 == State_窗口票状态.修改
-                    && !My_System.SetBusyState(My_System.BusyState_功能.采购订单票, oPiaoInOrder.ID))
+                    && !My_System.忙状态控制.SetBusy_票(My_System.BusyState_功能.采购订单票, oPiaoInOrder.订单票ID))
                 {
                     MessageBox.Show("该票正在被其他用户使用");
                     return;
@@ -67,7 +68,7 @@ namespace Stock
             // control; WinForms rejects a top-level form there.
             _FrmInOrderEdit.TopLevel = false;
             _FrmInOrderEdit._WindowState = state_窗口票状态.ToString();
-            _FrmInOrderEdit._PiaoInOrderID = oPiaoInOrder != null ? oPiaoInOrder.ID.ToString() : "";
+            _FrmInOrderEdit._PiaoInOrderID = oPiaoInOrder != null ? oPiaoInOrder.订单票ID.ToString() : "";
             _FrmInOrderEdit.Show();
             panel_编辑窗口容器.Controls.Add(_FrmInOrderEdit);
             _FrmInOrderEdit.Dock = DockStyle.Fill;
@@ -87,7 +88,7 @@ namespace Stock
         private void Close_订单票()
         {
             //清空session中的占用状态
-            if (!My_System.ClearBusyState(My_System.BusyState_功能.采购订单票))
+            if (!My_System.忙状态控制.CancelBusy_票(My_System.BusyState_功能.采购订单票))
             {
                 MessageBox.Show("清除占用状态失败");
             }
@@ -103,7 +104,7 @@ namespace Stock
             }
 
             // 新票，尚未保存
-            if (null == _oPiaoInOrder || _oPiaoInOrder.票号 == "" || _oPiaoInOrder.审核状态 == "")
+            if (null == _oPiaoInOrder || _oPiaoInOrder.票号 == "" || _oPiaoInOrder.状态 == "")
             {
                 refresh_List草稿();
                 ClearAll_入库票窗口打开操作所使用的变量();
@@ -113,19 +114,19 @@ namespace Stock
             #region refresh ui
 
             //草稿，刷新草稿list
-            if (_oPiaoInOrder.审核状态 == My_System.IS_NO)
+            if (_oPiaoInOrder.状态 == "制单")
             {
                 refresh_List草稿();
             }
             //审核过的新票，刷新已审核list
-            else if (_oPiaoInOrder.审核状态 == My_System.IS_YES && _state_窗口票状态 == State_窗口票状态.新增)
+            else if (_oPiaoInOrder.状态 == "已审核" && _state_窗口票状态 == State_窗口票状态.新增)
             {
                 refresh_List已审核();
                 ClearAll_入库票窗口打开操作所使用的变量();
                 return;
             }
             //修改后审核过，刷新草稿和已审核list
-            else if (_oPiaoInOrder.审核状态 == My_System.IS_YES && _state_窗口票状态 != State_窗口票状态.只读)
+            else if (_oPiaoInOrder.状态 == "已审核" && _state_窗口票状态 != State_窗口票状态.只读)
             {
                 refresh_List草稿();
                 refresh_List已审核();
@@ -162,9 +163,9 @@ namespace Stock
                 if (null == _oPiaoIn) return;
 
                 //修改未审核的入库单时占用该入库单
-                if (_oPiaoIn.审核状态 == My_System.IS_NO
+                if (_oPiaoIn.票状态 == "草稿"
                     && state_窗口票状态 == State_窗口票状态.修改
-                    && !My_System.SetBusyState(My_System.BusyState_功能.采购入库票, _oPiaoIn.ID))
+                    && !My_System.忙状态控制.SetBusy_票(My_System.BusyState_功能.采购入库票, _oPiaoIn.入库票ID))
                 {
                     MessageBox.Show("该票正在被其他用户使用");
                     return;
@@ -183,7 +184,7 @@ namespace Stock
             _FrmInLibEdit.TopLevel = false;
             _FrmInLibEdit._PiaoType = "InLib";
             _FrmInLibEdit._WindowState = state_窗口票状态.ToString();
-            _FrmInLibEdit._PiaoInID = _oPiaoIn != null ? _oPiaoIn.ID.ToString() : "";
+            _FrmInLibEdit._PiaoInID = _oPiaoIn != null ? _oPiaoIn.入库票ID.ToString() : "";
             _FrmInLibEdit.Show();
             panel_编辑窗口容器.Controls.Add(_FrmInLibEdit);
             _FrmInLibEdit.Dock = DockStyle.Fill;
@@ -200,7 +201,7 @@ namespace Stock
         private void Close_入库单()
         {
             //清空session中的占用状态
-            if (!My_System.ClearBusyState(My_System.BusyState_功能.采购入库票))
+            if (!My_System.忙状态控制.CancelBusy_票(My_System.BusyState_功能.采购入库票))
             {
                 MessageBox.Show("清除占用状态失败");
             }
@@ -232,7 +233,7 @@ namespace Stock
             panel_Top.Visible = true;
 
             // 依据得到的ID刷新入库单list
-            refresh_List入库单(pBoxer.ID, lv_in);
+            refresh_List入库单(pBoxer.订单票ID, lv_in);
 
             #endregion
 
@@ -240,7 +241,8 @@ namespace Stock
 
             // The cursor returns to _ClosePoint only when the slip was saved, which shows as a
             // non-empty status and number.
-            if (_oPiaoIn != null && _oPiaoIn.审核状态 != "" && _oPiaoIn.票号 != "")
+            if (_oPiaoIn != null && _oPiaoIn.票状态 != "" && _oPiaoIn.票号 != "")
+
             {
                 Cursor.Position = _ClosePoint;
             }
@@ -289,18 +291,12 @@ namespace Stock
 
             #region left box 草稿
 
-            sCondition = "(审核状态=" + My_System.IS_NO;
-            // The list is narrowed to the user's own tickets only when a user ID is set and the
-            // own-tickets option is on. For example, user 5 gives "(审核状态=<IS_NO>) and (管理员ID=5)".
-            if (SessionSet.iManID != 0 && SessionSet.IsOnlyOwnPiao)
-            {
-                sCondition += ") and (管理员ID=" + SessionSet.iManID.ToString();
-            }
+            sCondition = "(状态='制单'";
             sCondition += ")";
-            listLocal = (os_Piao_In_Order)Query_Piao_In_Order.Select(sCondition);
-            // If the query returns null, every draft button stays disabled, including the clear
+            listLocal = new os_Piao_In_Order();
+            // If the query finds nothing, every draft button stays disabled, including the clear
             // button.
-            if (null == listLocal) return;
+            if (!listLocal.Mapping(new db_Piao_In_Order().SelectByCond(" and " + sCondition))) return;
 
             btn_清空草稿.Enabled = true;
             for (int i = 0; i < listLocal.objs.Length; i++)

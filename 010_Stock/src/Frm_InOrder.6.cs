@@ -49,17 +49,17 @@ namespace Stock
             string where = "";
             string[] args = new string[6];
             args[0] = where;
-            args[1] = " and 日期>=";
-            args[2] = this.dtp_已审核.StartDateString;
-            args[3] = " and 日期<=";
-            args[4] = this.dtp_已审核.EndDateString;
-            args[5] = " ";
+            args[1] = " and 录入日期>='";
+            args[2] = this.dtp_已审核._strBeginDate;
+            args[3] = "' and 录入日期<='";
+            args[4] = this.dtp_已审核._strEndDate;
+            args[5] = " 23:59:59' ";
             where = string.Concat(args);
 
             // The supplier filter is applied only when a supplier has been chosen, and then by its
             // 序号.
-            if (this.txt_供应商.Lable != null)
-                where = where + " and 供应商=" + Convert.ToString(((o_Supplier)this.txt_供应商.Lable).get序号());
+            if (this.txt_供应商.Tag != null)
+                where = where + " and 供应商ID=" + Convert.ToString(((o_Supplier)this.txt_供应商.Tag).供应商ID);
             if (Convert.ToString(this.txt_票号.Text) != "")
             {
                 // Single quotes are doubled so the entered ticket number stays inside the quoted
@@ -70,28 +70,28 @@ namespace Stock
                 args_1[0] = where;
                 args_1[1] = " and (票号='";
                 args_1[2] = 票号;
-                args_1[3] = "' or 条码='";
+                args_1[3] = "' or 单据号='";
                 args_1[4] = 票号;
                 args_1[5] = "')";
                 where = string.Concat(args_1);
             }
             // The warehouse filter is added only when a current warehouse is set (non-zero) and
             // per-warehouse querying is on.
-            if (get当前仓库() != 0 && is按仓库查询())
-                where = where + " and 仓库=" + get当前仓库().ToString();
-            where = where + " order by 日期";
+            if (global_Set.LimitLibID != 0)
+                where = where + " and 仓库ID=" + global_Set.LimitLibID.ToString();
+            where = " and 状态='已审核'" + where + " order by 录入日期";
 
-            Parameters.os_Piao_In_Order os_1 = (Parameters.os_Piao_In_Order)DataQuery.DB_Piao_In_Order.Query(where);
-            // A null result means no rows. The detail list is cleared as well, so it does not keep
+            Parameters.os_Piao_In_Order os_1 = new Parameters.os_Piao_In_Order();
+            // No rows found: the detail list is cleared as well, so it does not keep
             // showing the lines of a ticket that is no longer listed.
-            if (os_1 == null)
+            if (!os_1.Mapping(new Parameters.db_Piao_In_Order().SelectByCond(where)))
             {
                 this.lstv_入库单_审核订单.Items.Clear();
                 return;
             }
             // Suppliers are loaded once and looked up per row through a DataView filter. A
             // supplier that is missing leaves the name blank.
-            DataSet ds1 = (DataSet)new Parameters.db_Supplier().Query();
+            DataSet ds1 = (DataSet)new Parameters.db_Supplier().SelectAll();
             string 当前日期 = "";
             int 旬起始日 = 0;
             int groupIndex = -1;
@@ -102,7 +102,7 @@ namespace Stock
                 if (ds1 != null)
                 {
                     DataView dv = new DataView(ds1.Tables[0]);
-                    dv.RowFilter = "序号=" + Convert.ToString(o.get供应商());
+                    dv.RowFilter = "供应商ID=" + Convert.ToString(o.供应商ID);
                     if (dv.Count > 0)
                         str1 = dv[0]["名称"].ToString();
                 }
@@ -111,15 +111,15 @@ namespace Stock
                     new string[]{
                         str1,
                         "",
-                        "票据:" + o.get票据(),
-                        "审核人:" + o.getBy(),
-                        "条码张数:" + Convert.ToString(o.get条码张数()) + "条码金额:" + o.get条码金额().ToString("F2")
+                        "票据:" + o.票号,
+                        "审核人:" + o.操作员,
+                        "条码张数:" + Convert.ToString(o.品种数) + "条码金额:" + o.订单金额.ToString("F2")
                     });
                 lvi.Tag = os_1.objs[i];
                 lvi.ImageKey = "审核";
 
-                string 日期 = o.get日期().Date.ToString("yyyy-MM-dd");
-                int day = o.get日期().Date.Day;
+                string 日期 = o.录入日期.Date.ToString("yyyy-MM-dd");
+                int day = o.录入日期.Date.Day;
                 // A new group starts at each new calendar day; its caption runs from that day to
                 // the end of its ten-day period (1–10, 11–20, 21–month end). For example,
                 // 2024-02-25 gives "2024-02-25 至 29日".
@@ -131,7 +131,7 @@ namespace Stock
                     // fixed number.
                     if (day > 20)
                     {
-                        this.lstv_已审核.Groups.Add("G" + 当前日期, 当前日期 + " 至 " + getMonthLastDay(o.get日期().Date).Day.ToString() + "日");
+                        this.lstv_已审核.Groups.Add("G" + 当前日期, 当前日期 + " 至 " + o.录入日期.Date.AddDays(1 - o.录入日期.Day).AddMonths(1).AddDays(-1).Day.ToString() + "日");
                         旬起始日 = 21;
                     }
                     else if (day > 10)
@@ -170,7 +170,7 @@ namespace Stock
             if (this.lstv_已审核.Items.Count >= 1 && this.lstv_已审核.SelectedItems.Count >= 1)
             {
                 Parameters.o_Piao_In_Order selected = (Parameters.o_Piao_In_Order)this.lstv_已审核.SelectedItems[0].Tag;
-                refresh_List入库单(selected.get序号(), this.lstv_入库单_审核订单);
+                refresh_List入库单(selected.订单票ID, this.lstv_入库单_审核订单);
                 return;
             }
             this.lstv_入库单_审核订单.Items.Clear();
@@ -186,38 +186,38 @@ namespace Stock
             string where = "";
             string[] args = new string[6];
             args[0] = where;
-            args[1] = " and 日期>=";
-            args[2] = this.dtp_日期.StartDateString;
-            args[3] = " and 日期<=";
-            args[4] = this.dtp_日期.EndDateString;
-            args[5] = " ";
+            args[1] = " and 录入日期>='";
+            args[2] = this.dtp_日期._strBeginDate;
+            args[3] = "' and 录入日期<='";
+            args[4] = this.dtp_日期._strEndDate;
+            args[5] = " 23:59:59' ";
             where = string.Concat(args);
 
-            if (get当前仓库() != 0 && is按仓库查询())
-                where = where + " and 仓库=" + get当前仓库().ToString();
-            where = where + " order by 日期 desc";
+            if (global_Set.LimitLibID != 0)
+                where = where + " and 仓库ID=" + global_Set.LimitLibID.ToString();
+            where = " and 状态='完成'" + where + " order by 录入日期 desc";
 
-            Parameters.os_Piao_In_Order os_1 = (Parameters.os_Piao_In_Order)DataQuery.DB_Piao_In_Order.Query(where);
-            if (os_1 == null)
+            Parameters.os_Piao_In_Order os_1 = new Parameters.os_Piao_In_Order();
+            if (!os_1.Mapping(new Parameters.db_Piao_In_Order().SelectByCond(where)))
                 return;
             for (int i = 0; i < os_1.objs.Length; i++)
             {
                 string str1 = "";
                 Parameters.o_Piao_In_Order o_1 = (Parameters.o_Piao_In_Order)os_1.objs[i];
-                int 供应商 = o_1.get供应商();
+                int 供应商 = o_1.供应商ID;
                 // Here the supplier is fetched per row by ID; a null result shows a blank name.
                 Parameters.o_Supplier o = (Parameters.o_Supplier)Parameters.biz_Supplier.Query_oByID(供应商.ToString());
                 if (o == null)
                     str1 = "";
                 else
-                    str1 = o.get名称();
+                    str1 = o.名称;
                 ListViewItem lvi = new ListViewItem(
                     new string[] {
                         str1,
                         "",
-                        "票据:" + o_1.get票据(),
-                        "完成人:" + o_1.getBy(),
-                        "条码张数:" + Convert.ToString(o_1.get条码张数()) + "条码金额:" + o_1.get条码金额().ToString("F2")
+                        "票据:" + o_1.票号,
+                        "完成人:" + o_1.操作员,
+                        "条码张数:" + Convert.ToString(o_1.品种数) + "条码金额:" + o_1.订单金额.ToString("F2")
                     });
 
                 lvi.Tag = os_1.objs[i];

@@ -5,6 +5,7 @@ using System.Drawing;
 using DevComponents.DotNetBar;
 using DevComponents.Editors;
 using Finance;
+using My_System = Parameters.My_System;
 
 namespace Stock
 {
@@ -36,11 +37,11 @@ namespace Stock
                 }
                 // The Tag only supplies the id; the order is reloaded so its state is current, not
                 // the state cached when the list was filled.
-                id = ((o_Piao_In_Order)item.Tag).id;
-                piao = o_Piao_In_Order.SingleOrDefault(o => o.id == id);
+                id = ((o_Piao_In_Order)item.Tag).订单票ID;
+                piao = biz_Piao_In_Order.Query_oByID(id.ToString());
                 // A draft that no longer loads or has already been approved elsewhere is skipped,
                 // and all three lists are reloaded so the stale row disappears.
-                if (piao == null || piao.state_单据状态 == "已审核")
+                if (piao == null || piao.状态 == "已审核")
                 {
                     // These refreshes run inside the foreach over lstv_草稿.Items, so the collection
                     // being enumerated can change while the loop is still walking it.
@@ -55,7 +56,7 @@ namespace Stock
                 {
                     continue;
                 }
-                string isDelSuccess = o_Piao_In_Order.DeletePiao(id.ToString());
+                string isDelSuccess = Parameters.CaiGou.采购订单.Delete_采购订单(id.ToString());
                 // DeletePiao signals success with an empty string; any other text is the error
                 // shown to the user.
                 if (isDelSuccess != "")
@@ -121,10 +122,10 @@ namespace Stock
             }
             _ClosePoint = lstv_草稿.PointToScreen(_UserMousePostion);
             piao = (o_Piao_In_Order)lstv_已审核.SelectedItems[0].Tag;
-            id = piao.id;
+            id = piao.订单票ID;
             // Reloaded by id so the state check below uses current data rather than the list's Tag
             // copy.
-            piao = (o_Piao_In_Order)o_Piao_In_Order.SingleOrDefault(o => o.id == id);
+            piao = biz_Piao_In_Order.Query_oByID(id.ToString());
             if (piao == null)
             {
                 MessageBox.Show("订单弹出失败");
@@ -133,9 +134,9 @@ namespace Stock
                 refresh_List已完成();
                 return;
             }
-            if (piao.state_单据状态 != "已审核")
+            if (piao.状态 != "已审核")
             {
-                MessageBox.Show("订单" + piao.state_单据状态);
+                MessageBox.Show("订单" + piao.状态);
                 refresh_List草稿();
                 refresh_List已审核();
                 refresh_List已完成();
@@ -143,7 +144,7 @@ namespace Stock
             }
             count = 0;
             // The ref overload also returns the busy sequence number, which goes into the message.
-            if (My_System.忙状态控制.TestBusy_票(My_System.BusyState_功能.订单票进货, piao.id, ref count))
+            if (My_System.忙状态控制.TestBusy_票(My_System.BusyState_功能.订单票进货, piao.订单票ID, ref count))
             {
                 MessageBox.Show("订单" + count.ToString() + "序号忙控制,此票不可以查看");
                 return;
