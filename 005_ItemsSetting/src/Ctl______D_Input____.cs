@@ -17,9 +17,6 @@ namespace ItemsSetting
 
         public FrmD_Input预警下限()
         {
-            // Runs before InitializeComponent, so it applies to the form before its designer
-            // controls are created.
-            syriFen.FrameInt.FrmBase.Limits.SetPowerType(this);
             InitializeComponent();
         }
 

@@ -63,7 +63,7 @@ namespace ItemsSetting
 			DataSet ds = null;
 			cond = this.cond_条件();
 			dbe = new db_Employee();
-			ds = (DataSet)dbe.GetListOfDataSet(cond);
+			ds = (DataSet)dbe.SelectByCond("where 1=1 " + cond);
 			return ds;
 		}
 		#region private void RefreshData(DataSet ds) —— 执行查询后刷新DataGridView
@@ -108,7 +108,7 @@ namespace ItemsSetting
 			}
 			// Column 0 holds the employee id used to look up the record.
 			string s00= this.dgv_Main.SelectedRows[0].Cells[0].Value.ToString();
-			o_Employee oo = (o_Employee)db_Employee.GetEntity(s00);
+			o_Employee oo = (o_Employee)biz_Employee.Query_oByID(s00);
 			#region Input窗体
 			FrmD_InputEmployee winInput = null;
 			// The record may no longer exist even though the row is still listed.
@@ -151,7 +151,7 @@ namespace ItemsSetting
                 string s00 = this.dgv_Main.SelectedRows[0].Cells[0].Value.ToString().Trim();
                 // Column 0 must hold an integer id, or Parse throws.
                 int i = int.Parse(s00);
-                string s = (string)db_Employee.Delete(i);
+                string s = biz_Employee.Delete(i.ToString()) ? "" : "删除失败";
                 // An empty string from Delete means success; any other text is shown and the list
                 // is not reloaded.
                 if (s != "")
@@ -277,7 +277,7 @@ namespace ItemsSetting
 			ID = lstv_员工.SelectedItems[0].Tag.ToString();
 
 
-			oe = (o_Employee)db_Employee.GetEntity(ID);
+			oe = (o_Employee)biz_Employee.Query_oByID(ID);
 			if(oe==null)
 			{
 				this.ShowSelectedMessage();

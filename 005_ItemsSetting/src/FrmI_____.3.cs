@@ -21,7 +21,7 @@ namespace ItemsSetting
                 return;
             // Only the first selected item is deleted, even when several are selected.
             int int_Operator_ID = Convert.ToInt32(lstv_员工.SelectedItems[0].Tag);
-            string str_Res = JH_Func.GetSql.Get_Del_Operator(int_Operator_ID);
+            string str_Res = Parameters.biz_Employee.Delete(int_Operator_ID.ToString()) ? "" : "删除失败";
             if (str_Res != "")
             {
                 MessageBox.Show(str_Res);
@@ -74,7 +74,7 @@ namespace ItemsSetting
                 string str = dgv_Main.SelectedRows[0].Cells["ID"].Value.ToString();
                 // The ID string is passed to DeepCopy; a null result means no staff record was
                 // found for that ID.
-                o_Employee = (Parameters.o_Employee)JH_Func.deepCopy.DeepCopy(str);
+                o_Employee = Parameters.biz_Employee.Query_oByID(str);
                 if (o_Employee == null)
                 {
                     MessageBox.Show("未找到该员工信息");
@@ -86,7 +86,7 @@ namespace ItemsSetting
                 if (lstv_员工.Items.Count < 1) return;
                 if (lstv_员工.SelectedItems.Count < 1) return;
                 string str = lstv_员工.SelectedItems[0].Tag.ToString();
-                o_Employee = (Parameters.o_Employee)JH_Func.deepCopy.DeepCopy(str);
+                o_Employee = Parameters.biz_Employee.Query_oByID(str);
                 if (o_Employee == null)
                 {
                     MessageBox.Show("未找到该员工信息");
@@ -129,13 +129,13 @@ namespace ItemsSetting
                 str_cond += "";
 
             if (rb_采购员.Checked)
-                str_cond += "and Personnel_Type='采购员' ";
+                str_cond += "and 采购管理权=1 ";
 
             if (rb_库管员.Checked)
-                str_cond += "and Personnel_Type='库管员' ";
+                str_cond += "and 库存管理权=1 ";
 
             if (rb_业务员.Checked)
-                str_cond += "and Personnel_Type='业务员' ";
+                str_cond += "and 销售管理权=1 ";
 
             return str_cond;
         }

@@ -24,37 +24,37 @@ namespace ItemsSetting
             dgv_Main.DataSource = null;
             if (GoodsTypeTree.SelectedNode == null) return;
             o_GoodsType _商品类型 = (o_GoodsType)GoodsTypeTree.SelectedNode.Tag;
-            _where += "AND o_Goods.GoodsTypeID=" + _商品类型.ModelId;
+            if (_商品类型 != null) _where += "AND 分类编号='" + _商品类型.分类编号 + "' ";
             if (txt_品名.Text != "")
             {
                 // Single quotes are doubled so a typed apostrophe stays inside the LIKE literal.
                 // The value is trimmed for the query, but the emptiness check above uses the
                 // untrimmed text, so whitespace alone still adds a clause.
-                _where += " AND (o_Goods.GoodsName like '%" + txt_品名.Text.Trim().Replace("'", "''") + "%')";
+                _where += " AND (品名 like '%" + txt_品名.Text.Trim().Replace("'", "''") + "%')";
             }
             if (txt_拼音码.Text != "")
             {
-                _where += "AND (o_Goods.PinYin like '%" + txt_拼音码.Text.Trim().Replace("'", "''") + "%')";
+                _where += "AND (拼音码 like '%" + txt_拼音码.Text.Trim().Replace("'", "''") + "%')";
             }
             if (txt_条码.Text != "")
             {
-                _where += "AND (o_Goods.BarCode like '%" + txt_条码.Text.Trim().Replace("'", "''") + "%')";
+                _where += "AND (条码 like '%" + txt_条码.Text.Trim().Replace("'", "''") + "%')";
             }
             // Only one of the four states can apply at a time, so on-sale and disabled filtering
             // cannot be combined. Any other value of the field adds no clause.
             switch (_enum_特定商品类型)
             {
                 case enum_特定商品.特价:
-                    _where += "AND o_Goods.IsSpecial=1";
+                    _where += "AND 是否特价商品=1";
                     break;
                 case enum_特定商品.非特价:
-                    _where += "AND o_Goods.IsSpecial=0";
+                    _where += "AND 是否特价商品=0";
                     break;
                 case enum_特定商品.停用:
-                    _where += "AND o_Goods.IsUsed=0";
+                    _where += "AND 已停用=1";
                     break;
                 case enum_特定商品.非停用:
-                    _where += "AND o_Goods.IsUsed=1";
+                    _where += "AND 已停用=0";
                     break;
             }
             
@@ -72,7 +72,7 @@ namespace ItemsSetting
                 _top = "TOP 1000";
             }
 
-            DataSet ds = goods.Query(_where, _top);
+            DataSet ds = _top == "" ? goods.SelectByCond(" " + _where) : goods.SelectTopLimit_ByCond(" " + _where, DataType.strToInt(_top.Substring(4)));
 
 
             dgv_Main.DataSource = ds.Tables[0];
@@ -85,7 +85,7 @@ namespace ItemsSetting
             }
             // With no product query value set, the total is blanked and the toolbar state is left
             // unchanged.
-            if (Query_商品.value == "")
+            if (Query_商品.getWhere() == "")
             {
                 txt_合计.Text = "";
 
@@ -149,13 +149,13 @@ namespace ItemsSetting
                 o_Goods _商品对象;
                 if (dgv_Main.SelectedRows == null)
                 {
-                    MessageBox.Show(error_msg.请选择商品, "提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show("请选择商品", "提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }
                 // The dragged product is read from the remembered selection index, not from the
                 // dragged row data, and that index is also used to restore the selection after the
                 // refresh.
-                _商品对象 = new o_Goods(dgv_Main.Rows[_selectionIdx].Cells["商品ID"].Value.ToString());
+                _商品对象 = biz_Goods.Query_oByID(dgv_Main.Rows[_selectionIdx].Cells["商品ID"].Value.ToString());
                 int _idx = _selectionIdx;
 
                 Point point = GoodsTypeTree.PointToClient(new Point(e.X, e.Y));
@@ -168,27 +168,15 @@ namespace ItemsSetting
                 o_GoodsType _选择商品类型 = (o_GoodsType)node.Tag;
                 if (_选择商品类型 == null) return;
 
-                // These two checks make a move valid only when the product and the target type are
-                // both keyword or both non-keyword.
-                if (_商品对象.IsGuanjianzi == false && _选择商品类型.IsGuanjianzi == true)
-                {
-                    MessageBox.Show(error_msg.非关键字类型下商品不可跨关键子类型移动, "提示");
-                    return;
-                }
-                if (_选择商品类型.IsGuanjianzi == false && _商品对象.IsGuanjianzi == true)
-                {
-                    MessageBox.Show(error_msg.不能将关键字商品放到其它类型下, "提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    return;
-                }
                 // The confirmation is skipped once the user has chosen not to be asked again; the
                 // choice lasts for the lifetime of this form.
                 if (_NoTip == false)
                 {
                     FrmD_Tips f = new FrmD_Tips();
                     string _商品类型名 = GoodsTypeTree.SelectedNode == null ? "" : GoodsTypeTree.SelectedNode.Text.ToString();
-                    f._TipText = "原商品类型：" + _商品对象._商品名称 + "\r\n"
+                    f._TipText = "原商品类型：" + _商品对象.品名 + "\r\n"
                     + "原商品类型：" + _商品类型名 + "\r\n"
-                    + "目标商品类型：" + _选择商品类型.商品类型名;
+                    + "目标商品类型：" + _选择商品类型.名称;
                     if (f.ShowDialog() == DialogResult.Cancel)
                     {
                         return;
@@ -198,11 +186,10 @@ namespace ItemsSetting
 
                 // The update runs only when the category actually changes, but the grid is
                 // refreshed either way.
-                if ((_商品对象.商品类型ID == _选择商品类型.ModelId) == false)
+                if ((_商品对象.分类编号 == _选择商品类型.分类编号) == false)
                 {
-                    SQLHelper _sqlhelper = new SQLHelper();
-                    _sqlhelper.SetCommandText("UPDATE o_Goods SET GoodsTypeID=" + _选择商品类型.ModelId + " WHERE ModelId=" + _商品对象.ModelId);
-                    _sqlhelper.ExecuteNonQuery();
+                    _商品对象.分类编号 = _选择商品类型.分类编号;
+                    biz_Goods.Modify(_商品对象, "分类编号");
                 }
                 RefreshData();
                 // After the refresh the same position is reselected if it still exists; with the
@@ -258,7 +245,7 @@ namespace ItemsSetting
             {
                 // The tree is reset so that categories created by the import are shown before the
                 // grid is refreshed.
-                GoodsTypeTree.Reset();
+                GoodsTypeTree.Refresh_Tree();
                 RefreshData();
             }
         }

@@ -19,7 +19,7 @@ namespace ItemsSetting
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)] private void MenuItemPrintChoice_Click(object sender, EventArgs e)
         {
-            Common.FrmD_价签打印 frm = new Common.FrmD_价签打印();
+            FrmD_价签打印 frm = new FrmD_价签打印();
             frm._dt_商品 = this._dt_价签;
             frm.ShowDialog();
         }
@@ -174,11 +174,11 @@ namespace ItemsSetting
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void dgv_Main_SelectionChanged(object sender, EventArgs e)
         {
-            // The picture is refreshed only while its window is shown. With no current row an
-            // empty barcode is passed.
+            // The picture is refreshed only while its window is shown. With no current row "-1"
+            // (no goods) is passed.
             if (this._FrmD_商品图片.Visible)
             {
-                this._FrmD_商品图片.ShowPicture(this.dgv_Main.CurrentRow == null ? "" : this.dgv_Main.CurrentRow.Cells[ItSettingHelper.条码].Value.ToString());
+                this._FrmD_商品图片.Show_图片(this.dgv_Main.CurrentRow == null ? "-1" : this.dgv_Main.CurrentRow.Cells["商品ID"].Value.ToString());
             }
         }
 
@@ -197,7 +197,7 @@ namespace ItemsSetting
                 // The window is made visible before loading, because the selection handler skips
                 // updates while it is hidden.
                 this._FrmD_商品图片.Visible = true;
-                this._FrmD_商品图片.ShowPicture(this.dgv_Main.CurrentRow == null ? "" : this.dgv_Main.CurrentRow.Cells[ItSettingHelper.条码].Value.ToString());
+                this._FrmD_商品图片.Show_图片(this.dgv_Main.CurrentRow == null ? "-1" : this.dgv_Main.CurrentRow.Cells["商品ID"].Value.ToString());
             }
         }
     }

@@ -72,8 +72,8 @@ namespace ItemsSetting
             while (i_row < dgv_Main.Rows.Count)
             {
                 o_G = new o_Goods();
-                o_G._商品ID = Convert.ToInt32(this.dgv_Main.Rows[i_row].Cells["商品ID"].Value);
-                o_G._商品分类编码 = o_GT._分类编码;
+                o_G.商品ID = Convert.ToInt32(this.dgv_Main.Rows[i_row].Cells["商品ID"].Value);
+                o_G.分类编号 = o_GT.分类编号;
 
                 list_Goods.Add(o_G);
 
@@ -119,8 +119,8 @@ namespace ItemsSetting
             while (i_row < dgv_Main.Rows.Count)
             {
                 o_G = new o_Goods();
-                o_G._商品ID = Convert.ToInt32(this.dgv_Main.Rows[i_row].Cells["商品ID"].Value);
-                o_G._预警下限 = o_FrmD_Input预警下限._deci_预警下限;
+                o_G.商品ID = Convert.ToInt32(this.dgv_Main.Rows[i_row].Cells["商品ID"].Value);
+                o_G.预警下限 = o_FrmD_Input预警下限._deci_预警下限;
 
                 list_Goods.Add(o_G);
 
@@ -151,10 +151,10 @@ namespace ItemsSetting
             for (int i = 0; i < this.dgv_Main.Rows.Count; i++)
             {
                 o_G = new o_Goods();
-                o_G._商品ID = Convert.ToInt32(this.dgv_Main.Rows[i].Cells["商品ID"].Value);
+                o_G.商品ID = Convert.ToInt32(this.dgv_Main.Rows[i].Cells["商品ID"].Value);
                 // A null barcode cell throws here, because ToString is called on the cell value
                 // directly.
-                o_G._barCode = this.dgv_Main.Rows[i].Cells["条码"].Value.ToString();
+                o_G.条码 = this.dgv_Main.Rows[i].Cells["条码"].Value.ToString();
 
                 list_Goods.Add(o_G);
             }
@@ -217,14 +217,14 @@ namespace ItemsSetting
 
                 // Each item is reloaded and saved one at a time with only the points field named.
                 // Any rows saved before a failure stay saved.
-                o_G = (o_Goods)biz_Goods.GetByID(i_商品ID.ToString());
+                o_G = (o_Goods)biz_Goods.Query_oByID(i_商品ID.ToString());
                 if (o_G == null)
                 {
                     continue;
                 }
 
-                o_G._积分金额 = deci_积分金额;
-                if (biz_Goods.modify(o_G, "积分金额"))
+                o_G.积分金额 = deci_积分金额;
+                if (biz_Goods.Modify(o_G, "积分金额"))
                 {
                     continue;
                 }
@@ -234,11 +234,11 @@ namespace ItemsSetting
                 string[] arr_record = new string[7];
                 arr_record[0] = o_G.ToString();
                 arr_record[1] = " ";
-                arr_record[2] = o_G._GoodsName;
+                arr_record[2] = o_G.品名;
                 arr_record[3] = " ";
-                arr_record[4] = o_G._barCode;
+                arr_record[4] = o_G.条码;
                 arr_record[5] = "积分金额修改失败:";
-                arr_record[6] = o_G._积分金额.ToString();
+                arr_record[6] = o_G.积分金额.ToString();
 
                 MessageBox.Show(string.Concat(arr_record));
                 // The loop stops at the first failure and the grid is not refreshed. Earlier rows

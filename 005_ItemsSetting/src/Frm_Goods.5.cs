@@ -26,7 +26,7 @@ namespace ItemsSetting
 					}
 					// An empty filter loads every goods row; nothing is done when the query
 					// returns null or no rows.
-					dsGoods = new Parameters.db_Goods().Query("");
+					dsGoods = new Parameters.db_Goods().SelectByCond("");
 					if (dsGoods == null || dsGoods.Tables[0].Rows.Count == 0)
 					{
 						return;
@@ -36,8 +36,8 @@ namespace ItemsSetting
 					for (int i = 0; i < dsGoods.Tables[0].Rows.Count; i++)
 					{
 						//逐条拼音码更新
-						string GoodsName = dsGoods.Tables[0].Rows[i]["GoodsName"].ToString();
-						string Py = GeneralHelper.HzToPy(GoodsName);
+						string GoodsName = dsGoods.Tables[0].Rows[i]["品名"].ToString();
+						string Py = My_数据转换.ShuRuMa(GoodsName);
 						if (string.IsNullOrWhiteSpace(Py))
 						{
 							// An empty pinyin code aborts the whole rebuild; rows already updated
@@ -47,16 +47,16 @@ namespace ItemsSetting
 						}
 						Parameters.o_Goods o_goods = new Parameters.o_Goods();
 						// Codes longer than 60 characters are cut to their first 60.
-						o_goods.Py = Py.Length > 60 ? Py.Substring(0, 60) : Py;
-						if (string.IsNullOrEmpty(o_goods.Py))
+						o_goods.拼音码 = Py.Length > 60 ? Py.Substring(0, 60) : Py;
+						if (string.IsNullOrEmpty(o_goods.拼音码))
 						{
 							continue;
 						}
 						// Progress is integer percent of rows handled so far: with 7 rows, row 1
 						// gives 100/7 = 14 and row 7 gives 700/7 = 100.
-						frm_Jdt.x_进度条.Value = (i + 1) * 100 / dsGoods.Tables[0].Rows.Count;
-						o_goods.GoodsId = dsGoods.Tables[0].Rows[i]["GoodsId"].ToString();
-						o_goods.Update();
+						frm_Jdt.AddValue(100, (i + 1) * 100 / dsGoods.Tables[0].Rows.Count);
+						o_goods.商品ID = DataType.int_from_obj(dsGoods.Tables[0].Rows[i]["商品ID"]);
+						Parameters.biz_Goods.Modify(o_goods, "拼音码");
 					}
 					frm_Jdt.Close();
 					#endregion
@@ -65,8 +65,7 @@ namespace ItemsSetting
 				}
 				catch (Exception ex)
 				{
-					ErrorLog.Receive(this, ex);
-					MessageBox.Show(GeneralHelper.GetExceptionMsg(ex).ToString(), "错误", MessageBoxButtons.OKCancel, MessageBoxIcon.Error);
+					MessageBox.Show(ex.Message, "错误", MessageBoxButtons.OKCancel, MessageBoxIcon.Error);
 				}
 			}
 
@@ -85,9 +84,9 @@ namespace ItemsSetting
 				string all_selected_goodsId = "";
 				for (int i = 0; i < dgv_Main.SelectedRows.Count; i++)
 				{
-					// Reads the GoodsId cell of every selected row, so a null cell value throws
+					// Reads the 商品ID cell of every selected row, so a null cell value throws
 					// here.
-					string goodsId = dgv_Main.SelectedRows[i].Cells["GoodsId"].Value.ToString();
+					string goodsId = dgv_Main.SelectedRows[i].Cells["商品ID"].Value.ToString();
 
 					all_selected_goodsId += goodsId + ",";
 				}
@@ -112,7 +111,7 @@ namespace ItemsSetting
 					return;
 				}
 				// False for this flag enables the selected goods; the stop handler passes true.
-				if (new Parameters.db_Goods().SwopOnOff(goodsid, false))
+				if (new Parameters.db_Goods().Update_已停用(goodsid, false))
 				{
 					RefreshData();
 				}
@@ -136,7 +135,7 @@ namespace ItemsSetting
 				{
 					return;
 				}
-				if (new Parameters.db_Goods().SwopOnOff(goodsid, true)) //停用商品
+				if (new Parameters.db_Goods().Update_已停用(goodsid, true)) //停用商品
 				{
 					RefreshData();
 				}
@@ -149,7 +148,7 @@ namespace ItemsSetting
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void btn_编辑分类_Click(object sender, EventArgs e)
 			{
-				GoodsTypeTree.OpenBaseAlertEdit(btn_编辑分类); //打开商品分类编辑界面
+				new Frm_SetGoodType().ShowDialog(); GoodsTypeTree.Refresh_Tree(); //打开商品分类编辑界面
 			}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -174,7 +174,17 @@ namespace ItemsSetting
             this.dgv_Main.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect; this.dgv_Main.RowHeadersWidth = 25;
             this.Menu_功能.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.MenuItem_显示图片, this.MenuItem_添加到价签打印列表, this.MenuItemPrint1, this.MenuItemPrintChoice, this.MenuItemPrintDuo, this.批量条码生成ToolStripMenuItem });
             this.Menu_特定商品.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.toolStripMenuItem_全部商品, this.toolStripMenuItem_特价商品, this.toolStripMenuItem_非特价商品, this.toolStripMenuItem_停用商品, this.toolStripMenuItem_非停用商品 });
-            this.cb_是否特价.Items.AddRange(new object[] { this.ci_前100名, this.ci_前1000名, this.ci_全部显示 });
+            this.cb_数量显示类型.Items.AddRange(new object[] { this.ci_前100名, this.ci_前1000名, this.ci_全部显示 });
+            System.Func<string, string, string, bool, DataGridViewTextBoxColumn> col = (name, header, data, visible) =>
+                new DataGridViewTextBoxColumn { Name = name, HeaderText = header, DataPropertyName = data, Visible = visible };
+            this.dgv_Main.AutoGenerateColumns = false;
+            this.dgv_Main.Columns.AddRange(new DataGridViewColumn[] {
+                col("商品ID", "商品ID", "商品ID", false), col("商品编号", "编号", "商品ID", true), col("品名", "品名", "品名", true),
+                col("规格", "规格", "规格", true), col("单位", "单位", "单位", true), col("条码", "条码", "条码", true),
+                col("零售价", "零售价", "零售价", true), col("参考售价", "参考售价", "参考售价", true), col("特价", "特价", "特价", true),
+                col("隐藏列1", "默认进价", "默认进价", true), col("隐藏列2", "最低限价", "最低限价", true), col("隐藏列3", "普通限价", "普通限价", true),
+                col("隐藏列4", "积分金额", "积分金额", true), col("品牌", "品牌", "品牌", true), col("拼音码", "拼音码", "拼音码", true),
+                col("商品类别", "分类编号", "分类编号", true), col("商品类别编号", "商品类别编号", "分类编号", false), col("商品备注", "商品备注", "商品备注", true) });
             this.ci_前100名.Text = "前100名";
             this.ci_前1000名.Text = "前1000名";
             this.ci_全部显示.Text = "全部显示";

@@ -21,13 +21,13 @@ namespace ItemsSetting
         private void FrmQ_Goods_Load(object sender, EventArgs e)
         {
             this._FrmD_商品图片 = new FrmD_商品图片();
-            this.Controls.Add(this._FrmD_商品图片);
+            this.AddOwnedForm(this._FrmD_商品图片);
             this._FrmD_商品图片._groupName = this.GetType().FullName;
             this._FrmD_商品图片.Enabled = false;
             this.Query_商品.ResetBackColor();
             // In both branches the picture menu entry is hidden only for the retail edition, so
             // the sales right does not change the outcome here.
-            if (!Frame.globalRelics.用户权限信息.is_存在("销售功能"))
+            if (!Parameters.biz_Right.os_NowOperatorRights.HaveRight("业务权限", "销售功能"))
             {
                 if (Frame.global_Set.en_版本名称 == Frame.en_软件版本.零售版)
                     this.MenuItem_显示图片.Visible = false;
@@ -39,7 +39,7 @@ namespace ItemsSetting
             this.setControl();
             // Only users flagged as 营业员 keep the bulk barcode menu entry. Everyone else has it
             // taken out of the context menu.
-            if (Frame.globalRelics.userLogin.用户_is营业员)
+            if (this.用户_is营业员)
                 return;
             this.Menu_功能.Items.Remove(this.批量条码生成ToolStripMenuItem);
         }
@@ -50,7 +50,7 @@ namespace ItemsSetting
         /// </summary>
         public void setControl()
         {
-            if (Frame.globalRelics.用户权限信息.is_存在("商品资料修改"))
+            if (Parameters.biz_Right.os_NowOperatorRights.HaveRight("业务权限", "商品资料修改"))
             {
                 if (!this.dgvToolButton1.is_保存)
                     this.dgv_Main.Columns["隐藏列4"].Visible = false;
@@ -66,7 +66,7 @@ namespace ItemsSetting
         private void Frm_Goods_Shown(object sender, EventArgs e)
         {
             this.VisibleColumnButtonColumn(this.dgv_Main, false);
-            this.GoodsTypeTree.RefreshData();
+            this.GoodsTypeTree.Refresh_Tree();
 
             this.cb_数量显示类型.SelectedIndex = 0;
             // isloaded is set before the first refresh, and the filter starts at 非停用 so stopped
@@ -108,18 +108,18 @@ namespace ItemsSetting
                 // The product number cell is read as text for the lookup and also converted to an
                 // int to keep as _商品ID.
                 string str = this.dgv_Main.CurrentRow.Cells["商品编号"].Value.ToString();
-                this._商品ID = Frame.string_Fun.ConvertTo<int>(str);
-                Parameters.o_Goods ofinalGoods = globalRelics.GetGoods(str);
+                this._商品ID = Frame.DataType.strToInt(str);
+                Parameters.o_Goods ofinalGoods = biz_Goods.Query_oByID(str);
                 // The grid row may no longer match a stored product. In that case the user is
                 // warned and no dialog opens.
                 if (ofinalGoods == null)
                 {
-                    globalRelics.MessageBoxShowWarning("请先选中商品");
+                    MessageBox.Show("请先选中商品", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return;
                 }
                 // The copy starts with zero stock, so the dialog's new product does not inherit
-                // the source product's quantity.
-                ofinalGoods.库存数量 = 0m;
+                // the source product's stock value.
+                ofinalGoods.库存总金额 = 0m;
                 FrmD_InputGoods FrmD_InputGoods = new FrmD_InputGoods();
                 FrmD_InputGoods._strOperatorType = "复制新增";
                 FrmD_InputGoods._oGoods = ofinalGoods;
@@ -136,11 +136,11 @@ namespace ItemsSetting
                 FrmD_InputGoods FrmD_InputGoods = new FrmD_InputGoods();
                 FrmD_InputGoods._strOperatorType = "新增";
                 FrmD_InputGoods._oGoods = null;
-                TreeNode selectNode = this.GoodsTypeTree.GetSelectNode();
+                TreeNode selectNode = this.GoodsTypeTree.SelectedNode;
                 if (selectNode != null && selectNode.Level >= 1)
                 {
-                    FrmD_InputGoods._GoodsTypeNumber = ((Parameters.o_GoodsType)selectNode.Tag).商品类型编号;
-                    FrmD_InputGoods._GoodsTypeName = this.GoodsTypeTree.GetNodeText(selectNode);
+                    FrmD_InputGoods._GoodsTypeNumber = ((Parameters.o_GoodsType)selectNode.Tag).分类编号;
+                    FrmD_InputGoods._GoodsTypeName = selectNode.Text;
                 }
                 if (FrmD_InputGoods.ShowDialog() == DialogResult.Cancel)
                     return;
@@ -160,11 +160,11 @@ namespace ItemsSetting
             if (this.dgv_Main.CurrentRow == null)
                 return;
             string str = this.dgv_Main.CurrentRow.Cells["商品编号"].Value.ToString();
-            this._商品ID = Frame.string_Fun.ConvertTo<int>(str);
-            Parameters.o_Goods o_Goods = globalRelics.GetGoods(str);
+            this._商品ID = Frame.DataType.strToInt(str);
+            Parameters.o_Goods o_Goods = biz_Goods.Query_oByID(str);
             if (o_Goods == null)
             {
-                globalRelics.MessageBoxShowWarning("请先选中商品");
+                MessageBox.Show("请先选中商品", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
             else
             {
@@ -188,25 +188,25 @@ namespace ItemsSetting
             // Delete works on the first selected row, not the current row. That differs from edit
             // and copy.
             string strName = this.dgv_Main.SelectedRows[0].Cells["商品编号"].Value.ToString();
-            Parameters.o_Goods y = globalRelics.GetGoods(strName);
+            Parameters.o_Goods y = biz_Goods.Query_oByID(strName);
             if (y == null)
                 return;
             // A non-empty string from the check is the reason the product cannot be removed. It is
             // shown before any confirmation is asked.
-            string strCheck = globalRelics.CheckGoodsCanDelete(y.商品编号);
+            string strCheck = biz_Goods.is允许删除商品(y.商品ID);
             if (strCheck != "")
             {
-                globalRelics.MessageBoxShowWarning(strCheck);
+                MessageBox.Show(strCheck, "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
-            if (MessageBox.Show("确认删除商品" + y.商品名称 + "吗?", "提示", MessageBoxButtons.OKCancel) == DialogResult.Cancel)
+            if (MessageBox.Show("确认删除商品" + y.品名 + "吗?", "提示", MessageBoxButtons.OKCancel) == DialogResult.Cancel)
                 return;
-            string strResult = globalRelics.DelGoods(strName);
+            string strResult = (biz_Goods.Delete(strName) ? "" : "删除商品失败");
             // A non-empty result means the delete failed. The message is shown and the grid is not
             // reloaded.
             if (strResult != "")
             {
-                globalRelics.MessageBoxShowWarning(strResult);
+                MessageBox.Show(strResult, "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
             this.RefreshData();

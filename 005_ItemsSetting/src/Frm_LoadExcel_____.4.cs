@@ -52,57 +52,52 @@ namespace ItemsSetting
             {
                 DataGridViewRow row = dgv_Main.Rows[i];
                 o_Goods info = new o_Goods();
-                if (row.Cells["商品代码"].Value != null)
-                    info.商品编码 = Convert.ToString(row.Cells["商品代码"].Value);
-                if (row.Cells["商品名称"].Value != null)
-                    info.商品名称 = row.Cells["商品名称"].Value.ToString();
-                if (row.Cells["类型"].Value != null)
-                    info.类型 = row.Cells["类型"].Value.ToString();
-                if (row.Cells["等级"].Value != null)
-                    info.等级 = row.Cells["等级"].Value.ToString();
-                if (row.Cells["数据类型"].Value != null)
-                    info.数据类型 = row.Cells["数据类型"].Value.ToString();
-                if (row.Cells["制造商"].Value != null)
-                    info.制造商 = row.Cells["制造商"].Value.ToString();
-                if (row.Cells["进价"].Value != null)
-                    info.进价 = Convert.ToDouble(row.Cells["进价"].Value.ToString());
+                if (row.Cells["商家编码"].Value != null)
+                    info.商家编码 = Convert.ToString(row.Cells["商家编码"].Value);
+                if (row.Cells["品名"].Value != null)
+                    info.品名 = row.Cells["品名"].Value.ToString();
+                if (row.Cells["分类编号"].Value != null)
+                    info.分类编号 = row.Cells["分类编号"].Value.ToString();
+                if (DataType.int_from_obj(row.Cells["分类ID"].Value) > 0)
+                    info.分类1ID = DataType.int_from_obj(row.Cells["分类ID"].Value);
+                if (row.Cells["单位"].Value != null)
+                    info.单位 = row.Cells["单位"].Value.ToString();
+                if (row.Cells["品牌"].Value != null)
+                    info.品牌 = row.Cells["品牌"].Value.ToString();
+                if (row.Cells["默认进价"].Value != null)
+                    info.默认进价 = DataType.decimal_from_obj(row.Cells["默认进价"].Value);
                 if (row.Cells["规格"].Value != null)
                     info.规格 = row.Cells["规格"].Value.ToString();
                 if (row.Cells["售价"].Value != null)
-                    info.售价 = Convert.ToDouble(row.Cells["售价"].Value.ToString());
-                if (row.Cells["会员价"].Value != null)
-                    info.会员价 = Convert.ToDouble(row.Cells["会员价"].Value.ToString());
-                if (row.Cells["批发价"].Value != null)
-                    info.批发价 = Convert.ToDouble(row.Cells["批发价"].Value.ToString());
-                if (row.Cells["最低售价"].Value != null)
-                    info.最低售价 = Convert.ToDouble(row.Cells["最低售价"].Value.ToString());
-                if (row.Cells["合格证数量"].Value != null)
-                    info.合格证数量 = Convert.ToDouble(row.Cells["合格证数量"].Value.ToString());
+                    info.零售价 = DataType.decimal_from_obj(row.Cells["售价"].Value);
+                if (row.Cells["参考售价1"].Value != null)
+                    info.参考售价 = DataType.decimal_from_obj(row.Cells["参考售价1"].Value);
+                if (row.Cells["参考售价2"].Value != null)
+                    info.参考价2 = DataType.decimal_from_obj(row.Cells["参考售价2"].Value);
+                if (row.Cells["最低限价"].Value != null)
+                    info.最低限价 = DataType.decimal_from_obj(row.Cells["最低限价"].Value);
+                if (row.Cells["预警下限"].Value != null)
+                    info.预警下限 = DataType.decimal_from_obj(row.Cells["预警下限"].Value);
                 if (row.Cells["条码"].Value != null)
                     info.条码 = row.Cells["条码"].Value.ToString();
-                info.备货数量 = Convert.ToDouble(row.Cells["备货数量"].Value);
-                info.栏目编号 = 0;
-                info.服务 = 0;
-                info.货柜编号 = 0;
-                info.销售税率 = Convert.ToDouble(row.Cells["销售税率"].Value);
-                info.进价 = Convert.ToDouble(row.Cells["进价"].Value);
-                info.采购税率 = Convert.ToDouble(row.Cells["采购税率"].Value);
-                info.默认配送费 = Convert.ToDouble(row.Cells["默认配送费"].Value);
-                if (row.Cells["服务"].Value != null)
-                    info.服务 = row.Cells["服务"].Value.ToString() == "是" ? 1 : 0;
-                if (row.Cells["状态"].Value != null)
-                    info.状态 = row.Cells["状态"].Value.ToString() == "停用" ? 1 : 0;
+                info.参考价3 = DataType.decimal_from_obj(row.Cells["参考售价3"].Value);
+                info.普通限价 = DataType.decimal_from_obj(row.Cells["普通限价"].Value);
+                info.商品折扣 = DataType.decimal_from_obj(row.Cells["商品折扣"].Value);
+                info.特价 = DataType.decimal_from_obj(row.Cells["特价"].Value);
+                info.商品备注 = DataType.string_from_obj(row.Cells["商品备注"].Value);
+                info.不计算库存 = DataType.int_from_obj(row.Cells["不计算库存"].Value);
+                info.启用序列号 = DataType.int_from_obj(row.Cells["开启序列号"].Value);
                 if (拼音码)
                 {
-                    if (row.Cells["商品名称"].Value != null)
-                        info.助记符 = PinYinHelper.GetFirstLetter(row.Cells["商品名称"].Value.ToString());
+                    if (row.Cells["品名"].Value != null)
+                        info.拼音码 = My_数据转换.ShuRuMa(row.Cells["品名"].Value.ToString());
                 }
-                else if (row.Cells["助记符"].Value != null)
+                else if (row.Cells["拼音码"].Value != null)
                 {
-                    info.助记符 = row.Cells["助记符"].Value.ToString();
+                    info.拼音码 = row.Cells["拼音码"].Value.ToString();
                 }
                 if (_frm_进度条 != null)
-                    _frm_进度条.SetValue(dgv_Main.Rows.Count, i);
+                    _frm_进度条.AddValue(dgv_Main.Rows.Count, i);
                 if (列名字段String != "")
                 {
                     bool 重复 = false;
@@ -184,9 +179,6 @@ namespace ItemsSetting
                 this.DialogResult = DialogResult.Cancel;
                 return;
             }
-            // The product cache is refreshed only when refresh mode 1 is set.
-            if (Get_刷新模式() == 1)
-                Refresh_商品缓存();
             MessageBoxEx.Show(str_Msg);
             this.DialogResult = DialogResult.OK;
             this.Close();

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using Parameters;
 using Common;
 using DevComponents.DotNetBar;
+using Frame;
 
 namespace ItemsSetting
 {
@@ -17,25 +18,25 @@ namespace ItemsSetting
         /// </summary>
         private bool Check_字段长度(o_Goods oGoods)
         {
-            //分类60
-            if (!string.IsNullOrEmpty(oGoods.分类) && oGoods.分类.Length > 60)
+            //单位60
+            if (!string.IsNullOrEmpty(oGoods.单位) && oGoods.单位.Length > 60)
             {
-                return check_字段长度_提示("[分类]", oGoods.分类, 60); ;
+                return check_字段长度_提示("[单位]", oGoods.单位, 60); ;
             }
             //品名100
             if (!string.IsNullOrEmpty(oGoods.品名) && oGoods.品名.Length > 100)
             {
                 return check_字段长度_提示("[品名]", oGoods.品名, 100); ;
             }
-            //编号12
-            if (!string.IsNullOrEmpty(oGoods.编号) && oGoods.编号.Length > 12)
+            //商家编码12
+            if (!string.IsNullOrEmpty(oGoods.商家编码) && oGoods.商家编码.Length > 12)
             {
-                return check_字段长度_提示("[编号]", oGoods.编号, 12); ;
+                return check_字段长度_提示("[商家编码]", oGoods.商家编码, 12); ;
             }
-            //标准产地60
-            if (!string.IsNullOrEmpty(oGoods.标准产地) && oGoods.标准产地.Length > 60)
+            //品牌60
+            if (!string.IsNullOrEmpty(oGoods.品牌) && oGoods.品牌.Length > 60)
             {
-                return check_字段长度_提示("[标准产地]", oGoods.标准产地, 60); ;
+                return check_字段长度_提示("[品牌]", oGoods.品牌, 60); ;
             }
             //条码30
             if (!string.IsNullOrEmpty(oGoods.条码) && oGoods.条码.Length > 30)
@@ -47,10 +48,10 @@ namespace ItemsSetting
             {
                 return check_字段长度_提示("[规格]", oGoods.规格, 50); ;
             }
-            //生产厂家200
-            if (!string.IsNullOrEmpty(oGoods.生产厂家) && oGoods.生产厂家.Length > 200)
+            //商品备注200
+            if (!string.IsNullOrEmpty(oGoods.商品备注) && oGoods.商品备注.Length > 200)
             {
-                return check_字段长度_提示("[生产厂家]", oGoods.生产厂家, 200); ;
+                return check_字段长度_提示("[商品备注]", oGoods.商品备注, 200); ;
             }
             return true;
         }
@@ -104,7 +105,7 @@ namespace ItemsSetting
                     continue;
                 }
                 // 统计未设置分类的错误数量
-                int n = G.Int_类型转换(dgv_Main[Parameters.BusinessTableColumnNames.os_商品设置之商品资料.商品分类_D_编号, i].Value.ToString());
+                int n = DataType.strToInt(dgv_Main[Parameters.BusinessTableColumnNames.os_商品设置之商品资料.商品分类_D_编号, i].Value.ToString());
                 if (n <= 0)
                 {
                     count++;
@@ -125,7 +126,7 @@ namespace ItemsSetting
         /// </summary>
         private void AutoSet_商品分类()
         {
-            _osGoodsType = (Parameters.os_GoodsType)G.Get_商品分类();
+            _osGoodsType = (Parameters.os_GoodsType)biz_GoodsType.QueryAll();
 
             Parameters.o_GoodsType o_GoodsType = null;
             List<Parameters.o_GoodsType> goodsType = null;
@@ -145,7 +146,7 @@ namespace ItemsSetting
                     if (o_GoodsType != null)
                     {
                         dgvCell[Parameters.BusinessTableColumnNames.os_商品设置之商品资料.商品分类_D_名称].Value = o_GoodsType.名称;
-                        dgvCell[Parameters.BusinessTableColumnNames.os_商品设置之商品资料.商品分类_D_编号].Value = o_GoodsType.编号;
+                        dgvCell[Parameters.BusinessTableColumnNames.os_商品设置之商品资料.商品分类_D_编号].Value = o_GoodsType.分类ID;
                         continue;
                     }
                 }
@@ -160,8 +161,8 @@ namespace ItemsSetting
                     if (goodsType != null && goodsType.Count == 1)
                     {
                         // 更新编号
-                        dgvCell[Parameters.BusinessTableColumnNames.os_商品设置之商品资料.商品分类_D_编号].Value = goodsType[0].编号;
-                        dgvCell[Parameters.BusinessTableColumnNames.os_商品设置之商品资料.商品分类_D_商品编号].Value = goodsType[0].商品编号;
+                        dgvCell[Parameters.BusinessTableColumnNames.os_商品设置之商品资料.商品分类_D_编号].Value = goodsType[0].分类ID;
+                        dgvCell[Parameters.BusinessTableColumnNames.os_商品设置之商品资料.商品分类_D_商品编号].Value = goodsType[0].分类编号;
                         continue;
                     }
                 }
@@ -230,7 +231,7 @@ namespace ItemsSetting
             }
             for (int i = 0; i < _osGoodsType.objs.Length; i++)
             {
-                if (_osGoodsType.objs[i].商品编号 == TypeNumber)
+                if (_osGoodsType.objs[i].分类编号 == TypeNumber)
                 {
                     return _osGoodsType.objs[i];
                 }
@@ -309,8 +310,8 @@ namespace ItemsSetting
             {
                 DataGridViewRow row = dgv_Main.Rows[dgv_Main.SelectedRows[i].Index];
                 row.Cells[Parameters.BusinessTableColumnNames.os_商品设置之商品资料.商品分类_D_名称].Value = oGoodsType.名称;
-                row.Cells[Parameters.BusinessTableColumnNames.os_商品设置之商品资料.商品分类_D_编号].Value = oGoodsType.编号;
-                row.Cells[Parameters.BusinessTableColumnNames.os_商品设置之商品资料.商品分类_D_商品编号].Value = oGoodsType.商品编号;
+                row.Cells[Parameters.BusinessTableColumnNames.os_商品设置之商品资料.商品分类_D_编号].Value = oGoodsType.分类ID;
+                row.Cells[Parameters.BusinessTableColumnNames.os_商品设置之商品资料.商品分类_D_商品编号].Value = oGoodsType.分类编号;
                 row.Cells[Parameters.BusinessTableColumnNames.os_商品设置之商品资料.商品分类_D_商品编号].Style.BackColor = Color.Empty;
             }
 

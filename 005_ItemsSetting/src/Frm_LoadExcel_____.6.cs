@@ -26,7 +26,7 @@ namespace ItemsSetting
                 _FrmD_SelectType.TopMost = true;
                 _FrmD_SelectType._is注册事件 = true;
                 _FrmD_SelectType.Boiled += new FrmD_SelectGoodsType.BoiledEventHandler(_FrmD_SelectType_Boiled);
-                FormMessageSwitch(_FrmD_SelectType);
+                AttachOwnedForm(this, _FrmD_SelectType);
             }
             // Show is non-modal, so the user can keep working in this form while picking a
             // category.
@@ -136,17 +136,17 @@ namespace ItemsSetting
         {
             try
             {
-                string filePath = (string)InvokeSaas(Provider公共配置客户端(), "获取Excel模板路径");
+                string filePath = GetStartupPath() + "\\..\\Templet\\商品资料.xml";
                 if (!File.Exists(filePath))
                 {
-                    ShowWarningMessage("未找到Excel的导出模板");
+                    MessageBoxEx.Show("未找到Excel的导出模板");
                     return;
                 }
                 System.Diagnostics.Process.Start(filePath);
             }
             catch (Exception ex)
             {
-                ShowWarningMessage("打开Excel的导出模板失败,检查相关的程序");
+                MessageBoxEx.Show("打开Excel的导出模板失败,检查相关的程序");
                 return;
             }
             

@@ -74,7 +74,6 @@ namespace ItemsSetting
 
         private void Frm_LoadExcel_商品资料_Load(object sender, EventArgs e)
         {
-            dgv_Main.InitForm(false); 
             
         }
 

@@ -69,7 +69,7 @@ namespace ItemsSetting
 
             // Only these two roles unlock extra columns. Any other role keeps the designer's
             // read-only settings.
-            string str职位 = BLLCmn.LoginUser_DataRow[(int)Handler.userdt.职位].ToString();
+            string str职位 = 当前操作员.权限类别;
             if (str职位 == "系统管理员")
             {
                 dgv_售价.Columns["参考售价1"].ReadOnly = false;
@@ -90,7 +90,7 @@ namespace ItemsSetting
             // special-price option.
             this.cb_是否特价.SelectedIndex = 0;
 
-            Tree_售价.Xl_Load();
+            Tree_售价.Refresh_Tree();
             RefreshData();
         }
 
@@ -127,7 +127,7 @@ namespace ItemsSetting
                 {
                     // The bool's text is "True". A null or DBNull cell converts to an empty
                     // string, so an untouched row counts as unticked.
-                    if (Convert.ToString(row.Cells[selectCol.Name].Value) == true.ToString())
+                    if (Convert.ToString(row.Cells[选择.Name].Value) == true.ToString())
                     {
                         return true;
                     }
@@ -183,13 +183,13 @@ namespace ItemsSetting
 
             string where = "";
 
-            if (Tree_售价.GoodsQuery is Parameters.o_GoodsType)
+            if (Tree_售价.SelectedNode != null && Tree_售价.SelectedNode.Tag is Parameters.o_GoodsType)
             {
-                Parameters.o_GoodsType g = (Parameters.o_GoodsType)Tree_售价.GoodsQuery;
+                Parameters.o_GoodsType g = (Parameters.o_GoodsType)Tree_售价.SelectedNode.Tag;
                 // An id of 0 or less adds no category filter, so every category is listed.
-                if (g.iid > 0)
+                if (g.分类ID > 0)
                 {
-                    where = where + " and small_type = " + g.iid.ToString() + "";
+                    where = where + " and 分类1ID = " + g.分类ID.ToString() + "";
                 }
             }
 
@@ -221,10 +221,10 @@ namespace ItemsSetting
 
             #endregion
 
-            where = Query_查询.ShortConSql(where);
+            where = " WHERE " + Query_查询.getWhere() + where;
 
             // A null result clears the grid and the row count instead of keeping the old rows.
-            ds = new Parameters.db_Goods().getdb_Goods_Select_ALL(where);
+            ds = Frame.Database.base_db.dbFunction.GetDataSet("SELECT 商品ID, 分类编号 AS 分类, 品名, 规格, 单位, 零售价 AS 售价, 参考售价 AS 参考售价1, 参考价2 AS 参考售价2, 参考价3 AS 参考售价3, 特价 AS 商品特价, 商品折扣 AS 折扣, 最低限价, 普通限价, 是否特价商品, 默认进价, 品牌, 拼音码, 条码, 商品备注 FROM 商品档案" + where);
             if (ds != null)
             {
                 _dt_售价 = (DataTable)ds.Tables[0];
@@ -270,26 +270,26 @@ namespace ItemsSetting
             Parameters.o_Goods gg;
             foreach (DataGridViewRow dr in this.dgv_售价.Rows)
             {
-                if (Convert.ToString(dr.Cells[selectCol.Name].Value) == true.ToString())
+                if (Convert.ToString(dr.Cells[选择.Name].Value) == true.ToString())
                 {
                     int iidReusult = 0;
                     gg = new Parameters.o_Goods();
-                    gg.iid = (Frame.Tools.CmnUtil.CmnConvert.ToInt32(dr.Cells["商品ID"].Value));
+                    gg.商品ID = (DataType.int_from_obj(dr.Cells["商品ID"].Value));
                     // The "as string" casts give null for DBNull cells.
-                    gg.dec_name = (dr.Cells["品名"].Value as string);
-                    gg.dec_standard = (dr.Cells["规格"].Value as string);
-                    gg.dec_units = (dr.Cells["单位"].Value as string);
-                    gg.sell_price = (Frame.Tools.CmnUtil.CmnConvert.ToDecimal(dr.Cells["售价"].Value));
-                    gg.ref_price1 = (Frame.Tools.CmnUtil.CmnConvert.ToDecimal(dr.Cells["参考售价1"].Value));
-                    gg.ref_price2 = (Frame.Tools.CmnUtil.CmnConvert.ToDecimal(dr.Cells["参考售价2"].Value));
-                    gg.ref_price3 = (Frame.Tools.CmnUtil.CmnConvert.ToDecimal(dr.Cells["参考售价3"].Value));
-                    gg.gprice_special = (Frame.Tools.CmnUtil.CmnConvert.ToDecimal(dr.Cells["商品特价"].Value));
-                    gg.discount = (Frame.Tools.CmnUtil.CmnConvert.ToDecimal(dr.Cells["折扣"].Value));
-                    gg.gprice_inf = (Frame.Tools.CmnUtil.CmnConvert.ToDecimal(dr.Cells["最低限价"].Value));
-                    gg.special = (Frame.Tools.CmnUtil.CmnConvert.ToInt32(dr.Cells["普通限价"].Value));
-                    gg.is_special = (Frame.Tools.CmnUtil.CmnConvert.ToInt32(dr.Cells["是否特价商品"].Value));
-                    gg.remark = (dr.Cells["商品备注"].Value as string);
-                    iidReusult = new Parameters.db_Goods().hzq_gg_update(gg);
+                    gg.品名 = (dr.Cells["品名"].Value as string);
+                    gg.规格 = (dr.Cells["规格"].Value as string);
+                    gg.单位 = (dr.Cells["单位"].Value as string);
+                    gg.零售价 = (DataType.decimal_from_obj(dr.Cells["售价"].Value));
+                    gg.参考售价 = (DataType.decimal_from_obj(dr.Cells["参考售价1"].Value));
+                    gg.参考价2 = (DataType.decimal_from_obj(dr.Cells["参考售价2"].Value));
+                    gg.参考价3 = (DataType.decimal_from_obj(dr.Cells["参考售价3"].Value));
+                    gg.特价 = (DataType.decimal_from_obj(dr.Cells["商品特价"].Value));
+                    gg.商品折扣 = (DataType.decimal_from_obj(dr.Cells["折扣"].Value));
+                    gg.最低限价 = (DataType.decimal_from_obj(dr.Cells["最低限价"].Value));
+                    gg.普通限价 = (DataType.decimal_from_obj(dr.Cells["普通限价"].Value));
+                    gg.是否特价商品 = (DataType.int_from_obj(dr.Cells["是否特价商品"].Value));
+                    gg.商品备注 = (dr.Cells["商品备注"].Value as string);
+                    iidReusult = Parameters.biz_Goods.Modify(gg, "品名,规格,单位,零售价,参考售价,参考价2,参考价3,特价,商品折扣,最低限价,普通限价,是否特价商品,商品备注") ? 1 : 0;
                 }
 
             }

@@ -25,25 +25,25 @@ namespace ItemsSetting
             //先判断当前选择是否为空
             if (dgv_售价.CurrentRow == null) { return; }
 
-            // The value read is the current row's int_种类ID cell, and that value is used as the
+            // The value read is the current row's 商品ID cell, and that value is used as the
             // rule ID for the lookup, update and relocation below.
-            int int_规则ID = Convert.ToInt32(dgv_售价.CurrentRow.Cells["int_种类ID"].Value.ToString());
-            dgv_售价.CurrentRow.Cells["int_规则ID"].Value.ToString();
+            int int_规则ID = Convert.ToInt32(dgv_售价.CurrentRow.Cells["商品ID"].Value.ToString());
+            dgv_售价.CurrentRow.Cells["商品ID"].Value.ToString();
 
             if (int_规则ID < 1) { return; }
 
-            Parameters.o_Goods ogoods = (Parameters.o_Goods)o_Goods.GetByID(int_规则ID.ToString());
+            Parameters.o_Goods ogoods = Parameters.biz_Goods.Query_oByID(int_规则ID.ToString());
             if (ogoods != null) {
                 // The mode toggles between 1 and 0; any value other than 1 becomes 1.
-                if (ogoods.int_特价方式 == 1) {
-                    ogoods.int_特价方式 = 0;
+                if (ogoods.是否特价商品 == 1) {
+                    ogoods.是否特价商品 = 0;
                 } else {
-                    ogoods.int_特价方式 = 1;
+                    ogoods.是否特价商品 = 1;
                 }
 
                 // On a failed update only the rule number is shown, and the grid is not refreshed,
                 // so it keeps the previous mode.
-                if (ogoods.Update("int_规则ID")) {
+                if (Parameters.biz_Goods.Modify(ogoods, "是否特价商品")) {
                     RefreshData();
                 } else {
                     MessageBox.Show("当前售价规则 编号" + int_规则ID.ToString());
@@ -52,7 +52,7 @@ namespace ItemsSetting
 
             // Relocation runs even when the lookup returns null or the update fails, so the cursor
             // returns to the same key after RefreshData rebuilds the grid.
-            GridHelper.LocateRow(dgv_售价, "int_种类ID", int_规则ID.ToString());
+            CommonFunction.Set_DgvSelectedRow(dgv_售价, "商品ID", int_规则ID.ToString());
         }
 
         /// <summary>
@@ -94,10 +94,10 @@ namespace ItemsSetting
             bool b_Result = false;
 
             foreach (DataGridViewRow Row in dgv_售价.Rows) {
-                if (Row.Cells["bool_选择"].Value == null) { continue; }
+                if (Row.Cells["选择"].Value == null) { continue; }
                 // A tick counts only if the cell is non-null and its text is not "False"; any
                 // other text counts as selected.
-                if (Row.Cells["bool_选择"].Value.ToString() == "False") { continue; }
+                if (Row.Cells["选择"].Value.ToString() == "False") { continue; }
 
                 b_Result = true;
                 break;
@@ -122,11 +122,11 @@ namespace ItemsSetting
             if (jl.ShowDialog() == System.Windows.Forms.DialogResult.OK) {
                 dec_折扣 = jl.dec_折扣;
                 foreach (DataGridViewRow Row in dgv_售价.Rows) {
-                    if (Row.Cells["bool_选择"].Value != null) {
-                        if (Row.Cells["bool_选择"].Value.ToString() == "False") { continue; }
+                    if (Row.Cells["选择"].Value != null) {
+                        if (Row.Cells["选择"].Value.ToString() == "False") { continue; }
                         // The same discount is written to every ticked row; writing the cell
                         // raises CellValueChanged, which marks the row.
-                        Row.Cells["flt_销售折扣"].Value = dec_折扣;
+                        Row.Cells["折扣"].Value = dec_折扣;
                         b_Change = true;
                     }
                 }
@@ -163,8 +163,8 @@ namespace ItemsSetting
 
                 foreach (DataGridViewRow Row in dgv_售价.Rows)
                 {
-                    if (Row.Cells["bool_选择"].Value == null) { continue; }
-                    if (Row.Cells["bool_选择"].Value.ToString() == "False") { continue; }
+                    if (Row.Cells["选择"].Value == null) { continue; }
+                    if (Row.Cells["选择"].Value.ToString() == "False") { continue; }
                     // Rows whose chosen price cell is empty are skipped, so they are never given a
                     // fixed amount either.
                     if (Row.Cells[str_选择价格].Value == null) { continue; }
@@ -198,7 +198,7 @@ namespace ItemsSetting
             decimal dec_输入的值 = 0;
             // Only the discount column is checked here; price columns are not validated by this
             // handler.
-            if (dgv_售价.Columns[e.ColumnIndex].Name.Trim() != "flt_销售折扣") { return; }
+            if (dgv_售价.Columns[e.ColumnIndex].Name.Trim() != "折扣") { return; }
             if (!decimal.TryParse(e.FormattedValue.ToString(), out dec_输入的值)) {
                 e.Cancel = true;
                 MessageBox.Show("请输入合法的数字");
@@ -220,18 +220,18 @@ namespace ItemsSetting
         /// <param name="e"></param>
         private void dgv_售价_CellValueChanged(object sender, DataGridViewCellEventArgs e)
         {
-            if (dgv_售价.Columns[e.ColumnIndex].Name.Trim() == "sdb_批发价"
-                || dgv_售价.Columns[e.ColumnIndex].Name.Trim() == "sdb_大客户价"
-                || dgv_售价.Columns[e.ColumnIndex].Name.Trim() == "sdb_卖出价"
-                || dgv_售价.Columns[e.ColumnIndex].Name.Trim() == "sdb_会员价"
-                || dgv_售价.Columns[e.ColumnIndex].Name.Trim() == "sdb_零售价"
-                || dgv_售价.Columns[e.ColumnIndex].Name.Trim() == "flt_销售折扣"
-                || dgv_售价.Columns[e.ColumnIndex].Name.Trim() == "sdb_分销价"
-                || dgv_售价.Columns[e.ColumnIndex].Name.Trim() == "sdb_其他价")
+            if (dgv_售价.Columns[e.ColumnIndex].Name.Trim() == "参考售价1"
+                || dgv_售价.Columns[e.ColumnIndex].Name.Trim() == "参考售价2"
+                || dgv_售价.Columns[e.ColumnIndex].Name.Trim() == "商品特价"
+                || dgv_售价.Columns[e.ColumnIndex].Name.Trim() == "参考售价3"
+                || dgv_售价.Columns[e.ColumnIndex].Name.Trim() == "售价"
+                || dgv_售价.Columns[e.ColumnIndex].Name.Trim() == "折扣"
+                || dgv_售价.Columns[e.ColumnIndex].Name.Trim() == "最低限价"
+                || dgv_售价.Columns[e.ColumnIndex].Name.Trim() == "普通限价")
             {
-                // Marks the edited row by writing this text into the flt_批发折扣 cell; editing that
+                // Marks the edited row by writing "是" into the 是否修改 cell; editing that
                 // column does not re-trigger the mark, since it is not in the list above.
-                dgv_售价.Rows[e.RowIndex].Cells["flt_批发折扣"].Value = "Column31";
+                dgv_售价.Rows[e.RowIndex].Cells["是否修改"].Value = "是";
             }
         }
 

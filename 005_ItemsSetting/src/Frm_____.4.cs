@@ -28,18 +28,18 @@ namespace ItemsSetting
             dgv_Main.Columns["BARCODE"].ValueType = typeof(string);
             dgv_Main.Columns["拼音码"].ValueType = typeof(string);
             dgv_Main.Columns["售价"].ValueType = typeof(decimal);
-            dgv_Main.Columns["设置值"].ValueType = typeof(decimal);
-            dgv_Main.Columns["提成"].ValueType = typeof(decimal);
-            dgv_Main.Columns["启用设置"].ValueType = typeof(string);
-            dgv_Main.Columns["UseSet"].ValueType = typeof(string);
+            dgv_Main.Columns["百分批提成"].ValueType = typeof(decimal);
+            dgv_Main.Columns["单品提成金额"].ValueType = typeof(decimal);
+            dgv_Main.Columns["备注"].ValueType = typeof(string);
+            dgv_Main.Columns["是否修改Str"].ValueType = typeof(string);
             setDgvFormat(this.dgv_Main, false);
             setDgvFormat(dgv_业务员, false);
             #endregion
 
             #region GoodsType
-            GoodsTypeTree.Init();
+            GoodsTypeTree.Refresh_Tree();
             #endregion
-            btn_查询.Init();
+            btn_查询.refresh_Dgv所有列();
 
             #region 绑定数据
             this.refresh_Dgv();
@@ -79,28 +79,28 @@ namespace ItemsSetting
                 o_GoodsType goodsType = (o_GoodsType)GoodsTypeTree.SelectedNode.Tag;
                 // Only a real category filters by code prefix. The root level or an ID of 0 or
                 // less leaves all categories in.
-                if (goodsType.ID > 0)
-                    cmdText += " AND GoodsClass LIKE '" + goodsType.Code + "%'";
+                if (goodsType.分类ID > 0)
+                    cmdText += " AND a.分类编号 LIKE '" + goodsType.分类编号 + "%'";
             }
 
             if (this.txt_品名.Text.Trim() != "")
-                cmdText += " AND NAME LIKE '%" + this.txt_品名.Text.Trim().Replace("'", "''") + "%'";
+                cmdText += " AND a.品名 LIKE '%" + this.txt_品名.Text.Trim().Replace("'", "''") + "%'";
 
             if (this.txt_拼音码.Text.Trim() != "")
-                cmdText += " AND 拼音码 LIKE '%" + this.txt_拼音码.Text.Trim().Replace("'", "''") + "%'";
+                cmdText += " AND a.拼音码 LIKE '%" + this.txt_拼音码.Text.Trim().Replace("'", "''") + "%'";
 
             if (this.txt_条码.Text.Trim() != "")
-                cmdText += " AND BARCODE LIKE '%" + this.txt_条码.Text.Trim().Replace("'", "''") + "%'";
+                cmdText += " AND a.条码 LIKE '%" + this.txt_条码.Text.Trim().Replace("'", "''") + "%'";
 
-            cmdText += " AND " + btn_查询.ToCondition();
+            cmdText += " AND " + btn_查询.getWhere();
 
             if (chk_仅显示设置商品.Checked)
             {
                 // A null setting counts as 0, so only items with a non-zero value remain.
-                cmdText += " AND ISNULL(设置值,0)<>0";
+                cmdText += " AND (ISNULL(b.百分比提成,0)<>0 OR ISNULL(b.单品提成,0)<>0)";
             }
 
-            DataSet db = new db_TiCheng_Setting().getdb_TiCheng_Setting(cmdText);
+            DataSet db = new db_TiCheng_Setting().Select_商品提成信息(" where" + cmdText);
 
             this.dgv_Main.Rows.Clear();
 
@@ -115,19 +115,17 @@ namespace ItemsSetting
                     this.dgv_Main.Rows.Add();
                     DataGridViewRow row = this.dgv_Main.Rows[dgv_Main.RowCount - 1];
                     DataRow dr = db.Tables[0].Rows[i];
-                    row.Cells["GoodsID"].Value = dr["GoodsID"];
-                    row.Cells["SPECIFICATIONS"].Value = dr["SPECIFICATIONS"];
-                    row.Cells["Code_D"].Value = dr["Code_D"];
-                    row.Cells["NAME"].Value = dr["NAME"];
-                    row.Cells["BARCODE"].Value = dr["BARCODE"];
+                    row.Cells["GoodsID"].Value = dr["商品ID"];
+                    row.Cells["SPECIFICATIONS"].Value = dr["规格"];
+                    row.Cells["Code_D"].Value = dr["商品ID"];
+                    row.Cells["NAME"].Value = dr["品名"];
                     row.Cells["售价"].Value = dr["零售价"];
-                    row.Cells["设置值"].Value = dr["设置值"];
-                    row.Cells["提成"].Value = dr["提成"];
-                    row.Cells["拼音码"].Value = dr["拼音码"];
-                    row.Cells["启用设置"].Value = dr["启用设置"];
-                    // A "0" here means the row is unchanged. Save skips every row whose UseSet is
-                    // "0", so rows fresh from a reload are never written back.
-                    row.Cells["UseSet"].Value = "0";
+                    row.Cells["百分批提成"].Value = dr["百分比提成"];
+                    row.Cells["单品提成金额"].Value = dr["单品提成"];
+                    row.Cells["备注"].Value = dr["备注"];
+                    // A "否" here means the row is unchanged. Save skips every row whose 是否修改Str is
+                    // "否", so rows fresh from a reload are never written back.
+                    row.Cells["是否修改Str"].Value = "否";
                 }
                 this.txt_合计.Text = "共" + this.dgv_Main.Rows.Count + "项";
             }
@@ -159,7 +157,7 @@ namespace ItemsSetting
 
             foreach (DataGridViewRow row in this.dgv_Main.Rows)
             {
-                if (row.Cells["UseSet"].Value.ToString() == "0")
+                if (row.Cells["是否修改Str"].Value.ToString() == "否")
                     continue;
                 // Inside save this flag means "at least one row was processed", and it picks the
                 // result message below. It is always cleared at the end, so a failed row is not
@@ -168,29 +166,29 @@ namespace ItemsSetting
                 goodsID = row.Cells["GoodsID"].Value.ToString();
                 // An existing setting is updated by GoodsID; otherwise a new record is added.
                 // Failures are collected per product code rather than stopping the loop.
-                o = o_TiCheng_Setting.GetModel(goodsID);
+                o = biz_TiCheng_Setting.Query_oByID(goodsID);
 
                 if (o == null)
                 {
                     o = new o_TiCheng_Setting();
-                    o.GoodsID = Convert.ToInt32(goodsID);
-                    o.提成 = Convert.ToDecimal(row.Cells["提成"].Value);
-                    o.启用设置 = Convert.ToBoolean(row.Cells["启用设置"].Value);
-                    o.设置值 = Convert.ToDecimal(row.Cells["设置值"].Value);
-                    if (!o.Add())
+                    o.商品ID = Convert.ToInt32(goodsID);
+                    o.单品提成 = DataType.decimal_from_obj(row.Cells["单品提成金额"].Value);
+                    o.备注 = DataType.string_from_obj(row.Cells["备注"].Value);
+                    o.百分比提成 = DataType.decimal_from_obj(row.Cells["百分批提成"].Value);
+                    if (!biz_TiCheng_Setting.Add(o))
                         sqlstr += "新增失败：" + row.Cells["Code_D"].Value.ToString() + "\r\n";
                 }
                 else
                 {
-                    o.提成 = Convert.ToDecimal(row.Cells["提成"].Value);
-                    o.启用设置 = Convert.ToBoolean(row.Cells["启用设置"].Value);
-                    o.设置值 = Convert.ToDecimal(row.Cells["设置值"].Value);
-                    if (!o.Update("GoodsID"))
+                    o.单品提成 = DataType.decimal_from_obj(row.Cells["单品提成金额"].Value);
+                    o.备注 = DataType.string_from_obj(row.Cells["备注"].Value);
+                    o.百分比提成 = DataType.decimal_from_obj(row.Cells["百分批提成"].Value);
+                    if (!biz_TiCheng_Setting.Modify(o))
                         sqlstr += "修改失败：" + row.Cells["Code_D"].Value.ToString() + "\r\n";
                 }
                 // Reset after each attempt, whether it failed or not, so the next save does not
                 // send the same row again.
-                row.Cells["UseSet"].Value = "0";
+                row.Cells["是否修改Str"].Value = "否";
             }
 
             if (bl_是否修改)

@@ -145,7 +145,7 @@ namespace ItemsSetting
             if (txt_姓名.Text != "")
                 str_Where = str_Where + " and 姓名 like '%" + txt_姓名.Text.Trim().Replace("'", "''") + "%'";
 
-            ds = (DataSet)new db_Employee().getsEmpByDataSetSql(str_Where);
+            ds = (DataSet)new db_Employee().SelectByCond(" where " + str_Where);
 
             dgv_业务员.Rows.Clear();
 
@@ -162,10 +162,9 @@ namespace ItemsSetting
                     // Rows.Add() appends at the end, so the last row is the one just added.
                     r = dgv_业务员.Rows[dgv_业务员.RowCount - 1];
 
-                    r.Cells["业务员Id"].Value = ds.Tables[0].Rows[i]["业务员Id"];
+                    r.Cells["业务员Id"].Value = ds.Tables[0].Rows[i]["员工ID"];
                     r.Cells["姓名"].Value = ds.Tables[0].Rows[i]["姓名"];
-                    r.Cells["提成方式string"].Value = ds.Tables[0].Rows[i]["提成方式string"];
-                    r.Cells["部门"].Value = ds.Tables[0].Rows[i]["部门"];
+                    r.Cells["职务"].Value = ds.Tables[0].Rows[i]["职务"];
                     r.Cells["提成比例"].Value = ds.Tables[0].Rows[i]["提成比例"];
                     r.Cells["是否修改"].Value = "否";
                 }
@@ -238,7 +237,7 @@ namespace ItemsSetting
                 if (r.Cells["是否修改"].Value.ToString() == "否")
                     continue;
 
-                empInfo = (o_Employee)db_Employee.getEmpByIdSql(r.Cells["业务员Id"].Value.ToString());
+                empInfo = biz_Employee.Query_oByID(r.Cells["业务员Id"].Value.ToString());
 
                 if (empInfo == null)
                 {
@@ -248,7 +247,7 @@ namespace ItemsSetting
                 {
                     empInfo.提成比例 = Convert.ToDecimal(r.Cells["提成比例"].Value);
 
-                    if (!empInfo.Update("提成比例"))
+                    if (!biz_Employee.Modify(empInfo, "提成比例"))
                         str_Temp = str_Temp + "是" + r.Cells["姓名"].Value.ToString() + "保存失败;\n";
                 }
 

@@ -13,7 +13,6 @@ namespace ItemsSetting
 		private Label label2;
 		public Frm_批量设置默认进价()
 		{
-			DataGet.setFormBackColor(this);
 			InitializeComponent();
 		}
 		private void Frm_批量设置默认进价_Load(object sender, EventArgs e)

@@ -683,7 +683,7 @@ namespace ItemsSetting
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void ShowCommonMessage(object text)
         {
-            CommonFunction.MessageBox((string) text);
+            MessageBox.Show((string) text);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

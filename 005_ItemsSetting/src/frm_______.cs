@@ -15,26 +15,14 @@ namespace ItemsSetting
         public Frm_默认进价管理()
         {
             InitializeComponent();
-
-            CaltedorFrm.Set_limit(this);
         }
 
         private void Frm_售价管理_Load(object sender, EventArgs e)
         {
             dgv_售价.AutoGenerateColumns = false;
-            if ("执行".Equals(CaltedorFrm.frm_useinfo.info_实际权限))
-            {
-                dgv_售价.Columns.Remove("售价");
-                dgv_售价.Columns.Remove("含税");
-                dgv_售价.Columns.Remove("行数");
-            }
-            if ("售价管理".Equals(CaltedorFrm.frm_useinfo.info_实际权限))
-            {
-                dgv_售价.Columns.Remove("信息明细");
-            }
             cb_是否特价.Text = "全部";
-            Tree_售价.Set();
-            Query_查询.Init();
+            Tree_售价.Refresh_Tree();
+            Query_查询.refresh_Dgv所有列();
             Refresh_dgv();
         }
 
@@ -60,7 +48,7 @@ namespace ItemsSetting
             }
             foreach (DataGridViewRow dr in dgv_售价.Rows)
             {
-                if (dr.Cells["EndTime"].Value.ToString() == "9999-12-31 23:59:59")
+                if (Convert.ToString(dr.Cells["是否修改"].Value) == "是")
                 {
                     return true;
                 }
@@ -102,38 +90,38 @@ namespace ItemsSetting
                 btn_保存售价.PerformClick();
             }
 
-            sql = "SELECT GoodsId,信息明细,行数+1 行数,成本价,EndTime,售价,含税 FROM " + LoginInfoDAL.ModuleName_T_Goods + " WHERE 1=1";
-            if (Tree_售价.CurrentNode != null
-                && Tree_售价.CurrentNode.Level != 0
-                && Tree_售价.CurrentNode.Tag != null)
+            sql = "SELECT 商品ID, 分类编号 AS 分类, 品名, 规格, 单位, 默认进价, 零售价, 参考售价, 参考价2, 参考价3, 特价 AS 商品特价, 商品折扣 AS 折扣, 最低限价, 普通限价, 是否特价商品, 品牌, 拼音码, 条码, 商品备注, '否' AS 是否修改 FROM 商品档案 WHERE 1=1";
+            if (Tree_售价.SelectedNode != null
+                && Tree_售价.SelectedNode.Level != 0
+                && Tree_售价.SelectedNode.Tag != null)
             {
-                o_GoodsType = (Parameters.o_GoodsType)Tree_售价.CurrentNode.Tag;
-                if (o_GoodsType.GetTreeTopNo() > 0)
+                o_GoodsType = (Parameters.o_GoodsType)Tree_售价.SelectedNode.Tag;
+                if (o_GoodsType.分类ID > 0)
                 {
-                    sql += " AND 信息明细['类型'] LIKE '" + o_GoodsType.ToString() + "%'";
+                    sql += " AND 分类编号 LIKE '" + o_GoodsType.分类编号 + "%'";
                 }
             }
             if (txt_品名.Text.Trim() != "")
             {
                 string name = txt_品名.Text.Trim().Replace("'", "''");
-                sql += " AND (信息明细['品名'] LIKE '%" + name
-                    + "%' OR 信息明细['拼音'] LIKE '%" + name + "%')";
+                sql += " AND (品名 LIKE '%" + name
+                    + "%' OR 拼音码 LIKE '%" + name + "%')";
             }
             if (txt_条码.Text.Trim() != "")
             {
-                sql += " AND " + Parameters.db_Goods.Get条码条件(txt_条码.Text);
+                sql += " AND 条码 LIKE '%" + txt_条码.Text.Trim().Replace("'", "''") + "%'";
             }
             if (cb_是否特价.Text.Equals("特价"))
             {
-                sql += " AND EndTime<='9999-1-1'";
+                sql += " AND 是否特价商品=1";
             }
             if (cb_是否特价.Text.Equals("正价"))
             {
-                sql += " AND EndTime='9999-1-1'";
+                sql += " AND ISNULL(是否特价商品,0)=0";
             }
-            sql += " AND " + Query_查询.QueryValueFilter;
-            sql += " ORDER BY GoodsId";
-            DataSet ds = new Parameters.db_Goods().GetDataSet(sql);
+            sql += " AND " + Query_查询.getWhere();
+            sql += " ORDER BY 商品ID";
+            DataSet ds = Frame.Database.base_db.dbFunction.GetDataSet(sql);
             if (ds != null)
             {
                 _dt_售价 = ds.Tables[0];
@@ -145,11 +133,11 @@ namespace ItemsSetting
 
             if (_dt_售价 == null)
             {
-                dgv_售价.SetDataSource(null);
+                dgv_售价.DataSource = null;
                 txt_合计售价.Text = "";
                 return;
             }
-            dgv_售价.SetDataSource(_dt_售价);
+            dgv_售价.DataSource = _dt_售价;
             txt_合计售价.Text = "合计：" + _dt_售价.Rows.Count.ToString();
         }
 
@@ -161,7 +149,7 @@ namespace ItemsSetting
             }
             if (!isDgv_数据修改了())
             {
-                MessageBoxEx.Show("没有需要保存的数据", "提示");
+                MessageBox.Show("没有需要保存的数据", "提示");
                 return;
             }
 
@@ -169,16 +157,16 @@ namespace ItemsSetting
             Parameters.o_Goods o_Goods;
             foreach (DataGridViewRow dr in dgv_售价.Rows)
             {
-                if (dr.Cells["EndTime"].Value.ToString() == "9999-12-31 23:59:59")
+                if (Convert.ToString(dr.Cells["是否修改"].Value) == "是")
                 {
-                    goodsId = int.Parse(dr.Cells["GoodsId"].Value.ToString());
+                    goodsId = int.Parse(dr.Cells["商品ID"].Value.ToString());
                     if (goodsId >= 1)
                     {
-                        o_Goods = Parameters.o_Goods.GetById(goodsId.ToString());
+                        o_Goods = Parameters.biz_Goods.Query_oByID(goodsId.ToString());
                         if (o_Goods != null)
                         {
-                            o_Goods.成本价 = Convert.ToDouble(dr.Cells["成本价"].Value);
-                            if (!o_Goods.UpdateField("成本价"))
+                            o_Goods.默认进价 = DataType.decimal_from_obj(dr.Cells["默认进价"].Value);
+                            if (!Parameters.biz_Goods.Modify(o_Goods, "默认进价"))
                             {
                                 MessageBoxEx.Show("保存失败：" + goodsId.ToString());
                             }
@@ -186,7 +174,7 @@ namespace ItemsSetting
                     }
                 }
             }
-            XtraMessageBox.ShowAndLogSuccess("保存成功");
+            MessageBoxEx.Show("保存成功");
             _dt_售价 = null;
             Refresh_dgv();
         }
@@ -208,9 +196,9 @@ namespace ItemsSetting
 
         private void dgv_售价_CellValueChanged(object sender, DataGridViewCellEventArgs e)
         {
-            if (dgv_售价.Columns[e.ColumnIndex].Name == "成本价")
+            if (dgv_售价.Columns[e.ColumnIndex].Name == "默认进价")
             {
-                dgv_售价.Rows[e.RowIndex].Cells["EndTime"].Value = "9999-12-31 23:59:59";
+                dgv_售价.Rows[e.RowIndex].Cells["是否修改"].Value = "是";
             }
         }
 
