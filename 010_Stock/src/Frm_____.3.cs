@@ -1,5 +1,6 @@
 using DevComponents.DotNetBar;
 using Parameters;
+using System;
 using System.Data;
 using System.Windows.Forms;
 
@@ -23,17 +24,17 @@ namespace Stock
             // until it returns.
             lb_保存提示.Refresh();
 
-            string selectCmd = "select * from db_PanDianDetail where DanJuID=" + _oCurrentPanDianPi.ID + "";
+            string selectCmd = "盘点批ID=" + _oCurrentPanDianPi.盘点批ID + " ";
             if (chk_只显示差异行.Checked)
             {
-                selectCmd += "and chaYiShuLiang <>0 ";
+                selectCmd += "and 差异数量 <>0 ";
             }
             if (chk_只显示库存不为0的.Checked)
             {
-                selectCmd += " and kuCunShuLiang <>0 ";
+                selectCmd += " and 库存数量 <>0 ";
             }
 
-            ds = new db_PanDianDetail().GetQueryDataSet(selectCmd);
+            ds = new db_PanDianDetail().SelectByCond(selectCmd);
             // Detach the change handler while filling so loading rows is not treated as user
             // edits; it is reattached after the summary.
             dgv_Main.CellValueChanged -= dgv_Main_CellValueChanged;
@@ -43,12 +44,14 @@ namespace Stock
                 foreach (DataRow dr in ds.Tables[0].Rows)
                 {
                     int addindex = dgv_Main.Rows.Add();
-                    dgv_Main[(int)EM_dgv_Detail.GoodsId, addindex].Value = dr["goodsID"];
-                    dgv_Main[(int)EM_dgv_Detail.StockNumber, addindex].Value = dr["kuCunShuLiang"];
-                    dgv_Main[(int)EM_dgv_Detail.GoodCount, addindex].Value = dr["shiPanShuLiang"];
-                    dgv_Main[(int)EM_dgv_Detail.Piankui, addindex].Value = dr["chaYiShuLiang"];
+                    dgv_Main["商品ID", addindex].Value = dr["商品ID"];
+                    dgv_Main["库存数量", addindex].Value = dr["库存数量"];
+                    dgv_Main["盘点数量", addindex].Value = dr["盘点数量"];
+                    dgv_Main["差异数量", addindex].Value = dr["差异数量"];
                     // Freshly loaded rows are marked as saved, matching the database.
-                    dgv_Main[(int)EM_dgv_Detail.IsModify, addindex].Value = GlobalStaticObj.tag_已保存;
+                    dgv_Main["修改标志", addindex].Value = "已保存";
+                    Fill_明细行(addindex, dr);
+
                 }
             }
 
@@ -82,7 +85,8 @@ namespace Stock
             {
                 for (int x = 0; x < dgv_Main.RowCount; x++)
                 {
-                    decimal num = dgv_Main[(int)EM_dgv_Detail.Piankui, x].Value.ObjToDecimal(); //差异数量
+                    decimal num = Convert.ToDecimal(dgv_Main["差异数量", x].Value); //差异数量
+
                     if (num > 0 && is_返回正差异数量 == true) { JZ_Num += num; }
                     else if (num < 0 && is_返回正差异数量 == false) { JZ_Num += num; }
                 }

@@ -15,8 +15,6 @@ namespace Stock
         public Frm_简易盘点()
         {
             InitializeComponent();
-
-            BeginInit();
         }
 
         public o_PanDian _oPanDianA
@@ -60,10 +58,10 @@ namespace Stock
         private void Frm_简易盘点_Load(object sender, EventArgs e)
         {
             // 1.获取单据审核的权限.
-            this._IsHave_单据审核权 = RightManage.biz_User.IsHaveRight(RightManage.UserBuffer.DtUserRight(), "Right_303", "单据审核");
+            this._IsHave_单据审核权 = biz_Right.os_NowOperatorRights.HaveRight("业务权限", "单据审核");
 
             // 2.刷新商品树.
-            this.tree_Goods.RefreshTreeGoods();
+            this.tree_Goods.Refresh_Tree();
 
             // 3.设置当前盘点.
             _oCurrentPanDian = this.set_当前盘点();
@@ -76,10 +74,10 @@ namespace Stock
             if (tab_Libs.SelectedTab != null)
             {
                 // 5.获取当前选择的仓库.
-                _oCurrentLib = (o_Lib)o_Lib.SingleOrDefault("ID = " + tab_Libs.SelectedTab.Tag.ToString());
+                _oCurrentLib = biz_Lib.Query_oByID(tab_Libs.SelectedTab.Tag.ToString());
 
                 // 6.设置当前盘点批.
-                _oCurrentPanDianPi = set_当前盘点批(_oCurrentPanDian.ID, _oCurrentLib.ID);
+                _oCurrentPanDianPi = set_当前盘点批(_oCurrentPanDian.盘点ID, _oCurrentLib.仓库ID);
 
                 // 7.区分供应商或批号时不使用盘点机导入.
                 if (this._区分供应商 == 1 || this._区分批号 == 1)
@@ -116,17 +114,7 @@ namespace Stock
                 return;
             }
 
-            // 2.不使用盘点机数据时移除相关列.
-            if (StockOption.UsePdaData != "是")
-            {
-                // These machine-data columns exist only when PDA data is in use, so they are
-                // removed before binding rather than hidden.
-                this.dgv_Main.Columns.Remove("DG_盘点机数量");
-                this.dgv_Main.Columns.Remove("DG_盘点机编号");
-                this.dgv_Main.Columns.Remove("DG_盘点机时间");
-            }
-
-            this.dgv_Main.Columns["DG_批号信息"].Visible = Common.BasicSet.Is_启用批号();
+            this.dgv_Main.Columns["批号"].Visible = this._区分批号 == 1;
 
             // 3.绑定列表.
             this.Refresh_盘点商品列表();
@@ -144,13 +132,13 @@ namespace Stock
             {
                 // The count document's own settings override the global batch-number switch
                 // applied above, so a count made without batch numbers never shows them.
-                if (this._oCurrentPanDian.SD_区分批号 == 0)
+                if (this._oCurrentPanDian.区分批号 == 0)
                 {
-                    this.dgv_Main.Columns["DG_批号信息"].Visible = false;
+                    this.dgv_Main.Columns["批号"].Visible = false;
                 }
-                if (this._oCurrentPanDian.SD_区分供应商 == 0)
+                if (this._oCurrentPanDian.区分供应商 == 0)
                 {
-                    this.dgv_Main.Columns["DG_供应商"].Visible = false;
+                    this.dgv_Main.Columns["供应商"].Visible = false;
                 }
             }
         }
@@ -175,13 +163,13 @@ namespace Stock
             {
                 oPanDian = new o_PanDian();
 
-                oPanDian.单号 = biz_PanDian.CreateNewID();
-                oPanDian.IsHandle = 0;
-                oPanDian.盘点类型 = "简易盘点";
+                oPanDian.开始日期 = Biz_Common.CurrentDate();
+                oPanDian.盘点结束 = 0;
+                oPanDian.备注 = "简易盘点";
 
-                oPanDian.SD_区分供应商 = this._区分供应商;
+                oPanDian.区分供应商 = this._区分供应商;
 
-                oPanDian.SD_区分批号 = this._区分批号;
+                oPanDian.区分批号 = this._区分批号;
 
                 int row = 0;
 
@@ -193,11 +181,11 @@ namespace Stock
 
                 // The database returns the new row's key through the ref argument; the count takes
                 // it as its ID before anything else refers to it.
-                oPanDian.ID = row;
+                oPanDian.盘点ID = row;
 
-                // The count is marked busy for the counting function; if another user already
+                // The count is tested busy for the counting function; if another user already
                 // holds it, the new count is abandoned and null is returned.
-                if (biz_PanDian.GetIsBusy(My_System.BusyState_功能.盘点功能, oPanDian.ID) == false)
+                if (Parameters.My_System.忙状态控制.TestBusy_票(Parameters.My_System.BusyState_功能.盘点功能, oPanDian.盘点ID) == true)
                 {
                     MessageBox.Show("数据正在由他人修改!");
                     return null;
@@ -205,7 +193,7 @@ namespace Stock
             }
             else if (this._WindowState == "Edit")
             {
-                oPanDian = (o_PanDian)biz_PanDian.GetModel(this._oPanDianID);
+                oPanDian = biz_PanDian.Query_oByID(this._oPanDianID);
 
                 if (oPanDian == null)
                 {
@@ -230,13 +218,13 @@ namespace Stock
             o_PanDianPi _oPanDianPi = null;
             string sqlcmd = "";
 
-            sqlcmd = "ID_盘点 = " + ID_盘点.ToString()
-                   + " and ID_仓库 = " + ID_仓库.ToString()
-                   + " and 已保存 = 0";
+            sqlcmd = " where 盘点ID = " + ID_盘点.ToString()
+                   + " and 仓库ID = " + ID_仓库.ToString()
+                   + " and isnull(盘点进度,0) <> 4";
 
             // An unsaved batch for this count and warehouse is reused, so reopening the screen or
             // switching tabs never creates a second open batch.
-            _oPanDianPi = (o_PanDianPi)biz_PanDianPi.SingleOrDefault(sqlcmd);
+            _oPanDianPi = Get_盘点批(sqlcmd);
 
             if (_oPanDianPi != null)
             {
@@ -245,14 +233,15 @@ namespace Stock
 
             _oPanDianPi = new o_PanDianPi();
 
-            _oPanDianPi.ID_仓库 = ID_仓库;
-            _oPanDianPi.ID_盘点 = ID_盘点;
-            _oPanDianPi.盘点类型 = "简易盘点";
-            _oPanDianPi.ID_操作员 = Common.BasicSet.Get_CurUser();
+            _oPanDianPi.仓库ID = ID_仓库;
+            _oPanDianPi.盘点ID = ID_盘点;
+            _oPanDianPi.批名称 = "简易盘点";
+            _oPanDianPi.盘点人员 = Frame.global_Set.sNowOperatorName;
+            _oPanDianPi.开始时间 = Biz_Common.CurrentDate();
 
             // Splitting by supplier or batch number is taken from the screen flags, so the new
             // batch follows the same rules as the count document.
-            string errMsg = biz_PanDianPi.Init_盘点批数据(_oPanDianPi, this._区分供应商, this._区分批号, true);
+            string errMsg = Parameters.KuCun.盘点.New_简易盘点批(_oPanDianPi, this._区分供应商, this._区分批号, true);
 
             if (errMsg != "")
             {
@@ -284,15 +273,15 @@ namespace Stock
 
             sqlWhere = "1 = 1";
 
-            if (Common.BasicSet.Is_限制用户仓库())
+            if (Frame.global_Set.LimitLibID > 0)
             {
                 // Users limited to one warehouse see only that warehouse's tab.
-                sqlWhere = sqlWhere + " and ID_仓库 = " + Common.BasicSet.Get_CurUserLibID().ToString();
+                sqlWhere = sqlWhere + " and 仓库ID = " + Frame.global_Set.LimitLibID.ToString();
             }
 
-            sqlWhere = sqlWhere + " order by 仓位代码 desc";
+            sqlWhere = sqlWhere + " order by 仓库ID desc";
 
-            oLibs = (os_Lib)biz_Lib.ListToModel(sqlWhere);
+            oLibs = biz_Lib.Query_osByCond(sqlWhere);
 
             // The thumbnail API requires an abort callback; it is never used, so the callback just
             // returns false.
@@ -314,12 +303,12 @@ namespace Stock
                     // 1.加载选项卡.
                     DevComponents.DotNetBar.TabItem tabPage = new DevComponents.DotNetBar.TabItem(); // 定义选项卡.
 
-                    tabPage.Text = " " + oLib.Remark;
-                    tabPage.Name = oLib.Remark;
-                    tabPage.Tag = oLib.ID;
+                    tabPage.Text = " " + oLib.仓库名称;
+                    tabPage.Name = oLib.仓库名称;
+                    tabPage.Tag = oLib.仓库ID;
 
-                    // 缩放指定Image对象的图片到指定的Size大小
-                    System.Drawing.Image tabPageIcon = (System.Drawing.Image)Common.BasicSet.ByteToImage(oLib.图片);
+                    // Warehouses keep only a picture number, no picture of their own.
+                    System.Drawing.Image tabPageIcon = null;
 
                     if (tabPageIcon != null)
                     {
@@ -334,7 +323,7 @@ namespace Stock
                     {
                         // Each warehouse gets its open batch prepared up front, so every tab has a
                         // batch by the time it is selected.
-                        this.set_当前盘点批(_oCurrentPanDian.ID, oLib.ID);
+                        this.set_当前盘点批(_oCurrentPanDian.盘点ID, oLib.仓库ID);
                     }
                 }
             }
@@ -357,17 +346,17 @@ namespace Stock
             // Status 4 marks a finished batch: the count column is greyed and locked, only
             // differing lines are shown and stock correction is disabled. Setting the check box
             // here raises its CheckedChanged handler, which saves and rebinds the list.
-            if (this._oCurrentPanDianPi.状态 == 4)
+            if (this._oCurrentPanDianPi.盘点进度 == 4)
             {
-                dgv_Main.Columns["DG_Input_数量"].DefaultCellStyle.BackColor = Color.FromArgb(224, 224, 224);
-                this.dgv_Main.Columns["DG_Input_数量"].ReadOnly = true;
+                dgv_Main.Columns["盘点数量"].DefaultCellStyle.BackColor = Color.FromArgb(224, 224, 224);
+                this.dgv_Main.Columns["盘点数量"].ReadOnly = true;
                 this.chk_只显示差异行.Checked = true;
                 this.btn_修正库存.Enabled = false;
             }
             else
             {
-                dgv_Main.Columns["DG_Input_数量"].DefaultCellStyle.BackColor = Color.White;
-                this.dgv_Main.Columns["DG_Input_数量"].ReadOnly = false;
+                dgv_Main.Columns["盘点数量"].DefaultCellStyle.BackColor = Color.White;
+                this.dgv_Main.Columns["盘点数量"].ReadOnly = false;
                 this.chk_只显示差异行.Checked = false;
                 // Stock correction needs at least one listed line.
                 this.btn_修正库存.Enabled = this.dgv_Main.Rows.Count > 0;
@@ -388,10 +377,11 @@ namespace Stock
                 this.Save_盘点商品列表(null);
 
                 // 2.获取当前选择的仓库.
-                this._oCurrentLib = (o_Lib)o_Lib.SingleOrDefault("ID = " + this.tab_Libs.SelectedTab.Tag.ToString());
+                this._oCurrentLib = biz_Lib.Query_oByID(this.tab_Libs.SelectedTab.Tag.ToString());
 
                 // 3.设置当前盘点批.
-                this._oCurrentPanDianPi = set_当前盘点批(_oCurrentPanDian.ID, _oCurrentLib.ID);
+                this._oCurrentPanDianPi = set_当前盘点批(_oCurrentPanDian.盘点ID, _oCurrentLib.仓库ID);
+
 
                 // 4.刷新列表.
                 this.Refresh_盘点商品列表();

@@ -52,33 +52,33 @@ namespace Stock
 
             // A missing count or stock clears the difference. A non-numeric count is cleared but
             // keeps its old difference.
-            if (row.Cells["dgvc_盘点数量"].Value == null || row.Cells["dgvc_库存数量"].Value == null)
+            if (row.Cells["盘点数量"].Value == null || row.Cells["库存数量"].Value == null)
             {
-                row.Cells["dgvc_差异数量"].Value = null;
+                row.Cells["差异数量"].Value = null;
             }
-            else if (!IsNumber(row.Cells["dgvc_盘点数量"].Value.ToString()))
+            else if (!IsNumber(row.Cells["盘点数量"].Value.ToString()))
             {
-                row.Cells["dgvc_盘点数量"].Value = null;
+                row.Cells["盘点数量"].Value = null;
             }
             else
             {
-                decimal 盘点数量 = Convert.ToDecimal(row.Cells["dgvc_盘点数量"].Value);
+                decimal 盘点数量 = Convert.ToDecimal(row.Cells["盘点数量"].Value);
                 if (盘点数量 < 0)
                 {
-                    row.Cells["dgvc_盘点数量"].Value = null;
-                    row.Cells["dgvc_差异数量"].Value = null;
+                    row.Cells["盘点数量"].Value = null;
+                    row.Cells["差异数量"].Value = null;
                 }
                 else
                 {
-                    decimal 库存数量 = Convert.ToDecimal(row.Cells["dgvc_库存数量"].Value);
+                    decimal 库存数量 = Convert.ToDecimal(row.Cells["库存数量"].Value);
                     // The difference is count minus stock, so a count of 8 against stock of 10
                     // gives -2.
-                    row.Cells["dgvc_差异数量"].Value = 盘点数量 - 库存数量;
+                    row.Cells["差异数量"].Value = 盘点数量 - 库存数量;
                 }
             }
 
             // Only a kept count gets a time stamp. A cleared count gets an empty one.
-            row.Cells["dgvc_盘点时间"].Value = row.Cells["dgvc_盘点数量"].Value != null ? Get_盘点时间() : "";
+            row.Cells["修改标志"].Value = row.Cells["盘点数量"].Value != null ? Get_盘点时间() : "";
             IsNeedSave = true;
 
             Refresh_进度条();
