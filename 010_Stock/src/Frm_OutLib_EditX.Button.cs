@@ -65,7 +65,7 @@ namespace Stock
                 System.Data.DataTable dt_提示 = _o数据层.oPiao.dt_整单提示;
                 if (dt_提示 != null && dt_提示.Rows.Count != 0)
                 {
-                    Common.FrmD_整单提示 frm_提示 = new Common.FrmD_整单提示();
+                    FrmD_整单提示 frm_提示 = new FrmD_整单提示();
                     frm_提示._str_提示 = "以下商品请确认：";
                     frm_提示._dt = dt_提示;
                     if (frm_提示.ShowDialog() != DialogResult.OK)

@@ -84,7 +84,7 @@ namespace Stock
             if (this._FrmOutOrderEdit != null)
             {
                 //获取编辑窗口中的订单票对象
-                _oPiaoOutOrder = (o_Piao_Out_Order)_FrmOutOrderEdit._oPiaoOutOrder;
+                _oPiaoOutOrder = (o_Piao_Out_Order)_FrmOutOrderEdit._oPiaoOutOrderA;
             }
             // An order with no number or no state was never saved. Only the draft list can have
             // changed.

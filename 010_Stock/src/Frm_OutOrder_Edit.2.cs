@@ -31,9 +31,9 @@ namespace Stock
         private void Frm_OutLib_Edit_Load(object sender, EventArgs e)
         {
             //1.加载 要编辑、查看的票
-            if (_WindowState == PubConstant._WindowState_Edit || _WindowState == PubConstant._WindowState_View)
+            if (_WindowState == "修改" || _WindowState == "只读")
             {
-                _oPiaoOutOrder = (Parameters.o_Piao_Out_Order)Parameters.biz_Piao_Out_Order.Query_By_ID(_PiaoOutID);
+                _oPiaoOutOrder = Parameters.biz_Piao_Out_Order.Query_oByID(_PiaoOutID);
                 if (null == _oPiaoOutOrder)
                 {
                     MessageBox.Show("未找到该销售单！", "错误", MessageBoxButtons.OK, MessageBoxIcon.Hand);
@@ -42,22 +42,22 @@ namespace Stock
             }
 
             //2.新票
-            if (_WindowState == PubConstant._WindowState_New || null == _oPiaoOutOrder)
+            if (_WindowState == "新增" || null == _oPiaoOutOrder)
             {
                 _oPiaoOutOrder = new Parameters.o_Piao_Out_Order();
-                _oPiaoOutOrder.状态 = "未审核";
+                _oPiaoOutOrder.状态 = "草稿";
             }
 
             //3.预收款 权限
-            if (_WindowState == PubConstant._WindowState_View
-                || !RightManage.frmRightOption.GetInstance().HasRight("销售管理", "顾客预收款"))
+            if (_WindowState == "只读"
+                || Parameters.biz_Right.os_NowOperatorRights?.HaveRight("业务权限", "顾客预收款") != true)
             {
                 this.btn_顾客预收款.Enabled = false;
             }
 
             // Only unaudited orders get editable advance and discount columns. New orders are
             // always set to 未审核 above.
-            if (_oPiaoOutOrder.状态 == "未审核")
+            if (_oPiaoOutOrder.状态 == "草稿")
             {
                 this.dgv_Main.Columns["预收金额"].ReadOnly = false;
                 this.dgv_Main.Columns["优惠金额"].ReadOnly = false;
@@ -65,13 +65,13 @@ namespace Stock
 
             //4.顾客
             if (_oPiaoOutOrder.顾客ID > 0)
-            { this._oCustomer = (Parameters.o_Customer)Parameters.biz_Customer.Query_By_ID(this._oPiaoOutOrder.顾客ID.ToString()); }
+            { this._oCustomer = Parameters.biz_Customer.Query_oByID(this._oPiaoOutOrder.顾客ID.ToString()); }
 
             // The fallback order is the stored customer, then the default customer, then an empty
             // customer. After this block _oCustomer is never null.
             if (this._oCustomer == null)
             {
-                Parameters.o_Customer oCustomer = (Parameters.o_Customer)Parameters.biz_Customer.Query_默认顾客();
+                Parameters.o_Customer oCustomer = Parameters.biz_Customer.GetDefaultCustomer();
                 if (null == oCustomer)
                 {
                     this._oCustomer = new Parameters.o_Customer();
@@ -89,13 +89,11 @@ namespace Stock
             }
             else
             {
-                this._oCustomerType = (Parameters.o_CustomerType)Parameters.biz_CustomerType.Query_By_ID(this._oCustomer.顾客类型ID.ToString());
+                this._oCustomerType = Parameters.biz_CustomerType.Query_oByID(this._oCustomer.顾客类型ID.ToString());
             }
 
             //6.正文内容
-            new Frame.CommFun().Common_Dgv(this.dgv_Main);
-
-            _isHave_修改销售价权 = RightManage.frmRightOption.GetInstance().HasRight("销售单", "修改销售价");
+            _isHave_修改销售价权 = Parameters.biz_Right.os_NowOperatorRights?.HaveRight("业务权限", "修改销售价") == true;
             // Without the price right the 售价 column is hidden and greyed.
             if (!_isHave_修改销售价权)
             {
@@ -107,12 +105,12 @@ namespace Stock
             string strError = Init初始化通用外观();
             if (strError != "")
             {
-                Frame.CommDialog.Dialog_Error(strError);
+                MessageBox.Show(strError, "错误", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 _Is加载票时发生异常 = true;
             }
 
             //8.单据状态
-            if (this._WindowState == PubConstant._WindowState_View)
+            if (this._WindowState == "只读")
             {
                 setControlsReadOnly();
             }
@@ -124,18 +122,18 @@ namespace Stock
         {
             this.dgv_Main.Focus();
 
-            if (_WindowState != PubConstant._WindowState_View)
+            if (_WindowState != "只读")
             {
                 this.txt_顾客IME.Focus();
                 this.txt_顾客IME.Select();
             }
 
-            if (_WindowState == PubConstant._WindowState_Edit)
+            if (_WindowState == "修改")
             {
                 this.dgv_Main.Select();
                 // In edit mode focus goes to the last grid row. This indexes Rows.Count - 1, so
                 // the grid must have at least one row.
-                this.dgv_Main.CurrentCell = this.dgv_Main.Rows[this.dgv_Main.Rows.Count - 1].Cells["IDGoodsPinYin"];
+                this.dgv_Main.CurrentCell = this.dgv_Main.Rows[this.dgv_Main.Rows.Count - 1].Cells["拼音码"];
             }
 
             // Load only sets the flag. The form closes here, after it has been shown.
@@ -160,36 +158,34 @@ namespace Stock
                 // Rows.Add appends above the new-row placeholder, so the added row is at RowCount
                 // - 2. Moving CurrentCell there makes the CurrentRow writes below fill that row
                 // and not the placeholder.
-                dgv_Main.CurrentCell = dgv_Main.Rows[dgv_Main.RowCount - 2].Cells["IDGoodsPinYin"];
+                dgv_Main.CurrentCell = dgv_Main.Rows[dgv_Main.RowCount - 2].Cells["拼音码"];
             }
 
-            dgv_Main.CurrentRow.Cells["IDGoods"].Value = oGoods.商品ID;
-            dgv_Main.CurrentRow.Cells["IDGoodsPinYin"].Value = oGoods.拼音码;
-            dgv_Main.CurrentRow.Cells["名称"].Value = oGoods.品名;
+            dgv_Main.CurrentRow.Cells["商品ID"].Value = oGoods.商品ID;
+            dgv_Main.CurrentRow.Cells["拼音码"].Value = oGoods.拼音码;
+            dgv_Main.CurrentRow.Cells["品名"].Value = oGoods.品名;
             dgv_Main.CurrentRow.Cells["规格"].Value = oGoods.规格;
-            dgv_Main.CurrentRow.Cells["产地"].Value = oGoods.产地;
-            dgv_Main.CurrentRow.Cells["编码"].Value = oGoods.商家编码;
+            dgv_Main.CurrentRow.Cells["商家编码"].Value = oGoods.商家编码;
             dgv_Main.CurrentRow.Cells["单位"].Value = oGoods.单位;
-            dgv_Main.CurrentRow.Cells["倍数"].Value = oGoods.每XX重量单位为多少个();
-            dgv_Main.CurrentRow.Cells["weight_details"].Value = oGoods.重量明细;
-            dgv_Main.CurrentRow.Cells["产地"].Value = oGoods.产地;
-            dgv_Main.CurrentRow.Cells["标准价"].Value = oGoods.参考售价.ToString("0.00");
-            dgv_Main.CurrentRow.Cells["进价"].Value = oGoods.默认进价.ToString("0.00");
-            dgv_Main.CurrentRow.Cells["批发价"].Value = oGoods.参考售价.ToString("0.00");
+            dgv_Main.CurrentRow.Cells["条码"].Value = oGoods.条码;
+            dgv_Main.CurrentRow.Cells["品牌"].Value = oGoods.品牌;
+            dgv_Main.CurrentRow.Cells["零售价"].Value = oGoods.零售价.ToString("0.00");
+            dgv_Main.CurrentRow.Cells["普通限价"].Value = oGoods.普通限价;
+            dgv_Main.CurrentRow.Cells["最低限价"].Value = oGoods.最低限价;
 
             //顾客 价格 刷新
             int int_顾客ID = _oCustomer.顾客ID;
-            decimal dec_销售基价 = Parameters.biz_Goods.Query_顾客售价(int_顾客ID.ToString(), oGoods.商品ID.ToString());
+            decimal dec_销售基价 = Parameters.ShangPin.售价.Compute_销售价格(int_顾客ID.ToString(), oGoods.商品ID.ToString());
             // Math.Round with no digits rounds to a whole number using banker's rounding, so 12.5
             // becomes 12 and 13.5 becomes 14.
-            dgv_Main.CurrentRow.Cells["基价"].Value = Math.Round(dec_销售基价);
-            dgv_Main.CurrentRow.Cells["卖货量"].Value = 1;
+            dgv_Main.CurrentRow.Cells["售价"].Value = Math.Round(dec_销售基价, 2);
+            dgv_Main.CurrentRow.Cells["数量"].Value = 1;
 
             //商品类别
-            Parameters.o_GoodsType oGoodsType = (Parameters.o_GoodsType)Parameters.biz_GoodsType.Query_By_Where(" where ID = '" + oGoods.商品类别 + "'");
+            Parameters.o_GoodsType oGoodsType = Parameters.biz_GoodsType.Query_oByID(oGoods.分类1ID.ToString());
             if (null != oGoodsType)
             {
-                dgv_Main.CurrentRow.Cells["WeightMode"].Value = oGoodsType.名称;
+                dgv_Main.CurrentRow.Cells["分类"].Value = oGoodsType.名称;
             }
 
             decimal dec_折扣;
@@ -203,11 +199,11 @@ namespace Stock
                 // of 10 stores 0.8. A zero standard price gives 1 instead of dividing by zero.
                 dec_折扣 = dec_销售基价 / oGoods.参考售价;
             }
-            dgv_Main.CurrentRow.Cells["售价"].Value = dec_折扣;
+            dgv_Main.CurrentRow.Cells["折扣"].Value = dec_折扣;
 
             //库存
-            decimal dec = new Parameters.db_NowLib().Get_库存数量(" where GoodsID = " + oGoods.商品ID.ToString());
-            dgv_Main.CurrentRow.Cells["oxAvailable"].Value = dec;
+            decimal dec = Parameters.biz_NowLib.QueryShuLiang_ByCond(" and NowLib.商品ID = " + oGoods.商品ID.ToString());
+            dgv_Main.CurrentRow.Cells["库存数量"].Value = dec;
         }
 
         //封装 泛型处理 成 字符类型
@@ -228,45 +224,40 @@ namespace Stock
             Parameters.o_Zhang_Out_Order zhang = new Parameters.o_Zhang_Out_Order();
             bool isOk = false;
 
-            zhang.订单帐ID = Frame.CommFun.ToInt(getCellText(row.Cells["IDZhang"]));
-            zhang.订单票ID = Frame.CommFun.ToInt(getCellText(row.Cells["IDOrder"]));
-            zhang.商品ID = Frame.CommFun.ToInt(getCellText(row.Cells["IDGoods"]));
-            zhang.售价 = Convert.ToDecimal(row.Cells["基价"].Value);
-            zhang.数量 = Convert.ToDecimal(row.Cells["卖货量"].Value);
+            zhang.订单帐ID = Convert.ToInt32(getCellText(row.Cells["订单帐ID"]) == "" ? "0" : getCellText(row.Cells["订单帐ID"]));
+            zhang.订单票ID = Convert.ToInt32(getCellText(row.Cells["订单票ID"]) == "" ? "0" : getCellText(row.Cells["订单票ID"]));
+            zhang.商品ID = Convert.ToInt32(getCellText(row.Cells["商品ID"]) == "" ? "0" : getCellText(row.Cells["商品ID"]));
             zhang.售价 = Convert.ToDecimal(row.Cells["售价"].Value);
+            zhang.数量 = Convert.ToDecimal(row.Cells["数量"].Value);
+            zhang.折扣 = Convert.ToDecimal(row.Cells["折扣"].Value);
 
-            if (zhang.单总金额2 > 9999)
-            {
-                zhang.售价 = 1;
-            }
-
-            // 微调 is only copied when the cell has a value; otherwise the new entity keeps its
+            // 备注 is only copied when the cell has a value; otherwise the new entity keeps its
             // default.
-            if (null != row.Cells["微调"].Value)
+            if (null != row.Cells["备注"].Value)
             {
-                zhang.微调 = row.Cells["微调"].Value.ToString();
+                zhang.帐备注 = row.Cells["备注"].Value.ToString();
             }
 
-            if (editType == PubConstant._WindowState_New)
+            if (editType == "新增")
             {
                 int ID = 0;
                 isOk = Parameters.biz_Zhang_Out_Order.Add(zhang, ref ID);
                 // The ID from Add is written back before isOk is checked, so the row gets whatever
                 // ID Add returned.
-                row.Cells["IDZhang"].Value = ID;
+                row.Cells["订单帐ID"].Value = ID;
                 if (!isOk)
                 {
                     return false;
                 }
             }
 
-            if (editType == PubConstant._WindowState_Edit)
+            if (editType == "修改")
             {
-                isOk = Parameters.biz_Zhang_Out_Order.Edit(zhang);
+                isOk = new Parameters.db_Zhang_Out_Order().Update(zhang);
             }
 
             // The row is marked 已保存 for any editType except a failed insert.
-            row.Cells["状态"].Value = "已保存";
+            row.Cells["要保存吗"].Value = "已保存";
             return true;
         }
     }

@@ -18,37 +18,37 @@ namespace Stock
             #region 基础资料
 
             this.dgv_Main.ReadOnly = false;
-            this.btn_回收站.Text = Language.StringByID(StringID.sConfirm);
+            this.btn_回收站.Text = "回收站";
             this.dtp_日期.Enabled = true;
 
-            if (_WindowState == Language.StringByID(StringID.sModify) || _WindowState == Language.StringByID(StringID.sView))
+            if (_WindowState == "修改" || _WindowState == "只读")
             {
                 refresh_票显示();
             }
 
-            if (_WindowState == Language.StringByID(StringID.sNew))
+            if (_WindowState == "新增")
             {
-                this.dtp_日期.Value = SystemInfo.TodayDate_Now();
-                this.txt_票号.Text = Language.StringByID(StringID.sNew);//新开票
+                this.dtp_日期.Value = DateTime.Today;
+                this.txt_票号.Text = "新开票";//新开票
                 this.cb_备注.Text = "";
                 this.txt_备注.Text = "";
             }
 
             this.txt_业务员.Text = this.cb_业务员.Text;
-            this.txt_日期.Text = this.dtp_日期.Value.ToString(SystemInfo.sDateFormat);    //时间
-            this.txt_顾客.Text = _oCustomer.tlbl_Print_Infor(this.GetCustomerZheKou());
+            this.txt_日期.Text = this.dtp_日期.Value.ToString("yyyy-MM-dd");    //时间
+            this.txt_顾客.Text = _oCustomer.顾客名称;
             this.txt_单据号.Text = this._oPiaoOutOrder.票号;
 
             // The delivery date is shown only when the order holds a real modify time;
             // DateTime.MinValue means none is set.
-            if (this._oPiaoOutOrder.dt_Last_Modify_DateTime != DateTime.MinValue)
+            if (this._oPiaoOutOrder.交货日期 != DateTime.MinValue)
             {
-                this.txt_交货日期.Text = this.dtp_交货日期.Value.ToString(SystemInfo.sDateFormat);    //时间
+                this.txt_交货日期.Text = this.dtp_交货日期.Value.ToString("yyyy-MM-dd");    //时间
             }
 
             // The return value is always empty, whether or not the lines load; a failed load only
             // skips the total refresh.
-            if (!Read_Zhang_To_Dgv(_oPiaoOutOrder.票号))
+            if (!Read_Zhang_To_Dgv(_oPiaoOutOrder.订单票ID))
             {
                 return "";
             }
@@ -68,7 +68,7 @@ namespace Stock
 
             // The order is reloaded by its code, and the header fields are filled from that fresh
             // copy. If the reload finds nothing, the fields keep their current values.
-            o_Piao_Out_Order oPiaoOutOrder = (o_Piao_Out_Order)GetData.Get_Piao_Out_Order_ByCode(this._oPiaoOutOrder.票号.ToString());
+            o_Piao_Out_Order oPiaoOutOrder = biz_Piao_Out_Order.Query_oByCond("票号='" + this._oPiaoOutOrder.票号.Replace("'", "''") + "'");
             if (oPiaoOutOrder == null)
             {
                 return;
@@ -77,14 +77,14 @@ namespace Stock
             this._oPiaoOutOrder = oPiaoOutOrder;
 
             this.dtp_日期.Value = this._oPiaoOutOrder.录入日期;
-            this.txt_票号.Text = this._oPiaoOutOrder.票号 + Language.StringByID(StringID.sPiao);
+            this.txt_票号.Text = this._oPiaoOutOrder.票号 + "票";
             this.cb_业务员.Text = this._oPiaoOutOrder.经办人;
             this.cb_备注.Text = this._oPiaoOutOrder.备注;
             this.txt_备注.Text = this._oPiaoOutOrder.备注;
 
-            if (this._oPiaoOutOrder.dt_Last_Modify_DateTime != DateTime.MinValue)
+            if (this._oPiaoOutOrder.交货日期 != DateTime.MinValue)
             {
-                this.dtp_交货日期.Value = this._oPiaoOutOrder.dt_Last_Modify_DateTime;
+                this.dtp_交货日期.Value = this._oPiaoOutOrder.交货日期;
             }
         }
 
@@ -116,21 +116,21 @@ namespace Stock
             //刷新
             if (this._oCustomer.顾客类型ID > 0)
             {
-                this._oCustomerType = (o_CustomerType)DataCache.GetModel(DataCacheID.eCustomerType, this._oCustomer.顾客类型ID.ToString());
+                this._oCustomerType = biz_CustomerType.Query_oByID(this._oCustomer.顾客类型ID.ToString());
             }
             else
             {
                 this._oCustomerType = null;
             }
 
-            this.txt_顾客.Text = this._oCustomer.tlbl_Print_Infor(this.GetCustomerZheKou());
+            this.txt_顾客.Text = this._oCustomer.顾客名称;
             this.txt_顾客IME.Text = this._oCustomer.拼音码;
 
             // Repricing runs after _oCustomer and _oCustomerType are replaced, so the lines use
             // the newly picked customer.
             ReCompute_Dgv_Main();
 
-            this.cb_业务员.i_Syn_Data(true);//同步数据
+            this.cb_业务员.Refresh_Items();//同步数据
 
             if (this._oCustomer.默认业务员ID != 0)
             {
@@ -171,13 +171,13 @@ namespace Stock
                 #region 加权为0时，不计算
                 // Rows with a zero price are left untouched, so their discount and total keep
                 // their old values. This also keeps the division below away from a zero divisor.
-                if (Convert.ToDecimal(r.Cells["加权"].Value) == 0)
+                if (Convert.ToDecimal(r.Cells["售价"].Value) == 0)
                 {
                     continue;
                 }
                 #endregion
 
-                oGoods = (o_Goods)DataCache.GetModel(DataCacheID.eGoods, Convert.ToString(r.Cells["商品ID"].Value));
+                oGoods = biz_Goods.Query_oByID(Convert.ToString(r.Cells["商品ID"].Value));
                 if (oGoods == null)
                 {
                     continue;
@@ -186,12 +186,12 @@ namespace Stock
                 string sCustomer = "";
                 if (_oCustomer != null)
                 {
-                    sCustomer = this._oCustomer.i_Code.ToString();
+                    sCustomer = this._oCustomer.顾客ID.ToString();
                 }
 
-                decimal d_新加权 = Function.Round(UICalculate.GetUnitPrice(sCustomer, oGoods.i_Code.ToString()));
-                decimal d_实际加权 = Convert.ToDecimal(r.Cells["实际加权"].Value);
-                decimal d_加权 = Convert.ToDecimal(r.Cells["加权"].Value);
+                decimal d_新加权 = Math.Round(Parameters.ShangPin.售价.Compute_销售价格(sCustomer, oGoods.商品ID.ToString()), 2);
+                decimal d_实际加权 = Convert.ToDecimal(r.Cells["数量"].Value);
+                decimal d_加权 = Convert.ToDecimal(r.Cells["售价"].Value);
 
                 decimal d_折扣;
                 if (d_加权 == 0)
@@ -214,13 +214,13 @@ namespace Stock
                 // The discount must be computed before the price cell is overwritten, since it
                 // divides by the old value read from that cell.
                 r.Cells["折扣"].Value = d_折扣;
-                r.Cells["加权"].Value = d_新加权;
+                r.Cells["售价"].Value = d_新加权;
 
                 #region 计算合计
 
                 // The line total is the quantity in 实际加权 times the new price, rounded to 2 places.
                 // For example, 3 × 8.00 gives 24.00.
-                r.Cells["合计"].Value = Function.Round(d_实际加权 * d_新加权, 2);
+                r.Cells["金额"].Value = Math.Round(d_实际加权 * d_新加权, 2);
 
                 #endregion
             }
@@ -236,9 +236,9 @@ namespace Stock
         {
             string s_商品条码 = "";
 
-            if (this.dgv_Main.CurrentRow != null && this.dgv_Main.CurrentRow.Cells["商品条码"].Value != null)
+            if (this.dgv_Main.CurrentRow != null && this.dgv_Main.CurrentRow.Cells["条码"].Value != null)
             {
-                s_商品条码 = Convert.ToString(this.dgv_Main.CurrentRow.Cells["商品条码"].Value);
+                s_商品条码 = Convert.ToString(this.dgv_Main.CurrentRow.Cells["条码"].Value);
             }
 
             SelectGoods(s_商品条码);
@@ -252,7 +252,7 @@ namespace Stock
 
             // _oCustomer is dereferenced here before the null check further down, so this method
             // needs a customer object to exist.
-            if (_oCustomer.i_Code < 1)
+            if (_oCustomer.顾客ID < 1)
             {
                 MessageBox.Show("请先选择顾客！");
                 return;
@@ -270,25 +270,25 @@ namespace Stock
             Common.FrmD_SelectGoodsX oFrm = new Common.FrmD_SelectGoodsX();
             oFrm.set_批量添加(ref dgv_Main, "规格");
             oFrm._IniCode = strCode;
-            oFrm.set_选择商品类型(Common.enum_选择商品类型.出库单);
+            oFrm.set_窗口功能类型(Common.enum_选择商品类型.销售订单);
 
             if (_oCustomer != null)
             {
-                oFrm.set_区域类别(_oCustomer.i_Code);
+                oFrm.set_顾客ID(_oCustomer.顾客ID);
             }
 
             if (oFrm.ShowDialog() != DialogResult.OK)
             {
-                if (this.dgv_Main.CurrentRow.Cells["商品条码"].Visible)
+                if (this.dgv_Main.CurrentRow.Cells["条码"].Visible)
                 {
-                    this.dgv_Main.CurrentCell = this.dgv_Main.CurrentRow.Cells["商品条码"];
+                    this.dgv_Main.CurrentCell = this.dgv_Main.CurrentRow.Cells["条码"];
                 }
             }
             else
             {
                 // Each goods item may appear only once on the order. The whole grid is searched,
                 // including the row being edited.
-                if (Is_存在商品(oFrm._oGoods.i_Code))
+                if (Is_存在商品(oFrm._oGoods.商品ID))
                 {
                     MessageBox.Show("该商品已存在！");
                     return;
@@ -298,9 +298,9 @@ namespace Stock
 
                 Add_一行商品(oGoods);
 
-                if (this.dgv_Main.CurrentRow.Cells["实际加权"].Visible)
+                if (this.dgv_Main.CurrentRow.Cells["数量"].Visible)
                 {
-                    this.dgv_Main.CurrentCell = this.dgv_Main.CurrentRow.Cells["实际加权"];
+                    this.dgv_Main.CurrentCell = this.dgv_Main.CurrentRow.Cells["数量"];
                 }
             }
 

@@ -29,7 +29,7 @@ namespace Stock
                 return;
             }
 
-            if (_oPiaoOutOrder.状态 != "整单")
+            if (_oPiaoOutOrder.状态 != "草稿")
             {
                 return;
             }
@@ -106,7 +106,7 @@ namespace Stock
 
             // Reload the saved record so later steps work on the stored row rather than the edited
             // in-memory object.
-            o_T = (Parameters.o_Piao_Out_Order)testSomething.SelectReturnOneTable("rows_id=" + _oPiaoOutOrder.订单票ID.ToString());
+            o_T = Parameters.biz_Piao_Out_Order.Query_oByID(_oPiaoOutOrder.订单票ID.ToString());
             if (o_T != null)
             {
                 // Drop the time part of out_date so the reloaded date compares as a date only.
@@ -129,7 +129,7 @@ namespace Stock
             // Any table rows that come back are a stock warning. The list is shown and the method
             // returns without approving, but the order has already been saved and the form has
             // switched from 新增 to 修改.
-            ds = (DataSet)testSomething.Check出库单库存(_oPiaoOutOrder.订单票ID);
+            ds = Check出库单库存(_oPiaoOutOrder.订单票ID);
             if (ds != null && ds.Tables.Count != 0 && ds.Tables[0].Rows.Count != 0)
             {
                 f_DelInfo = new FrmD_整单提示();
@@ -148,13 +148,13 @@ namespace Stock
 
             // Status is set on the object before UpdateStatus because that call writes the
             // "status" field from it.
-            _oPiaoOutOrder.状态 = "审核";
-            if (!testSomething.UpdateStatus(_oPiaoOutOrder, "status"))
+            _oPiaoOutOrder.状态 = "已审核";
+            if (!new Parameters.db_Piao_Out_Order().Update(_oPiaoOutOrder, "状态"))
             {
                 MessageBox.Show("审核失败 !", "提示！", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 // Roll the status back to 整单 when the update fails, so the form still treats the
                 // order as an editable draft.
-                _oPiaoOutOrder.状态 = "整单";
+                _oPiaoOutOrder.状态 = "草稿";
                 dgv_Main.Focus();
                 return;
             }
@@ -173,7 +173,7 @@ namespace Stock
 
             try
             {
-                enumerator = this.dgv_Main.Rows.GetEnumerator();
+                enumerator = ((System.Collections.IEnumerable)this.dgv_Main.Rows).GetEnumerator();
                 while (enumerator.MoveNext())
                 {
                     DataGridViewRow r = (DataGridViewRow)enumerator.Current;
@@ -189,13 +189,13 @@ namespace Stock
                     {
                         continue;
                     }
-                    if (r.Cells["卖价"].Value == null)
+                    if (r.Cells["售价"].Value == null)
                     {
                         continue;
                     }
                     // Convert.ToDecimal turns a null cell into 0, so an empty limit never triggers
                     // a warning.
-                    decimal d_卖价 = Convert.ToDecimal(r.Cells["卖价"].Value);
+                    decimal d_卖价 = Convert.ToDecimal(r.Cells["售价"].Value);
                     decimal d_普通限价 = Convert.ToDecimal(r.Cells["普通限价"].Value);
                     decimal d_最低限价 = Convert.ToDecimal(r.Cells["最低限价"].Value);
                     string name_商品及规格 = Convert.ToString(r.Cells["cs_商品规格"].Value);
@@ -262,7 +262,7 @@ namespace Stock
             Parameters.o_Piao_Out_Order o_T = null;
             // Only a draft is saved before printing. Orders with any other status are printed as
             // stored.
-            if (_oPiaoOutOrder.状态 == "整单")
+            if (_oPiaoOutOrder.状态 == "草稿")
             {
                 DeleteNullRows();
 
@@ -274,7 +274,7 @@ namespace Stock
                 }
             }
 
-            o_T = (Parameters.o_Piao_Out_Order)testSomething.SelectReturnOneTable("rows_id=" + _oPiaoOutOrder.订单票ID.ToString());
+            o_T = Parameters.biz_Piao_Out_Order.Query_oByID(_oPiaoOutOrder.订单票ID.ToString());
             if (o_T == null)
             {
                 MessageBox.Show("销售单没有保存!", "提示！", MessageBoxButtons.OK, MessageBoxIcon.Hand);
@@ -293,7 +293,7 @@ namespace Stock
                 return;
             }
 
-            new FrmR_销售单(_PiaoOutID).ShowDialog();
+            Print_销售订单(_PiaoOutID);
         }
 
         #endregion
@@ -305,7 +305,7 @@ namespace Stock
             int I_ID = default(int);
             string s_Msg = default(string);
 
-            if (_oPiaoOutOrder.状态 != "整单")
+            if (_oPiaoOutOrder.状态 != "草稿")
             {
                 MessageBox.Show(_oPiaoOutOrder.状态 + "不可删 !", "提示！", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return;
@@ -322,7 +322,7 @@ namespace Stock
 
                 I_ID = _oPiaoOutOrder.订单票ID;
 
-                s_Msg = testSomething.Delete出库单(I_ID + "");
+                s_Msg = Parameters.XiaoShou.销售订单.Delete_PiaoZhang_销售订单(I_ID + "");
                 if (s_Msg != "")
                 {
                     MessageBox.Show(s_Msg, "提示！", MessageBoxButtons.OK, MessageBoxIcon.Hand);
@@ -349,7 +349,7 @@ namespace Stock
             {
                 if (dgv_Main.IsCurrentCellInEditMode || dgv_Main.Focused)
                 {
-                    Common.Sheet.MoveCurrentCell(dgv_Main, -1, false);
+                    dgv_Main.A_MoveCell(-1, false);
                     return true;
                 }
             }
@@ -357,7 +357,7 @@ namespace Stock
             {
                 if (dgv_Main.IsCurrentCellInEditMode || dgv_Main.Focused)
                 {
-                    Common.Sheet.MoveCurrentCell(dgv_Main, 1, false);
+                    dgv_Main.A_MoveCell(1, false);
                     return true;
                 }
             }
@@ -393,7 +393,7 @@ namespace Stock
 
             // Enter on any other column moves to the next cell instead of performing the grid's
             // default row move.
-            Common.Sheet.MoveCurrentCell(dgv_Main, 1, true);
+            dgv_Main.A_MoveCell(1, true);
             return true;
         }
     }

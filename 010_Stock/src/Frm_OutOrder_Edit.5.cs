@@ -28,7 +28,7 @@ namespace Stock
             {
                 return;
             }
-            if (dgv_Main.CurrentCell.OwningColumn.Name != "DGV_GoodsName")
+            if (dgv_Main.CurrentCell.OwningColumn.Name != "品名")
             {
                 btn_选择商品.Enabled = false;
                 return;
@@ -107,9 +107,9 @@ namespace Stock
                 return;
             }
             str = dgv_Main.Columns[dgv_Main.CurrentCell.ColumnIndex].Name;
-            if (str == "DGV_Price" || str == "DGV_Weight")
+            if (str == "售价" || str == "数量")
             {
-                if (str == "DGV_Price")
+                if (str == "售价")
                 {
                     // For price, a '.' keeps 2 decimals and any other key allows 4. Weight allows
                     // 3.
@@ -129,10 +129,10 @@ namespace Stock
                 // Backspace skips the helper, so deleting a character is always allowed.
                 if (e.KeyChar != 8)
                 {
-                    Fun_DGV.OutPut_DGV_Cell_KeyPress(dgv_Main, e, saveBitNum);
+                    Frame.CommFun.KeyPress_只允许数字录入(dgv_Main, e, saveBitNum);
                 }
             }
-            else if (str == "DGV_Discount")
+            else if (str == "折扣")
             {
                 if (e.KeyChar == '.')
                 {
@@ -235,7 +235,7 @@ namespace Stock
                     e.Cancel = true;
                     return;
                 }
-                string delInfo = DeletePiaoOutOrder(_oPiaoOutOrder.订单票ID.ToString());
+                string delInfo = Parameters.XiaoShou.销售订单.Delete_PiaoZhang_销售订单(_oPiaoOutOrder.订单票ID.ToString());
                 if (delInfo != "")
                 {
                     MessageBox.Show(delInfo);
@@ -270,9 +270,9 @@ namespace Stock
                 dr = dgv_Main.Rows[rowCount];
                 if (!dr.IsNewRow)
                 {
-                    if (dr.Cells["DGV_GoodsNo"].Value.ToString() == ""
-                        || dr.Cells["DGV_Price"].Value.ToString() == ""
-                        || dr.Cells["DGV_Weight"].Value.ToString() == "")
+                    if (dr.Cells["商家编码"].Value.ToString() == ""
+                        || dr.Cells["售价"].Value.ToString() == ""
+                        || dr.Cells["数量"].Value.ToString() == "")
                     {
                         dgv_Main.Rows.Remove(dr);
                     }
@@ -306,21 +306,21 @@ namespace Stock
             {
                 return strInfo;
             }
-            strInfo = strInfo + "编号：" + _oCustomer.str_No + "\r\n";
+            strInfo = strInfo + "编号：" + _oCustomer.条码 + "\r\n";
             if (_oCustomerType != null)
             {
-                strInfo = strInfo + "类型：" + _oCustomerType.str_Name + "\r\n";
+                strInfo = strInfo + "类型：" + _oCustomerType.类型名称 + "\r\n";
             }
             else
             {
                 strInfo = strInfo + "类型：\r\n";
             }
             strInfo = strInfo + "电话：" + _oCustomer.联系电话 + "\r\n";
-            strInfo = strInfo + "状态：" + _oCustomer.str_Status + "\r\n";
+            strInfo = strInfo + "状态：" + (_oCustomer.已停用 == 1 ? "已停用" : "正常") + "\r\n";
             strInfo = strInfo + "应收账款：" + _oCustomer.应收额.ToString() + "\r\n";
             strInfo = strInfo + "消费额度：" + _oCustomer.累计消费金额 + "\r\n";
             string text = strInfo;
-            decimal num = _oCustomer.dec_SheJiJinE;
+            decimal num = _oCustomer.应收额;
             strInfo = text + "涉及金额：" + num.ToString() + "\r\n";
             strInfo = strInfo + "超额费用：" + _oCustomer.欠款限额.ToString("N2") + "\r\n";
             strInfo += "消费额度：";

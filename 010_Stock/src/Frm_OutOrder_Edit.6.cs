@@ -24,58 +24,42 @@ namespace Stock
 			{
 				// Reloads the customer by ID so the dialog works on the stored record rather than
 				// the copy held by the form.
-				o_Customer = (Parameters.o_Customer)StockProvider.Stock_Foundation_Rendanor.FoundationBaseProvider.GetInfoById(this._oCustomer.顾客ID.ToString());
+				o_Customer = Parameters.biz_Customer.Query_oByID(this._oCustomer.顾客ID.ToString());
 				if (o_Customer == null)
 				{
-					MyClass.SetHintShow("未找到该顾客的资料", "提示");
+					MessageBox.Show("未找到该顾客的资料", "提示");
 					return;
 				}
 				frmD_公共付款对话框 = new Finance.FrmD_公共付款对话框(enumFinanceRec.顾客预收款, null, o_Customer, new decimal(0));
 			}
 			else
 			{
-				MyClass.SetHintShow("请先选择顾客再进行收款", "提示");
+				MessageBox.Show("请先选择顾客再进行收款", "提示");
 				return;
 			}
             // The dialog date comes from the database server, not the local clock.
-            frmD_公共付款对话框._日期 = StockProvider.RightManage.DateOfDbProvider.GetDateOfDb().Date;
+            frmD_公共付款对话框._日期 = DateTime.Now.Date;
             if (frmD_公共付款对话框.ShowDialog() != DialogResult.Cancel)
 			{
 				try
 				{
 					strU_付款参数集 = frmD_公共付款对话框._stru_返回参数;
-					if (strU_付款参数集.金额 > new decimal(0))
-					{
-						// The amount is passed negated; a non-empty return string is an error and
-						// stops before the payment record is written.
-						str = StockProvider.Finance.FinanceProvider.RecAdd(strU_付款参数集.顾客或供应商ID.ToString(), -strU_付款参数集.金额);
-						if (str != "")
-						{
-							MyClass.SetHintShow(str, "提示");
-							return;
-						}
-					}
-					// PayAdd runs even when the amount is zero or less.
-					strU_付款返回 = StockProvider.Finance.FinanceProvider.PayAdd(frmD_公共付款对话框._stru_返回参数);
+					strU_付款返回 = Parameters.CaiWu.预收预付.Save_Transact_顾客_预收款(frmD_公共付款对话框._stru_返回参数);
 					if (strU_付款返回.strMsg == "")
 					{
 						str1 = string.Concat(new object[] { "预收款", strU_付款参数集.金额, "元，", strU_付款参数集.付款方式, "；" });
 						// The new line is appended to the note's existing tag text, so repeated
 						// payments accumulate.
-						this.cb_备注.SetDataSource(this.cb_备注.GetButtonTag() + str1);
-						if (frmD_公共付款对话框._IsPrint)
-						{
-							FrmPrint_Receipt.ShowPrintPreview(strU_付款返回.Int_付款记录ID.ToString(), 0);
-						}
+						this.cb_备注.Text = this.cb_备注.Text + str1;
 					}
 					else
 					{
-						MyClass.SetHintShow("付款记录保存失败", "提示");
+						MessageBox.Show("付款记录保存失败", "提示");
 					}
 				}
 				catch (Exception exception)
 				{
-					MyClass.SetHintShow(exception.Message, "提示");
+					MessageBox.Show(exception.Message, "提示");
 				}
 			}
 		}
@@ -91,7 +75,7 @@ namespace Stock
 				return;
 			}
 			Parameters.o_Employee oEmployee = frmD_ChooseEmployee.chooseEmployee;
-			this.cb_业务员.SetDataSource((object)oEmployee);
+			if (oEmployee != null) this.cb_业务员.Text = oEmployee.姓名;
 		}
 
 		protected override void Dispose(bool disposing)

@@ -227,8 +227,8 @@ namespace Stock
             | System.Windows.Forms.AnchorStyles.Right)));
             this.txt_单据号.FocusHighlightEnabled = true;
             this.txt_单据号.ImeMode = System.Windows.Forms.ImeMode.Off;
-            this.txt_单据号.m_enum_字符输入控制 = Frame.TextNumBox.enum_字符输入控制.只能输入数字;
-            this.txt_单据号.m_enumInputType = Frame.TextNumBox.enumInputType.订单确认单号;
+            this.txt_单据号.InputType = Frame.TextNumBox.enumInputType.整数;
+            this.txt_单据号.Input_字符输入控制 = Frame.TextNumBox.enum_字符输入控制.不允许输入特殊字符;
             this.txt_单据号.Location = new System.Drawing.Point(337, 37);
             this.txt_单据号.MaxLength = 40;
             this.txt_单据号.Name = "txt_单据号";
@@ -647,7 +647,7 @@ namespace Stock
             this.btn_小资料.BackColor = System.Drawing.Color.White;
             this.btn_小资料.Location = new System.Drawing.Point(581, 8);
             this.btn_小资料.Name = "btn_小资料";
-            this.btn_小资料.m_enum_btn_smalldoc模式 = Common.Small_Class.btn_备注;
+            this.btn_小资料.Set_资料分类 = Common.Small_Class.备注;
             this.btn_小资料.Size = new System.Drawing.Size(28, 23);
             this.btn_小资料.TabIndex = 79;
             // 
@@ -1325,7 +1325,7 @@ namespace Stock
             this.dgvToolButton_表格设置.AccessibleRole = System.Windows.Forms.AccessibleRole.PushButton;
             this.dgvToolButton_表格设置.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
             this.dgvToolButton_表格设置.ColorTable = DevComponents.DotNetBar.eButtonColor.OrangeWithBackground;
-            this.dgvToolButton_表格设置.m_dgv = this.dgv_Main;
+            this.dgvToolButton_表格设置.dgv_Using = this.dgv_Main;
             this.dgvToolButton_表格设置.Location = new System.Drawing.Point(784, 21);
             this.dgvToolButton_表格设置.Name = "dgvToolButton_表格设置";
             this.dgvToolButton_表格设置.Size = new System.Drawing.Size(105, 23);

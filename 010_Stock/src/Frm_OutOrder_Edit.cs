@@ -211,7 +211,7 @@ namespace Stock
             // An ID below 1 means the order has no stored lines yet, so there is nothing to load
             // and the call counts as a success.
             if (outOrderPiaoID < 1) return (true);
-            DataSet dataSet = new db_Zhang_Out_Order().Query(outOrderPiaoID.ToString(), "");
+            DataSet dataSet = Frame.Database.base_db.dbFunction.GetDataSet("select * from view_Zhang_Out_Order where 订单票ID = " + outOrderPiaoID);
             // A null result or one with no tables is reported as a load failure. An empty first
             // table still returns true and adds no rows.
             if (dataSet != null && dataSet.Tables.Count >= 1)
@@ -247,12 +247,12 @@ namespace Stock
             newRow.Cells["零售价"].Value = DataRow["零售价"];
             newRow.Cells["商家编码"].Value = DataRow["商家编码"];
 
-            Parameters.o_Goods oGoods = biz_Goods.Query(DataRow["商品ID"].ToString());
+            Parameters.o_Goods oGoods = biz_Goods.Query_oByID(DataRow["商品ID"].ToString());
             // The goods type is looked up by the goods' 类型ID. When no type is found the 分类 cell
             // stays empty rather than failing the load.
-            o_GoodsType ogType = (o_GoodsType)biz_GoodsType.QueryOnly("类型ID=" + oGoods.分类1ID + " and Name");
+            o_GoodsType ogType = biz_GoodsType.Query_oByID(oGoods.分类1ID.ToString());
             if (ogType != null)
-                newRow.Cells["分类"].Value = ogType.Name;
+                newRow.Cells["分类"].Value = ogType.名称;
             newRow.Cells["备注"].Value = DataRow["备注"];
             newRow.Cells["赠品标志"].Value = DataRow["赠品标志"];
             newRow.Cells["最低限价"].Value = DataRow["最低限价"];
@@ -284,14 +284,11 @@ namespace Stock
             // Header, document number, lines and deletions are written inside one transaction
             // keyed by LockPiaoID. Any exception below is turned into an interruption of that same
             // transaction.
-            ConnectionManage.BeginTransaction(LockPiaoID);
+            Frame.Database.base_db.dbFunction.BeginTransaction();
             try
             {
                 if (SaveState == "新增")
                 {
-                    // Only new orders get Remark1, built from "3" followed by the current
-                    // warehouse unit.
-                    oPiaoOutOrder.Remark1 = "3" + frmStockDesktopMdi.ls_仓库单元;
                     int _PiaoID = 0;
                     if (!biz_Piao_Out_Order.Add(oPiaoOutOrder, ref _PiaoID))
                     {
@@ -300,7 +297,7 @@ namespace Stock
                     else
                         oPiaoOutOrder.订单票ID = _PiaoID;
                     // 产生单据号
-                    if (!GetBusyNO.BusyNO_Save(My_System.BusyState_功能.订单票, oPiaoOutOrder.订单票ID))
+                    if (!Save_单据号(oPiaoOutOrder))
                     {
                         throw new Exception("更新单据号失败！");
                     }
@@ -308,7 +305,7 @@ namespace Stock
                 // 修改
                 if (SaveState == "修改")
                 {
-                    if (!biz_Piao_Out_Order.Update(oPiaoOutOrder)) throw new Exception("修改票据失败!");
+                    if (!new db_Piao_Out_Order().Update(oPiaoOutOrder)) throw new Exception("修改票据失败!");
                 }
 
                 #region 循环更新行
@@ -328,12 +325,12 @@ namespace Stock
                     throw new Exception("保存帐时出错：" + s_SaveZhang);
                 }
                 //连接结束后必须无条件执行结束
-                ConnectionManage.EndTransaction(LockPiaoID);
+                Frame.Database.base_db.dbFunction.Commit();
                 return "";
             }
             catch (Exception err)
             {
-                ConnectionManage.IntererruptTransaction(LockPiaoID, err);
+                Frame.Database.base_db.dbFunction.RollBack(err);
                 // The caller gets the error text; an empty string means success.
                 return err.Message;
             }
