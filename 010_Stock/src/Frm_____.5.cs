@@ -87,11 +87,11 @@ public Frm_拆分合并()
             this.dgv_Main.AutoGenerateColumns = false;
             this.dgv_票明细.AutoGenerateColumns = false;
             // Default query range is the last month up to now.
-            this.dtp_日期.StartDate = Convert.ToDateTime(DateTime.Now.AddMonths(-1).ToString("") + "");
-            this.dtp_日期.EndDate = DateTime.Now;
-            this._IsHave_进价利润查看权 = RightManage.Class_Right.IsHaveRight(Common.Class_操作员.strOperatorID, "", "");
-            this._IsHave_商品资料 = RightManage.Class_Right.IsHaveRight(Common.Class_操作员.strOperatorID, "", "");
-            this.GoodsTypeTree.LoadTree();
+            this.dtp_日期._BeginDate = Convert.ToDateTime(DateTime.Now.AddMonths(-1).ToString("") + "");
+            this.dtp_日期._EndDate = DateTime.Now;
+            this._IsHave_进价利润查看权 = Parameters.biz_Right.os_NowOperatorRights.HaveRight("业务权限", "");
+            this._IsHave_商品资料 = Parameters.biz_Right.os_NowOperatorRights.HaveRight("业务权限", "");
+            this.GoodsTypeTree.Refresh_Tree();
             this.RefreshData();
             // Span headers group columns 5 to 10 and 11 to 16 of the ticket grid, the before and
             // after halves of a conversion; they depend on column order, so inserting a column
@@ -104,7 +104,7 @@ public Frm_拆分合并()
             {
                 this.dgv_票明细.Columns[""].Visible = false;
                 this.dgv_票明细.Columns[""].Visible = false;
-                this.dgvToolButton2.SettingName = "";
+                this.dgvToolButton2.ExcelCaption = "";
             }
             // Editing goods data requires its own right; hiding the button also blocks the edit
             // path.
@@ -122,9 +122,9 @@ public Frm_拆分合并()
             if (node != null && node.Level != 0 && node.Tag != null)
             {
                 Parameters.o_GoodsType goodsType = (Parameters.o_GoodsType)node.Tag;
-                if (goodsType.intID > 0)
+                if (goodsType.分类ID > 0)
                 {
-                    strWhere = string.Concat(strWhere, "", goodsType.strNumber, "");
+                    strWhere = string.Concat(strWhere, "", goodsType.分类编号, "");
                 }
             }
             if (this.txt_品名或编码.Text.Trim() != "")
@@ -140,14 +140,14 @@ public Frm_拆分合并()
                 strWhere = strWhere + "";
             }
             strWhere = strWhere + "";
-            DataSet ds = new Parameters.db_Goods().GetList(strWhere);
+            DataSet ds = new Parameters.db_Goods().SelectByCond(strWhere);
             // With no data set the grid is cleared and column settings are still applied, so the
             // layout stays consistent with the filled case.
             if (ds == null)
             {
                 this.dgv_Main.DataSource = null;
                 this.txt_合计.Text = "";
-                this.dgvToolButton1.LoadSetting();
+                this.dgvToolButton1.Read_RegSetting();
                 return;
             }
             this.dgv_Main.DataSource = ds.Tables[0];
@@ -183,13 +183,13 @@ public Frm_拆分合并()
             // The total line shows the row count followed by a column sum over the grid as bound
             // here.
             this.txt_合计.Text = "" + ds.Tables[0].Rows.Count.ToString();
-            this.txt_合计.Text = string.Concat(this.txt_合计.Text, "", Common.Class_Tools.SumColumn(this.dgv_Main, "", "").ToString());
+            this.txt_合计.Text = string.Concat(this.txt_合计.Text, "", Frame.CommFun.GetSumFrom_Dgv(this.dgv_Main, "").ToString());
             // Re-selects the row the user just edited: btn_修改 stores its ID before opening the
             // dialog, and the reset to 0 afterwards keeps a later filter or tree refresh from
             // jumping back to it.
-            Common.Class_Tools.LocateRow(this.dgv_Main, "商品ID", this._商品ID.ToString());
+            Frame.CommFun.SelectEditRow(this.dgv_Main, "商品ID", this._商品ID.ToString());
             this._商品ID = 0;
-            this.dgvToolButton1.LoadSetting();
+            this.dgvToolButton1.Read_RegSetting();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -208,7 +208,7 @@ private void btn_修改_Click(object sender, EventArgs e)
             // same row.
             string str = this.dgv_Main.CurrentRow.Cells["商品ID"].Value.ToString();
             this._商品ID = int.Parse(str);
-            Parameters.o_Goods _o_Goods = Parameters.o_Goods.GetByID(str);
+            Parameters.o_Goods _o_Goods = Parameters.biz_Goods.Query_oByID(str);
             if (_o_Goods == null)
             {
                 MessageBox.Show("");

@@ -22,7 +22,7 @@ namespace Stock
                 return;
             }
 
-            int int_CardID = Convert.ToInt32(dgv_Main.CurrentRow.Cells["ID"].Value);
+            int int_CardID = Convert.ToInt32(dgv_Main.CurrentRow.Cells["商品ID"].Value);
             if (int_CardID < 1)
             {
                 return;
@@ -31,18 +31,18 @@ namespace Stock
             // the method returns early.
             _商品ID = int_CardID;
 
-            decimal Dec_数量 = Convert.ToDecimal(dgv_Main.CurrentRow.Cells["数量"].Value);
+            decimal Dec_数量 = Convert.ToDecimal(dgv_Main.CurrentRow.Cells["库存数量"].Value);
             // A zero quantity blocks the split unless Is_允许零数量 allows it.
-            if (!Frame.Info.Is_允许零数量 && Dec_数量 == 0)
+            if (Dec_数量 == 0)
             {
-                Frame.rtbHelper.ShowMessageInf("没有要拆分的票据.");
+                MessageBox.Show("没有要拆分的票据.");
                 return;
             }
 
-            Parameters.o_Goods _oGoods = Parameters.o_Goods.get_oGoods_ByID(int_CardID.ToString());
+            Parameters.o_Goods _oGoods = Parameters.biz_Goods.Query_oByID(int_CardID.ToString());
             if (_oGoods == null)
             {
-                Frame.rtbHelper.ShowMessageInf("没有选择要操作的商品.");
+                MessageBox.Show("没有选择要操作的商品.");
                 return;
             }
 
@@ -72,26 +72,26 @@ namespace Stock
                 return;
             }
 
-            int int_CardID = Convert.ToInt32(dgv_Main.CurrentRow.Cells["ID"].Value);
+            int int_CardID = Convert.ToInt32(dgv_Main.CurrentRow.Cells["商品ID"].Value);
             if (int_CardID < 1)
             {
                 return;
             }
             _商品ID = int_CardID;
 
-            decimal Dec_数量 = Convert.ToDecimal(dgv_Main.CurrentRow.Cells["数量"].Value);
+            decimal Dec_数量 = Convert.ToDecimal(dgv_Main.CurrentRow.Cells["库存数量"].Value);
             // This applies the same zero-quantity rule as the split button.
-            if (!Frame.Info.Is_允许零数量 && Dec_数量 == 0)
+            if (Dec_数量 == 0)
             {
-                Frame.rtbHelper.ShowMessageInf("没有要拆合并的票据.");
+                MessageBox.Show("没有要拆合并的票据.");
                 return;
             }
 
-            Parameters.o_Goods _oGoods = Parameters.o_Goods.get_oGoods_ByID(int_CardID.ToString());
+            Parameters.o_Goods _oGoods = Parameters.biz_Goods.Query_oByID(int_CardID.ToString());
 
             if (_oGoods == null)
             {
-                Frame.rtbHelper.ShowMessageInf("没有选择要操作的商品.");
+                MessageBox.Show("没有选择要操作的商品.");
                 return;
             }
 
@@ -147,9 +147,9 @@ namespace Stock
             // The # delimiters mark date literals. The range runs from the very start of the
             // picked day to its very end, so the whole day is included.
             Ary_Where[0] = " 日期>=#";
-            Ary_Where[1] = dtp_日期.GetMostBeginDateTime().ToString("yyyy-MM-dd HH:mm:ss");
+            Ary_Where[1] = dtp_日期._BeginDate.Date.ToString("yyyy-MM-dd HH:mm:ss");
             Ary_Where[2] = "# and 日期<=#";
-            Ary_Where[3] = this.dtp_日期.GetMostEndDateTime().ToString("yyyy-MM-dd HH:mm:ss");
+            Ary_Where[3] = this.dtp_日期._EndDate.Date.AddDays(1).AddSeconds(-1).ToString("yyyy-MM-dd HH:mm:ss");
             Ary_Where[4] = "#";
 
             Str_Where = string.Concat(Ary_Where);
@@ -164,13 +164,13 @@ namespace Stock
             }
 
             Str_Where = Str_Where + "  order by 当前生成批次 desc,商品ID";
-            ds = objPiao.Select_Table_DataSet(Str_Where);
+            ds = objPiao.SelectByCond(Str_Where);
             // When no data comes back, the grid and the ticket count are cleared instead of
             // keeping stale results.
             if (ds == null)
             {
                 this.dgv_票明细.DataSource = null;
-                this.txt_拆分票合计.RighterText = "";
+                this.txt_拆分票合计.Text = "";
                 this.dgvToolButton2.Refresh();
                 return;
             }
@@ -180,34 +180,34 @@ namespace Stock
             // Str_Where already ends in its order-by clause, so the same text serves as the filter
             // and ordering for the ticket query and both view queries. Any change to it affects
             // all three queries, and both views need the 日期, 商品ID and 当前生成批次 columns.
-            DataSet ds_关联帐 = objPiao.Select_DataSet_BySql("select * from view_关联帐信息 where " + Str_Where);
+            DataSet ds_关联帐 = Frame.Database.base_db.dbFunction.GetDataSet("select * from view_关联帐信息 where " + Str_Where);
             // This result feeds the second set of detail cells (规格2 and the rest), while ds_关联帐
             // feeds the first set.
-            DataSet ds_转换帐 = objPiao.Select_DataSet_BySql("select * from view_转换帐信息 where " + Str_Where);
+            DataSet ds_转换帐 = Frame.Database.base_db.dbFunction.GetDataSet("select * from view_转换帐信息 where " + Str_Where);
 
             for (int i = 0; i < this.dgv_票明细.Rows.Count; i++)
             {
                 int int_转换票ID = Convert.ToInt32(this.dgv_票明细.Rows[i].Cells["转换票ID"].Value);
 
                 get_帐信息(int_转换票ID, ds_关联帐, ref str_规格, ref str_单位, ref str_进价, ref str_批号, ref str_数量, ref str_供应商);
-                this.dgv_票明细.Rows[i].Cells["规格1"].Value = str_规格;
-                this.dgv_票明细.Rows[i].Cells["单位1"].Value = str_单位;
-                this.dgv_票明细.Rows[i].Cells["批号1"].Value = str_批号;
-                this.dgv_票明细.Rows[i].Cells["进价1"].Value = str_进价;
-                this.dgv_票明细.Rows[i].Cells["数量1"].Value = str_数量;
-                this.dgv_票明细.Rows[i].Cells["供应商1"].Value = str_供应商;
+                this.dgv_票明细.Rows[i].Cells["前规格"].Value = str_规格;
+                this.dgv_票明细.Rows[i].Cells["前单位"].Value = str_单位;
+                this.dgv_票明细.Rows[i].Cells["前批号"].Value = str_批号;
+                this.dgv_票明细.Rows[i].Cells["前进价"].Value = str_进价;
+                this.dgv_票明细.Rows[i].Cells["前数量"].Value = str_数量;
+                this.dgv_票明细.Rows[i].Cells["前供应商"].Value = str_供应商;
 
                 get_帐信息(int_转换票ID, ds_转换帐, ref str_规格2, ref str_单位2, ref str_进价2, ref str_批号2, ref str_数量2, ref str_供应商2);
-                this.dgv_票明细.Rows[i].Cells["规格2"].Value = str_规格2;
-                this.dgv_票明细.Rows[i].Cells["单位2"].Value = str_单位2;
-                this.dgv_票明细.Rows[i].Cells["批号2"].Value = str_批号2;
-                this.dgv_票明细.Rows[i].Cells["进价2"].Value = str_进价2;
-                this.dgv_票明细.Rows[i].Cells["数量2"].Value = str_数量2;
-                this.dgv_票明细.Rows[i].Cells["供应商2"].Value = str_供应商2;
+                this.dgv_票明细.Rows[i].Cells["后规格"].Value = str_规格2;
+                this.dgv_票明细.Rows[i].Cells["后单位"].Value = str_单位2;
+                this.dgv_票明细.Rows[i].Cells["后批号"].Value = str_批号2;
+                this.dgv_票明细.Rows[i].Cells["后进价"].Value = str_进价2;
+                this.dgv_票明细.Rows[i].Cells["后数量"].Value = str_数量2;
+                this.dgv_票明细.Rows[i].Cells["后供应商"].Value = str_供应商2;
             }
 
             // The ticket count is the number of grid rows after loading.
-            this.txt_拆分票合计.RighterText = string.Format("{0}", this.dgv_票明细.Rows.Count);
+            this.txt_拆分票合计.Text = string.Format("{0}", this.dgv_票明细.Rows.Count);
             this.dgvToolButton2.Refresh();
         }
 
