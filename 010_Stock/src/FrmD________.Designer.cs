@@ -37,7 +37,7 @@ namespace Stock
             // 
             // btn_Cancel
             // 
-            this.btn_Cancel.Text = (string)Frame.XltFrame.ol99ukmDA(42510);
+            this.btn_Cancel.Text = (string)btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(42510);
             // 
             // btn_Ok
             // 
@@ -75,7 +75,7 @@ namespace Stock
             // lb_Caption
             // 
             this.lb_Caption.Size = new System.Drawing.Size(389, 40);
-            this.lb_Caption.Text = (string)Frame.XltFrame.ol99ukmDA(42518);
+            this.lb_Caption.Text = (string)btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(42518);
             // 
             // panel_Main
             // 
@@ -112,7 +112,7 @@ namespace Stock
             this.label2.Name = "label2";
             this.label2.Size = new System.Drawing.Size(49, 14);
             this.label2.TabIndex = 6;
-            this.label2.Text = (string)Frame.XltFrame.ol99ukmDA(8750);
+            this.label2.Text = (string)btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(8750);
             // 
             // txt_序列号
             // 
@@ -120,11 +120,11 @@ namespace Stock
             this.txt_序列号.allowEnter = true;
             this.txt_序列号.AllowNegative = true;
             this.txt_序列号.allowUp = true;
-            this.txt_序列号.Border.Class = (string)Frame.XltFrame.ol99ukmDA(3716);
+            this.txt_序列号.Border.Class = (string)btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(3716);
             this.txt_序列号.DecimalPlaces = 0;
             this.txt_序列号.FocusHighlightEnabled = true;
-            this.txt_序列号.Input_字符输入控制 = Frame.TextNumBox.enum_字符输入控制.大写;
-            this.txt_序列号.InputType = Frame.TextNumBox.enumInputType.Text;
+            this.txt_序列号.Input_字符输入控制 = Frame.TextNumBox.enum_字符输入控制.不限制;
+            this.txt_序列号.InputType = Frame.TextNumBox.enumInputType.不限制;
             this.txt_序列号.Location = new System.Drawing.Point(64, 30);
             this.txt_序列号.Name = "txt_序列号";
             this.txt_序列号.Size = new System.Drawing.Size(218, 23);
@@ -143,7 +143,7 @@ namespace Stock
             | System.Windows.Forms.AnchorStyles.Right)));
             dataGridViewCellStyle2.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleCenter;
             dataGridViewCellStyle2.BackColor = System.Drawing.SystemColors.Control;
-            dataGridViewCellStyle2.Font = new System.Drawing.Font((string)Frame.XltFrame.ol99ukmDA(2064), 10.5F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            dataGridViewCellStyle2.Font = new System.Drawing.Font((string)btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(2064), 10.5F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             dataGridViewCellStyle2.ForeColor = System.Drawing.SystemColors.WindowText;
             dataGridViewCellStyle2.SelectionBackColor = System.Drawing.SystemColors.Highlight;
             dataGridViewCellStyle2.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
@@ -157,7 +157,7 @@ namespace Stock
             this.供应商});
             dataGridViewCellStyle3.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
             dataGridViewCellStyle3.BackColor = System.Drawing.SystemColors.Window;
-            dataGridViewCellStyle3.Font = new System.Drawing.Font((string)Frame.XltFrame.ol99ukmDA(2064), 10.5F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            dataGridViewCellStyle3.Font = new System.Drawing.Font((string)btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(2064), 10.5F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             dataGridViewCellStyle3.ForeColor = System.Drawing.SystemColors.ControlText;
             dataGridViewCellStyle3.SelectionBackColor = System.Drawing.SystemColors.Highlight;
             dataGridViewCellStyle3.SelectionForeColor = System.Drawing.SystemColors.ControlText;
@@ -193,7 +193,7 @@ namespace Stock
             // 
             // 仓库
             // 
-            this.仓库.DataPropertyName = (string)Frame.XltFrame.ol99ukmDA(5524);
+            this.仓库.DataPropertyName = (string)btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(5524);
             this.仓库.HeaderText = "仓库";
             this.仓库.Name = "仓库";
             this.仓库.ReadOnly = true;
@@ -213,7 +213,7 @@ namespace Stock
             this.btn_查询.Name = "btn_查询";
             this.btn_查询.Size = new System.Drawing.Size(71, 24);
             this.btn_查询.TabIndex = 17;
-            this.btn_查询.Text = (string)Frame.XltFrame.ol99ukmDA(5318);
+            this.btn_查询.Text = (string)btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(5318);
             this.btn_查询.Click += new System.EventHandler(this.btn_查询_Click);
             // 
             // FrmD_用序列号选商品

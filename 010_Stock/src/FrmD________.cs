@@ -104,7 +104,7 @@ namespace Stock
             this.txt_序列号.Focus();
             if ("" == this.txt_序列号.Text.Trim())
             {
-                MessageBox.Show((string)Frame.XltFrame.ol99ukmDA(42256));
+                MessageBox.Show((string)btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(42256));
                 return;
             }
 
@@ -122,7 +122,7 @@ namespace Stock
                 // check above which trims.
                 if (s == this.txt_序列号.Text)
                 {
-                    strMsg = (string)Frame.XltFrame.ol99ukmDA(42272);
+                    strMsg = (string)btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(42272);
                 }
             }
 
@@ -134,25 +134,25 @@ namespace Stock
 
             // Single quotes are doubled before the serial is spliced into the condition text. The
             // same condition is built in reFresh; both must stay in step.
-            str = (string)Frame.XltFrame.ol99ukmDA(42288) + this.txt_序列号.Text.Replace("'", "''") + (string)Frame.XltFrame.ol99ukmDA(76);
+            str = (string)btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(42288) + this.txt_序列号.Text.Replace("'", "''") + (string)btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(76);
             // In chain mode with a positive LimitLibID the lookup is confined to that warehouse;
             // zero or less means no limit.
             if (Frame.global_Set.is_连锁模式 && Frame.global_Set.LimitLibID > 0)
             {
-                str = str + (string)Frame.XltFrame.ol99ukmDA(16478) + Frame.global_Set.LimitLibID.ToString();
+                str = str + (string)btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(16478) + Frame.global_Set.LimitLibID.ToString();
             }
 
             o_NowLib_serial _o_NowLib_serial = biz_NowLib_serial.Query_oByCond(str);
             if (null == _o_NowLib_serial)
             {
                 this.txt_序列号.SelectAll();
-                MessageBox.Show((string)Frame.XltFrame.ol99ukmDA(42302));
+                MessageBox.Show((string)btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(42302));
                 return;
             }
 
             if (null == this.dgv_库存信息.CurrentRow)
             {
-                MessageBox.Show((string)Frame.XltFrame.ol99ukmDA(42326));
+                MessageBox.Show((string)btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(42326));
                 return;
             }
 
@@ -187,29 +187,29 @@ namespace Stock
 
             this.dgv_库存信息.DataSource = null;
 
-            str = (string)Frame.XltFrame.ol99ukmDA(42288) + this.txt_序列号.Text.Replace("'", "''") + (string)Frame.XltFrame.ol99ukmDA(76);
+            str = (string)btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(42288) + this.txt_序列号.Text.Replace("'", "''") + (string)btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(76);
 
             if (Frame.global_Set.is_连锁模式 && Frame.global_Set.LimitLibID > 0)
             {
-                str = str + (string)Frame.XltFrame.ol99ukmDA(16478) + Frame.global_Set.LimitLibID.ToString();
+                str = str + (string)btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(16478) + Frame.global_Set.LimitLibID.ToString();
             }
 
             oNowLib_serial = biz_NowLib_serial.Query_oByCond(str);
 
             if (null == oNowLib_serial)
             {
-                MessageBox.Show((string)Frame.XltFrame.ol99ukmDA(42352) + this.txt_序列号.Text + (string)Frame.XltFrame.ol99ukmDA(42372));
+                MessageBox.Show((string)btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(42352) + this.txt_序列号.Text + (string)btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(42372));
                 return;
             }
 
-            str = (string)Frame.XltFrame.ol99ukmDA(27348) + oNowLib_serial.商品ID.ToString() + (string)Frame.XltFrame.ol99ukmDA(42384) + oNowLib_serial.仓库ID.ToString();
+            str = (string)btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(27348) + oNowLib_serial.商品ID.ToString() + (string)btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(42384) + oNowLib_serial.仓库ID.ToString();
             // Under monthly weighted-average costing the purchase price is added as a further
             // filter on the batches.
-            if (Frame.global_Set.str_成本核算 == Frame.Type_成本核算.全月一次加权.ToString())
+            if (Frame.global_Set.str_成本核算 == Frame.Type_成本核算.平均价格或先进先出法.ToString())
             {
-                str = str + (string)Frame.XltFrame.ol99ukmDA(42424) + oNowLib_serial.进价.ToString();
+                str = str + (string)btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(42424) + oNowLib_serial.进价.ToString();
             }
-            str = str + (string)Frame.XltFrame.ol99ukmDA(42466);
+            str = str + (string)btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(42466);
 
             ds = new db_NowLib().get_序列号管理(str);
 
