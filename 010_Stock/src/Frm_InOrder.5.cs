@@ -100,7 +100,7 @@ namespace Stock
             {
                 // Take the ticket back from the editor, since the editor may have saved, numbered
                 // or approved it.
-                _oPiaoInOrder = (o_Piao_In_Order)_FrmInOrderEdit.PiaoInOrder;
+                _oPiaoInOrder = (o_Piao_In_Order)_FrmInOrderEdit._oPiaoInOrderA;
             }
 
             // 新票，尚未保存
@@ -208,7 +208,7 @@ namespace Stock
 
             if (_FrmInLibEdit != null)
             {
-                _oPiaoIn = (o_Piao_In)_FrmInLibEdit.PiaoIn;
+                _oPiaoIn = (o_Piao_In)_FrmInLibEdit._oPiaoInA;
             }
 
             #region 刷新已生成的list

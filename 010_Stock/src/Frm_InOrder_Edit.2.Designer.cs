@@ -218,18 +218,14 @@ namespace Stock
             this.dgvToolButton_表格设置.AccessibleRole = System.Windows.Forms.AccessibleRole.PushButton;
             this.dgvToolButton_表格设置.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
             this.dgvToolButton_表格设置.ColorTable = DevComponents.DotNetBar.eButtonColor.OrangeWithBackground;
-            this.dgvToolButton_表格设置.DataGridView = this.dgv_Main;
-            this.dgvToolButton_表格设置.DataTable = null;
-            this.dgvToolButton_表格设置.IsSaveSetting = true;
+            this.dgvToolButton_表格设置.dgv_Using = this.dgv_Main;
+            this.dgvToolButton_表格设置.is_保存 = true;
             this.dgvToolButton_表格设置.Location = new System.Drawing.Point(833, 21);
-            this.dgvToolButton_表格设置.DropDownDirection = System.Windows.Forms.ToolStripDropDownDirection.Default;
+            this.dgvToolButton_表格设置.menuLocation = System.Windows.Forms.ToolStripDropDownDirection.Default;
             this.dgvToolButton_表格设置.Name = "dgvToolButton_表格设置";
-            this.dgvToolButton_表格设置.SettingName = "";
             this.dgvToolButton_表格设置.Size = new System.Drawing.Size(105, 23);
             this.dgvToolButton_表格设置.TabIndex = 48;
             this.dgvToolButton_表格设置.Text = "";
-            this.dgvToolButton_表格设置.TableName = "";
-            this.dgvToolButton_表格设置.UserName = "";
             // 
             // dgv_Main
             // 
@@ -297,16 +293,10 @@ namespace Stock
             this.dgv_Main.Size = new System.Drawing.Size(959, 179);
             this.dgv_Main.TabIndex = 12;
             this.dgv_Main.CellEndEdit += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgv_Main_CellEndEdit);
-            this.dgv_Main.CellEnter += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgv_Main_CellEnter);
-            this.dgv_Main.CellLeave += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgv_Main_CellLeave);
             this.dgv_Main.CellMouseUp += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.dgv_Main_CellMouseUp);
             this.dgv_Main.CellValidated += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgv_Main_CellValidated);
-            this.dgv_Main.CellValidating += new System.Windows.Forms.DataGridViewCellValidatingEventHandler(this.dgv_Main_CellValidating);
             this.dgv_Main.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgv_Main_CellValueChanged);
-            this.dgv_Main.ColumnWidthChanged += new System.Windows.Forms.DataGridViewColumnEventHandler(this.dgv_Main_ColumnWidthChanged);
             this.dgv_Main.DataError += new System.Windows.Forms.DataGridViewDataErrorEventHandler(this.dgv_Main_DataError);
-            this.dgv_Main.EditingControlShowing += new System.Windows.Forms.DataGridViewEditingControlShowingEventHandler(this.dgv_Main_EditingControlShowing);
-            this.dgv_Main.Scroll += new System.Windows.Forms.ScrollEventHandler(this.dgv_Main_Scroll);
             // 
             // 拼音码
             // 
@@ -555,7 +545,6 @@ namespace Stock
             this.btn_回收站.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
             this.btn_回收站.TabIndex = 12;
             this.btn_回收站.Tooltip = "";
-            this.btn_回收站.Click += new System.EventHandler(this.btn_回收站_Click);
             // 
             // btn_删除单据
             // 
@@ -645,7 +634,6 @@ namespace Stock
             this.btn_选择商品.TabIndex = 11;
             this.btn_选择商品.Text = "";
             this.btn_选择商品.Click += new System.EventHandler(this.btn_选择商品_Click);
-            this.btn_选择商品.Enter += new System.EventHandler(this.btn_选择商品_Enter);
             // 
             // panel_PicTop
             // 
@@ -677,52 +665,38 @@ namespace Stock
             this.panel_PicTop.Name = "panel_PicTop";
             this.panel_PicTop.Size = new System.Drawing.Size(959, 66);
             this.panel_PicTop.TabIndex = 0;
-            this.panel_PicTop.MouseLeave += new System.EventHandler(this.panel_PicTop_MouseLeave);
             // 
             // cb_经办人
             // 
-            this.cb_经办人.AllowAdd = false;
-            this.cb_经办人.AllowEdit = true;
-            this.cb_经办人.AllowFilter = true;
-            this.cb_经办人.AllowInput = true;
             this.cb_经办人.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.cb_经办人.ContentType = Common.EnumContentType.经办人;
+            this.cb_经办人.ContentType = Common.EnumContentType.职员;
             this.cb_经办人.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawFixed;
             this.cb_经办人.FormattingEnabled = true;
             this.cb_经办人.ItemHeight = 17;
             this.cb_经办人.Location = new System.Drawing.Point(526, 35);
             this.cb_经办人.Name = "cb_经办人";
-            this.cb_经办人.ParamName = "";
             this.cb_经办人.Size = new System.Drawing.Size(73, 23);
             this.cb_经办人.TabIndex = 3;
             this.cb_经办人.TabStop = false;
             this.cb_经办人.SelectedIndexChanged += new System.EventHandler(this.cb_采购员_SelectedIndexChanged);
-            this.cb_经办人.KeyDown += new System.Windows.Forms.KeyEventHandler(this.cb_采购员_KeyDown);
-            this.cb_经办人.Leave += new System.EventHandler(this.cb_经办人_Leave);
             // 
             // txt_单据号
             // 
-            this.txt_单据号.AllowEmpty = true;
-            this.txt_单据号.AllowLetter = true;
-            this.txt_单据号.AllowMinus = true;
-            this.txt_单据号.AllowSymbol = true;
+            this.txt_单据号.AllowNegative = true;
             this.txt_单据号.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
             this.txt_单据号.Border.Class = "";
-            this.txt_单据号.DecimalDigits = 0;
+            this.txt_单据号.DecimalPlaces = 0;
             this.txt_单据号.FocusHighlightEnabled = true;
             this.txt_单据号.ImeMode = System.Windows.Forms.ImeMode.Off;
-            this.txt_单据号.InputCharControl = Frame.TextNumBox.enum_字符输入控制.字母和数字;
-            this.txt_单据号.InputType = Frame.TextNumBox.enumInputType.Number;
+            this.txt_单据号.Input_字符输入控制 = Frame.TextNumBox.enum_字符输入控制.不允许输入特殊字符;
+            this.txt_单据号.InputType = Frame.TextNumBox.enumInputType.不限制;
             this.txt_单据号.Location = new System.Drawing.Point(372, 36);
             this.txt_单据号.MaxLength = 40;
             this.txt_单据号.Name = "txt_单据号";
             this.txt_单据号.Size = new System.Drawing.Size(93, 23);
             this.txt_单据号.TabIndex = 39;
             this.txt_单据号.TabStop = false;
-            this.txt_单据号.TextChanged += new System.EventHandler(this.txt_单据号_TextChanged);
-            this.txt_单据号.Leave += new System.EventHandler(this.txt_单据号_Leave);
-            this.txt_单据号.MouseLeave += new System.EventHandler(this.txt_单据号_MouseLeave);
             // 
             // lb_单据号标示
             // 
@@ -746,7 +720,6 @@ namespace Stock
             this.lb_单据号.Name = "lb_单据号";
             this.lb_单据号.Size = new System.Drawing.Size(92, 23);
             this.lb_单据号.TabIndex = 37;
-            this.lb_单据号.MouseEnter += new System.EventHandler(this.lb_单据号_MouseEnter);
             // 
             // dtp_交货日期
             // 
@@ -787,9 +760,6 @@ namespace Stock
             this.dtp_交货日期.Size = new System.Drawing.Size(112, 23);
             this.dtp_交货日期.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
             this.dtp_交货日期.TabIndex = 4;
-            this.dtp_交货日期.KeyDown += new System.Windows.Forms.KeyEventHandler(this.dtp_交货日期_KeyDown);
-            this.dtp_交货日期.MouseEnter += new System.EventHandler(this.dtp_交货日期_MouseEnter);
-            this.dtp_交货日期.MouseLeave += new System.EventHandler(this.dtp_交货日期_MouseLeave);
             // 
             // dtp_日期
             // 
@@ -830,8 +800,6 @@ namespace Stock
             this.dtp_日期.Size = new System.Drawing.Size(112, 23);
             this.dtp_日期.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
             this.dtp_日期.TabIndex = 1;
-            this.dtp_日期.MouseEnter += new System.EventHandler(this.dtp_日期_MouseEnter);
-            this.dtp_日期.MouseLeave += new System.EventHandler(this.dtp_日期_MouseLeave);
             // 
             // txt_供应商
             // 
@@ -844,7 +812,6 @@ namespace Stock
             this.txt_供应商.Name = "txt_供应商";
             this.txt_供应商.Size = new System.Drawing.Size(173, 19);
             this.txt_供应商.TabIndex = 33;
-            this.txt_供应商.MouseEnter += new System.EventHandler(this.txt_供应商_MouseEnter);
             // 
             // lb_供应商
             // 
@@ -880,7 +847,6 @@ namespace Stock
             this.txt_供应商IME.Size = new System.Drawing.Size(67, 17);
             this.txt_供应商IME.TabIndex = 2;
             this.txt_供应商IME.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txt_供应商IME_KeyDown);
-            this.txt_供应商IME.MouseEnter += new System.EventHandler(this.txt_供应商IME_MouseEnter);
             // 
             // label5
             // 
@@ -958,25 +924,18 @@ namespace Stock
             // 
             // cb_仓库
             // 
-            this.cb_仓库.AllowAdd = false;
-            this.cb_仓库.AllowEdit = true;
-            this.cb_仓库.AllowFilter = true;
-            this.cb_仓库.AllowInput = true;
             this.cb_仓库.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.cb_仓库.ContentType = Common.EnumContentType.仓库;
+            this.cb_仓库.ContentType = Common.EnumContentType.Libs;
             this.cb_仓库.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawFixed;
             this.cb_仓库.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cb_仓库.FormattingEnabled = true;
             this.cb_仓库.ItemHeight = 17;
             this.cb_仓库.Location = new System.Drawing.Point(838, 35);
             this.cb_仓库.Name = "cb_仓库";
-            this.cb_仓库.ParamName = "";
             this.cb_仓库.Size = new System.Drawing.Size(117, 23);
             this.cb_仓库.TabIndex = 5;
             this.cb_仓库.TabStop = false;
             this.cb_仓库.SelectedIndexChanged += new System.EventHandler(this.cb_仓库_SelectedIndexChanged);
-            this.cb_仓库.KeyDown += new System.Windows.Forms.KeyEventHandler(this.cb_仓库_KeyDown);
-            this.cb_仓库.MouseLeave += new System.EventHandler(this.cb_仓库_MouseLeave);
             // 
             // txt_经办人
             // 
@@ -990,7 +949,6 @@ namespace Stock
             this.txt_经办人.Name = "txt_经办人";
             this.txt_经办人.Size = new System.Drawing.Size(72, 24);
             this.txt_经办人.TabIndex = 8;
-            this.txt_经办人.MouseEnter += new System.EventHandler(this.txt_采购员_MouseEnter);
             // 
             // txt_仓库
             // 
@@ -1004,7 +962,6 @@ namespace Stock
             this.txt_仓库.Name = "txt_仓库";
             this.txt_仓库.Size = new System.Drawing.Size(112, 19);
             this.txt_仓库.TabIndex = 1;
-            this.txt_仓库.MouseEnter += new System.EventHandler(this.txt_仓库_MouseEnter);
             // 
             // txt_交货日期
             // 
@@ -1118,19 +1075,15 @@ namespace Stock
             this.btn_小资料.BackColor = System.Drawing.Color.Transparent;
             this.btn_小资料.Location = new System.Drawing.Point(489, 5);
             this.btn_小资料.Name = "btn_小资料";
-            this.btn_小资料.LinkControl = this.cb_备注;
-            this.btn_小资料.SmallClass = Common.Small_Class.备注;
+            this.btn_小资料.Set_绑定MyComboBox = this.cb_备注;
+            this.btn_小资料.Set_资料分类 = Common.Small_Class.备注;
             this.btn_小资料.Size = new System.Drawing.Size(28, 23);
             this.btn_小资料.TabIndex = 34;
             // 
             // cb_备注
             // 
-            this.cb_备注.AllowAdd = false;
-            this.cb_备注.AllowEdit = true;
-            this.cb_备注.AllowFilter = true;
-            this.cb_备注.AllowInput = true;
             this.cb_备注.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
-            this.cb_备注.ContentType = Common.EnumContentType.备注;
+            this.cb_备注.ContentType = Common.EnumContentType.SmallDoc;
             this.cb_备注.DisplayMember = "";
             this.cb_备注.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawFixed;
             this.cb_备注.FormattingEnabled = true;
@@ -1138,14 +1091,11 @@ namespace Stock
             this.cb_备注.Location = new System.Drawing.Point(38, 5);
             this.cb_备注.MaxLength = 160;
             this.cb_备注.Name = "cb_备注";
-            this.cb_备注.ParamName = "";
             this.cb_备注.Size = new System.Drawing.Size(447, 23);
             this.cb_备注.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
             this.cb_备注.TabIndex = 0;
             this.cb_备注.TabStop = false;
             this.cb_备注.TextChanged += new System.EventHandler(this.cb_备注_TextChanged);
-            this.cb_备注.Leave += new System.EventHandler(this.cb_备注_Leave);
-            this.cb_备注.MouseLeave += new System.EventHandler(this.cb_备注_MouseLeave);
             // 
             // txt_金额
             // 
@@ -1182,7 +1132,6 @@ namespace Stock
             this.txt_备注.Name = "txt_备注";
             this.txt_备注.Size = new System.Drawing.Size(446, 19);
             this.txt_备注.TabIndex = 33;
-            this.txt_备注.MouseEnter += new System.EventHandler(this.lb_备注_MouseEnter);
             // 
             // label7
             // 

@@ -19,7 +19,7 @@ namespace Stock
             {
                 return true;
             }
-            ds_Zhang = DataQuery.Data_Check.get_Data_DataSet(new db_Zhang_In_Order(), inOrderPiaoID.ToString(), "");
+            ds_Zhang = new db_Zhang_In_Order().SelectZhangInfoByPiaoID(inOrderPiaoID.ToString());
 
             // A null or empty result is reported as a load failure rather than as an empty
             // invoice.
@@ -44,25 +44,15 @@ namespace Stock
             // The grid keeps its blank new-entry row last, so the row just added sits second from
             // the end.
             DataGridViewRow row = dgv_Main.Rows[dgv_Main.RowCount - 2];
-            row.Cells[列名_帐编码.Text].Value = DataRow[列名_帐编码.Text];
-            row.Cells[列名_发票编号.Text].Value = DataRow[列名_发票编号.Text];
-            row.Cells[列名_会计科目_id.Text].Value = DataRow[列名_会计科目_id.Text];
-            row.Cells[列名_会计科目.Text].Value = DataRow[列名_会计科目.Text];
-            row.Cells[列名_分类_id.Text].Value = DataRow[列名_分类_id.Text];
-            row.Cells[列名_分类.Text].Value = DataRow[列名_分类.Text];
-            row.Cells[列名_数量.Text].Value = DataRow[列名_数量.Text];
-            row.Cells[列名_摘要_id.Text].Value = DataRow[列名_摘要_id.Text];
-            row.Cells[列名_单价.Text].Value = DataRow[列名_单价.Text];
-            row.Cells[列名_摘要.Text].Value = DataRow[列名_摘要.Text];
-            row.Cells[列名_计量.Text].Value = DataRow[列名_计量.Text];
-            row.Cells[列名_金额.Text].Value = DataRow[列名_金额.Text];
-            row.Cells[列名_支付方式.Text].Value = DataRow[列名_支付方式.Text];
-            row.Cells[列名_供应商.Text].Value = DataRow[列名_供应商.Text];
-            row.Cells[列名_操作员.Text].Value = DataRow[操作人.Name];
-            row.Cells[列名_操作时间.Text].Value = DataRow[列名_操作时间.Text];
-            row.Cells[列名_金额_id.Text].Value = DataRow[列名_金额_id.Text];
-            // "-3" marks a row as already stored, so save_all_zhang skips it until it is edited.
-            row.Cells[列名_保存成功.Text].Value = "-3";
+            row.Cells["订单帐ID"].Value = DataRow["订单帐ID"];
+            row.Cells["订单票ID"].Value = DataRow["订单票ID"];
+            row.Cells["商品ID"].Value = DataRow["商品ID"];
+            row.Cells["数量"].Value = DataRow["数量"];
+            row.Cells["进价"].Value = DataRow["进价"];
+            row.Cells["金额"].Value = Convert.ToDecimal(DataRow["数量"]) * Convert.ToDecimal(DataRow["进价"]);
+            row.Cells["备注"].Value = DataRow["帐备注"];
+            Set_商品列(row, biz_Goods.Query_oByID(DataRow["商品ID"].ToString()));
+            row.Cells["要保存吗"].Value = "-3";
         }
 
         //保存发票和账单（采购订单的标准模式）
@@ -70,13 +60,13 @@ namespace Stock
         public string Save_PiaoZhang_采购订单(o_Piao_In_Order oPiaoInOrder, string SaveState)
         {
             // Invoice and bill line writes share one action, so any throw below undoes both.
-            My_System.BeginAction();
+            Frame.Database.base_db.dbFunction.BeginTransaction();
             try
             {
                 //ADD
                 if (SaveState.Equals("add"))
                 {
-                    oPiaoInOrder.制单人 = "|" + My_System.现时间;
+                    oPiaoInOrder.操作员 = (string)GetOperatorName();
                     int result = 0;
                     if (!biz_Piao_In_Order.Add(oPiaoInOrder, ref result))
                     {
@@ -84,15 +74,15 @@ namespace Stock
                     }
                     // The id returned by the add is needed before the busy state is set and before
                     // the rows are stamped below.
-                    oPiaoInOrder.发票编号 = result;
+                    oPiaoInOrder.订单票ID = result;
                     //占用模式
-                    if (!My_System.SetBusyState(My_System.BusyState_功能.采购订单, oPiaoInOrder.ToString()))
+                    if (!Parameters.My_System.忙状态控制.SetBusy_票(Parameters.My_System.BusyState_功能.采购订单, oPiaoInOrder.订单票ID))
                     {
                         throw new Exception("Set state error");
                     }
                 }
                 //MOD
-                if (SaveState.Equals("mod") && !biz_Piao_In_Order.Mod(oPiaoInOrder))
+                if (SaveState.Equals("mod") && !biz_Piao_In_Order.Modify(oPiaoInOrder))
                 {
                     throw new Exception("发票修改错误");
                 }
@@ -106,7 +96,7 @@ namespace Stock
                     // Every real row gets the invoice number, including new invoices, whose number
                     // comes from the add above. Only rows marked for saving write it to the
                     // database.
-                    row.Cells[列名_发票编号.Text].Value = oPiaoInOrder.ToString();
+                    row.Cells["订单票ID"].Value = oPiaoInOrder.订单票ID;
                 }
                 string errRet = save_all_zhang();
                 if (!errRet.Equals(""))
@@ -114,12 +104,12 @@ namespace Stock
                     throw new Exception("进入库存时发生的错误：" + errRet);
                 }
 
-                My_System.EndAction();
+                Frame.Database.base_db.dbFunction.Commit();
                 return "";
             }
             catch (Exception err)
             {
-                My_System.AbortTransaction(err);
+                Frame.Database.base_db.dbFunction.RollBack(err);
                 return err.Message;
             }
         }
@@ -134,7 +124,7 @@ namespace Stock
                     {
                         continue;
                     }
-                    sState = getCellText(row.Cells[列名_保存成功.Text]);
+                    sState = getCellText(row.Cells["要保存吗"]);
                     // Row state drives the save: "-3" is skipped, "mod" is updated, "" is
                     // inserted, and any other value is left untouched.
                     if (sState.Equals("-3"))
@@ -172,7 +162,7 @@ namespace Stock
                     deleted_帐.Clear();
                 }
                 //得到保存状态栏的下标
-                int Index= dgv_Main.Columns[列名_保存成功.Text].DisplayIndex;
+                int Index= dgv_Main.Columns["要保存吗"].Index;
                 //清除回收项的保存状态
                 foreach (DataGridViewRow row in lst_回收项)
                 {
@@ -194,16 +184,12 @@ namespace Stock
         {
             o_Zhang_In_Order oZ = new o_Zhang_In_Order();
             bool result;
-            oZ.账单编号 = commonData.StrTypeConvert.Str2Int(getCellText(row.Cells[列名_帐编码.Text]));
-            oZ.发票编号 = commonData.StrTypeConvert.Str2Int(getCellText(row.Cells[列名_发票编号.Text]));
-            oZ.账单栏目编号 = commonData.StrTypeConvert.Str2Int(getCellText(row.Cells[列名_会计科目_id.Text]));
-            oZ.账单数量 = Convert.ToDouble(row.Cells[列名_数量.Text].Value);
-            oZ.账单单价 = Convert.ToDouble(row.Cells[列名_单价.Text].Value);
-
-            if (row.Cells[列名_操作员.Text].Value != null)
-            {
-                oZ.操作人 = row.Cells[列名_操作员.Text].Value.ToString();
-            }
+            oZ.订单帐ID = Frame.DataType.int_from_obj(getCellText(row.Cells["订单帐ID"]));
+            oZ.订单票ID = Frame.DataType.int_from_obj(getCellText(row.Cells["订单票ID"]));
+            oZ.商品ID = Frame.DataType.int_from_obj(getCellText(row.Cells["商品ID"]));
+            oZ.数量 = Convert.ToDecimal(row.Cells["数量"].Value);
+            oZ.进价 = Convert.ToDecimal(row.Cells["进价"].Value);
+            oZ.帐备注 = getCellText(row.Cells["备注"]);
             result = false;
 
             if (editType.Equals("add"))
@@ -212,7 +198,7 @@ namespace Stock
                 result = biz_Zhang_In_Order.Add(oZ, ref newID);
                 // The new key is written back so a later "mod" save of this row targets the
                 // inserted record.
-                row.Cells[列名_帐编码.Text].Value = newID;
+                row.Cells["订单帐ID"].Value = newID;
                 if (!result)
                 {
                     return false;
@@ -220,7 +206,7 @@ namespace Stock
             }
             if (editType.Equals("mod"))
             {
-                result = biz_Zhang_In_Order.Mod(oZ);
+                result = new db_Zhang_In_Order().Update(oZ);
                 if (!result)
                 {
                     return false;
@@ -228,7 +214,7 @@ namespace Stock
             }
             // Only rows that saved successfully are marked "-3"; a failure leaves the state as it
             // was, so the row is retried on the next save.
-            row.Cells[列名_保存成功.Text].Value = "-3";
+            row.Cells["要保存吗"].Value = "-3";
             return true;
         }
 

@@ -30,12 +30,12 @@ namespace Stock
             if (dtp_交货日期.Value.Year != 1) { txt_交货日期.Text = dtp_交货日期.Value.ToString("yyyy-MM-dd"); }
             txt_供应商IME.Visible = false;
             dgv_Main.ReadOnly = true;
-            dgv_Main.Columns["删除"].Visible = false;
+            dgv_Main.Columns["btn_删除行"].Visible = false;
             dgvToolButton_表格设置.Enabled = false;//仅查看禁用表格设置
             dgv_Main.AllowUserToAddRows = false;
             lst_回收项.Clear();
             btn_回收站.Visible = false;
-            btn_回收站.Text = Pub.getString("回收站");
+            btn_回收站.Text = "回收站";
         }
 
         /// <summary>
@@ -46,12 +46,12 @@ namespace Stock
             dgv_Main.Select();
             txt_供应商IME.Select();
             txt_供应商IME.Focus();
-            if (Pub.EquForStr(_WindowState, "changes"))
+            if (_WindowState == "修改")
             {
                 dgv_Main.Focus();
                 // In change mode the cursor goes to the last row, so the user can continue
                 // entering goods.
-                dgv_Main.CurrentCell = dgv_Main.Rows[dgv_Main.RowCount - 1].Cells["商品编号"];
+                dgv_Main.CurrentCell = dgv_Main.Rows[dgv_Main.RowCount - 1].Cells["商家编码"];
             }
         }
 
@@ -62,21 +62,23 @@ namespace Stock
         {
             // A note that has never been printed is saved first, so the print form reads stored
             // data. A save error stops printing.
-            if (Pub.EquForStr(_oPiaoInOrder.PrintCount, "0"))
+            if (_oPiaoInOrder.订单票ID == 0)
             {
-                string err = SavePiaoZhangData(); if (Pub.NEquForStr(err, "")) { MessageShow.ShowStop(err); return; }
+                string err = SavePiaoZhangData(); if (err != "") { MessageBox.Show(err, "提示", MessageBoxButtons.OK, MessageBoxIcon.Stop); return; }
             }
             // The note is read back from storage and replaces the in-memory copy. After a first
             // print, an "add" window switches to "changes" so later actions edit the same note.
-            o_Piao_In_Order oPiaoOrder = (o_Piao_In_Order)P.o_CancellationsTrue("where IMEI=" + _oPiaoInOrder.IMEI.ToString());
+            o_Piao_In_Order oPiaoOrder = (o_Piao_In_Order)biz_Piao_In_Order.Query_oByID(_oPiaoInOrder.订单票ID.ToString());
             if (null == oPiaoOrder)
             {
                 MessageBox.Show("未找到该入库单！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return;
             }
-            if (Pub.EquForStr(_WindowState, "add")) { _WindowState = "changes"; }
+            if (_WindowState == "新增") { _WindowState = "修改"; }
             _oPiaoInOrder = oPiaoOrder;
-            new Frm_InOrder_Print(_PiaoInOrderID).ShowDialog();
+            Common.Frm_PrintBase frm_Print = new Common.Frm_PrintBase("采购订单", "", Common.printType.其他);
+            frm_Print.fill_From_DataTable(new db_Zhang_In_Order().SelectZhangInfoByPiaoID(_oPiaoInOrder.订单票ID.ToString()).Tables[0]);
+            frm_Print.ShowDialog();
         }
 
         /// <summary>
@@ -85,18 +87,18 @@ namespace Stock
         private void btn_删除单据_Click(object sender, EventArgs e)
         {
             // A note that has been printed can no longer be deleted.
-            if (Pub.NEquForStr(_oPiaoInOrder.PrintCount, "0"))
+            if (_oPiaoInOrder.状态 != "" && _oPiaoInOrder.状态 != "制单")
             {
-                MessageBox.Show(_oPiaoInOrder.PrintCount + "，不能删除！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show(_oPiaoInOrder.状态 + "，不能删除！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return;
             }
             if (MessageBox.Show("确定要删除该单据吗？", "提示", MessageBoxButtons.OKCancel) != DialogResult.OK) { return; }
             // A note with IMEI 0 was never stored, so the form only closes without a delete call.
-            if (_oPiaoInOrder.IMEI != 0)
+            if (_oPiaoInOrder.订单票ID != 0)
             {
-                int imeiDel = _oPiaoInOrder.IMEI;
-                string err = (string)P.o_DeleteStop_True(imeiDel.ToString());
-                if (Pub.NEquForStr(err, ""))
+                int imeiDel = _oPiaoInOrder.订单票ID;
+                string err = Parameters.CaiGou.采购订单.Delete_采购订单(imeiDel.ToString());
+                if (err != "")
                 {
                     MessageBox.Show(err, "提示", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     return;
@@ -123,8 +125,8 @@ namespace Stock
                 this.txt_供应商IME.Focus(); return;
             }
             _oSupplier = f.oSupplier;
-            this.txt_供应商.Text = _oSupplier.ToString();
-            this.txt_供应商IME.Text = _oSupplier.cPIM;
+            this.txt_供应商.Text = _oSupplier.名称;
+            this.txt_供应商IME.Text = _oSupplier.拼音码;
             SetSupplierInfo();
             //设置价格，根据折扣核算
             set_重新计算进价();
@@ -138,7 +140,7 @@ namespace Stock
         void set_重新计算进价()
         {
             // Repricing runs only when the purchase-by-supplier-discount parameter is "1".
-            if (Pub.NEquForStr(SysParams.采购按供应商折扣, "1"))
+            if (_oSupplier != null && _oSupplier.采购折扣 == 0)
             {
                 return;
             }
@@ -156,8 +158,8 @@ namespace Stock
                 if (dgv_Main.Rows[rowIndex].IsNewRow) continue;
                 // Each price is recalculated from the goods' fixed stock-in price, not from the
                 // value in the grid.
-                o_Goods oGoods = (o_Goods)P.Get_o_Goods(dgv_Main.Rows[rowIndex].Cells["商品编号"].Value.ToString());
-                set_采购折扣核算进价及金额(rowIndex, oGoods.cFix_Stock_In_Price);
+                o_Goods oGoods = (o_Goods)biz_Goods.Query_oByID(dgv_Main.Rows[rowIndex].Cells["商品ID"].Value.ToString());
+                set_采购折扣核算进价及金额(rowIndex, oGoods.默认进价);
             }
             set_刷新合计();
         }
@@ -171,15 +173,15 @@ namespace Stock
             decimal jejj, hshj;
             // A supplier discount of zero is treated as no discount (factor 1), so a price is
             // never zeroed. For example, a price of 10 with discount 0.9 becomes 9.
-            decimal discount = _oSupplier.cDiscount == 0 ? 1 : _oSupplier.cDiscount;
+            decimal discount = _oSupplier.采购折扣 == 0 ? 1 : _oSupplier.采购折扣;
             dec_入库价格 *= discount;
-            string strDiaoJiaCount = dgv_Main.Rows[rowIndex].Cells["商品调价次数"].Value == null ? "0" : dgv_Main.Rows[rowIndex].Cells["商品调价次数"].Value.ToString();
-            jejj = Pub.getDecimal(strDiaoJiaCount);
+            string strDiaoJiaCount = dgv_Main.Rows[rowIndex].Cells["数量"].Value == null ? "0" : dgv_Main.Rows[rowIndex].Cells["数量"].Value.ToString();
+            jejj = Frame.DataType.decimal_from_obj(strDiaoJiaCount);
             // The line total is the discounted price times the numeric value of the 商品调价次数 cell,
             // which counts as 0 when the cell is empty.
             hshj = dec_入库价格 * jejj;
-            dgv_Main.Rows[rowIndex].Cells["含税价格"].Value = dec_入库价格;
-            dgv_Main.Rows[rowIndex].Cells["含税合计"].Value = hshj;
+            dgv_Main.Rows[rowIndex].Cells["进价"].Value = dec_入库价格;
+            dgv_Main.Rows[rowIndex].Cells["金额"].Value = hshj;
         }
     }
 }

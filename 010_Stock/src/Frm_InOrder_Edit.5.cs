@@ -18,7 +18,7 @@ namespace Stock
         /// </summary>
         private void btn_审核入库_Click(object sender, EventArgs e)
         {
-            if (_oPiaoInOrder.P_ShenHeStatus != StringTable.Get(6058))
+            if (_oPiaoInOrder.状态 != StringTable.Get(6058))
             {
                 return;
             }
@@ -37,7 +37,7 @@ namespace Stock
                 return;
             }
 
-            if (!Common.myMethod.Check_结账日期(dtp_日期.Value))
+            if (!Check_结账日期(dtp_日期.Value))
             {
                 return;
             }
@@ -78,8 +78,8 @@ namespace Stock
                 return;
             }
 
-            Parameters.o_Piao_In_Order oPiao = (Parameters.o_Piao_In_Order)DataQuery.DbPiao.GetInOrder(StringTable.Get(27600) + _oPiaoInOrder.PID.ToString());
-            oPiao.P_Date = oPiao.P_Date.Date;
+            Parameters.o_Piao_In_Order oPiao = (Parameters.o_Piao_In_Order)Parameters.biz_Piao_In_Order.Query_oByID(_oPiaoInOrder.订单票ID.ToString());
+            oPiao.录入日期 = oPiao.录入日期.Date;
             // This null check runs after oPiao.P_Date has already been read on the line above, so
             // a missing order throws before reaching the message box.
             if (oPiao == null)
@@ -96,7 +96,7 @@ namespace Stock
 
             // If the order has lines that need a prompt, they are shown in a dialog and approval
             // stops here, after the data was already saved.
-            DataTable dt = (DataTable)DataQuery.DbPiao.Get_整单提示(_oPiaoInOrder.PID.ToString());
+            DataTable dt = (DataTable)Parameters.CaiGou.采购订单.Check_采购订单单品唯一性(_oPiaoInOrder.订单票ID.ToString());
             if (dt != null && dt.Rows.Count != 0)
             {
                 Common.FrmD_整单提示 f = new Common.FrmD_整单提示();
@@ -112,22 +112,22 @@ namespace Stock
                 return;
             }
 
-            this._oPiaoInOrder.P_ShenHeStatus = StringTable.Get(1788);
+            this._oPiaoInOrder.状态 = StringTable.Get(1788);
             // The status is set on the in-memory order before the update, so on failure it is put
             // back to the pending value to keep the form in step with the database.
             if (!new Parameters.db_Piao_In_Order().Update(this._oPiaoInOrder, StringTable.Get(1856)))
             {
                 MessageBox.Show(StringTable.Get(12488), StringTable.Get(4702), MessageBoxButtons.OK, MessageBoxIcon.Hand);
-                this._oPiaoInOrder.P_ShenHeStatus = StringTable.Get(6058);
+                this._oPiaoInOrder.状态 = StringTable.Get(6058);
                 return;
             }
 
             // The order is reloaded after approval so the form holds the stored state before it
             // switches to read-only.
-            _oPiaoInOrder = (Parameters.o_Piao_In_Order)DataQuery.DbPiao.GetInOrderByPID(oPiao.PID.ToString());
+            _oPiaoInOrder = (Parameters.o_Piao_In_Order)Parameters.biz_Piao_In_Order.Query_oByID(oPiao.订单票ID.ToString());
             _WindowState = StringTable.Get(6976);
             this.setControlsReadOnly();
-            Common.myMethod.Notice_BackFormOK(this);
+            this.Close();
         }
 
         #endregion
@@ -159,7 +159,7 @@ namespace Stock
             Common.FrmD_SelectGoodsX f = new Common.FrmD_SelectGoodsX();
             f.set_批量添加(ref dgv_Main, StringTable.Get(55232));
             f._IniCode = strCode;
-            f._选择商品类型 = Common.enum_选择商品类型.入库;
+            f.set_窗口功能类型(Common.enum_选择商品类型.采购订单);
 
             // On cancel, focus goes back to the code cell so the user can type again. After a
             // pick, it moves to the quantity cell.
@@ -175,7 +175,7 @@ namespace Stock
                 Parameters.o_Goods oGoods = f._oGoods;
                 // The stock on hand is read for the chosen warehouse. Convert.ToInt32 throws if no
                 // warehouse is selected in a way that cannot be converted.
-                decimal number = new Parameters.db_NowLib().GetNowNumber(oGoods.G_ID.ToString(), Convert.ToInt32(this.cb_仓库.SelectedValue)); //库存数量
+                decimal number = new Parameters.db_NowLib().SelectByID_库存数量(oGoods.商品ID, Convert.ToInt32(this.cb_仓库.SelectedValue)); //库存数量
 
                 Add_一行商品(oGoods, number);
 
@@ -243,7 +243,7 @@ namespace Stock
             {
                 if (dgv_Main.Focused || dgv_Main.IsCurrentCellInEditMode)
                 {
-                    Common.myMethod.DataGridView_MoveCell(dgv_Main, -1, false);
+                    dgv_Main.A_MoveCell(-1, false);
                     return true;
                 }
             }
@@ -252,7 +252,7 @@ namespace Stock
             {
                 if (dgv_Main.Focused || dgv_Main.IsCurrentCellInEditMode)
                 {
-                    Common.myMethod.DataGridView_MoveCell(dgv_Main, 1, false);
+                    dgv_Main.A_MoveCell(1, false);
                     return true;
                 }
             }
@@ -278,7 +278,7 @@ namespace Stock
                         this.SelectGoods(Convert.ToString(this.dgv_Main.CurrentCell.Value).Trim());
                         return true;
                     }
-                    Common.myMethod.DataGridView_MoveCell(dgv_Main, 1, true);
+                    dgv_Main.A_MoveCell(1, true);
                     return true;
                 }
                 return false;

@@ -23,24 +23,24 @@ namespace Stock
             {
                 return;
             }
-            if (_oSupplier.Id == 0)
+            if (_oSupplier.供应商ID == 0)
             {
                 return;
             }
-            int 供应商Id = _oSupplier.Id;
-            o_Supplier oSupplier = (o_Supplier)o_Supplier.GetById(供应商Id.ToString());
+            int 供应商Id = _oSupplier.供应商ID;
+            o_Supplier oSupplier = (o_Supplier)biz_Supplier.Query_oByID(供应商Id.ToString());
             if (oSupplier == null)
             {
                 return;
             }
-            if (BusyState.IsBusy(BusyState_收付款.供应商录入, oSupplier.Id))
+            if (TestPaymentBusy(BusyState_收付款.供应商录入, oSupplier.供应商ID))
             {
                 MessageBox.Show("业务冲突");
                 return;
             }
             // IsBusy and SetBusy are separate calls, so SetBusy can still fail if another entry
             // takes the lock between them.
-            if (!BusyState.SetBusy(BusyState_收付款.供应商录入, oSupplier.Id))
+            if (!SetPaymentBusy(BusyState_收付款.供应商录入, oSupplier.供应商ID))
             {
                 MessageBox.Show("业务加锁失败");
                 return;
@@ -57,7 +57,7 @@ namespace Stock
                     return;
                 }
                 Parameters.stru_付款参数集 backPara = fp._stru_返回参数;
-                Parameters.stru_付款返回 backPay = (Parameters.stru_付款返回)FinancePay.New供应商付款(backPara);
+                Parameters.stru_付款返回 backPay = (Parameters.stru_付款返回)SaveSupplierPrepayment(backPara);
                 // Any non-blank message counts as failure; the remark stays unchanged and the form
                 // stays open.
                 if (backPay.strMsg.Trim() != "")
@@ -70,7 +70,7 @@ namespace Stock
                 cb_备注.Text = cb_备注.Text + 备注;
                 if (fp._IsPrint)
                 {
-                    prints(backPay.Int_付款记录ID.ToString(), (printType.送货单));
+                    PrintPaymentRecord((o_YingSF_rec)QueryPaymentRecordById(backPay.Int_付款记录ID.ToString()), printType.其他);
                 }
                 // Disposing closes the form before the finally runs, so the lock is freed
                 // afterwards.
@@ -80,7 +80,8 @@ namespace Stock
             }
             finally
             {
-                if (!BusyState.SetFree(BusyState_收付款.供应商录入))
+                if (!CancelPaymentBusy(BusyState_收付款.供应商录入))
+
                 {
                     MessageBox.Show("未对业务取消加锁");
                 }
