@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using Parameters;
+using My_System = Parameters.My_System;
 namespace Stock
 {
     public partial class Frm_InLib : Frame.FrmBaseFrame
@@ -30,7 +31,7 @@ namespace Stock
                 return;
             if (lstv_草稿.SelectedItems.Count == 0)
                 return;
-            if (mBox.Show("您确认要删除选中的单据吗？", "确认", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.Cancel)
+            if (MessageBox.Show("您确认要删除选中的单据吗？", "确认", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.Cancel)
                 return;
             //--
             int int_已删的单据数 = 0;
@@ -38,17 +39,17 @@ namespace Stock
             {
                 if (item.Tag == null)
                 {
-                    mBox.Show("该行没有单据数据.");
+                    MessageBox.Show("该行没有单据数据.");
                     continue;
                 }
                 //--
-                int int_单据ID = ((o_Piao_In)item.Tag).i_ID;
+                int int_单据ID = ((o_Piao_In)item.Tag).入库票ID;
                 // Re-reads the draft from storage instead of trusting the list Tag, so a receipt
                 // posted or removed by someone else since the list was filled is not deleted.
-                o_Piao_In oPiao = Pub_Class.msFileHelper.GetaObj<o_Piao_In>(int_单据ID.ToString());
-                if (oPiao == null || oPiao.c_Status != "草稿")
+                o_Piao_In oPiao = biz_Piao_In.Query_oByID(int_单据ID.ToString());
+                if (oPiao == null || oPiao.票状态 != "草稿")
                 {
-                    mBox.Show("该单据已不存在或已不是草稿.");
+                    MessageBox.Show("该单据已不存在或已不是草稿.");
                     continue;
                 }
                 //--
@@ -57,16 +58,16 @@ namespace Stock
                 // shown in the message as who holds the lock.
                 if (My_System.忙状态控制.TestBusy_票(_myBusyState, int_单据ID, ref int_Piao_ID))
                 {
-                    mBox.Show("单据 " + oPiao.sPiaoNum + " 正被(" + int_Piao_ID.ToString() + ")编辑,无法删除.(30分钟内有人正在编辑或刚编辑过)");
+                    MessageBox.Show("单据 " + oPiao.票号 + " 正被(" + int_Piao_ID.ToString() + ")编辑,无法删除.(30分钟内有人正在编辑或刚编辑过)");
                     continue;
                 }
                 //--
-                string strError = Pub_Class.msFileHelper.DeleteaObj<o_Piao_In>(int_单据ID.ToString());
+                string strError = Parameters.CaiGou.采购入库.Delete_PiaoZhang_采购入库(int_单据ID.ToString());
                 // An empty string means the delete succeeded; any other text is shown as the
                 // error.
                 if (strError != "")
                 {
-                    mBox.Show(strError, "删除失败", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    MessageBox.Show(strError, "删除失败", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     continue;
                 }
                 //--
@@ -94,10 +95,10 @@ namespace Stock
                 if (oPiao == null)
                     continue;
                 //--
-                if (oPiao.i_ID != int_入库票ID)
+                if (oPiao.入库票ID != int_入库票ID)
                     continue;
                 //--
-                oPiao = Pub_Class.msFileHelper.GetaObj<o_Piao_In>(int_入库票ID.ToString());
+                oPiao = biz_Piao_In.Query_oByID(int_入库票ID.ToString());
                 // If the draft can no longer be read, the row is left as it was.
                 if (oPiao == null)
                     break;
@@ -107,20 +108,20 @@ namespace Stock
                 // warehouse name; any other function leaves the first column empty.
                 if (FunctionName == "采购入库" || FunctionName == "采购补单")
                 {
-                    o_Supplier oSup_Exh = Pub_Class.msFileHelper.GetaObj<o_Supplier>(oPiao.i_SupID.ToString());
-                    sExh = oSup_Exh != null ? oSup_Exh.sName : "未知";
+                    o_Supplier oSup_Exh = biz_Supplier.Query_oByID(oPiao.供应商ID.ToString());
+                    sExh = oSup_Exh != null ? oSup_Exh.名称 : "未知";
                 }
                 else if (FunctionName == "调拨入库" || FunctionName == "仓库调入")
                 {
-                    o_Lib oLib_Exh = Pub_Class.msFileHelper.GetaObj<o_Lib>(oPiao.i_LibID.ToString());
-                    sExh = oLib_Exh != null ? oLib_Exh.sName : "未知";
+                    o_Lib oLib_Exh = biz_Lib.Query_oByID(oPiao.仓库ID.ToString());
+                    sExh = oLib_Exh != null ? oLib_Exh.仓库名称 : "未知";
                 }
                 //--
                 item.SubItems[0].Text = sExh;
                 // Columns 1 and 3 are left blank; this matches the five-column layout in
                 // refresh_List已入库.
-                item.SubItems[2].Text = "票号:" + oPiao.sPiaoNum;
-                item.SubItems[4].Text = "操作员:" + oPiao.i_OperID.ToString() + " 时间:" + oPiao.dt_Modify.ToString("yyyy-MM-dd HH:mm");
+                item.SubItems[2].Text = "票号:" + oPiao.票号;
+                item.SubItems[4].Text = "操作员:" + oPiao.操作员 + " 时间:" + oPiao.时间.ToString("yyyy-MM-dd HH:mm");
                 // Stops after the first row with a matching ID.
                 return;
             }
@@ -132,25 +133,22 @@ namespace Stock
             //--
             lstv_已入库.Items.Clear();
             //--
-            string sSql = "sFunctionName='" + (FunctionName ?? "").Replace("'", "''") + "'";
+            string sSql = "入库方式='" + (FunctionName ?? "").Replace("'", "''") + "'";
             // Only receipts that are not deleted and are already posted (i_IsDelete=0,
             // i_IsInLib=1).
-            sSql = sSql + " and i_IsDelete=" + 0 + " and i_IsInLib=" + 1 + " ";
+            sSql = sSql + " and 票状态='已入库' ";
             // Style 120 gives yyyy-mm-dd, so the first 10 characters match the day string, e.g.
             // '2024-03-05'. If none of the three options is checked, no date filter is added.
             if (rb_今天.Checked)
-                sSql += " and convert(varchar(10),dt_InDate,120)='" + DateTime.Now.ToString("yyyy-MM-dd") + "'";
+                sSql += " and convert(varchar(10),日期,120)='" + DateTime.Now.ToString("yyyy-MM-dd") + "'";
             if (rb_昨天.Checked)
-                sSql += " and convert(varchar(10),dt_InDate,120)='" + DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd") + "'";
+                sSql += " and convert(varchar(10),日期,120)='" + DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd") + "'";
             if (rb_指定日期.Checked)
-                sSql += " and convert(varchar(10),dt_InDate,120)='" + dtp_日期.Value.ToString("yyyy-MM-dd") + "'";
-            // Operator 0 never filters, even when bl_只看自己的单据 is set.
-            if (Parameters.SystemParameters.sys_操作员ID != 0 && Parameters.SystemParameters.bl_只看自己的单据)
-                sSql += " and i_OperID=" + Parameters.SystemParameters.sys_操作员ID.ToString();
+                sSql += " and convert(varchar(10),日期,120)='" + dtp_日期.Value.ToString("yyyy-MM-dd") + "'";
             //--
-            sSql += " order by i_ID";
+            sSql += " order by 入库票ID";
             //--
-            os_Piao_In objs = Pub_Class.msFileHelper.GetObjs<os_Piao_In>(sSql);
+            os_Piao_In objs = biz_Piao_In.Query_osByCond(sSql);
             // A null result leaves the list empty, because it was already cleared above.
             if (objs == null)
                 return;
@@ -161,16 +159,16 @@ namespace Stock
                 string sExh = "";
                 if (FunctionName == "采购入库" || FunctionName == "采购补单")
                 {
-                    o_Supplier oSup_Exh = Pub_Class.msFileHelper.GetaObj<o_Supplier>(oI.i_SupID.ToString());
-                    sExh = oSup_Exh != null ? oSup_Exh.sName : "未知";
+                    o_Supplier oSup_Exh = biz_Supplier.Query_oByID(oI.供应商ID.ToString());
+                    sExh = oSup_Exh != null ? oSup_Exh.名称 : "未知";
                 }
                 else if (FunctionName == "调拨入库" || FunctionName == "仓库调入")
                 {
-                    o_Lib oLib_Exh = Pub_Class.msFileHelper.GetaObj<o_Lib>(oI.i_LibID.ToString());
-                    sExh = oLib_Exh != null ? oLib_Exh.sName : "未知";
+                    o_Lib oLib_Exh = biz_Lib.Query_oByID(oI.仓库ID.ToString());
+                    sExh = oLib_Exh != null ? oLib_Exh.仓库名称 : "未知";
                 }
                 //--
-                ListViewItem item = new ListViewItem(new string[] { sExh, "", "票号:" + oI.sPiaoNum, "", "操作员:" + oI.i_OperID.ToString() + " 时间:" + oI.dt_Modify.ToString("yyyy-MM-dd HH:mm") });
+                ListViewItem item = new ListViewItem(new string[] { sExh, "", "票号:" + oI.票号, "", "操作员:" + oI.操作员 + " 时间:" + oI.时间.ToString("yyyy-MM-dd HH:mm") });
                 item.Tag = oI;
                 item.ImageKey = "单据";
                 item.Group = lstv_已入库.Groups[0];
@@ -189,18 +187,18 @@ namespace Stock
             rb_指定日期.CheckedChanged -= new EventHandler(rb_日期_CheckedChanged);
             dtp_日期.ValueChanged -= new EventHandler(dtp_日期_ValueChanged);
             //--
-            if (oPiaoIn.c_Status == "已入库")
+            if (oPiaoIn.票状态 == "已入库")
             {
-                if (oPiaoIn.dt_InDate.Date == DateTime.Now.Date)
+                if (oPiaoIn.日期.Date == DateTime.Now.Date)
                     rb_今天.Checked = true;
-                else if (oPiaoIn.dt_InDate.Date == DateTime.Now.AddDays(-1).Date)
+                else if (oPiaoIn.日期.Date == DateTime.Now.AddDays(-1).Date)
                     rb_昨天.Checked = true;
                 else
                 {
                     // The chained assignment sets Enabled to true and then Checked to true.
                     rb_指定日期.Checked = dtp_日期.Enabled = true;
                     // Set after the radio button is checked, while ValueChanged is still detached.
-                    dtp_日期.Value = oPiaoIn.dt_InDate;
+                    dtp_日期.Value = oPiaoIn.日期;
                 }
             }
             //--

@@ -182,7 +182,7 @@ namespace Stock
             _FrmInOrderEdit = null;
             _FrmInLibEdit = new Frm_InLib_Edit();
             _FrmInLibEdit.TopLevel = false;
-            _FrmInLibEdit._PiaoType = "InLib";
+            _FrmInLibEdit._PiaoType = "采购入库";
             _FrmInLibEdit._WindowState = state_窗口票状态.ToString();
             _FrmInLibEdit._PiaoInID = _oPiaoIn != null ? _oPiaoIn.入库票ID.ToString() : "";
             _FrmInLibEdit.Show();

@@ -99,7 +99,7 @@ namespace Stock
             DataTable dt = (DataTable)Parameters.CaiGou.采购订单.Check_采购订单单品唯一性(_oPiaoInOrder.订单票ID.ToString());
             if (dt != null && dt.Rows.Count != 0)
             {
-                Common.FrmD_整单提示 f = new Common.FrmD_整单提示();
+                FrmD_整单提示 f = new FrmD_整单提示();
                 f._dt = dt;
                 f._str_提示 = StringTable.Get(55340);
                 f._is_询问 = false;
