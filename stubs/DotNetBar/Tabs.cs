@@ -24,6 +24,12 @@ namespace DevComponents.DotNetBar
         internal TabsCollection(System.Windows.Forms.TabControl owner) { this.owner = owner; }
 
         public TabItem this[int index] => (TabItem)List[index];
+
+        // The item of that Name, or null.
+        public TabItem this[string name]
+        {
+            get { foreach (TabItem t in List) if (t.Name == name) return t; return null; }
+        }
         public int Add(TabItem tab) => List.Add(tab);
         public int IndexOf(TabItem tab) => List.IndexOf(tab);
 
@@ -179,11 +185,7 @@ namespace DevComponents.DotNetBar
             set { wanted = value; if (value >= 0 && value < Tabs.Count) SelectedTab = Tabs[value]; }
         }
 
-        public TabItem FindTab(string name)
-        {
-            foreach (TabItem t in Tabs) if (t.Name == name) return t;
-            return null;
-        }
+        public TabItem FindTab(string name) => Tabs[name];
 
         public void RemoveTab(TabItem tab) { int i = Tabs.IndexOf(tab); if (i >= 0) Tabs.RemoveAt(i); }
 
