@@ -2,12 +2,10 @@ using System;
 using System.Collections;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
-using DevComponents.AdvTree;
 using DevComponents.DotNetBar.Controls;
 using DevComponents.Editors;
 using Frame.Database;
 using Frame;
-using Frame.Class;
 
 namespace MainSpace
 {

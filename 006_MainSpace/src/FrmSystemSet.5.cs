@@ -258,11 +258,6 @@ namespace MainSpace
         
         }
 
-        internal static object GetPanelStyle(object panel) {
-         return ((DevComponents.DotNetBar.PanelEx)panel).Style;
-        
-        }
-
         internal static void SetStyleAlignment(object style, System.Drawing.StringAlignment
                                                 alignment) {
         ((DevComponents.DotNetBar.ItemStyle)style).Alignment = alignment;

@@ -117,12 +117,6 @@ namespace MainSpace
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void SetFocusHighlightEnabled(object target, bool value)
-		{
-			((DevComponents.Editors.VisualControlBase)target).FocusHighlightEnabled = value;
-		}
-		
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void SetPopupItemControlStyle(object target, eDotNetBarStyle value)
 		{
 			((PopupItemControl)target).Style = value;
@@ -309,12 +303,6 @@ namespace MainSpace
 		internal static void SetFormMinimizeBox(object target, bool value)
 		{
 			((Form)target).MinimizeBox = value;
-		}
-		
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void SetControlName(object target, object value)
-		{
-			((Control)target).Name = (string)value;
 		}
 		
 		/// <summary>

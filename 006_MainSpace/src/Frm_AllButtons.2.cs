@@ -10,38 +10,6 @@ namespace MainSpace
 {
     public partial class Frm_AllButtons:Form
     {
-        /// <summary>
-        /// Resizes the guide line by dragging in edit mode. pic_Lines_MouseMove also forwards to
-        /// this handler.
-        /// </summary>
-        private void panel_Main_MouseMove(object sender, MouseEventArgs e)
-        {
-            if (this.isEditMode == true)
-            {
-                if (e.Button == System.Windows.Forms.MouseButtons.Left)
-                {
-                    // The size follows the cursor relative to old_x/old_y, and it only changes
-                    // while the left button is held in edit mode.
-                    pic_Lines.Width = e.X - old_x;
-                    pic_Lines.Height =  e.Y - old_y;
-                }
-            }
-        }
-
-
-        private void pic_Lines_MouseMove(object sender, MouseEventArgs e)
-        {
-            if (this.isEditMode == true)
-            {
-                // pic_Lines reports mouse positions relative to itself, so the pic_Lines offset is
-                // added to turn them into panel_Main coordinates. This lets a drag keep resizing
-                // even while the cursor is over the line. For example, X=5 with pic_Lines.Left=100
-                // is forwarded as X=105.
-                MouseEventArgs me = new MouseEventArgs(e.Button, 1, e.X + pic_Lines.Left, e.Y + pic_Lines.Top, 1);
-                this.panel_Main_MouseMove(this.panel_Main, me);
-            }
-        }
-
 
         /// <summary>
         /// Refreshes the count on the first MyButton named "pic_提醒". btn_提醒 shows the count, and a
@@ -542,36 +510,6 @@ namespace MainSpace
             }
         }
 
-        private void btn_计算器_Click(object sender, EventArgs e)
-        {
-            // Launches the calculator executable through the framework helper.
-            Frame.Func.PsyCLK( "mm.exe");
-        }
-
-
-
-
-
-        #region 获取界面坐标
-        //获得X起始位置
-        public int GetStartX()
-        {
-            // The start offset is always 0.
-            int p = 0;
-
-            return p;
-        }
-
-        //获得Y起始位置
-        public int GetStartY()
-        {
-            // The start offset is always 0.
-            int p = 0;
-
-            return p;
-        }
-
-    	#endregion
 
         //刷新资料单数量
         public void _刷新资料数量( )

@@ -104,7 +104,7 @@ namespace MainSpace
                 }
                 catch (Exception ex)
                 {
-                    Frame.W.W(ex.ToString());
+                    Frame.SaveLog.Write_App(ex.ToString());
                 }
             }
             // This check reads lst_QQ as it is now. It does not wait for the worker just started.
@@ -144,7 +144,7 @@ namespace MainSpace
             str[2] = "%: ";
             // UserState must not be null. Both ReportProgress calls above pass a string.
             str[3] = e.UserState.ToString();
-            Frame.W.W(string.Concat(str));
+            Frame.SaveLog.Write_App(string.Concat(str));
         }
 
         private void bw_Main_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
@@ -180,7 +180,7 @@ namespace MainSpace
             // is within 10 pixels of the panel's left edge, and the support button has focus.
             if (btn_在线客服.Focused && e.Button == MouseButtons.Right && e.X < 10)
             {
-                ItemsSetting.Frm_TestAction frm_ts = new ItemsSetting.Frm_TestAction();
+                Form frm_ts = (Form)Frame.CommandBase.GetCalss("ItemsSetting.dll", "ItemsSetting.Frm_TestAction");
                 frm_ts.ShowDialog(FrmMain);
                 frm_ts.Dispose();
             }
@@ -199,7 +199,7 @@ namespace MainSpace
 
         private void btn_Help_Click(object sender, EventArgs e)
         {
-            Form frm_help = new Frm_透明窗口背景();
+            Form frm_help = new Frm_透明窗口控件();
             frm_help.ShowDialog();
             balloon_Help.ShowBalloon(btn_Help);
             balloon_Help.Enabled = false;

@@ -42,7 +42,7 @@ namespace MainSpace
             Control navBtn = this.panel_Nav.Controls[this._OrderNumber];
             // The index has already moved here, so a hidden or non-tab control stops this step
             // without a click, and the next call starts from the new position.
-            if (!navBtn.Visible || !(navBtn.GetType() == typeof(TMTabFlat)))
+            if (!navBtn.Visible || !(navBtn.GetType() == typeof(LabelX)))
             {
                 return;
             }
@@ -176,7 +176,7 @@ namespace MainSpace
                 return;
             }
             // Only a visible tab at index 0 is activated. Otherwise no tab is selected.
-            if (flowBtn.Visible && (flowBtn.GetType() == typeof(TMTabFlat)))
+            if (flowBtn.Visible && (flowBtn.GetType() == typeof(LabelX)))
             {
                 this.btn_ItemSet_Click(flowBtn, EventArgs.Empty);
             }
@@ -184,13 +184,12 @@ namespace MainSpace
 
         private void Frm_AllButtons_Load(object sender, EventArgs e)
         {
-            Global.startBG(this.bw_Main);
+            this.bw_Main.RunWorkerAsync();
             // The demo edition hides the online-support button.
             if (global_Set.en_版本名称 == en_软件版本.Demo)
             {
                 this.btn_在线客服.Visible = false;
             }
-            this.Ini_初始预警();
         }
 
         private void panel_Main_MouseDown(object sender, MouseEventArgs e)
@@ -254,5 +253,69 @@ namespace MainSpace
             this.old_x = 0;
             this.old_y = 0;
         }
-    }
+    
+        /// <summary>
+        /// Resizes the guide line by dragging in edit mode. pic_Lines_MouseMove also forwards to
+        /// this handler.
+        /// </summary>
+        private void panel_Main_MouseMove(object sender, MouseEventArgs e)
+        {
+            if (this.isEditMode == true)
+            {
+                if (e.Button == System.Windows.Forms.MouseButtons.Left)
+                {
+                    // The size follows the cursor relative to old_x/old_y, and it only changes
+                    // while the left button is held in edit mode.
+                    pic_Lines.Width = e.X - old_x;
+                    pic_Lines.Height =  e.Y - old_y;
+                }
+            }
+        }
+
+
+        private void pic_Lines_MouseMove(object sender, MouseEventArgs e)
+        {
+            if (this.isEditMode == true)
+            {
+                // pic_Lines reports mouse positions relative to itself, so the pic_Lines offset is
+                // added to turn them into panel_Main coordinates. This lets a drag keep resizing
+                // even while the cursor is over the line. For example, X=5 with pic_Lines.Left=100
+                // is forwarded as X=105.
+                MouseEventArgs me = new MouseEventArgs(e.Button, 1, e.X + pic_Lines.Left, e.Y + pic_Lines.Top, 1);
+                this.panel_Main_MouseMove(this.panel_Main, me);
+            }
+        }
+
+
+        private void btn_计算器_Click(object sender, EventArgs e)
+        {
+            // Launches the calculator, as the main window's Help menu does.
+            Frame.MethodInfos.Method_启动系统程序("Calc.exe");
+        }
+
+
+
+
+
+        #region 获取界面坐标
+        //获得X起始位置
+        public int GetStartX()
+        {
+            // The start offset is always 0.
+            int p = 0;
+
+            return p;
+        }
+
+        //获得Y起始位置
+        public int GetStartY()
+        {
+            // The start offset is always 0.
+            int p = 0;
+
+            return p;
+        }
+
+    	#endregion
+}
 }

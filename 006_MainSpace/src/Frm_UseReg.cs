@@ -128,7 +128,7 @@ namespace MainSpace
 
         public void set_界面注册成功()
         {
-            lb_Version.Text = (Frame.global_Set.专家系统版本名称 + "[单机版]");
+            lb_Version.Text = (Frame.global_Set.en_版本名称.ToString() + "[单机版]");
             txt_RegCode.ReadOnly = true;
             txt_RegCode.BackColor = System.Drawing.Color.FromArgb(224, 224, 224);
             panel_RegNo.Visible = false;
@@ -218,7 +218,7 @@ namespace MainSpace
             }
 
             string sDate = Frame.IniSetting.LoadGlobalSet("FirstSetting", "DateTime", "");
-            Frame.SymmetryCrypt symmetry = new Frame.SymmetryCrypt(Frame.SymmetryCrypt.SymmetryProvEnum.Des);
+            Frame.SymmetryCrypt symmetry = new Frame.SymmetryCrypt(Frame.SymmetryCrypt.SymmetryProvEnum.DES);
 
             if (sDate == "")
             {

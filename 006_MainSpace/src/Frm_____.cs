@@ -28,7 +28,7 @@ namespace MainSpace
             InitializeComponent();
             if (TestPassword)
             {
-                lb_Caption.Text = global_Set.sAppName;
+                lb_Caption.Text = global_Set.programName;
                 btn_Close.Visible = true;
                 btn_解除锁定.Text = "离开";
             }

@@ -22,7 +22,7 @@ namespace MainSpace
         {
             // Only top-level menu rows come back here (parent 0); the program name narrows the
             // rights to this program. A null or invalid result leaves the menu bar empty.
-            os_Right os = Parameters.os_Right.Get(operator_id, 0, programName);
+            os_Right os = Parameters.biz_Right.QueryMenuByLevel(operator_id, 1, programName);
             if (os == null) return;
             if (!os.isValid) return;
 
@@ -32,23 +32,23 @@ namespace MainSpace
             int k = 1;
             for (int i = 0; i < os.objs.Length; i++)
             {
-                if (os.objs[i].menu_if_Only != 1) continue;
-                if (os.objs[i].menu_text == "" && !global_Set.is_启用成本核算) continue;
+                if (os.objs[i].是否显示菜单 != 1) continue;
+                if (os.objs[i].菜单标题 == "" && !global_Set.is_启用成本核算) continue;
 
                 o_Right or = os.objs[i];
 
                 //一级菜单
-                ToolStripMenuItem localItem = new ToolStripMenuItem(or.menu_text, null, this.menuItem_Click);
-                localItem.Tag = or.menu_id;
+                ToolStripMenuItem localItem = new ToolStripMenuItem(or.菜单标题, null, this.menuItem_Click);
+                localItem.Tag = or.权限ID;
                 mainMenu.Items.Add(localItem);
                 // Submenus are built right after the top item is added, so a top item's children
                 // exist even when the later checks stop it from getting a navigation label.
-                Load_next_level_menu(localItem, operator_id, or.menu_id);
+                Load_next_level_menu(localItem, operator_id, or.权限ID);
 
                 // This item gets two extra dropdown entries after its loaded children; the second
                 // is tagged -1 so the click handler can tell it apart from items carrying a real
                 // menu id.
-                if (or.menu_text == "")
+                if (or.菜单标题 == "")
                 {
                     ToolStripMenuItem localItem2 = new ToolStripMenuItem("", null, this.menuItem_Click);
                     localItem.DropDownItems.Add(localItem2);
@@ -60,24 +60,24 @@ namespace MainSpace
 
                 // These checks sit after the menu item is added, so they only suppress the
                 // side-panel label, never the menu entry itself.
-                if (global_Set.en_版本名称 == en_软件版本.免费试用版 && os.objs[i].menu_text == "") continue;
-                if (!global_Set.is_启用网店功能 && os.objs[i].menu_text == "") continue;
-                if (os.objs[i].menu_if_Show != 1) continue;
+                if (global_Set.en_版本名称 == en_软件版本.免费试用版 && os.objs[i].菜单标题 == "") continue;
+                if (!global_Set.is_启用网店功能 && os.objs[i].菜单标题 == "") continue;
+                if (os.objs[i].是否显示按钮 != 1) continue;
 
                 LabelX lblStatus = new LabelX();
                 lblStatus.BackgroundStyle.Class = "";
                 lblStatus.Cursor = Cursors.Hand;
                 lblStatus.Font = new Font("宋体", 12);
                 lblStatus.BackColor = Color.Transparent;
-                // The image path comes from menu_tag, and the same value is stored in Tag for the
+                // The image path comes from 按钮分类, and the same value is stored in Tag for the
                 // click handler; a missing file throws here and aborts the rest of the menu load.
-                lblStatus.Image = Image.FromFile("" + or.menu_tag);
+                lblStatus.Image = Image.FromFile("" + or.按钮分类);
                 lblStatus.Location = new Point(7, 55 * k);
-                lblStatus.Name = or.menu_image;
+                lblStatus.Name = or.按钮图片;
                 lblStatus.Size = new Size(178, 48);
                 lblStatus.Left = 7;
-                lblStatus.Text = or.menu_text;
-                lblStatus.Tag = or.menu_tag;
+                lblStatus.Text = or.菜单标题;
+                lblStatus.Tag = or.按钮分类;
                 lblStatus.MouseLeave += FrmButtons.btn_Nav_MouseLeave;
                 lblStatus.Click += FrmButtons.btn_ItemSet_Click;
                 lblStatus.MouseEnter += FrmButtons.btn_Nav_MouseEnter;
@@ -94,39 +94,39 @@ namespace MainSpace
         /// <param name="menu_parent_id">父菜单ID</param>
         private void Load_next_level_menu(ToolStripMenuItem menuParent, string operator_id, int menu_parent_id)
         {
-            os_Right os = Parameters.os_Right.Get(operator_id, menu_parent_id);
+            os_Right os = Parameters.biz_Right.QueryMenuByParent(operator_id, menu_parent_id);
             if (os == null) return;
             if (os.isValid == false) return;
             // Each level recurses with the current item's id as the parent, so the depth of the
             // menu follows the parent links in the rights data.
             for (int i = 0; i < os.objs.Length; i++)
             {
-                if (os.objs[i].menu_if_Only != 1) continue;
+                if (os.objs[i].是否显示菜单 != 1) continue;
 
                 o_Right or = os.objs[i];
 
                 if (!global_Set.isAccessDatabase)
                 {
-                    if (or.menu_text == "") continue;
-                    if (or.menu_text == "") continue;
+                    if (or.菜单标题 == "") continue;
+                    if (or.菜单标题 == "") continue;
                 }
 
-                if (global_Set.成本核算类型 == Type_成本核算.标准成本.ToString() && or.menu_text == "") continue;
+                if (global_Set.str_成本核算 == Type_成本核算.标准成本.ToString() && or.菜单标题 == "") continue;
 
-                ToolStripMenuItem localItem2 = new ToolStripMenuItem(or.menu_text, null, this.menuItem_Click);
-                localItem2.Tag = or.menu_id;
+                ToolStripMenuItem localItem2 = new ToolStripMenuItem(or.菜单标题, null, this.menuItem_Click);
+                localItem2.Tag = or.权限ID;
                 menuParent.DropDownItems.Add(localItem2);
 
                 // A desktop button is made only for items with visible text, a positive list order
                 // and the show flag set to 1.
-                if (localItem2.Text != "" && or.menu_list_order > 0 && or.menu_if_Show == 1)
+                if (localItem2.Text != "" && or.菜单顺序 > 0 && or.是否显示按钮 == 1)
                 {
                     MyButton button = new MyButton();
-                    button.Name = or.menu_tag.Replace("", or.menu_id.ToString());
-                    button.文本 = (string)or.menu_text;
+                    button.Name = or.按钮分类.Replace("", or.权限ID.ToString());
+                    button.文本 = (string)or.菜单标题;
                     button.Parent = FrmButtons.panel_Main;
 
-                    if (or.menu_link != null && or.menu_link != "")
+                    if (or.关联功能ID != null && or.关联功能ID != "")
                     {
                         // Linked buttons also open on double-click, using the same handler as a
                         // single click.
@@ -134,8 +134,8 @@ namespace MainSpace
                         button.是否链接 = true;
                     }
 
-                    button.颜色 = or.menu_color;
-                    button.编号 = or.menu_code;
+                    button.颜色 = or.附加信息;
+                    button.编号 = or.权限ID.ToString();
                     // The button keeps its menu item in Tag so a click can be routed through
                     // menuItem_Click exactly as if the menu were used.
                     button.Tag = localItem2;
@@ -151,18 +151,18 @@ namespace MainSpace
                         button.MouseLeave += new EventHandler(btnTmp_MouseLeave);
                     }
 
-                    string menu_tag = (string)or.ps;
+                    string menu_tag = (string)or.功能说明;
                     // ps may hold a caption and text split at the first "@"; with "@" at position
                     // 0 or absent, the whole string becomes the balloon text and no caption is
                     // set.
-                    if (((string)or.ps).IndexOf("@") > 0)
+                    if (((string)or.功能说明).IndexOf("@") > 0)
                     {
-                        balloonTip1.SetBalloonCaption(button, "" + ((string)or.ps).Substring(0, ((string)or.ps).IndexOf("@")));
-                        menu_tag = (or.ps).Substring(((string)or.ps).IndexOf("@") + 1);
+                        balloonTip1.SetBalloonCaption(button, "" + ((string)or.功能说明).Substring(0, ((string)or.功能说明).IndexOf("@")));
+                        menu_tag = (or.功能说明).Substring(((string)or.功能说明).IndexOf("@") + 1);
                     }
                     balloonTip1.SetBalloonText(button, menu_tag.Replace("", ""));
 
-                    string image = or.menu_image;
+                    string image = or.按钮图片;
                     if (image == "" || image == "")
                     {
                         image = "";
@@ -171,14 +171,14 @@ namespace MainSpace
 
                     // Both style checks are independent, so an item matching both gets the second
                     // layout, which overrides the first size.
-                    if (or.menu_style == "")
+                    if (or.按钮样式 == "")
                     {
                         button.图片大小 = new Size(100, 100);
                         button.Width = 120;
                         button.Height = 128;
                     }
 
-                    if (or.menu_style == "")
+                    if (or.按钮样式 == "")
                     {
                         button.图片大小 = new Size(24, 24);
                         button.内容对齐方式 = ContentAlignment.MiddleLeft;
@@ -188,7 +188,7 @@ namespace MainSpace
 
                         // Blank-text items shrink to a 32x30 icon-only button with centred
                         // content.
-                        if (or.menu_text.Trim() == "")
+                        if (or.菜单标题.Trim() == "")
                         {
                             button.Width = 32;
                             button.Height = 30;
@@ -200,7 +200,7 @@ namespace MainSpace
 
                 // Recursion happens for every permitted item, including those without a desktop
                 // button.
-                Load_next_level_menu(localItem2, operator_id, or.menu_id);
+                Load_next_level_menu(localItem2, operator_id, or.权限ID);
             }
         }
 

@@ -12,9 +12,6 @@ namespace MainSpace
 {
 	public partial class MainForm : DevComponents.DotNetBar.Office2007Form, IInterAction
 	{
-		private Frm_AllButtons FrmButtons;
-		private db_Right dbright;
-		private Dictionary<string, ContextMenuStrip> menuDictionary;//保存右键菜单数组
 
 		/// <summary>
 		/// 指向左右键菜单
@@ -165,12 +162,12 @@ namespace MainSpace
 					o_Right = this.getRightByID(text);
 					if (o_Right != null)
 					{
-						toolStripMenuItem = new ToolStripMenuItem(o_Right.RIGHTNAME, null, new EventHandler(this.menuItem_Click))
+						toolStripMenuItem = new ToolStripMenuItem(o_Right.菜单标题, null, new EventHandler(this.menuItem_Click))
 						{
-							Checked = this.checkRight(o_Right.ID)
+							Checked = this.checkRight(o_Right.权限ID)
 						};
 						toolStripMenuItem.ForeColor = Color.Black;
-						toolStripMenuItem.Tag = o_Right.ID;
+						toolStripMenuItem.Tag = o_Right.权限ID;
 						contextMenuStrip.Items.Add(toolStripMenuItem);
 					}
 				}
@@ -194,14 +191,14 @@ namespace MainSpace
 		private bool checkRight(int rightid)
 		{
 			bool result;
-			os_Right os_Right = (os_Right)_OrgChart.BaseUserInfo.defaultRights;
+			os_Right os_Right = biz_Right.os_NowOperatorRights;
 			o_Right[] objs = os_Right.objs;
 			o_Right[] array = objs;
 			// Linear scan: the user holds the right if any default right has the same ID.
 			for (int i = 0; i < array.Length; i++)
 			{
 				o_Right o_Right = array[i];
-				if (o_Right.ID != rightid)
+				if (o_Right.权限ID != rightid)
 				{
 					continue;
 				}
@@ -240,11 +237,11 @@ namespace MainSpace
 				return "";
 			}
 			o_Right = this.getRightByID(rightid);
-			if (o_Right == null || o_Right.RELATEIDS == null)
+			if (o_Right == null || o_Right.关联功能ID == null)
 			{
 				return "";
 			}
-			return (string)o_Right.RELATEIDS;
+			return (string)o_Right.关联功能ID;
 		}
 		
 		/// <summary>
@@ -257,9 +254,9 @@ namespace MainSpace
 			DataSet dataSet;
 			os_Right os_Right;
 			o_Right[] objs;
-			dataSet = this.dbright.selectRight(rightid);
+			dataSet = this.dbright.Select_oByID(rightid);
 			os_Right = new os_Right();
-			os_Right.LoadData(dataSet);
+			os_Right.Mapping(dataSet);
 			objs = os_Right.objs;
 			if (objs != null && objs.Length != 0)
 			{

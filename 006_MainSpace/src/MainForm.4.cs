@@ -59,8 +59,8 @@ namespace MainSpace
             #region 业务菜单
 
             int iMenuRightID;
-            // MergeIndex carries the right ID of the menu item, not a merge position.
-            iMenuRightID = ((ToolStripMenuItem)sender).MergeIndex;
+            // Tag carries the right ID of the menu item (Load_menu sets it).
+            iMenuRightID = Convert.ToInt32(((ToolStripMenuItem)sender).Tag);
 
             #region 不能同时打开的不同窗体处理如进项票 销项票
             // 322 and 184 are a pair of which only one may be open at once, checked by the right
@@ -82,26 +82,26 @@ namespace MainSpace
             }
             #endregion
 
-            int iNodeIndex = Parameters.os_Right.getNodeIndex(iMenuRightID);
+            int iNodeIndex = Parameters.biz_Right.os_NowOperatorRights.GetIndex(iMenuRightID);
             // The index from getNodeIndex is used without a range check, so an ID with no matching
             // right entry fails here.
-            Parameters.o_Right right = Parameters.os_Right.objs[iNodeIndex];
+            Parameters.o_Right right = Parameters.biz_Right.os_NowOperatorRights.objs[iNodeIndex];
 
-            Frame.global_Set.sCurrentWindowName = right.Name;
+            Frame.global_Set.sCurrentWindowName = right.菜单标题;
 
             #region Tool菜单
-            if (right.sRightCode == Parameters.o_Name.操作员选项)
+            if (right.业务权限名称 == Parameters.o_Name.操作员选项)
             {
                 Frm_ButtonsTool f1 = new Frm_ButtonsTool(FrmButtons);
                 f1.Show();
             }
             #endregion
 
-            string sClassName = right.ControllerAssembly + Frame.global_Set.sClassSeparator + right.ControllerClassPath;
+            string sClassName = right.DLL名称 + Frame.global_Set.sClassSeparator + right.程序访问名称;
 
             #region 若独立权限
             // A standalone window cannot open while a simple or standalone window is open.
-            if (right.sWindowType == Frame.global_Set.AloneMdiID.ToString())
+            if (right.多窗口限制 == Frame.global_Set.AloneMdiID.ToString())
             {
                 //非简易窗口权限特殊处理
                 if (NowMdiHaveSimple())
@@ -115,16 +115,16 @@ namespace MainSpace
             #region 若为简易窗口
             // A simple window is never opened twice: if its right is already open, focus moves to
             // it instead.
-            if (right.sWindowType == Frame.global_Set.SimPropMdiID.ToString())
+            if (right.多窗口限制 == Frame.global_Set.SimPropMdiID.ToString())
             {
                 //已经打开,则切换到该窗体
-                if (NowMdiHaveID(right.nID))
+                if (NowMdiHaveID(right.权限ID))
                 {
                     for (int i = 0; i < tabStrip_Nav.Tabs.Count; i++)
                     {
                         // Tab and child are found by caption equal to the right's name; a numbered
                         // caption like "ABC1" is not matched.
-                        if (tabStrip_Nav.Tabs[i].Text != right.Name)
+                        if (tabStrip_Nav.Tabs[i].Text != right.菜单标题)
                             continue;
 
                         tabStrip_Nav.SelectedTab = tabStrip_Nav.Tabs[i];
@@ -152,10 +152,10 @@ namespace MainSpace
 
             // A right with no controller assembly or class opens nothing, though the operator
             // options window above may already be shown.
-            if (right.ControllerAssembly.Length <= 0 || right.ControllerClassPath.Length <= 0)
+            if (right.DLL名称.Length <= 0 || right.程序访问名称.Length <= 0)
                 return;
 
-            ICommand command = ((ICommand)CommandBase.GetCalss(right.ControllerAssembly, right.ControllerClassPath));
+            ICommand command = ((ICommand)CommandBase.GetCalss(right.DLL名称, right.程序访问名称));
             if (command == null)
             {
                 MessageBoxEx.Show(Frame.global_Set.sClassNotFoundMessage + sClassName);
@@ -166,10 +166,10 @@ namespace MainSpace
             c = new ControlParameters();
             // The caption is made unique before the window is created, because tabs are later tied
             // to windows by caption.
-            c.Caption = getNextCaption(right.Name);
-            c.FunctionName = right.sFunctionPath;
-            c.isMdiWindow = (right.isMDI == 1 ? true : false);
-            c.isModalWindow = (right.isModal == 1 ? true : false);
+            c.Caption = getNextCaption(right.菜单标题);
+            c.FunctionName = right.系统功能;
+            c.isMdiWindow = (right.是否MDI窗口 == 1 ? true : false);
+            c.isModalWindow = (right.是否模式窗口 == 1 ? true : false);
             command.Executes(this, c);
 
             // Only MDI children get a tab; modal or standalone forms opened by the command are
@@ -184,18 +184,18 @@ namespace MainSpace
             nTabItem = new TabItem();
             nTabItem.Text = c.Caption;
 
-            string sName = right.sIco;
+            string sName = right.按钮图片;
             // An empty icon name or the no-icon marker falls back to the default icon.
             if (sName == "" || sName == Frame.global_Set.sNoIco)
                 sName = Frame.global_Set.sDefaultIco;
 
-            Image img = (Image)返回图片(sName);
+            Image img = (Image)Properties.Resources.ResourceManager.GetObject(sName);
             if (img != null)
                 nTabItem.Image = (Image)img.GetThumbnailImage(48, 48, new Image.GetThumbnailImageAbort(ThumbnailCallback), IntPtr.Zero);
 
             nTabItem.MouseDown += new MouseEventHandler(tabItem_MouseDown);
             // The Tag holds the right ID, which NowMdiHaveID and the window-type checks read back.
-            nTabItem.Tag = right.nID;
+            nTabItem.Tag = right.权限ID;
 
             tabStrip_Nav.Tabs.Add(nTabItem);
             tabStrip_Nav.SelectedTab = nTabItem;
@@ -222,7 +222,7 @@ namespace MainSpace
             {
                 // Looks up each open tab's window type from its right ID; this runs once per tab
                 // on every check.
-                OpenWindow = dbRight.getWindowType(tabStrip_Nav.Tabs[i].Tag.ToString());
+                OpenWindow = dbRight.getFormLimitStr(tabStrip_Nav.Tabs[i].Tag.ToString());
                 if (OpenWindow == Frame.global_Set.AloneMdiID.ToString())
                 {
                     return true;
@@ -246,7 +246,7 @@ namespace MainSpace
             {
                 // Counts both simple and standalone windows, so a standalone window is refused
                 // while any window of either kind is open.
-                OpenWindow = dbRight.getWindowType(tabStrip_Nav.Tabs[i].Tag.ToString());
+                OpenWindow = dbRight.getFormLimitStr(tabStrip_Nav.Tabs[i].Tag.ToString());
                 if (OpenWindow == Frame.global_Set.SimPropMdiID.ToString() ||
                     OpenWindow == Frame.global_Set.AloneMdiID.ToString())
                 {

@@ -20,7 +20,7 @@ namespace MainSpace
             if (this.ActiveMdiChild == FrmButtons && tabStrip_Nav.Tabs.Count > 0)
             {
                 foreach (var btn in tabStrip_Nav.Tabs)
-                    if ((btn as BaseItem).Tooltip == "系统按钮")
+                    if ((btn as TabItem).Tooltip == "系统按钮")
                         tabStrip_Nav.SelectedTab = btn as TabItem;
                 return;
             }

@@ -86,7 +86,7 @@ namespace MainSpace
         {
             if ((_frmD_SelectGoodsX is null))
                 _frmD_SelectGoodsX = new Common.FrmD_SelectGoodsX();
-            _frmD_SelectGoodsX.refresh_tree();
+            _frmD_SelectGoodsX._Refresh_商品树();
             return _frmD_SelectGoodsX;
         }
         /// <summary>
@@ -97,7 +97,7 @@ namespace MainSpace
         {
             if ((_frmD_SelectGoodsX is null))
                 _frmD_SelectGoodsX = new Common.FrmD_SelectGoodsX();
-            _frmD_SelectGoodsX.refresh_tree();
+            _frmD_SelectGoodsX._Refresh_商品树();
         }
         private void labelItem_公司_Click(object sender, EventArgs e)
         {
@@ -182,7 +182,7 @@ namespace MainSpace
                 // Otherwise F12 always clicks the calculator.
                 if ((e.Alt && FrmButtons.btn_在线客服.Visible))
                 {
-                    var withBlock = new ItemsSetting.Frm_TestAction();
+                    var withBlock = (Form)Frame.CommandBase.GetCalss("ItemsSetting.dll", "ItemsSetting.Frm_TestAction");
                     withBlock.ShowDialog();
                 }
                 else

@@ -119,15 +119,15 @@ namespace MainSpace
         {
             if (_RentInfo != null)
             {
-                string str提示 = "请续费。服务器到期日：" + _RentInfo.Date.ToString(Common.StringBLL.dateTime_y_M_d);
+                string str提示 = "请续费。服务器到期日：" + _RentInfo.服务结束时间.ToString("yyyy-MM-dd");
                 // Appended to the existing status text rather than replacing it.
                 labelItem_提示信息.Text = labelItem_提示信息.Text + str提示;
 
                 DateTime dt = DateTime.Now;
-                if (dt.Date > _RentInfo.Date.AddMonths(-1))
+                if (dt.Date > _RentInfo.服务结束时间.AddMonths(-1))
                 {
                     DateTime dt2 = DateTime.Now;
-                    if (dt2.Date != _RentInfo.Date.Date)
+                    if (dt2.Date != _RentInfo.服务结束时间.Date)
                         labelItem_提示信息.Text = "请调整系统时间";
                 }
             }

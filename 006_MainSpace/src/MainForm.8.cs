@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using Frame;
 using Timer = System.Windows.Forms.Timer;
-using DevComponents.DotNetBar.Metro;
 
 #endregion
 

@@ -32,16 +32,16 @@ namespace MainSpace
             }
             else
             {
-                labelItem_数据库.Text = "数据库类型：<font color='red'>" + global_Set.AppDataBase.conMsg.str_实例名或端口号 + "</font>";
-                if (global_Set.AppDataBase.conMsg.isConnect)
+                labelItem_数据库.Text = "数据库类型：<font color='red'>" + Frame.Database.base_db.dbFunction.conMsg.str_实例名或端口号 + "</font>";
+                if ((Frame.Database.base_db.dbFunction.DbConnect1.State == System.Data.ConnectionState.Open))
                 {
-                    labelItem_数据库.Text = "数据库类型：<font color='red'>" + global_Set.AppDataBase.conMsg.sServerName + "</font>";
+                    labelItem_数据库.Text = "数据库类型：<font color='red'>" + Frame.Database.base_db.dbFunction.conMsg.sServerName + "</font>";
                 }
                 else
                 {
-                    if (global_Set.AppDataBase.conMsg.str_实例名或端口号.Length <= 0)
+                    if (Frame.Database.base_db.dbFunction.conMsg.str_实例名或端口号.Length <= 0)
                     {
-                        labelItem_数据库.Text = "数据库类型：<font color='red'>" + global_Set.AppDataBase.conMsg.sServerName + "</font>";
+                        labelItem_数据库.Text = "数据库类型：<font color='red'>" + Frame.Database.base_db.dbFunction.conMsg.sServerName + "</font>";
                     }
                 }
             }
@@ -64,7 +64,7 @@ namespace MainSpace
 			#region IP定位
             if (global_Set.str_IP获取方式 == Type_IP获取方式.通过注册表获取.ToString())
 			{
-				labelItem_数据库.Text = "数据库类型：<font color='red'>" + global_Set.IP_数据库 + "</font>";
+				labelItem_数据库.Text = "数据库类型：<font color='red'>" + global_Set.str_服务器IP + "</font>";
 			}
 			#endregion
             #region 按钮图片

@@ -33,47 +33,6 @@ namespace MainSpace
         private Frame.ServerRent.Web1.o_Service _RentInfo;
 
         private System.ComponentModel.IContainer components;
-        private ToolStripMenuItem menu_Windows;
-        private ToolStripMenuItem menu_Windows1;
-        private ToolStripMenuItem menu_Windows2;
-        private ToolStripMenuItem menu_Windows3;
-        private ToolStripMenuItem menu_Help;
-        private ToolStripMenuItem menu_Calculator;
-        private ToolStripMenuItem menu_Register;
-        private ToolStripMenuItem menu_About;
-        private Timer tim_Action;
-        private MenuStrip m_MainMenu;
-        private ToolStripSeparator toolStripSeparator3;
-        private ToolStripSeparator toolStripSeparator1;
-        private ButtonX btn_库存;
-        private ButtonX btn_应付;
-        private ButtonX btn_应收;
-        private ButtonX btn_资金;
-        private LabelX labelX1;
-        private Bar bar_Status;
-        private LabelItem labelItem_日期;
-        private LabelItem labelItem_操作员;
-        private LabelItem labelItem_数据库;
-        private LabelItem labelItem_提示信息;
-        private StyleManager styleManagerMain;
-        private PanelEx tabPanel_ToolBar;
-        private PanelEx panelEx2;
-        private Timer tim_TestDog;
-        private LabelItem labelItem_公司;
-        private ContextMenuStrip menu_导航;
-        private ToolStripMenuItem MenuItem_Close;
-        private ToolStripSeparator toolStripSeparator2;
-        private ToolStripMenuItem toolStripMenuItem2;
-        private ToolStripMenuItem toolStripMenuItem3;
-        private ToolStripMenuItem toolStripMenuItem4;
-        private PanelEx panelEx1;
-        private PanelEx panel_TabBg;
-        private TabStrip tabStrip_Nav;
-        private LabelX lb_About;
-        private BalloonTip balloonTip1;
-        private System.ComponentModel.BackgroundWorker backgroundWorker_云服务;
-        private Timer timer_定时执行云备份;
-        private System.ComponentModel.BackgroundWorker backgroundWorker_宣传;
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void Reload_整个界面(string rightFileName)
@@ -84,15 +43,14 @@ namespace MainSpace
                 return;
             }
 
-            // The key is saved before the rights table is built, so the db_Right calls below read
+            // The file name is kept before the rights are read, so the db_Right calls below read
             // the file that was just checked.
-            global_Data.SaveRightKey(rightFileName);
+            global_Set.xml_RightFile = Path.GetFileName(rightFileName);
 
             db_Right db = new db_Right();
-            db_Right.InsertTable(db);
-            string sRight = (string)db.GetRight();
-            // An empty rights string means the operator has no rights at all. The program then
-            // exits instead of showing a menu with no entries.
+            string sRight = db.ReadRight_重新读文件().DocumentElement.InnerXml;
+            // An empty rights file holds no rights at all. The program then exits instead of
+            // showing a menu with no entries.
             if (sRight == "")
             {
                 MessageBox.Show("" + sRight);
@@ -104,7 +62,7 @@ namespace MainSpace
             // The menu is cleared first so that a reload does not add a second copy of each item
             // to the existing menu.
             m_MainMenu.Items.Clear();
-            global_Set.sNowOperatorName = db_Right.GetOperatorName(global_Set.sNowOperatorID);
+            global_Set.sNowOperatorName = biz_Operator.Query_oByID(global_Set.sNowOperatorID).姓名;
             Load_menu(m_MainMenu, global_Set.sNowOperatorID, "");
 
             // This cast assumes Load_menu puts only ToolStripMenuItem entries at the top level. A

@@ -6,7 +6,6 @@ using Frame;
 using RightManage;
 using Common;
 using Parameters;
-using ItemsSetting;
 
 namespace MainSpace
 {
