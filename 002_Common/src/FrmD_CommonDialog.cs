@@ -75,7 +75,7 @@ namespace Common
       this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
       this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
       this.BackColor = System.Drawing.SystemColors.Control;
-      this.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("$this.BackgroundImage")));
+      this.BackgroundImage = ((System.Drawing.Image)(global::Common.Properties.Resources.ResourceManager.GetObject("$this.BackgroundImage")));
       this.ClientSize = new System.Drawing.Size(410, 110);
       this.Controls.Add(this.lb_Msg);
       this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;

@@ -177,7 +177,7 @@ namespace Common
 
             // Duplicate check compares the trimmed name, but the value saved below is the
             // untrimmed text.
-            str_条件 = "姓名='" + Sql文本(txt_姓名.Text.Trim()) + "'";
+            str_条件 = " where 姓名='" + Sql文本(txt_姓名.Text.Trim()) + "'";
             if (_strOperatorType == "修改")
             {
                 // When editing, the record's own ID is excluded so keeping the same name is not

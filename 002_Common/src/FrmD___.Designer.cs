@@ -58,6 +58,11 @@ namespace Common
         private Parameters.o_Goods _oGoods_上级商品;
         private bool _IsHave_进价利润查看权;
 
+        public FrmD_合并()
+        {
+            InitializeComponent();
+        }
+
         /// <summary>
         /// Clean up any resources being used.
         /// </summary>
