@@ -27,7 +27,7 @@ namespace ItemsSetting
                 strTop = "SELECT TOP 1000 ";
 
             string strSql = this.getSQL();
-            return new db_Customer().FillDataSet(strSql, strTop);
+            return Frame.Database.base_db.dbFunction.GetDataSet((strTop == "" ? "SELECT " : strTop) + "* FROM tb_Customer WHERE 1=1" + strSql);
         }
 
         /// <summary>
@@ -47,8 +47,8 @@ namespace ItemsSetting
                 this.txt_合计.Text = "记录数：" + ds.Tables[0].Rows.Count.ToString();
                 // DataTable.Compute returns DBNull for Sum over no rows, so an empty table shows a
                 // blank total.
-                this.txt_合计.Text = this.txt_合计.Text + "  期初应收合计：" + this.dgv_Main.Compute("Sum(期初应收)", "").ToString();
-                this.txt_合计.Text = this.txt_合计.Text + "  余额合计：" + this.dgv_Main.Compute("Sum(余额)", "").ToString();
+                this.txt_合计.Text = this.txt_合计.Text + "  期初应收合计：" + ds.Tables[0].Compute("Sum(期初应收额)", "").ToString();
+                this.txt_合计.Text = this.txt_合计.Text + "  余额合计：" + ds.Tables[0].Compute("Sum(应收额)", "").ToString();
             }
         }
 
@@ -67,26 +67,26 @@ namespace ItemsSetting
                 if (this.custTree.SelectedNode != null && this.custTree.SelectedNode.Level != 0 && this.custTree.SelectedNode.Tag != null)
                 {
                     Parameters.o_CustomerTree ct = (Parameters.o_CustomerTree)this.custTree.SelectedNode.Tag;
-                    if (ct.ID_顾客类型 > 0)
-                        strSql = strSql + " and ID_顾客类型 like '" + ct.ID_顾客类型.ToString() + "%'";
+                    if (ct.分类ID > 0)
+                        strSql = strSql + " and 分类编号 like '" + ct.分类编号 + "%'";
                 }
             }
 
-            strSql = strSql + " and " + this.Query_销售单.WhereString;
+            strSql = strSql + " and " + this.Query_销售单.getWhere();
 
             if (this.txt_顾客名称.Text.Trim() != "")
-                strSql = strSql + " and CustomerName like '%" + this.txt_顾客名称.Text.Trim().Replace("'", "''") + "%'";
+                strSql = strSql + " and 顾客名称 like '%" + this.txt_顾客名称.Text.Trim().Replace("'", "''") + "%'";
 
             if (this.txt_电话拼音码条码.Text.Trim() != "")
             {
                 string strPhone = this.txt_电话拼音码条码.Text.Trim().Replace("'", "''");
                 // One search box is matched against mobile, pinyin, barcode and phone. The
                 // parentheses keep these OR terms inside the surrounding AND chain.
-                strSql = strSql + " and (Mobile like '%" + strPhone + "%'";
-                strSql = strSql + " or Pinyin like '%" + strPhone + "%'";
+                strSql = strSql + " and (联系电话 like '%" + strPhone + "%'";
+                strSql = strSql + " or 拼音码 like '%" + strPhone + "%'";
                 // A null barcode is compared as empty text.
-                strSql = strSql + " or isnull(Customer.BarCode,'') like '%" + strPhone + "%'";
-                strSql = strSql + " or Phone like '%" + strPhone + "%')";
+                strSql = strSql + " or isnull(条码,'') like '%" + strPhone + "%'";
+                strSql = strSql + " or 联系电话2 like '%" + strPhone + "%')";
             }
 
             if (strSql.Length == 0)
@@ -96,7 +96,7 @@ namespace ItemsSetting
 
             // Disabled entries are hidden unless the show-disabled box is checked.
             if (!this.chk_显示停用.Checked)
-                strSql = strSql + " and was_ItemClass.启用<>0 ";
+                strSql = strSql + " and isnull(已停用,0)=0 ";
 
             return strSql;
         }
@@ -127,7 +127,7 @@ namespace ItemsSetting
 
             if (tabControl1.SelectedTab == this.tabItem_表格)
             {
-                if (dgv_Main.RowCount < 1 || dgv_Main.SelectedRows.Count < 1) { MsgError("没有选中顾客"); return; }
+                if (dgv_Main.RowCount < 1 || dgv_Main.SelectedRows.Count < 1) { MessageBox.Show("没有选中顾客"); return; }
 
                 // The ID column name is _strObjectName followed by "ID", so it must match the
                 // grid's column name.
@@ -136,22 +136,22 @@ namespace ItemsSetting
 
             if (tabControl1.SelectedTab == this.tabItem_图形)
             {
-                if (lstv_顾客.Items.Count < 1 || lstv_顾客.SelectedItems.Count < 1) { MsgError("没有选中顾客"); return; }
+                if (lstv_顾客.Items.Count < 1 || lstv_顾客.SelectedItems.Count < 1) { MessageBox.Show("没有选中顾客"); return; }
                 strID = lstv_顾客.SelectedItems[0].Tag.ToString();
             }
 
-            obj = (Parameters.o_Customer)objectObser.RetrieveByID(strID);
+            obj = Parameters.biz_Customer.Query_oByID(strID);
 
             if (obj == null)
             {
-                MsgError("没有找到该顾客");
+                MessageBox.Show("没有找到该顾客");
                 return;
             }
 
             Frame.Frm_InputDialog frm = new Frame.Frm_InputDialog();
             frm.CaptionText = "期初应收";
             frm.PromptText = "请输入期初应收的数值";
-            frm.returnText = obj.期初应收.ToString();
+            frm.returnText = obj.期初应收额.ToString();
             if (frm.ShowDialog() == System.Windows.Forms.DialogResult.Cancel) return;
 
             string strNumber = frm.returnText;
@@ -164,40 +164,40 @@ namespace ItemsSetting
             }
             catch
             {
-                MsgError("请输入合法数值");
+                MessageBox.Show("请输入合法数值");
                 return;
             }
 
             //判断是否修改
-            if (d金额.Equals(obj.期初应收))
+            if (d金额.Equals(obj.期初应收额))
                 return;
 
             //期初应收不能小于已发生的金额
-            if (d金额 < obj.已收金额 + obj.已冲金额)
+            if (d金额 < obj.期初已收额 + obj.期初优惠额)
             {
-                MsgError("期初应收不能小于" + (obj.已收金额 + obj.已冲金额).ToString() + "，请重新输入");
+                MessageBox.Show("期初应收不能小于" + (obj.期初已收额 + obj.期初优惠额).ToString() + "，请重新输入");
                 return;
             }
 
             // Worked example: old 500, new 300 gives a difference of 200, so 余额 and 应收余额 each drop
             // by 200. Raising the opening receivable raises both balances by the same amount.
-            decimal d差额 = obj.期初应收 - d金额;
-            obj.期初应收 = d金额;
-            obj.余额 = obj.余额 - d差额;
-            obj.应收余额 = obj.应收余额 - d差额;
+            decimal d差额 = obj.期初应收额 - d金额;
+            obj.期初应收额 = d金额;
+            obj.应收额 = obj.应收额 - d差额;
+            obj.期初欠款额 = obj.期初欠款额 - d差额;
 
             // Only 期初应收 is named here. Balances are changed in memory above, but what gets saved
             // depends on Update.
-            if (!obj.Update("期初应收"))
+            if (!Parameters.biz_Customer.Modify(obj, "期初应收额"))
             {
-                MsgError("操作失败");
+                MessageBox.Show("操作失败");
                 return;
             }
 
             // Reload from the database so the grid and the totals line show the saved values.
             DataSet ds = this.getCustomerDataSet();
             this.Refresh_dgv_并计算合计(ds);
-            MsgError("操作成功");
+            MessageBox.Show("操作成功");
         }
 
         /// <summary>
@@ -209,16 +209,16 @@ namespace ItemsSetting
 
             this.imageListMain.ColorDepth = ColorDepth.Depth32Bit;
 
-            img = (System.Drawing.Image)(Resources.GetObject("shopping_16.png"));
+            img = (System.Drawing.Image)(Properties.Resources.ResourceManager.GetObject("shopping_16.png"));
             this.imageListMain.Images.Add("表格", img);
 
-            img = (System.Drawing.Image)(Resources.GetObject("customer_16.png"));
+            img = (System.Drawing.Image)(Properties.Resources.ResourceManager.GetObject("customer_16.png"));
             this.imageListMain.Images.Add("顾客头像", img);
 
-            img = (System.Drawing.Image)(Resources.GetObject("reporting_16.png"));
+            img = (System.Drawing.Image)(Properties.Resources.ResourceManager.GetObject("reporting_16.png"));
             this.tabItem_图形.Image = img;
 
-            img = (System.Drawing.Image)(Resources.GetObject("切换表格"));
+            img = (System.Drawing.Image)(Properties.Resources.ResourceManager.GetObject("切换表格"));
             this.tabItem_表格.Image = img;
         }
 
@@ -227,7 +227,7 @@ namespace ItemsSetting
         /// </summary>
         private void refresh_顾客类型列表()
         {
-            Parameters.os_CustomerType objs = (Parameters.os_CustomerType)Parameters.os_CustomerType.GetObjects();
+            Parameters.os_CustomerType objs = Parameters.biz_CustomerType.QueryAll();
             // Groups are cleared before the null check, so a failed load leaves the list with no
             // groups.
             this.lstv_顾客.Groups.Clear();
@@ -244,9 +244,9 @@ namespace ItemsSetting
             foreach (Parameters.o_CustomerType objCustType in objs.objs)
             {
                 System.Windows.Forms.ListViewGroup g1 = new System.Windows.Forms.ListViewGroup("无分类", System.Windows.Forms.HorizontalAlignment.Left);
-                g1.Name = objCustType.CustomerTypeName;
-                g1.Header = "  " + objCustType.CustomerTypeName;
-                g1.Tag = objCustType.ID_顾客类型;
+                g1.Name = objCustType.类型名称;
+                g1.Header = "  " + objCustType.类型名称;
+                g1.Tag = objCustType.顾客类型ID;
                 this.lstv_顾客.Groups.AddRange(new System.Windows.Forms.ListViewGroup[] { g1 });
             }
         }
@@ -271,13 +271,13 @@ namespace ItemsSetting
         private void btn_表格_Click(object sender, EventArgs e)
         {
             this.tabControl1.SelectedTab = this.tabItem_表格;
-            RightManage.LogFrmSwitch("首页", "顾客", "顾客", "切换表格");
+            SaveLog.Write_App("首页,顾客,顾客,切换表格");
         }
 
         private void btn_图形_Click(object sender, EventArgs e)
         {
             this.tabControl1.SelectedTab = this.tabItem_图形;
-            RightManage.LogFrmSwitch("首页", "顾客", "顾客", "切换图形");
+            SaveLog.Write_App("首页,顾客,顾客,切换图形");
         }
     }
 }

@@ -29,24 +29,24 @@ namespace ItemsSetting
             {
                 if (dgv_Main.Rows.Count < 1 || dgv_Main.SelectedRows.Count < 1)
                 {
-                    Message("没有任何顾客或供应商资料");
+                    MessageBox.Show("没有任何顾客或供应商资料");
                     return;
                 }
                 else
                 {
-                    // A row whose Tag is not an o_Customer yields null here and is caught below.
-                    po_Customer = dgv_Main.SelectedRows[0].Tag as o_Customer;
+                    // A row whose customer is no longer stored yields null here and is caught below.
+                    po_Customer = biz_Customer.Query_oByID(dgv_Main.SelectedRows[0].Cells["顾客ID"].Value.ToString());
                 }
             }
             else if (tabControl1.SelectedTab == tabItem_图形)
             {
                 if (lstv_顾客.Items.Count < 1 || lstv_顾客.SelectedItems.Count < 1)
                 {
-                    Message("没有任何顾客或供应商资料");
+                    MessageBox.Show("没有任何顾客或供应商资料");
                     return;
                 }
                 else
-                    po_Customer = (o_Customer)lstv_顾客.SelectedItems[0].Tag;
+                    po_Customer = biz_Customer.Query_oByID(lstv_顾客.SelectedItems[0].Tag.ToString());
             }
             else
             {
@@ -55,7 +55,7 @@ namespace ItemsSetting
             }
             if (po_Customer == null)
             {
-                Message("没有选中任何行，请点击后重试");
+                MessageBox.Show("没有选中任何行，请点击后重试");
                 return;
             }
             decimal v_new期初预收 = 0;
@@ -72,7 +72,7 @@ namespace ItemsSetting
             }
             catch
             {
-                Message("输入的价格有误");
+                MessageBox.Show("输入的价格有误");
                 return;
             }
 
@@ -84,23 +84,23 @@ namespace ItemsSetting
             decimal v_差额 = po_Customer.期初预收额 - v_new期初预收;
             // The outstanding balance may not go negative: with 150 outstanding, lowering the
             // opening amount by 200 would leave -50, so it is rejected.
-            if (po_Customer.欠预收 - v_差额 < 0)
+            if (po_Customer.预收款 - v_差额 < 0)
             {
-                Message("最低修正值为当前的欠预收额" + po_Customer.欠预收.ToString() + "，请重新操作");
+                MessageBox.Show("最低修正值为当前的欠预收额" + po_Customer.预收款.ToString() + "，请重新操作");
                 return;
             }
             po_Customer.期初预收额 = v_new期初预收;
-            po_Customer.欠预收 = po_Customer.欠预收 - v_差额;
-            if (M_RunSql.ModifyTable_Customer(po_Customer, "期初预收额"))
+            po_Customer.预收款 = po_Customer.预收款 - v_差额;
+            if (biz_Customer.Modify(po_Customer, "期初预收额"))
             {
                 // Reload from the database so the grid and totals show the saved balance.
                 DataSet ds = getCustomerDataSet();
                 this.Refresh_dgv_并计算合计(ds);
-                Message("修改成功");
+                MessageBox.Show("修改成功");
             }
             else
             {
-                Message("未知问题，修改期初预收款失败");
+                MessageBox.Show("未知问题，修改期初预收款失败");
             }
         }
 

@@ -250,6 +250,10 @@ namespace ItemsSetting
             this.修改期初预收额ToolStripMenuItem.Click += new System.EventHandler(this.修改期初预收额ToolStripMenuItem_Click);
             this.btn_导入数据.Click += new System.EventHandler(this.btn_导入数据_Click);
             this.chk_显示停用.CheckedChanged += new System.EventHandler(this.chk_显示停用_CheckedChanged);
+            this.修改期初应收额ToolStripMenuItem.Click += delegate { this.set期初应收(); };
+            this.Query_销售单.MagicQuery查询事件 += new Common.MagicQuery.NewCondQueryHanlder(this.Query_销售单_MagicQuery查询事件);
+            this.Query_销售单.dgv_Using = this.dgv_Main;
+            this.dgv_Main.AutoGenerateColumns = false;
             this.ClientSize = new System.Drawing.Size(1000, 640);
             this.Name = "Frm_Customer";
             this.Text = "顾客资料";

@@ -17,7 +17,7 @@ namespace ItemsSetting
         public Frm_Customer()
         {
             caAction = "";
-            // This name is also part of the key column name, e.g. "顾客" gives "顾客编号". Changing it
+            // This name is also part of the key column name, e.g. "顾客" gives "顾客ID". Changing it
             // changes which grid column the handlers read.
             this._strObjectName = "顾客";
 
@@ -28,18 +28,18 @@ namespace ItemsSetting
         {
             dgv_Main.ShowCellToolTips = false;//去掉列工具提示
 
-            if (!Basal.CC_RightManage.CC_UseRightManage)
+            if (string.IsNullOrEmpty(Frame.global_Set.xml_RightFile))
             {
-                // Without rights management the 售价方案 column is dropped, so nothing later in this
+                // Without rights management the 选定价格 column is dropped, so nothing later in this
                 // form looks it up by name.
-                dgv_Main.Columns.Remove("售价方案");
+                dgv_Main.Columns.Remove("选定价格");
             }
 
             DB_Q = Query_销售单;
 
             InitImageList();
 
-            string strRUN = (string)Common.cIni.ReadValue("Frm_Customer", "ViewMode", "Setting.ini", "容器");
+            string strRUN = Microsoft.VisualBasic.Interaction.GetSetting(Application.ProductName, "Frm_Customer", "ViewMode", "容器");
 
             // The setting defaults to "容器", which keeps the table tab. Any other value keeps the
             // icon tab instead. Only one tab ever remains, which is why the handlers branch on
@@ -54,7 +54,7 @@ namespace ItemsSetting
             }
 
             //数量
-            Common.DgvCommon.InitdgvNum(cb_数量显示类型,0);
+            cb_数量显示类型.SelectedIndex = 0;
 
             // This must be set before Shown calls refresh_列表和头像_并合计, which does nothing until it
             // is true.
@@ -65,17 +65,17 @@ namespace ItemsSetting
 
         public void setControls_售价方案()
         {
-            // In 会员价 mode the 会员价 column is editable, 顾客类型 is not, and the type menu is hidden.
+            // In 选定价格 mode the 选定价格 column is editable, 顾客类型 is not, and the type menu is hidden.
             // The other mode reverses all three.
-            if (Common.cContent.Text.GetProjectInitial == "会员价")
+            if (Frame.global_Set.CustomerTypeCaption == "选定价格")
             {
                 // Cell styles change only when is_保存 is false. Menu visibility is updated either
                 // way.
                 if (!dgvToolButton1.is_保存)
                 {
-                    Common.cAccessory.DgvCellStyle_Colors_Edit(dgv_Main.Columns["会员价"], true);
+                    DgvCellStyle_Colors_Edit(dgv_Main.Columns["选定价格"], true);
 
-                    Common.cAccessory.DgvCellStyle_Colors_Edit(dgv_Main.Columns["顾客类型"], false);
+                    DgvCellStyle_Colors_Edit(dgv_Main.Columns["顾客类型"], false);
                 }
 
                 设定顾客类型ToolStripMenuItem.Visible = false;
@@ -85,9 +85,9 @@ namespace ItemsSetting
 
             if (!dgvToolButton1.is_保存)
             {
-                Common.cAccessory.DgvCellStyle_Colors_Edit(dgv_Main.Columns["会员价"], false);
+                DgvCellStyle_Colors_Edit(dgv_Main.Columns["选定价格"], false);
 
-                Common.cAccessory.DgvCellStyle_Colors_Edit(dgv_Main.Columns["顾客类型"], true);
+                DgvCellStyle_Colors_Edit(dgv_Main.Columns["顾客类型"], true);
             }
 
             设定顾客类型ToolStripMenuItem.Visible = true;
@@ -96,7 +96,7 @@ namespace ItemsSetting
         private void Frm_Customer_Shown(object sender, EventArgs e)
         {
             // The type tree is filled before the list and totals are loaded.
-            this.custTree.schCustList();
+            this.custTree.Refresh_Tree();
 
 
             refresh_列表和头像_并合计();
@@ -133,7 +133,7 @@ namespace ItemsSetting
                     return;
                 }
 
-                strValue = dgv_Main.SelectedRows[0].Cells[_strObjectName + "编号"].Value.ToString();
+                strValue = dgv_Main.SelectedRows[0].Cells[_strObjectName + "ID"].Value.ToString();
             }
             else if (this.tabControl1.SelectedTab == this.tabItem_图形)
             {
@@ -150,7 +150,7 @@ namespace ItemsSetting
                 strValue = lstv_顾客.SelectedItems[0].Tag.ToString();
             }
 
-            o = (Parameters.o_Customer)Parameters.o_Customer.GetObject(strValue);
+            o = Parameters.biz_Customer.Query_oByID(strValue);
 
             if (o == null)
             {
@@ -162,15 +162,15 @@ namespace ItemsSetting
 
             frmD._oCustomer = o;
 
-            frmD._strOperatorType = "普通修改";
+            frmD._strOperatorType = "2";
 
-            frmD._CustomerTreeNumber = o.顾客类型;
+            frmD._CustomerTreeNumber = o.分类编号;
 
             // Deleted types are excluded, so a customer whose type was removed gets an empty type
             // text.
-            Parameters.o_CustomerTree ytyDJ = (Parameters.o_CustomerTree)Parameters.o_CustomerTree.GetObject_BySql("select * from 顾客类型 where number=" + o.顾客类型 + " and deletemark=0");
+            Parameters.o_CustomerTree ytyDJ = Parameters.biz_CustomerTree.Query_oByCond(" where 分类编号='" + o.分类编号 + "'");
 
-            frmD._CustomerTreeText = ytyDJ == null ? "" : ytyDJ.name;
+            frmD._CustomerTreeText = ytyDJ == null ? "" : ytyDJ.名称;
 
             if (frmD.ShowDialog() == DialogResult.Cancel)
             {
@@ -183,7 +183,7 @@ namespace ItemsSetting
             {
                 // The row is reselected only in table view. The icon view keeps no selection after
                 // a refresh.
-                Common.DgvCommon.SelectRow(dgv_Main, "number", strValue);
+                CommonFunction.Set_DgvSelectedRow(dgv_Main, "顾客ID", strValue);
             }
         }
 
@@ -205,7 +205,7 @@ namespace ItemsSetting
                     return;
                 }
 
-                strValue = dgv_Main.SelectedRows[0].Cells[_strObjectName + "编号"].Value.ToString();
+                strValue = dgv_Main.SelectedRows[0].Cells[_strObjectName + "ID"].Value.ToString();
             }
             else if (this.tabControl1.SelectedTab == this.tabItem_图形)
             {
@@ -222,7 +222,7 @@ namespace ItemsSetting
                 strValue = lstv_顾客.SelectedItems[0].Tag.ToString();
             }
 
-            o = (Parameters.o_Customer)Parameters.o_Customer.GetObject(strValue);
+            o = Parameters.biz_Customer.Query_oByID(strValue);
 
             if (o == null)
             {
@@ -231,7 +231,7 @@ namespace ItemsSetting
 
             // A non-empty result means the customer is still referenced, and deletion stops after
             // showing that text.
-            string wKkN2 = (string)o.CheckReference();
+            string wKkN2 = Parameters.biz_Customer.is允许删除顾客(o);
 
             if (wKkN2 != "")
             {
@@ -239,29 +239,29 @@ namespace ItemsSetting
                 return;
             }
 
-            if (MessageBox.Show("确定要删除" + _strObjectName + "：" + o.name + " 吗?", "该记录与 xxxxx 等有关，不能被删除。", System.Windows.Forms.MessageBoxButtons.OKCancel) == DialogResult.Cancel)
+            if (MessageBox.Show("确定要删除" + _strObjectName + "：" + o.顾客名称 + " 吗?", "该记录与 xxxxx 等有关，不能被删除。", System.Windows.Forms.MessageBoxButtons.OKCancel) == DialogResult.Cancel)
             {
                 return;
             }
 
             // The main record is deleted first. If that fails, the append records are left
             // untouched.
-            if (!Parameters.o_Customer.Delete(strValue))
+            if (!Parameters.biz_Customer.Delete(strValue))
             {
                 MessageBox.Show("删除失败.");
                 return;
             }
 
-            Parameters.os_CustomerAppend g = (Parameters.os_CustomerAppend)Parameters.os_CustomerAppend.GetObjects_BySql(@"
-select * from 顾客 where number in " + strValue);
+            Parameters.os_CustomerAppend g = Parameters.biz_CustomerAppend.Query_osByCond(@"
+ where 顾客ID in (" + strValue + ")");
 
             if (g != null)
             {
                 for (int i = 0; i < g.objs.Length; i++)
                 {
-                    int FUtG = g.objs[i].number;
+                    int FUtG = g.objs[i].信息ID;
 
-                    Parameters.os_CustomerAppend.Delete(FUtG.ToString());
+                    Parameters.biz_CustomerAppend.Delete(FUtG.ToString());
                 }
             }
 
@@ -302,9 +302,9 @@ select * from 顾客 where number in " + strValue);
                         return;
                     }
 
-                    strValue = dgv_Main.SelectedRows[0].Cells[_strObjectName + "编号"].Value.ToString();
+                    strValue = dgv_Main.SelectedRows[0].Cells[_strObjectName + "ID"].Value.ToString();
 
-                    Describe = (Parameters.o_Customer)Parameters.o_Customer.GetObject(strValue);
+                    Describe = Parameters.biz_Customer.Query_oByID(strValue);
                 }
 
                 if (this.tabControl1.SelectedTab == this.tabItem_图形)
@@ -321,7 +321,7 @@ select * from 顾客 where number in " + strValue);
 
                     strValue = lstv_顾客.SelectedItems[0].Tag.ToString();
 
-                    Describe = (Parameters.o_Customer)Parameters.o_Customer.GetObject(strValue);
+                    Describe = Parameters.biz_Customer.Query_oByID(strValue);
                 }
 
                 if (Describe == null)
@@ -332,36 +332,36 @@ select * from 顾客 where number in " + strValue);
 
                 // Number and all money or points totals are zeroed, so the copy carries none of
                 // the source customer's balances or identity.
-                Describe.number = 0;
+                Describe.顾客ID = 0;
 
-                Describe.余额 = 0;
+                Describe.应收额 = 0;
 
                 Describe.积分 = 0;
 
-                Describe.欠款 = 0;
+                Describe.期初欠款额 = 0;
 
-                Describe.预存款 = 0;
+                Describe.预收款 = 0;
 
-                Describe.累计消费 = 0;
+                Describe.累计消费金额 = 0;
 
-                Describe.累计充值 = 0;
+                Describe.储值金额 = 0;
 
-                Describe.累计退货 = 0;
+                Describe.累计积分 = 0;
 
-                Describe.赠送金额 = 0;
+                Describe.期初预收额 = 0;
 
-                Describe.优惠金额 = 0;
+                Describe.期初优惠额 = 0;
 
                 // A copy keeps the source customer's type, looked up again by number.
-                frmD._CustomerTreeNumber = Describe.顾客类型;
+                frmD._CustomerTreeNumber = Describe.分类编号;
 
                 #region<<-------------obj-------------->>
-                Parameters.o_CustomerTree Treed = (Parameters.o_CustomerTree)Parameters.o_CustomerTree.GetObject_BySql("select * from 顾客类型 where number=" + Describe.顾客类型 + " and deletemark=0");
+                Parameters.o_CustomerTree Treed = Parameters.biz_CustomerTree.Query_oByCond(" where 分类编号='" + Describe.分类编号 + "'");
                 #endregion
 
-                frmD._CustomerTreeText = Treed == null ? "" : Treed.name;
+                frmD._CustomerTreeText = Treed == null ? "" : Treed.名称;
 
-                frmD._strOperatorType = "复制添加";
+                frmD._strOperatorType = "4";
             }
             else
             {
@@ -369,12 +369,12 @@ select * from 顾客 where number in " + strValue);
                 // hold an o_CustomerTree.
                 if (custTree.SelectedNode != null && custTree.SelectedNode.Level > 0)
                 {
-                    frmD._CustomerTreeNumber = ((Parameters.o_CustomerTree)custTree.SelectedNode.Tag).number;
+                    frmD._CustomerTreeNumber = ((Parameters.o_CustomerTree)custTree.SelectedNode.Tag).分类编号;
 
-                    frmD._CustomerTreeText = (string)custTree.GetNodeText(custTree.SelectedNode);
+                    frmD._CustomerTreeText = custTree.getFullPathName(custTree.SelectedNode);
                 }
 
-                frmD._strOperatorType = "添加";
+                frmD._strOperatorType = "1";
             }
 
             // For a plain add this stays null, so the dialog starts empty.
@@ -389,7 +389,7 @@ select * from 顾客 where number in " + strValue);
                 {
                     // The row is found by the number held in the dialog's customer object after it
                     // closes.
-                    Common.DgvCommon.SelectRow(dgv_Main, "number", frmD._oCustomer.number.ToString());
+                    CommonFunction.Set_DgvSelectedRow(dgv_Main, "顾客ID", frmD._oCustomer.顾客ID.ToString());
                 }
             }
         }

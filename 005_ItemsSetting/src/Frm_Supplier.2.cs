@@ -29,7 +29,7 @@ namespace ItemsSetting
                     return;
                 }
                 // Only the first selected row is deleted even when several rows are selected.
-                strRecord_ID = dgv_Main.SelectedRows[0].Cells[_strObjectName + "Record_ID"].Value.ToString();
+                strRecord_ID = dgv_Main.SelectedRows[0].Cells[_strObjectName + "ID"].Value.ToString();
             }
             else if (tabControl1.SelectedTab == tabItem_图形)
             {
@@ -44,7 +44,7 @@ namespace ItemsSetting
                  strRecord_ID = "";
             }
 
-            os1 = ClassSupplier.GetSupplierByRecordID(strRecord_ID);
+            os1 = biz_Supplier.Query_oByID(strRecord_ID);
             if (os1 == null)
             {
                 return;
@@ -52,7 +52,7 @@ namespace ItemsSetting
 
             // Receipts are looked up by a filter string built from the object name and the record
             // id; any non-empty objs array blocks deletion before the confirmation is shown.
-            os_Piao_In os_p = (os_Piao_In)Pub_Class.getPrintObjectValue("o_FilmReceipt" + _strObjectName + "  =  " + os1.Record_ID);
+            os_Piao_In os_p = biz_Piao_In.Query_osByCond(_strObjectName + "ID  =  " + os1.供应商ID);
             if (os_p != null)
             {
                 if (os_p.objs != null && os_p.objs.Length > 0)
@@ -62,10 +62,10 @@ namespace ItemsSetting
                 }
             }
 
-            string strKey = "Record_ID=" + strRecord_ID;
-            // Any account record at all for this Record_ID blocks deletion, so a supplier with
+            string strKey = "单位ID=" + strRecord_ID;
+            // Any account record at all for this 供应商ID blocks deletion, so a supplier with
             // history can only be hidden through 停用, not removed.
-            os_YingSF_rec os_rec = (os_YingSF_rec)ClassSupplier.getSupplierRecord(strKey);
+            os_YingSF_rec os_rec = biz_YingSF_rec.Query_osByCond(strKey);
             if (os_rec != null)
             {
                 MessageBox.Show("此" + _strObjectName + "已有往来记录，不能删除！");
@@ -74,14 +74,14 @@ namespace ItemsSetting
 
             // The confirmation comes after both link checks, so the user is asked only when
             // deletion is allowed.
-            string str = "确定要删除:" + _strObjectName + os1.供应商名称 + "？";
+            string str = "确定要删除:" + _strObjectName + os1.名称 + "？";
 
             if (MessageBox.Show(str, "操作确认", MessageBoxButtons.OKCancel) == DialogResult.Cancel)
             {
                 return;
             }
 
-            if (!ClassSupplier.DeleteSupplier(strRecord_ID))
+            if (!biz_Supplier.Delete(strRecord_ID))
             {
                 MessageBox.Show("删除失败！");
                 return;
@@ -90,13 +90,13 @@ namespace ItemsSetting
             // Add-on rows are looked up by 供应商编号 and removed one by one only after the supplier
             // row itself was deleted; a failure here is not checked, so the supplier is already
             // gone even if some add-on rows remain.
-            os_SupplierAppend os_add = (os_SupplierAppend)ClassSupplier.getSupplierAppend("供应商编号=" + strRecord_ID);
+            os_SupplierAppend os_add = biz_SupplierAppend.Query_osByCond(" where 供应商ID=" + strRecord_ID);
             if (os_add != null)
             {
                 for (int i = 0; i < os_add.objs.Length; i++)
                 {
-                    int iRecord_ID = os_add.objs[i].Record_ID;
-                    ClassSupplier.DeleteSupplierAppend(iRecord_ID.ToString());
+                    int iRecord_ID = os_add.objs[i].信息ID;
+                    biz_SupplierAppend.Delete(iRecord_ID.ToString());
                 }
 
             }
@@ -142,7 +142,7 @@ namespace ItemsSetting
             Parameters.db_Supplier db1 = new Parameters.db_Supplier();
             strSql = getSQL();
 
-            DataSet ds = db1.getDataSet(strSql, 0);
+            DataSet ds = db1.SelectByCond("1=1" + strSql);
             return ds;
         }
         /// <summary>
@@ -156,19 +156,19 @@ namespace ItemsSetting
 
             if (chk_显示停用.Checked == false)
             {
-                strSql = strSql + " AND 停用 = 0 ";
+                strSql = strSql + " AND isnull(已停用,0) = 0 ";
             }
 
             if (txt_供应商名称.Text != "")
             {
-                strSql = strSql + " AND 供应商名称 LIKE " + '\'' + txt_供应商名称.Text.Replace("'", "''") + '%' + '\'';
+                strSql = strSql + " AND 名称 LIKE " + '\'' + txt_供应商名称.Text.Replace("'", "''") + '%' + '\'';
             }
 
             if (txt_电话拼音码.Text != "")
             {
                 // The parentheses keep the phone OR pinyin test from escaping the other AND
                 // conditions.
-                strSql = strSql + " AND (电话 LIKE '" + txt_电话拼音码.Text.Replace("'", "''") + "%'";
+                strSql = strSql + " AND (联系电话 LIKE '" + txt_电话拼音码.Text.Replace("'", "''") + "%'";
                 strSql = strSql + " OR 拼音码 LIKE '" + txt_电话拼音码.Text.Replace("'", "''") + "%')";
             }
             return strSql;
@@ -186,8 +186,8 @@ namespace ItemsSetting
                 txt_合计.Text = "合计：" + ds.Tables[0].Rows.Count;
                 // Totals are summed from the grid after the DataSource is set, so they follow the
                 // rows currently bound.
-                txt_合计.Text = txt_合计.Text + "    应付合计：" + Pub_Class.getColumnSum(dgv_Main, "应付金额", "").ToString();
-                txt_合计.Text = txt_合计.Text + "    余额合计：" + Pub_Class.getColumnSum(dgv_Main, "余额", "").ToString();
+                txt_合计.Text = txt_合计.Text + "    应付合计：" + ds.Tables[0].Compute("Sum(应付额)", "").ToString();
+                txt_合计.Text = txt_合计.Text + "    余额合计：" + ds.Tables[0].Compute("Sum(预付款)", "").ToString();
             }
             else
             {
@@ -211,7 +211,7 @@ namespace ItemsSetting
 
             string s1 = "";
 
-            string strGroup2 = Pub_Class.get供应商分类();
+            string strGroup2 = biz_Supplier.getSupplierType().Replace("'", "");
             // The category string is comma separated; trimming outer commas and skipping empty
             // entries below avoids blank groups.
             strGroup = strGroup2.Trim(',').Split(',');
@@ -256,7 +256,7 @@ namespace ItemsSetting
                 {
                     // The Tag holds Record_ID as text so the delete handler can read it back from
                     // the selected icon.
-                    string strText = (((DataRow)ds.Tables[0].Rows[i]))["Record_ID"].ToString();
+                    string strText = (((DataRow)ds.Tables[0].Rows[i]))["供应商ID"].ToString();
                     string strValue;
                     if ((((DataRow)ds.Tables[0].Rows[i]))["供应商分类"].ToString() == "")
                     {

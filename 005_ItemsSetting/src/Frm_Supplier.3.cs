@@ -33,7 +33,7 @@ namespace ItemsSetting
                 }
                 // The table view finds the supplier by the key column named from _strObjectName;
                 // the icon view keeps the same key in each item's Tag.
-                closeValue = this.dgv_Main.SelectedRows[0].Cells[this._strObjectName + "客户内码"].Value.ToString();
+                closeValue = this.dgv_Main.SelectedRows[0].Cells[this._strObjectName + "ID"].Value.ToString();
             }
             else if (this.tabControl1.SelectedTab == this.tabItem_图形)
             {
@@ -48,7 +48,7 @@ namespace ItemsSetting
                 closeValue = this.lstv_供应商.SelectedItems[0].Tag.ToString();
             }
 
-            o_Supplier = (o_Supplier)returnObject(closeValue);
+            o_Supplier = biz_Supplier.Query_oByID(closeValue);
             if (o_Supplier == null)
             {
                 MessageBox.Show("未找到所选的供应商资料！");
@@ -76,7 +76,7 @@ namespace ItemsSetting
             }
             catch
             {
-                MessageBox.Show(UserText.InputValue);
+                MessageBox.Show("请输入合法数值");
                 return;
             }
             // An unchanged value returns without saving or refreshing.
@@ -86,9 +86,9 @@ namespace ItemsSetting
             }
             // Lower bound is amount paid minus payable incurred. For example, paid 500 and
             // incurred 300 means the opening payable must be at least 200.
-            if (increment < o_Supplier.已付款额 - o_Supplier.应付发生额)
+            if (increment < o_Supplier.期初已付额 - o_Supplier.期初优惠额)
             {
-                MessageBox.Show("期初应付额不能小于" + (o_Supplier.已付款额 - o_Supplier.应付发生额).ToString() + "！");
+                MessageBox.Show("期初应付额不能小于" + (o_Supplier.期初已付额 - o_Supplier.期初优惠额).ToString() + "！");
                 return;
             }
 
@@ -98,10 +98,10 @@ namespace ItemsSetting
 
             // The fields change before the save, and they are not restored if the save fails.
             o_Supplier.期初应付额 =increment;
-            o_Supplier.应付余额 = o_Supplier.应付余额 - decrease;
-            o_Supplier.应付总额 = o_Supplier.应付总额 - decrease;
+            o_Supplier.应付额 = o_Supplier.应付额 - decrease;
+            o_Supplier.期初欠款额 = o_Supplier.期初欠款额 - decrease;
 
-            if (updateData_object(o_Supplier, _strObjectName + "内码"))
+            if (biz_Supplier.Modify(o_Supplier))
             {
                 // Reload so both views show the saved balances.
                 setListViewAndcount();
@@ -119,7 +119,7 @@ namespace ItemsSetting
             this.btn_图形.Checked = true;
             this.btn_表格.Checked = !this.btn_图形.Checked;
             // Saves the chosen view to Setting.ini so it can be restored later.
-            IniFile.WriteValue("Frm_Supplier", "ViewMode", "Setting.ini", this.btn_图形.Checked ? "Picture" : "Table");
+            Microsoft.VisualBasic.Interaction.SaveSetting(Application.ProductName, "Frm_Supplier", "ViewMode", this.btn_图形.Checked ? "Picture" : "Table");
         }
 
         private void btn_表格_Click(object sender, EventArgs e)
@@ -127,7 +127,7 @@ namespace ItemsSetting
             this.tabControl1.SelectedTab = this.tabItem_表格;
             this.btn_图形.Checked = false;
             this.btn_表格.Checked = !this.btn_图形.Checked;
-            IniFile.WriteValue("Frm_Supplier", "ViewMode", "Setting.ini", this.btn_图形.Checked ? "Picture" : "Table");
+            Microsoft.VisualBasic.Interaction.SaveSetting(Application.ProductName, "Frm_Supplier", "ViewMode", this.btn_图形.Checked ? "Picture" : "Table");
         }
 
         private void lstv_供应商_MouseDoubleClick(object sender, MouseEventArgs e)
@@ -168,7 +168,7 @@ namespace ItemsSetting
                 {
                     return;
                 }
-                closeValue = this.dgv_Main.SelectedRows[0].Cells[this._strObjectName + "客户内码"].Value.ToString();
+                closeValue = this.dgv_Main.SelectedRows[0].Cells[this._strObjectName + "ID"].Value.ToString();
             }
             else if (this.tabControl1.SelectedTab == this.tabItem_图形)
             {
@@ -183,7 +183,7 @@ namespace ItemsSetting
                 closeValue = this.lstv_供应商.SelectedItems[0].Tag.ToString();
             }
 
-            o_Supplier = (o_Supplier)returnObject(closeValue);
+            o_Supplier = biz_Supplier.Query_oByID(closeValue);
             if (o_Supplier == null)
             {
                 MessageBox.Show("未找到所选的供应商资料！");
@@ -209,7 +209,7 @@ namespace ItemsSetting
             }
             catch
             {
-                MessageBox.Show(UserText.InputValue);
+                MessageBox.Show("请输入合法数值");
                 return;
             }
 
@@ -224,16 +224,16 @@ namespace ItemsSetting
             // Reject any change that would push the prepaid balance below zero. For example, a
             // balance of 100 with a decrease of 150 would leave -50, so it is refused before
             // anything is modified.
-            if (o_Supplier.预付余额 - decrease < new decimal(0))
+            if (o_Supplier.预付款 - decrease < new decimal(0))
             {
-                MessageBox.Show("预付余额不足，当前预付余额为" + o_Supplier.预付余额.ToString() + "！");
+                MessageBox.Show("预付余额不足，当前预付余额为" + o_Supplier.预付款.ToString() + "！");
                 return;
             }
 
             o_Supplier.期初预付额 = increment;
-            o_Supplier.预付余额 = o_Supplier.预付余额 - decrease;
+            o_Supplier.预付款 = o_Supplier.预付款 - decrease;
 
-            if (updateData_object(o_Supplier, this._strObjectName + "内码"))
+            if (biz_Supplier.Modify(o_Supplier))
             {
                 setListViewAndcount();
                 MessageBox.Show("修改成功！");

@@ -24,16 +24,11 @@ namespace ItemsSetting
             dgv_Main.Visible = false;
             InitImageList();
             //权限
-            string strRight;
-            // The right string is checked below for the cost-graphic flag. Users without it get
+            // The right is checked for the cost-graphic flag. Users without it get
             // only the table view and the 表格 button.
-            strRight = GetItemRight(RightManage.gd_Item.m_Title,
-                RightManage.gd_Item.整条供应商信息.m_Title,
-                RightManage.gd_Item.整条供应商信息.成本类图形.m_Title,
-                RightManage.gd_Item.整条供应商信息.成本类图形.m_IsUsed);
             // Only one of the two view buttons is shown at a time, and the start tab follows the
             // same right.
-            if (strRight.Contains(RightManage.gd_Item.整条供应商信息.成本类图形.m_IsUsed))
+            if (Parameters.biz_Right.os_NowOperatorRights.HaveRight("业务权限", "成本类图形"))
             {
                 btn_图形.Visible = true;
                 btn_表格.Visible = false;
@@ -64,16 +59,16 @@ namespace ItemsSetting
             // afterwards discards the images already in the list.
             imageListMain.ColorDepth = ColorDepth.Depth32Bit;
 
-            mRolHead = (System.Drawing.Image)KnowledgeListView._imageListIcon.Images["供应商"];
+            mRolHead = (System.Drawing.Image)Properties.Resources.ResourceManager.GetObject("供应商");
             imageListMain.Images.Add("供应商IMAGE", mRolHead);
 
-            mRolHead = (System.Drawing.Image)KnowledgeListView._imageListIcon.Images["供应商增加"];
+            mRolHead = (System.Drawing.Image)Properties.Resources.ResourceManager.GetObject("供应商增加");
             imageListMain.Images.Add("供应商增加IMAGE", mRolHead);
 
-            mRolHead = (System.Drawing.Image)KnowledgeListView._imageListIcon.Images["供应商期初应付额"];
+            mRolHead = (System.Drawing.Image)Properties.Resources.ResourceManager.GetObject("供应商期初应付额");
             btn_图形.Image = mRolHead;
 
-            mRolHead = (System.Drawing.Image)KnowledgeListView._imageListIcon.Images["供应商修改"];
+            mRolHead = (System.Drawing.Image)Properties.Resources.ResourceManager.GetObject("供应商修改");
             btn_表格.Image = mRolHead;
         }
 
@@ -115,7 +110,7 @@ namespace ItemsSetting
                     // The column key is built as _strObjectName + "ID", which gives "供应商ID".
                     // Renaming _strObjectName breaks this lookup and the one in Modification.
                     id = dgv_Main.SelectedRows[0].Cells[_strObjectName + "ID"].Value.ToString();
-                    oSupplier = (o_Supplier)GetModelByID(id);
+                    oSupplier = biz_Supplier.Query_oByID(id);
                 }
                 if (tabControl1.SelectedTab == tabItem_图形)
                 {
@@ -123,7 +118,7 @@ namespace ItemsSetting
                     if (lstv_供应商.SelectedItems.Count < 1) { return; }
                     // In the icon view, each item's Name holds the supplier id.
                     id = lstv_供应商.SelectedItems[0].Name.ToString();
-                    oSupplier = (o_Supplier)GetModelByID(id);
+                    oSupplier = biz_Supplier.Query_oByID(id);
                 }
                 // This also catches the case where neither tab is selected, because then no lookup
                 // ran.
@@ -133,24 +128,24 @@ namespace ItemsSetting
                     return;
                 }
                 //复制时金额清零
-                oSupplier._payable = 0m;
+                oSupplier.应付额 = 0m;
                 // Only the six balance fields are reset. Every other field of the fetched supplier
                 // is carried into the new record unchanged.
-                oSupplier._prepayment = 0m;
-                oSupplier._openingPayable = 0m;
-                oSupplier._openingPaid = 0m;
-                oSupplier._openingArrears = 0m;
-                oSupplier._openingDiscount = 0m;
+                oSupplier.预付款 = 0m;
+                oSupplier.期初应付额 = 0m;
+                oSupplier.期初已付额 = 0m;
+                oSupplier.期初欠款额 = 0m;
+                oSupplier.期初优惠额 = 0m;
             }
             FrmD_InputSupplier FrmD = new FrmD_InputSupplier();
             FrmD._oSupplier = oSupplier;
             if (IsCopyNew)
             {
-                FrmD._strOperatorType = 操作类型.复制新增;
+                FrmD._strOperatorType = "复制";
             }
             else
             {
-                FrmD._strOperatorType = 操作类型.增加;
+                FrmD._strOperatorType = "新增";
             }
             // Any result other than Cancel counts as saved and triggers a refresh.
             if (FrmD.ShowDialog() == DialogResult.Cancel) { return; }
@@ -162,7 +157,7 @@ namespace ItemsSetting
             {
                 // For a plain add there was no id before the dialog. The id is therefore read from
                 // the dialog's supplier object, which is expected to hold the saved record.
-                SetDgvSelectedRow(dgv_Main, "供应商ID", FrmD._oSupplier._supplierId.ToString());
+                CommonFunction.Set_DgvSelectedRow(dgv_Main, "供应商ID", FrmD._oSupplier.供应商ID.ToString());
             }
         }
 
@@ -186,14 +181,14 @@ namespace ItemsSetting
                 if (dgv_Main.Rows.Count < 1) { return; }
                 if (dgv_Main.SelectedRows.Count < 1) { return; }
                 id = dgv_Main.SelectedRows[0].Cells[_strObjectName + "ID"].Value.ToString();
-                oSupplier = (o_Supplier)GetModelByID(id);
+                oSupplier = biz_Supplier.Query_oByID(id);
             }
             if (tabControl1.SelectedTab == tabItem_图形)
             {
                 if (lstv_供应商.Items.Count < 1) { return; }
                 if (lstv_供应商.SelectedItems.Count < 1) { return; }
                 id = lstv_供应商.SelectedItems[0].Name.ToString();
-                oSupplier = (o_Supplier)GetModelByID(id);
+                oSupplier = biz_Supplier.Query_oByID(id);
             }
             // This also catches the case where neither tab is selected, because then no lookup
             // ran.
@@ -205,7 +200,7 @@ namespace ItemsSetting
             //--
             FrmD_InputSupplier FrmD = new FrmD_InputSupplier();
             FrmD._oSupplier = oSupplier;
-            FrmD._strOperatorType = 操作类型.修改;
+            FrmD._strOperatorType = "修改";
             if (FrmD.ShowDialog() == DialogResult.Cancel) { return; }
             setListViewAndcount();
 
@@ -213,7 +208,7 @@ namespace ItemsSetting
             {
                 // Reselection uses the id captured before the dialog opened, since editing keeps
                 // the same supplier id.
-                SetDgvSelectedRow(dgv_Main, "供应商ID", id);
+                CommonFunction.Set_DgvSelectedRow(dgv_Main, "供应商ID", id);
             }
         }
 
