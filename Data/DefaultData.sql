@@ -800,6 +800,16 @@ CREATE VIEW vi_Customer AS SELECT tb_Customer.*, 顾客名称 AS cs_CustomerName
 
 -- == Stock ==
 
+-- process-template lines (o_GongYi_Detail, Stock's db_GongYi_Detail): 原料或产品 = 原料Tag (material) / 产品Tag (product)
+CREATE TABLE 工艺明细 (
+    工艺明细ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    工艺ID int NULL,
+    商品ID int NULL,
+    数量 decimal(18, 4) NULL,
+    原料或产品 nvarchar(20) NULL,
+    仓库ID int NULL
+)
+
 -- sales-order lines as the order window and its print read them: goods data, stock on hand, quantity already
 -- delivered on the order's sales slips (view_Zhang_Out_Order)
 CREATE VIEW view_Zhang_Out_Order AS SELECT z.订单帐ID, z.订单票ID, z.商品ID, (SELECT ISNULL(SUM(o.数量), 0) FROM nd_Zhang_Out o INNER JOIN Piao_Out p ON p.ID = o.销售票ID WHERE p.订单票ID = z.订单票ID AND o.商品ID = z.商品ID) AS 出库数量, z.数量 - (SELECT ISNULL(SUM(o.数量), 0) FROM nd_Zhang_Out o INNER JOIN Piao_Out p ON p.ID = o.销售票ID WHERE p.订单票ID = z.订单票ID AND o.商品ID = z.商品ID) AS 未出库数量, z.数量, z.折扣, z.售价, g.零售价, g.商家编码, z.帐备注 AS 备注, 0 AS 赠品标志, g.最低限价, g.普通限价, g.规格, g.单位, g.品牌, g.条码, (SELECT ISNULL(SUM(n.数量), 0) FROM NowLib n WHERE n.商品ID = z.商品ID) AS 库存数量, g.品名, z.数量 * z.售价 AS 订单金额 FROM Zhang_Out_Order z LEFT JOIN 商品档案 g ON g.商品ID = z.商品ID

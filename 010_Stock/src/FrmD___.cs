@@ -82,20 +82,17 @@ namespace Stock
 
         private void FrmD_加工_Load(object sender, EventArgs e)
         {
-            CommFun.DataGridView_AllowSorting(dgv_产品, false);
-            _oGongyi = Parameters.KuCun.加工管理.Get_加工单(_int_工艺ID.ToString());
+            foreach (DataGridViewColumn c in dgv_产品.Columns) c.SortMode = DataGridViewColumnSortMode.NotSortable;
+            _oGongyi = Get_工艺(_int_工艺ID.ToString());
             if (_oGongyi == null)
             {
                 MessageBoxEx.Show("没有找到此加工工艺!");
                 return;
             }
-            lb_Caption.Text = "加工MR" + _oGongyi.编号;
+            lb_Caption.Text = "加工MR" + _oGongyi.工艺ID;
 
-            bool is_有维护权 = Frame.ControlLimit_Person.Is_HaveLimit(CommFun.UserInfo,
-                Frame.CommFun_jx.CtrlStr_edit_AuditDate.CtrlKey_全部, "FrmGongYi_维护_Load");
-            _IsHave_日期修改权 = Frame.ControlLimit_Person.Is_HaveLimit(
-                CommFun.UserInfo, Frame.CommFun_jx.CtrlStr_edit_AuditDate.CtrlKey_全部,
-                Frame.CommFun_jx.CtrlStr_edit_AuditDate.CtrlKey_修改库存管理审核日期);
+            bool is_有维护权 = biz_Right.os_NowOperatorRights.HaveRight("业务权限", "FrmGongYi_维护_Load");
+            _IsHave_日期修改权 = biz_Right.os_NowOperatorRights.HaveRight("业务权限", "修改库存管理审核日期");
 
             // The date can be changed only by users with the right to edit the stock audit date;
             // otherwise it stays at now.
@@ -104,7 +101,7 @@ namespace Stock
 
             // Product cost is hidden without the view-cost right; material cost is hidden without
             // the maintenance right, which is a separate check.
-            if (!Frame.ControlLimit_Person.Is_Have查看进价权())
+            if (!biz_Right.os_NowOperatorRights.HaveRight("业务权限", "查看进价"))
                 dgv_产品.Columns["进价"].Visible = false;
             if (!is_有维护权)
                 dgv_原料.Columns["进价_原料"].Visible = false;
@@ -143,7 +140,7 @@ namespace Stock
             #region    原料查询
             // Type 10 rows in the template are raw materials and type 20 rows are products, both
             // in detail order.
-            DataSet ds_zs = new db_GongYi_Detail().Get_DataSet("工艺ID = " + _int_工艺ID.ToString() + " And 类型 = 10 Order By Detail_SN");
+            DataSet ds_zs = new db_GongYi_Detail().Get_明细(_int_工艺ID.ToString(), "原料Tag");
             if (ds_zs == null || ds_zs.Tables[0].Rows.Count < 1)
             {
                 MessageBoxEx.Show("工艺里没有加工原料!");
@@ -151,7 +148,7 @@ namespace Stock
             }
             #endregion
             #region    产品查询
-            DataSet ds = new db_GongYi_Detail().Get_DataSet("工艺ID = " + _int_工艺ID.ToString() + " And 类型 = 20 Order By Detail_SN");
+            DataSet ds = new db_GongYi_Detail().Get_明细(_int_工艺ID.ToString(), "产品Tag");
             if (ds == null || ds.Tables[0].Rows.Count < 1)
             {
                 MessageBoxEx.Show("工艺里缺少生产商品!");
@@ -166,14 +163,14 @@ namespace Stock
                 // Counts material rows on every run and is never reset here, so it grows across
                 // repeated calculations.
                 _int_工艺模板的原料个数++;
-                decimal num_原数量 = Frame.DataType.strToDecimal(dr["数量"]);
+                decimal num_原数量 = Frame.DataType.strToDecimal(dr["数量"].ToString());
                 decimal num_加工数量 = Convert.ToDecimal(txt_加工数量.Text);
                 // The template quantity is per unit processed, so the quantity to take out is
                 // scaled and rounded to 4 places; e.g. 0.125 × 3 = 0.375.
                 decimal num_须出库数量 = Frame.CommFun.To_四舍五入(num_原数量 * num_加工数量, 4);
-                int int_仓库ID = Frame.DataType.strToInt(dr["仓库ID"]);
-                int int_商品ID = Frame.DataType.strToInt(dr["商品ID"]);
-                o_Goods oGoods = Parameters.KuCun.库存管理.Get_商品(int_商品ID.ToString());
+                int int_仓库ID = Frame.DataType.strToInt(dr["仓库ID"].ToString());
+                int int_商品ID = Frame.DataType.strToInt(dr["商品ID"].ToString());
+                o_Goods oGoods = biz_Goods.Query_oByID(int_商品ID.ToString());
                 if (oGoods == null)
                 {
                     MessageBoxEx.Show("找不到商品,商品ID:" + int_商品ID.ToString());
@@ -185,12 +182,12 @@ namespace Stock
                 // A goods item flagged as not stock-counted takes no batches from stock: one batch
                 // row is built from the item's own cost price and the unrounded quantity, and it
                 // has no stock ID.
-                if (oGoods.是否不计库存商品 == 1)
+                if (oGoods.不计算库存 == 1)
                 {
                     list_批次库存 = new List<o_NowLib>();
                     o_NowLib o_nowlib = new o_NowLib();
                     o_nowlib.商品ID = int_商品ID;
-                    o_nowlib.进价 = oGoods.进价;
+                    o_nowlib.进价 = oGoods.默认进价;
                     o_nowlib.数量 = num_原数量 * num_加工数量;
                     list_批次库存.Add(o_nowlib);
                 }
@@ -209,7 +206,7 @@ namespace Stock
                     }
                 }
 
-                AddRow_Dgv_原料(list_批次库存, dr, oGoods.是否不计库存商品 == 1);
+                AddRow_Dgv_原料(list_批次库存, dr, oGoods.不计算库存 == 1);
             }
 
             DataTable dtb_产品 = ds.Tables[0];
@@ -225,7 +222,8 @@ namespace Stock
                 // materials, rounded to 4 places.
                 dr["数量"] =
                     Frame.CommFun.To_四舍五入
-                    (Frame.DataType.strToDecimal(dr["数量"]) * num_产品加工数量, 4);
+                    (Frame.DataType.strToDecimal(dr["数量"].ToString()) * num_产品加工数量, 4);
+
             }
             dgv_产品.DataSource = dtb_产品;
             // Works out product costs from the materials just loaded; it must run after both grids

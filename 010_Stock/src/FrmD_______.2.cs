@@ -27,37 +27,22 @@ namespace Stock
             {
                 // Rows with an empty code cell are skipped, which includes the blank new-row
                 // placeholder.
-                if (Convert.ToString(o.Cells[str_原料或产品 + frm_ifxxb.p_s_Columns_diaohao].Value) == "")
+                if (Convert.ToString(o.Cells["商品ID" + str_原料或产品].Value) == "")
                     continue;
                 o_m_detail = new o_GongYi_Detail();
 
-                o_m_detail.s_HaoFeiLeiXing = str_原料或产品;
-                o_m_detail.n_Wuliao = Convert.ToInt32(o.Cells["Detail_wuliao"].Value);
-                o_m_detail.n_WuliaoLibID = Convert.ToInt32(o.Cells["BmlDetail_WuliaoLibID"].Value);
-                o_m_detail.n_GongYi = int_工艺ID;
+                o_m_detail.原料或产品 = str_原料或产品;
+                o_m_detail.商品ID = Convert.ToInt32(o.Cells["商品ID" + str_原料或产品].Value);
+                o_m_detail.仓库ID = Convert.ToInt32(o.Cells["仓库ID" + str_原料或产品].Value);
+                o_m_detail.工艺ID = int_工艺ID;
                 //半制品不保存数量
                 if (str_原料或产品 != "2")
-                    o_m_detail.n_Count = Convert.ToDouble(o.Cells[str_原料或产品 + frm_ifxxb.p_s_Columns_quantity].Value);
-                o_m_detail.n_Orderby = Convert.ToInt32(o.Cells["GongYi_Detail_Orderby"].Value);
+                    o_m_detail.数量 = Convert.ToDecimal(o.Cells[frm_ifxxb.p_s_Columns_quantity + str_原料或产品].Value);
+                o_m_detail.工艺明细ID = Convert.ToInt32(o.Cells["ID" + str_原料或产品].Value);
 
-                // Rows of type "2" skip both the quantity and the shown flag.
-                if (str_原料或产品 != "2")
-                    if (DataConverter.BoolConvert(o.Cells[str_原料或产品 + "_isMore"].Value.ToString(), false) == true &&
-                        DataConverter.BoolConvert(o.Cells[str_原料或产品 + "_isShow"].Value.ToString(), false) == true)
-                    {
-                        // Only the most recent conflicting row's message is kept and returned, so
-                        // earlier conflicts are overwritten.
-                        st = "'" + o.Cells[str_原料或产品 + frm_ifxxb.p_s_Columns_diaohao].Value.ToString() + "'" + " 勾选了'多选'和'不显示'，保存时自动将'不显示'改为'显示'.";
-                        // When both 'multi-select' and 'hidden' are ticked, the row is forced to
-                        // shown (1) instead of hidden.
-                        o_m_detail.n_IsShowInLaobao = 1;
-                    }
-                    else
-                        o_m_detail.n_IsShowInLaobao = string.IsNullOrEmpty(o.Cells[str_原料或产品 + "_isShow"].Value.ToString()) == true ? 1 : DataConverter.BoolConvert(o.Cells[str_原料或产品 + "_isShow"].Value.ToString()) == true ? 0 : 1;
+                if (!Save_一行明细(o_m_detail))
 
-                o_m_detail.s_Remark = Convert.ToString(o.Cells[str_原料或产品 + frm_ifxxb.p_s_Columns_Remark].Value);
-                o_m_detail.n_IsGuding = DataConverter.BoolConvert(o.Cells[str_原料或产品 + "_isGuding"].Value.ToString(), false) == true ? 1 : 0;
-                o_m_detail.n_IsCanBomView = DataConverter.BoolConvert(o.Cells[str_原料或产品 + "_isBomView"].Value.ToString(), false) == true ? 1 : 0;
+                    return "工艺明细保存失败";
             }
             return st;
         }
@@ -113,11 +98,11 @@ namespace Stock
         private void ToolStripMenuItem_删除_Click(object sender, EventArgs e)
         {
             #region 验证
-            if (ConvertObjectToString(dgv_原料.CurrentRow.Cells[frm_ifxxb.p_s_Columns_diaohao].Value).ToString() != "")
+            if (Convert.ToString(dgv_原料.CurrentRow.Cells[frm_ifxxb.p_s_Columns_diaohao].Value).ToString() != "")
             {
-                if (!string.IsNullOrEmpty(ConvertObjectToString(dgv_原料.CurrentRow.Cells["Detail_wuliao"].Value)))
+                if (!string.IsNullOrEmpty(Convert.ToString(dgv_原料.CurrentRow.Cells["商品ID原料Tag"].Value)))
                 {
-                    tb_Frm.ShowFloatingMessage("该原料不存在，不能删除!");
+                    MessageBox.Show("该原料不存在，不能删除!");
                     return;
                 }
             }
@@ -145,8 +130,9 @@ namespace Stock
             if (LibInfo == null)
                 return;
             // The warehouse ID and name are written together so the two cells stay consistent.
-            dgv_原料.Rows[dgv_原料.CurrentRow.Index].Cells[frm_ifxxb.p_s_Columns_LibID].Value = LibInfo.n_LibID;
-            dgv_原料.Rows[dgv_原料.CurrentRow.Index].Cells[frm_ifxxb.p_s_Columns_repertory].Value = LibInfo.s_Warehouse1;
+            dgv_原料.Rows[dgv_原料.CurrentRow.Index].Cells[frm_ifxxb.p_s_Columns_LibID].Value = LibInfo.仓库ID;
+            dgv_原料.Rows[dgv_原料.CurrentRow.Index].Cells[frm_ifxxb.p_s_Columns_repertory].Value = LibInfo.仓库名称;
+
         }
         #endregion
 

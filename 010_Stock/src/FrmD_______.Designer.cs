@@ -16,7 +16,6 @@ namespace Stock
         private void InitializeComponent()
         {
             this.panelEx1 = new DevComponents.DotNetBar.PanelEx();
-            ((System.ComponentModel.ISupportInitialize)(this.superValidator1)).BeginInit();
             this.SuspendLayout();
             // 
             // panelEx1
@@ -41,7 +40,7 @@ namespace Stock
             this.Name = "FrmD_工艺模板编辑";
             this.Text = "工艺模板编辑";
             this.Load += new System.EventHandler(this.FrmD_工艺模板编辑_Load);
-            ((System.ComponentModel.ISupportInitialize)(this.superValidator1)).EndInit();
+
             this.ResumeLayout(false);
             this.PerformLayout();
 

@@ -16,9 +16,9 @@ namespace Stock
             // existing row with a null ID cell throws here instead of being skipped.
             foreach (DataGridViewRow item in dgv.Rows)
             {
-                if (item.Cells["商品ID" + str_原料或产品].Value.ToString() == oGoods._str_ID.ToString())
+                if (item.Cells["商品ID" + str_原料或产品].Value.ToString() == oGoods.商品ID.ToString())
                 {
-                    Err.Show(oGoods._str_名称 +  "已存在");
+                    MessageBox.Show(oGoods.品名 +  "已存在");
                     return false;
                 }
             }
@@ -83,9 +83,9 @@ namespace Stock
                 dgv.Rows.RemoveAt(e.RowIndex);
                 return;
             }
-            if (biz_Gongyi.Delete_明细(dgv.Rows[e.RowIndex].Cells["ID" + str].Value.ToString()) == false)
+            if (Delete_明细(dgv.Rows[e.RowIndex].Cells["ID" + str].Value.ToString()) == false)
             {
-                Err.Show("删除失败");
+                MessageBox.Show("删除失败");
                 return;
             }
             dgv.Rows.RemoveAt(e.RowIndex);
@@ -95,7 +95,7 @@ namespace Stock
 
         private void dgv_原料_DataError(object sender, DataGridViewDataErrorEventArgs e)
         {
-            Err.Show("数据格式错误");
+            MessageBox.Show("数据格式错误");
             // The rejected value is blanked so the grid does not keep raising the same data error.
             if (dgv_原料.CurrentCell != null) dgv_原料.CurrentCell.Value = "";
             dgv_原料.Focus();
@@ -103,7 +103,7 @@ namespace Stock
 
         private void dgv_产品_DataError(object sender, DataGridViewDataErrorEventArgs e)
         {
-            Err.Show("数据格式错误");
+            MessageBox.Show("数据格式错误");
             if (dgv_产品.CurrentCell != null) dgv_产品.CurrentCell.Value = "";
             dgv_产品.Focus();
         }
@@ -112,19 +112,19 @@ namespace Stock
             string str_Message;
             if (txt_工艺名称.Text == "")
             {
-                Err.Show("工艺名称不能为空");
+                MessageBox.Show("工艺名称不能为空");
                 txt_工艺名称.Focus();
                 return;
             }
             if (dgv_原料.Rows.Count < 1)
             {
-                Err.Show("半成品原料不能为空");
+                MessageBox.Show("半成品原料不能为空");
                 btn_增加原料.Focus();
                 return;
             }
             if (dgv_产品.Rows.Count < 1)
             {
-                Err.Show("产品数据不能为空");
+                MessageBox.Show("产品数据不能为空");
                 bnt_增加产品.Focus();
                 return;
             }
@@ -151,7 +151,7 @@ namespace Stock
                 d总数 = Convert.ToDecimal(item.Cells["数量" + str_原料或产品].Value);
                 if (d总数 <= 0)
                 {
-                    Err.Show(str_原料或产品 + "：" + item.Cells["名称" + str_原料或产品].Value.ToString() + "数量不能小于0");
+                    MessageBox.Show(str_原料或产品 + "：" + item.Cells["名称" + str_原料或产品].Value.ToString() + "数量不能小于0");
                     dgv.ClearSelection();
                     dgv.Focus();
                     item.Cells["数量" + str_原料或产品].Selected = true;
@@ -162,7 +162,7 @@ namespace Stock
                 {
                     if (item.Cells["克重"].Value == null || item.Cells["克重"].Value.ToString() == "")
                     {
-                        Err.Show(str_原料或产品 + "：" + item.Cells["名称" + str_原料或产品].Value.ToString() + "克重不能为空");
+                        MessageBox.Show(str_原料或产品 + "：" + item.Cells["名称" + str_原料或产品].Value.ToString() + "克重不能为空");
                         return false;
                     }
                 }
@@ -178,40 +178,40 @@ namespace Stock
             {
                 _oGongyi = new o_Gongyi();
             }
-            _oGongyi._str_名称 = txt_工艺名称.Text;
-            _oGongyi._str_备注 = txt_备注.Text;
+            _oGongyi.工艺名称 = txt_工艺名称.Text;
+            _oGongyi.备注 = txt_备注.Text;
             // The disabled flag is stored as text: a checked box gives "0", an unchecked box gives
             // "2".
-            _oGongyi._bl_停用 = chk_停用.Checked == true ? "0" : "2";
-            Fun.Wait_Begin(this);
+            _oGongyi.是否停用 = chk_停用.Checked == true ? "0" : "2";
+            Cursor = Cursors.WaitCursor;
             try
             {
                 // A new template is inserted only while it has no code yet; if an earlier attempt
                 // already stored the header, a retry goes through Update instead of inserting a
                 // second header.
-                if (_str_新增或修改 == "新增" && _oGongyi._int_工艺模板代码 == 0)
+                if (_str_新增或修改 == "新增" && _oGongyi.工艺ID == 0)
                 {
                     iId = 0;
-                    if(biz_Gongyi.Add(_oGongyi,ref iId )==false )
+                    if(new db_Gongyi().Insert(_oGongyi, ref iId)==false )
                     {
                         throw new Exception(_str_新增或修改 + "工艺模板失败，工艺模板主档保存失败");
                     }
                     // The code returned by Add is needed before either detail list is saved,
                     // because both are linked to it.
-                    _oGongyi._int_工艺模板代码 = iId;
+                    _oGongyi.工艺ID = iId;
                 }
                 else
                 {
-                    if (biz_Gongyi.Update(_oGongyi) == false)
+                    if (new db_Gongyi().Update(_oGongyi) == false)
                     {
                         throw new Exception("工艺模板主档保存失败");
                     }
                 }
-                str_Message = Save_明细(dgv_原料, "原料Tag", _oGongyi._int_工艺模板代码);
-                iCode = _oGongyi._int_工艺模板代码;
+                str_Message = Save_明细(dgv_原料, "原料Tag", _oGongyi.工艺ID);
+                iCode = _oGongyi.工艺ID;
                 // This check runs after the raw materials are saved and before the products; when
                 // it returns true the save stops with an error and the products are not written.
-                if (biz_Gongyi.Check_明细(iCode.ToString()))
+                if (Check_明细(iCode.ToString()))
                 {
                     throw new Exception("定义模板编码定义错误");
                 }
@@ -219,15 +219,15 @@ namespace Stock
                 {
                     throw new Exception(str_Message);
                 }
-                str_Message = Save_明细(dgv_产品, "产品Tag", _oGongyi._int_工艺模板代码);
+                str_Message = Save_明细(dgv_产品, "产品Tag", _oGongyi.工艺ID);
                 if (str_Message != "") { throw new Exception(str_Message); }
                 // On failure Wait_End is not reached here; the message is returned for display by
                 // the caller.
-                Fun.Wait_End(this);
+                Cursor = Cursors.Default;
             }
             catch (Exception ex)
             {
-                Err.Report_Err(this, ex);
+                Cursor = Cursors.Default;
                 return ex.Message ;
             }
             return "";

@@ -26,22 +26,22 @@ namespace Stock
             dgv_双窗口.Dock = DockStyle.Fill;
             // The start date is midnight seven days ago and the end date is now, so the range
             // covers just over seven full days.
-            dtp_日期.BeginDate = DateTime.Parse(DateTime.Now.AddDays(-7).ToString("yyyy-MM-dd") + " 00:00:00");
-            dtp_日期.EndDate = DateTime.Now;
-            dgv_加工记录.MergeColumnHeader(2, 8, "加工前物料");
-            dgv_加工记录.MergeColumnHeader(10, 8, "加工后物料");
-            dgv_main.MergeColumnHeader(2, 3, "加工前物料");
-            dgv_main.MergeColumnHeader(5, 3, "加工后物料");
-            dgv_加工前明细.MergeColumnHeader(0, 4, "加工前物料");
-            dgv_加工后明细.MergeColumnHeader(0, 4, "加工后物料");
+            dtp_日期._BeginDate = DateTime.Parse(DateTime.Now.AddDays(-7).ToString("yyyy-MM-dd") + " 00:00:00");
+            dtp_日期._EndDate = DateTime.Now;
+            dgv_加工记录.AddSpanHeader(2, 8, "加工前物料");
+            dgv_加工记录.AddSpanHeader(10, 8, "加工后物料");
+            dgv_main.AddSpanHeader(2, 3, "加工前物料");
+            dgv_main.AddSpanHeader(5, 3, "加工后物料");
+            dgv_加工前明细.AddSpanHeader(0, 4, "加工前物料");
+            dgv_加工后明细.AddSpanHeader(0, 4, "加工后物料");
             // Without the 查看金额 right, the unit price and amount columns are hidden and the export
             // button is removed.
-            bool bl_权限 = UserRight.CheckRight(UserRight.CurrentUser, "工艺管理", "查看金额");
+            bool bl_权限 = biz_Right.os_NowOperatorRights.HaveRight("业务权限", "查看金额");
             if (!bl_权限)
             {
                 dgv_加工记录.Columns["单价"].Visible = false;
                 dgv_加工记录.Columns["金额"].Visible = false;
-                dgvToolButton2.HideButton("导出");
+                dgvToolButton2.isToExcelAndPrint = false;
             }
             refreshDgv_工艺模板();
         }
@@ -65,7 +65,7 @@ namespace Stock
                 // Without the checkbox, only templates whose Open is the empty string are listed.
                 str += " and tb_Gongyi.Open=''";
             }
-            DataSet ds = new db_Gongyi().GetDataSet(str);
+            DataSet ds = Frame.Database.base_db.dbFunction.GetDataSet(str);
             if (ds != null)
             {
                 int int_序号 = 0;
@@ -153,7 +153,7 @@ namespace Stock
             {
                 str += " and tb_Gongyi.Open=''";
             }
-            DataSet ds = new db_Gongyi().GetDataSet_双窗口(str);
+            DataSet ds = Frame.Database.base_db.dbFunction.GetDataSet(str);
             if (ds != null)
             {
                 dgv_双窗口.DataSource = ds.Tables[0];
@@ -184,7 +184,7 @@ namespace Stock
             }
             // Both detail queries key on the selected row's col_GongyiId.
             string str = dgv_双窗口.CurrentRow.Cells["col_GongyiId"].Value.ToString();
-            ds = new db_Gongyi().GetDataSet_明细(str, "加工前");
+            ds = new db_GongYi_Detail().Get_明细(str, "原料Tag");
             if (ds == null)
             {
                dgv_加工前明细.DataSource = null;
@@ -193,7 +193,8 @@ namespace Stock
             {
                 dgv_加工前明细.DataSource = ds.Tables[0];
             }
-            ds = new db_Gongyi().GetDataSet_明细(str, "加工后");
+            ds = new db_GongYi_Detail().Get_明细(str, "产品Tag");
+
             if (ds == null)
             {
                 dgv_加工后明细.DataSource = null;

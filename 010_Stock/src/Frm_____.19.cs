@@ -43,7 +43,7 @@ namespace Stock
             }
 
             FrmD_工艺模板编辑 _frmD_Edit = new FrmD_工艺模板编辑();
-            _frmD_Edit._Int_工艺ID = Conversion.Int(_Id);
+            _frmD_Edit._Int_工艺ID = Convert.ToInt32(_Id);
             // "0" is passed to the edit dialog to open it for modifying an existing template.
             _frmD_Edit._str_新增或修改 = "0";
             // The grid is also refreshed when the dialog reports a delete, even if it was not
@@ -143,7 +143,7 @@ namespace Stock
                 }
                 else
                 {
-                    MyOperator.oFormLog.WriteLog("删除工艺模板");
+                    Frame.SaveLog.Write_App("删除工艺模板");
 
                     if (_bl_isselect)
                     {
@@ -179,7 +179,7 @@ namespace Stock
                 }
                 else
                 {
-                    MyOperator.oFormLog.WriteLog("删除工艺模板");
+                    Frame.SaveLog.Write_App("删除工艺模板");
 
                     if (_bl_isselect)
                     {
@@ -197,12 +197,12 @@ namespace Stock
         string Delete_工艺(string _工艺ID)
         {
             //开始一个事物
-            MyOperator._Operator.BeginTransaction();
+            Frame.Database.base_db.dbFunction.BeginTransaction();
             try
             {
                 // The detail table is deleted first. Delete_工艺详细 is called only when that
                 // succeeds, and any false result throws so that the catch rolls back both deletes.
-                if (MyOperator._Tran200912.Delete(new Parameters.db_GongYi_Detail(), _工艺ID))
+                if (new db_GongYi_Detail().DeleteBy工艺(_工艺ID))
                 {
                     if (!Delete_工艺详细(_工艺ID))
                     {
@@ -215,7 +215,7 @@ namespace Stock
                 }
 
                 //提交事物
-                MyOperator._Operator.Commit();
+                Frame.Database.base_db.dbFunction.Commit();
 
                 //返回_状态
                 return "";
@@ -224,7 +224,7 @@ namespace Stock
             {
                 // Rollback gets the exception and the message is returned to the caller. An empty
                 // string therefore means success, and callers test for "".
-                MyOperator._Operator.Rollback(e);
+                Frame.Database.base_db.dbFunction.RollBack(e);
                 return e.Message;
             }
         }
@@ -261,7 +261,7 @@ namespace Stock
                 string _ID = dgv_双窗口.CurrentRow.Cells["_Int_工艺ID"].Value.ToString();
 
                 FrmD_加工 _FrmD_加工 = new FrmD_加工();
-                _FrmD_加工._int_工艺ID = Conversion.Int(_ID);
+                _FrmD_加工._int_工艺ID = Convert.ToInt32(_ID);
                 _FrmD_加工.ShowDialog();
             }
             else
@@ -280,7 +280,7 @@ namespace Stock
 
                 string _ID = dgv_main.CurrentRow.Cells["_Int_工艺ID"].Value.ToString();
                 FrmD_加工 _FrmD_加工 = new FrmD_加工();
-                _FrmD_加工._int_工艺ID = Conversion.Int(_ID);
+                _FrmD_加工._int_工艺ID = Convert.ToInt32(_ID);
                 _FrmD_加工.ShowDialog();
             }
         }
@@ -341,8 +341,9 @@ namespace Stock
             Common.Frm_PrintBase _print = new Common.Frm_PrintBase("打印工艺模板", "", Common.printType._打印_原型);
 
             //此为打印页面所需参数
-            _print.B_数据集 = _DataTable;
-            _print.Is_显示工具条 = true;
+            _print.fill_From_DataTable(_DataTable);
+            _print._IsShowButton = true;
+
             _print.ShowDialog();
         }
     }

@@ -22,9 +22,9 @@ namespace Stock
             // Covers the whole chosen day. For example, 2020-05-01 gives FDate from 2020-05-01
             // 00:00:00 to 2020-05-01 23:59:59.
             str[0] = "select a.* from v_加工记录 a where a.FDate >= '";
-            str[1] = dtp_日期.Value.ToString("yyyy-MM-dd");
+            str[1] = dtp_日期._BeginDate.ToString("yyyy-MM-dd");
             str[2] = " 00:00:00' and a.FDate <= '";
-            str[3] = dtp_日期.Value.ToString("yyyy-MM-dd");
+            str[3] = dtp_日期._EndDate.ToString("yyyy-MM-dd");
             str[4] = " 23:59:59'";
             sql = string.Concat(str);
             // Lets each optional condition below be appended with a leading "and".
@@ -40,7 +40,8 @@ namespace Stock
             }
             #endregion
 
-            ds = new Parameters.db_Piao_Change().dsReturn_Base(sql);
+            ds = Frame.Database.base_db.dbFunction.GetDataSet(sql);
+
 
             #region 返回数据集判断
             // When no DataSet comes back, the grid stays cleared and the total is blanked.
