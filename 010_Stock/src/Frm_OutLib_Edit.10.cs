@@ -38,7 +38,7 @@ namespace Stock
             if (_state_PiaoOut.State == Enum_State.已保存)
             {
                 //检查单据是否还能修改
-                str_check = Check_单据可修改(_state_PiaoOut.n_PiaoID);
+                str_check = Check_单据可修改(_state_PiaoOut.PiaoID);
                 if (str_check != "") //有错误
                 {
                     return str_check;
@@ -53,15 +53,15 @@ namespace Stock
             _oPiaoOut.日期 = dtp_日期.Value.Date;
             _oPiaoOut.备注 = cb_备注.Text;
             _oPiaoOut.业务员 = cb_业务员.Text;
-            _oPiaoOut.n_Operator = Get_操作员ID();
+            _oPiaoOut.操作员 = Frame.global_Set.sNowOperatorName;
             _oPiaoOut.顾客ID = _oCustomer.顾客ID;
             _oPiaoOut.时间 = Get_制单时间();
             // Rows.Count includes the grid's new-row placeholder, so subtracting one gives the
             // count of real lines when that placeholder is shown.
-            _oPiaoOut.n_Sort = dgv_Main.Rows.Count - 1;
+            _oPiaoOut.品种数 = dgv_Main.Rows.Count - 1;
             _oPiaoOut.销售金额 = Math.Round(Get_列合计(dgv_Main, "n_Money", ""), 2);
             _oPiaoOut.成本金额 = Math.Round(Get_列合计(dgv_Main, "n_Cost", ""), 2);
-            _oPiaoOut.s_Type = _strOutLibType;
+            _oPiaoOut.销售方式 = _strOutLibType;
             // Profit is taken from the already rounded totals, so it always equals the saved money
             // minus the saved cost; e.g. 100.00 - 63.40 = 36.60.
             _oPiaoOut.利润 = Math.Round(_oPiaoOut.销售金额 - _oPiaoOut.成本金额, 2);
@@ -69,7 +69,7 @@ namespace Stock
 
             if (Get_部门ID() != 0 && Is_按部门())
             {
-                _oPiaoOut.n_Dept = Get_部门ID();
+                _oPiaoOut.班组ID = Get_部门ID();
             }
             // Outbound bills take stock out of the chosen warehouse, returns bring it in, so the
             // same combo feeds a different field per type.
@@ -90,7 +90,7 @@ namespace Stock
             if (_state_PiaoOut.State == Enum_State.未保存)
             {
                 Write_用户操作("新增销售单据.");
-                if (!_state_PiaoOut.Is_可保存())
+                if (_state_PiaoOut.isBusy == Enum_Busy.忙)
                 {
                     return "保存单据失败.";
                 }
@@ -99,12 +99,12 @@ namespace Stock
                 str_result = Save_PiaoZhang_销售出库(_oPiaoOut, ref n_piao);
                 if (str_result != "")
                 {
-                    _state_PiaoOut.Set_保存失败();
+                    _state_PiaoOut.set_撤销第一次保存();
                     return str_result;
                 }
                 // The state records the new id here; later saves take the saved branch and reuse
                 // that id.
-                if (!_state_PiaoOut.Set_已保存(n_piao))
+                if (!_state_PiaoOut.Set_初始化为_已保存(n_piao))
                 {
                     return "保存单据失败.";
                 }
@@ -121,7 +121,7 @@ namespace Stock
                     }
                     // Updating an existing bill keeps the id already held by the state rather than
                     // whatever the save call wrote to n_piao.
-                    n_piao = _state_PiaoOut.n_PiaoID;
+                    n_piao = _state_PiaoOut.PiaoID;
                 }
                 else
                 {
@@ -183,14 +183,14 @@ namespace Stock
             }
             if (Get_顾客折扣方式() == "按顾客")
             {
-                return " 折扣:" + oCustomer.d_MyZheKou;
+                return " 折扣:" + (_oCustomerType == null ? 1 : _oCustomerType.折扣);
             }
             if (oCustomerType == null) //类型不存在
             {
                 return " 无折扣";
             }
             // The type discount is stored as a fraction; 0.85 is shown as "85%".
-            d折扣 = oCustomerType.d_ShoppingManZheKou * 100;
+            d折扣 = oCustomerType.折扣 * 100;
             return " 折扣:" + d折扣.ToString("0") + "%";
         }
 
@@ -285,7 +285,7 @@ namespace Stock
             {
                 str_条件 = " and n_Dept=" + Get_部门ID().ToString();
             }
-            DataSet ds = new Parameters.db_Zhang_Out_Order().qurPiaoZhang(oPiaoOut.销售票ID.ToString(), str_条件);
+            DataSet ds = new Parameters.db_Zhang_Out().SelectBy_OutPiaoID(oPiaoOut.销售票ID.ToString());
             // The button is shown only when order records exist for this bill; it is never hidden
             // here, so a previous visible state persists.
             if (ds != null && ds.Tables[0] != null && ds.Tables[0].Rows.Count > 0)

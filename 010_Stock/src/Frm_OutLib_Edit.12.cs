@@ -27,13 +27,13 @@ namespace Stock
             // An empty string means the line was added; any other value is the failure reason.
             if (oNowLib_serial != null)
             {
-                o_Goods oGoods = (o_Goods)o_GoodsDB.SelectByKey(oNowLib_serial.GoodsId.ToString());
+                o_Goods oGoods = biz_Goods.Query_oByID(oNowLib_serial.商品ID.ToString());
                 if (oGoods != null)
                 {
                     Add_一行商品(oGoods, oNowLib, oNowLib_serial, true);
                 }
                 else {
-                    return "商品已经被删除！商品ID=" + oNowLib_serial.GoodsId.ToString ();
+                    return "商品已经被删除！商品ID=" + oNowLib_serial.商品ID.ToString ();
                 }
             }
             else
@@ -62,17 +62,17 @@ namespace Stock
             dgvr_New.Cells["ckh_goodsId"].Value = oGoods.商品ID;
             dgvr_New.Cells["ckh_goodsName"].Value = oGoods.品名;
             dgvr_New.Cells["ckh_goodsModel"].Value = oGoods.规格;
-            dgvr_New.Cells["ColZhuChandi"].Value = oGoods.ProductAddress;
+            dgvr_New.Cells["ColZhuChandi"].Value = oGoods.商品备注;
             dgvr_New.Cells["ckh_danwei"].Value = oGoods.单位;
             dgvr_New.Cells["ckh_barCode"].Value = oGoods.条码;
             dgvr_New.Cells["ckh_brand"].Value = oGoods.品牌;
-            dgvr_New.Cells["ckh_factory"].Value = oGoods.Factory;
+            dgvr_New.Cells["ckh_factory"].Value = oGoods.品牌;
             dgvr_New.Cells["ckh_spec"].Value = oGoods.规格;
             dgvr_New.Cells["ckh_remark"].Value = oGoods.商品备注;
             dgvr_New.Cells["ckh_outSignalPrice"].Value = oGoods.参考售价.ToString("#0.00");//批发价格
             dgvr_New.Cells["ckh_retailPrice"].Value = oGoods.零售价.ToString("#0.00");
             dgvr_New.Cells["ckh_inPrice"].Value = oGoods.默认进价.ToString("#0.00");
-            decimal customerPrice = o_Piao_OutDB.Get_客户商品价格(_oCustomer.顾客ID.ToString(), oGoods.商品ID.ToString());
+            decimal customerPrice = Parameters.ShangPin.售价.Compute_销售价格(_oCustomer.顾客ID.ToString(), oGoods.商品ID.ToString());
             decimal rate;
             // A zero wholesale price would divide by zero, so the rate falls back to 1. Example:
             // customer price 8, wholesale 10 gives rate 0.8.
@@ -85,30 +85,30 @@ namespace Stock
             dgvr_New.Cells["ckh_customerPrice"].Value = Math.Round(customerPrice);
             dgvr_New.Cells["ckh_rate"].Value = rate;
             dgvr_New.Cells["ckh_num"].Value = 1;
-            dgvr_New.Cells["ckh_number"].Value = oGoods.Miao;
-            o_GoodsType oGoodsType = (o_GoodsType)o_GoodsTypeDB.SelectOne(" Id = '" + oGoods.分类1ID + "'");
+            dgvr_New.Cells["ckh_number"].Value = oGoods.不计算库存;
+            o_GoodsType oGoodsType = biz_GoodsType.Query_oByID(oGoods.分类1ID.ToString());
             if (oGoodsType != null)
             {
-                dgvr_New.Cells["ckh_type"].Value = oGoodsType.TypeName;
+                dgvr_New.Cells["ckh_type"].Value = oGoodsType.名称;
             }
             // Stock data, unit price and stock id come from oNowLib only when Miao is 0; otherwise
             // they are zeroed or blanked.
-            if (oGoods.Miao == 0)
+            if (oGoods.不计算库存 == 0)
             {
-                dgvr_New.Cells["ckh_outPrice"].Value = oNowLib.OutPrice.ToString("#0.00");//单价
-                dgvr_New.Cells["cAdress"].Value = oNowLib.Address;
+                dgvr_New.Cells["ckh_outPrice"].Value = oNowLib.进价.ToString("#0.00");//单价
+                dgvr_New.Cells["cAdress"].Value = oNowLib.备注;
                 // The serial is wrapped in commas, for example ",A1,", and is empty when the line
                 // comes from the goods picker.
-                dgvr_New.Cells["serial"].Value = oNowLib_serial != null ? "," + oNowLib_serial.SerialNum + "," : "";
-                dgvr_New.Cells["ckh_dtSC"].Value = oNowLib.DtProduct;
+                dgvr_New.Cells["serial"].Value = oNowLib_serial != null ? "," + oNowLib_serial.序列号 + "," : "";
+                dgvr_New.Cells["ckh_dtSC"].Value = oNowLib.入库日期;
                 // DateTime.MinValue stands for no expiry date, so the expiry cell is left as it
                 // was.
-                if (oNowLib.DtDisable != DateTime.MinValue)
+                if (oNowLib.有效期 != DateTime.MinValue)
                 {
-                    dgvr_New.Cells["ckh_dtSX"].Value = oNowLib.DtDisable;
+                    dgvr_New.Cells["ckh_dtSX"].Value = oNowLib.有效期;
                 }
-                dgvr_New.Cells["ckh_produceDate"].Value = Convert.ToDateTime(oNowLib.DtProduct.ToString()).ToShortDateString();//生产日期
-                dgvr_New.Cells["ckh_kuCunID"].Value = oNowLib.Id;
+                dgvr_New.Cells["ckh_produceDate"].Value = Convert.ToDateTime(oNowLib.入库日期.ToString()).ToShortDateString();//生产日期
+                dgvr_New.Cells["ckh_kuCunID"].Value = oNowLib.库存ID;
             }
             else
             {
@@ -140,7 +140,7 @@ namespace Stock
         /// <returns></returns>
         private string return_最近用户操作()
         {
-            string result = "当前操作人：" + GlobalVariableManage.GlobalValue.User_LogName + "\r\n";
+            string result = "当前操作人：" + Frame.global_Set.sNowOperatorName + "\r\n";
             if (_oPiaoOut != null)
             {
                 result += "当前客户：" + _oPiaoOut.顾客ID + "\r\n";

@@ -18,7 +18,7 @@ namespace Stock
         private void do_加载_上_窗口恢复默认状态()
         {
             _oPiaoOut = new o_Piao_Out();
-            _oPiaoOut.str录入人ID = Program.g_o当前操作员.ID;
+            _oPiaoOut.操作员 = Frame.global_Set.sNowOperatorName;
 
             refresh_仓库显示();
 
@@ -40,7 +40,7 @@ namespace Stock
 
             // If no default customer is found, a blank customer and a null type are used, so later
             // code must allow a customer ID of 0 and no type.
-            _oCustomer = (o_Customer)Class_Customer.GetModel_默认顾客();
+            _oCustomer = biz_Customer.GetDefaultCustomer();
             if (_oCustomer == null)
             {
                 _oCustomer = new o_Customer();
@@ -52,14 +52,14 @@ namespace Stock
                 // A type ID of 0 or less leaves _oCustomerType as it was before this reset.
                 if (_oCustomer.顾客类型ID > 0)
                 {
-                    _oCustomerType = (o_CustomerType)Class_CustomerType.GetModel(_oCustomer.顾客类型ID.ToString());
+                    _oCustomerType = biz_CustomerType.Query_oByID(_oCustomer.顾客类型ID.ToString());
                 }
 
                 txt_顾客.Text = _oCustomer.顾客名称 + Get_顾客_折扣(_oCustomer, _oCustomerType);
 
                 if (cb_业务员.Items.Count > 0)
                 {
-                    cb_业务员.SetSelectedValue(_oCustomer.默认业务员ID);
+                    cb_业务员.SelectedValue = _oCustomer.默认业务员ID;
                 }
             }
 
@@ -98,7 +98,7 @@ namespace Stock
         /// </summary>
         private string do_加载销售票和顾客(int int_销售票ID, ref o_Piao_Out oPiaoOut, ref o_Customer oCustomer, ref o_CustomerType oCustomerType)
         {
-            oPiaoOut = (o_Piao_Out)Class_Piao_Out.GetModel(int_销售票ID.ToString());
+            oPiaoOut = biz_Piao_Out.Query_oByID(int_销售票ID.ToString());
 
             if (oPiaoOut == null)
             {
@@ -107,7 +107,7 @@ namespace Stock
 
             if (oPiaoOut.顾客ID > 0)
             {
-                oCustomer = (o_Customer)Class_Customer.GetModel(oPiaoOut.顾客ID.ToString());
+                oCustomer = biz_Customer.Query_oByID(oPiaoOut.顾客ID.ToString());
             }
 
             // A ticket with customer ID 0 never looks up a customer, so a null customer passed in
@@ -119,7 +119,7 @@ namespace Stock
 
             if (oCustomer.顾客类型ID > 0)
             {
-                oCustomerType = (o_CustomerType)Class_CustomerType.GetModel(oCustomer.顾客类型ID.ToString());
+                oCustomerType = biz_CustomerType.Query_oByID(oCustomer.顾客类型ID.ToString());
             }
             else
             {
@@ -182,7 +182,7 @@ namespace Stock
                     _oCustomerType = null;
                     if (_oCustomer.顾客类型ID > 0)
                     {
-                        _oCustomerType = (o_CustomerType)Class_CustomerType.GetModel(_oCustomer.顾客类型ID.ToString());
+                        _oCustomerType = biz_CustomerType.Query_oByID(_oCustomer.顾客类型ID.ToString());
                     }
 
                     txt_顾客.Text = _oCustomer.顾客名称 + Get_顾客_折扣(_oCustomer, _oCustomerType);
@@ -192,7 +192,7 @@ namespace Stock
                     // An owner ID of 0 leaves the current salesman selected.
                     if (_oCustomer.默认业务员ID != 0)
                     {
-                        cb_业务员.SetSelectedValue(_oCustomer.默认业务员ID);//改变业务员
+                        cb_业务员.SelectedValue = _oCustomer.默认业务员ID;//改变业务员
                     }
 
                     if (dgv_Main.Rows.Count > 1 && is_已有顾客)
@@ -248,7 +248,7 @@ namespace Stock
                     continue;
                 }
 
-                o_Goods oGoods = (o_Goods)Class_Goods.GetModel(row.Cells["Col_商品ID"].Value.ToString());
+                o_Goods oGoods = biz_Goods.Query_oByID(row.Cells["Col_商品ID"].Value.ToString());
 
                 // With no customer an empty ID is passed, and the price lookup decides what price
                 // that gives.
@@ -258,7 +258,7 @@ namespace Stock
                     str_顾客ID = _oCustomer.顾客ID.ToString();
                 }
 
-                decimal di_单价 = Convert.ToDecimal(Class_Goods.Get_顾客商品单价(str_顾客ID, oGoods.商品ID.ToString()));
+                decimal di_单价 = Convert.ToDecimal(Parameters.ShangPin.售价.Compute_销售价格(str_顾客ID, oGoods.商品ID.ToString()));
                 decimal di_数量 = Convert.ToDecimal(row.Cells["Col_数量"].Value);
                 decimal di_优惠 = Convert.ToDecimal(row.Cells["Col_优惠金额"].Value);
                 decimal di_原价 = Convert.ToDecimal(row.Cells["Col_原价"].Value);

@@ -30,23 +30,23 @@ namespace Stock
             FrmD_SelectGoodsX frm = new FrmD_SelectGoodsX();
             frm._IniCode = strCode;
 
-            if (_state_PiaoOut == State_PiaoOut.新增草稿 || _state_PiaoOut == State_PiaoOut.编辑草稿)
+            if (_state_PiaoOut.State != Enum_State.已审核)
             {
             }
             else
             {
                 // Outside the two draft states, the row matching the code column is selected in
                 // the grid before the picker opens.
-                dgv_Main.select_Row_byCode(this.colCode.Name, false);
+                select_Row_byCode(dgv_Main, this.商家编码.Name, false);
             }
             switch (_strOutLibType)
             {
                 case "销售出库":
-                    frm.Select_商品类型 = enum_选择商品类型.出库销售商品;
+                    frm.set_窗口功能类型(enum_选择商品类型.销售出库);
 
                     // A new picker is created on every call, so this handler is attached once per
                     // dialog and does not pile up.
-                    frm.setRedColorRow_赠品 += (new FrmD_SelectGoodsX.BoiledEventHandler(setRedColorRow_赠品));
+                    frm.do_销售出库_对赠品标记为红色字体 += (new FrmD_SelectGoodsX.BoiledEventHandler(setRedColorRow_赠品));
 
                     #region 跳出窗口
                     // A sales-out slip needs a customer, because its code and level lock the
@@ -55,11 +55,11 @@ namespace Stock
                     {
                         if (_oCustomer.顾客类型ID == 0)
                         {
-                            frm.setLockWinForm(_oCustomer.Code, "");
+                            frm.set_顾客ID(_oCustomer.顾客ID);
                         }
                         else
                         {
-                            frm.setLockWinForm(_oCustomer.Code, _oCustomer.顾客类型ID.ToString());
+                            frm.set_顾客ID(_oCustomer.顾客ID);
                         }
                     }
                     else
@@ -69,7 +69,7 @@ namespace Stock
                     }
                     #endregion
 
-                    frm.Select_选择仓库 = (Common.enum_选择仓库)cb_仓库.SelectedIndex;
+                    frm.set_仓库ID(Convert.ToInt32(cb_仓库.SelectedValue ?? 0));
 
                     if (frm.ShowDialog() != DialogResult.OK) { return; }
 
@@ -77,7 +77,7 @@ namespace Stock
                     // The warehouse index comes back from the picker. Any value above zero means
                     // the picker writes its batch into dgv_Main itself. Zero adds the single
                     // chosen goods row.
-                    int nNum = (int)frm.Select_选择仓库;
+                    int nNum = frm._int_仓库ID;
                     o_NowLib oNowLib = frm._oNowLib;
                     if (nNum > 0)
                     {
@@ -102,17 +102,17 @@ namespace Stock
                         break;
                     }
                 case "销售退货":
-                    frm.Select_商品类型 = enum_选择商品类型.全部商品;
+                    frm.set_窗口功能类型(enum_选择商品类型.全部商品);
                     #region 跳出窗口
-                    frm.setLockWinForm(_oCustomer.Code, "");
+                    frm.set_顾客ID(_oCustomer.顾客ID);
                     #endregion
 
-                    frm.Select_选择仓库 = (Common.enum_选择仓库)cb_仓库.SelectedIndex;
+                    frm.set_仓库ID(Convert.ToInt32(cb_仓库.SelectedValue ?? 0));
 
                     if (frm.ShowDialog() != DialogResult.OK) { return; }
 
                     oGoods = frm._oGoods;
-                    nNum = (int)frm.Select_选择仓库;
+                    nNum = frm._int_仓库ID;
                     oNowLib = frm._oNowLib;
 
                     //如果没有选择1号库，则执行用户修改（其实可以允许用户批量增加商品）
@@ -147,7 +147,7 @@ namespace Stock
             // Each check returns a message string. The result is tested with MyCommon.isStrNull
             // against the expected value, which is "" for some checks and "sucsess" for others, so
             // keep each pairing as written.
-            strRt = dgv_Main.check_FMhaoNull();
+            strRt = check_FMhaoNull();
             if (MyCommon.isStrNull(strRt, ""))
             {
                 dgv_Main.Focus(); return false;
@@ -160,7 +160,7 @@ namespace Stock
                 return false;
             }
 
-            if (_oCustomer == null || _oCustomer.Code.Length < 1)
+            if (_oCustomer == null || _oCustomer.顾客ID < 1)
             {
                 MessageBox.Show("供应商信息为空，请重新选择（特殊：供应商编码使用0）");
                 setFocus(this.txt_顾客IME);
@@ -187,7 +187,7 @@ namespace Stock
                 switch (_strOutLibType)
                 {
                     case "销售出库":
-                        strRt = Common.MyChangeGoods.check_多批发码多客户级别的价格(dgv_Main, _oPiaoOut);
+                        strRt = check_多批发码多客户级别的价格(dgv_Main, _oPiaoOut);
                         if (MyCommon.isStrNull(strRt, "sucsess"))
                         {
                             setFocus(dgv_Main);
@@ -224,10 +224,10 @@ namespace Stock
                                 // The sales-out text reports AmountPaid, while the return text
                                 // reports AmountShouldPaid. F0 drops the decimals, so 12.6 prints
                                 // as "13".
-                                frm._str_提示 = "单号为" + _oPiaoOut.票号.ToString() + "\r\n出库总数量 " + _oPiaoOut.OnlineSale_AmountPaid.ToString("F0") + " 共" + MyCommon.DGV_行数(dgv_Main) + "品，低价销售";
+                                frm._str_提示 = "单号为" + _oPiaoOut.票号.ToString() + "\r\n出库总数量 " + _oPiaoOut.收款额.ToString("F0") + " 共" + MyCommon.DGV_行数(dgv_Main) + "品，低价销售";
                                 break;
                             case "销售退货":
-                                frm._str_提示 = "单号为" + _oPiaoOut.票号.ToString() + "\r\n退货总数量 " + _oPiaoOut.OnlineSale_AmountShouldPaid.ToString("F0") + " 共" + MyCommon.DGV_行数(dgv_Main) + "品，低价退货";
+                                frm._str_提示 = "单号为" + _oPiaoOut.票号.ToString() + "\r\n退货总数量 " + _oPiaoOut.销售金额.ToString("F0") + " 共" + MyCommon.DGV_行数(dgv_Main) + "品，低价退货";
                                 break;
                             default:
                                 break;
@@ -266,11 +266,11 @@ namespace Stock
 
                 // The enum value of _state_PiaoOut doubles as the slip ID here and at line 275; a
                 // value above zero marks a slip that already exists.
-                frm._票ID = (int)this._state_PiaoOut;
+                frm._票ID = this._state_PiaoOut.PiaoID;
                 frm._日期 = this._oPiaoOut.时间.Date;
                 // The payment window receives the amount due after the member rebate, not the
                 // plain amount due.
-                frm._YingShouFuJinE = this._oPiaoOut.OnlineSale_AmountShouldPaid_WithMemberRebate;
+                frm._YingShouFuJinE = this._oPiaoOut.销售金额;
                 frm._oCustomer = this._oCustomer;
                 switch (_strOutLibType)
                 {
@@ -295,12 +295,12 @@ namespace Stock
             }
 
             strRt = "";
-            int n状态 = (int)this._state_PiaoOut;
+            int n状态 = this._state_PiaoOut.PiaoID;
             if (n状态 >0)
             {
                 // An existing slip is reloaded from the view before the ledger save, so the save
                 // works from stored data rather than the form's copy of _oPiaoOut.
-                this._oPiaoOut = (o_Piao_Out)DataQuery.c_View_PiaoDetail.searchFirst_View_Piao_Out(n状态.ToString());
+                this._oPiaoOut = biz_Piao_Out.Query_oByID(n状态.ToString());
             }
 
             // The order matters. The ledger is saved first, then the payment, then the form is
@@ -314,8 +314,8 @@ namespace Stock
                 return;
             }
 
-            strRt = (string)frm.stru_销售收款.SaveSuperStone();
-            WriteLog.write_锁定超级石信息(strRt);
+            strRt = Parameters.XiaoShou.销售出库.Auditing_Trans_销售审核(frm.stru_销售收款);
+            Frame.SaveLog.Write_App(strRt);
 
             if (MyCommon.isStrNull(strRt, ""))
             {
@@ -340,7 +340,7 @@ namespace Stock
                 bool _IsPrint = frm._IsPrint;
                 if (_IsPrint == true)
                 {
-                    printOut_POS(this._oPiaoOut, printType.销售提货单);
+                    printOut_POS(this._oPiaoOut, Common.printType.其他);
                 }
                 #endregion
 
@@ -349,21 +349,21 @@ namespace Stock
                 // operation log at line 324.
                 if (Common.testSomething._testHenHao == false)
                 {
-                    MessageBox.Show("收款成功，票据保存成功。保存的票为票ID：" + (int)_state_PiaoOut + "应收：" + _oPiaoOut.OnlineSale_AmountShouldPaid.ToString() + "实收：" + this._oPiaoOut.OnlineSale_AmountPaid.ToString("F0"));
+                    MessageBox.Show("收款成功，票据保存成功。保存的票为票ID：" + _state_PiaoOut.PiaoID + "应收：" + _oPiaoOut.销售金额.ToString() + "实收：" + this._oPiaoOut.收款额.ToString("F0"));
                 }
                 else
                 {
-                    MessageBox.Show("收款成功，票据保存成功。保存的票为票ID：" + (int)_state_PiaoOut + "应收：" + _oPiaoOut.OnlineSale_AmountShouldPaid.ToString() + "实收：" + this._oPiaoOut.OnlineSale_AmountPaid.ToString("F0"));
+                    MessageBox.Show("收款成功，票据保存成功。保存的票为票ID：" + _state_PiaoOut.PiaoID + "应收：" + _oPiaoOut.销售金额.ToString() + "实收：" + this._oPiaoOut.收款额.ToString("F0"));
                     return;
                 }
 
                 // If the staff name is null, the name falls back to the attendance-forgot staff
                 // record.
-                Write_用户操作(frm.stru_销售收款._str_收款日志.ToString() + "\r\n单据日志：" + (Program.new_Staff._name ?? Program.new_Staff_Attendance_Forget._name) + "进行保存，状态为：" + _state_PiaoOut.ToString());
+                Write_用户操作("收款：" + frm.stru_销售收款.deci_收款额 + "\r\n单据日志：" + Frame.global_Set.sNowOperatorName + "进行保存，状态为：" + _state_PiaoOut.State.ToString());
             }
             else
             {
-                MessageBox.Show("收款成功，票据保存失败。(" + strRt.ToString() + ") " + "保存的票为票ID：" + (int)_state_PiaoOut + "应收：" + _oPiaoOut.OnlineSale_AmountShouldPaid.ToString() + "实收：" + this._oPiaoOut.OnlineSale_AmountPaid.ToString("F0"));
+                MessageBox.Show("收款成功，票据保存失败。(" + strRt.ToString() + ") " + "保存的票为票ID：" + _state_PiaoOut.PiaoID + "应收：" + _oPiaoOut.销售金额.ToString() + "实收：" + this._oPiaoOut.收款额.ToString("F0"));
             }
             #endregion
 

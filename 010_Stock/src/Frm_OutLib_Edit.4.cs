@@ -24,7 +24,7 @@ namespace Stock
                 // no items.
                 if (dgv_Main.RowCount <= 1)
                 {
-                    MessageBox.Show(DecryptString(12192), _oPiaoOut.Read_str_Link_ID);
+                    MessageBox.Show(DecryptString(12192), _oPiaoOut.单据号);
                     dgv_Main.Focus();
                     return;
                 }
@@ -38,7 +38,7 @@ namespace Stock
                 }
                 // The bill is reread after saving so that later steps use the stored values, not
                 // the ones in memory.
-                _oPiaoOut = (Parameters.o_Piao_Out)Get_票据(DecryptString(12926) + _state_PiaoOut.PID.ToString());
+                _oPiaoOut = (Parameters.o_Piao_Out)Get_票据(DecryptString(12926) + _state_PiaoOut.PiaoID.ToString());
                 if (_oPiaoOut == null)
                 {
                     MessageBox.Show("请返回查询窗口中打印", "错误", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -47,8 +47,8 @@ namespace Stock
             }
 
             // A PID below one means the bill was never stored, so there is nothing to print.
-            if (_state_PiaoOut.PID >= 1)
-                Print_票据(_state_PiaoOut.PID, _strOutLibType);
+            if (_state_PiaoOut.PiaoID >= 1)
+                Print_票据(_state_PiaoOut.PiaoID, _strOutLibType);
         }
 
         private void btn_删除单据_Click(object sender, EventArgs e)
@@ -68,9 +68,9 @@ namespace Stock
             Write_用户操作("删除销售单据");
             // A bill that was never saved has PID zero; it only needs the form reset, not a delete
             // call.
-            if (_state_PiaoOut.PID != 0)
+            if (_state_PiaoOut.PiaoID != 0)
             {
-                string str_信息 = Delete_票据(_state_PiaoOut.PID.ToString());
+                string str_信息 = Delete_票据(_state_PiaoOut.PiaoID.ToString());
                 if (str_信息 != "")
                 {
                     MessageBox.Show(str_信息, "错误", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -81,7 +81,7 @@ namespace Stock
             // The form state is reset before closing so the next bill does not inherit this one's
             // values.
             do_加载_上_窗口恢复默认状态();
-            _state_PiaoOut.Reset();
+            _state_PiaoOut.Set_初始化为_未保存();
             _is_直接新单_关闭动画 = true;
             this.Close();
         }
@@ -89,7 +89,7 @@ namespace Stock
         private void btn_查看订单未采购商品_Click(object sender, EventArgs e)
         {
             FrmD_销售订单无批次的单品 frm = new FrmD_销售订单无批次的单品();
-            frm._str_订单票ID = _oPiaoOut.Read_int_PID.ToString();
+            frm._str_订单票ID = _oPiaoOut.订单票ID.ToString();
             frm.Show();
         }
 
@@ -133,7 +133,7 @@ namespace Stock
                     // instead of moving on.
                     if (Convert.ToString(dgv_Main.CurrentCell.Value) == "获取失败！")
                     {
-                        Frame.global_Set.type_商品选择模式 = Common.Type_商品选择方式.g96.ToString();
+                        Frame.global_Set.type_商品选择模式 = Common.Type_商品选择方式.按编码.ToString();
                         SelectGoods(dgv_Main.CurrentCell.EditedFormattedValue.ToString().Trim());
                         return true;
                     }
@@ -151,7 +151,7 @@ namespace Stock
                 return;
             if (dgv_Main.CurrentRow == null)
                 return;
-            if (_oPiaoOut != null && _oPiaoOut.Read_str_state == DecryptString(13066))
+            if (_oPiaoOut != null && _oPiaoOut.票状态 == DecryptString(13066))
                 return;
 
             string colName = dgv_Main.Columns[e.ColumnIndex].Name;

@@ -36,13 +36,13 @@ namespace Stock
                 && dgv_Main.Rows[RowIndex].Cells["sp_name"].Tag != null
                 && dgv_Main.Rows[RowIndex].Cells["sp_name"].Tag.ToString() != "")
             {
-                Parameters.o_Goods o_Goods = (Parameters.o_Goods)GetGoodsInfo(dgv_Main.Rows[RowIndex].Cells["sp_name"].Tag.ToString());
-                if (o_Goods != null && o_Goods.p_biglict != 0)
+                Parameters.o_Goods o_Goods = biz_Goods.Query_oByID(dgv_Main.Rows[RowIndex].Cells["sp_name"].Tag.ToString());
+                if (o_Goods != null && o_Goods.副单位比率 != 0)
                 {
                     // A unit count is turned into cases with two decimals, e.g. 25 units at 12 per
                     // case gives 2.08 cases. The check on p_biglict above keeps this from dividing
                     // by zero.
-                    d_js = d_bcnumber / o_Goods.p_biglict;
+                    d_js = d_bcnumber / o_Goods.副单位比率;
                     d_js = Convert.ToDecimal(d_js.ToString("f2"));
                     dgv_Main.Rows[RowIndex].Cells["后台用_整数数量"].Value = d_js;
                 }
@@ -54,12 +54,12 @@ namespace Stock
                 && dgv_Main.Rows[RowIndex].Cells["sp_name"].Tag.ToString() != ""
                 && IsCaseInputEnabled())
             {
-                Parameters.o_Goods sp = (Parameters.o_Goods)GetGoodsInfo(dgv_Main.Rows[RowIndex].Cells["sp_name"].Tag.ToString());
-                if (sp != null && sp.p_biglict != 0)
+                Parameters.o_Goods sp = biz_Goods.Query_oByID(dgv_Main.Rows[RowIndex].Cells["sp_name"].Tag.ToString());
+                if (sp != null && sp.副单位比率 != 0)
                 {
                     // Cases go back to units, e.g. 2.5 cases at 12 per case gives 30 units. This
                     // branch runs only when case input is enabled.
-                    d_bcnumber = d_js * sp.p_biglict;
+                    d_bcnumber = d_js * sp.副单位比率;
                     d_bcnumber = Convert.ToDecimal(d_bcnumber.ToString("f2"));
                     dgv_Main.Rows[RowIndex].Cells["数量"].Value = d_bcnumber;
                 }

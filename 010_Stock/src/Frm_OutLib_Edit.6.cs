@@ -153,7 +153,7 @@ namespace Stock
                 }
                 // Restricts input in these price and quantity cells to numbers, with 4 passed as
                 // the decimal-place setting.
-                UtilDgv.KeyPress_Number(dgv_Main, e, 4);
+                Frame.CommFun.KeyPress_只允许数字录入(dgv_Main, e, 4);
             }
         }
 
@@ -181,7 +181,7 @@ namespace Stock
 
         private bool Do_结束当前票_进入初始化状态(string str_挂单原因)
         {
-            if (_state_PiaoOut._cBusy == Enum_Busy.忙)
+            if (_state_PiaoOut.isBusy == Enum_Busy.忙)
             {
                 return false;
             }
@@ -191,7 +191,7 @@ namespace Stock
 
             // Approved tickets and windows with no ticket loaded skip saving and close straight
             // away.
-            if (_state_PiaoOut._nState != Enum_State.已审核 && _oPiaoOut != null)
+            if (_state_PiaoOut.State != Enum_State.已审核 && _oPiaoOut != null)
             {
                 if (dgv_Main.IsCurrentCellInEditMode)
                 {
@@ -238,7 +238,7 @@ namespace Stock
 
                 // An empty ticket that was already saved is deleted from storage. A delete error
                 // is shown, but the window still resets and closes.
-                if (str == "空票" && _state_PiaoOut._nState != Enum_State.未保存)
+                if (str == "空票" && _state_PiaoOut.State != Enum_State.未保存)
                 {
                     FrmD_提示选择 frm_提示选择1 = new FrmD_提示选择();
                     frm_提示选择1._strInfo = "请检查输入商品数量，" + "\n\n请选择\"" + str_挂单原因 + "\"或 也可以自行【关闭】再次确认.";
@@ -248,17 +248,17 @@ namespace Stock
                     if (frm_提示选择1.ShowDialog() != DialogResult.OK)
                         return false;
 
-                    str_1 = UtilDalType.Delete_Piao_Out(_state_PiaoOut._ID.ToString());
+                    str_1 = Delete_票据(_state_PiaoOut.PiaoID.ToString());
                     if (str_1 != "")
                     {
                         MsgBox.Show(str_1, true);
                     }
                     do_加载_上_窗口恢复默认状态();
-                    _state_PiaoOut.Reset();
+                    _state_PiaoOut.Set_初始化为_未保存();
                 }
             }
 
-            if (_myBusyState != My_System.BusyState_功能.单据关闭)
+            if (_myBusyState != Parameters.My_System.BusyState_功能.单据关闭)
             {
                 MsgBox.Show("当前单据已结束.", true);
             }
@@ -313,7 +313,7 @@ namespace Stock
 
         private void txt_顾客_MouseEnter(object sender, EventArgs e)
         {
-            if (_state_PiaoOut._nState != Enum_State.已审核)
+            if (_state_PiaoOut.State != Enum_State.已审核)
             {
                 this.btn_顾客.Visible = true;
             }

@@ -39,7 +39,7 @@ namespace Stock
                 RefreshMenu_选择价格菜单(Type_显示状态.不显示);
                 return;
             }
-            if (!PubStaticVariable.Is_VIPSaleCount)
+            if (!Frame.global_Set.UseIntegration)
             {
                 RefreshMenu_选择价格菜单(Type_显示状态.不显示);
                 return;
@@ -163,7 +163,7 @@ namespace Stock
                 if (_oCustomer != null)
                 {
                     int iCustomerId = _oCustomer.顾客ID;
-                    decimal dUserPrice = B_YsparaUtility.B_GoodsUnitYs.T_GetPrice(iCustomerId.ToString(), iGoodsId.ToString());
+                    decimal dUserPrice = Parameters.ShangPin.售价.Compute_销售价格(iCustomerId.ToString(), iGoodsId.ToString());
                     // The customer price is kept to 4 decimals, as the sale price is below, so
                     // both match when compared or multiplied.
                     dUserPrice = Math.Round(dUserPrice, 4);

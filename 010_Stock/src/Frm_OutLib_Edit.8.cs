@@ -19,20 +19,20 @@ namespace Stock
                 return;
 
             // Rows with RowType 1 never take serial numbers.
-            if (Frame.Common.GetInt32(this.dgv_Main.CurrentRow.Cells[o_t_OutLibraryDetail.Col_RowType]) == 1)
+            if (Public_Function.GetInt32(this.dgv_Main.CurrentRow.Cells[o_t_OutLibraryDetail.Col_RowType]) == 1)
                 return;
 
-            int int_GoodsID = Frame.Common.GetInt32(this.dgv_Main.CurrentRow.Cells[o_t_OutLibraryDetail.Col_GoodsID].Value);
-            int int_仓库ID = Frame.Common.GetInt32(this.dgv_Main.CurrentRow.Cells[o_t_OutLibraryDetail.Col_CangKuID].Value);
-            decimal deci_商品数量 = Frame.Common.GetDecimal(this.dgv_Main.CurrentRow.Cells[o_t_OutLibraryDetail.Col_Amount].Value);
+            int int_GoodsID = Public_Function.GetInt32(this.dgv_Main.CurrentRow.Cells[o_t_OutLibraryDetail.Col_GoodsID].Value);
+            int int_仓库ID = Public_Function.GetInt32(this.dgv_Main.CurrentRow.Cells[o_t_OutLibraryDetail.Col_CangKuID].Value);
+            decimal deci_商品数量 = Public_Function.GetDecimal(this.dgv_Main.CurrentRow.Cells[o_t_OutLibraryDetail.Col_Amount].Value);
             string str_序列号s = Convert.ToString(this.dgv_Main.CurrentRow.Cells[o_t_OutLibraryDetail.Col_序列号s].Value);
-            decimal deci_进价 = Frame.Common.GetDecimal(this.dgv_Main.CurrentRow.Cells[o_t_OutLibraryDetail.Col_成本单价].Value);
+            decimal deci_进价 = Public_Function.GetDecimal(this.dgv_Main.CurrentRow.Cells[o_t_OutLibraryDetail.Col_成本单价].Value);
 
             // Zero or negative IDs mean the row has no goods yet.
             if (int_GoodsID <= 0)
                 return;
 
-            o_Goods goods = (o_Goods)Ieg.GetObject(int_GoodsID.ToString());
+            o_Goods goods = biz_Goods.Query_oByID(int_GoodsID.ToString());
 
             if (goods == null)
             {
@@ -42,7 +42,7 @@ namespace Stock
             }
 
             // Goods whose nObjectType is 0 are not serial-managed.
-            if (goods.nObjectType == 0)
+            if (goods.启用序列号 == 0)
             {
                 MessageBox.Show("此商品不需要序列号管理！");
 
@@ -52,9 +52,9 @@ namespace Stock
             // An approved document only lets the serial numbers be viewed, whatever the
             // out-library type. Unlike the other branches, this reads the cell value directly, so
             // it throws if the cell is null.
-            if (this._state_PiaoOut.enum_State == Enum_State.已审核)
+            if (this._state_PiaoOut.State == Enum_State.已审核)
             {
-                Common.FrmD_QuerySerial frm_Query = new FrmD_QuerySerial();
+                FrmD_QuerySerial frm_Query = new FrmD_QuerySerial();
                 frm_Query._str_序列号 = this.dgv_Main.CurrentRow.Cells[o_t_OutLibraryDetail.Col_序列号s].Value.ToString();
                 frm_Query.ShowDialog();
 
@@ -65,7 +65,7 @@ namespace Stock
             // returns, because the type is not 选择序列号.
             if (this._strOutLibType == Const_OutLibType.Str_录入序列号)
             {
-                Common.FrmD_InputSerial frm_Input = new FrmD_InputSerial();
+                FrmD_InputSerial frm_Input = new FrmD_InputSerial();
                 frm_Input._str_序列号s = str_序列号s;
 
                 if (frm_Input.ShowDialog() != DialogResult.OK)
@@ -77,7 +77,7 @@ namespace Stock
             if (this._strOutLibType != Const_OutLibType.Str_选择序列号)
                 return;
 
-            Common.FrmD_SelectSerial frm = new FrmD_SelectSerial();
+            FrmD_SelectSerial frm = new FrmD_SelectSerial();
             frm._str_序列号s = str_序列号s;
             frm._int_商品ID = int_GoodsID;
             // Serials already used by other lines of the same goods are excluded from the list.
@@ -87,7 +87,7 @@ namespace Stock
 
             // Under the 个别计价 cost method the selection dialog also receives the line's cost price;
             // under any other method _deci_进价 is left unset.
-            if (Frame.Common.Get成本核算方式() == Type_成本核算.个别计价.ToString())
+            if (Public_Function.Get成本核算方式() == Frame.Type_成本核算.个别计价法.ToString())
             {
                 frm._deci_进价 = deci_进价;
             }
@@ -103,7 +103,7 @@ namespace Stock
             if (this.dgv_Main.CurrentRow == null)
                 return;
 
-            if (Frame.Common.GetInt32(this.dgv_Main.CurrentRow.Cells[o_t_OutLibraryDetail.Col_GoodsID].Value) == 0)
+            if (Public_Function.GetInt32(this.dgv_Main.CurrentRow.Cells[o_t_OutLibraryDetail.Col_GoodsID].Value) == 0)
                 return;
 
             if (this._FrmD_商品图片 == null)
@@ -120,7 +120,7 @@ namespace Stock
 
             // The picture form is keyed by goods ID. The null check here repeats the earlier
             // guard, which has already returned when there is no current row.
-            _FrmD_商品图片._str_商品ID = this.dgv_Main.CurrentRow == null ? "" : this.dgv_Main.CurrentRow.Cells[o_t_OutLibraryDetail.Col_GoodsID].Value.ToString();
+            _FrmD_商品图片.Show_图片(this.dgv_Main.CurrentRow == null ? "" : this.dgv_Main.CurrentRow.Cells[o_t_OutLibraryDetail.Col_GoodsID].Value.ToString());
 
             _FrmD_商品图片.Visible = true;
 
@@ -224,13 +224,13 @@ namespace Stock
             if (this.dgv_Main.CurrentRow == null)
                 return;
 
-            int int_GoodsID = Frame.Common.GetInt32(this.dgv_Main.CurrentRow.Cells[o_t_OutLibraryDetail.Col_GoodsID].Value);
+            int int_GoodsID = Public_Function.GetInt32(this.dgv_Main.CurrentRow.Cells[o_t_OutLibraryDetail.Col_GoodsID].Value);
 
             // Unlike the serial handler, ID 0 still goes on to the lookup.
             if (int_GoodsID < 0)
                 return;
 
-            o_Goods goods = (o_Goods)Ieg.GetObject(int_GoodsID.ToString());
+            o_Goods goods = biz_Goods.Query_oByID(int_GoodsID.ToString());
 
             if (goods == null)
                 return;

@@ -60,7 +60,7 @@ namespace Stock
                 if (goodsId < 1)
                     continue;
 
-                o_Goods o = (o_Goods)GoodsCache.Get(goodsId.ToString());
+                o_Goods o = biz_Goods.Query_oByID(goodsId.ToString());
                 if (o == null)
                     continue;
                 // For the special-price level, goods that are not flagged as special-priced keep

@@ -20,15 +20,15 @@ namespace Stock
 
             // The id check runs before the transaction starts, so this early return leaves nothing
             // to roll back.
-            if (oPiaoOut.销售票ID != this._state_PiaoOut.ID)
+            if (oPiaoOut.销售票ID != this._state_PiaoOut.PiaoID)
             {
-                return "---oPiaoOut.ID 与 _state_PiaoOut.ID 不一致---";
+                return "---oPiaoOut.ID 与 _state_PiaoOut.PiaoID 不一致---";
             }
             #endregion
 
             // From here on, every path ends in either FinishCurrent or RollbackCurrent. Any early
             // exit added inside the try must throw rather than return.
-            Parameters.biz_db_All.BeginCurrent();
+            Frame.Database.base_db.dbFunction.BeginTransaction();
 
             string s1;
             try
@@ -46,7 +46,7 @@ namespace Stock
                     //--效验不通过则抛出异常
                     if (s2 != "")
                     {
-                        Frame.Log.WriteLine(this.return_最近用户操作());
+                        Frame.SaveLog.Write_App(this.return_最近用户操作());
                         var e = new System.Exception(s2);
                         throw e;
                     }
@@ -56,9 +56,9 @@ namespace Stock
                 #region 先处理好票表部分------------------
                 // A new header is added first because the lines need its id. Write the returned id
                 // back to the object before building any line from it.
-                if (this._state_PiaoOut.State == Parameters.Enum_State.未保存)
+                if (this._state_PiaoOut.State == Enum_State.未保存)
                 {
-                    oPiaoOut.操作员 = string.Concat("用户:", Parameters.My_System.UserName);
+                    oPiaoOut.操作员 = string.Concat("用户:", Frame.global_Set.sNowOperatorName);
                     if (Parameters.biz_Piao_Out.Add(oPiaoOut, ref retrun_新增票ID) != true)
                     {
                         throw (new NoSendMessageException("出库销售票Add---失败"));
@@ -67,12 +67,12 @@ namespace Stock
                     oPiaoOut.销售票ID = retrun_新增票ID;
                     // A failure to register the new id as busy throws, which rolls back the header
                     // that was just added.
-                    if (this._myBusyState.AddCurrent(oPiaoOut.销售票ID) != true)
+                    if (Parameters.My_System.忙状态控制.SetBusy_票(this._myBusyState, oPiaoOut.销售票ID) != true)
                     {
                         throw (new System.Exception("---_myBusyState.AddCurrent---"));
                     }
                 }
-                else if (this._state_PiaoOut.State == Parameters.Enum_State.已保存 && (oPiaoOut.OfflineEdit() == false))
+                else if (this._state_PiaoOut.State == Enum_State.已保存 && (Parameters.biz_Piao_Out.Modify(oPiaoOut, "") == false))
                 {
                     //--票已经被删除
                     throw (new NoSendMessageException("出库销售票Edit---失败"));
@@ -98,7 +98,7 @@ namespace Stock
                     var o帐销售出库 = return_ZhangByRow(dr1, oPiaoOut.销售票ID);
                     if (s行状态 == "修改")
                     {
-                        if (o帐销售出库.OfflineEdit() != true)
+                        if (Parameters.biz_Zhang_Out.Modify(o帐销售出库, "") != true)
                         {
                             throw (new NoSendMessageException("帐销售出库Edit---失败"));
                         }
@@ -139,7 +139,7 @@ namespace Stock
                 #endregion
 
                 #region --先删除部分规格回收项 , 同时还是要保持, 以前存的实际落数
-                string result = (string)new Parameters.db_Piao_Out().Delete(oPiaoOut.销售票ID);
+                string result = (Parameters.biz_Piao_Out.Delete(oPiaoOut.销售票ID.ToString()) ? "" : "删除失败");
                 if (result != "")
                 {
                     throw (new System.Exception(result));
@@ -187,7 +187,7 @@ namespace Stock
                     dr1.Cells["colState"].Value = "已保存";
                 }
                 //--提交
-                Parameters.biz_db_All.FinishCurrent();
+                Frame.Database.base_db.dbFunction.Commit();
                 #endregion
 
                 #endregion
@@ -217,7 +217,7 @@ namespace Stock
                     dr2.Cells["colPiaoid"].Value = 0;
                     dr2.Cells["colZhangid"].Value = 0;
                 }
-                Parameters.biz_db_All.RollbackCurrent(ex);
+                Frame.Database.base_db.dbFunction.RollBack(ex);
                 s1 = ex.Message;
             }
             return s1;
@@ -264,7 +264,7 @@ namespace Stock
                 {
                     return "row.row_id 的 当前行 票ID 效验失败";
                 }
-                if (i票ID != _state_PiaoOut.ID)
+                if (i票ID != _state_PiaoOut.PiaoID)
                 {
                     return "row.row_id 的 当前行 与 主表的票ID一致性 效验失败";
                 }
@@ -296,35 +296,16 @@ namespace Stock
             o_Zhang_Out o帐销售出库 = new o_Zhang_Out();
             o帐销售出库.销售票ID = int_销售票ID;
             o帐销售出库.销售帐ID = Convert.ToInt32(getCellText(row.Cells["colZhangid"]));
-            o帐销售出库.Kip = Convert.ToInt32(getCellText(row.Cells["colKip"]));
-            o帐销售出库.FinalCount = Convert.ToInt32(getCellText(row.Cells["colFinalCount"]));
-            o帐销售出库.计算方式 = Convert.ToDecimal(row.Cells["colCalcType"].Value);//--计算方式
-            o帐销售出库.SubProductID = Convert.ToDecimal(row.Cells["colsubProductID"].Value);
-            o帐销售出库.CC = Convert.ToDecimal(row.Cells["colcc"].Value);
-            // A CC value of 9999 is stored as 1.
-            if (o帐销售出库.CC == 9999m)
-            {
-                o帐销售出库.CC = 1m;
-            }
-            o帐销售出库.帐供应商ID = Convert.ToDecimal(row.Cells["colProviderID"].Value);
-            o帐销售出库.colour颜色Nr = getCellText(row.Cells["colcolor"]);
-            o帐销售出库.列ID = Convert.ToDecimal(row.Cells["列ID"].Value);
-            o帐销售出库.总公斤数 = Math.Round(o帐销售出库.数量 * o帐销售出库.单重, 2);//总公斤数
-            o帐销售出库.BzKg = Math.Round(o帐销售出库.包装数 * o帐销售出库.单重, 2);//kg 计算bzKg
-            o帐销售出库.PL = o帐销售出库.净重 / o帐销售出库.PLKGRatio;//--计算PL
-            o帐销售出库.Yards = Convert.ToInt32(row.Cells["colyards"].Value);
+            o帐销售出库.帐供应商ID = Convert.ToInt32(row.Cells["colProviderID"].Value);
             o帐销售出库.帐备注 = getCellText(row.Cells["colremark"]);
-            o帐销售出库.CID = Convert.ToInt32(row.Cells["colCID"].Value);
-            o帐销售出库.制单人 = Parameters.My_System.UserName;
-            o帐销售出库.商品ID = row.Cells["colProductID"].Value;
+            o帐销售出库.商品ID = Convert.ToInt32(row.Cells["colProductID"].Value);
             string s1 = (string)row.Cells["colDate"].Value;
-            o帐销售出库.DZ = Convert.ToInt32(row.Cells["colDZ"].Value);
             o帐销售出库.卖价 = Convert.ToDecimal(row.Cells["colprice"].Value);
             // An empty or unparsable date leaves Date at the value the new object starts with.
             if (s1 != "")
             {
                 try {
-                    o帐销售出库.Date = DateTime.Parse(s1);
+                    o帐销售出库.时间 = DateTime.Parse(s1);
                 }
                 catch {
                 }

@@ -60,7 +60,7 @@ namespace Stock
             }
 
             // Single full-row selection keeps each action tied to one whole item row.
-            FrmBaseSizeFrame.SetDataGridSingle(dgv_Main, DataGridViewSelectionMode.FullRowSelect);
+            dgv_Main.SelectionMode = DataGridViewSelectionMode.FullRowSelect; dgv_Main.MultiSelect = false;
 
             dgv_Main.RowTemplate.DefaultCellStyle.BackColor = Color.FromArgb(198, 223, 254);
         } 
@@ -75,36 +75,36 @@ namespace Stock
         /// </summary>
         private void Frm_OutLib_Edit_Load(object sender, EventArgs e)
         {
-            new CommFun().SetDataGridViewStyle(dgv_Main);
+            dgv_Main.SelectionMode = DataGridViewSelectionMode.CellSelect;
 
             if (_strOutLibType == "str_11194")
             {
                 // The busy-state function must be set before the ticket is loaded, because the
                 // busy check further down uses it.
-                _myBusyState = My_System.BusyState_功能.其它出库;
+                _myBusyState = Parameters.My_System.BusyState_功能.其它出库;
             }
             if (_strOutLibType == "销售票")
             {
-                _myBusyState = My_System.BusyState_功能.销售开票;
+                _myBusyState = Parameters.My_System.BusyState_功能.销售开票;
             }
 
             Write_用户操作("str_11206" + _strOutLibType);
 
-            _IsHave_修改销售价权 = RightManage.RightHelper.CurrentUser.HasRight("str_6032", "str_11218");
-            _IsHave_低于进价销售权 = RightManage.RightHelper.CurrentUser.HasRight("str_6032", "str_11234");
-            _IsHave_赠品销售权 = RightManage.RightHelper.CurrentUser.HasRight("str_6032", "str_11252");
-            _IsHave_进价利润查看权 = RightManage.RightHelper.CurrentUser.HasRight("str_6032", "str_6040");
-            _IsHave_日期修改权 = RightManage.RightHelper.CurrentUser.HasRight("str_6032", "str_11266");
-            _IsHave_低于普通限价销售权 = RightManage.RightHelper.CurrentUser.HasRight("str_6032", "str_11280");
-            _IsHave_单据审核权 = RightManage.RightHelper.CurrentUser.HasRight("str_6032", "str_11302");
+            _IsHave_修改销售价权 = (Parameters.biz_Right.os_NowOperatorRights?.HaveRight("str_6032", "str_11218") == true);
+            _IsHave_低于进价销售权 = (Parameters.biz_Right.os_NowOperatorRights?.HaveRight("str_6032", "str_11234") == true);
+            _IsHave_赠品销售权 = (Parameters.biz_Right.os_NowOperatorRights?.HaveRight("str_6032", "str_11252") == true);
+            _IsHave_进价利润查看权 = (Parameters.biz_Right.os_NowOperatorRights?.HaveRight("str_6032", "str_6040") == true);
+            _IsHave_日期修改权 = (Parameters.biz_Right.os_NowOperatorRights?.HaveRight("str_6032", "str_11266") == true);
+            _IsHave_低于普通限价销售权 = (Parameters.biz_Right.os_NowOperatorRights?.HaveRight("str_6032", "str_11280") == true);
+            _IsHave_单据审核权 = (Parameters.biz_Right.os_NowOperatorRights?.HaveRight("str_6032", "str_11302") == true);
 
             dgv_Main.AutoGenerateColumns = false;
 
-            string strOperator = CommFun.ReadIni("str_11316", "str_11328", "str_11342", "");
+            string strOperator = Frame.global_Set.str_本机业务员ID;
             cb_业务员.Text = strOperator;
 
             btn_按统一单价类型销售.Visible = false;
-            if (_strOutLibType == "销售票" && CommFun.Is_启用统一单价() && CommFun.Get_统一单价类型() == "str_11356")
+            if (_strOutLibType == "销售票" && Is_启用统一单价() && Get_统一单价类型() == "str_11356")
             {
                 btn_按统一单价类型销售.Visible = true;
             }
@@ -120,13 +120,13 @@ namespace Stock
             dgv_Main.Columns["str_8750"].ReadOnly = true;
             dgv_Main.Columns["str_8750"].DefaultCellStyle.BackColor = Color.FromArgb(224, 224, 224);
 
-            if (!CommFun.Is_显示扩展列())
+            if (!Is_显示扩展列())
             {
                 dgv_Main.Columns["str_8760"].Visible = false;
                 dgvToolButton_表格设置.Text = dgvToolButton_表格设置.Text + "str_11556";
             }
 
-            if (CommFun.Get_软件类型() != "str_2756")
+            if (Get_软件类型() != "str_2756")
             {
                 dgv_Main.Columns["str_8722"].Visible = false;
                 dgv_Main.Columns["str_8732"].Visible = false;
@@ -170,16 +170,16 @@ namespace Stock
 
             // A saved ticket is loaded only when it has a positive id and is not in the unsaved
             // state; a new ticket skips this and keeps the defaults set just above.
-            if (_state_PiaoOut.id_points > 0 && _state_PiaoOut.state != Enum_State.未保存)
+            if (_state_PiaoOut.PiaoID > 0 && _state_PiaoOut.State != Enum_State.未保存)
             {
-                bool is_已审核 = _state_PiaoOut.state == Enum_State.已审核;
-                string str_Error = do_加载_下_加载销售票和顾客_回写全局变量(_state_PiaoOut.id_points, is_已审核);
+                bool is_已审核 = _state_PiaoOut.State == Enum_State.已审核;
+                string str_Error = do_加载_下_加载销售票和顾客_回写全局变量(_state_PiaoOut.PiaoID, is_已审核);
                 if (str_Error != "")
                 {
                     // Records that the load failed, so the form keeps a flag after the message box
                     // is closed.
                     _Is加载票时发生异常 = true;
-                    CommFun.WriteLog("str_11660" + str_Error, true);
+                    Frame.SaveLog.Write_App("str_11660" + str_Error);
                     MessageBox.Show(str_Error + "str_11678");
                 }
             }
@@ -239,9 +239,9 @@ namespace Stock
             // Marks this ticket as busy under the function chosen in Load. If that fails, it only
             // logs and warns, and loading still counts as successful, so this method returns an
             // empty string.
-            if (!CommFun.Set_忙碌状态(_myBusyState, PiaoID))
+            if (!Parameters.My_System.忙状态控制.SetBusy_票(_myBusyState, PiaoID))
             {
-                CommFun.WriteLog("审核票据:" + PiaoID.ToString(), true);
+                Frame.SaveLog.Write_App("审核票据:" + PiaoID.ToString());
                 MessageBox.Show("忙碌中！");
             }
 

@@ -44,7 +44,7 @@ namespace Stock
                 return;
             }
             #endregion
-            Common.FrmD_ChoosePiaoOut od = new Common.FrmD_ChoosePiaoOut(false);
+            FrmD_ChoosePiaoOut od = new FrmD_ChoosePiaoOut(false);
             od._strPiaoType = _type_销售方式;
             od._strPiaoState = "草稿,未审核";
 

@@ -139,7 +139,7 @@ namespace Stock
         private void btnI_统一设定价格_Click(object sender, EventArgs e)
         {
             FrmD_SetType frmD_SetType;
-            Common.FrmD_SetType.Type_销售价格 类型;
+            FrmD_SetType.Type_销售价格 类型;
 
             if (dgv_Main.CurrentRow == null)
                 return;

@@ -44,11 +44,11 @@ namespace Stock
                 if (dgvrow.Cells[C_Editclumn.MTIG_KouLv].Value == null)
                     continue;
 
-                底线价格 = Parameters.Public_Function.Value_转_Decimal(dgvrow.Cells[C_Editclumn.MTIG_DiXianJiaGe].Value);
-                扣率 = Parameters.Public_Function.Value_转_Decimal(dgvrow.Cells[C_Editclumn.MTIG_KouLv].Value);
-                数量 = Parameters.Public_Function.Value_转_Decimal(dgvrow.Cells[C_Editclumn.Num].Value);
-                单价 = Parameters.Public_Function.Value_转_Decimal(dgvrow.Cells[C_Editclumn.MTIG_DanJia].Value);
-                进价 = Parameters.Public_Function.Value_转_Decimal(dgvrow.Cells[C_Editclumn.MTIG_JingJia].Value);
+                底线价格 = Public_Function.Value_转_Decimal(dgvrow.Cells[C_Editclumn.MTIG_DiXianJiaGe].Value);
+                扣率 = Public_Function.Value_转_Decimal(dgvrow.Cells[C_Editclumn.MTIG_KouLv].Value);
+                数量 = Public_Function.Value_转_Decimal(dgvrow.Cells[C_Editclumn.Num].Value);
+                单价 = Public_Function.Value_转_Decimal(dgvrow.Cells[C_Editclumn.MTIG_DanJia].Value);
+                进价 = Public_Function.Value_转_Decimal(dgvrow.Cells[C_Editclumn.MTIG_JingJia].Value);
                 出现低于进价 = (Public_Function.Value_转_Boolean(dgvrow.Cells[C_Editclumn.MTIG_是否出现低于进价].Value) == 1);
                 隐藏行 = (Public_Function.Value_转_Boolean(dgvrow.Cells[C_Editclumn.MTIG_隐藏行].Value) == 1);
 
@@ -123,10 +123,10 @@ namespace Stock
                 if (dgvrow.Cells[C_Editclumn.MTIG_KouLv].Value == null)
                     continue;
 
-                限价 = Parameters.Public_Function.Value_转_Decimal(dgvrow.Cells[C_Editclumn.MTIG_DiXianJiaGe].Value);
-                扣率 = Parameters.Public_Function.Value_转_Decimal(dgvrow.Cells[C_Editclumn.MTIG_KouLv].Value);
-                单价 = Parameters.Public_Function.Value_转_Decimal(dgvrow.Cells[C_Editclumn.MTIG_DanJia].Value);
-                进价 = Parameters.Public_Function.Value_转_Decimal(dgvrow.Cells[C_Editclumn.MTIG_JingJia].Value);
+                限价 = Public_Function.Value_转_Decimal(dgvrow.Cells[C_Editclumn.MTIG_DiXianJiaGe].Value);
+                扣率 = Public_Function.Value_转_Decimal(dgvrow.Cells[C_Editclumn.MTIG_KouLv].Value);
+                单价 = Public_Function.Value_转_Decimal(dgvrow.Cells[C_Editclumn.MTIG_DanJia].Value);
+                进价 = Public_Function.Value_转_Decimal(dgvrow.Cells[C_Editclumn.MTIG_JingJia].Value);
                 出现低于进价 = (Public_Function.Value_转_Boolean(dgvrow.Cells[C_Editclumn.MTIG_是否出现低于进价].Value) == 1);
                 隐藏行 = (Public_Function.Value_转_Boolean(dgvrow.Cells[C_Editclumn.MTIG_隐藏行].Value) == 1);
 
@@ -163,12 +163,12 @@ namespace Stock
             string check_error = "";
 
             // The salesperson is judged by the label text, not by a stored id.
-            if (txt_业务员.Lab_Text == "")
+            if (txt_业务员.Text == "")
             {
                 check_error = check_error + "业务员为空" + "; ";
             }
             // An empty property set on the customer object is treated as a nonexistent account.
-            if (_oCustomer.AllProperty.Count < 1)
+            if (_oCustomer.顾客ID < 1)
             {
                 check_error = check_error + " 此账号不存在 ";
             }

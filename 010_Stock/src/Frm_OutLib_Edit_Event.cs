@@ -18,7 +18,7 @@ namespace Stock
         {
             // Clicks are ignored while the document is busy, so a new document cannot interrupt a
             // save or load in progress.
-            if (_state_PiaoOut.BusyState == Enum_Busy.忙)
+            if (_state_PiaoOut.isBusy == Enum_Busy.忙)
                 return;
 
             Write_用户操作("忙，点击_新單_");
@@ -30,7 +30,7 @@ namespace Stock
             do_加载_上_窗口恢复默认状态();
             // Reaching here without an idle state only shows a message and does not stop the
             // reset.
-            if (!_state_PiaoOut.Is空闲)
+            if (_state_PiaoOut.isBusy == Enum_Busy.忙)
             {
                 Public_Function.ShowMessage("当前票未能结束", true);
             }
@@ -44,7 +44,7 @@ namespace Stock
         /// </summary>
         private void btn_调单_Click(object sender, EventArgs e)
         {
-            if (_state_PiaoOut.BusyState == Enum_Busy.忙)
+            if (_state_PiaoOut.isBusy == Enum_Busy.忙)
                 return;
 
             FrmD_ChoosePiaoOut frm = new FrmD_ChoosePiaoOut(false);
@@ -76,14 +76,14 @@ namespace Stock
             }
 
             // A failed lock only warns, and loading continues without the lock.
-            if (!_myBusyState.Set忙(PiaoID))
+            if (!Parameters.My_System.忙状态控制.SetBusy_票(_myBusyState, PiaoID))
             {
                 Public_Function.ShowMessage("锁定票失败，票号：" + PiaoID.ToString(), true);
                 MessageBox.Show("锁定失败，继续载入票");
             }
 
             do_加载_上_窗口恢复默认状态();
-            if (!_state_PiaoOut.Load(PiaoID))
+            if (!_state_PiaoOut.Set_初始化为_已保存(PiaoID))
             {
                 Public_Function.ShowMessage("载入票失败", true);
             }

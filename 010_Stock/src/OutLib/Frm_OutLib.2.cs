@@ -15,7 +15,7 @@ namespace Stock.OutLib
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void btn_复制销售单_Click(object sender, EventArgs e)
         {
-            Common.FrmD_ChoosePiaoOut f = new Common.FrmD_ChoosePiaoOut(true);
+            FrmD_ChoosePiaoOut f = new FrmD_ChoosePiaoOut(true);
             f._strPiaoState = "[可选单据状态]";
             f._strPiaoType = "[销售单类型]";
             if (DialogResult.Cancel == f.ShowDialog())
@@ -85,7 +85,7 @@ namespace Stock.OutLib
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void btn_整单退货_Click(object sender, EventArgs e)
         {
-            Common.FrmD_ChoosePiaoOut f = new Common.FrmD_ChoosePiaoOut(true);
+            FrmD_ChoosePiaoOut f = new FrmD_ChoosePiaoOut(true);
             f._strPiaoState = "[可选单据状态]";
             f._strPiaoType = "[可退货单据类型]";
             if (DialogResult.Cancel == f.ShowDialog())
