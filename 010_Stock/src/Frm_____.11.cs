@@ -87,14 +87,10 @@ namespace Stock
 
         private void Refresh_汇总页各仓库盘点进度条()
         {
-            string strSql = "select * from fun_os_pi_库存查询20161_1(@CompanyID)";
-            // The placeholder is filled with the company id only in multi-company mode.
-            if (Common.GlobalVar.IsMultiCompany)
-            {
-                strSql = strSql.Replace("@CompanyID", Common.GlobalVar.CompanyID.ToString());
-            }
-            strSql = strSql + " order by LibNumber";
-            os_Lib if_Libs = (os_Lib)bll.GetBySql(strSql);
+            string strSql = "1=1";
+            strSql = strSql + " order by 仓库ID";
+            os_Lib if_Libs = biz_Lib.Query_osByCond(strSql);
+
             Image.GetThumbnailImageAbort ca = new Image.GetThumbnailImageAbort(ThumbnailCallback);
             if (if_Libs == null || if_Libs.objs == null || if_Libs.objs.Length <= 0)
                 return;
@@ -102,16 +98,16 @@ namespace Stock
             {
                 LabelX lb_Name = new LabelX();
                 lb_Name.AutoSize = false;
-                lb_Name.Text = "仓库：" + if_Libs.objs[i].Name;
-                lb_Name.Tag = if_Libs.objs[i].LibNumber;
-                lb_Name.Name = if_Libs.objs[i].Name;
+                lb_Name.Text = "仓库：" + if_Libs.objs[i].仓库名称;
+                lb_Name.Tag = if_Libs.objs[i].仓库ID;
+                lb_Name.Name = if_Libs.objs[i].仓库名称;
                 lb_Name.Left = 15;
                 // The label and the bar of one warehouse share a row. Rows are 55 px apart and
                 // controls are 35 px high, which leaves a 20 px gap.
                 lb_Name.Top = 20 + i * 55;
                 lb_Name.Width = 130;
                 lb_Name.Height = 35;
-                Image img = Common.Fun.GetImage(if_Libs.objs[i].Picture);
+                Image img = (Image)Properties.Resources.ResourceManager.GetObject(if_Libs.objs[i].图片编号 ?? "");
                 if (img != null)
                 {
                     lb_Name.Image = img.GetThumbnailImage(35, 35, ca, IntPtr.Zero);
@@ -119,8 +115,8 @@ namespace Stock
                 lb_Name.Parent = panel_Libs;
 
                 MyCountBar mcb = new MyCountBar();
-                mcb.Text = "进度：" + if_Libs.objs[i].Name;
-                mcb.Tag = if_Libs.objs[i].LibNumber;
+                mcb.Text = "进度：" + if_Libs.objs[i].仓库名称;
+                mcb.Tag = if_Libs.objs[i].仓库ID;
                 mcb.Height = 35;
                 // This leaves 150 px on the left for the label and 15 px on the right. The right
                 // anchor then stretches the bar with the panel.
@@ -132,7 +128,7 @@ namespace Stock
                     new MyCountBar.ItemClickHandler(mcb_SelectedItemChanged);
                 mcb.Parent = panel_Libs;
 
-                decimal iCount = GetSumByLib(_oPanDian.Code.ToString(), if_Libs.objs[i].LibNumber.ToString());
+                decimal iCount = GetSumByLib(_oPanDian.盘点ID.ToString(), if_Libs.objs[i].仓库ID.ToString());
                 // When the sum is zero, Total is left at the bar's default, and the rest text
                 // below becomes "无库存".
                 if (iCount != 0)
@@ -141,12 +137,12 @@ namespace Stock
                 }
 
                 object[] objs = new object[5];
-                objs[0] = "select * from os_PanDianPi where PanDianCode=";
-                objs[1] = _oPanDian.Code;
-                objs[2] = " and LibNumber=";
-                objs[3] = if_Libs.objs[i].LibNumber;
-                objs[4] = " and 差异数量=0";
-                os_PanDianPi if_PanDianPis = (os_PanDianPi)bll.GetBySql(string.Concat(objs));
+                objs[0] = " where 盘点ID=";
+                objs[1] = _oPanDian.盘点ID;
+                objs[2] = " and 仓库ID=";
+                objs[3] = if_Libs.objs[i].仓库ID;
+                objs[4] = " and 盘点进度=4";
+                os_PanDianPi if_PanDianPis = Get_os_PanDianPi(string.Concat(objs));
                 decimal iFourCount = 0;
                 if (if_PanDianPis != null && if_PanDianPis.objs != null && if_PanDianPis.objs.Length > 0)
                 {
@@ -161,17 +157,17 @@ namespace Stock
                 {
                     // The percentage is the share of the warehouse total. For example, 30 of 120
                     // gives "无差异25%".
-                    mcb.AddProgress(_cColorFour, "无差异" + Math.Round(iFourCount / iCount * 100) + "%", iFourCount, if_Libs.objs[i].LibNumber);
+                    mcb.AddProgress(_cColorFour, "无差异" + Math.Round(iFourCount / iCount * 100) + "%", iFourCount, if_Libs.objs[i].仓库ID);
                 }
 
                 if_PanDianPis = null;
                 object[] objsPro = new object[5];
-                objsPro[0] = "select * from os_PanDianPi where PanDianCode=";
-                objsPro[1] = _oPanDian.Code;
-                objsPro[2] = " and LibNumber=";
-                objsPro[3] = if_Libs.objs[i].LibNumber;
-                objsPro[4] = " and 是否参与盘点=0";
-                if_PanDianPis = (os_PanDianPi)bll.GetBySql(string.Concat(objsPro));
+                objsPro[0] = " where 盘点ID=";
+                objsPro[1] = _oPanDian.盘点ID;
+                objsPro[2] = " and 仓库ID=";
+                objsPro[3] = if_Libs.objs[i].仓库ID;
+                objsPro[4] = " and 盘点进度=0";
+                if_PanDianPis = Get_os_PanDianPi(string.Concat(objsPro));
                 decimal iProCount = 0;
                 if (if_PanDianPis != null && if_PanDianPis.objs != null && if_PanDianPis.objs.Length > 0)
                 {
@@ -184,7 +180,7 @@ namespace Stock
                 }
                 if (iProCount != 0)
                 {
-                    mcb.AddProgress(_cColorPro, "不参与盘点" + Math.Round(iProCount / iCount * 100) + "%", iProCount, if_Libs.objs[i].LibNumber);
+                    mcb.AddProgress(_cColorPro, "不参与盘点" + Math.Round(iProCount / iCount * 100) + "%", iProCount, if_Libs.objs[i].仓库ID);
                 }
 
                 // The rest of the bar is whatever is neither matched nor excluded. For example, a
@@ -204,25 +200,25 @@ namespace Stock
             }
             string strWhere = "";
             // The segment is chosen by its exact text. Any other segment lists the batches with no
-            // difference, and Tag carries the warehouse's LibNumber.
+            // difference, and Tag carries the warehouse's 仓库ID.
             if (lb.Text == "不参与盘点")
             {
                 object[] objs = new object[5];
-                objs[0] = " LibNumber=";
+                objs[0] = " 仓库ID=";
                 objs[1] = Convert.ToInt32(lb.Tag);
-                objs[2] = " and PanDianCode=";
-                objs[3] = _oPanDian.Code;
-                objs[4] = " and 是否参与盘点=0";
+                objs[2] = " and 盘点ID=";
+                objs[3] = _oPanDian.盘点ID;
+                objs[4] = " and 盘点进度=0";
                 strWhere = string.Concat(objs);
             }
             else
             {
                 object[] objs = new object[5];
-                objs[0] = " LibNumber=";
+                objs[0] = " 仓库ID=";
                 objs[1] = Convert.ToInt32(lb.Tag);
-                objs[2] = " and PanDianCode=";
-                objs[3] = _oPanDian.Code;
-                objs[4] = " and 差异数量=0";
+                objs[2] = " and 盘点ID=";
+                objs[3] = _oPanDian.盘点ID;
+                objs[4] = " and 盘点进度=4";
                 strWhere = string.Concat(objs);
             }
             RefreshPiInf(strWhere);

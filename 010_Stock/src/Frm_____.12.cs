@@ -38,7 +38,7 @@ namespace Stock
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void RefreshPiInf( string sCond )
         {
-            DataSet ds = (DataSet)( new db_PanDianPi().Select( sCond ) );
+            DataSet ds = new db_PanDianPi().SelectByCond(" where " + sCond);
             // A missing dataset or table clears the grid instead of throwing.
             if (ds == null){ dgv_PiInf.SafeSetRows(null);   return;   }
             if (ds.Tables[0] == null) { dgv_PiInf.SafeSetRows(null);  return; }
@@ -49,16 +49,16 @@ namespace Stock
         private void Refresh_库存明细()
         {
             if ( _oPanDianPi==null ){   return;}
-            string strCmd = o_LibItemValueHistory.HistoryStr1;
+            string strCmd = "盘点批ID=" + _oPanDianPi.盘点批ID;
             // The batch name has its single quotes doubled because it is pasted into the SQL as a
             // literal; a null name becomes an empty string.
-            strCmd = strCmd.Replace("@lib_id", _oLib.lib_id.ToString() ).Replace("@lib_batch", (_oPanDianPi.name ?? "").Replace("'", "''") );
+            strCmd = strCmd.Replace("@lib_id", _oLib.仓库ID.ToString() ).Replace("@lib_batch", (_oPanDianPi.批名称 ?? "").Replace("'", "''") );
             // With an empty period id the period and department filter is cut out of the query.
             // The removed text must match the stored query exactly, double spaces included, or the
             // placeholders stay in the SQL.
-            if (_oPanDian.period_id.ToString() == "") { strCmd = strCmd.Replace("  and d.period_id = @period_id and d.idept=@idept ", ""); }
-            else{ strCmd = strCmd.Replace("@period_id", _oPanDian.period_id.ToString()).Replace("@idept", _oPanDian.idept_id.ToString()); }
-            DataSet ds = (DataSet)( new db_PanDianDetail().Select( strCmd ) );
+            if (_oPanDian.盘点ID.ToString() == "") { strCmd = strCmd.Replace("  and d.period_id = @period_id and d.idept=@idept ", ""); }
+            else{ strCmd = strCmd.Replace("@period_id", _oPanDian.盘点ID.ToString()).Replace("@idept", _oLib.仓库ID.ToString()); }
+            DataSet ds = new db_PanDianDetail().SelectByCond(strCmd);
             int row=0;
             // With no dataset, an empty detail table is bound, so the grid keeps its columns and
             // the row count stays 0.
@@ -78,20 +78,20 @@ namespace Stock
             // Row 0 gets the row count and the batch name, so this summary overwrites row 0 even
             // when the query returned no data.
             dgv_Detail[0, 0].Value = row.ToString();
-            dgv_Detail[1, 0].Value = _oPanDianPi.name;
+            dgv_Detail[1, 0].Value = _oPanDianPi.批名称;
             // Blank quantity cells are set to "0" so later numeric reads and totals do not meet
             // empty strings.
             for (int ii = 0; ii < dgv_Detail.RowCount; ii++)
             {
-                if (dgv_Detail.GetCellStr(ii, "qty_pandian") == "") { dgv_Detail.SetCellValue(ii, "qty_pandian", "0"); }
-                if (dgv_Detail.GetCellStr(ii, "qty_mendian") == "") { dgv_Detail.SetCellValue(ii, "qty_mendian", "0");}
-                if (dgv_Detail.GetCellStr(ii, "qty_item") == "") { dgv_Detail.SetCellValue(ii, "qty_item", "0"); }
+                if (dgv_Detail.GetCellStr(ii, "全部差异数量") == "") { dgv_Detail.SetCellValue(ii, "全部差异数量", "0"); }
+                if (dgv_Detail.GetCellStr(ii, "全部盘点数量") == "") { dgv_Detail.SetCellValue(ii, "全部盘点数量", "0");}
+                if (dgv_Detail.GetCellStr(ii, "全部库存数量") == "") { dgv_Detail.SetCellValue(ii, "全部库存数量", "0"); }
             }
            
             if (row == 0) { return; }
             // The totals come from the last row, so the query is expected to end with a summary
             // row; with zero rows this line is skipped and the previous total text stays.
-            txt_明细合计.Text = "总行数:"+dgv_Detail.RowCount.ToString() +",总数量:"+ dgv_Detail.SafeGetFloat(dgv_Detail.RowCount-1,"qty_item").ToString("n0")+",盘点数量:" + dgv_Detail.SafeGetFloat(dgv_Detail.RowCount - 1, "qty_mendian").ToString("n0") + ",复盘数量:" + dgv_Detail.SafeGetFloat(dgv_Detail.RowCount - 1, "qty_pandian").ToString("n0");
+            txt_明细合计.Text = "总行数:"+dgv_Detail.RowCount.ToString() +",总数量:"+ dgv_Detail.SafeGetFloat(dgv_Detail.RowCount-1,"全部库存数量").ToString("n0")+",盘点数量:" + dgv_Detail.SafeGetFloat(dgv_Detail.RowCount - 1, "全部盘点数量").ToString("n0") + ",复盘数量:" + dgv_Detail.SafeGetFloat(dgv_Detail.RowCount - 1, "全部差异数量").ToString("n0");
         }
 
 
@@ -108,8 +108,8 @@ namespace Stock
             {
                 // Without a period id, the lib id is passed as both keys; otherwise the period id
                 // and department id are used.
-                string str1 = _oPanDian.period_id.ToString() == "" ? _oLib.lib_id.ToString() : _oPanDian.period_id.ToString();
-                string str2 =_oPanDian.period_id.ToString()== "" ? _oLib.lib_id.ToString() : _oPanDian.idept_id.ToString();
+                string str1 = _oPanDian.盘点ID.ToString() == "" ? _oLib.仓库ID.ToString() : _oPanDian.盘点ID.ToString();
+                string str2 =_oPanDian.盘点ID.ToString()== "" ? _oLib.仓库ID.ToString() : _oLib.仓库ID.ToString();
                 num = GetSumByLib(str1, str2);
             }
   
@@ -130,7 +130,7 @@ namespace Stock
             if (num==0){ return;}
 
             decimal sum = 0;
-            os_PanDianPi oTmp = (os_PanDianPi)( Common.JsonHelper.JsonStrToObj(this._oPanDian.pis ) );           
+            os_PanDianPi oTmp = Get_os_PanDianPi(" where 盘点ID=" + this._oPanDian.盘点ID);
             if (oTmp == null || oTmp.objs == null) { return; }
             o_PanDianPi od;   
             o_PanDianPi[] objs ;
@@ -143,30 +143,31 @@ namespace Stock
                 {
                     Common.MyCountBar mlbl = new Common.MyCountBar();
                     mlbl.MouseClick += new System.Windows.Forms.MouseEventHandler(this.mlbl_MouseClick);
-                    mlbl.Text = od.name;
+                    mlbl.Text = od.批名称;
                     mlbl.myTag = od;
                     mlbl.myCount = -1;
                     mlbl.Width= 100 ;
                     mlbl.Height = 100 ;
                     // A color number of 0 means the default yellow.
-                    mlbl.CountColor = od.iCountColor ==0?Color.FromArgb(255, 222, 0):GetColorByNum( od.iCountColor);
+                    mlbl.CountColor = od.盘点进度 ==0?Color.FromArgb(255, 222, 0):GetColorByNum( od.盘点进度);
                     panel_Libs.Controls.Add(mlbl);
                     continue;
                 }
                 // Batches from another warehouse are shown with a count of -1.
-                decimal count = _oLib.warehouse_id == od.warehourse_id ? od.count : -1;
+                decimal count = _oLib.仓库ID == od.仓库ID ? od.盘点进度 : -1;
 
                 Common.MyCountBar lb1 = new Common.MyCountBar();
                 lb1.MouseClick += new System.Windows.Forms.MouseEventHandler(this.mlbl_MouseClick);
-                lb1.Text =od.name+"[" + od.warehourse + "]";
+                lb1.Text =od.批名称+"[" + _oLib.仓库名称 + "]";
                 lb1.myTag = od;
                 lb1.myCount = count;
                 lb1.Width = 100;
                 lb1.Height = 100 ;
-                lb1.CountColor = od.iCountColor ==0? Color.FromArgb(255,222,0):GetColorByNum( od.iCountColor);
+                lb1.CountColor = od.盘点进度 ==0? Color.FromArgb(255,222,0):GetColorByNum( od.盘点进度);
                 panel_Libs.Controls.Add(lb1);
             }
-            RefreshPiInf(" period_id="+this._oPanDian.id.ToString() +" and idept ="+this._oLib.idept_id.ToString());
+            RefreshPiInf(" 盘点ID="+this._oPanDian.盘点ID.ToString() +" and 仓库ID ="+this._oLib.仓库ID.ToString());
+
             Refresh_库存明细();
         }
     }

@@ -32,12 +32,12 @@ namespace Stock
 
             // The quantity total is written before the priced amount; both are recomputed from
             // every detail row of the stocktaking, not only this batch.
-            _oPanDian.decSun = GetDifferentSum();
-            _oPanDian.decAmount = GetDifferentAmount();
+            _oPanDian.差异数量 = GetDifferentSum();
+            _oPanDian.差异金额 = GetDifferentAmount();
             // A failed update only shows a message; the in-memory totals stay changed.
-            if (!db_PanDian.UpdatePanDian(_oPanDian))
+            if (!new db_PanDian().Update(_oPanDian))
             {
-                ShowInfo("保存盘点数据时发生错误!");
+                MessageBox.Show("保存盘点数据时发生错误!");
             }
         }
 
@@ -48,27 +48,27 @@ namespace Stock
         private decimal GetDifferentAmount()
         {
             decimal returnValue = 0;
-            os_PanDianDetail os = db_PanDianDetail.GetPanDianDetail("WHERE sPanDianId = '" + SqlText(_oPanDianPi.sPanDianId) + "'");
+            os_PanDianDetail os = Get_os_PanDianDetail("盘点批ID in (select 盘点批ID from 盘点批 where 盘点ID=" + _oPanDianPi.盘点ID + ")");
             if (os == null || os.objs == null || os.objs.Length <= 0)
             {
                 return returnValue;
             }
             foreach (o_PanDianDetail p in os.objs)
             {
-                o_PanDianPi oPanDianPi = db_PanDianPi.GetPanDianPiById(p.iPanDianPiId.ToString());
+                o_PanDianPi oPanDianPi = Get_盘点批(" where 盘点批ID=" + p.盘点批ID);
                 if (oPanDianPi == null)
                 {
                     // Stops at the first detail whose batch is gone and returns only the amount
                     // summed so far.
-                    Public.ShowMessageBox("计算分批盘点盈亏金额时发生错误：找不到商品 " + p.sGoodsId + " 的盘点批", "错误", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    MessageBox.Show("计算分批盘点盈亏金额时发生错误：找不到商品 " + p.商品ID + " 的盘点批", "错误", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     return returnValue;
                 }
-                object[] sKey = new object[7] { "WHERE sGoodsId = '", SqlText(p.sGoodsId), "' AND sLibId = '", SqlText(oPanDianPi.sLibId), "' AND sGoodsPici = '", SqlText(p.sGoodsPici), "'" };
-                os_NowLib osNowLib = db_NowLib.GetNowLib(string.Concat(sKey));
+                object[] sKey = new object[7] { "WHERE 商品ID = '", SqlText(p.商品ID), "' AND 仓库ID = '", SqlText(oPanDianPi.仓库ID), "' AND isnull(批号,'') = '", SqlText(p.批号), "'" };
+                os_NowLib osNowLib = biz_NowLib.Query_osByCond(string.Concat(sKey));
                 // Details with no matching stock row add nothing to the amount.
                 if (osNowLib != null && osNowLib.objs != null && osNowLib.objs.Length > 0)
                 {
-                    returnValue = returnValue + Public.ObjectToDec(p.decSun) * osNowLib.objs[0].decPrice;
+                    returnValue = returnValue + p.差异数量 * osNowLib.objs[0].进价;
                 }
             }
             return returnValue;
@@ -86,14 +86,14 @@ namespace Stock
         private decimal GetDifferentSum()
         {
             decimal returnValue = 0;
-            os_PanDianDetail os = db_PanDianDetail.GetPanDianDetail("WHERE sPanDianId = '" + SqlText(_oPanDianPi.sPanDianId) + "'");
+            os_PanDianDetail os = Get_os_PanDianDetail("盘点批ID in (select 盘点批ID from 盘点批 where 盘点ID=" + _oPanDianPi.盘点ID + ")");
             if (os == null || os.objs == null || os.objs.Length <= 0)
             {
                 return returnValue;
             }
             foreach (o_PanDianDetail p in os.objs)
             {
-                returnValue = returnValue + Public.ObjectToDec(p.decSun);
+                returnValue = returnValue + p.差异数量;
             }
 
             return returnValue;
@@ -111,32 +111,19 @@ namespace Stock
             {
                 return 0;
             }
-            if (Public.ObjectToString(sPanDianID) == "" || Public.ObjectToString(sLibID) == "")
+            if (System.Convert.ToString(sPanDianID) == "" || System.Convert.ToString(sLibID) == "")
             {
                 return 0;
             }
             decimal returnVal = 0;
-            string[] sKeys = new string[5] { "WHERE sPanDianId = '", SqlText(sPanDianID), "' AND sLibId = '", SqlText(sLibID), "'" };
-            os_PanDianDetail os = db_PanDianDetail.GetPanDianDetail(string.Concat(sKeys));
+            string[] sKeys = new string[5] { "盘点批ID in (select 盘点批ID from 盘点批 where 盘点ID = '", SqlText(sPanDianID), "' AND 仓库ID = '", SqlText(sLibID), "')" };
+            os_PanDianDetail os = Get_os_PanDianDetail(string.Concat(sKeys));
             if (os != null && os.objs != null)
             {
                 foreach (o_PanDianDetail oPanDianDetail in os.objs)
                 {
-                    returnVal = returnVal + oPanDianDetail.decMoney;
+                    returnVal = returnVal + oPanDianDetail.库存数量;
                 }
-            }
-            // Adds difference rows booked to this warehouse whose source warehouse is a different
-            // one, so in-warehouse moves are not counted twice.
-            string[] sLibKeys = new string[7] { "SELECT decMoney FROM t_PanDianDiff WHERE sPanDianId = '", SqlText(sPanDianID), "' AND sLibId = '", SqlText(sLibID), "' AND sOutLibId <> '", SqlText(sLibID), "'" };
-            System.Data.DataSet ds = new db_NowLib().GetNowLibDataSet(string.Concat(sLibKeys));
-            // Tables[0] is read before the null check, so an empty table collection throws here.
-            if (ds == null || ds.Tables[0] == null)
-            {
-                return returnVal;
-            }
-            for (int i = 0; i < ds.Tables[0].Rows.Count; i++)
-            {
-                returnVal = returnVal + Public.ObjectToDec(ds.Tables[0].Rows[i]["decMoney"].ToString());
             }
             return returnVal;
         }
@@ -145,11 +132,11 @@ namespace Stock
         {
             decimal returnVal = 0;
             // The batch id is numeric and is concatenated without quotes.
-            string sWhere = "SELECT decMoney FROM t_PanDianDetail WHERE iPanDianPiId = " + SqlText(oPanDianPi.iPanDianPiId);
-            System.Data.DataSet ds = new db_PanDianDetail().GetPanDianDetailDataSet(sWhere);
+            string sWhere = "盘点批ID = " + SqlText(oPanDianPi.盘点批ID);
+            System.Data.DataSet ds = new db_PanDianDetail().SelectByCond(sWhere);
             if (ds != null && ds.Tables[0] != null)
             {
-                returnVal = Public.SumColumn(ds.Tables[0], "decMoney");
+                returnVal = Frame.CommFun.GetSumFromDataTable(ds.Tables[0], "库存数量");
             }
 
             return returnVal;
@@ -159,10 +146,11 @@ namespace Stock
         {
             // Each field takes its own label line; the remark is last and has no trailing break.
             string sValue = "\r\n";
-            lb_批信息.Text = "盘点区间:" + _oPanDianPi.dtPanDian.ToString("yyyy-MM-dd") + sValue;
-            lb_批信息.Text = lb_批信息.Text + "盘点批号:" + _oPanDianPi.sPanDianPiId + sValue;
-            lb_批信息.Text = lb_批信息.Text + "盘点人:" + _oPanDianPi.sPanDianRen + sValue;
-            lb_批信息.Text = lb_批信息.Text + "备注:" + _oPanDianPi.sRemark;
+            lb_批信息.Text = "盘点区间:" + _oPanDianPi.开始时间.ToString("yyyy-MM-dd") + sValue;
+            lb_批信息.Text = lb_批信息.Text + "盘点批号:" + _oPanDianPi.盘点批ID + sValue;
+            lb_批信息.Text = lb_批信息.Text + "盘点人:" + _oPanDianPi.盘点人员 + sValue;
+            lb_批信息.Text = lb_批信息.Text + "备注:" + _oPanDianPi.备注;
+
             // The detail list is reloaded after the label is filled.
             InitPiDetail();
         }

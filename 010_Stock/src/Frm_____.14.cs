@@ -18,7 +18,7 @@ namespace Stock
         /// </summary>
         void SetBtnsEnable()//根据条件设置按钮是否可用
         {
-            switch (_oPanDianPi.起用阶段)
+            switch (_oPanDianPi.盘点进度)
             {
                 case 1:
                     {
@@ -102,15 +102,15 @@ namespace Stock
             DataSet _dsPiDetail;
             // Stage 4 reads the batch detail alone. Earlier stages read the detail joined with
             // stock. Both are filtered on IdPanDianPi equal to this batch.
-            if (_oPanDianPi.起用阶段 == 4)
+            if (_oPanDianPi.盘点进度 == 4)
             {
 
-                _dsPiDetail = new db_PanDianDetail().Query_Pi(SqlSentenceHelper.KeyWhere("IdPanDianPi", _oPanDianPi.IdPanDianPi, EnumType.Sql类型.等于));
+                _dsPiDetail = new db_PanDianDetail().SelectByCond("盘点批ID=" + _oPanDianPi.盘点批ID);
             }
             else
             {
                 // 只要已经开始盘点，明细表不是空的
-                _dsPiDetail = new db_PanDianDetail().Query_DetailJoinCun(SqlSentenceHelper.KeyWhere("IdPanDianPi", _oPanDianPi.IdPanDianPi, EnumType.Sql类型.等于));
+                _dsPiDetail = new db_PanDianDetail().SelectByCond("盘点批ID=" + _oPanDianPi.盘点批ID);
  
             }
 

@@ -71,7 +71,7 @@ namespace Stock
             // stored.
             if (this.Tag != null)
             {
-                订单操作锁.Lock_Order_UnLock((Parameters.o_LockInfo)this.Tag, false);
+                Parameters.My_System.忙状态控制.CancelBusy_票(Parameters.My_System.BusyState_功能.盘点);
             }
         }
         private void dgv_Main_CellValueChanged(object sender, System.Windows.Forms.DataGridViewCellEventArgs e)

@@ -150,7 +150,6 @@ namespace Stock
             _cColorFour = Color.FromArgb(224, 224, 224);
             _cColorPro = Color.FromArgb(255, 192, 255);
             InitializeComponent();
-            Init(this);
         }
 
 
@@ -163,17 +162,17 @@ namespace Stock
             if (_WindowState == Program._State_A)
             {
                 _oPanDian = new Parameters.o_PanDian();
-                _oPanDian._开始时间 = DateTime.Now;
-                _oPanDian._状态 = 0;
+                _oPanDian.开始日期 = DateTime.Now;
+                _oPanDian.盘点结束 = 0;
                 int i = 0;
                 // Add returns the new ID through i; on failure nothing was created, so the form
                 // stops before loading tabs.
                 if (Parameters.biz_PanDian.Add(_oPanDian, ref i))
                 {
-                    _oPanDian._盘点ID = i;
-                    // Marks this count as busy for the current user; if another user already holds
-                    // it, loading stops and the tabs stay empty.
-                    if (!Parameters.My_System.CheckBusyState(Parameters.My_System.BusyState_功能.盘点, _oPanDian._盘点ID))
+                    _oPanDian.盘点ID = i;
+                    // Tests this count's busy mark; if another user already holds it, loading stops
+                    // and the tabs stay empty.
+                    if (Parameters.My_System.忙状态控制.TestBusy_票(Parameters.My_System.BusyState_功能.盘点, _oPanDian.盘点ID))
                     {
                         MessageBox.Show("该盘点单正在被其他用户使用");
                         return;
@@ -190,7 +189,7 @@ namespace Stock
             {
                 // In show state the count is loaded by the ID string set by the caller before the
                 // form loads; an empty or unknown ID gives null and loading stops.
-                _oPanDian = Parameters.biz_PanDian.Get_o_PanDian_ById(_oPanDianID);
+                _oPanDian = Parameters.biz_PanDian.Query_oByID(_oPanDianID);
                 if (_oPanDian == null)
                 {
                     MessageBox.Show("对不起请重新进入该页面", "温馨提示", MessageBoxButtons.OK, MessageBoxIcon.Error); 
@@ -199,8 +198,8 @@ namespace Stock
             }
 
             // Stock quantity columns in both grids follow the user's right to see stock levels.
-            dgv_Main.Columns["库存数量"].Visible = Frame.My_Right.Is_显示库存数量();
-            dgv_Detail.Columns["全部库存数量"].Visible = Frame.My_Right.Is_显示库存数量();
+            dgv_Main.Columns["库存数量"].Visible = Frame.global_Set.str_不显示数量 != "是";
+            dgv_Detail.Columns["全部库存数量"].Visible = Frame.global_Set.str_不显示数量 != "是";
             this.Init_初始化显示窗口各分页();
         }
 
@@ -218,28 +217,28 @@ namespace Stock
             // appear as new columns.
             dgv_Main.AutoGenerateColumns = dgv_PiInf.AutoGenerateColumns = dgv_Detail.AutoGenerateColumns = false;
 
-            string sql = "select * from T_Lib where 1=1";
-            // Users limited to certain warehouses only get tabs for warehouses where they are the
-            // manager.
-            if (Frame.My_User.Is_限制仓库)
+            string sql = "1=1";
+            // Users limited to one warehouse only get that warehouse's tab.
+            if (Frame.global_Set.LimitLibID > 0)
             {
-                sql = sql + " and 管理员ID=" + Frame.My_User.UserID.ToString();
+                sql = sql + " and 仓库ID=" + Frame.global_Set.LimitLibID.ToString();
             }
             // Tabs follow warehouse ID order; the summary and full-detail tabs always come after
             // them.
             sql = sql + " order by 仓库ID";
-            Parameters.os_Lib lib = Parameters.biz_Lib.Get_os_Lib(sql);
+            Parameters.os_Lib lib = Parameters.biz_Lib.Query_osByCond(sql);
             System.Drawing.Image.GetThumbnailImageAbort callback = new System.Drawing.Image.GetThumbnailImageAbort(ThumbnailCallback);
             if (lib != null && lib.objs != null && lib.objs.Length > 0)
             {   
                 foreach (Parameters.o_Lib _oLib in lib.objs)
                 {
                     DevComponents.DotNetBar.TabItem tabItem = new DevComponents.DotNetBar.TabItem();
-                    tabItem.Text = "仓库盘点 - " + _oLib._名称.ToString();
-                    tabItem.Name = _oLib._名称;
+                    tabItem.Text = "仓库盘点 - " + _oLib.仓库名称.ToString();
+                    tabItem.Name = _oLib.仓库名称;
                     // Each warehouse's tab icon is the resource named by its warehouse ID; a
                     // missing resource just leaves the tab without an icon.
-                    thumbnail = (Image)Resources.GetObject(_oLib._仓库ID.ToString());
+                    thumbnail = (Image)Properties.Resources.ResourceManager.GetObject(_oLib.仓库ID.ToString());
+
                     if (thumbnail != null)
                     {
                         // Icons are shrunk to 30x30 for the tab strip.
@@ -257,7 +256,7 @@ namespace Stock
             DevComponents.DotNetBar.TabItem tab汇总 = new DevComponents.DotNetBar.TabItem();
             tab汇总.Text = "全部仓库盘点";
             tab汇总.Name = "tab_汇总";
-            thumbnail = (Image)Resources.GetObject("img_盘点");
+            thumbnail = (Image)Properties.Resources.ResourceManager.GetObject("img_盘点");
             if (thumbnail != null)
             {
                 tab汇总.Image = thumbnail.GetThumbnailImage(30, 30, callback, IntPtr.Zero);
@@ -271,7 +270,7 @@ namespace Stock
             DevComponents.DotNetBar.TabItem tab明细 = new DevComponents.DotNetBar.TabItem();
             tab明细.Text = "全部库存明细";
             tab明细.Name = "tab_全部库存明细";
-            thumbnail = (Image)Resources.GetObject("img_盘点");
+            thumbnail = (Image)Properties.Resources.ResourceManager.GetObject("img_盘点");
             if (thumbnail != null)
             {
                 tab明细.Image = thumbnail.GetThumbnailImage(30, 30, callback, IntPtr.Zero);
@@ -282,7 +281,7 @@ namespace Stock
             // Runs after all warehouse tabs and the two fixed tabs are added; if a warehouse tab
             // is selected, its record is loaded by tab name, otherwise the lookup finds nothing.
             // Quotes in the name are doubled so the SQL literal stays closed.
-            _oLib = Parameters.biz_Lib.Get_o_Lib("select * from T_Lib where 名称='" + tab_Libs.SelectedTab.Name.Replace("'", "''") + "'");
+            _oLib = Parameters.biz_Lib.Query_oByCond("仓库名称='" + tab_Libs.SelectedTab.Name.Replace("'", "''") + "'");
             Refresh_库存明细();
         }
         #endregion
@@ -300,10 +299,11 @@ namespace Stock
             // deleted here.
             if (_WindowState == Program._State_A)
             {
-                Parameters.os_PanDianPi pis = Parameters.biz_PanDianPi.Get_os_PanDianPi("select * from T_PanDianPi where 盘点ID=" + _oPanDian._盘点ID);
+                Parameters.os_PanDianPi pis = Get_os_PanDianPi(" where 盘点ID=" + _oPanDian.盘点ID);
                 if (pis == null || pis.objs == null || pis.objs.Length < 1)
                 {
-                    int id = _oPanDian._盘点ID;
+                    int id = _oPanDian.盘点ID;
+
                     // If the delete fails the user is told, but closing still continues.
                     if (!Parameters.biz_PanDian.Delete(id.ToString()))
                     {
@@ -334,7 +334,7 @@ namespace Stock
             // Tab Name holds the warehouse name, so the record is found by name rather than ID;
             // two warehouses with the same name would load whichever row the query returns first.
             // Doubling single quotes keeps a name like O'Neil inside the SQL literal.
-            _oLib = Parameters.biz_Lib.Get_o_Lib("select * from T_Lib where 名称='" + tab_Libs.SelectedTab.Name.Replace("'", "''") + "'");
+            _oLib = Parameters.biz_Lib.Query_oByCond("仓库名称='" + tab_Libs.SelectedTab.Name.Replace("'", "''") + "'");
             tabC_Main.SelectedTab = tabItem_仓库;
             InitCountBar();
         }

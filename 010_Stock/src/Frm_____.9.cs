@@ -37,7 +37,7 @@ namespace Stock
             #region 根据SQL往数据库插入盘点表
             // An empty string means success. Any other text is the error shown to the user, and
             // nothing is added to the bar.
-            string msg = (string)_oPanDianPi.CreatePanDian(sql);
+            string msg = Parameters.KuCun.盘点.New_分批盘点(_oPanDianPi, sql);
             if (msg != "")
             {
                 MessageBox.Show(msg);
@@ -45,28 +45,28 @@ namespace Stock
             }
 
             decimal PanDianWan = 0;
-            DataSet dataSet = (DataSet)new db_PanDianDetail().ExecuteDataSet(A.S(44776) + _oPanDianPi.PanDianPiID);
+            DataSet dataSet = Frame.Database.base_db.dbFunction.GetDataSet(A.S(44776) + _oPanDianPi.盘点批ID);
             if (dataSet != null && dataSet.Tables[0] != null)
-                PanDianWan = SumColumn(dataSet.Tables[0], A.S(16118));
+                PanDianWan = Frame.CommFun.GetSumFromDataTable(dataSet.Tables[0], A.S(16118));
 
             // A summed value of zero means the new batch has no usable details. It is deleted at
             // once so no empty batch stays in the database or on the bar.
             if (PanDianWan == 0)
             {
                 //没有盘点数据，删除刚建立的批
-                int _iPanDianPiID = _oPanDianPi.PanDianPiID;
-                Parameters.KuCun.盘点.DeletePanDian_Pi(_iPanDianPiID.ToString());
+                int _iPanDianPiID = _oPanDianPi.盘点批ID;
+                Parameters.KuCun.盘点.DelCheckLibPi(_oPanDianPi);
                 MessageBox.Show(A.S(44798), A.S(4702), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return;
             }
 
-            decimal LibHuoWan = new db_NowLib().GetSum(A.S(16342) + _oLib.LibID);
+            decimal LibHuoWan = biz_NowLib.QueryShuLiang_ByCond(A.S(16342) + _oLib.仓库ID);
             // The bar total is only overwritten by a non-zero store sum. A zero keeps the previous
             // total, so the bar never gets a zero total.
             if (LibHuoWan != 0)
                 CountBar.Total = LibHuoWan;
 
-            CountBar.AddItem(_cColorOne, _oPanDianPi.PanDianPiName, PanDianWan, _oPanDianPi.PanDianPiID);
+            CountBar.AddProgress(_cColorOne, _oPanDianPi.批名称, PanDianWan, _oPanDianPi.盘点批ID);
             #endregion
         }
 
@@ -113,14 +113,14 @@ namespace Stock
                 return;
 
             // Count entry opens only from state 1 or 3 and moves the batch to state 2.
-            if (_oPanDianPi.State != 1 && _oPanDianPi.State != 3)
+            if (_oPanDianPi.盘点进度 != 1 && _oPanDianPi.盘点进度 != 3)
                 return;
 
             // The state is set before saving so the saved batch carries the new state.
-            _oPanDianPi.State = 2;
+            _oPanDianPi.盘点进度 = 2;
 
-            // Details are saved only when the grid has rows. An empty grid passes only if the
-            // batch allows empty counts.
+            // Details are saved only when the grid has rows; an empty grid is refused.
+
             if (dgv_Main.Rows.Count > 0)
             {
                 string PanDianType = A.S(2692);
@@ -131,7 +131,7 @@ namespace Stock
                     return;
                 }
             }
-            else if (!_oPanDianPi.AllowEmpty)
+            else
             {
                 MessageBox.Show(A.S(17414), A.S(4702), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return;
@@ -143,7 +143,7 @@ namespace Stock
 
             // The bar colour of the current item mirrors the batch state: colour two for state 2,
             // colour three for state 3.
-            CountBar.CurrentItem.ItemColor = _cColorTwo;
+            CountBar.CurrentItem.BackColor = _cColorTwo;
 
             SetBtnsEnable();//设置按钮为禁用和可用
 
@@ -159,10 +159,10 @@ namespace Stock
                 return;
 
             // Recount entry is only allowed from state 2 and moves the batch to state 3.
-            if (_oPanDianPi.State != 2)
+            if (_oPanDianPi.盘点进度 != 2)
                 return;
 
-            _oPanDianPi.State = 3;
+            _oPanDianPi.盘点进度 = 3;
 
             string PanDianType = A.S(2692);
             string msg = Parameters.KuCun.盘点.SavePanDian_Pi(_oPanDianPi, GetPiDetails_通过盘点表获取(), PanDianType, (Frm_进度条)null);
@@ -172,7 +172,7 @@ namespace Stock
                 return;
             }
 
-            CountBar.CurrentItem.ItemColor = _cColorThree;
+            CountBar.CurrentItem.BackColor = _cColorThree;
 
             SetBtnsEnable();
 
@@ -187,10 +187,10 @@ namespace Stock
             if (_oPanDianPi == null)
                 return;
             // A batch with a negative ID is not printed.
-            if (_oPanDianPi.PanDianPiID < 0)
+            if (_oPanDianPi.盘点批ID < 0)
                 return;
-            if (IsAllowToPrint(_oPanDianPi.PanDianPiID, A.S(44830)))
-            { PrintPanDianTable(_oPanDianPi.PanDianPiID, _oPanDianPi.PanDianType, A.S(44830)); }
+            if (IsAllowToPrint(_oPanDianPi.盘点批ID, A.S(44830)))
+            { PrintPanDianTable(_oPanDianPi.盘点批ID, o_PanDian.PanDian, A.S(44830)); }
         }
 
         /// <summary>
@@ -201,8 +201,8 @@ namespace Stock
             if (_oPanDianPi == null)
                 return;
 
-            if (IsAllowToPrint(_oPanDianPi.PanDianPiID, A.S(44840)))
-            { PrintPanDianTable(_oPanDianPi.PanDianPiID, _oPanDianPi.PanDianType, A.S(44840)); }
+            if (IsAllowToPrint(_oPanDianPi.盘点批ID, A.S(44840)))
+            { PrintPanDianTable(_oPanDianPi.盘点批ID, o_PanDian.PanDian, A.S(44840)); }
         }
         #endregion
 
@@ -213,7 +213,8 @@ namespace Stock
         private bool IsAllowToPrint(int PanDianPiID, string PanDianType)
         {
             db_PanDianDetail db = new db_PanDianDetail();
-            DataSet ds = (DataSet)db.GetPanDianDetail(PanDianPiID, PanDianType);
+            DataSet ds = db.GetPiDetailByPanDianPiID(PanDianPiID, o_PanDian.PanDian);
+
             if (ds == null) return false;
             // Printing is allowed only when at least one detail row exists for this batch and
             // sheet type.

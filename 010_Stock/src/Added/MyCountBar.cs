@@ -19,6 +19,8 @@ namespace Common
         public decimal myCount;
         public Color CountColor = Color.FromArgb(255, 222, 0);
         public decimal Total = 100;
+        /// <summary>The part last clicked (null before any click).</summary>
+        public Label CurrentItem;
         private readonly Label _rest;
 
         public MyCountBar()
@@ -44,7 +46,8 @@ namespace Common
         private Label NewPart(Color color, string text, object tag)
         {
             Label part = new Label { BackColor = color, Text = text, Tag = tag, TextAlign = ContentAlignment.MiddleCenter };
-            part.Click += (s, e) => SelectedItemChanged?.Invoke(part);
+            part.Click += (s, e) => { CurrentItem = part; SelectedItemChanged?.Invoke(part); };
+
             part.MouseEnter += (s, e) => ItemMouseEnter?.Invoke(part);
             part.MouseLeave += (s, e) => ItemMouseLeave?.Invoke(part);
             return part;
