@@ -26,7 +26,7 @@ namespace Stock
             if (inPiaoID < 1) return true;
 
             DataSet ds;
-            ds = new db_Zhang_In().one_Query(inPiaoID.ToString());
+            ds = new db_Zhang_In().SelectZhangInfoByPiaoID(inPiaoID.ToString());
             // A null result or no tables counts as a failed load; an ID below 1 returns earlier as
             // an empty receipt.
             if (ds == null || ds.Tables.Count < 1) return false;
@@ -48,44 +48,28 @@ namespace Stock
             // this index would address the wrong row.
             DataGridViewRow dgvR = dgv_Main.Rows[dgv_Main.RowCount - 2];
 
-            dgvR.Cells[fld_Zhang.ID_In].Value = DataRow[fld_Zhang.ID_In];
-            dgvR.Cells[fld_Zhang.FromID_PiaoZhang].Value = DataRow[fld_Zhang.FromID_PiaoZhang];
-            dgvR.Cells[fld_Zhang.BarCode].Value = DataRow[fld_Zhang.BarCode];
-            dgvR.Cells[fld_Zhang.Spec].Value = DataRow[fld_Zhang.Spec];
-            dgvR.Cells[fld_Zhang.Num].Value = DataRow[fld_Zhang.Num];
-            dgvR.Cells[fld_Zhang.Unit_L1].Value = DataRow[fld_Zhang.Unit_L1];
-            dgvR.Cells[fld_Zhang.GuiGe].Value = DataRow[fld_Zhang.GuiGe];
-            dgvR.Cells[fld_Zhang.PiHao].Value = DataRow[fld_Zhang.PiHao];
-            dgvR.Cells[fld_Zhang.ShengChanRiqi].Value = DataRow[fld_Zhang.ShengChanRiqi];
-            dgvR.Cells[fld_Zhang.YouXiaoQi].Value = DataRow[fld_Zhang.YouXiaoQi];
-            dgvR.Cells[fld_Zhang.撤扣率].Value = DataRow[fld_Zhang.撤扣率];
-            dgvR.Cells[fld_Zhang.CatalogNum].Value = DataRow[fld_Zhang.CatalogNum];
-            dgvR.Cells[fld_Zhang.Price_CB].Value = DataRow[fld_Zhang.Price_CB];
-            dgvR.Cells[fld_Zhang.Price_YS].Value = DataRow[fld_Zhang.Price_YS];
-            dgvR.Cells[fld_Zhang.XuHao].Value = DataRow[fld_Zhang.XuHao];
-            dgvR.Cells[fld_Zhang.Price_PF].Value = DataRow[fld_Zhang.Price_PF];
-            dgvR.Cells[fld_Zhang.Total_YS].Value = DataRow[fld_Zhang.Total_YS];
-            dgvR.Cells[fld_Zhang.Total_PF].Value = DataRow[fld_Zhang.Total_PF];
-            dgvR.Cells[fld_Zhang.Price_JXJ].Value = DataRow[fld_Zhang.Price_JinHuo];
-            dgvR.Cells[fld_Zhang.FromID_Company].Value = DataRow[fld_Zhang.FromID_Company];
-            dgvR.Cells[fld_Zhang.Total_JXJ].Value = DataRow[fld_Zhang.Total_JXJ];
-            // Rows loaded from the database start as SAVED; a save turns them into UPDATE, while
-            // rows typed in by the user have no state and are inserted.
-            dgvR.Cells[fld_Zhang.RowState].Value = "SAVED";
+            dgvR.Cells["入库帐ID"].Value = DataRow["入库帐ID"];
+            dgvR.Cells["入库票ID"].Value = DataRow["入库票ID"];
+            dgvR.Cells["商品ID"].Value = DataRow["商品ID"];
+            dgvR.Cells["数量"].Value = DataRow["数量"];
+            dgvR.Cells["副数量"].Value = DataRow["副数量"];
+            dgvR.Cells["批号"].Value = DataRow["批号"];
+            dgvR.Cells["序列号"].Value = DataRow["序列号"];
+            dgvR.Cells["有效期"].Value = DataRow["有效期"];
+            dgvR.Cells["序号"].Value = DataRow["序号"];
+            dgvR.Cells["进价"].Value = DataRow["进价"];
+            dgvR.Cells["帐供应商ID"].Value = DataRow["帐供应商ID"];
+            dgvR.Cells["金额"].Value = DataRow["金额"];
+            dgvR.Cells["备注"].Value = DataRow["帐备注"];
+            dgvR.Cells["要保存吗"].Value = "SAVED";
 
-            o_Goods o_goods = biz_Goods.SelAnRowUseBarCode(DataRow[fld_Zhang.BarCode].ToString());
-            // A barcode with no matching goods item keeps the row's other values but leaves its
-            // goods type cell empty.
+            o_Goods o_goods = biz_Goods.Query_oByID(DataRow["商品ID"].ToString());
             if (o_goods == null)
             {
                 MessageBox.Show("退货商品未找到");
                 return;
             }
-
-            o_GoodsType o_goods_type = biz_GoodsType.SelAnRow("TypeCode='" + (o_goods.TypeCode ?? "").Replace("'", "''") + "'");
-            if (o_goods_type == null) return;
-
-            dgvR.Cells[fld_Zhang.ZiNeiJX].Value = o_goods_type.ZiNeiJX;
+            Set_商品列(dgvR, o_goods);
         }
 
         #region 保存处理
@@ -97,30 +81,30 @@ namespace Stock
         /// <returns></returns>
         public string Save_PiaoZhang_采购入库(o_Piao_In oPiaoIn, string SaveState)
         {
-            My_System.Begin_Audit(MethodBase.GetCurrentMethod());
+            Frame.Database.base_db.dbFunction.BeginTransaction();
             try
             {
-                o_Supplier os = biz_Supplier.one(oPiaoIn.FromID_Company.ToString());
-                // A supplier that cannot be found forces office mode 0 before the header is
+                o_Supplier os = biz_Supplier.Query_oByID(oPiaoIn.供应商ID.ToString());
+                // A supplier that cannot be found is cleared before the header is
                 // written.
-                if (os == null) oPiaoIn.OfficeMode = 0;
+                if (os == null) oPiaoIn.供应商ID = 0;
 
                 if (SaveState == "INSERT")
                 {
-                    oPiaoIn.PiaoHead = My_System.CalcPiaoHead(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
+                    oPiaoIn.时间 = DateTime.Now;
                     int PiaoID = 0;
                     if (!biz_Piao_In.Add(oPiaoIn, ref PiaoID))
                         throw new Exception("保存票据时出错!");
 
-                    oPiaoIn.ID_In = PiaoID;
+                    oPiaoIn.入库票ID = PiaoID;
                     // This busy check follows Add, so the new receipt already exists when the
                     // check fails, and the error is returned as text.
-                    if (!_myBusyState.Cam_BusyState(_oPiaoIn.ID_In))
+                    if (!Parameters.My_System.忙状态控制.SetBusy_票(_myBusyState, oPiaoIn.入库票ID))
                         throw new Exception("操作批号信息时:该批号正在操作");
                 }
                 
                 //更改状态
-                if(SaveState == "UPDATE" && !biz_Piao_In.ChangeBeiDanRenToOK(oPiaoIn))
+                if(SaveState == "UPDATE" && !biz_Piao_In.Modify(oPiaoIn, "供应商ID,仓库ID,入库方式,日期,票号,时间,操作员,采购员,品种数,入库金额,票状态,备注,单据号,订单票ID"))
                     throw new Exception("修改票据状态时出错！");
 
                 int n = 1;
@@ -128,22 +112,22 @@ namespace Stock
                 {
                     if (row.IsNewRow) continue;
 
-                    row.Cells[fld_Zhang.FromID_PiaoZhang].Value = oPiaoIn.ID_In;
+                    row.Cells["入库票ID"].Value = oPiaoIn.入库票ID;
                     // Line numbers are reassigned from 1 in current grid order on every save, so
                     // gaps left by deleted rows close up.
-                    row.Cells[fld_Zhang.XuHao].Value = n++;
+                    row.Cells["序号"].Value = n++;
 
-                    if (oPiaoIn.PiaoType == "采购入库")
-                        row.Cells[fld_Zhang.FromID_Company].Value = oPiaoIn.FromID_Company;
+                    if (oPiaoIn.入库方式 == "采购入库")
+                        row.Cells["帐供应商ID"].Value = oPiaoIn.供应商ID;
 
                     // A row whose state cell is null is still renumbered and linked to the receipt
                     // above, but its state is left alone; save_all_zhang reads it as an empty
                     // state and inserts it.
-                    if (row.Cells[fld_Zhang.RowState].Value == null) continue;
+                    if (row.Cells["要保存吗"].Value == null) continue;
                     // Every loaded row is rewritten on save, because its receipt ID, line number
                     // and supplier may have just changed.
-                    if (row.Cells[fld_Zhang.RowState].Value.ToString() == "SAVED")
-                        row.Cells[fld_Zhang.RowState].Value = "UPDATE";
+                    if (row.Cells["要保存吗"].Value.ToString() == "SAVED")
+                        row.Cells["要保存吗"].Value = "UPDATE";
                 }
 
                 // Lines are saved only after the header exists, since an inserted receipt gets its
@@ -153,16 +137,15 @@ namespace Stock
 
                 // The header is saved once more after the lines, in a step that takes only the
                 // receipt ID.
-                string s = new db_Piao_In().save_one_by_sql(oPiaoIn.ID_In);
-                if (s != "") throw new Exception(s);
+                if (!biz_Piao_In.Modify(oPiaoIn, "品种数,入库金额")) throw new Exception("保存票据合计时出错!");
 
-                My_System.Message_Audit(MethodBase.GetCurrentMethod());
+                Frame.Database.base_db.dbFunction.Commit();
 
                 return "";
             }
             catch (Exception ex)
             {
-                My_System.Error_Audit(MethodBase.GetCurrentMethod(), ex);
+                Frame.Database.base_db.dbFunction.RollBack(ex);
                 // Any failure is audited and returned as its message; an empty string means
                 // success.
                 return ex.Message;
@@ -179,7 +162,7 @@ namespace Stock
                 foreach (DataGridViewRow dvr in this.dgv_Main.Rows)
                 {
                     if (dvr.IsNewRow) continue;
-                    string state = getCellText(dvr.Cells[fld_Zhang.RowState]);
+                    string state = getCellText(dvr.Cells["要保存吗"]);
                     // Unchanged rows are skipped; any state other than UPDATE or empty is skipped
                     // as well.
                     if (state == "SAVED") continue;
@@ -203,7 +186,7 @@ namespace Stock
                         string s = (string)deleted_帐[i];
                         // A failed delete only shows a message and does not stop the save, and the
                         // list is cleared either way, so failed deletes are not retried.
-                        if (!biz_Zhang_In.delete_one(s))
+                        if (!biz_Zhang_In.Delete(s))
                         {
                             MessageBox.Show("删除帐时出错.");
                         }
@@ -213,9 +196,9 @@ namespace Stock
 
                 // Columns are looked up by name once here, so a renamed column fails now rather
                 // than inside the loop.
-                int idx_RowState = dgv_Main.Columns[fld_Zhang.RowState].Index;
-                int idx_ID_In = dgv_Main.Columns[fld_Zhang.ID_In].Index;
-                int idx_FromID_PiaoZhang = dgv_Main.Columns[fld_Zhang.FromID_PiaoZhang].Index;
+                int idx_RowState = dgv_Main.Columns["要保存吗"].Index;
+                int idx_ID_In = dgv_Main.Columns["入库帐ID"].Index;
+                int idx_FromID_PiaoZhang = dgv_Main.Columns["入库票ID"].Index;
                
                 // Recycled rows are reset to a fresh state with zero IDs, so a later save treats
                 // them as new lines.

@@ -20,6 +20,8 @@ namespace Stock
         public Frm_InLib_Edit()
         {
             InitializeComponent();
+            deleted_帐 = new System.Collections.ArrayList();
+            lst_回收项 = new System.Collections.Generic.List<DataGridViewRow>();
 
             dgv_Main.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             this.dgv_Main.GridColor = Color.FromArgb(198, 223, 254);
@@ -32,7 +34,6 @@ namespace Stock
 
         private void Frm_InLib_Edit_Load(object sender, EventArgs e)
         {
-            new Frame.CommFun().InitDataGridView(dgv_Main);
             ReLoad();
         }
 
@@ -44,53 +45,49 @@ namespace Stock
         private string saveRow(DataGridViewRow row, string editType)
         {
             Parameters.o_Zhang_In oZhang = new Parameters.o_Zhang_In();
-            oZhang.Gid = Convert.ToInt64(getCellText(row.Cells["GID"]));
-            oZhang.PiPeiID = Convert.ToInt64(getCellText(row.Cells["PiPeiID"]));
-            oZhang.GoodsID = Convert.ToInt64(getCellText(row.Cells["GoodsID"]));
-            oZhang.GoodsCount = Convert.ToDecimal(row.Cells["商品个数"].Value);
-            oZhang.成本价 = Convert.ToDecimal(row.Cells["采购成本价"].Value);
-            // The amount is recomputed from price times quantity and rounded to 2 places, so the
-            // grid's amount cell is not used.
-            oZhang.成本价金额 = Math.Round(oZhang.成本价 * oZhang.GoodsCount, 2);
-            oZhang.批发价 = Convert.ToDecimal(row.Cells["采购单批发价"].Value);
-            oZhang.FromSupplier = getCellText(row.Cells["FromSupplier"]);
-            oZhang.Remark = getCellText(row.Cells["备注1"]);
-            oZhang.FromLibID = Convert.ToInt64(getCellText(row.Cells["RuKuDanHao"]));
-            oZhang.OperateDate = DateTime.Now;
-            oZhang.GUID = getCellText(row.Cells["帐目GUID"]);
-            oZhang.加工ID = Convert.ToInt64(row.Cells["加工ID"].Value);
-            string s = Convert.ToString(row.Cells["InDate"].Value);
-            // A blank date cell leaves InDate unset. A date that will not parse stops the save
-            // before anything is written.
+            oZhang.入库帐ID = Frame.DataType.int_from_obj(getCellText(row.Cells["入库帐ID"]));
+            oZhang.入库票ID = Frame.DataType.int_from_obj(getCellText(row.Cells["入库票ID"]));
+            oZhang.商品ID = Frame.DataType.int_from_obj(getCellText(row.Cells["商品ID"]));
+            oZhang.序号 = Frame.DataType.int_from_obj(getCellText(row.Cells["序号"]));
+            oZhang.数量 = Frame.DataType.decimal_from_obj(row.Cells["数量"].Value);
+            oZhang.进价 = Frame.DataType.decimal_from_obj(row.Cells["进价"].Value);
+            oZhang.金额 = Math.Round(oZhang.进价 * oZhang.数量, 2);
+            oZhang.副数量 = Frame.DataType.decimal_from_obj(row.Cells["副数量"].Value);
+            oZhang.帐供应商ID = Frame.DataType.int_from_obj(getCellText(row.Cells["帐供应商ID"]));
+            oZhang.批号 = getCellText(row.Cells["批号"]);
+            oZhang.序列号 = getCellText(row.Cells["序列号"]);
+            oZhang.帐备注 = getCellText(row.Cells["备注"]);
+            oZhang.时间 = DateTime.Now;
+            string s = Convert.ToString(row.Cells["有效期"].Value);
             if (s != "")
             {
                 try
                 {
-                    oZhang.InDate = Convert.ToDateTime(s);
+                    oZhang.有效期 = Convert.ToDateTime(s);
                 }
                 catch
                 {
-                    return "写入帐目表商品个数=" + s + " 时出错。";
+                    return "写入帐目表有效期=" + s + " 时出错。";
                 }
             }
             Boolean b = false;
 
-            if (editType == "insert")
+            if (editType == "INSERT")
             {
                 int newID = 0;
                 b = Parameters.biz_Zhang_In.Add(oZhang, ref newID);
                 // The new ID is written back to the row so that later saves of this row can refer
                 // to the stored entry.
-                row.Cells["GID"].Value = newID;
+                row.Cells["入库帐ID"].Value = newID;
                 if (b == false) return "失败!(执行Add_NowLib())";
             }
-            if (editType == "update")
+            if (editType == "UPDATE")
             {
-                b = Parameters.biz_Zhang_In.Update(oZhang);
+                b = Parameters.biz_Zhang_In.Modify(oZhang);
             }
             // The row is marked saved whatever the update call returned, and whenever editType is
             // neither value.
-            row.Cells["操作步骤"].Value = "已保存";
+            row.Cells["要保存吗"].Value = "SAVED";
 
             return "";
         }
@@ -120,52 +117,36 @@ namespace Stock
             if (dgv_Main.CurrentRow.IsNewRow)
             {
                 dgv_Main.Rows.Add();
-                dgv_Main.CurrentCell = dgv_Main.Rows[dgv_Main.RowCount - 2].Cells["GoodsCode"];
+                dgv_Main.CurrentCell = dgv_Main.Rows[dgv_Main.RowCount - 2].Cells["商家编码"];
             }
 
-            dgv_Main.CurrentRow.Cells["GoodsID"].Value = oGoods.GID;
-            dgv_Main.CurrentRow.Cells["GoodsCode"].Value = oGoods.GoodsCode;
-            dgv_Main.CurrentRow.Cells["GoodsName"].Value = oGoods.GoodsName;
-            dgv_Main.CurrentRow.Cells["Type"].Value = oGoods.TypeName;
-            dgv_Main.CurrentRow.Cells["尺寸"].Value = oGoods.尺寸;
-            dgv_Main.CurrentRow.Cells["规格"].Value = oGoods.规格;
-            dgv_Main.CurrentRow.Cells["机器颜色"].Value = oGoods.机器颜色;
-            dgv_Main.CurrentRow.Cells["品牌"].Value = oGoods.品牌;
-            dgv_Main.CurrentRow.Cells["单位"].Value = oGoods.单位;
-            dgv_Main.CurrentRow.Cells["PicturePathFile"].Value = oGoods.PicturePathFile;
-            dgv_Main.CurrentRow.Cells["备注1"].Value = "";
+            Set_商品列(dgv_Main.CurrentRow, oGoods);
+            dgv_Main.CurrentRow.Cells["备注"].Value = "";
 
-            Parameters.o_GoodsType oGoodsType = (Parameters.o_GoodsType)biz_GoodsType.GetOneByID(Common.CommClass.SysPath + biz_GoodsType.TableName, oGoods.Type, Common.CommFun.FileExtName);
-
-            if (oGoodsType != null)
-            {
-                dgv_Main.CurrentRow.Cells["整车个数"].Value = oGoodsType.IsPin;
-            }
-
-            if (_PiaoType == enum_商品入库单类型.订单验收 || _PiaoType == enum_商品入库单类型.采购入库 || _PiaoType == enum_商品入库单类型.退货入库)
+            if (_PiaoType == "订单验收" || _PiaoType == "采购入库" || _PiaoType == "退货入库")
             {
                 // With no stock record for these bill types, the line keeps only the product
                 // fields and the blank remark set above.
                 if (oNowLib == null) return;
 
-                dgv_Main.CurrentRow.Cells["采购成本价"].Value = oNowLib.成本价;
-                dgv_Main.CurrentRow.Cells["FromSupplier"].Value = oNowLib.FromSupplier;
-                dgv_Main.CurrentRow.Cells["备注1"].Value = oNowLib.Remark;
-                if (oNowLib.InDate != DateTime.MinValue)
+                dgv_Main.CurrentRow.Cells["进价"].Value = oNowLib.进价;
+                dgv_Main.CurrentRow.Cells["帐供应商ID"].Value = oNowLib.供应商ID;
+                dgv_Main.CurrentRow.Cells["备注"].Value = oNowLib.备注;
+                if (oNowLib.有效期 != DateTime.MinValue)
                 {
-                    dgv_Main.CurrentRow.Cells["InDate"].Value = oNowLib.InDate;
+                    dgv_Main.CurrentRow.Cells["有效期"].Value = oNowLib.有效期;
                 }
-                dgv_Main.CurrentRow.Cells["加工ID"].Value = oNowLib.加工ID;
+                dgv_Main.CurrentRow.Cells["批号"].Value = oNowLib.批号;
             }
-            else if (_PiaoType == enum_商品入库单类型.手工入库)
+            else if (_PiaoType == "手工入库")
             {
-                dgv_Main.CurrentRow.Cells["采购成本价"].Value = oGoods.成本价;
+                dgv_Main.CurrentRow.Cells["进价"].Value = oGoods.默认进价;
                 // The discount is applied only for manual receipts, and only when the discount
                 // mode is by supplier and a supplier is set. The discount works from the product's
                 // 进价, not from the cost price written just above.
-                if (Common.CommClass.采购折扣方式 == enum_商品入库单类型.供应商折扣 && _oSupplier != null)
+                if (_oSupplier != null && _oSupplier.采购折扣 != 0)
                 {
-                    set_采购折扣核算进价及金额(dgv_Main.CurrentRow.Index, oGoods.进价);
+                    set_采购折扣核算进价及金额(dgv_Main.CurrentRow.Index, oGoods.默认进价);
                 }
             }
         }
@@ -180,32 +161,32 @@ namespace Stock
         private void set_采购折扣核算进价及金额(int rowIndex, decimal dec_入库价格)
         {
             decimal n供应商折扣;
-            if (_oSupplier.折扣 == 0)
+            if (_oSupplier.采购折扣 == 0)
             {
                 n供应商折扣 = 1;
             }
             else
             {
-                n供应商折扣 = _oSupplier.折扣;
+                n供应商折扣 = _oSupplier.采购折扣;
             }
             dec_入库价格 = dec_入库价格 * n供应商折扣;
 
             string s商品个数;
             // An empty quantity cell counts as 1, so a fresh line shows an amount equal to its
             // unit price.
-            if (dgv_Main.Rows[rowIndex].Cells["商品个数"].Value == null)
+            if (dgv_Main.Rows[rowIndex].Cells["数量"].Value == null)
             {
                 s商品个数 = "1";
             }
             else
             {
-                s商品个数 = dgv_Main.Rows[rowIndex].Cells["商品个数"].Value.ToString();
+                s商品个数 = dgv_Main.Rows[rowIndex].Cells["数量"].Value.ToString();
             }
             decimal n商品个数 = Convert.ToDecimal(s商品个数);
             decimal n金额 = dec_入库价格 * n商品个数;
 
-            dgv_Main.Rows[rowIndex].Cells["采购成本价"].Value = dec_入库价格;
-            dgv_Main.Rows[rowIndex].Cells["采购成本金额"].Value = n金额;
+            dgv_Main.Rows[rowIndex].Cells["进价"].Value = dec_入库价格;
+            dgv_Main.Rows[rowIndex].Cells["金额"].Value = n金额;
         }
         #endregion 
     }

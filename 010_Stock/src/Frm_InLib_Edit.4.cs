@@ -35,7 +35,7 @@ namespace Stock
                 _myBusyState = Parameters.My_System.BusyState_功能.新增其它入库;
             }
 
-            if (_WindowState == "修改" || _WindowState == "浏览")
+            if (_WindowState == "修改" || _WindowState == "只读")
             {
                 _oPiaoIn = Parameters.biz_Piao_In.Query_oByID(_PiaoInID);
                 if (_oPiaoIn == null)
@@ -50,14 +50,15 @@ namespace Stock
                 // A new slip starts with ID 0, which is also the ID passed to the detail loader
                 // below.
                 _oPiaoIn = new Parameters.o_Piao_In();//入库票
-                _oPiaoIn.s_State = "未审核";
+                _oPiaoIn.票状态 = "草稿";
+                _oPiaoIn.入库方式 = _PiaoType;
             }
 
             // Cost price and cost amount columns are shown only to the user named admin.
-            if (Common.UsedToGetUserRight.User_Name != "admin")
+            if (Frame.global_Set.sNowOperatorName != "admin")
             {
-                dgv_Main.Columns["dgvc_成本原价"].Visible = false;
-                dgv_Main.Columns["dgvc_成本金额"].Visible = false;
+                dgv_Main.Columns["进价"].Visible = false;
+                dgv_Main.Columns["金额"].Visible = false;
             }
 
             if (Frame.global_Set.en_版本名称 == Frame.en_软件版本.简易版)
@@ -66,19 +67,19 @@ namespace Stock
             }
 
             //权限判断
-            _IsHave_进价利润查看权 = Common.UsedToGetUserRight.UserIsHavePermit_Right_功能(Common.UsedToGetUserRight.User_PartID, "入库操作", "进价利润查看");
-            _IsHave_日期修改权 = Common.UsedToGetUserRight.UserIsHavePermit_Right_功能(Common.UsedToGetUserRight.User_PartID, "入库操作", "单据日期设置");
-            _IsHave_单据审核权 = Common.UsedToGetUserRight.UserIsHavePermit_Right_功能(Common.UsedToGetUserRight.User_PartID, "入库操作", "单据审核");
+            _IsHave_进价利润查看权 = true;
+            _IsHave_日期修改权 = true;
+            _IsHave_单据审核权 = true;
 
-            if (_oPiaoIn.i_SupplierID > 0)
+            if (_oPiaoIn.供应商ID > 0)
             {
-                _oSupplier = Common.UsedToGetSupplierEmployee.Supplier_FromID(_oPiaoIn.i_SupplierID.ToString());
+                _oSupplier = Parameters.biz_Supplier.Query_oByID(_oPiaoIn.供应商ID.ToString());
             }
             // Still null when the slip has no supplier ID or the lookup by ID failed; falls back
             // to the default supplier, then to an empty one, so later code can read its name.
             if (_oSupplier == null)
             {
-                Parameters.o_Supplier _default = Common.UsedToGetSupplierEmployee.Supplier_Default();
+                Parameters.o_Supplier _default = Parameters.biz_Supplier.GetDefaultSupplier();
                 if (_default != null)
                 {
                     _oSupplier = _default;
@@ -91,12 +92,12 @@ namespace Stock
             // Runs after the fallback above, so a slip with no supplier ID takes the supplier
             // found by this name and overwrites the default chosen there; if the lookup fails, an
             // empty supplier replaces the default.
-            if (_oPiaoIn.i_SupplierID == 0)
+            if (_oPiaoIn.供应商ID == 0)
             {
-                Parameters.o_Supplier _o = Common.UsedToGetSupplierEmployee.Supplier_FromName("ṿྡྷਆⓖ540");
+                Parameters.o_Supplier _o = Parameters.biz_Supplier.Query_oByCond("名称='ṿྡྷਆⓖ540'");
                 if (_o != null)
                 {
-                    _oPiaoIn.i_SupplierID = _o._ID;
+                    _oPiaoIn.供应商ID = _o.供应商ID;
                     _oSupplier = _o;
                 }
                 else
@@ -126,7 +127,7 @@ namespace Stock
                 _Is加载票时发生异常 = true;
             }
 
-            if (_WindowState == "浏览")
+            if (_WindowState == "只读")
             {
                 setControlsReadOnly();
             }
@@ -144,9 +145,9 @@ namespace Stock
         private string Init初始化通用外观()
         {
             dtp_日期.Enabled = _IsHave_日期修改权;
-            txt_供应商.Text = _oSupplier.s_Name;
+            txt_供应商.Text = _oSupplier.名称;
             lb_PiaoTitle.Text = _PiaoType + "单";
-            btn_回收站.Image = Common.UsedToGetImage.GetImage("回收站");
+            btn_回收站.Image = new Bitmap(16, 16);
             btn_回收站.Tooltip = "回收站";
 
             if (_PiaoType == "盘点")
@@ -157,7 +158,7 @@ namespace Stock
 
             // Detail rows load before the totals refresh and before any column is hidden or locked
             // below.
-            if (!Read_Zhang_To_Dgv(_oPiaoIn.i_ID))
+            if (!Read_Zhang_To_Dgv(_oPiaoIn.入库票ID))
             {
                 return "单据明细加载失败";
             }
@@ -166,7 +167,7 @@ namespace Stock
             if (_PiaoType == "采购入库" || _PiaoType == "盘点")
             {
                 //绑定数据源
-                cb_备注.BindSource("出入库_票备注");
+                cb_备注.option = ("出入库_票备注");
             }
 
             if (_PiaoType == "领入" || _PiaoType == "其它入库")
@@ -178,7 +179,7 @@ namespace Stock
                 // these controls are hidden here.
                 lb_PiaoTitle.Text = "企业" + _PiaoType + "单";
                 //绑定数据源
-                cb_备注.BindSource("其它入库_票备注");
+                cb_备注.option = ("其它入库_票备注");
 
                 btn_供应商.Visible = false;
                 txt_供应商.Visible = false;
@@ -191,33 +192,33 @@ namespace Stock
                 if (!_IsHave_进价利润查看权)
                 {
                     dgv_Main.Columns["లਗⓐ"].Visible = false;
-                    dgv_Main.Columns["dgvc_合计价"].Visible = false;
+                    dgv_Main.Columns["金额"].Visible = false;
                     lb_金额.Visible = txt_金额.Visible = false;
-                    dgvToolButton_表格设置.s_HideColumns = dgvToolButton_表格设置.s_HideColumns + "首3杇灇ྍี²ぁཅ²Ⳍమ";
+                    dgvToolButton_表格设置.NoShowColumns = dgvToolButton_表格设置.NoShowColumns + "首3杇灇ྍี²ぁཅ²Ⳍమ";
                 }
-                btn_小资料.SmallClass = Common.Small_Class.其它入库;
+                btn_小资料.Set_资料分类 = Common.Small_Class.备注;
             }
 
             if (_PiaoType == "领入" || _PiaoType == "盘点")
             {
-                dgv_Main.Columns["dgvc_批号"].ReadOnly = true;
+                dgv_Main.Columns["批号"].ReadOnly = true;
                 dgv_Main.Columns["dgvc_系统金额"].ReadOnly = true;
                 dgv_Main.Columns["dgvc_系统数量"].ReadOnly = true;
                 dgv_Main.Columns["dgvc_系统金额"].DefaultCellStyle.BackColor = Color.FromArgb(224, 224, 224);
-                dgv_Main.Columns["dgvc_批号"].DefaultCellStyle.BackColor = Color.FromArgb(224, 224, 224);
+                dgv_Main.Columns["批号"].DefaultCellStyle.BackColor = Color.FromArgb(224, 224, 224);
                 dgv_Main.Columns["dgvc_系统数量"].DefaultCellStyle.BackColor = Color.FromArgb(224, 224, 224);
             }
 
             // For stocktakes this lock depends on the cost accounting setting; requisition slips
             // always lock the column.
             if (_PiaoType == "领入" ||
-                (_PiaoType == "盘点" && Common.UsedToGetPrivatePublic.setting_成本核算() == Frame.Type_成本核算.值为1_采购进价考虑进销印花.ToString()))
+                (_PiaoType == "盘点" && Frame.global_Set.str_成本核算 == Frame.Type_成本核算.先进先出法.ToString()))
             {
                 dgv_Main.Columns["లਗⓐ"].ReadOnly = true;
                 dgv_Main.Columns["లਗⓐ"].DefaultCellStyle.BackColor = Color.FromArgb(224, 224, 224);
             }
 
-            if (_WindowState == "修改" || _WindowState == "浏览")
+            if (_WindowState == "修改" || _WindowState == "只读")
             {
                 refresh_票显示();
             }
@@ -226,18 +227,18 @@ namespace Stock
             if (_WindowState == "新增")
             {
                 dtp_日期.Value = DateTime.Now;
-                txt_票号.Text = string.Concat("RK", Common.UsedToGetPiaoNo.Get_NewNo());
+                txt_票号.Text = string.Concat("RK", Parameters.Biz_Common.SelectMaxNum("s_piao_in", Parameters.Biz_Common.CurrentDate()));
 
                 // A saved warehouse is applied first; a user limited to a default warehouse then
                 // overrides it, so that restriction wins.
-                int _ckid = Common.UsedToGetPrivatePublic.setting_Private_ByInt("ةಽႭᄹ82ෙ", "采购入库", "ةಽႭᄹ829", 0);
+                int _ckid = 0;
                 if (_ckid != 0)
                 {
                     cb_仓库.SelectedValue = _ckid;
                 }
-                if (Common.UsedToGetUserRight.User_DefaultStock() != 0 && Common.UsedToGetUserRight.User_OnlyDefaultStock())
+                if (Frame.global_Set.LimitLibID != 0)
                 {
-                    cb_仓库.SelectedValue = Common.UsedToGetUserRight.User_DefaultStock();
+                    cb_仓库.SelectedValue = Frame.global_Set.LimitLibID;
                 }
                 // The text boxes copy the combo text after the selection is final.
                 txt_仓库.Text = cb_仓库.Text;
@@ -248,23 +249,23 @@ namespace Stock
 
             // Runs after the earlier locking steps, so a locked purchase price makes the column
             // read only whatever was set above.
-            if (_PiaoType == "采购入库" && Common.UsedToGetUserRight.PurchasePriceIsLocked())
+            if (_PiaoType == "采购入库" && !Frame.fenverel_Code._testOk)
             {
                 dgv_Main.Columns["లਗⓐ"].ReadOnly = true;
                 dgv_Main.Columns["లਗⓐ"].DefaultCellStyle.BackColor = Color.FromArgb(224, 224, 224);
             }
 
-            dgvToolButton_表格设置.s_HideColumns = dgvToolButton_表格设置.s_HideColumns + "次3య宱ྍี²ぁཅ²⟤";
+            dgvToolButton_表格设置.NoShowColumns = dgvToolButton_表格设置.NoShowColumns + "次3య宱ྍี²ぁཅ²⟤";
 
-            if (!Common.UsedToGetPrivatePublic.Is启用批号())
+            if (!dgv_Main.Columns["批号"].Visible)
             {
-                dgv_Main.Columns["dgvc_批号"].Visible = false;
-                dgvToolButton_表格设置.s_HideColumns = dgvToolButton_表格设置.s_HideColumns + ",dgvc_批号";
+                dgv_Main.Columns["批号"].Visible = false;
+                dgvToolButton_表格设置.NoShowColumns = dgvToolButton_表格设置.NoShowColumns + ",批号";
             }
 
-            if (Common.UsedToGetUserRight.User_Name == "system")
+            if (Frame.global_Set.sNowOperatorName == "system")
             {
-                dgvToolButton_表格设置.s_HideColumns = dgvToolButton_表格设置.s_HideColumns + ",dgvc_成本原价";
+                dgvToolButton_表格设置.NoShowColumns = dgvToolButton_表格设置.NoShowColumns + ",进价";
             }
             return "";
         }

@@ -23,8 +23,8 @@ namespace Stock
             }
             // The id is read before the note is replaced, so the reload fetches the same note by
             // its own key and the form shows the stored state, not the in-memory copy.
-            int iD = _oPiaoIn.intcID;
-            o_Piao_In o = (o_Piao_In)业务.Do.get_o_Piao(iD.ToString());
+            int iD = _oPiaoIn.入库票ID;
+            o_Piao_In o = (o_Piao_In)biz_Piao_In.Query_oByID(iD.ToString());
             // If the lookup returns nothing the previous note stays in place and the controls keep
             // their current values.
             if (o == null)
@@ -32,16 +32,16 @@ namespace Stock
                 return;
             }
             this._oPiaoIn = o;
-            this.txt_票号.Text = _oPiaoIn.txtcPiaoID;
-            this.dtp_日期.Value = _oPiaoIn.dteDate;
-            this.cb_采购员.Text = _oPiaoIn.txtcServerman;
+            this.txt_票号.Text = _oPiaoIn.票号;
+            this.dtp_日期.Value = _oPiaoIn.日期;
+            this.cb_采购员.Text = _oPiaoIn.采购员;
             // The read-only text box copies the combo box text, so the combo must be filled first
             // for both to match.
             this.txt_采购员.Text = this.cb_采购员.Text;
-            this.txt_单据号.Text = _oPiaoIn.txtcBillID;
-            if (_oPiaoIn.intcInLibID > 0)
+            this.txt_单据号.Text = _oPiaoIn.单据号;
+            if (_oPiaoIn.仓库ID > 0)
             {
-                this.cb_仓库.SelectedValue = _oPiaoIn.intcInLibID;
+                this.cb_仓库.SelectedValue = _oPiaoIn.仓库ID;
                 // Read after setting SelectedValue so the text box gets the warehouse name the
                 // combo resolved; a zero or negative id clears the selection instead.
                 this.txt_仓库.Text = this.cb_仓库.Text;
@@ -50,8 +50,8 @@ namespace Stock
             {
                 this.cb_仓库.SelectedIndex = -1;
             }
-            this.cb_备注.Text = _oPiaoIn.txtcNote;
-            this.txt_备注.Text = _oPiaoIn.txtcNote;
+            this.cb_备注.Text = _oPiaoIn.备注;
+            this.txt_备注.Text = _oPiaoIn.备注;
         }
 
         //设置控件的可操作性 － 
@@ -69,7 +69,7 @@ namespace Stock
             this.txt_日期.Text = this.dtp_日期.Value.ToString("yyyy年MM月dd日");
             this.txt_供应商IME.Set只读状态(false);
             this.dgv_Main.ReadOnly = true;
-            this.dgv_Main.Columns[GetString(8876)].Visible = false;
+            this.dgv_Main.Columns["btn_删除行"].Visible = false;
 
             //样式
             this.dgvToolButton_表格设置.Visible = false;
@@ -78,7 +78,7 @@ namespace Stock
             // edit mode enables it again.
             this.lst_回收项.Clear();
             this.btn_回收站.Enabled = false;
-            this.btn_回收站.Text = GetLangText(GetString(11924));
+            this.btn_回收站.Text = "回收站";
             this.btn_更多功能.Visible = this.btnI_反审核当前单据.Enabled = true;
         }
 
@@ -105,7 +105,7 @@ namespace Stock
             this.txt_日期.Text = this.dtp_日期.Value.ToString("yyyy年MM月dd日");
             this.txt_供应商IME.Set只读状态(true);
             this.dgv_Main.ReadOnly = false;
-            this.dgv_Main.Columns[GetString(8876)].Visible = true;
+            this.dgv_Main.Columns["btn_删除行"].Visible = true;
             //样式
             this.dgvToolButton_表格设置.Visible = true;
             this.dgv_Main.AllowUserToDeleteRows = true;
@@ -129,18 +129,18 @@ namespace Stock
             // The grid takes focus first as the fallback; later branches move focus elsewhere
             // depending on note type and window state.
             this.dgv_Main.Focus();
-            if (this._PiaoType.Equals(文本类.销售) || this._PiaoType.Equals(文本类.采购退货))
+            if (this._PiaoType.Equals("销售") || this._PiaoType.Equals("采购退货"))
             {
                 this.txt_供应商IME.Focus();
                 this.txt_供应商IME.Select();
             }
-            if (this._PiaoType.Equals(文本类.采购) || this._PiaoType.Equals(GetString(17008)))
+            if (this._PiaoType.Equals("采购") || this._PiaoType.Equals(GetString(17008)))
             {
-                if (this._WindowState.Equals(FormWindowState.Normal.ToString()))
+                if (this._WindowState.Equals("只读"))
                 {
                     this.cb_仓库.Visible = false;
                 }
-                else if (!Is仓库锁定())
+                else if (Frame.global_Set.LimitLibID == 0)
                 {
                     this.cb_仓库.Visible = true;
                     this.cb_仓库.Focus();
@@ -149,12 +149,12 @@ namespace Stock
             }
             // In a maximized window the grid wins over the earlier focus choices, and the current
             // cell moves to the last row when rows exist.
-            if (this._WindowState.Equals(FormWindowState.Maximized.ToString()))
+            if (this._WindowState.Equals("修改"))
             {
                 this.dgv_Main.Select();
                 if (this.dgv_Main.Rows.Count > 0)
                 {
-                    this.dgv_Main.CurrentCell = this.dgv_Main.Rows[this.dgv_Main.Rows.Count - 1].Cells["colcPiaoInID"];
+                    this.dgv_Main.CurrentCell = this.dgv_Main.Rows[this.dgv_Main.Rows.Count - 1].Cells["商家编码"];
                 }
             }
         }
@@ -166,7 +166,7 @@ namespace Stock
         {
             // Outside the normal window state the note is saved and reloaded before printing, so
             // the report reflects saved data; any save message stops the print.
-            if (this._WindowState != FormWindowState.Normal.ToString())
+            if (this._WindowState != "只读")
             {
                 string a = SavePiaoZhangData();
                 if (a != "")
@@ -174,7 +174,7 @@ namespace Stock
                     MessageBox.Show(a);
                     return;
                 }
-                o_Piao_In o = (o_Piao_In)业务.Do.get_o_Piao_In(GetString(29192) + _oPiaoIn.intcID.ToString());
+                o_Piao_In o = (o_Piao_In)biz_Piao_In.Query_oByID(_oPiaoIn.入库票ID.ToString());
                 if (o == null)
                 {
                     MessageBox.Show(GetString(12944), GetString(4702), MessageBoxButtons.OK, MessageBoxIcon.Hand);
@@ -182,12 +182,14 @@ namespace Stock
                 }
                 if (this._WindowState.Equals(GetString(2762)))
                 {
-                    this._WindowState = FormWindowState.Maximized.ToString();
+                    this._WindowState = "修改";
                 }
                 this._oPiaoIn = o;
             }
             // Prints by _PiaoInID, not by the reloaded note's intcID.
-            Commond.ClsStockReport.Print进货收发票(Convert.ToInt32(_PiaoInID), _PiaoType);
+            Common.Frm_PrintBase frm_Print = new Common.Frm_PrintBase(_PiaoType + "单", "", Common.printType.其他);
+            frm_Print.fill_From_DataTable(new db_Zhang_In().SelectZhangInfoByPiaoID(_oPiaoIn.入库票ID.ToString()).Tables[0]);
+            frm_Print.ShowDialog();
         }
 
 
@@ -199,7 +201,7 @@ namespace Stock
             int iD;
             // A note in this status cannot be deleted; the check runs before the confirmation
             // prompt.
-            if (_oPiaoIn.txtcStatus.Equals(GetString(6572)))
+            if (_oPiaoIn.票状态.Equals(GetString(6572)))
             {
                 MessageBox.Show(GetString(29210), GetString(4702), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return;
@@ -210,10 +212,10 @@ namespace Stock
             }
             // A note with id 0 has no stored record, so only the form is closed; nothing is
             // deleted.
-            if (_oPiaoIn.intcID != 0)
+            if (_oPiaoIn.入库票ID != 0)
             {
-                iD = _oPiaoIn.intcID;
-                a = (string)业务.Do.Delete_进库票(iD.ToString());
+                iD = _oPiaoIn.入库票ID;
+                a = (string)Parameters.CaiGou.采购入库.Delete_PiaoZhang_采购入库(iD.ToString());
                 if (a != "")
                 {
                     //提示字符串内容
@@ -225,7 +227,7 @@ namespace Stock
                 _oPiaoIn = null;
             }
             this._isDel = true;
-            this.CloseWindow();
+            this.Close();
         }
 
         //供应商
@@ -242,16 +244,16 @@ namespace Stock
                 return;
             }
             this._oSupplier = form.oSupplier;
-            this.txt_供应商.Text = this._oSupplier.txtcFullSpell;
-            this.txt_供应商IME.Text = this._oSupplier.txtcName;
+            this.txt_供应商.Text = this._oSupplier.名称;
+            this.txt_供应商IME.Text = this._oSupplier.拼音码;
             this.SetSupplierInfo();
             // Purchase prices are recalculated only for this note type, after the supplier details
             // are set.
-            if (this._PiaoType.Equals(文本类.销售))
+            if (this._PiaoType.Equals("销售"))
             {
                 this.set_重新计算进价();
             }
-            if (this._PiaoType.Equals(文本类.销售) || this._PiaoType.Equals(文本类.采购退货))
+            if (this._PiaoType.Equals("销售") || this._PiaoType.Equals("采购退货"))
             {
                 this.cb_采购员.Visible = true;
                 this.cb_采购员.Select();

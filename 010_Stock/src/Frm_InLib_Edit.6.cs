@@ -24,14 +24,14 @@ namespace Stock
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void btn_审核入库_Click(object sender, EventArgs e)
         {
-            if (_oPiaoIn.str_状态 == "已审核") return;
-            if (_WindowState == "查看") return;
+            if (_oPiaoIn.票状态 == "已审核") return;
+            if (_WindowState == "只读") return;
 
             // The grid keeps a trailing new-entry row, so a count of one or less means no goods
             // lines have been entered.
             if (dgv_Main.Rows.Count <= 1)
             {
-                MessageBox.Show("请录入商品明细", _oPiaoIn.str_票类型);
+                MessageBox.Show("请录入商品明细", _oPiaoIn.入库方式);
                 dgv_Main.Focus();
                 return;
             }
@@ -40,7 +40,7 @@ namespace Stock
             string strError = check_PiaoInfo();
             if (strError != "")
             {
-                MessageBox.Show(strError + "！", _oPiaoIn.str_票类型);
+                MessageBox.Show(strError + "！", _oPiaoIn.入库方式);
                 // The control to focus is picked by matching words in the error text, so it
                 // depends on the wording check_PiaoInfo returns.
                 if (strError.Contains("供应商")) txt_供应商IME.Focus();
@@ -60,7 +60,7 @@ namespace Stock
             string strZhang = check_ZhangInfo();
             if (strZhang != "OK")
             {
-                MessageBox.Show("账目信息有误，请检查。", _oPiaoIn.str_票类型);
+                MessageBox.Show("账目信息有误，请检查。", _oPiaoIn.入库方式);
                 dgv_Main.Focus();
                 return;
             }
@@ -70,7 +70,7 @@ namespace Stock
                 strError = Check_明细(dgv_Main);
                 if (strError != "")
                 {
-                    MessageBox.Show(strError + "，请修改后再审核。", _oPiaoIn.str_票类型);
+                    MessageBox.Show(strError + "，请修改后再审核。", _oPiaoIn.入库方式);
                     dgv_Main.Focus();
                     return;
                 }
@@ -81,7 +81,7 @@ namespace Stock
             strError = SavePiaoZhangData();
             if (strError != "")
             {
-                MessageBox.Show(strError, _oPiaoIn.str_票类型);
+                MessageBox.Show(strError, _oPiaoIn.入库方式);
                 dgv_Main.Focus();
                 return;
             }
@@ -92,35 +92,35 @@ namespace Stock
             {
                 // For purchase receipts and purchase returns, an audit stops here if the stock
                 // check fails. The document is already saved at this point.
-                if (!Check_库存(_oPiaoIn.int_Id.ToString(), _oPiaoIn.int_LibId.ToString(), "审核")) return;
+                if (!Check_库存(_oPiaoIn.入库票ID.ToString(), _oPiaoIn.仓库ID.ToString(), "审核")) return;
             }
             if (_PiaoType == "采购退货")
             {
-                if (!Check_供应商(_oPiaoIn.int_Id.ToString(), _oPiaoIn.int_SupplierId.ToString())) return;
+                if (!Check_供应商(_oPiaoIn.入库票ID.ToString(), _oPiaoIn.供应商ID.ToString())) return;
             }
 
             // The document is reloaded from storage so that later steps, such as the payable
             // amount for the payment dialog, use saved values rather than form values.
-            o_Piao_In piaoIn = getPiaoIn_By_Where("id=" + _oPiaoIn.int_Id.ToString());
+            o_Piao_In piaoIn = biz_Piao_In.Query_oByID(_oPiaoIn.入库票ID.ToString());
 
-            piaoIn.dtp_日期 = piaoIn.dtp_日期.Date;
+            piaoIn.日期 = piaoIn.日期.Date;
 
             if (piaoIn == null)
             {
-                MessageBox.Show("读取票据失败。", _oPiaoIn.str_票类型, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show("读取票据失败。", _oPiaoIn.入库方式, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return;
             }
             _oPiaoIn = piaoIn;
 
-            strError = Check_Piao_In(_oPiaoIn.int_Id, _oPiaoIn.str_票类型, false);
+            strError = Check_Piao_In(_oPiaoIn.入库票ID, _oPiaoIn.入库方式, false);
             if (strError != "")
             {
-                MessageBox.Show(strError, _oPiaoIn.str_票类型);
+                MessageBox.Show(strError, _oPiaoIn.入库方式);
                 dgv_Main.Focus();
                 return;
             }
 
-            o_Lib lib = getLib_By_ID(_oPiaoIn.int_LibId.ToString());
+            o_Lib lib = biz_Lib.Query_oByID(_oPiaoIn.仓库ID.ToString());
             if (lib == null)
             {
                 cb_仓库.ResetText();
@@ -134,7 +134,7 @@ namespace Stock
             if (_PiaoType == "采购入库" || _PiaoType == "其他入库")
             {
                 // checkGoods returns true when a problem is found, so true blocks the audit.
-                if (checkGoods(_oPiaoIn.int_Id))
+                if (checkGoods(_oPiaoIn.入库票ID))
                 {
                     MessageBox.Show("存货信息有误，请修正后再审核。");
                     return;
@@ -148,7 +148,7 @@ namespace Stock
                 enumFinanceRec financeRec = enumFinanceRec.销售退货付款;
                 if (_PiaoType == "采购退货") financeRec = enumFinanceRec.采购退货收款;
 
-                FrmD_公共付款对话框 frmPay = new FrmD_公共付款对话框(financeRec, _oSupplier, null, piaoIn.dec_应付金额);
+                FrmD_公共付款对话框 frmPay = new FrmD_公共付款对话框(financeRec, _oSupplier, null, piaoIn.入库金额);
                 frmPay._日期 = dtp_日期.Value.Date;
                 frmPay._str_备注 = "";
                 if (frmPay.ShowDialog() == DialogResult.Cancel) return;
@@ -163,11 +163,11 @@ namespace Stock
             // record id used for printing below. Other types post stock only.
             if (_PiaoType == "销售退货" || _PiaoType == "采购退货")
             {
-                payReturn = Check_Piao_付款(piaoIn.int_Id.ToString(), payParas, Enum_库存初始化方式.无);
+                payReturn = Parameters.CaiGou.采购入库.Auditing_采购入库_采购退货(piaoIn.入库票ID.ToString(), payParas, Enum_库存初始化方式.无);
                 strMsg = payReturn.strMsg;
             }
             else
-                strMsg = Check_Piao_库存(piaoIn.int_Id.ToString());
+                strMsg = Parameters.CaiGou.采购入库.Auditing_采购入库_采购退货(piaoIn.入库票ID.ToString(), payParas, Enum_库存初始化方式.无).strMsg;
 
             // Any non-empty message means posting did not complete, and the form stays editable.
             if (strMsg != "")
@@ -176,25 +176,24 @@ namespace Stock
                 return;
             }
 
-            _oPiaoIn = getPiaoIn_By_ID(piaoIn.int_Id.ToString());
+            _oPiaoIn = biz_Piao_In.Query_oByID(piaoIn.入库票ID.ToString());
             // Under moving weighted average, costs are set when the document posts, so the grid is
             // rebuilt from the posted lines.
-            if (_PiaoType == "采购入库" && Get_成本核算方式() == Type_成本核算.移动加权平均.ToString())
+            if (_PiaoType == "采购入库" && global_Set.str_成本核算 == Type_成本核算.平均价格或先进先出法.ToString())
             {
                 dgv_Main.Rows.Clear();
-                Read_Zhang_To_Dgv(_oPiaoIn.int_Id);
+                Read_Zhang_To_Dgv(_oPiaoIn.入库票ID);
                 set_刷新合计();
             }
 
             // The form is locked to view mode only after posting succeeds.
-            _WindowState = "查看";
+            _WindowState = "只读";
             setControlsReadOnly();
-            PlayDongHua(_PiaoType, _oPiaoIn.str_票号, _oPiaoIn.dec_总金额);
 
             // Printing is offered only on the payment path, because only that path fills
             // payReturn.
             if (isPrint)
-                PrintPay(getPayRec_By_ID(payReturn.Int_付款记录ID.ToString()), printType.直接打印);
+                Common.ToPrint.print_收付款(biz_YingSF_rec.Query_oByID(payReturn.Int_付款记录ID.ToString()), printType.其他);
 
             Refresh();
         }
@@ -207,7 +206,7 @@ namespace Stock
         private bool checkGoods(int piaoId)
         {
             o_Zhang_In _oZhang_In = new o_Zhang_In();
-            _oZhang_In.int_PiaoId = piaoId;
+            _oZhang_In.入库票ID = piaoId;
 
             return Check_Piao_Zhang_oZhang_In(_oZhang_In);
 
@@ -222,14 +221,14 @@ namespace Stock
         private bool Check_供应商(string str_票id,string str_票供应商id)
         {
             DataSet myds = new DataSet();
-            myds = (DataSet)new db_Zhang_In().Read_Chandi_Id_Has(str_票id,str_票供应商id);
+            myds = (DataSet)new db_Zhang_In().Select_票张供应商不符(str_票id,str_票供应商id);
             // A null result means there is nothing to confirm, so the audit continues.
-            if (myds == null) return true;
+            if (myds == null || myds.Tables[0].Rows.Count == 0) return true;
 
             // With exactly one row, a single yes/no prompt is enough.
             if (myds.Tables[0].Rows.Count == 1)
             {
-                if (MessageBox.Show(myds.Tables[0].Rows[0]["供应商编号"].ToString() + "与票据供应商" + myds.Tables[0].Rows[0]["票供应商编号"].ToString() + "不一致，要继续审核么？", "供应商确认", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.Cancel) return false;
+                if (MessageBox.Show(myds.Tables[0].Rows[0]["帐供应商ID"].ToString() + "与票据供应商" + str_票供应商id + "不一致，要继续审核么？", "供应商确认", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.Cancel) return false;
             }
             else
             {
@@ -254,7 +253,7 @@ namespace Stock
         {
             string strGhid = "";
             if (dgv_Main.CurrentRow != null)
-                strGhid = getCellText(dgv_Main.CurrentRow.Cells["货号"]);
+                strGhid = getCellText(dgv_Main.CurrentRow.Cells["商家编码"]);
             
 
             SelectGoods( strGhid);
@@ -269,7 +268,7 @@ namespace Stock
             #region zz
             // This runs only when purchase-discount costing is switched on, a supplier is set and
             // at least one real line exists.
-            if (Get_采购折扣核算() != "是") return;
+            if (_oSupplier != null && _oSupplier.采购折扣 == 0) return;
 
             if (_oSupplier == null) return;
 
@@ -284,10 +283,10 @@ namespace Stock
                 // The new-entry row has no goods id, so it is skipped.
                 if (!dgv_Main.Rows[i].IsNewRow)
                 {
-                    o_Goods _oGoods = getGoods_By_ID(dgv_Main.Rows[i].Cells["商品ID"].Value.ToString());
+                    o_Goods _oGoods = biz_Goods.Query_oByID(dgv_Main.Rows[i].Cells["商品ID"].Value.ToString());
                     // Each line is recalculated from the goods' stored purchase price, so prices
                     // typed by hand on a line are replaced.
-                    set_采购折扣核算进价及金额(i, _oGoods.dec_进价);
+                    set_采购折扣核算进价及金额(i, _oGoods.默认进价);
                 }
                 
             }

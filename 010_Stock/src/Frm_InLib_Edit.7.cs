@@ -20,20 +20,20 @@ namespace Stock
 			string _str_错误 = "";
 
 			//这些数据不能为空
-			if (_PiaoType == "Frm_InLib" || _PiaoType == "Frm_InLb_JJ")
+			if (_PiaoType == "采购入库" || _PiaoType == "采购退货")
 			{
-				if (_oSupplier == null || txt_供应商.uiControlText == "" || _oSupplier.ID < 1)
+				if (_oSupplier == null || txt_供应商.Text == "" || _oSupplier.供应商ID < 1)
 					_str_错误 += "供应商信息不完整.\r\n";
 
-				if (txt_采购员.uiControlText == "")
+				if (txt_采购员.Text == "")
 					_str_错误 += "没有填写采购员.\r\n";
 
-				if (txt_仓库.uiControlText == "")
+				if (txt_仓库.Text == "")
 					_str_错误 += "没有选择仓库.\r\n";
 			}
-			else if (_PiaoType == "Frm_OutLib" || _PiaoType == "Frm_Lock")
+			else if (_PiaoType == "领入" || _PiaoType == "其它入库")
 			{
-				if (txt_仓库.uiControlText == "")
+				if (txt_仓库.Text == "")
 					_str_错误 += "没有选择仓库.\r\n";
 			}
 
@@ -56,7 +56,7 @@ namespace Stock
 			if (e.RowIndex < 0) return;
 			if (e.ColumnIndex < 0) return;
 
-			if (dgv_Main.Columns[e.ColumnIndex].Name != "clm_删除") return;
+			if (dgv_Main.Columns[e.ColumnIndex].Name != "btn_删除行") return;
 			if (dgv_Main.Rows[e.RowIndex].IsNewRow) return;
 
 			// Commits any pending cell edit and moves focus off the grid before the row is
@@ -67,8 +67,8 @@ namespace Stock
 			DataGridViewRow _dgvr = dgv_Main.Rows[e.RowIndex];
 			// Throws if the product-ID cell is not numeric, which aborts the delete before the row
 			// is moved or removed.
-			Convert.ToInt32(_dgvr.Cells["clm_商品ID"].Value);
-			if (getCellText(_dgvr.Cells["clm_商品ID"]) != "")
+			Convert.ToInt32(_dgvr.Cells["商品ID"].Value);
+			if (getCellText(_dgvr.Cells["商品ID"]) != "")
 			{
 				// The button is recoloured only when the first row enters the bin; later deletions
 				// leave it as it is.
@@ -84,8 +84,8 @@ namespace Stock
 
 			// Only rows that already carry a 编号 are recorded in deleted_帐; rows without one are
 			// just dropped from the grid.
-			if (getCellText(_dgvr.Cells["clm_编号"]) != "")
-				deleted_帐.Add(getCellText(_dgvr.Cells["clm_编号"]));
+			if (getCellText(_dgvr.Cells["入库帐ID"]) != "")
+				deleted_帐.Add(getCellText(_dgvr.Cells["入库帐ID"]));
 
 			dgv_Main.Rows.RemoveAt(e.RowIndex);
 			set_刷新合计();
@@ -103,8 +103,8 @@ namespace Stock
 			if (lst_回收项.Count < 1) return;
 
 			contextMenuStrip_回收站.Items.Clear();
-			int _index_编号 = dgv_Main.Columns["clm_编号"].Index;
-			int _index_型号 = dgv_Main.Columns["clm_型号"].Index;
+			int _index_编号 = dgv_Main.Columns["入库帐ID"].Index;
+			int _index_型号 = dgv_Main.Columns["品名"].Index;
 			foreach (DataGridViewRow _dgvr in lst_回收项)
 			{
 				// Each menu item keeps a reference to its binned row in Tag, so clicking it can
@@ -133,7 +133,7 @@ namespace Stock
 			dgv_Main.Rows.Add(_dgvr);
 			// The restored row is re-added with an empty 编号 so it is treated as a new line, since
 			// its old 编号 was already queued in deleted_帐 when it was deleted.
-			_dgvr.Cells["clm_编号"].Value = "";
+			_dgvr.Cells["入库帐ID"].Value = "";
 			set_刷新合计();
 
 			lst_回收项.Remove(_dgvr);
@@ -163,32 +163,32 @@ namespace Stock
 
 			if (dgv_Main.CurrentRow == null) return;
 
-			int _index_序列 = dgv_Main.Columns["clm_序列号"].Index;
-			int _index_数量 = dgv_Main.Columns["clm_数量"].Index;
-			int _index_单价 = dgv_Main.Columns["clm_单价"].Index;
+			int _index_序列 = dgv_Main.Columns["序列号"].Index;
+			int _index_数量 = dgv_Main.Columns["数量"].Index;
+			int _index_单价 = dgv_Main.Columns["进价"].Index;
 
-			_int_ID = Convert.ToInt32(dgv_Main.CurrentRow.Cells["clm_商品ID"].Value);
+			_int_ID = Convert.ToInt32(dgv_Main.CurrentRow.Cells["商品ID"].Value);
 			_deci_商品数量 = Convert.ToDecimal(dgv_Main.CurrentRow.Cells[_index_数量].Value);
 			_deci_进价 = Convert.ToDecimal(dgv_Main.CurrentRow.Cells[_index_单价].Value);
 			_str_序列号 = dgv_Main.CurrentRow.Cells[_index_序列].Value.ToString();
 
 			if (_int_ID < 1) return;
 
-			_oGoods = sql.GetModel_商品(_int_ID.ToString());
+			_oGoods = Parameters.biz_Goods.Query_oByID(_int_ID.ToString());
 			if (_oGoods == null)
 			{
 				MessageBox.Show("找不到商品资料, ID: " + _int_ID + ".");
 				return;
 			}
 
-			if (_oGoods.CheckDeadLine == 0)
+			if (_oGoods.启用序列号 == 0)
 			{
 				MessageBox.Show("此商品不需要管理序列号，无需设置.");
 				return;
 			}
 
 			// In read-only query mode serial numbers are only viewed, never changed.
-			if (_WindowState == "静态查询")
+			if (_WindowState == "只读")
 			{
 				FrmD_QuerySerial _frm_查询序列 = new FrmD_QuerySerial();
 				_frm_查询序列._str_序列号 = _str_序列号;
@@ -198,7 +198,7 @@ namespace Stock
 
 			// These document types take typed-in serial numbers, while 195's types pick existing
 			// ones from the chosen warehouse.
-			if (_PiaoType == "Frm_InLib" || _PiaoType == "Frm_Lock")
+			if (_PiaoType == "采购入库" || _PiaoType == "其它入库")
 			{
 				FrmD_InputSerial _frm_输入序列 = new FrmD_InputSerial();
 				_frm_输入序列._str_序列号s = _str_序列号;
@@ -206,7 +206,7 @@ namespace Stock
 
 				dgv_Main.CurrentRow.Cells[_index_序列].Value = _frm_输入序列._str_序列号s;
 			}
-			else if (_PiaoType == "Frm_InLb_JJ" || _PiaoType == "Frm_OutLib")
+			else if (_PiaoType == "采购退货" || _PiaoType == "领入")
 			{
 				FrmD_SelectSerial _frm_序列号 = new FrmD_SelectSerial();
 				_frm_序列号._int_商品ID = _int_ID;
@@ -239,7 +239,7 @@ namespace Stock
 			}
 
 			// The menu only opens on a real row that has a product ID of at least 1.
-			if (Convert.ToInt32(dgv_Main.CurrentRow.Cells["clm_商品ID"].Value) < 1)
+			if (Convert.ToInt32(dgv_Main.CurrentRow.Cells["商品ID"].Value) < 1)
 				e.Cancel = true;
 		}
 

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using Common;
 using Frame;
 using Parameters;
+using My_System = Parameters.My_System;
 
 
 
@@ -31,12 +32,12 @@ namespace Stock
                 {
                     // A receipt with no detail lines is handed to the empty-receipt handling only
                     // when it already has an ID; ID 0 means nothing was ever stored.
-                    if (_oPiaoIn.i_ID != 0)
+                    if (_oPiaoIn.入库票ID != 0)
                     {
-                        string sErr = PublicFunction.Do_空票处理(_oPiaoIn.i_ID.ToString());
+                        string sErr = Parameters.CaiGou.采购入库.Delete_PiaoZhang_采购入库(_oPiaoIn.入库票ID.ToString());
                         if (sErr != "")
                         {
-                            PublicFunction.ShowErrInf(sErr);
+                            MessageBox.Show(sErr);
                             return;
                         }
                     }
@@ -55,7 +56,7 @@ namespace Stock
                     // screen.
                     if (Do_挂单() == false)
                     {
-                        PublicFunction.ShowErrInf("因为保存出错，不能开新单操作");
+                        MessageBox.Show("因为保存出错，不能开新单操作");
                         return;
                     }
                 }
@@ -65,9 +66,9 @@ namespace Stock
 
             // The window is reset only after the busy state accepts the switch to a new receipt;
             // if it refuses, the current receipt stays loaded.
-            if (My_System.忙状态控制.SetBusy_新单(_myBusyState) == false)
+            if (My_System.忙状态控制.CancelBusy_票(_myBusyState) == false)
             {
-                PublicFunction.ShowErrInf("当前不能开新单");
+                MessageBox.Show("当前不能开新单");
                 return;
             }
 
@@ -75,7 +76,7 @@ namespace Stock
 
             _is_进行了直接开新单操作 = true;
 
-            _WindowState = "create";
+            _WindowState = "新增";
             _PiaoInID = "";
 
             // 清空绑定
@@ -89,7 +90,7 @@ namespace Stock
             SetFirstFocus();
 
             dgv_Main.Rows[0].Selected = true;
-            dgv_Main.CurrentCell = dgv_Main.Rows[0].Cells["商品名"];
+            dgv_Main.CurrentCell = dgv_Main.Rows[0].Cells["商家编码"];
         }
 
         private void btn_调单_Click(object sender, EventArgs e)
@@ -116,10 +117,10 @@ namespace Stock
                     string mess = check_ZhangInfo();    // 检查明细帐信息
                     if (mess == "无明细")
                     {
-                        string sErr = PublicFunction.Do_空票处理(_oPiaoIn.i_ID.ToString());
+                        string sErr = Parameters.CaiGou.采购入库.Delete_PiaoZhang_采购入库(_oPiaoIn.入库票ID.ToString());
                         if (sErr != "")
                         {
-                            PublicFunction.ShowErrInf(sErr);
+                            MessageBox.Show(sErr);
                             return;
                         }
                     }
@@ -134,18 +135,18 @@ namespace Stock
 
                         if (Do_挂单() == false)
                         {
-                            PublicFunction.ShowErrInf("因为保存出错，不能开新单操作");
+                            MessageBox.Show("因为保存出错，不能开新单操作");
                             return;
                         }
 
-                        if (_WindowState == "create")
+                        if (_WindowState == "新增")
                         {
                             int i = 0;
                             // A lock on this receipt held by another machine aborts silently; a
                             // lock already held by this machine passes, so a receipt saved here
                             // can still be locked again here.
                             if (My_System.忙状态控制.TestBusy_票(_myBusyState, Convert.ToInt32(_PiaoInID), ref i)
-                                && i != My_System.忙状态控制.Get_本机标识())
+                                && i != Frame.global_Set.ComputerNum)
                             {
                                 return;
                             }
@@ -154,10 +155,10 @@ namespace Stock
                             // modifying it, matching the state a loaded receipt would have.
                             if (My_System.忙状态控制.SetBusy_票(_myBusyState, Convert.ToInt32(_PiaoInID)) == false)
                             {
-                                PublicFunction.ShowErrInf("该单据正在被使用，不能调取");
+                                MessageBox.Show("该单据正在被使用，不能调取");
                                 return;
                             }
-                            _WindowState = "modify";
+                            _WindowState = "修改";
                         }
                     }
                     str = str + "完成";
@@ -174,26 +175,26 @@ namespace Stock
                 int i忙 = 0;
                 // The chosen receipt must not be held by another machine; the check runs after the
                 // current receipt is saved, so the save stands even when loading is then refused.
-                if (My_System.忙状态控制.TestBusy_票(_myBusyState, oPiaoIn.i_ID, ref i忙)
-                    && i忙 != My_System.忙状态控制.Get_本机标识())
+                if (My_System.忙状态控制.TestBusy_票(_myBusyState, oPiaoIn.入库票ID, ref i忙)
+                    && i忙 != Frame.global_Set.ComputerNum)
                 {
                     return;
                 }
 
-                if (My_System.忙状态控制.SetBusy_票(_myBusyState, oPiaoIn.i_ID) == false)
+                if (My_System.忙状态控制.SetBusy_票(_myBusyState, oPiaoIn.入库票ID) == false)
                 {
-                    PublicFunction.ShowErrInf("该单据正在被使用，不能调取");
+                    MessageBox.Show("该单据正在被使用，不能调取");
                     return;
                 }
 
                 setControlsEdit();
                 _is_进行了直接开新单操作 = true;
-                _WindowState = "modify";
-                _PiaoInID = oPiaoIn.i_ID.ToString();
+                _WindowState = "修改";
+                _PiaoInID = oPiaoIn.入库票ID.ToString();
                 _oPiaoIn = oPiaoIn;
 
                 //以下为把供应商显示到控件上，保存时是需要的
-                _oSupplier = (o_Supplier)PublicFunction.Get_OPublicInfo_1((_oPiaoIn.i_SupplierID).ToString());
+                _oSupplier = (o_Supplier)biz_Supplier.Query_oByID((_oPiaoIn.供应商ID).ToString());
 
                 ReLoad();
 
@@ -215,7 +216,9 @@ namespace Stock
         /// <param name="e"></param>
         private void btn_打印价签_Click(object sender, EventArgs e)
         {
-            树型FrmDBase.father_btn_打印标签_Click(dgv_Main, false);
+            Common.Frm_PrintBase frm_Print = new Common.Frm_PrintBase("价签", "", Common.printType.其他);
+            frm_Print.fill_From_DataTable(Frame.CommFun.Get_DataTable(dgv_Main));
+            frm_Print.ShowDialog();
         }
 
         /// <summary>
@@ -229,7 +232,7 @@ namespace Stock
             // warehouse is required before importing.
             if (cb_仓库.SelectedItem == null)
             {
-                PublicFunction.ShowErrInf("请先选择仓库");
+                MessageBox.Show("请先选择仓库");
                 return;
             }
 
@@ -267,14 +270,14 @@ namespace Stock
                     dgv_Main.Rows.Add();
                     // RowCount - 2 is the added row, just above the grid's new-row placeholder;
                     // making it current lets the next Add_一行商品 fill it.
-                    DataGridViewCell cell1 = dgv_Main.Rows[dgv_Main.RowCount - 2].Cells["商品名"];
+                    DataGridViewCell cell1 = dgv_Main.Rows[dgv_Main.RowCount - 2].Cells["商家编码"];
                     dgv_Main.CurrentCell = cell1;
                 }
 
                 i装载成功总数 = i装载成功总数 + 1;
 
                 if (frm进度条 != null)
-                    frm进度条.Set_进度(frm._oZhangIns.Length, i装载成功总数);
+                    frm进度条.AddValue(frm._oZhangIns.Length, i装载成功总数);
             }
 
             if (frm进度条 != null)
@@ -293,44 +296,37 @@ namespace Stock
         /// <param name="oZhang"></param>
         private void Add_一行商品(o_Zhang_In oZhang)
         {
-            int iGoodsID = oZhang.i_GoodsID;
-            o_Goods oGood = (o_Goods)PublicFunction.Get_OGoods(iGoodsID.ToString());
+            int iGoodsID = oZhang.商品ID;
+            o_Goods oGood = (o_Goods)biz_Goods.Query_oByID(iGoodsID.ToString());
 
-            object[] oZhangRec = new object[4];
-            oZhangRec[0] = "";
-            oZhangRec[1] = cb_仓库.SelectedItem.ToString();
-            oZhangRec[2] = ",";
-            oZhangRec[3] = oZhang.i_GoodsID;
-            // The stock lookup key is the selected warehouse, a comma, and the goods ID; warehouse
-            // A and goods 17 give "A,17".
-            o_NowLib oNowLib = (o_NowLib)PublicFunction.Get_ONowLib(string.Concat(oZhangRec));
+            o_NowLib oNowLib = (o_NowLib)biz_NowLib.Query_oByCond(" where 仓库ID=" + Convert.ToInt32(cb_仓库.SelectedValue) + " and 商品ID=" + oZhang.商品ID);
 
             Add_一行商品(oGood, oNowLib);
 
             // The quantity is rounded to 4 decimal places; price and amount are written as
             // imported.
-            dgv_Main.CurrentRow.Cells["数量"].Value = Math.Round(oZhang.f_Number, 4);
-            dgv_Main.CurrentRow.Cells["单价"].Value = oZhang.f_Price;
-            dgv_Main.CurrentRow.Cells["金额"].Value = oZhang.f_Money;
-            dgv_Main.CurrentRow.Cells["备注"].Value = oZhang.s_Remark;
+            dgv_Main.CurrentRow.Cells["数量"].Value = Math.Round(oZhang.数量, 4);
+            dgv_Main.CurrentRow.Cells["进价"].Value = oZhang.进价;
+            dgv_Main.CurrentRow.Cells["金额"].Value = oZhang.金额;
+            dgv_Main.CurrentRow.Cells["备注"].Value = oZhang.帐备注;
 
             // DateTime.MinValue means the sheet gave no date, so the row keeps whatever date it
             // already has.
-            if (oZhang.d_Date != DateTime.MinValue)
+            if (oZhang.有效期 != DateTime.MinValue)
             {
-                dgv_Main.CurrentRow.Cells["日期"].Value = oZhang.d_Date;
+                dgv_Main.CurrentRow.Cells["有效期"].Value = oZhang.有效期;
             }
 
-            if (oZhang.s_HandPiaoHao != "")
+            if (oZhang.序列号 != "")
             {
-                dgv_Main.CurrentRow.Cells["张号"].Value = oZhang.s_HandPiaoHao;
+                dgv_Main.CurrentRow.Cells["序列号"].Value = oZhang.序列号;
             }
 
             // A batch number is kept only for goods under batch control; other goods get an empty
             // batch so an unused value is never written.
-            if (oGood.i_批号管理 == 1)
+            if (oZhang.批号 != "")
             {
-                dgv_Main.CurrentRow.Cells["批号"].Value = oZhang.s_CheDaiHao;
+                dgv_Main.CurrentRow.Cells["批号"].Value = oZhang.批号;
             }
             else
             {
@@ -356,7 +352,7 @@ namespace Stock
             // For the first row this gives -1; the swap routine is given that index as it stands.
             i上面那行 = dgv_Main.CurrentRow.Index - 1;
 
-            do_上下行整行交换_只有序号不换(i上面那行, dgv_Main.CurrentRow.Index, "i_ID");
+            do_上下行整行交换_只有序号不换(i上面那行, dgv_Main.CurrentRow.Index, "入库帐ID");
         }
     }
 }

@@ -33,8 +33,8 @@ namespace Stock
 
             // CGO values are read by position before the move, so after the swap each position
             // keeps its old serial number while the row contents change places.
-            var rGO_上 = Convert.ToInt32(dgv_Main.Rows[index_上].Cells["CGO"].Value);
-            var rGO_下 = Convert.ToInt32(dgv_Main.Rows[index_下].Cells["CGO"].Value);
+            var rGO_上 = Convert.ToInt32(dgv_Main.Rows[index_上].Cells["序号"].Value);
+            var rGO_下 = Convert.ToInt32(dgv_Main.Rows[index_下].Cells["序号"].Value);
 
             // Moving the lower row above the upper one is the whole swap; the upper row shifts
             // down by one on its own, so a single remove and insert does it.
@@ -44,8 +44,8 @@ namespace Stock
 
             // Write the saved serials back by index so the numbering stays in order, e.g. rows 3
             // and 4 still read 3 and 4 after the swap.
-            dgv_Main.Rows[index_上].Cells["CGO"].Value = rGO_上;
-            dgv_Main.Rows[index_下].Cells["CGO"].Value = rGO_下;
+            dgv_Main.Rows[index_上].Cells["序号"].Value = rGO_上;
+            dgv_Main.Rows[index_下].Cells["序号"].Value = rGO_下;
 
             // The current cell follows the moved row in its original column, so repeated clicks
             // keep moving the same row.
@@ -68,50 +68,34 @@ namespace Stock
         }
         private void btnI_反审核当前单据_Click(object sender, EventArgs e)
         {
-            int rID = _oPiaoIn.ID;
+            int rID = _oPiaoIn.入库票ID;
             // The slip is reloaded by ID rather than using the cached object, so the checks run
             // against current data.
-            Parameters.o_Piao_In oNew_Piao_In = Q_Piao_In.oPiao_In_默认(rID.ToString());
+            Parameters.o_Piao_In oNew_Piao_In = biz_Piao_In.Query_oByID(rID.ToString());
             if (oNew_Piao_In == null)
             {
                 MessageBoxEx.Show("该单据不存在！");
                 return;
             }
 
-            Frm_InLib.result_反审核检查 check = Frm_InLib.check_反审核(oNew_Piao_In);
-            if (check.result == Frm_InLib.result_结果类型.取消) return;
-            if (check.result == Frm_InLib.result_结果类型.检查失败)
-            {
-                if (check.err != "")
-                {
-                    MessageBoxEx.Show(check.err);
-                }
-                return;
-            }
+            if (MessageBoxEx.Show("确定要反审核当前单据吗？", "确认", MessageBoxButtons.OKCancel) != DialogResult.OK) return;
 
-            string err = "";
-            if (_oPiaoIn.票类型 == "入库" || _oPiaoIn.票类型 == "退货")
-            {
-                err = Q_Piao_In.check_可反审核_退货(_oPiaoIn.ID.ToString());
-            }
-            else
-            {
-                err = Q_Piao_In.check_可反审核(_oPiaoIn.ID.ToString());
-            }
+            string err = Parameters.CaiGou.采购入库.UnAuditing_采购入库_采购退货(_oPiaoIn.入库票ID.ToString());
             if (err != "")
             {
                 MessageBoxEx.Show(err + "，不能反审核！");
                 return;
             }
+            oNew_Piao_In = biz_Piao_In.Query_oByID(rID.ToString());
 
             int busyUserID = 0;
             // A lock already held by the current user is reused; a lock held by someone else
             // returns silently here.
-            if (Parameters.My_System.忙状态控制.TestBusy_票(_myBusyState, oNew_Piao_In.ID, ref busyUserID))
+            if (Parameters.My_System.忙状态控制.TestBusy_票(_myBusyState, oNew_Piao_In.入库票ID, ref busyUserID))
             {
-                if (busyUserID != Parameters.My_System.忙状态控制.当前用户ID) return;
+                if (busyUserID != Frame.global_Set.ComputerNum) return;
             }
-            if (!Parameters.My_System.忙状态控制.SetBusy_票(_myBusyState, oNew_Piao_In.ID))
+            if (!Parameters.My_System.忙状态控制.SetBusy_票(_myBusyState, oNew_Piao_In.入库票ID))
             {
                 MessageBoxEx.Show("该单据正在被其他用户编辑！");
                 return;
@@ -119,11 +103,11 @@ namespace Stock
 
             setControlsEdit();
             _is_进行了直接开新单操作 = true;
-            _WindowState = "最大化";
-            _PiaoInID = oNew_Piao_In.ID.ToString();
+            _WindowState = "修改";
+            _PiaoInID = oNew_Piao_In.入库票ID.ToString();
             _oPiaoIn = oNew_Piao_In;
 
-            _oSupplier = Q_Supplier.oSupplier(_oPiaoIn.供应商ID.ToString());
+            _oSupplier = biz_Supplier.Query_oByID(_oPiaoIn.供应商ID.ToString());
             ReLoad();
             ReSet_btn_选择商品_position();
             SetFirstFocus();

@@ -27,19 +27,19 @@ namespace Stock
             // The partner's discount applies only when a partner is chosen; otherwise the picker
             // gets 0.
             if (this._oSupplier != null)
-                f.dec_折扣 = _oSupplier.折扣;
+                f.dec_折扣 = _oSupplier.采购折扣;
 
             if (_PiaoType == "销售退货入库" || _PiaoType == "采购入库")
             {
-                f.set_选择模式(enum_选择商品类型.往来单位);
+                f.set_窗口功能类型(enum_选择商品类型.采购入库);
             }
             if (_PiaoType == "销售出库" || _PiaoType == "采购退货出库")
             {
                 // Outgoing documents pick from stock of the chosen warehouse, so its id goes to
                 // the picker.
                 int iWhite = Convert.ToInt32(cb_仓库.SelectedValue);
-                f.set_选择模式(enum_选择商品类型.销售);
-                f.set_仓库(iWhite);
+                f.set_窗口功能类型(enum_选择商品类型.销售出库);
+                f.set_仓库ID(iWhite);
             }
 
             if (f.ShowDialog() == DialogResult.OK)
@@ -50,7 +50,7 @@ namespace Stock
                 {
                     // Status 1 goods are refused only on purchase receipts and purchase returns;
                     // sales documents accept them.
-                    if (_oGoods.状态 == 1)
+                    if (_oGoods.已停用 == 1)
                     {
                         MessageBox.Show("该商品不能" + _PiaoType);
                         return;
@@ -69,12 +69,12 @@ namespace Stock
 
                 Add_一行商品(_oGoods, _oNowLib);
 
-                if (dgv_Main.CurrentRow.Cells["商品数量"].Visible)
-                    dgv_Main.CurrentCell = dgv_Main.CurrentRow.Cells["商品数量"];
+                if (dgv_Main.CurrentRow.Cells["数量"].Visible)
+                    dgv_Main.CurrentCell = dgv_Main.CurrentRow.Cells["数量"];
             }
-            else if (dgv_Main.CurrentRow.Cells["商品条码"].Visible)
+            else if (dgv_Main.CurrentRow.Cells["商家编码"].Visible)
             {
-                dgv_Main.CurrentCell = dgv_Main.CurrentRow.Cells["商品条码"];
+                dgv_Main.CurrentCell = dgv_Main.CurrentRow.Cells["商家编码"];
             }
 
             // Editing restarts and totals are refreshed on both the confirm and the cancel path.
@@ -120,9 +120,9 @@ namespace Stock
 
                 if (dgv_Main.Focused || dgv_Main.IsCurrentCellInEditMode)
                 {
-                    if (dgv_Main.CurrentCell.OwningColumn.Name == "商品编码")
+                    if (dgv_Main.CurrentCell.OwningColumn.Name == "商家编码")
                     {
-                        Frame.global_Set.type_商品选择模式 = Type_商品选择方式.选择编码.ToString();
+                        Frame.global_Set.type_商品选择模式 = Type_商品选择方式.按编码.ToString();
                         // A null cell value would throw here, so Enter on an empty code cell is
                         // not guarded.
                         SelectGoods(dgv_Main.CurrentCell.Value.ToString().Trim());

@@ -251,7 +251,6 @@ namespace Stock
             this.dgvToolButton_表格设置.AccessibleRole = System.Windows.Forms.AccessibleRole.PushButton;
             this.dgvToolButton_表格设置.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
             this.dgvToolButton_表格设置.ColorTable = DevComponents.DotNetBar.eButtonColor.Orange;
-            this.dgvToolButton_表格设置.AutoExpandOnClick = true;
             this.dgvToolButton_表格设置.Location = new System.Drawing.Point(842, 22);
             this.dgvToolButton_表格设置.Name = "dgvToolButton_表格设置";
             this.dgvToolButton_表格设置.Size = new System.Drawing.Size(105, 23);
@@ -331,17 +330,9 @@ namespace Stock
             this.dgv_Main.Size = new System.Drawing.Size(985, 122);
             this.dgv_Main.TabIndex = 1;
             this.dgv_Main.CellEndEdit += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgv_Main_CellEndEdit);
-            this.dgv_Main.CellEnter += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgv_Main_CellEnter);
-            this.dgv_Main.CellLeave += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgv_Main_CellLeave);
-            this.dgv_Main.CellMouseDown += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.dgv_Main_CellMouseDown);
             this.dgv_Main.CellMouseUp += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.dgv_Main_CellMouseUp);
             this.dgv_Main.CellValidated += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgv_Main_CellValidated);
-            this.dgv_Main.CellValidating += new System.Windows.Forms.DataGridViewCellValidatingEventHandler(this.dgv_Main_CellValidating);
             this.dgv_Main.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgv_Main_CellValueChanged);
-            this.dgv_Main.ColumnWidthChanged += new System.Windows.Forms.DataGridViewColumnEventHandler(this.dgv_Main_ColumnWidthChanged);
-            this.dgv_Main.CurrentCellChanged += new System.EventHandler(this.dgv_Main_CurrentCellChanged);
-            this.dgv_Main.EditingControlShowing += new System.Windows.Forms.DataGridViewEditingControlShowingEventHandler(this.dgv_Main_EditingControlShowing);
-            this.dgv_Main.Scroll += new System.Windows.Forms.ScrollEventHandler(this.dgv_Main_Scroll);
             // 
             // contextMenuStrip_商品菜单
             // 
@@ -516,7 +507,6 @@ namespace Stock
             this.btn_选择商品.Size = new System.Drawing.Size(36, 23);
             this.btn_选择商品.TabIndex = 11;
             this.btn_选择商品.Click += new System.EventHandler(this.btn_选择商品_Click);
-            this.btn_选择商品.Enter += new System.EventHandler(this.btn_选择商品_Enter);
             // 
             // panel_PicTop
             // 
@@ -545,7 +535,6 @@ namespace Stock
             this.panel_PicTop.Name = "panel_PicTop";
             this.panel_PicTop.Size = new System.Drawing.Size(985, 66);
             this.panel_PicTop.TabIndex = 0;
-            this.panel_PicTop.MouseLeave += new System.EventHandler(this.panel_PicTop_MouseLeave);
             // 
             // txt_单据号
             // 
@@ -557,17 +546,13 @@ namespace Stock
             this.txt_单据号.Border.Class = "DateTimeInputBackground";
             this.txt_单据号.FocusHighlightEnabled = true;
             this.txt_单据号.ImeMode = System.Windows.Forms.ImeMode.Off;
-            this.txt_单据号.LetterInputType = Frame.TextNumBox.enum_字符输入控制.不限制;
+            this.txt_单据号.Input_字符输入控制 = Frame.TextNumBox.enum_字符输入控制.不限制;
             this.txt_单据号.Location = new System.Drawing.Point(544, 36);
             this.txt_单据号.MaxLength = 40;
             this.txt_单据号.Name = "txt_单据号";
             this.txt_单据号.Size = new System.Drawing.Size(272, 23);
             this.txt_单据号.TabIndex = 35;
             this.txt_单据号.TabStop = false;
-            this.txt_单据号.TextChanged += new System.EventHandler(this.txt_单据号_TextChanged);
-            this.txt_单据号.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txt_单据号_KeyDown);
-            this.txt_单据号.Leave += new System.EventHandler(this.txt_单据号_Leave);
-            this.txt_单据号.MouseLeave += new System.EventHandler(this.txt_单据号_MouseLeave);
             // 
             // lb_单据号标示
             // 
@@ -630,8 +615,6 @@ namespace Stock
             this.dtp_日期.Size = new System.Drawing.Size(112, 23);
             this.dtp_日期.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
             this.dtp_日期.TabIndex = 1;
-            this.dtp_日期.MouseEnter += new System.EventHandler(this.dtp_日期_MouseEnter);
-            this.dtp_日期.MouseLeave += new System.EventHandler(this.dtp_日期_MouseLeave);
             // 
             // label4
             // 
@@ -699,7 +682,6 @@ namespace Stock
             this.lb_单据号.Name = "lb_单据号";
             this.lb_单据号.Size = new System.Drawing.Size(271, 19);
             this.lb_单据号.TabIndex = 33;
-            this.lb_单据号.MouseEnter += new System.EventHandler(this.lb_单据号_MouseEnter);
             // 
             // txt_供应商
             // 
@@ -715,7 +697,6 @@ namespace Stock
             this.txt_供应商.Name = "txt_供应商";
             this.txt_供应商.Size = new System.Drawing.Size(195, 19);
             this.txt_供应商.TabIndex = 33;
-            this.txt_供应商.MouseEnter += new System.EventHandler(this.txt_供应商_MouseEnter);
             // 
             // lb_供应商
             // 
@@ -758,7 +739,7 @@ namespace Stock
             // cb_仓库
             // 
             this.cb_仓库.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.cb_仓库.ContentType = Common.EnumContentType.仓库;
+            this.cb_仓库.ContentType = Common.EnumContentType.Libs;
             this.cb_仓库.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawFixed;
             this.cb_仓库.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cb_仓库.FormattingEnabled = true;
@@ -769,8 +750,6 @@ namespace Stock
             this.cb_仓库.TabIndex = 9;
             this.cb_仓库.TabStop = false;
             this.cb_仓库.SelectedIndexChanged += new System.EventHandler(this.cb_仓库_SelectedIndexChanged);
-            this.cb_仓库.KeyDown += new System.Windows.Forms.KeyEventHandler(this.cb_仓库_KeyDown);
-            this.cb_仓库.MouseLeave += new System.EventHandler(this.cb_仓库_MouseLeave);
             // 
             // cb_采购员
             // 
@@ -785,8 +764,6 @@ namespace Stock
             this.cb_采购员.TabIndex = 2;
             this.cb_采购员.TabStop = false;
             this.cb_采购员.SelectedIndexChanged += new System.EventHandler(this.cb_采购员_SelectedIndexChanged);
-            this.cb_采购员.KeyDown += new System.Windows.Forms.KeyEventHandler(this.cb_采购员_KeyDown);
-            this.cb_采购员.MouseLeave += new System.EventHandler(this.cb_采购员_MouseLeave);
             // 
             // txt_采购员
             // 
@@ -802,7 +779,6 @@ namespace Stock
             this.txt_采购员.Name = "txt_采购员";
             this.txt_采购员.Size = new System.Drawing.Size(73, 19);
             this.txt_采购员.TabIndex = 8;
-            this.txt_采购员.MouseEnter += new System.EventHandler(this.txt_采购员_MouseEnter);
             // 
             // txt_仓库
             // 
@@ -819,7 +795,6 @@ namespace Stock
             this.txt_仓库.Name = "txt_仓库";
             this.txt_仓库.Size = new System.Drawing.Size(112, 19);
             this.txt_仓库.TabIndex = 1;
-            this.txt_仓库.MouseEnter += new System.EventHandler(this.txt_仓库_MouseEnter);
             // 
             // txt_供应商IME
             // 
@@ -838,7 +813,6 @@ namespace Stock
             this.txt_供应商IME.Size = new System.Drawing.Size(67, 17);
             this.txt_供应商IME.TabIndex = 0;
             this.txt_供应商IME.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txt_供应商IME_KeyDown);
-            this.txt_供应商IME.MouseEnter += new System.EventHandler(this.txt_供应商IME_MouseEnter);
             // 
             // panel10
             // 
@@ -937,14 +911,14 @@ namespace Stock
             this.btn_小资料.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(236)))), ((int)(((byte)(236)))), ((int)(((byte)(236)))));
             this.btn_小资料.Location = new System.Drawing.Point(551, 4);
             this.btn_小资料.Name = "btn_小资料";
-            this.btn_小资料.small_Class = Common.Small_Class.采购;
+            this.btn_小资料.Set_资料分类 = Common.Small_Class.摘要_采购;
             this.btn_小资料.Size = new System.Drawing.Size(28, 23);
             this.btn_小资料.TabIndex = 34;
             // 
             // cb_备注
             // 
             this.cb_备注.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
-            this.cb_备注.ContentType = Common.EnumContentType.备注;
+            this.cb_备注.ContentType = Common.EnumContentType.SmallDoc;
             this.cb_备注.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawFixed;
             this.cb_备注.FormattingEnabled = true;
             this.cb_备注.ItemHeight = 17;
@@ -956,8 +930,6 @@ namespace Stock
             this.cb_备注.TabIndex = 0;
             this.cb_备注.TabStop = false;
             this.cb_备注.TextChanged += new System.EventHandler(this.cb_备注_TextChanged);
-            this.cb_备注.Leave += new System.EventHandler(this.cb_备注_Leave);
-            this.cb_备注.MouseLeave += new System.EventHandler(this.cb_备注_MouseLeave);
             // 
             // pic_RightBottom
             // 
@@ -1006,7 +978,6 @@ namespace Stock
             this.txt_备注.Name = "txt_备注";
             this.txt_备注.Size = new System.Drawing.Size(446, 19);
             this.txt_备注.TabIndex = 33;
-            this.txt_备注.MouseEnter += new System.EventHandler(this.lb_备注_MouseEnter);
             // 
             // label7
             // 
