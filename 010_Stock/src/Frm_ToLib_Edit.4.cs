@@ -233,7 +233,7 @@ namespace Stock
                 return;
             }
 
-            Common.FrmD_SelectSerial frm = new Common.FrmD_SelectSerial();
+            FrmD_SelectSerial frm = new FrmD_SelectSerial();
             frm._int_商品ID = id;
             frm._deci_商品数量 = shu;
             frm._str_序列号s = xulie;
