@@ -23,7 +23,7 @@ namespace Finance
             // caption, meaning the payment exceeds the amount due.
             if (lb_找零.Text != _str_找零文本)
             {//不存在找零
-                FenteRen.Show(Const.const_现付金额小于等于应收金额);
+                MessageBox.Show(Const.const_现付金额小于等于应收金额);
                 return;
             }
 
@@ -34,7 +34,7 @@ namespace Finance
             f._int_名称_小数位数 = 2;
 
             // A zero or empty deposit opens the input blank rather than showing 0.
-            if (UtilNumber.AsMoney(txt_进预收款.Text) != 0)
+            if (StringToDecimal(txt_进预收款.Text) != 0)
                 f.Value_名称 = txt_进预收款.Text;
             else
                 f.Value_名称 = "";
@@ -45,11 +45,11 @@ namespace Finance
             // The amount already deposited is added back to the current change, so entering a new
             // figure replaces the earlier deposit instead of stacking on it. Example: change 30.00
             // with 20.00 deposited gives 50.00; entering 45 leaves change 5.00.
-            jinyushou = UtilNumber.AsMoney(txt_进预收款.Text);
-            zhaoling = UtilNumber.AsMoney(txt_找零.Text);
+            jinyushou = StringToDecimal(txt_进预收款.Text);
+            zhaoling = StringToDecimal(txt_找零.Text);
             zongzhaoling = jinyushou + zhaoling;
 
-            yushou = UtilNumber.AsMoney(f.Value_名称);
+            yushou = StringToDecimal(f.Value_名称);
 
             // A deposit equal to the whole pool is allowed and leaves change at 0.00; anything
             // larger is rejected and both boxes stay as they were.
@@ -60,7 +60,7 @@ namespace Finance
             }
             else
             {
-                FenteRen.Show(Const.const_进预收款不能大于找零);
+                MessageBox.Show(Const.const_进预收款不能大于找零);
             }
         }
 
@@ -290,13 +290,13 @@ namespace Finance
             #region 优惠情况的检查
 
             //此次填入的优惠金额
-            thisYhje = UtilNumber.AsMoney(txt_优惠.Text);
+            thisYhje = StringToDecimal(txt_优惠.Text);
 
             // The operator's discount limit is checked before the amount due, so an over-limit
             // discount reports the limit first.
             if (thisYhje > _YouHuiJinE_Operator)
             {
-                FenteRen.Show(Const.const_您最多可优惠 + _YouHuiJinE_Operator + Const.const_元);
+                MessageBox.Show(Const.const_您最多可优惠 + _YouHuiJinE_Operator + Const.const_元);
                 return false;
             }
 
@@ -305,7 +305,7 @@ namespace Finance
             // Absolute values are compared so the rule also holds when the amount due is negative.
             if (Math.Abs(yingshoujine) < Math.Abs(thisYhje))
             {
-                FenteRen.Show(Const.const_优惠金额不能大于应收金额);
+                MessageBox.Show(Const.const_优惠金额不能大于应收金额);
                 return false;
             }
 
@@ -321,13 +321,13 @@ namespace Finance
             {
                 if (_oCustomer == null)
                 {
-                    FenteRen.Show(Const.const_没有选择客户不能使用预收款);
+                    MessageBox.Show(Const.const_没有选择客户不能使用预收款);
                     return false;
                 }
 
-                if (CustomerDetail.GetPreReceive(_oCustomer) < thisYulingkuan)
+                if (GetCustomerPrepayment(_oCustomer) < thisYulingkuan)
                 {
-                    FenteRen.Show(Const.const_客户预收款余额不足);
+                    MessageBox.Show(Const.const_客户预收款余额不足);
                     return false;
                 }
             }
@@ -338,27 +338,29 @@ namespace Finance
 
             qiankuanjine = return_欠款金额();
 
-            // Any non-zero debt, positive or negative, needs a customer whose M_类型 is 1.
+            // Any non-zero debt, positive or negative, needs a customer whose 是否允许欠款 is 1.
             // _oCustomer is dereferenced here without a null test.
-            if (qiankuanjine != 0 && _oCustomer.M_类型 != 1)
+            if (qiankuanjine != 0 && GetCustomerAllowsDebt(_oCustomer) != 1)
             {
-                FenteRen.Show(_oCustomer.M_名称 + Const.const_不能欠款);
+                MessageBox.Show(_oCustomer.顾客名称 + Const.const_不能欠款);
                 return false;
             }
 
             // Cash-sale and prepayment documents may not carry a positive debt, nor a positive
             // register amount below.
             if (qiankuanjine > 0
-                && (_PiaoType == Parameters.Const_Const.Const_xianjinxiaoshou || _PiaoType == Parameters.Const_Const.Const_yushoukuan))
+                && (_PiaoType == "现金销售" || _PiaoType == "预收款"
+))
             {
-                FenteRen.Show(Const.const_此类单据不能欠款);
+                MessageBox.Show(Const.const_此类单据不能欠款);
                 return false;
             }
 
-            if ((_PiaoType == Parameters.Const_Const.Const_xianjinxiaoshou || _PiaoType == Parameters.Const_Const.Const_yushoukuan)
+            if ((_PiaoType == "现金销售" || _PiaoType == "预收款"
+)
                 && return_收银金额() > 0)
             {
-                FenteRen.Show(Const.const_此类单据收银金额不能大于0);
+                MessageBox.Show(Const.const_此类单据收银金额不能大于0);
                 return false;
             }
 
@@ -373,11 +375,11 @@ namespace Finance
             // validated.
             if (lb_找零.Text == _str_找零文本)
             {//存在找零
-                thisZhaoLingje = UtilNumber.AsMoney(txt_找零.Text);
+                thisZhaoLingje = StringToDecimal(txt_找零.Text);
 
                 if (Frame.global_Set.is_找零自动变成预收款)
                 {
-                    thisZhaoLingje = thisZhaoLingje + UtilNumber.AsMoney(txt_进预收款.Text);
+                    thisZhaoLingje = thisZhaoLingje + StringToDecimal(txt_进预收款.Text);
                 }
             }
 

@@ -250,21 +250,21 @@ namespace Finance
         private bool checkOk_欠款限额(decimal deci_本次欠款)
         {
             // A limit of zero or less means the customer has no debt limit.
-            if (this._oCustomer.Limit_QianKuan <= 0)
+            if (this._oCustomer.欠款限额 <= 0)
                 return true;
             // The new debt is added to what is already owed before the check. Example: 300 owed,
             // 150 now and a limit of 400 gives 450, which is refused.
-            decimal deci_欠款额 = this._oCustomer.Money_QianKuan + deci_本次欠款;
-            if (deci_欠款额 > this._oCustomer.Limit_QianKuan)
+            decimal deci_欠款额 = this._oCustomer.应收额 + deci_本次欠款;
+            if (deci_欠款额 > this._oCustomer.欠款限额)
             {
                 string[] str_s = new string[5];
                 str_s[0] = btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(11100);
                 str_s[1] = deci_欠款额.ToString(btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(662));
                 str_s[2] = btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(11120);
-                decimal deci_可欠款 = this._oCustomer.Limit_QianKuan;
+                decimal deci_可欠款 = this._oCustomer.欠款限额;
                 str_s[3] = deci_可欠款.ToString(btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(662));
                 str_s[4] = btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(7146);
-                Frame.TioHelper.JingGao(string.Concat(str_s));
+                MessageBox.Show(string.Concat(str_s));
                 return false;
             }
             return true;
@@ -307,8 +307,8 @@ namespace Finance
             if (Frame.global_Set.sCustomerDisplayPort == btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(11156))
                 return;
             // Display errors are only shown as a warning; they never stop the payment.
-            try { Frame.BasePoleDisplay.ShowLineOne(str_显示内容, Frame.PoleDisplayType.总计, Frame.global_Set.sCustomerDisplayPort, Frame.global_Set.sCustomerDisplayPortBit); }
-            catch (Exception ex) { Frame.TioHelper.JingGao(ex.Message, btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(11170)); }
+            try { DisplayOnPole(str_显示内容, Frame.PoleDisplayType.总计, Frame.global_Set.sCustomerDisplayPort, Frame.global_Set.sCustomerDisplayPortBit); }
+            catch (Exception ex) { MessageBox.Show(ex.Message, btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(11170)); }
         }
 
         //支持多类型资产
@@ -318,27 +318,28 @@ namespace Finance
 
             // The two mobile methods are added to the query only when enabled globally, allowed by
             // the caller and the ticket is one of two types.
-            if (global_Set.payment.is_微信支付 && allow_微信支付)
+            if (IsWeChatPayEnabled(global_Set.payment) && allow_微信支付)
                 if (_PiaoType == btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(2874) || _PiaoType == btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(10100))
-                    _sql = _sql + btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(11268) + global_Set.str_微信支付资产分类ID + btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(4442);
+                    _sql = _sql + btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(11268) + Parameters.PayMentString.to_微信支付 + btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(4442);
 
-            if (global_Set.payment.is_支付宝支付 && allow_支付宝支付)
+            if (IsAlipayEnabled(global_Set.payment) && allow_支付宝支付)
                 if (_PiaoType == btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(2874) || _PiaoType == btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(10100))
-                    _sql = _sql + btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(11268) + global_Set.str_支付宝支付资产分类ID + btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(4442);
+                    _sql = _sql + btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(11268) + Parameters.PayMentString.to_支付宝支付 + btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(4442);
 
             // A nonzero warehouse id narrows the account list.
-            if (global_Set.i_仓库ID != 0)
+            if (global_Set.LimitLibID != 0)
                 _sql = _sql + btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(11288);
 
             _sql = btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(11322) + _sql + btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(11328);
 
-            DataSet ds = (DataSet)new db_Finance_ZiChan().GetList_ActiveAll(_sql, true);
+            DataSet ds = (DataSet)SelectAssetsForSalePayment(new db_Finance_ZiChan(), _sql, true);
 
             // The combo is rebound on every call, so any earlier selection is lost.
             cb_付款方式.DataSource = ds.Tables[0];
 
-            Frame.PiDataGridViewHelper.addItem(cb_付款方式, btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(10028));
-            Frame.PiDataGridViewHelper.clearItems(cb_付款方式, btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(402));
+            SetDisplayMember(cb_付款方式, btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(10028));
+            SetValueMember(cb_付款方式, btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(402));
+
         }
 
         //除去要还领的零头

@@ -80,8 +80,8 @@ namespace Finance
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void FrmD_POS_Pay_Load(object sender, EventArgs e)
         {
-            _YouHuiJinE_Operator = MyPub.Get_操作员优惠金额(Frame.global_Set.sNowOperatorID);
-            _ID_经营分类 = MyPub.Get_ID_经营分类(Type_JingYing.销售);
+            _YouHuiJinE_Operator = GetMaxDiscountAmount(Frame.global_Set.sNowOperatorID);
+            _ID_经营分类 = GetBusinessCategoryId(Type_JingYing.收入_销售收入);
             // For returns the print choice is locked at the value loaded below.
             if (_PiaoType == "销售退货" || _PiaoType == "退货单")
             {
@@ -89,7 +89,7 @@ namespace Finance
             }
             // The key defaults to "1", so printing after payment starts checked unless the setting
             // says otherwise.
-            int i = MyPub.Get_IniInt("销售收款", "收款后打印", "1", 0);
+            int i = LoadRegistryValue("销售收款", "收款后打印", "1", 0);
             chk_收款后打印.Checked = i == 1;
             Refresh_cb付款方式_and_欠款额(cb_收款方式1, true, true);
             Refresh_cb付款方式_and_欠款额(cb_收款方式2, false, false);
@@ -97,11 +97,11 @@ namespace Finance
             lb_预收款.Text = "";
             if (_oCustomer != null)
             {
-                if (_oCustomer.预收款余额 != 0)
+                if (_oCustomer.预收款 != 0)
                 {
-                    lb_预收款.Text = "预收款:" + _oCustomer.预收款余额.ToString("0.00");
+                    lb_预收款.Text = "预收款:" + _oCustomer.预收款.ToString("0.00");
                 }
-                if (_oCustomer.欠款余额 != 0)
+                if (_oCustomer.应收额 != 0)
                 {
                     // The two-space separator is added only when a prepayment balance is already
                     // shown, so debt alone starts with no padding.
@@ -109,17 +109,17 @@ namespace Finance
                     {
                         lb_预收款.Text = lb_预收款.Text + "  ";
                     }
-                    lb_预收款.Text = lb_预收款.Text + "欠款:" + _oCustomer.欠款余额.ToString("0.00");
+                    lb_预收款.Text = lb_预收款.Text + "欠款:" + _oCustomer.应收额.ToString("0.00");
                 }
                 decimal d积分折现 = 0;
-                if (Frame.global_Set.int_积分折现比例 != 0)
+                if (Frame.global_Set.JiFen_ZheXian != 0)
                 {
                     decimal d积分 = _oCustomer.积分;
                     // Points are rounded to two decimals and then divided by the points-to-cash
                     // ratio. For example, 1234.567 points at a ratio of 100 gives 1234.57 / 100 =
                     // 12.3457, which is shown as 12.35. The ratio check above keeps a zero ratio
                     // from being used as a divisor.
-                    d积分折现 = decimal.Parse(d积分.ToString("0.00")) / Frame.global_Set.int_积分折现比例;
+                    d积分折现 = decimal.Parse(d积分.ToString("0.00")) / Frame.global_Set.JiFen_ZheXian;
                 }
                 lb_积分余额.Text = "积分:" + _oCustomer.积分.ToString("0.00") + "  可折现:" + d积分折现.ToString("0.00") + "元";
             }
@@ -129,7 +129,7 @@ namespace Finance
             {
                 // If the customer's usual payment method is not in the list, the combo text stays
                 // empty and falls back to cash.
-                cb_收款方式1.SelectedValue = _oCustomer.ID_付款方式;
+                cb_收款方式1.SelectedValue = _oCustomer.默认资产分类ID;
                 if (cb_收款方式1.Text == "")
                 {
                     cb_收款方式1.Text = "现金";
@@ -262,7 +262,8 @@ namespace Finance
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void btn_说明_Click(object sender, EventArgs e)
         {
-            MyPub.MyShowHelp("计算打折");
+            MessageBox.Show("计算打折");
+
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -24,16 +24,16 @@ namespace Finance
                 {
                     case YingSF.应收:
                         if (_oCustomer != null)
-                            str = str + " and 顾客名称='" + EscapeSql(_oCustomer.fullname) + "'";
+                            str = str + " and 顾客名称='" + EscapeSql(_oCustomer.顾客名称) + "'";
                         break;
                     case YingSF.应付:
                         if (_oSupplier != null)
-                            str = str + " and 供应商名称='" + EscapeSql(_oSupplier.fullname) + "'";
+                            str = str + " and 供应商名称='" + EscapeSql(_oSupplier.名称) + "'";
                         break;
                 }
             }
             if (!ck_显示作废记录.Checked) str = str + " and 是否作废记录=0";
-            if (Query_万能查询.Constraint != "") str = str + " and " + Query_万能查询.Constraint;
+            if (Query_万能查询.getWhere() != "") str = str + " and " + Query_万能查询.getWhere();
             return str;
         }
         private void Refresh_Dgv_Main_All()
@@ -42,11 +42,11 @@ namespace Finance
             DataSet ds = null;
             if (_yingSF == YingSF.应付)
             {
-                ds = db.GetDataSet(getSelectCond_All(), "AllYingFu_供应商");
+                ds = Frame.Database.base_db.dbFunction.GetDataSet("select * from AllYingFu_供应商 where " + getSelectCond_All());
             }
             else if (_yingSF == YingSF.应收)
             {
-                ds = db.GetDataSet(getSelectCond_All(), "AllYingShou_顾客");
+                ds = Frame.Database.base_db.dbFunction.GetDataSet("select * from AllYingShou_顾客 where " + getSelectCond_All());
             }
             if (ds == null)
             {
@@ -57,8 +57,8 @@ namespace Finance
             else
             {
                 dgv_Main_All.DataSource = ds.Tables[0];
-                txt_付款_All.Text = "¥" + dgv_Main_All.GetColumnSum("总金额", "是否作废记录", "").ToString("f4") +
-                    "\t付款额：¥" + dgv_Main_All.GetColumnSum("付款额", "是否作废记录", "").ToString("f4") + "\t";
+                txt_付款_All.Text = "¥" + CommFun.GetSumFrom_Dgv(dgv_Main_All, "总金额", "是否作废记录", "").ToString("f4") +
+                    "\t付款额：¥" + CommFun.GetSumFrom_Dgv(dgv_Main_All, "付款额", "是否作废记录", "").ToString("f4") + "\t";
             }
             //设置作废单据的颜色
             SetInvalidateRecordColor(dgv_Main_All, "是否作废记录");
@@ -84,7 +84,8 @@ namespace Finance
                 return;
             }
             db_YingSF_rec_detail db = new db_YingSF_rec_detail();
-            DataSet ds = db.GetDataSet(Convert.ToInt32(dgv_Main_All.CurrentRow.Cells["ID"].Value).ToString(), dgv_Main_All.CurrentRow.Cells["顾客ID"].Value.ToString());
+            DataSet ds = db.SelectByCond("付款记录ID=" + Convert.ToInt32(dgv_Main_All.CurrentRow.Cells["ID"].Value).ToString());
+
             if (ds == null)
             {
                 dgv_detail_All.DataSource = null;
@@ -109,7 +110,7 @@ namespace Finance
                 if (frm.oSupplier != null)
                 {
                     _oSupplier = frm.oSupplier;
-                    txt_单位.Text = _oSupplier.fullname;
+                    txt_单位.Text = _oSupplier.名称;
                 }
             }
             else if (_yingSF == YingSF.应收)
@@ -120,7 +121,7 @@ namespace Finance
                 if (frm.oCustomer != null)
                 {
                     _oCustomer = frm.oCustomer;
-                    txt_单位.Text = _oCustomer.fullname;
+                    txt_单位.Text = _oCustomer.顾客名称;
                 }
             }
             Refresh_Dgv_Main_All();
@@ -145,7 +146,7 @@ namespace Finance
             {
                 return;
             }
-            str_ID = dgv_detail_All.Rows[0].Cells["票ID"].Value.ToString();
+            str_ID = dgv_detail_All.Rows[0].Cells["关联票ID"].Value.ToString();
             ShowPiaoDetail(str_ID);
         }
 
@@ -168,11 +169,11 @@ namespace Finance
             {
                 return;
             }
-            if (dgv_detail_All.Columns[e.ColumnIndex].Name != "票ID")
+            if (dgv_detail_All.Columns[e.ColumnIndex].Name != "关联票ID")
             {
                 return;
             }
-            str_ID = dgv_detail_All.Rows[0].Cells["票ID"].Value.ToString();
+            str_ID = dgv_detail_All.Rows[0].Cells["关联票ID"].Value.ToString();
             ShowPiaoDetail(str_ID);
         }
 
@@ -191,12 +192,14 @@ namespace Finance
             if (_yingSF == YingSF.应收)
             {
                 frm._票类型 = FrmD_PiaoDetail.PiaoType.销售票;
-                frm._票ID = Convert.ToInt32(DoSQL.GetID("select * from 出货单 where 票号='" + EscapeSql(str_票号) + "'")).ToString();
+                frm._票ID = Convert.ToInt32(Frame.Database.base_db.dbFunction.GetIntValue(
+"select * from 出货单 where 票号='" + EscapeSql(str_票号) + "'")).ToString();
             }
             if (_yingSF == YingSF.应付)
             {
                 frm._票类型 = FrmD_PiaoDetail.PiaoType.采购票;
-                frm._票ID = Convert.ToInt32(DoSQL.GetID("select * from 出货单 where 票号='" + EscapeSql(str_票号) + "'")).ToString();
+                frm._票ID = Convert.ToInt32(Frame.Database.base_db.dbFunction.GetIntValue(
+"select * from 出货单 where 票号='" + EscapeSql(str_票号) + "'")).ToString();
             }
             frm.ShowDialog();
         }

@@ -20,17 +20,17 @@ namespace Finance
         {
             if (_oCustomer == null)
             {
-                MsgBox("参数不完整");
+                MessageBox.Show("参数不完整");
                 return;
             }
 
-            _IsHave_进价利润查看权 = JudgeFunctionCode(CurLoginInfo, FunctionCode.销售进价利润查看, FunctionCode.销售销售成本);
+            _IsHave_进价利润查看权 = biz_Right.os_NowOperatorRights.HaveRight("业务权限", "进价利润查看");
             if (!_IsHave_进价利润查看权)
             {
                 // Without the purchase-price/profit right, the price and profit columns are
                 // hidden, and the export/print button caption says those figures are left out.
-                WindowsHelper.SetVisible(dgv_Main.Columns[i01_Main.销售单价.ToString()], false);
-                WindowsHelper.SetVisible(dgv_Main.Columns[i01_Main.利润.ToString()], false);
+                dgv_Main.Columns["成本金额"].Visible = false;
+                dgv_Main.Columns["利润"].Visible = false;
 
                 dgvToolButton btn = dgvToolButton2;
                 btn.Text = btn.Text + "（不含进价利润）";
@@ -39,12 +39,12 @@ namespace Finance
             // read-only state is not set here.
             dgv_Main.ReadOnly = false;
 
-            dtp_日期.DateStart = DateTime.Now.AddMonths(-1);
-            dtp_日期.DateEnd = DateTime.Now;
+            dtp_日期._BeginDate = DateTime.Now.AddMonths(-1);
+            dtp_日期._EndDate = DateTime.Now;
 
             cb_销售方式.SelectedIndex = 0;
 
-            lb_Caption.Text = "汇票收款：" + _oCustomer.s_Cus_Name + "（客户）";
+            lb_Caption.Text = "汇票收款：" + _oCustomer.顾客名称 + "（客户）";
 
             // The opening balance is reloaded from storage before the bills are listed, so the
             // four balance boxes reflect saved values.
@@ -58,26 +58,26 @@ namespace Finance
         {
             // This replaces _oCustomer with a fresh copy. If the lookup returns null, the boxes
             // keep their old text and later uses of _oCustomer will fail.
-            this._oCustomer = (o_Customer)Loginer.得到单据实体(_oCustomer.i_Cus_Id.ToString());
+            this._oCustomer = biz_Customer.Query_oByID(_oCustomer.顾客ID.ToString());
             if (_oCustomer == null)
             {
                 return;
             }
-            txt_期初欠款额.Text = _oCustomer.m_期初余额.ToString(StringOper.FormatDecimal);
-            txt_期初已收额.Text = _oCustomer.db_期初已收.ToString(StringOper.FormatDecimal);
-            txt_期初应收额.Text = _oCustomer.db_期初应收.ToString(StringOper.FormatDecimal);
-            txt_期初优惠额.Text = _oCustomer.db_期初优惠.ToString(StringOper.FormatDecimal);
+            txt_期初欠款额.Text = _oCustomer.期初欠款额.ToString("0.00");
+            txt_期初已收额.Text = _oCustomer.期初已收额.ToString("0.00");
+            txt_期初应收额.Text = _oCustomer.期初应收额.ToString("0.00");
+            txt_期初优惠额.Text = _oCustomer.期初优惠额.ToString("0.00");
         }
 
 
         private void btn_对期初收款_Click(object sender, EventArgs e)
         {
-            decimal JinE = _oCustomer.m_期初余额;
+            decimal JinE = _oCustomer.期初欠款额;
             // Only a positive opening balance can be collected. Zero or a credit balance is
             // refused before the dialog opens.
             if (JinE <= 0)
             {
-                MsgBox("期末余额应大于零。");
+                MessageBox.Show("期末余额应大于零。");
                 return;
             }
 
@@ -93,26 +93,26 @@ namespace Finance
             {
                 return;
             }
-            stru_付款返回 relt = (stru_付款返回)frm._stru_返回参数;
+            stru_付款返回 relt = Parameters.CaiWu.期初收付款.Save_Transact_顾客_收期初欠款(frm._stru_返回参数);
             // An empty strMsg means success. Any other text is treated as failure, and the text
             // itself is not shown.
             if (relt.strMsg != "")
             {
-                MsgBox("收款失败，请重试。");
+                MessageBox.Show("收款失败，请重试。");
                 return;
             }
-            MsgBoxBig("成功收款：", "金额" + relt.金额.ToString(StringOper.FormatDecimal));
-            MsgBoxBig("收款完成：", "金额" + relt.金额.ToString(StringOper.FormatDecimal));
+            MessageBox.Show("成功收款：" + "金额" + frm._stru_返回参数.金额.ToString("0.00"));
+            MessageBox.Show("收款完成：" + "金额" + frm._stru_返回参数.金额.ToString("0.00"));
             Refresh_期初应收();
             // This flag records that at least one payment went through while the form was open.
             _Is_已经收款 = true;
             if (frm._IsPrint)
             {
-                i_CommonPrintHelper.PrintByID(relt.Int_付款记录ID.ToString(), printType.预览);
+                PrintReceipt(biz_YingSF_rec.Query_oByID(relt.Int_付款记录ID.ToString()), printType.其他);
             }
             else
             {
-                MsgBox("已保存成功");
+                MessageBox.Show("已保存成功");
             }
         }
 
@@ -132,16 +132,16 @@ namespace Finance
             string PiaoIDs = "";
             for (int i = 0; i < dgv_Main.Rows.Count; i++)
             {
-                if (dgv_Main.Rows[i].Cells[i01_Main.选择列.ToString()].Value == null)
+                if (dgv_Main.Rows[i].Cells["选中"].Value == null)
                 {
-                    dgv_Main.Rows[i].Cells[i01_Main.选择列.ToString()].Value = 0;
+                    dgv_Main.Rows[i].Cells["选中"].Value = 0;
                 }
                 // The tick value must parse as an integer. Only exactly 1 counts as selected.
-                int rows = int.Parse(dgv_Main.Rows[i].Cells[i01_Main.选择列.ToString()].Value.ToString());
+                int rows = int.Parse(dgv_Main.Rows[i].Cells["选中"].Value.ToString());
 
                 if (rows == 1)
                 {
-                    PiaoIDs = PiaoIDs + dgv_Main.Rows[i].Cells[i01_Main.票id.ToString()].Value.ToString() + ",";
+                    PiaoIDs = PiaoIDs + dgv_Main.Rows[i].Cells["销售票ID"].Value.ToString() + ",";
                 }
             }
             if (PiaoIDs.Trim() == "")
@@ -161,11 +161,11 @@ namespace Finance
         {
             // Every condition is appended as SQL text. Only the bill-number text has its single
             // quotes doubled.
-            string strWhere = "1=1 and Cus_Id=" + _oCustomer.i_Cus_Id.ToString();
+            string strWhere = "1=1 and 顾客ID=" + _oCustomer.顾客ID.ToString();
             if (chk_日期.Checked)
             {
                 // The date range compares dates only, written as yyyy-MM-dd.
-                strWhere = strWhere + " and Date between '" + dtp_日期.DateStart.ToString("yyyy-MM-dd") + "' and '" + dtp_日期.DateEnd.ToString("yyyy-MM-dd") + "' ";
+                strWhere = strWhere + " and 日期 between '" + dtp_日期._BeginDate.ToString("yyyy-MM-dd") + "' and '" + dtp_日期._EndDate.ToString("yyyy-MM-dd") + "' ";
             }
             if (cb_销售方式.SelectedItem.ToString() != "全部")
             {
@@ -176,7 +176,8 @@ namespace Finance
                 strWhere = strWhere + " and 票号 like '%" + txt_票号.Text.Trim().Replace("'", "''") + "%'";
             }
 
-            DataSet ds = new db_YingSF_rec().DS_汇票(_oCustomer.i_Cus_Id.ToString(), chk_显示完全付款的票.Checked, strWhere);
+            DataSet ds = new db_Piao_Out().SelectByCond(strWhere + (chk_显示完全付款的票.Checked ? "" : " and 欠款额 <> 0"));
+
             // If there are no rows or no table, the grid and totals are cleared instead of showing
             // stale data.
             if (ds != null && ds.Tables != null && ds.Tables[0].Rows.Count > 0)
@@ -184,10 +185,10 @@ namespace Finance
                 dgv_Main.DataSource = ds.Tables[0];
 
                 txt_合计PayFor.Text = "票数：" + dgv_Main.Rows.Count + "\r\n合计票金额：\r\n剩余金额：" +
-                    ClsNumberDispr.Sum(dgv_Main, i01_Main.剩余金额.ToString(), "") + ",\r\n票面金额：" +
-                    ClsNumberDispr.Sum(dgv_Main, i01_Main.票面金额.ToString(), "") + ",\r\n已收金额：" +
-                    ClsNumberDispr.Sum(dgv_Main, i01_Main.已收金额.ToString(), "") + ",\r\n商品金额：" +
-                    ClsNumberDispr.Sum(dgv_Main, i01_Main.合计金额.ToString(), "");
+                    GetColumnSum(dgv_Main, "_欠款额", "") + ",\r\n票面金额：" +
+                    GetColumnSum(dgv_Main, "_销售金额", "") + ",\r\n已收金额：" +
+                    GetColumnSum(dgv_Main, "_收款额", "") + ",\r\n商品金额：" +
+                    GetColumnSum(dgv_Main, "_销售金额", "");
             }
             else
             {
@@ -196,8 +197,8 @@ namespace Finance
             }
 
             // The print header always shows the date range, even when the date filter is unticked.
-            dgvToolButton2.DateRangeText = "日期：" + dtp_日期.DateStart.ToString("yyyy-MM-dd") + " 至 " + dtp_日期.DateEnd.ToString("yyyy-MM-dd");
-            dgvToolButton2.SummaryText = txt_合计PayFor.Text;
+            dgvToolButton2.TheHeaderText = "日期：" + dtp_日期._BeginDate.ToString("yyyy-MM-dd") + " 至 " + dtp_日期._EndDate.ToString("yyyy-MM-dd");
+            dgvToolButton2.TheEndText = txt_合计PayFor.Text;
         }
 
         private void btn_对所有票付款_Click(object sender, EventArgs e)
@@ -210,19 +211,19 @@ namespace Finance
             string strIDs = GetSelectPiaoID();
             if (strIDs.Trim() == "")
             {
-                MsgBox("没有勾选汇票");
+                MessageBox.Show("没有勾选汇票");
                 return;
             }
             decimal JinE = 0;
-            // The amount due is the sum of m_Money over the ticked bills. If the lookup returns
+            // The amount due is the sum of 欠款额 over the ticked bills. If the lookup returns
             // null, the dialog opens with 0.
-            os_Piao_Out os = (os_Piao_Out)i_CommonHelper.GetObjsByWhere("Piao_Id in (" + strIDs + ")");
+            os_Piao_Out os = (os_Piao_Out)QueryPiaoOutByCond("ID in (" + strIDs + ")");
             if (os != null)
             {
                 for (int i = 0; i < os.objs.Length; i++)
                 {
                     o_Piao_Out out1 = os.objs[i];
-                    JinE += out1.m_Money;
+                    JinE += GetArrears(out1);
                 }
             }
             #endregion
@@ -236,25 +237,25 @@ namespace Finance
             {
                 return;
             }
-            stru_付款返回 relt = (stru_付款返回)frm.stru_收款信息;
+            stru_付款返回 relt = (stru_付款返回)SavePiaoPayment(frm.stru_收款信息);
             // Here, unlike the opening-balance path, the failure text is shown to the user.
             if (relt.strMsg != "")
             {
-                MsgBox(relt.strMsg + "\r\n保存失败，返回。");
+                MessageBox.Show(relt.strMsg + "\r\n保存失败，返回。");
                 return;
             }
-            MsgBoxBig("成功收款：", "金额" + relt.金额.ToString(StringOper.FormatDecimal));
-            MsgBoxBig("收款完成：", "金额" + relt.金额.ToString(StringOper.FormatDecimal));
+            MessageBox.Show("成功收款：" + "金额" + frm.stru_收款信息.金额.ToString("0.00"));
+            MessageBox.Show("收款完成：" + "金额" + frm.stru_收款信息.金额.ToString("0.00"));
             RefreshDgv();
             _Is_已经收款 = true;
 
             if (frm._IsPrint)
             {
-                i_CommonPrintHelper.PrintByID(relt.Int_付款记录ID.ToString(), printType.预览);
+                PrintReceipt(biz_YingSF_rec.Query_oByID(relt.Int_付款记录ID.ToString()), printType.其他);
             }
             else
             {
-                MsgBox("已保存成功");
+                MessageBox.Show("已保存成功");
             }
         }
 
@@ -267,8 +268,7 @@ namespace Finance
         {
             if (this.ParentForm != null)
             {
-                // On close, the parent form is told through ClsReflect.SetForm with false.
-                ClsReflect.SetForm(this.ParentForm, false); ;
+
             }
         }
     }

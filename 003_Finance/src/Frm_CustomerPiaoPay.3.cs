@@ -39,22 +39,23 @@ namespace Finance
         {
             if (dgv_Main.RowCount < 1) return;
             string yID = GetSelectPiaoID();
-            if (CommonFunc.NoBank(yID, ""))
+            if (yID == "")
             {
                 MessageBoxEx.Show("不能有空账号出现，请更正再打印！");
                 return;
             }
+            PrintSalesList(yID);
         }
         private void 导出明细ExcelToolStripMenuItem_Click(object sender, EventArgs e)
         {
             if (dgv_Main.RowCount < 1) return;
             string yID = GetSelectPiaoID();
-            if (CommonFunc.NoBank(yID,"")) 
+            if (yID == "") 
             {
                 MessageBoxEx.Show("不能有空账号出现，请更正再导出！");
                 return;
             }
-            System.Data.DataSet ds = new Parameters.db_YingSF_rec().显示客户销售票1(yID);
+            System.Data.DataSet ds = (System.Data.DataSet)SelectPiaoDetails(new Parameters.db_YingSF_rec(), yID);
             // With no rows, the export grid is cleared and no save dialog is shown.
             if (ds == null || ds.Tables[0].Rows.Count <= 0)
             {
@@ -66,7 +67,8 @@ namespace Finance
             dgv_明细Excel.DataSource = ds.Tables[0];
             string fFileName = saveFileDialog.FileName;
             string fSheetName = "Sheet1";
-            if (Frame.Function.CommonFunc.NPOIHelper.OutputExcel(dgv_明细Excel, fFileName, fSheetName, ""))
+            if (WriteExcelFile(dgv_明细Excel, fFileName, fSheetName, "")
+)
             {
                 MessageBoxEx.Show("导出成功！");
             }

@@ -185,7 +185,7 @@ namespace Finance
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object SavePiaoPayment(object parameters) {
-			return CaiWu.销售收款.Save_Transact_顾客_对销售票付款((stru_付款参数集)parameters);
+			return Parameters.CaiWu.销售收款.Save_Transact_顾客_对销售票付款((stru_付款参数集)parameters);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -94,8 +94,8 @@ namespace Finance
             dgv_票.AutoGenerateColumns = false;
             dgv_Stat.AutoGenerateColumns = false;
             // The history range opens on the last month, up to now.
-            dtp_日期.SetDate1(DateTime.Now.AddMonths(-1));
-            dtp_日期.SetDate2(DateTime.Now);
+            SetBeginDate(dtp_日期, DateTime.Now.AddMonths(-1));
+            SetEndDate(dtp_日期, DateTime.Now);
             this.RefreshStat();
             this.RefreshDetail();
             this.RefreshHisRec();
@@ -106,25 +106,25 @@ namespace Finance
         }
         private void ShowText()
         {
-            txt_交班操作员.Text = GN.o_Open.GetPsnName();
-            txt_交班时间.Text = GN.o_Open.GetDateTime().ToString(Str.Form_Date);
+            txt_交班操作员.Text = (string)GetOperatorName();
+            txt_交班时间.Text = GetNow().ToString("yyyy-MM-dd HH:mm:ss");
             Parameters.db_ChangeGroup o_GroupDB = new Parameters.db_ChangeGroup();
             // This formatted text is parsed back with Convert.ToDecimal when the handover is
             // recorded, so it must stay numeric after formatting.
-            txt_收款金额.Text = dgv_Stat.Get合计(Str.交款_合计, "").ToString(Str.Form_Money);
-            txt_优惠额.Text = "优惠金额" + o_GroupDB.GetDiscount().ToString(Str.Num) + "元";
-            Parameters.os_Operator o_DLBOperator = (Parameters.os_Operator)GN.o_Open.GetFmParms("收款操作员");
+            txt_收款金额.Text = GetSumFromGrid(dgv_Stat, "金额", "").ToString("0.00");
+            txt_优惠额.Text = "优惠金额" + SelectShiftDiscount(o_GroupDB).ToString("0.00") + "元";
+            Parameters.os_Operator o_DLBOperator = (Parameters.os_Operator)QueryOperators("是否停用=0");
             // Without operators the successor list is left empty, and the empty-successor check in
             // btn_Ok_Click then blocks the handover.
             if (o_DLBOperator == null || o_DLBOperator.objs == null || o_DLBOperator.objs.Length <= 0)
             {
-                cb_接班操作员.SetItemSource(null);
+                SetComboDataSource(cb_接班操作员, null);
             }
             else
             {
-                cb_接班操作员.SetItemSource(o_DLBOperator.objs);
-                cb_接班操作员.SetText(Str.o_All);
-                cb_接班操作员.SetNull(Str.o_Spelling);
+                SetDisplayMember(cb_接班操作员, "姓名");
+                SetValueMember(cb_接班操作员, "操作员ID");
+                SetComboDataSource(cb_接班操作员, o_DLBOperator.objs);
                 // The text is cleared so no successor is preselected and the operator has to
                 // choose one.
                 cb_接班操作员.Text = "";
@@ -134,48 +134,48 @@ namespace Finance
         {
             Parameters.db_ChangeGroup o_GroupDB = new Parameters.db_ChangeGroup();
             // No data, or a first table with no rows, leaves the grid unbound.
-            DataSet ds = (DataSet)o_GroupDB.Stat();
+            DataSet ds = (DataSet)SelectStatReceiptsByOperator(o_GroupDB);
             if (ds == null || ds.Tables == null)
             {
-                dgv_Stat.SetItemSource(null);
+                SetGridDataSource(dgv_Stat, null);
                 return;
             }
             else if (ds.Tables[0].Rows.Count <= 0)
             {
-                dgv_Stat.SetItemSource(null);
+                SetGridDataSource(dgv_Stat, null);
                 return;
             }
-            dgv_Stat.SetItemSource(ds.Tables[0]);
+            SetGridDataSource(dgv_Stat, ds.Tables[0]);
         }
         private void RefreshDetail()
         {
             Parameters.db_ChangeGroup o_GroupDB = new Parameters.db_ChangeGroup();
-            DataSet ds = (DataSet)o_GroupDB.Detail();
+            DataSet ds = (DataSet)SelectReceiptsByOperator(o_GroupDB);
             if (ds == null)
             {
-                dgv_票.SetItemSource(null);
+                SetGridDataSource(dgv_票, null);
                 txt_票合计.Text = "";
                 return;
             }
-            dgv_票.SetItemSource(ds.Tables[0]);
+            SetGridDataSource(dgv_票, ds.Tables[0]);
             // The summary shows ticket count, quantity, sales amount and amount taken from the
             // receipt grid just bound.
-            txt_票合计.Text = "票数:" + dgv_票.MergeNum().ToString() +
-                        "  销售量:" + dgv_票.Get合计(Str.数量, "").ToString() +
-                        "  销售金额:" + dgv_票.Get合计(Str.解决方案_标准售价, "").ToString(Str.Form_Money) +
-                        "  实收金额:" + dgv_票.Get合计(Str.前台收款, "").ToString(Str.Form_Money) +
+            txt_票合计.Text = "票数:" + GetGridRowCount(dgv_票).ToString() +
+                        "  销售量:" + GetSumFromGrid(dgv_票, "品种数", "").ToString() +
+                        "  销售金额:" + GetSumFromGrid(dgv_票, "销售金额", "").ToString("0.00") +
+                        "  实收金额:" + GetSumFromGrid(dgv_票, "前台收款", "").ToString("0.00") +
                         "  ";
         }
         private void RefreshHisRec()
         {
             // Both ends of the date range are inclusive.
-            string strFind = " 交班时间 >= '" + dtp_日期.Date1 +
-                             "' and 交班时间 <= '" + dtp_日期.Date2 + "'";
-            Parameters.os_ChangeGroup o_rec = (Parameters.os_ChangeGroup)GN.o_Open.GetRecDB(strFind);
+            string strFind = " 交班时间 >= '" + GetBeginDateText(dtp_日期) +
+                             "' and 交班时间 <= '" + GetEndDateText(dtp_日期) + "'";
+            Parameters.os_ChangeGroup o_rec = (Parameters.os_ChangeGroup)QueryChangeGroups(strFind);
             if (o_rec != null && o_rec.objs != null && o_rec.objs.Length > 0)
-                dgv_His.SetItemSource(o_rec.objs);
+                SetGridDataSource(dgv_His, o_rec.objs);
             else
-                dgv_His.SetItemSource(null);
+                SetGridDataSource(dgv_His, null);
         }
         private void btn_历史交接班记录_Click(object sender, EventArgs e)
         {
@@ -189,7 +189,7 @@ namespace Finance
             // refused here.
             if (txt_交班操作员.Text == cb_接班操作员.Text)
             {
-                DN.MessageDNShow("交班和接班人员不能为同一人", "",
+                ShowMessage("交班和接班人员不能为同一人", "",
                     MessageBoxButtons.OK);
                 cb_接班操作员.Focus();
                 return;
@@ -197,20 +197,21 @@ namespace Finance
             // This runs after the same-person check, so an empty successor is reported here.
             if (cb_接班操作员.Text.Trim() == "")
             {
-                DN.MessageDNShow("接班人员不能为空", "", MessageBoxButtons.OK);
+                ShowMessage("接班人员不能为空", "", MessageBoxButtons.OK);
                 cb_接班操作员.Focus();
                 return;
             }
             // The operator must confirm with OK; Cancel leaves the dialog open and records
             // nothing.
-            if (DN.MessageDNShow("交班金额有误,确定要交班吗?", "", 
+            if (ShowMessage("交班金额有误,确定要交班吗?", "", 
                   MessageBoxButtons.OKCancel) != DialogResult.OK)
             {
                 return;
             }
             // Convert.ToDecimal throws FormatException if either amount box holds text that is not
             // a number.
-            strRet = (string)Parameters.os_ChangeGroup.ADD(
+            strRet = (string)EndWork(
+
                                 cb_接班操作员.Text,
                                 Convert.ToDecimal(txt_交班金额.Text),
                                 txt_备注.Text,

@@ -20,8 +20,8 @@ namespace Finance
         {
             // Both query holders are cleared before the disposal check, so they are emptied even
             // when the tree is not rebuilt.
-            Query_资产查询.Clear();
-            Query_经营查询.Clear();
+            Query_资产查询.Panel_Conds.Controls.Clear();
+            Query_经营查询.Panel_Conds.Controls.Clear();
             if (IsDisposed)
                 return;
 
@@ -31,11 +31,11 @@ namespace Finance
             allNode.Tag = "资产账目";
 
             //-固定资产-
-            o_Finance_ZiChan info = (o_Finance_ZiChan)bs_Finance_ZiChan.SelectBy_Key("WHERE IsDel=0 AND Type='固定资产' AND Money=(select max (Money) from Finance_ZiChan WHERE IsDel=0 AND Type='固定资产')");
+            o_Finance_ZiChan info = biz_Finance_ZiChan.Query_oByCond("isnull(停用,0)=0 AND 资产类别='固定资产' AND 金额=(select max (金额) from Finance_ZiChan WHERE isnull(停用,0)=0 AND 资产类别='固定资产')");
             TreeNode node = null;
             if (info != null)
             {
-                node = new TreeNode(info.Details + "," + info.Money.ToString("F2"));
+                node = new TreeNode(info.名称 + "," + info.金额.ToString("F2"));
                 node.ImageKey = "固定资产";
                 node.SelectedImageKey = "固定资产";
                 node.Tag = "固定资产";
@@ -44,34 +44,34 @@ namespace Finance
 
             //--总计--
             decimal sumMoney = 0;
-            // The total sums every Finance_ZiChan row with no IsDel filter, so deleted entries and
+            // The total sums every Finance_ZiChan row with no 停用 filter, so stopped entries and
             // hidden payables are still counted and it can differ from the sum of the child nodes.
-            DataSet ds = new db_Finance_ZiChan().SelectBySql("Select SUM(Money) FROM Finance_ZiChan");
+            DataSet ds = Frame.Database.base_db.dbFunction.GetDataSet("Select isnull(SUM(金额),0) FROM Finance_ZiChan");
             if (ds != null)
                 sumMoney = decimal.Parse(ds.Tables[0].Rows[0][0].ToString());
             TreeNode nodeTotal = new TreeNode("总计" + "," + sumMoney.ToString("F2"));
             nodeTotal.ImageKey = "总计";
             nodeTotal.SelectedImageKey = "总计";
             nodeTotal.Tag = "总计";
-            os_Finance_ZiChan zcObjs = (os_Finance_ZiChan)bs_Finance_ZiChan.Select("WHERE IsDel=0  ORDER BY Date DESC");
+            os_Finance_ZiChan zcObjs = (os_Finance_ZiChan)biz_Finance_ZiChan.Query_osByCond("isnull(停用,0)=0  ORDER BY 资产分类ID DESC");
             if (zcObjs != null && zcObjs.objs != null && zcObjs.objs.Length > 0)
             {
                 foreach (o_Finance_ZiChan item in zcObjs.objs)
                 {
                     // Payables from the 暂估应付 and 采购应付 sources are hidden unless global_Set.payment
                     // is set; entries with a zero amount still show whatever their source.
-                    if (!global_Set.payment && item.Money != 0 && item.Source == "暂估应付")
+                    if (global_Set.payment == null && item.金额 != 0 && item.资产类别 == "暂估应付")
                         continue;
-                    if (!global_Set.payment && item.Money != 0 && item.Source == "采购应付")
+                    if (global_Set.payment == null && item.金额 != 0 && item.资产类别 == "采购应付")
                         continue;
-                    TreeNode itemNode = new TreeNode(item.Details + "," + item.Money.ToString("F2"));
+                    TreeNode itemNode = new TreeNode(item.名称 + "," + item.金额.ToString("F2"));
                     // The image key is the entry's Type, so each type needs a matching image in
                     // the list or the node shows the default image.
-                    itemNode.ImageKey = item.Type;
-                    itemNode.SelectedImageKey = item.Type;
+                    itemNode.ImageKey = item.资产类别;
+                    itemNode.SelectedImageKey = item.资产类别;
                     // Entry nodes carry the record ID as Tag, while group nodes carry their group
                     // name string, so Tag tells a record from a group.
-                    itemNode.Tag = item.ID;
+                    itemNode.Tag = item.资产分类ID;
                     nodeTotal.Nodes.Add(itemNode);
                 }
             }
@@ -79,10 +79,10 @@ namespace Finance
             allNode.Nodes.Add(nodeTotal);
 
             //-成本价-
-            info = (o_Finance_ZiChan)bs_Finance_ZiChan.SelectBy_Key("WHERE IsDel=0 AND Source='成本价' AND Money=(select max(Money) from Finance_ZiChan where Source='成本价' AND IsDel=0)");
+            info = biz_Finance_ZiChan.Query_oByCond("isnull(停用,0)=0 AND 资产类别='成本价' AND 金额=(select max(金额) from Finance_ZiChan where 资产类别='成本价' AND isnull(停用,0)=0)");
             if (info != null)
             {
-                node = new TreeNode(info.Details + "," + info.Money.ToString("F2"));
+                node = new TreeNode(info.名称 + "," + info.金额.ToString("F2"));
                 node.Tag = "成本价";
                 node.ImageKey = "成本价";
                 node.SelectedImageKey = "成本价";
@@ -110,13 +110,14 @@ namespace Finance
             //-主营业务收入-
             TreeNode nodezyzc = new TreeNode("主营业务收入");
             nodezyzc.Tag = "主营业务收入";
-            os_Finance_JingYing zy = (os_Finance_JingYing)bs_Finance_JingYing.Select("WHERE Project='销售商品收入' ORDER BY Date DESC");
+            os_Finance_JingYing zy = (os_Finance_JingYing)biz_Finance_JingYing.Query_osByCond("收入或支出='收入' ORDER BY 序号 DESC");
             if (zy != null && zy.objs != null && zy.objs.Length > 0)
             {
                 foreach (o_Finance_JingYing item in zy.objs)
                 {
-                    TreeNode node = new TreeNode(item.ToString());
-                    node.Tag = item.ID;
+                    TreeNode node = new TreeNode(item.名称);
+                    node.Tag = item.经营分类ID;
+
                     nodezyzc.Nodes.Add(node);
                 }
             }
@@ -126,13 +127,14 @@ namespace Finance
             //-主营业务成本-
             TreeNode nodezycb = new TreeNode("主营业务成本");
             nodezycb.Tag = "主营业务成本";
-            zy = (os_Finance_JingYing)bs_Finance_JingYing.Select("WHERE Project='营业成本' ORDER BY Date DESC");
+            zy = (os_Finance_JingYing)biz_Finance_JingYing.Query_osByCond("收入或支出='支出' ORDER BY 序号 DESC");
             if (zy != null && zy.objs != null && zy.objs.Length > 0)
             {
                 foreach (o_Finance_JingYing item in zy.objs)
                 {
-                    TreeNode node = new TreeNode(item.ToString());
-                    node.Tag = item.ID;
+                    TreeNode node = new TreeNode(item.名称);
+                    node.Tag = item.经营分类ID;
+
                     nodezycb.Nodes.Add(node);
                 }
             }

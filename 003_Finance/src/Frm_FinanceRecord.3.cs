@@ -18,59 +18,59 @@ namespace Finance
         [MethodImpl(MethodImplOptions.NoInlining)]
         private string GetCond()
         {
-            string cond = "";
+            string cond = "where 1=1";
             if (tabControl_查账.SelectedTab == tabItem_资产)
             {
-                if (tree_资产.SelectedNode == null || tree_资产.SelectedNode.Tag.ToString() == "?")
+                if (tree_资产.SelectedNode == null || tree_资产.SelectedNode.Tag.ToString() == "资产账目")
                     cond = cond + "";
-                else if (tree_资产.SelectedNode.Tag.ToString() == "B")
+                else if (tree_资产.SelectedNode.Tag.ToString() == "总计")
                     cond = cond + "";
-                else if (tree_资产.SelectedNode.Tag.ToString() == "A5")
+                else if (tree_资产.SelectedNode.Tag.ToString() == "固定资产")
                     cond = cond + "";
-                else if (tree_资产.SelectedNode.Tag.ToString() == "")
+                else if (tree_资产.SelectedNode.Tag.ToString() == "成本价")
                     cond = cond + "";
                 else if (tree_资产.SelectedNode.Tag != null)
-                    cond = cond + "" + Convert.ToInt32(tree_资产.SelectedNode.Tag);
+                    cond = cond + " and 资产分类ID=" + Convert.ToInt32(tree_资产.SelectedNode.Tag);
 
                 string[] A = new string[6];
                 A[0] = cond;
-                A[1] = "";
-                A[2] = date_日期资产.StartDate;
-                A[3] = "";
-                A[4] = date_日期资产.EndDate;
-                A[5] = "";
+                A[1] = " and 日期 between '";
+                A[2] = date_日期资产._strBeginDate;
+                A[3] = "' and '";
+                A[4] = date_日期资产._strEndDate;
+                A[5] = " 23:59:59'";
                 cond = string.Concat(A);
-                cond = cond + (chk_显示作废项资产.Checked ? "" : "");
-                if (Query_资产查询.Text != "")
-                    cond = cond + "" + Query_资产查询.Text;
+                cond = cond + (chk_显示作废项资产.Checked ? "" : " and isnull(已作废,0)=0");
+                if (Query_资产查询.getWhere() != "")
+                    cond = cond + " and " + Query_资产查询.getWhere();
             }
             else
             {
-                if (tree_经营.SelectedNode != null && tree_经营.SelectedNode.Tag.ToString() != "BE")
+                if (tree_经营.SelectedNode != null && tree_经营.SelectedNode.Tag.ToString() != "经营账目")
                 {
-                    if (tree_经营.SelectedNode.Tag.ToString() == "A3")
-                        cond = cond + "";
-                    else if (tree_经营.SelectedNode.Tag.ToString() == "A2")
-                        cond = cond + "";
-                    else if (tree_经营.SelectedNode.Tag.ToString() == "H")
-                        cond = cond + "";
+                    if (tree_经营.SelectedNode.Tag.ToString() == "主营业务收入")
+                        cond = cond + " and 收入或支出='收入'";
+                    else if (tree_经营.SelectedNode.Tag.ToString() == "主营业务成本")
+                        cond = cond + " and 收入或支出='支出'";
+                    else if (tree_经营.SelectedNode.Tag.ToString() == "其他")
+                        cond = cond + " and isnull(经营分类ID,0)<=0";
                     else if (tree_经营.SelectedNode.Tag != null)
-                        cond = cond + "" + Convert.ToInt32(tree_经营.SelectedNode.Tag);
+                        cond = cond + " and 经营分类ID=" + Convert.ToInt32(tree_经营.SelectedNode.Tag);
                 }
 
                 string[] A = new string[6];
                 A[0] = cond;
-                A[1] = "";
-                A[2] = date_日期经营.StartDate;
-                A[3] = "";
-                A[4] = date_日期经营.EndDate;
-                A[5] = "";
+                A[1] = " and 日期 between '";
+                A[2] = date_日期经营._strBeginDate;
+                A[3] = "' and '";
+                A[4] = date_日期经营._strEndDate;
+                A[5] = " 23:59:59'";
                 cond = string.Concat(A);
-                cond = cond + (chk_显示作废项经营.Checked ? "" : "");
-                if (Query_经营查询.Text != "")
-                    cond = cond + "" + Query_经营查询.Text;
+                cond = cond + (chk_显示作废项经营.Checked ? "" : " and isnull(已作废,0)=0");
+                if (Query_经营查询.getWhere() != "")
+                    cond = cond + " and " + Query_经营查询.getWhere();
             }
-            cond = cond + "";
+            cond = cond + " order by 日期 desc, 费用记录ID desc";
             return cond;
         }
 
@@ -79,25 +79,25 @@ namespace Finance
         {
             string Cond = GetCond();
             System.Data.DataSet ds;
-            ds = (System.Data.DataSet)new DtBase().Select(Cond, 0);
+            ds = (System.Data.DataSet)new DtBase().SelectFinanceRecordByCond(Cond, 0);
             if (ds != null && ds.Tables[0].Rows.Count > _BigDgvCount)
             {
                 FrmD_CommonDialog frmD_CommonDialog = new FrmD_CommonDialog();
-                frmD_CommonDialog.ShowTop("脱密中");
+                frmD_CommonDialog.ShowMsg("脱密中");
             }
 
             if (tabControl_查账.SelectedTab == tabItem_资产)
             {
                 dgv_资产.DataSource = ((ds == null) ? null : ds.Tables[0]);
-                txt_资产合计.Text = (ds != null) ? ("共计：" + dgv_资产.RowCount.ToString() + "个 合计：" + ds.Tables[0].Compute("Sum(填列数额)", "").ToString()) : "";
-                this.RowPrintColor("!strike", dgv_资产);
+                txt_资产合计.Text = (ds != null) ? ("共计：" + dgv_资产.RowCount.ToString() + "个 合计：" + ds.Tables[0].Compute("Sum(金额)", "").ToString()) : "";
+                this.RowPrintColor("资产", dgv_资产);
                 do_Dgv填充流转字段_资产(ds);
             }
             else
             {
                 dgv_经营.DataSource = ((ds == null) ? null : ds.Tables[0]);
-                txt_经营合计.Text = (ds != null) ? ("共计：" + dgv_经营.RowCount.ToString() + "个 合计：" + ds.Tables[0].Compute("Sum(填列数额)", "").ToString()) : "";
-                this.RowPrintColor("!strike", dgv_经营);
+                txt_经营合计.Text = (ds != null) ? ("共计：" + dgv_经营.RowCount.ToString() + "个 合计：" + ds.Tables[0].Compute("Sum(金额)", "").ToString()) : "";
+                this.RowPrintColor("经营", dgv_经营);
                 do_Dgv填充流转字段_经营(ds);
             }
         }
@@ -114,23 +114,23 @@ namespace Finance
 
             for (int i = 0; i < dgv_资产.Rows.Count; i = i + 1)
             {
-                string organType = dgv_资产.Rows[i].Cells["collectDepID"].Value.ToString();
-                if (organType != "H")
+                string organType = dgv_资产.Rows[i].Cells["资产经营分类ID"].Value.ToString();
+                if (organType != "-2")
                     continue;
 
-                int rowIndex = Convert.ToInt32(dgv_资产.Rows[i].Cells[""].Value);
-                decimal sum = Convert.ToDecimal(dgv_资产.Rows[i].Cells["灰码_填列数额"].Value);
-                bool subTotal = (sum == 0);
+                int rowIndex = Convert.ToInt32(dgv_资产.Rows[i].Cells["资产费用记录ID"].Value);
+                decimal sum = Convert.ToDecimal(dgv_资产.Rows[i].Cells["资产金额"].Value);
+                bool subTotal = (sum < 0);
                 rowIndex = subTotal ? rowIndex + 1 : rowIndex - 1;
 
                 System.Data.DataView dv = new System.Data.DataView(ds.Tables[0]);
-                dv.RowFilter = "" + rowIndex.ToString();
+                dv.RowFilter = "费用记录ID=" + rowIndex.ToString();
                 if (dv.Count < 1)
                     continue;
 
-                string fieldname = subTotal ? "" : "";
-                fieldname = fieldname + dv[0][""].ToString();
-                dgv_资产.Rows[i].Cells[""].Value = fieldname;
+                string fieldname = subTotal ? "转到:" : "转自:";
+                fieldname = fieldname + dv[0]["资产分类ID"].ToString();
+                dgv_资产.Rows[i].Cells["流转_资金"].Value = fieldname;
             }
         }
 
@@ -146,23 +146,23 @@ namespace Finance
 
             for (int i = 0; i < dgv_经营.Rows.Count; i = i + 1)
             {
-                string organType = dgv_经营.Rows[i].Cells["collectDepID"].Value.ToString();
-                if (organType != "H")
+                string organType = dgv_经营.Rows[i].Cells["经营经营分类ID"].Value.ToString();
+                if (organType != "-2")
                     continue;
 
-                int rowIndex = Convert.ToInt32(dgv_经营.Rows[i].Cells[""].Value);
-                decimal sum = Convert.ToDecimal(dgv_经营.Rows[i].Cells["汇总_填列数额"].Value);
-                bool subTotal = (sum == 0);
+                int rowIndex = Convert.ToInt32(dgv_经营.Rows[i].Cells["经营费用记录ID"].Value);
+                decimal sum = Convert.ToDecimal(dgv_经营.Rows[i].Cells["经营金额"].Value);
+                bool subTotal = (sum < 0);
                 rowIndex = subTotal ? rowIndex + 1 : rowIndex - 1;
 
                 System.Data.DataView dv = new System.Data.DataView(ds.Tables[0]);
-                dv.RowFilter = "" + rowIndex.ToString();
+                dv.RowFilter = "费用记录ID=" + rowIndex.ToString();
                 if (dv.Count < 1)
                     continue;
 
-                string fieldname = subTotal ? "" : "";
-                fieldname = fieldname + dv[0][""].ToString();
-                dgv_经营.Rows[i].Cells[""].Value = fieldname;
+                string fieldname = subTotal ? "转到:" : "转自:";
+                fieldname = fieldname + dv[0]["资产分类ID"].ToString();
+                dgv_经营.Rows[i].Cells["流转_经营"].Value = fieldname;
             }
         }
     }

@@ -32,26 +32,26 @@ namespace Finance
             DataSet ds客户;
             DataSet ds供应商;
 
-            z = Parameters.db_Finance_ZiChan.GetZiChanModel(Parameters.v_value.i_Finance_CurrentCash);
+            z = Parameters.biz_Finance_ZiChan.Query_oByCond("XiaoKeXianJin=1");
             if (z != null)
-                dCash = z.dTotal;//财务记录表的当期资金总额
+                dCash = z.金额;//财务记录表的当期资金总额
 
             lb_现金.Text = "现金  " + dCash.ToString() + " 元";
 
-            // Bank is a total from GetTotal, while cash and fixed assets each come from the single
-            // record's dTotal.
-            dBanck = new Parameters.db_Finance_ZiChan().GetTotal(Parameters.v_value.i_Finance_OtherCash);
+            // Bank is a total over the accounts that are not the cash account, while cash and fixed
+            // assets each come from the single record's amount.
+            dBanck = new Parameters.db_Finance_ZiChan().SelectSum_银行金额("where isnull(XiaoKeXianJin,0)=0 and isnull(资产类别,'')<>'固定资产'");
 
             lb_银行.Text = "银行  " + dBanck.ToString() + " 元";
 
-            z = Parameters.db_Finance_ZiChan.GetZiChanModel(Parameters.v_value.i_Finance_FixedAssetsInsuranceTaxSubject);
+            z = Parameters.biz_Finance_ZiChan.Query_oByCond("资产类别='固定资产'");
             if (z != null)
-                d固定资产 = z.dTotal;
+                d固定资产 = z.金额;
 
             lb_固定资产.Text = "固定资产  " + d固定资产.ToString() + " 元";
 
-            ds客户 = (DataSet)new db_Customer().Get(false);
-            ds供应商 = (DataSet)new db_Supplier().GetSupplierNoCash();
+            ds客户 = Frame.Database.base_db.dbFunction.GetDataSet("select isnull(sum(应收额),0) as 总金额, isnull(sum(预收款),0) as 预收款 from tb_Customer");
+            ds供应商 = Frame.Database.base_db.dbFunction.GetDataSet("select isnull(sum(应付额),0) as 总金额, isnull(sum(预付款),0) as 预付款 from 供应商");
 
             // Only the first row of the first table is read. A null DataSet leaves the amount at
             // zero.
@@ -75,7 +75,7 @@ namespace Finance
 
             Parameters.db_NowLib dbN = new db_NowLib();
 
-            d总库存 = dbN.GetCommodityTotal_Money();
+            d总库存 = dbN.Select商品库存总值();
 
             // Total assets add cash, bank, fixed assets, receivables, stock and prepayments, then
             // subtract payables and advance receipts. For example, 100 + 200 + 300 + 50 − 80 + 400
@@ -103,12 +103,12 @@ namespace Finance
 
             for (int i = 0; i < dgv.RowCount; i++)
             {
-                if (dgv.Rows[i].Cells[sKind + "状态"].Value == null)
+                if (dgv.Rows[i].Cells[sKind + "已作废"].Value == null)
                 {
-                    dgv.Rows[i].Cells["状态"].Value = 0;
+                    dgv.Rows[i].Cells[sKind + "已作废"].Value = 0;
                 }
 
-                if (dgv.Rows[i].Cells[sKind + "状态"].Value.ToString() == "是")
+                if (dgv.Rows[i].Cells[sKind + "已作废"].Value.ToString() == "1")
                 {
                     // A voided row is blue both normally and when selected, so the mark stays
                     // visible under the selection highlight.
@@ -126,7 +126,7 @@ namespace Finance
         {
             if (dgv_资产.Visible)
             {
-                RowPrintColor("dgv资产", dgv_资产);
+                RowPrintColor("资产", dgv_资产);
             }
         }
 
@@ -134,7 +134,7 @@ namespace Finance
         {
             if (dgv_经营.Visible)
             {
-                RowPrintColor("dgv经营", dgv_经营);
+                RowPrintColor("经营", dgv_经营);
             }
         }
 
@@ -178,17 +178,17 @@ namespace Finance
         private void img_现金_Click(object sender, EventArgs e)
         {
 
-            ShowContent(v_value.i_Finance_CurrentCash.ToString());
+            ShowContent("总计");
         }
 
         private void img_银行_Click(object sender, EventArgs e)
         {
-            ShowContent(v_value.i_Finance_OtherCash.ToString());
+            ShowContent("总计");
         }
 
         private void img_固定资产_Click(object sender, EventArgs e)
         {
-            ShowContent(v_value.i_Finance_FixedAssetsInsuranceTaxSubject.ToString());
+            ShowContent("固定资产");
         }
 
 
@@ -230,14 +230,14 @@ namespace Finance
 
         private void btn_编辑银行_Click(object sender, EventArgs e)
         {
-            if (!RightControl.Instance.GetValue("资产", "编辑"))
+            if (!biz_Right.os_NowOperatorRights.HaveRight("业务权限", "基础项目"))
             {
-                EfwToMessageBox.Show("您没有编辑资产的权限。");
+                MessageBox.Show("您没有编辑资产的权限。");
                 return;
             }
 
             Frm_ZiChan frm = new Frm_ZiChan();
-            Frame.FrmBaseFrame.pShowForm(frm);
+            frm.ShowDialog();
 
             // The image and the asset tree are rebuilt after the editor form, so changed asset
             // accounts are shown.
@@ -252,7 +252,7 @@ namespace Finance
         /// </summary>
         private void btn_打印_Click(object sender, EventArgs e)
         {
-            print_记录("dgv资产",dgv_资产);
+            print_记录("资产",dgv_资产);
         }
 
         /// <summary>
@@ -260,7 +260,7 @@ namespace Finance
         /// </summary>
         private void btn_经营打印_Click(object sender, EventArgs e)
         {
-            print_记录("dgv经营",dgv_经营);
+            print_记录("经营",dgv_经营);
         }
 
 
@@ -277,20 +277,23 @@ namespace Finance
 
             // The voided check runs before the serial number check, so a voided record is refused
             // even when it has a serial number.
-            if (dgv.CurrentRow.Cells[s经营或资产 + "状态"].Value.ToString() == "是")
+            if (dgv.CurrentRow.Cells[s经营或资产 + "已作废"].Value.ToString() == "1")
             {
-                EfwToMessageBox.Show("该记录已作废，不能打印。");
+                MessageBox.Show(
+"该记录已作废，不能打印。");
                 return false;
             }
 
             // The serial number is passed as text to the record form that does the printing.
-            if (dgv.CurrentRow.Cells[s经营或资产 + "序号"].Value == null)
+            if (dgv.CurrentRow.Cells[s经营或资产 + "费用记录ID"].Value == null)
             {
-                EfwToMessageBox.Show("该记录没有序号，不能打印。");
+                MessageBox.Show(
+"该记录没有序号，不能打印。");
                 return false;
             }
 
-            new FrmRecord(dgv.CurrentRow.Cells[s经营或资产 + "序号"].Value.ToString()).Show();
+            Common.ToPrint.print_收入支出打印(dgv.CurrentRow.Cells[s经营或资产 + "费用记录ID"].Value.ToString());
+
 
             return true;
         }

@@ -17,7 +17,7 @@ namespace Finance
         #region KillRecord 作废记录
         /// <summary>
         /// Voids the selected row of the asset or business grid; s经营或资产 is the column-name prefix,
-        /// so "资产" reads 资产_作废, 资产_作废类型 and 资产_GUID. Returns true only when every check passes and
+        /// so "资产" reads 资产已作废, 资产自动记录 and 资产费用记录ID. Returns true only when every check passes and
         /// the totals and grid were refreshed, and callers rebuild the tree only on true.
         /// </summary>
         private bool KillRecord(string s经营或资产, DataGridView dgv)
@@ -30,33 +30,33 @@ namespace Finance
             // The checks run in order: already voided, void not allowed, no GUID, record not
             // found, balance marker (Type 1). Each one logs a message and returns false before the
             // user is asked to confirm.
-            if (dgv.CurrentRow.Cells[s经营或资产 + "_作废"].Value.ToString().Equals("是"))
+            if (dgv.CurrentRow.Cells[s经营或资产 + "已作废"].Value.ToString().Equals("1"))
             {
-                EfChangeLogPusher.PushChangeLogNow("记录已经为作废记录，不能重复作废。");
+                MessageBox.Show("记录已经为作废记录，不能重复作废。");
                 return false;
             }
             // A "是" in 作废类型 marks a record that may never be voided, which is a separate rule from
             // the 作废 flag checked above.
-            object obj = dgv.CurrentRow.Cells[s经营或资产 + "_作废类型"].Value;
-            if (obj.ToString().Equals("是"))
+            object obj = dgv.CurrentRow.Cells[s经营或资产 + "自动记录"].Value;
+            if (obj.ToString().Equals("1"))
             {
-                EfChangeLogPusher.PushChangeLogNow("该记录不允许作废！");
+                MessageBox.Show("该记录不允许作废！");
                 return false;
             }
-            if (dgv.CurrentRow.Cells[s经营或资产 + "_GUID"].Value == null)
+            if (dgv.CurrentRow.Cells[s经营或资产 + "费用记录ID"].Value == null)
             {
-                EfChangeLogPusher.PushChangeLogNow("当前记录没有编号，操作失败！");
+                MessageBox.Show("当前记录没有编号，操作失败！");
                 return false;
             }
-            o_FinanceRecord oFinanceRecode = (o_FinanceRecord)EfShareGet.GetO(dgv.CurrentRow.Cells[s经营或资产 + "_GUID"].Value.ToString());
+            o_FinanceRecord oFinanceRecode = biz_FinanceRecord.Query_oByCond("费用记录ID=" + dgv.CurrentRow.Cells[s经营或资产 + "费用记录ID"].Value.ToString());
             if (oFinanceRecode == null)
             {
-                EfChangeLogPusher.PushChangeLogNow("找不到当前记录，操作失败！");
+                MessageBox.Show("找不到当前记录，操作失败！");
                 return false;
             }
-            if (oFinanceRecode.Type == 1)
+            if (oFinanceRecode.经营分类ID == -1)
             {
-                EfChangeLogPusher.PushChangeLogNow("您不能作废结余标记！");
+                MessageBox.Show("您不能作废结余标记！");
                 return false;
             }
             // Cancel stops the void. OK continues, and the record is looked up again below by the
@@ -65,18 +65,18 @@ namespace Finance
             {
                 return false;
             }
-            o_FinanceRecord o = (o_FinanceRecord)EfShareGet.GetO(dgv.CurrentRow.Cells[s经营或资产 + "_GUID"].Value.ToString());
+            o_FinanceRecord o = biz_FinanceRecord.Query_oByCond("费用记录ID=" + dgv.CurrentRow.Cells[s经营或资产 + "费用记录ID"].Value.ToString());
             if (o == null)
             {
-                EfChangeLogPusher.PushChangeLogNow("找不到相应的财务记录，请联系管理员！");
+                MessageBox.Show("找不到相应的财务记录，请联系管理员！");
                 return false;
             }
-            // A record without a Finan_GUID fails here and skips the refresh, so the grid and
+            // A record the void refuses fails here and skips the refresh, so the grid and
             // totals stay as they were.
-            string finanGUID = o.Finan_GUID;
-            if (string.IsNullOrEmpty(finanGUID))
+            string finanGUID = Biz_Finance.Kill_FinanceRecord(o);
+            if (!string.IsNullOrEmpty(finanGUID))
             {
-                EfChangeLogPusher.PushChangeLogNow("作废失败，流水号无效：" + finanGUID);
+                MessageBox.Show("作废失败：" + finanGUID);
                 return false;
             }
             // The totals are refreshed before the grid reload, following the order used after the
@@ -90,9 +90,9 @@ namespace Finance
         #region 事件
         private void btn_作废选项资产_Click(object sender, EventArgs e)
         {
-            if (!EfLoginUserMange.CheckRight(EfGlobDatas._User, "GUID_BTN_Finance_Record_ZF", "作废记录"))
+            if (!biz_Right.os_NowOperatorRights.HaveRight("业务权限", "作废记录"))
             {
-                EfChangeLogPusher.PushChangeLogNow("您没有作废记录的权限");
+                MessageBox.Show("您没有作废记录的权限");
                 return;
             }
             // The selected node is captured before KillRecord, because InitTree资产 rebuilds the
@@ -110,9 +110,9 @@ namespace Finance
 
         private void btn_作废选项经营_Click(object sender, EventArgs e)
         {
-            if (!EfLoginUserMange.CheckRight(EfGlobDatas._User, "GUID_BTN_Finance_Record_ZF", "作废记录"))
+            if (!biz_Right.os_NowOperatorRights.HaveRight("业务权限", "作废记录"))
             {
-                EfChangeLogPusher.PushChangeLogNow("您没有作废记录的权限");
+                MessageBox.Show("您没有作废记录的权限");
                 return;
             }
             // The business tab has no tree, so its result needs no follow-up here.
@@ -144,15 +144,15 @@ namespace Finance
 
             // If the income item list is missing, the menu still shows the separator and the edit
             // entry, so new items can be added.
-            os_Finance_JingYing sReason = (os_Finance_JingYing)EfJinYingGet.GetO("GUID_JingYingShouRu");
+            os_Finance_JingYing sReason = (os_Finance_JingYing)biz_Finance_JingYing.Query_osByCond("收入或支出='收入' and isnull(已停用,0)=0");
             if (sReason != null)
             {
                 foreach (o_Finance_JingYing nObj in sReason.objs)
                 {
                     ToolStripMenuItem item1 = new ToolStripMenuItem();
-                    item1.Name = "nMenuItem_" + nObj.Name;
+                    item1.Name = "nMenuItem_" + nObj.名称;
                     item1.Size = new Size(148, 22);
-                    item1.Text = nObj.Name;
+                    item1.Text = nObj.名称;
                     // The Tag carries the item object, which MenuItem_收入_Click casts back and
                     // passes to Add_收入支出.
                     item1.Tag = nObj;
@@ -171,13 +171,13 @@ namespace Finance
         private void MenuItem_编辑收入_Click(object sender, EventArgs e)
         {
             // Editing items uses its own right, which is separate from the voiding right.
-            if (!EfLoginUserMange.CheckRight(EfGlobDatas._User, "GUID_BTN_Finance_JingYing_MBXX_G", "编辑项目"))
+            if (!biz_Right.os_NowOperatorRights.HaveRight("业务权限", "编辑项目"))
             {
-                EfChangeLogPusher.PushChangeLogNow("您没有编辑录入项目的权限");
+                MessageBox.Show("您没有编辑录入项目的权限");
                 return;
             }
-            Frm_JingYing frm = new Frm_JingYing();
-            frm.Text = "收入项";
+            FrmD_InputJingYing frm = new FrmD_InputJingYing();
+            frm._ShouRuZhiChu = "收入"; frm._strOperatorType = "新增";
             frm.ShowDialog();
         }
 
@@ -203,15 +203,15 @@ namespace Finance
             nMenuItem.Click += new System.EventHandler(this.MenuItem_编辑支出_Click);
 
             // The expense list is loaded under its own key; otherwise this mirrors InitMenu_收入.
-            os_Finance_JingYing sReason = (os_Finance_JingYing)EfJinYingGet.GetO("GUID_JingYingZhiChu");
+            os_Finance_JingYing sReason = (os_Finance_JingYing)biz_Finance_JingYing.Query_osByCond("收入或支出='支出' and isnull(已停用,0)=0");
             if (sReason != null)
             {
                 foreach (o_Finance_JingYing nObj in sReason.objs)
                 {
                     ToolStripMenuItem item1 = new ToolStripMenuItem();
-                    item1.Name = "nMenuItem_" + nObj.Name;
+                    item1.Name = "nMenuItem_" + nObj.名称;
                     item1.Size = new Size(148, 22);
-                    item1.Text = nObj.Name;
+                    item1.Text = nObj.名称;
                     item1.Tag = nObj;
                     item1.Click += new System.EventHandler(this.MenuItem_支出_Click);
                     Menu_支出.Items.Add(item1);
@@ -227,13 +227,14 @@ namespace Finance
         }
         private void MenuItem_编辑支出_Click(object sender, EventArgs e)
         {
-            if (!EfLoginUserMange.CheckRight(EfGlobDatas._User, "GUID_BTN_Finance_JingYing_MBXX_G", "编辑项目"))
+            if (!biz_Right.os_NowOperatorRights.HaveRight("业务权限", "编辑项目"))
             {
-                EfChangeLogPusher.PushChangeLogNow("您没有编辑录入项目的权限");
+                MessageBox.Show("您没有编辑录入项目的权限");
                 return;
             }
-            Frm_JingYing frm = new Frm_JingYing();
-            frm.Text = "支出项";
+            FrmD_InputJingYing frm = new FrmD_InputJingYing();
+            frm._ShouRuZhiChu = "支出"; frm._strOperatorType = "新增";
+
             frm.ShowDialog();
         }
 

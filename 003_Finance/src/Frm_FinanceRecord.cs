@@ -164,13 +164,11 @@ namespace Finance
             // back. AddMonths keeps the day of the month and clamps it when that day does not
             // exist. For example, 31 March becomes 28 February, or 29 February in a leap year, not
             // 3 March.
-            this.date_日期资产.StartDate = this.date_日期经营.StartDate = Tools.GetTime().AddMonths(-1);
+            this.date_日期资产._BeginDate = this.date_日期经营._BeginDate = DateTime.Now.AddMonths(-1);
             // The finish date reads the clock again, so it can be a little later than the moment
             // the start date was taken from. The range is a month plus that short gap.
-            this.date_日期资产.FinishDate = this.date_日期经营.FinishDate = Tools.GetTime();
+            this.date_日期资产._EndDate = this.date_日期经营._EndDate = DateTime.Now;
 
-            // Query setup for dgvToolButton2 runs last, after the grids and trees are configured.
-            this.dgvToolButton2.Init_Query_ByCol();
         }
 
         /// <summary>
@@ -214,10 +212,11 @@ namespace Finance
             temp = (Image)Resources.Get_Main("盘库");
             this.imageList_Main.Images.Add("盘库", temp);
 
-            // The images below are only added when Tools.bIsDemo is false. In demo mode these keys
+            // The images below are only added outside the Demo version. In demo mode these keys
             // are absent from the list, and a lookup by key through the ImageList.Images indexer
             // returns null, so no image is shown.
-            if (Tools.bIsDemo == false)
+            if ((global_Set.en_版本名称 == en_软件版本.Demo) == false)
+
             {
                 temp = (Image)Resources.Get_Main("下岗职工求助");
                 this.imageList_Main.Images.Add("下岗职工求助", temp);

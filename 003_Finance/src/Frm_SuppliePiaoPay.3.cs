@@ -77,7 +77,7 @@ namespace Finance
                 MessageBox.Show("请先选中一行再执行该操作");
                 return;
             }
-            PiaoServer.PrintPiao(pID);
+            PrintPurchaseList(pID);
         }
         #endregion 采购票
 
@@ -102,7 +102,7 @@ namespace Finance
                 return;
             }
             db_YingSF_rec yingFK_rec = new db_YingSF_rec();
-            DataSet ds = (DataSet)yingFK_rec.get(pID);
+            DataSet ds = (DataSet)SelectPiaoDetails(yingFK_rec, pID);
             // When there are no line items, the grid is cleared so old rows cannot be exported,
             // and no file dialog or message is shown.
             if (ds == null || ds.Tables[0].Rows.Count <= 0)
@@ -119,7 +119,7 @@ namespace Finance
             this.dgv_明细Excel.DataSource = ds.Tables[0];
             string urls = saveFileDialog.FileName;
             string sheetName = "销售票明细";
-            if (CheckXls(this.dgv_明细Excel, urls, sheetName, ""))
+            if (WriteExcel(this.dgv_明细Excel, urls, sheetName, ""))
             {
                 MessageBox.Show("保存成功！" + Environment.NewLine + "保存地址:" + urls);
                 return;

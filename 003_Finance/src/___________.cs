@@ -18,15 +18,15 @@ namespace Finance
             decimal deci_已付 = new decimal(0);
             if (cb_收款方式1.Text == "预收款")
             {
-                deci_已付 = txt_收款1.MyDecimal;
+                deci_已付 = StringToDecimal(txt_收款1.Text);
             }
             else if (cb_收款方式2.Text == "预收款")
             {
-                deci_已付 = txt_收款2.MyDecimal;
+                deci_已付 = StringToDecimal(txt_收款2.Text);
             }
             else if (cb_收款方式3.Text == "预收款")
             {
-                deci_已付 = txt_收款3.MyDecimal;
+                deci_已付 = StringToDecimal(txt_收款3.Text);
             }
 
             // The 预收款 amount is the first slot, in order 1 to 3, whose method is 预收款, and must
@@ -72,9 +72,9 @@ namespace Finance
                     this.cb_收款方式2.Focus();
                     return false;
                 }
-                // Methods are compared by enum index rather than by text, so each visible method
+                // Methods are compared by account ID rather than by text, so each visible method
                 // must be distinct.
-                if (cb_收款方式1.MyEnumIndex == cb_收款方式2.MyEnumIndex)
+                if (IntFromObject(cb_收款方式1.SelectedValue) == IntFromObject(cb_收款方式2.SelectedValue))
                 {
                     MessageBox.Show("付款方式不能相同", "", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     this.cb_收款方式2.Focus();
@@ -98,13 +98,13 @@ namespace Finance
                     this.cb_收款方式3.Focus();
                     return false;
                 }
-                if (cb_收款方式1.MyEnumIndex == cb_收款方式3.MyEnumIndex)
+                if (IntFromObject(cb_收款方式1.SelectedValue) == IntFromObject(cb_收款方式3.SelectedValue))
                 {
                     MessageBox.Show("付款方式不能相同", "", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     this.cb_收款方式3.Focus();
                     return false;
                 }
-                if (cb_收款方式2.MyEnumIndex == cb_收款方式3.MyEnumIndex)
+                if (IntFromObject(cb_收款方式2.SelectedValue) == IntFromObject(cb_收款方式3.SelectedValue))
                 {
                     MessageBox.Show("付款方式不能相同", "", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     this.cb_收款方式3.Focus();
@@ -130,7 +130,7 @@ namespace Finance
         {
             // Stored value is refused only when there is a nonzero debt. A zero amount, or a
             // change caption on the label, passes.
-            if (txt_找零.MyDecimal == 0)
+            if (StringToDecimal(txt_找零.Text) == 0)
             {
                 return true;
             }
@@ -186,7 +186,7 @@ namespace Finance
                 return;
             }
 
-            decimal deci_优惠 = txt_优惠.MyDecimal;
+            decimal deci_优惠 = StringToDecimal(txt_优惠.Text);
             decimal deci_收银;
             deci_收银 = return_收银金额();
             decimal deci_欠款;
@@ -195,7 +195,7 @@ namespace Finance
             decimal deci_进预收款 = 0;
             if (txt_进预收款.Visible)
             {
-                deci_进预收款 = txt_进预收款.MyDecimal;
+                deci_进预收款 = StringToDecimal(txt_进预收款.Text);
             }
 
             decimal deci_找零 = 0;
@@ -203,25 +203,25 @@ namespace Finance
             // debt caption, the same box holds the debt and is handled by return_欠款金额.
             if (lb_找零.Text == _str_找零文本)
             {
-                deci_找零 = txt_找零.MyDecimal;
+                deci_找零 = StringToDecimal(txt_找零.Text);
                 // With this global setting on, the part of the change moved into 预收款 is taken off
                 // the cash returned, so it is not counted twice.
                 if (Frame.global_Set.is_找零自动变成预收款)
                 {
-                    deci_找零 = deci_找零 - txt_进预收款.MyDecimal;
+                    deci_找零 = deci_找零 - StringToDecimal(txt_进预收款.Text);
                 }
             }
 
             //使用积分折现金额 2010-7-13
             decimal deci_剩余积分折现金 = return_积分折现金额();
             // The amount comes from the 储值卡 payment slot, so points are checked only when that
-            // method is used. The points needed are that amount times the user's 数值_积分抵扣金额比. For
-            // example, 50 at a ratio of 10 needs 500 points, checked against _oCustomer.付款积分.
+            // method is used. The points needed are that amount times the points-to-cash ratio. For
+            // example, 50 at a ratio of 10 needs 500 points, checked against GetCustomerPoints(_oCustomer).
             if (deci_剩余积分折现金 > 0)
             {
                 //说明存在积分折现
-                decimal deci_所需积分 = deci_剩余积分折现金 * Parameters.global_SelectUser.eff_G用户选项.数值_积分抵扣金额比;
-                if (deci_所需积分 > _oCustomer.付款积分)
+                decimal deci_所需积分 = deci_剩余积分折现金 * GetPointsConversionRate();
+                if (deci_所需积分 > GetCustomerPoints(_oCustomer))
                 {
                     MessageBox.Show("积分不足");
                     return;
@@ -278,8 +278,9 @@ namespace Finance
             stru_销售收款.S收款人 = txt_收款人.Text;
             stru_销售收款.S付款人 = txt_付款人.Text;
             stru_销售收款.str_备注 = txt_备注.Text;
-            stru_销售收款.顾客ID = _oCustomer.fint_ID;
-            stru_销售收款.S顾客 = _oCustomer.S名称;
+            stru_销售收款.顾客ID = _oCustomer.顾客ID;
+            stru_销售收款.S顾客 = _oCustomer.顾客名称
+;
             stru_销售收款.Int_票ID = _票ID;
 
             stru_销售收款.deci_优惠额 = deci_优惠;
@@ -313,20 +314,20 @@ namespace Finance
             decimal deci_储值卡金额 = 0;
             if (cb_收款方式1.Text == str_储值卡)
             {
-                deci_储值卡金额 = txt_收款1.MyDecimal;
+                deci_储值卡金额 = StringToDecimal(txt_收款1.Text);
             }
             if (pl_2种付款.Visible)
             {
                 if (cb_收款方式2.Text == str_储值卡)
                 {
-                    deci_储值卡金额 = txt_收款2.MyDecimal;
+                    deci_储值卡金额 = StringToDecimal(txt_收款2.Text);
                 }
             }
             if (pl_3种付款.Visible)
             {
                 if (cb_收款方式3.Text == str_储值卡)
                 {
-                    deci_储值卡金额 = txt_收款3.MyDecimal;
+                    deci_储值卡金额 = StringToDecimal(txt_收款3.Text);
                 }
             }
 

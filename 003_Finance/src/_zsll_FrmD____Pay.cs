@@ -96,7 +96,7 @@ namespace Finance
                 // The points text must parse as a whole number, or Convert.ToInt32 throws, which
                 // also happens on empty text. A setting value of 0 throws on division. With a
                 // value of 100, 250 points shows 折2.50元.
-                _int1 = Convert.ToDecimal(Convert.ToInt32(this.txt_收款1.Text)) / Convert.ToInt32(global_Set.Get_系统设置(74019));
+                _int1 = Convert.ToDecimal(Convert.ToInt32(this.txt_收款1.Text)) / GetPointsConversionRate();
                 this.lb_积分折现1.Text = "折" + _int1.ToString("0.00") + "元";
             }
 
@@ -108,7 +108,7 @@ namespace Finance
                 {
                     this.lb_积分折现2.Visible = true;
                     this.lb_积分余额.Visible = true;
-                    _int2 = Convert.ToDecimal(Convert.ToInt32(this.txt_收款2.Text)) / Convert.ToInt32(global_Set.Get_系统设置(74019));
+                    _int2 = Convert.ToDecimal(Convert.ToInt32(this.txt_收款2.Text)) / GetPointsConversionRate();
                     this.lb_积分折现2.Text = "折" + _int2.ToString("0.00") + "元";
                 }
             }
@@ -120,7 +120,7 @@ namespace Finance
                 {
                     this.lb_积分折现3.Visible = true;
                     this.lb_积分余额.Visible = true;
-                    _int3 = Convert.ToDecimal(Convert.ToInt32(this.txt_收款3.Text)) / Convert.ToInt32(global_Set.Get_系统设置(74019));
+                    _int3 = Convert.ToDecimal(Convert.ToInt32(this.txt_收款3.Text)) / GetPointsConversionRate();
                     this.lb_积分折现3.Text = "折" + _int3.ToString("0.00") + "元";
                 }
             }
@@ -128,8 +128,9 @@ namespace Finance
 
         private void chk_收款后打印_CheckedChanged(object sender, EventArgs e)
         {
-            // The choice is saved as 1 or 0 under section 销售, key 收款后打印.
-            MyPublicTable.ini.Set_INIInt("销售", "收款后打印", this.chk_收款后打印.Checked ? 1 : 0, this.Frame_dllManagePath);
+            // The choice is saved as 1 or 0 where the load reads it (section 销售收款, key 收款后打印).
+            SaveRegistryValue("销售收款", "收款后打印", "1", this.chk_收款后打印.Checked ? 1 : 0);
+
         }
 
         protected override void Dispose(bool disposing)
