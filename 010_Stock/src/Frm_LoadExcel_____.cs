@@ -79,7 +79,7 @@ namespace Stock
 
         private void Frm_LoadExcel_商品资料_Load(object sender, EventArgs e)
         {
-            CommFun.CtlDataGridView_ColumnCreate(dgv_Main, false);
+            dgv_Main.AllowUserToAddRows = false;
         }
 
         private void btn_选择Excel文件位置_Click(object sender, EventArgs e)
@@ -104,7 +104,7 @@ namespace Stock
                 catch (Exception)
                 {
                     cb_ExcelWorkSheet.DataSource = null;
-                    MsgBox.ShowOK("您选择的文件有问题，无法被读取，如果想继续，请您先手动点击【关闭】按钮关闭excel。");
+                    MessageBox.Show("您选择的文件有问题，无法被读取，如果想继续，请您先手动点击【关闭】按钮关闭excel。");
                 }
             }
         }
@@ -116,7 +116,7 @@ namespace Stock
         private ArrayList LoadExcelTableName()
         {
             ArrayList arrayList = new ArrayList();
-            foreach (DataRow row in Zalvotra_ExcelHelper.GetExcelSheetNames(txt_Excel文件路径.Text).Rows)
+            foreach (DataRow row in Frame.CommFun.GetExcelSheetNames(txt_Excel文件路径.Text).Rows)
             {
                 // The third column of each schema row is taken as the sheet name.
                 arrayList.Add(row[2]);
@@ -159,12 +159,12 @@ namespace Stock
             {
                 if (string.IsNullOrEmpty(txt_Excel文件路径.Text))
                 {
-                    MsgBox.ShowOK("请先指定导入的Excel文件!");
+                    MessageBox.Show("请先指定导入的Excel文件!");
                     return false;
                 }
                 if (cb_ExcelWorkSheet.SelectedIndex < 0)
                 {
-                    MsgBox.ShowOK("请先选择要导入的Sheet!");
+                    MessageBox.Show("请先选择要导入的Sheet!");
                     return false;
                 }
                 // The sheet is read here so that _dt is filled before the next step uses it.
@@ -295,7 +295,7 @@ namespace Stock
             // The confirm button refuses to run unless the match count is positive.
             if (_int_匹配数 <= 0)
             {
-                MsgBox.ShowOK("没有可以导入的商品！");
+                MessageBox.Show("没有可以导入的商品！");
                 return;
             }
 
@@ -332,15 +332,15 @@ namespace Stock
 
                 // The product is looked up again by ID. A null result skips the row instead of
                 // adding a line for a missing product.
-                o_Goods gi = CommFun.GetCodeByID(id.ToString());
+                o_Goods gi = biz_Goods.Query_oByID(id.ToString());
                 if (gi != null)
                 {
                     o_Zhang_Out_Order od1 = new o_Zhang_Out_Order();
-                    od1.商品ID = gi.ID;
+                    od1.商品ID = gi.商品ID;
                     // Quantity and unit price are copied from the grid as shown. Amount is not
                     // carried over.
                     od1.数量 = Convert.ToDecimal(this.dgv_Main.Rows[i].Cells["数量"].Value);
-                    od1.单价 = Convert.ToDecimal(this.dgv_Main.Rows[i].Cells["单价"].Value);
+                    od1.售价 = Convert.ToDecimal(this.dgv_Main.Rows[i].Cells["单价"].Value);
 
                     list.Add(od1);
                 }

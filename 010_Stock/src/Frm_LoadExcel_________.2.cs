@@ -21,7 +21,7 @@ namespace Stock
         private void Frm_LoadExcel_商品资料_Load(object sender, EventArgs e)
         {
             //不允许排序
-            this.dgv_Main.SetDispos(false);
+            this.dgv_Main.AllowUserToAddRows = false;
         }
 
 
@@ -68,7 +68,7 @@ namespace Stock
         {
             ArrayList arrTable = new ArrayList();
 
-            foreach (DataRow row in GetExcelSchema(txt_Excel文件路径.Text).Rows)
+            foreach (DataRow row in Frame.CommFun.GetExcelSheetNames(txt_Excel文件路径.Text).Rows)
             {
                 //剔除本页中链接sheet名称
                 if (row[2].ToString().IndexOf("_xlnm#_FilterDatabase") >= 0 ||

@@ -25,11 +25,11 @@ namespace Stock
             // Sales-outbound rows count as faulty only when the price is null, but
             // purchase-inbound rows also count as faulty when it is an empty string. The filter
             // stays on the table's DefaultView after this method returns.
-            if (_PiaoType == o6yu_StockType.销售出库_less && dt_excel.Columns.Contains("单价"))
+            if (_PiaoType == "销售出库" && dt_excel.Columns.Contains("单价"))
             {
                 dv_excel.RowFilter = "单价 IS NULL";
             }
-            if (_PiaoType == o6yu_StockType.采购入库_Big && dt_excel.Columns.Contains("单价"))
+            if (_PiaoType == "采购入库" && dt_excel.Columns.Contains("单价"))
             {
                 dv_excel.RowFilter = "ISNULL(单价, '') = ''";
             }
@@ -68,43 +68,42 @@ namespace Stock
 
                 o_Zhang_In oZhanIn = new o_Zhang_In();
 
-                Parameters.o_Goods goodInfo = (Parameters.o_Goods)CPublic.Var.Get_商品(dgv_Main.Rows[i].Cells["商品ID"].Value.ToString());
+                Parameters.o_Goods goodInfo = (Parameters.o_Goods)biz_Goods.Query_oByID(dgv_Main.Rows[i].Cells["商品ID"].Value.ToString());
                 // Rows whose goods ID is no longer in the catalogue are dropped without notice, so
                 // fewer lines than the confirmed match count can come back.
                 if (goodInfo == null)
                 {
                     continue;
                 }
-                oZhanIn.goods_id = goodInfo.GoodsID;
+                oZhanIn.商品ID = goodInfo.商品ID;
 
                 #region 单价
 
                 if (dgv_Main.Rows[i].Cells["单价"].Value != null)
                 {
-                    oZhanIn.uom_Price = Math_Float.To_小数点后n1位(Convert.ToDouble(dgv_Main.Rows[i].Cells["单价"].Value), 4);
+                    oZhanIn.进价 = CommFun.To_四舍五入(Convert.ToDecimal(dgv_Main.Rows[i].Cells["单价"].Value), 4);
                 }
 
                 #endregion
 
                 #region 数量
 
-                oZhanIn.uom_Qty = Math_Float.To_小数点后n1位(Convert.ToDouble(dgv_Main.Rows[i].Cells["数量"].Value), 4);
+                oZhanIn.数量 = CommFun.To_四舍五入(Convert.ToDecimal(dgv_Main.Rows[i].Cells["数量"].Value), 4);
                 // The amount is price times quantity, rounded to 2 decimals, e.g. 2.5 × 4 = 10.00.
                 // When the price cell was null, uom_Price keeps the value the new object started
                 // with.
-                oZhanIn.zi_In_qty = Math_Float.To_小数点后n1位(oZhanIn.uom_Price * oZhanIn.uom_Qty, 2);
+                oZhanIn.金额 = CommFun.To_四舍五入(oZhanIn.进价 * oZhanIn.数量, 2);
 
                 #endregion
 
-                oZhanIn.goods_name = dgv_Main.Rows[i].Cells["商品信息"].Value == null ? "" : dgv_Main.Rows[i].Cells["商品信息"].Value.ToString();
-                oZhanIn.is原厂在长春 = dgv_Main.Rows[i].Cells["是否原厂在长春"].Value.ToBoolean();
+                oZhanIn.帐备注 = dgv_Main.Rows[i].Cells["商品信息"].Value == null ? "" : dgv_Main.Rows[i].Cells["商品信息"].Value.ToString();
 
                 #region 有效期
 
                 // DateTime.MinValue is treated as no expiry date, so zi_Validity is left unset.
                 if (dgv_Main.Rows[i].Cells["有效期"].Value != null && Convert.ToDateTime(dgv_Main.Rows[i].Cells["有效期"].Value.ToString()) != DateTime.MinValue)
                 {
-                    oZhanIn.zi_Validity = Convert.ToDateTime(dgv_Main.Rows[i].Cells["有效期"].Value.ToString());
+                    oZhanIn.有效期 = Convert.ToDateTime(dgv_Main.Rows[i].Cells["有效期"].Value.ToString());
                 }
 
                 #endregion
@@ -114,14 +113,14 @@ namespace Stock
                 // An empty batch number leaves zi_Pici unset rather than storing "".
                 if (dgv_Main.Rows[i].Cells["生产批号"].Value != null && dgv_Main.Rows[i].Cells["生产批号"].Value.ToString() != "")
                 {
-                    oZhanIn.zi_Pici = dgv_Main.Rows[i].Cells["生产批号"].Value.ToString();
+                    oZhanIn.批号 = dgv_Main.Rows[i].Cells["生产批号"].Value.ToString();
                 }
 
                 #endregion
 
                 // Progress is reported as the row index out of the grid's total row count, skipped
                 // rows included.
-                if (_frm_进度条 != null) { _frm_进度条.Rqcq(dgv_Main.RowCount, i); }
+                if (_frm_进度条 != null) { _frm_进度条.AddValue(dgv_Main.RowCount, i); }
                 list_商品.Add(oZhanIn);
             }
 
@@ -143,7 +142,7 @@ namespace Stock
         {
             try
             {
-                string str_文件路径 = CPublic.SqlControl.StockPath + "//单位模板.xlsx";
+                string str_文件路径 = Application.StartupPath + "//单位模板.xlsx";
                 if (!File.Exists(str_文件路径))
                 {
                     MessageBox.Show("模板文件不存在！");
@@ -160,7 +159,7 @@ namespace Stock
         {
             FrmD_选择商品匹配方式 frmD = new FrmD_选择商品匹配方式();
             
-            if (_PiaoType == o6yu_StockType.销售出库_less)
+            if (_PiaoType == "销售出库")
             {
                 frmD.is使用批号 = false;
             }
@@ -171,7 +170,7 @@ namespace Stock
             }
             // The chosen match mode is read back from the config value the dialog saved, not from
             // the dialog itself.
-            txt_匹配方式.Text = CPublic.Var.GetConfigValue("Config", "匹配方式", "匹配方式", "");
+            txt_匹配方式.Text = CommonX.LoadReg("Sales", "采购入库", "采购入库", "");
         }
         private void btn_开始匹配_Click(object sender, EventArgs e)
         {

@@ -14,19 +14,19 @@ namespace Stock
         {
             try
             {
-                string str_文件名 = Frame.System.GetStartupPath() + @"\ExcelTemplates\商品.xls";
+                string str_文件名 = Application.StartupPath + @"\ExcelTemplates\商品.xls";
                 if (global::System.IO.File.Exists(str_文件名))
                 {
                     System.Diagnostics.Process.Start(str_文件名);
                 }
                 else
                 {
-                    Method.ShowMessageBoxError("模板文件不存在!");
+                    MessageBox.Show("模板文件不存在!");
                 }
             }
             catch (Exception)
             {
-                Method.ShowMessageBoxError("打开失败,可能系统未安装上Microsoft Office软件");
+                MessageBox.Show("打开失败,可能系统未安装上Microsoft Office软件");
             }
         }
 
@@ -36,7 +36,7 @@ namespace Stock
             f.is使用批号 = false;
             if(f.ShowDialog() != DialogResult.Cancel)
             {
-                txt_匹配方式.Text = Method.GetColumnValue("select 匹配规则 from OSUSER_WFKGSPRT where id=1", "匹配规则", "匹配规则", "");
+                txt_匹配方式.Text = CommonX.LoadReg("Sales", "采购入库", "采购入库", "");
             }
         }
 
@@ -46,7 +46,7 @@ namespace Stock
             _匹配方式 = txt_匹配方式.Text.Trim();
             if (_匹配方式 == "")
             {
-                Method.ShowMessageBoxError("请先指定商品的匹配方式!");
+                MessageBox.Show("请先指定商品的匹配方式!");
                 return;
             }
             _int_多匹配数 = _int_匹配数 = _int_无匹配数 = 0;
@@ -55,7 +55,7 @@ namespace Stock
             string str1 = Check_Excel文件中的字段();
             if (str1 != "")
             {
-                Method.ShowMessageBoxError(str1 + " 缺少用于匹配的列!");
+                MessageBox.Show(str1 + " 缺少用于匹配的列!");
                 return;
             }
 
@@ -72,100 +72,83 @@ namespace Stock
                 return;
             }
             Frm_进度条 frm = new Frm_进度条();
-            frm.OpenFrm();
+            frm.Show();
             frm.Refresh();
             try
             {
                 //添加数据
                 for (int i = 0; i < _dt.Rows.Count; i++)
                 {
-                    if (_dt.Rows[i][col_导入批号_命名.Name] != null && _dt.Rows[i][col_导入批号_命名.Name].ToString() != "" &&
-                        _dt.Rows[i][col_数量.Name] != null &&
-                        _dt.Rows[i][col_数量.Name].ToString() != "")    //商品名称 数量不能为空
+                    if (_dt.Rows[i]["品名"] != null && _dt.Rows[i]["品名"].ToString() != "" &&
+                        _dt.Rows[i]["数量"] != null &&
+                        _dt.Rows[i]["数量"].ToString() != "")    //商品名称 数量不能为空
                     {
                         string sql = "";
                         for (int j = 0; j < _dt.Columns.Count; j++)
                         {
                             string _dtColumnsname = _dt.Columns[j].ToString();
-                            if (_dtColumnsname != col_生产企业.Name && is_字段符合匹配条件(_匹配方式, _dtColumnsname))
+                            if (_dtColumnsname != "品牌" && is_字段符合匹配条件(_匹配方式, _dtColumnsname))
                             {
                                 sql = sql + _dtColumnsname + " like '%" + _dt.Rows[i][j].ToString().Replace("'", "''") + "%' and ";
                             }
                         }
 
                         sql = sql.Trim().TrimEnd('d').TrimEnd('n').TrimEnd('a');
-                        Parameters.os_Goods obj_os_goods = (Parameters.os_Goods)DataBase.DeserializeData(sql);
+                        Parameters.os_Goods obj_os_goods = sql == "" ? null : (Parameters.os_Goods)biz_Goods.Query_osByCond(" where " + sql);
 
                         dgv_Main.Rows.Add();
                         DataGridViewRow row = dgv_Main.Rows[dgv_Main.Rows.Count - 1];
 
                         if (obj_os_goods == null || obj_os_goods.objs == null || obj_os_goods.objs.Length < 1)
                         {
-                            row.Cells[col_匹配结果.Name].Value = "无匹配";
+                            row.Cells["匹配"].Value = "无匹配";
                             _int_无匹配数++;
                         }
                         else if (obj_os_goods.objs.Length == 1)
                         {
-                            row.Cells[col_匹配结果.Name].Value = "一对一";
-                            row.Cells[col_商品编号.Name].Value = obj_os_goods.objs[0].GetJson();
+                            row.Cells["匹配"].Value = "一对一";
+                            row.Cells["商品ID"].Value = obj_os_goods.objs[0].商品ID;
                             _int_匹配数++;
                         }
                         else if (obj_os_goods.objs.Length > 1)
                         {
-                            row.Cells[col_匹配结果.Name].Value = "多匹配";
+                            row.Cells["匹配"].Value = "多匹配";
                             _int_多匹配数++;
                         }
 
 
-                        if (_dt.Columns.Contains(col_商品条形码.Name))
+                        if (_dt.Columns.Contains("条码"))
                         {
-                            row.Cells[col_商品条形码.Name].Value = _dt.Rows[i][col_商品条形码.Name];
+                            row.Cells["条码"].Value = _dt.Rows[i]["条码"];
                         }
 
-                        if (_dt.Columns.Contains(col_商品名称.Name))
+                        if (_dt.Columns.Contains("品名"))
                         {
-                            row.Cells[col_商品名称.Name].Value = _dt.Rows[i][col_商品名称.Name];
+                            row.Cells["品名"].Value = _dt.Rows[i]["品名"];
                         }
-                        if (_dt.Columns.Contains(col_生产企业.Name))
+                        if (_dt.Columns.Contains("品牌"))
                         {
-                            row.Cells[col_生产企业.Name].Value = _dt.Rows[i][col_生产企业.Name];
-                        }
-
-                        if (_dt.Columns.Contains(col_商品批准文号.Name))
-                        {
-                            row.Cells[col_商品批准文号.Name].Value = _dt.Rows[i][col_商品批准文号.Name];
+                            row.Cells["品牌"].Value = _dt.Rows[i]["品牌"];
                         }
 
-                        if (_dt.Columns.Contains(col_剂型.Name))
+                        if (_dt.Columns.Contains("规格"))
                         {
-                            row.Cells[col_剂型.Name].Value = _dt.Rows[i][col_剂型.Name];
+                            row.Cells["规格"].Value = _dt.Rows[i]["规格"];
                         }
 
-                        if (_dt.Columns.Contains(col_规格.Name))
+                        if (_dt.Columns.Contains("批号"))
                         {
-                            row.Cells[col_规格.Name].Value = _dt.Rows[i][col_规格.Name];
+                            row.Cells["批号"].Value = _dt.Rows[i]["批号"];
                         }
 
-                        if (_dt.Columns.Contains(col_件装数.Name))
-                        {
-                            row.Cells[col_件装数.Name].Value = _dt.Rows[i][col_件装数.Name];
-                        }
+                        row.Cells["数量"].Value = _dt.Rows[i]["数量"];
 
-                        if (_dt.Columns.Contains(col_销售批号.Name))
-                        {
-                            row.Cells[col_销售批号.Name].Value = _dt.Rows[i][col_销售批号.Name];
-                        }
-
-                        row.Cells[col_数量.Name].Value = _dt.Rows[i][col_数量.Name];
-
-                        row.Cells[col_导入批号_命名.Name].Value = _dt.Rows[i][col_导入批号_命名.Name];
-
-                        row.Cells[col_gid.Name].Value = os_Goods.GetOneObject(_dt.Rows[i][col_导入批号_命名.Name].ToString(), _dt.Rows[i][col_数量.Name].ToString());
+                        row.Cells["品名"].Value = _dt.Rows[i]["品名"];
 
 
                         if (frm != null)
                         {
-                            frm.SetProgressBarValue(_dt.Rows.Count, i);
+                            frm.AddValue(_dt.Rows.Count, i);
                         }
                     }
                 }
