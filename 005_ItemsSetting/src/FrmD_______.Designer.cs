@@ -108,8 +108,8 @@ namespace ItemsSetting
             this.cb_顾客类型.allowDown = true;
             this.cb_顾客类型.allowEnter = true;
             this.cb_顾客类型.allowUp = true;
-            this.cb_顾客类型.ContentType = Common.EnumContentType.CustomerType;
-            this.cb_顾客类型.DisplayMember = "Name";
+            this.cb_顾客类型.ContentType = Common.EnumContentType.none;
+            this.cb_顾客类型.DisplayMember = "类型名称";
             this.cb_顾客类型.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawFixed;
             this.cb_顾客类型.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cb_顾客类型.FormattingEnabled = true;

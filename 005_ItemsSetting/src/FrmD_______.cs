@@ -23,8 +23,9 @@ namespace ItemsSetting
             // The edit right is read once, when the dialog is built; a right granted or revoked
             // while the dialog is open is not seen until it is opened again.
             _IsHave_顾客类型编辑权 = Parameters.biz_Right.os_NowOperatorRights.HaveRight(
-                Parameters.os_Right.Shop_ManageRight,Parameters.os_Right.Right_Edit_CustomerType);
+                "业务权限", "顾客类型编辑");
             InitializeComponent();
+            Refresh_顾客类型();
         }
 
         /// <summary>
@@ -40,13 +41,13 @@ namespace ItemsSetting
                 return;
             }
 
-            Common.Frm_CustomerType frm = new Common.Frm_CustomerType();
+            Frm_CustomerType frm = new Frm_CustomerType();
             frm.ShowDialog();
-            // Clearing option makes the combo box reload its customer types after the maintenance
+            // The combo box reloads its customer types after the maintenance
             // screen closes; the shown text is kept and written back so the choice survives the
             // reload when that name still exists.
             string name = cb_顾客类型.Text;
-            cb_顾客类型.option = "";
+            Refresh_顾客类型();
             cb_顾客类型.Text = name;
         }
 

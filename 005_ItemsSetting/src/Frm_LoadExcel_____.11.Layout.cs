@@ -111,6 +111,40 @@ namespace ItemsSetting
             this.labelX1.Name = "labelX1";
             this.labelX1.Text = "";
             this.labelX1.AutoSize = true; this.labelX1.Margin = new System.Windows.Forms.Padding(3, 8, 3, 3);
+            this.dgv_Main.Dock = System.Windows.Forms.DockStyle.Fill; this.dgv_Main.AllowUserToAddRows = false; this.dgv_Main.ReadOnly = true;
+            this.dgv_Main.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect; this.dgv_Main.RowHeadersWidth = 25;
+            this.txt_Excel文件路径.Dock = System.Windows.Forms.DockStyle.Bottom; this.txt_Excel文件路径.ReadOnly = true;
+            this.txt_合计.Dock = System.Windows.Forms.DockStyle.Bottom; this.txt_合计.ReadOnly = true;
+            this.tabControl1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tabControl1.Tabs.Add(this.tabItem_第一步);
+            this.tabItem_第一步.AttachedControl = this.tabControlPanel2;
+            this.tabControl1.Tabs.Add(this.tabItem_第二步);
+            this.tabItem_第二步.AttachedControl = this.tabControlPanel3;
+            this.tabControlPanel2.Controls.Add(this.dgv_Main);
+            bar.Dock = System.Windows.Forms.DockStyle.Top; bar.AutoSize = true; bar.WrapContents = true;
+            bar.Controls.AddRange(new System.Windows.Forms.Control[] { this.btn_选择Excel文件位置, this.btn_导入数据, this.cb_ExcelWorkSheet, this.label3, this.label4, this.btn_上一步, this.btn_下一步, this.labelX4, this.lb_合计, this.chk_自动添加顾客类型, this.btn_查看模板, this.labelX1 });
+            this.panel_Main.Controls.Add(this.tabControl1);
+            this.panel_Main.Controls.Add(this.txt_Excel文件路径);
+            this.panel_Main.Controls.Add(this.txt_合计);
+            this.panel_Main.Controls.Add(bar);
+            this.Load += new System.EventHandler(this.Frm_LoadExcel_顾客资料_Load);
+            this.btn_选择Excel文件位置.Click += new System.EventHandler(this.btn_选择Excel文件位置_Click);
+            this.btn_下一步.Click += new System.EventHandler(this.btn_下一步_Click);
+            this.btn_上一步.Click += new System.EventHandler(this.btn_上一步_Click);
+            this.btn_查看模板.Click += new System.EventHandler(this.btn_查看模板_Click);
+            this.btn_导入数据.Click += new System.EventHandler(this.btn_导入数据_Click);
+            this.ClientSize = new System.Drawing.Size(1000, 640);
+            this.Name = "Frm_LoadExcel_顾客资料";
+            this.Text = "从Excel导入顾客资料";
+            this.lb_Caption.Text = "从Excel导入顾客资料";
+            this.panel_Main.ResumeLayout(false);
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+
+        /// <summary>The import grid's columns (named as tb_Customer's), which the sheet's columns of the same names fill.</summary>
+        private void InitGirdTitle()
+        {
             this.顾客名称.Name = "顾客名称"; this.顾客名称.HeaderText = "顾客名称"; this.顾客名称.DataPropertyName = "顾客名称";
             this.顾客类型.Name = "顾客类型"; this.顾客类型.HeaderText = "顾客类型"; this.顾客类型.DataPropertyName = "顾客类型";
             this.选定价格.Name = "选定价格"; this.选定价格.HeaderText = "选定价格"; this.选定价格.DataPropertyName = "选定价格";
@@ -139,34 +173,6 @@ namespace ItemsSetting
             this.顾客分类.Name = "顾客分类"; this.顾客分类.HeaderText = "顾客分类"; this.顾客分类.DataPropertyName = "顾客分类";
             this.分类编号.Name = "分类编号"; this.分类编号.HeaderText = "分类编号"; this.分类编号.DataPropertyName = "分类编号";
             this.dgv_Main.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] { this.顾客名称, this.顾客类型, this.选定价格, this.积分, this.期初应收额, this.期初预收额, this.所属区域, this.是否允许欠款, this.是否正式会员, this.默认业务员, this.已停用, this.拼音码, this.条码, this.生日, this.开户日期, this.证件号码, this.联系电话, this.顾客地址, this.联系人, this.传真, this.Email, this.联系电话2, this.QQ, this.顾客备注, this.分类ID, this.顾客分类, this.分类编号 });
-            this.dgv_Main.Dock = System.Windows.Forms.DockStyle.Fill; this.dgv_Main.AllowUserToAddRows = false; this.dgv_Main.ReadOnly = true;
-            this.dgv_Main.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect; this.dgv_Main.RowHeadersWidth = 25;
-            this.txt_Excel文件路径.Dock = System.Windows.Forms.DockStyle.Bottom; this.txt_Excel文件路径.ReadOnly = true;
-            this.txt_合计.Dock = System.Windows.Forms.DockStyle.Bottom; this.txt_合计.ReadOnly = true;
-            this.tabControl1.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.tabControl1.Tabs.Add(this.tabItem_第一步);
-            this.tabItem_第一步.AttachedControl = this.tabControlPanel2;
-            this.tabControl1.Tabs.Add(this.tabItem_第二步);
-            this.tabItem_第二步.AttachedControl = this.tabControlPanel3;
-            this.tabControlPanel2.Controls.Add(this.dgv_Main);
-            bar.Dock = System.Windows.Forms.DockStyle.Top; bar.AutoSize = true; bar.WrapContents = true;
-            bar.Controls.AddRange(new System.Windows.Forms.Control[] { this.btn_选择Excel文件位置, this.btn_导入数据, this.cb_ExcelWorkSheet, this.label3, this.label4, this.btn_上一步, this.btn_下一步, this.labelX4, this.lb_合计, this.chk_自动添加顾客类型, this.btn_查看模板, this.labelX1 });
-            this.panel_Main.Controls.Add(this.tabControl1);
-            this.panel_Main.Controls.Add(this.txt_Excel文件路径);
-            this.panel_Main.Controls.Add(this.txt_合计);
-            this.panel_Main.Controls.Add(bar);
-            this.Load += new System.EventHandler(this.Frm_LoadExcel_顾客资料_Load);
-            this.btn_选择Excel文件位置.Click += new System.EventHandler(this.btn_选择Excel文件位置_Click);
-            this.btn_下一步.Click += new System.EventHandler(this.btn_下一步_Click);
-            this.btn_上一步.Click += new System.EventHandler(this.btn_上一步_Click);
-            this.btn_查看模板.Click += new System.EventHandler(this.btn_查看模板_Click);
-            this.ClientSize = new System.Drawing.Size(1000, 640);
-            this.Name = "Frm_LoadExcel_顾客资料";
-            this.Text = "从Excel导入顾客资料";
-            this.lb_Caption.Text = "从Excel导入顾客资料";
-            this.panel_Main.ResumeLayout(false);
-            this.ResumeLayout(false);
-            this.PerformLayout();
         }
     }
 }

@@ -55,7 +55,7 @@ namespace ItemsSetting
                         // changes to Items while a data source is bound.
                         cb_ExcelWorkSheet.DataSource = null;
                         cb_ExcelWorkSheet.Items.Clear();
-                        cb_ExcelWorkSheet.Items.Add(InsFun.XmlFileName);
+                        cb_ExcelWorkSheet.Items.Add(openFileDialog.FileName);
                        
                         cb_ExcelWorkSheet.SelectedIndex = 0;
                         // Returning skips the invalid-file message.
@@ -67,7 +67,7 @@ namespace ItemsSetting
                         _dt_XmlDataTable = null;
                     }
                     cb_ExcelWorkSheet.DataSource = null;
-                    this.ShowInfoMsg(@"不是有效的Excel文件！");
+                    MessageBox.Show(@"不是有效的Excel文件！");
                 }
             }
         }

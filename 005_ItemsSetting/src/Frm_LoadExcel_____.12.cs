@@ -31,13 +31,13 @@ namespace ItemsSetting
 
             if (!File.Exists(this.txt_Excel文件路径.Text) || this.cb_ExcelWorkSheet.SelectedIndex < 0)
             {
-                CommonMethod.ShowTipDialog("Please select Excel File first！");
+                MessageBox.Show("Please select Excel File first！");
                 return false;
             }
 
             DataTable dt_顾客资料 = ReadCustomerInfo();
 
-            dt_顾客资料 = CommonMethod.DeleteEmptyRows(dt_顾客资料);
+            dt_顾客资料 = DeleteEmptyRows(dt_顾客资料);
 
             this.dgv_Main.DataSource = dt_顾客资料;
 
@@ -73,31 +73,31 @@ namespace ItemsSetting
             {
                 DataGridViewCellCollection cells = this.dgv_Main.Rows[i].Cells;
 
-                if (cells["CustomerName"].Value == null || cells["CustomerName"].Value.ToString().Trim() == "")
+                if (cells["顾客名称"].Value == null || cells["顾客名称"].Value.ToString().Trim() == "")
                 {
                     str_错误 += "Customer name can not be empty! ";
                 }
 
-                if (cells["Telephone"].Value != null && cells["Telephone"].Value.ToString().Trim() != "" && !CommonMethod.IsNumber(cells["Telephone"].Value.ToString().Trim()))
+                if (cells["联系电话"].Value != null && cells["联系电话"].Value.ToString().Trim() != "" && !Microsoft.VisualBasic.Information.IsNumeric(cells["联系电话"].Value.ToString().Trim()))
                 {
                     str_错误 += "Telephone is invalid! ";
                 }
 
-                if (cells["MobilePhone"].Value != null && cells["MobilePhone"].Value.ToString().Trim() != "" && !CommonMethod.IsNumber(cells["MobilePhone"].Value.ToString().Trim()))
+                if (cells["联系电话2"].Value != null && cells["联系电话2"].Value.ToString().Trim() != "" && !Microsoft.VisualBasic.Information.IsNumeric(cells["联系电话2"].Value.ToString().Trim()))
                 {
                     str_错误 += "Mobile phone is invalid! ";
                 }
 
-                if (cells["Points"].Value != null && cells["Points"].Value.ToString().Trim() != "" && !CommonMethod.IsNumber(cells["Points"].Value.ToString().Trim()))
+                if (cells["积分"].Value != null && cells["积分"].Value.ToString().Trim() != "" && !Microsoft.VisualBasic.Information.IsNumeric(cells["积分"].Value.ToString().Trim()))
                 {
                     str_错误 += "Points is invalid! ";
                 }
 
-                if (cells["Employee"].Value != null && cells["Employee"].Value.ToString().Trim() != "")
+                if (cells["默认业务员"].Value != null && cells["默认业务员"].Value.ToString().Trim() != "")
                 {
                     // Single quotes are doubled so that a name such as O'Brien becomes O''Brien
                     // and does not end the quoted literal in the filter early.
-                    o_Employee employee = CommonMethod.GetEmployee("EmployeeName='" + cells["Employee"].Value.ToString().Replace("'", "''") + "'");
+                    o_Employee employee = biz_Employee.Query_oByCond("姓名='" + cells["默认业务员"].Value.ToString().Replace("'", "''") + "'");
 
                     if (employee == null)
                     {
@@ -118,7 +118,7 @@ namespace ItemsSetting
                         this._frm_进度条 = null;
                     }
 
-                    CommonMethod.ShowTipDialog("Data error: " + str_错误 + "Please check the Excel file!");
+                    MessageBox.Show("Data error: " + str_错误 + "Please check the Excel file!");
 
                     return false;
                 }
@@ -127,14 +127,14 @@ namespace ItemsSetting
                 // discarded, and any parse failure rejects the whole file.
                 try
                 {
-                    if (Convert.ToString(cells["Birthday"].Value) != "")
+                    if (Convert.ToString(cells["生日"].Value) != "")
                     {
-                        Convert.ToDateTime(cells["Birthday"].Value.ToString());
+                        Convert.ToDateTime(cells["生日"].Value.ToString());
                     }
 
-                    if (Convert.ToString(cells["JoinDate"].Value) != "")
+                    if (Convert.ToString(cells["开户日期"].Value) != "")
                     {
-                        Convert.ToDateTime(cells["JoinDate"].Value.ToString());
+                        Convert.ToDateTime(cells["开户日期"].Value.ToString());
                     }
                 }
                 catch (Exception)
@@ -146,14 +146,14 @@ namespace ItemsSetting
                         this._frm_进度条 = null;
                     }
 
-                    CommonMethod.ShowTipDialog("Read Excel Information failed, please refer to the template file!");
+                    MessageBox.Show("Read Excel Information failed, please refer to the template file!");
 
                     return false;
                 }
 
                 // This collects each distinct non-blank customer type, with surrounding spaces
                 // trimmed. Blanks never become a new type.
-                string str_顾客类型 = Convert.ToString(cells["CustomerType"].Value).Trim();
+                string str_顾客类型 = Convert.ToString(cells["顾客类型"].Value).Trim();
 
                 if (str_顾客类型 != "" && !lis_分表.Contains(str_顾客类型))
                 {
@@ -162,7 +162,7 @@ namespace ItemsSetting
 
                 if (this._frm_进度条 != null)
                 {
-                    this._frm_进度条.UpdateProgress(this.dgv_Main.Rows.Count, i);
+                    this._frm_进度条.AddValue(this.dgv_Main.Rows.Count, i);
                 }
             }
 
@@ -175,7 +175,7 @@ namespace ItemsSetting
 
             List<string> list_记录 = new List<string>();
 
-            DataSet ds_顾客类型 = new db_CustomerType().GetAllList();
+            DataSet ds_顾客类型 = new db_CustomerType().SelectAll();
 
             // If the type list cannot be loaded, list_记录 stays empty. The auto-add option is then
             // unchecked even when unknown types exist.
@@ -189,7 +189,7 @@ namespace ItemsSetting
 
                     // Quotes are doubled for the same reason as in the employee filter. Each
                     // distinct type name is checked against every existing type row.
-                    dv_顾客类型.RowFilter = "TypeName='" + item.Replace("'", "''") + "'";
+                    dv_顾客类型.RowFilter = "类型名称='" + item.Replace("'", "''") + "'";
 
                     if (dv_顾客类型.Count == 0)
                     {

@@ -123,7 +123,7 @@ namespace ItemsSetting
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		internal static void DisposeFrame(object target, bool disposing)
 		{
-			((FrmBaseFrame)target).Dispose(disposing);
+			((Frm_LoadExcel_顾客资料)target).Dispose(disposing);
 		}
 
 		/// <summary>

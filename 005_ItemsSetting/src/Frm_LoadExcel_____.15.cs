@@ -523,7 +523,7 @@ namespace ItemsSetting
 
         internal static bool IsNumberText(object text)
         {
-            return Frame.MyString.IsNumber((string)text);
+            return Microsoft.VisualBasic.Information.IsNumeric((string)text);
         }
 
         internal static object QueryEmployees(object condition)

@@ -52,41 +52,41 @@ namespace ItemsSetting
             {
                 ob = new o_Supplier();
 
-                ob.供应商名称 = dgv_Main["供应商名称", k].Value.ToString().Trim();
-                ob.助记符 = dgv_Main["助记符", k].Value.ToString().Trim();
-                ob.三证合一代码 = dgv_Main["三证合一代码", k].Value.ToString().Trim();
-                ob.开户行 = dgv_Main["开户行", k].Value.ToString().Trim();
-                ob.开户行账号 = dgv_Main["开户行账号", k].Value.ToString().Trim();
-                ob.开户名 = dgv_Main["开户名", k].Value.ToString().Trim();
+                ob.名称 = dgv_Main["名称", k].Value.ToString().Trim();
+                ob.供应商分类 = dgv_Main["供应商分类", k].Value.ToString().Trim();
+                ob.税号 = dgv_Main["税号", k].Value.ToString().Trim();
+                ob.联系人 = dgv_Main["联系人", k].Value.ToString().Trim();
+                ob.账号 = dgv_Main["账号", k].Value.ToString().Trim();
+                ob.联系电话2 = dgv_Main["联系电话2", k].Value.ToString().Trim();
                 ob.地址 = dgv_Main["地址", k].Value.ToString().Trim();
-                ob.电话 = dgv_Main["电话", k].Value.ToString().Trim();
-                ob.备注 = dgv_Main["备注", k].Value.ToString().Trim();
+                ob.联系电话 = dgv_Main["联系电话", k].Value.ToString().Trim();
+                ob.供应商备注 = dgv_Main["供应商备注", k].Value.ToString().Trim();
 
                 // Only the exact text "是" counts as yes; any other value, including blank, stores
                 // 0.
-                ob.是否有进销业务 = dgv_Main["是否有进销业务", k].Value.ToString() == "是" ? 1 : 0;
+                ob.已停用 = dgv_Main["已停用", k].Value.ToString() == "是" ? 1 : 0;
 
                 // A code typed in the sheet wins; otherwise one is derived from the trimmed
                 // supplier name.
-                if (dgv_Main["供应商代码", k].Value != null && dgv_Main["供应商代码", k].Value.ToString() != "")
+                if (dgv_Main["拼音码", k].Value != null && dgv_Main["拼音码", k].Value.ToString() != "")
                 {
-                    ob.供应商代码 = dgv_Main["供应商代码", k].Value.ToString();
+                    ob.拼音码 = dgv_Main["拼音码", k].Value.ToString();
                 }
-                else if (dgv_Main["供应商名称", k].Value != null)
+                else if (dgv_Main["名称", k].Value != null)
                 {
-                    ob.供应商代码 = Get_供应商代码(dgv_Main["供应商名称", k].Value.ToString().Trim());
+                    ob.拼音码 = My_数据转换.ShuRuMa(dgv_Main["名称", k].Value.ToString().Trim());
                 }
 
                 // One opening payable value fills current payable, opening payable and opening
                 // balance alike, so a new supplier starts with current equal to opening; a null
                 // cell gives 0.
-                ob.当前应付 = ob.期初应付 = ob.期初余额 = Convert.ToDecimal(dgv_Main["期初应付", k].Value);
+                ob.应付额 = ob.期初应付额 = ob.期初欠款额 = DataType.decimal_from_obj(dgv_Main["期初应付额", k].Value);
                 // The purchase rate is also used as the invoicing rate.
-                ob.开票税率 = ob.进货税率 = Convert.ToDecimal(dgv_Main["进货税率", k].Value);
+                ob.预付款 = ob.期初预付额 = DataType.decimal_from_obj(dgv_Main["期初预付额", k].Value);
 
                 if (_frm_进度条 != null)
                 {
-                    Set_进度条(_frm_进度条, dgv_Main.Rows.Count, k);
+                    _frm_进度条.AddValue(dgv_Main.Rows.Count, k);
                 }
                 list.Add(ob);
             }
@@ -128,11 +128,11 @@ namespace ItemsSetting
             o_Supplier ob;
             for (int i = 0; i < dgv_Main.Rows.Count; i++)
             {
-                c = dgv_Main["供应商名称", i].Value.ToString().Trim();
+                c = dgv_Main["名称", i].Value.ToString().Trim();
 
                 // Single quotes are doubled so a name such as O'Neil does not break the filter
                 // expression.
-                ob = Get_供应商("供应商名称='" + c.Replace("'", "''") + "'");
+                ob = biz_Supplier.Query_oByCond("名称='" + c.Replace("'", "''") + "'");
                 if (ob != null)
                 {
                     string[] b = new string[6];
@@ -149,11 +149,11 @@ namespace ItemsSetting
                 // once; blank later names are skipped.
                 for (il = i + 1; il < dgv_Main.Rows.Count; il++)
                 {
-                    if (dgv_Main["供应商名称", il].Value.ToString() == "")
+                    if (dgv_Main["名称", il].Value.ToString() == "")
                     {
                         continue;
                     }
-                    if (c == dgv_Main["供应商名称", il].Value.ToString())
+                    if (c == dgv_Main["名称", il].Value.ToString())
                     {
                         string[] a = new string[6];
                         a[0] = s1;

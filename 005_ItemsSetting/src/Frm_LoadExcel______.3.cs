@@ -152,7 +152,7 @@ namespace ItemsSetting
         {
             try
             {
-                string filepath = (string)this.GetInfo(Parameters.Share.SelectVoucherModelPath);
+                string filepath = Application.StartupPath + "\\..\\Templet\\供应商资料.xml";
 
                 if (filepath == null || filepath.Trim().Length == 0)
                 {

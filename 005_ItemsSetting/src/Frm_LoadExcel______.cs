@@ -116,7 +116,7 @@ namespace ItemsSetting
             var list = new ArrayList();
             //读取Excel里的所有Sheet
             var dataTableCollection =
-                Common.CommFun.OleExcelGetTableNameCollection(txt_Excel文件路径.Text);
+                Frame.CommFun.GetExcelSheetNames(txt_Excel文件路径.Text);
             foreach (DataRow dataRow in dataTableCollection.Rows)
             {
                 // The third column of each schema row is taken as the sheet name listed in the

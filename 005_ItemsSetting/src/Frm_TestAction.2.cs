@@ -13,7 +13,7 @@ namespace ItemsSetting
         // 显示日志,isWriteNewLog为true时把解密后的日志写入新文件
         private void show_日志(bool isWriteNewLog)
         {
-            SymmetryCrypt mc = new SymmetryCrypt(SymmetryCrypt.SymmetryProvEnum.三重DES);
+            SymmetryCrypt mc = new SymmetryCrypt(SymmetryCrypt.SymmetryProvEnum.RC2);
             if (this.lst_显示日志列表.SelectedIndex < 0)
             {
                 this.txt_显示日志.Clear();
@@ -94,7 +94,7 @@ namespace ItemsSetting
         // 初始化后调用该方法进行显示日志
         private void show_日志()
         {
-            SymmetryCrypt mc = new SymmetryCrypt(SymmetryCrypt.SymmetryProvEnum.三重DES);
+            SymmetryCrypt mc = new SymmetryCrypt(SymmetryCrypt.SymmetryProvEnum.RC2);
             if (this.lst_显示日志列表.SelectedIndex < 0)
             {
                 this.txt_显示日志.Clear();
@@ -122,22 +122,22 @@ namespace ItemsSetting
                 }
 
                 int 序号 = 0;
-                string str = (string)myRead.Read();
+                string str = (string)myRead.ReadLine();
                 // Reading stops at the first empty line, so nothing after a blank line is shown or
                 // added to Sql_Log.
                 while (str != null && str != "")
                 {
                     Sql_Log.Add(mc.DecryptString(str));
                     this.txt_显示日志.AppendText(mc.DecryptString(str));//写日志
-                    str = (string)myRead.Read();
+                    str = (string)myRead.ReadLine();
                     序号++;
                     // _frm_进度条 is null for short logs, so progress is updated only when the window
                     // exists.
                     if (_frm_进度条 != null)
-                        _frm_进度条.SetProgressBar(myRead.linesCount, 序号);
+                        _frm_进度条.AddValue(myRead.linesCount, 序号);
                 }
                 // 关闭文件流
-                myRead.Dispose();
+                myRead.Close();
                 // 释放进度条
                 if (this._frm_进度条 != null)
                 {
@@ -153,7 +153,7 @@ namespace ItemsSetting
         #region 窗口读取/删除程序日志
         private void show_程序日志()
         {
-            SymmetryCrypt mc = new SymmetryCrypt(SymmetryCrypt.SymmetryProvEnum.三重DES);
+            SymmetryCrypt mc = new SymmetryCrypt(SymmetryCrypt.SymmetryProvEnum.RC2);
             if (this.lst_显示程序日志列表.SelectedIndex < 0)
             {
                 this.txt_显示日志.Clear();
@@ -167,14 +167,14 @@ namespace ItemsSetting
             {
                 this.txt_显示日志.Clear();
                 MyFile_Read myRead = new MyFile_Read(pathLog);
-                string str = (string)myRead.Read();
+                string str = (string)myRead.ReadLine();
                 while (str != null && str != "")
                 {
                     this.txt_显示日志.AppendText(mc.DecryptString(str));//写日志
-                    str = (string)myRead.Read();
+                    str = (string)myRead.ReadLine();
                 }
                 // 关闭文件流
-                myRead.Dispose();
+                myRead.Close();
             }
             #endregion
 
@@ -201,7 +201,7 @@ namespace ItemsSetting
                 if (File.Exists(pathLog))//文件是否存在
                 {
                     this.txt_显示日志.Clear();
-                    Cm.Delete_file(pathLog);
+                    File.Delete(pathLog);
                     // The list item is removed only if the file existed, so an entry whose file is
                     // already gone stays in the list.
                     this.lst_显示日志列表.Items.RemoveAt(this.lst_显示日志列表.SelectedIndex);
@@ -221,7 +221,7 @@ namespace ItemsSetting
                 strSql = this.txt_SQL.SelectedText;
             try
             {
-                DataSet ds = PubPgmaInF.dbOperate.JZHB本机数据库_MsCaff.ExecuteQueryDS_H3_Small(strSql);
+                DataSet ds = Frame.Database.base_db.dbFunction.GetDataSet(strSql);
                 // Only the first result table is bound. Any further result sets are not shown.
                 if (ds != null)
                     this.dgv_sql_result.DataSource = ds.Tables[0];
@@ -255,7 +255,7 @@ namespace ItemsSetting
                 strSql = this.txt_SQL.SelectedText;
             try
             {
-                PubPgmaInF.dbOperate.JZHB本机数据库_MsCaff.ExecuteQuery_H3_Small(strSql);
+                Frame.Database.base_db.dbFunction.ExecuteSQL(strSql);
                 MessageBox.Show("操作数据库完成!");
             }
             catch (Exception ex)
@@ -268,7 +268,7 @@ namespace ItemsSetting
         #region 窗口只列库存变化
         private void Show_只列库存变化()
         {
-            SymmetryCrypt mc = new SymmetryCrypt(SymmetryCrypt.SymmetryProvEnum.三重DES);
+            SymmetryCrypt mc = new SymmetryCrypt(SymmetryCrypt.SymmetryProvEnum.RC2);
             if (this.lst_显示日志列表.SelectedIndex < 0)
             {
                 this.txt_显示日志.Clear();
@@ -293,7 +293,7 @@ namespace ItemsSetting
                 }
 
                 int 序号 = 0;
-                string str = (string)myRead.Read();
+                string str = (string)myRead.ReadLine();
                 string str日志;
                 while (str != null && str != "")
                 {
@@ -307,13 +307,13 @@ namespace ItemsSetting
                         this.txt_显示日志.AppendText(mc.DecryptString(str));//写日志
                         Sql_Log.Add(mc.DecryptString(str));
                     }
-                    str = (string)myRead.Read();
+                    str = (string)myRead.ReadLine();
                     序号++;
                     if (_frm_进度条 != null)
-                        _frm_进度条.SetProgressBar(myRead.linesCount, 序号);
+                        _frm_进度条.AddValue(myRead.linesCount, 序号);
                 }
                 // 关闭文件流
-                myRead.Dispose();
+                myRead.Close();
                 // 释放进度条
                 if (this._frm_进度条 != null)
                 {

@@ -295,7 +295,7 @@ namespace ItemsSetting
             int n总数 = 0;
             for (int i行 = 0; i行 < mc数据结果集.Count; i行++)
             {
-                frm.更新进度条(mc数据结果集.Count, i行);
+                frm.AddValue(mc数据结果集.Count, i行);
                 // A line is rebuilt from its match and the following split piece. The first line
                 // of the log, which has no line break in front of it, is never tested.
                 String 行结果 = mc数据结果集[i行].Value + arr行内容[i行 + 1];

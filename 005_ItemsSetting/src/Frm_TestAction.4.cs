@@ -39,7 +39,7 @@ namespace ItemsSetting
             // CRLF pairs are folded to a lone CR before the text goes to the clipboard helper.
             str_FileData = str_FileData.Replace("\r\n", "\r");
           
-            Common_string.SetText(str_FileData);
+            Clipboard.SetText(str_FileData);
         }
 
         /// <summary>
@@ -64,7 +64,7 @@ namespace ItemsSetting
         /// <param name="str_商品ID"></param>
         private void Show_只列指定商品ID(string str_商品ID)
         {
-            Frame.SymmetryCrypt cr = new SymmetryCrypt(SymmetryCrypt.SymmetryProvEnum.TripleDES);
+            Frame.SymmetryCrypt cr = new SymmetryCrypt(SymmetryCrypt.SymmetryProvEnum.RC2);
 
             //读取记录
             int i;
@@ -110,7 +110,7 @@ namespace ItemsSetting
             //逐行检查是否与指定商品ID有关
             while (true)
             {
-                str_文本行 = MFR_日志.get_oneLine();
+                str_文本行 = MFR_日志.ReadLine();
 
                 // Reading stops at the first null or empty line, so a blank line in the middle
                 // ends the scan early.
@@ -120,7 +120,7 @@ namespace ItemsSetting
                 }
 
                 //解密
-                str_解密行 = cr.Decrypting(str_文本行).Trim();
+                str_解密行 = cr.DecryptString(str_文本行).Trim();
 
                 // These four session and BOM markers are kept whatever the item ID, giving context
                 // around the matching lines.
@@ -161,15 +161,15 @@ namespace ItemsSetting
                 {
                     // The raw line is decrypted again here without Trim, so the appended text
                     // keeps its own spacing and line ends.
-                    this.txt_显示日志.AppendText(cr.Decrypting(str_文本行));
-                    Sql_Log.Add(cr.Decrypting(str_文本行));
+                    this.txt_显示日志.AppendText(cr.DecryptString(str_文本行));
+                    Sql_Log.Add(cr.DecryptString(str_文本行));
                 }
 
                 i++;
 
                 if (this._frm_进度条 != null)
                 {
-                    this._frm_进度条.DisplayProgress(MFR_日志.linesCount, i);
+                    this._frm_进度条.AddValue(MFR_日志.linesCount, i);
                 }
 
                 // The flag is reset on every line so a match never carries over to the next one.
@@ -192,7 +192,7 @@ namespace ItemsSetting
         private void chk_自动上传内存错误日志_CheckedChanged(object sender, EventArgs e)
         {
             // The setting is written as 1 or 0 on every toggle, including changes made in code.
-            common_ini.ini_write("Config.ini", "系统设置", "自动上传内存错误日志", chk_自动上传内存错误日志.Checked ? 1 : 0);
+            new IniFiles("Config.ini").WriteInteger("系统设置", "自动上传内存错误日志", chk_自动上传内存错误日志.Checked ? 1 : 0);
         }
 
 

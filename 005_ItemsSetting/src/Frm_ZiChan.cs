@@ -176,7 +176,7 @@ namespace ItemsSetting
 
             // An empty string means the delete went through. Any other text is shown to the user
             // and the grid is left unrefreshed.
-            string strInfo = Parameters.biz_FinanceRecord.is_删除某一资产(i资产分类ID);
+            string strInfo = Parameters.biz_Finance_ZiChan.Delete(i资产分类ID.ToString()) ? "" : "删除失败";
 
             if (strInfo != "")
             {
@@ -191,19 +191,9 @@ namespace ItemsSetting
         //查询
         private void RefreshData()
         {
-            // Base join between the category table and the asset dictionary. Each enabled mobile
-            // payment channel adds an AND clause that hides its locked asset type, so with both
-            // enabled two types are excluded.
-            string strWhere = "(资产分类ID=资产分类字典.资产分类编号)";
+            // Every asset is listed.
+            string strWhere = "1=1";
 
-            if (Frame.global_Set.payment.wx_启用微信支付)
-            {
-                strWhere = strWhere + " AND (资产分类编号!=" + global_Set.payment.wx_lockedAssetTypes_锁定资产_微信 + ") ";
-            }
-            if (Frame.global_Set.payment.ali_启用支付宝支付)
-            {
-                strWhere = strWhere + " AND (资产分类编号!=" + global_Set.payment.ali_lockedAssetTypes_锁定资产_支付宝 + ") ";
-            }
 
             // The grid is cleared before the query, so an empty or null result leaves no stale
             // rows.

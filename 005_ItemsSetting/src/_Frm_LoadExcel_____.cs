@@ -38,7 +38,7 @@ namespace ItemsSetting
             //名称重复的笔数
             int i_重复 = 0;
 
-            DataSet ds_Data = new db_Customer().GetList();
+            DataSet ds_Data = new db_Customer().SelectAll();
             if (ds_Data != null)
                 dt_Data = ds_Data.Tables[0];
 
@@ -65,8 +65,8 @@ namespace ItemsSetting
             foreach (DataGridViewRow dgvRow in dgv_Main.Rows)
             {
                 //系统名称重复检核开始
-                str_Name = dgv_Main.Rows[i_Count].Cells["col_DataGridView_顾客名称"].EditedFormattedValue.ToString().Trim();
-                str_Code = dgv_Main.Rows[i_Count].Cells["col_DataGridView_顾客简称"].EditedFormattedValue.ToString();
+                str_Name = dgv_Main.Rows[i_Count].Cells["顾客名称"].EditedFormattedValue.ToString().Trim();
+                str_Code = dgv_Main.Rows[i_Count].Cells["条码"].EditedFormattedValue.ToString();
 
                 if (dt_Data != null)
                 {
@@ -102,7 +102,7 @@ namespace ItemsSetting
                     if (dt_Data != null)
                     {
                         //系统中已存在这个顾客简称
-                        foundRows = dt_Data.Select("顾客简称 = '" + str_Code.Replace("'", "''") + "'");
+                        foundRows = dt_Data.Select("条码 = '" + str_Code.Replace("'", "''") + "'");
 
                         if (foundRows != null && foundRows.Length > 0)
                             str_Msg_系统 = str_Msg_系统 + "系统已存在的顾客简称：第" + (i_Count + 2) + "行" + "\r\n" + str_Code + "\r\n";
@@ -121,7 +121,7 @@ namespace ItemsSetting
 
                     // The bar advances only for rows with a code, so it may skip steps.
                     if (_frm_进度条 != null)
-                        _frm_进度条.bar_进度条(dgv_Main.Rows.Count, i_Count);
+                        _frm_进度条.AddValue(dgv_Main.Rows.Count, i_Count);
                 }
                 //条码重复检核结束
 
@@ -282,15 +282,15 @@ namespace ItemsSetting
             try
             {
                 // The template is looked up one level above the application path, under Templet.
-                string str_FilePath = This.Common_AppPath + "\\..\\Templet\\顾客资料.xml";
+                string str_FilePath = Application.StartupPath + "\\..\\Templet\\顾客资料.xml";
                 if (File.Exists(str_FilePath))
                 { System.Diagnostics.Process.Start(str_FilePath); }
                 else
-                    msgBox.ShowError("【获取模板失败】");
+                    MessageBox.Show("【获取模板失败】");
             }
             catch (Exception)
             {
-                msgBox.ShowError("【生成模板失败】");
+                MessageBox.Show("【生成模板失败】");
             }
         }
     }
