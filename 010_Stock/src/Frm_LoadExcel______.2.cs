@@ -61,7 +61,7 @@ namespace Stock
                 catch (Exception)
                 {
                     cb_ExcelWorkSheet.DataSource = null;
-                    Frame.CommFun.ShowMessage("选择的Excel文件不合法!");
+                    MessageBox.Show("选择的Excel文件不合法!");
                 }
             }
         }
@@ -74,7 +74,7 @@ namespace Stock
         {
             ArrayList _arr = new ArrayList();
 
-            foreach (DataRow _row in Frame.CommFun.GetExcelTableNAME(txt_Excel文件路径.Text).Rows)
+            foreach (DataRow _row in Frame.CommFun.GetExcelSheetNames(txt_Excel文件路径.Text).Rows)
             {
                 _arr.Add(_row[2]);
             }
@@ -123,12 +123,12 @@ namespace Stock
             {
                 if (Frame.CommFun.IsNul(txt_Excel文件路径.Text))
                 {
-                    Frame.CommFun.ShowMessage("未选择文件");
+                    MessageBox.Show("未选择文件");
                     return false;
                 }
                 if (cb_ExcelWorkSheet.SelectedIndex < 0)
                 {
-                    Frame.CommFun.ShowMessage("未选择工作簿");
+                    MessageBox.Show("未选择工作簿");
                     return false;
                 }
 
@@ -240,7 +240,7 @@ namespace Stock
                             // can find it in the workbook.
                             aaa = "读取明细发生错误:" + dgv_Main.Rows[i].Cells["序号"].Value.ToString() + "行," + _str检测结果;
                         }
-                        Frame.CommFun.ShowMessage(aaa);
+                        MessageBox.Show(aaa);
                         return false;
                     }
                 }

@@ -130,7 +130,7 @@ namespace Stock
                 // empty grid never calls the service.
                 if (osGoodsType == null)
                 {
-                    osGoodsType = new ReqService_os_GoodsType().Get_商品分类();
+                    osGoodsType = biz_GoodsType.QueryAll();
                 }
 
                 // A code match wins over a name match; the name typed in the sheet is then
@@ -140,8 +140,8 @@ namespace Stock
                     var o = get_oGoodsType_分类编号(osGoodsType, typeID.ToString());
                     if (o != null)
                     {
-                        dgv_Main.Rows[i].Cells["商品分类名称"].Value = o.分类名称;
-                        dgv_Main.Rows[i].Cells["商品分类ID"].Value = o.ID;
+                        dgv_Main.Rows[i].Cells["商品分类名称"].Value = o.名称;
+                        dgv_Main.Rows[i].Cells["商品分类ID"].Value = o.分类ID;
                         continue;
                     }
                 }
@@ -153,7 +153,7 @@ namespace Stock
                     var o = get_oGoodsType_分类名称(osGoodsType, typeName.ToString());
                     if (o != null)
                     {
-                        dgv_Main.Rows[i].Cells["商品分类ID"].Value = o.ID;
+                        dgv_Main.Rows[i].Cells["商品分类ID"].Value = o.分类ID;
                         dgv_Main.Rows[i].Cells[strID].Value = o.分类编号;
                         continue;
                     }
@@ -171,7 +171,7 @@ namespace Stock
         {
             for (int i = 0; i < osGoodsType_分类编号.objs.Length; i++)
             {
-                if (osGoodsType_分类编号.objs[i].分类编号.pJs_Equal(TypeNumber))
+                if (osGoodsType_分类编号.objs[i].分类编号.Equals(TypeNumber))
                 {
                     return osGoodsType_分类编号.objs[i];
                 }
@@ -183,7 +183,7 @@ namespace Stock
             List<Parameters.o_GoodsType> l = new List<Parameters.o_GoodsType>();
             for (int i = 0; i < osGoodsType_分类名称.objs.Length; i++)
             {
-                if (osGoodsType_分类名称.objs[i].分类名称.pJs_Equal(TypeName))
+                if (osGoodsType_分类名称.objs[i].名称.Equals(TypeName))
                 {
                     l.Add(osGoodsType_分类名称.objs[i]);
                 }

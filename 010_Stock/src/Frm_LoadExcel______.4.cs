@@ -28,16 +28,16 @@ namespace Stock
             DataTable dt_Excel = new DataTable();
             string str_错误信息 = "";
             DataRow newrow;
-            FrmD_LoadExcel_错误商品提示 frm = null;
+            FrmD_整单提示 frm = null;
 
             if (this.dgv_Main.RowCount == 0)
             {
                 return;
             }
 
-            dt_Excel.Columns.Add("col_Spec规格", typeof(string));
-            dt_Excel.Columns.Add("col_XingHao型号", typeof(string));
-            dt_Excel.Columns.Add("col_JiLiang计量", typeof(string));
+            dt_Excel.Columns.Add("规格", typeof(string));
+            dt_Excel.Columns.Add("品牌", typeof(string));
+            dt_Excel.Columns.Add("单位", typeof(string));
             dt_Excel.Columns.Add("错误信息", typeof(string));
 
             //检查各列长度、数量及分类
@@ -46,31 +46,29 @@ namespace Stock
                 // A length failure only sets bo here; the true/false argument differs between
                 // fields and is passed through to check_Cell长度. Rows are not listed for this, the
                 // import simply stops below.
-                if (check_Cell长度(dgv_Main.Rows[r].Cells["col_Spec规格"], 60, false))
+                if (check_Cell长度(dgv_Main.Rows[r].Cells["规格"], 60, false))
                     bo = true;
-                if (check_Cell长度(dgv_Main.Rows[r].Cells["col_XingHao型号"], 100, false))
+                if (check_Cell长度(dgv_Main.Rows[r].Cells["品牌"], 100, false))
                     bo = true;
-                if (check_Cell长度(dgv_Main.Rows[r].Cells["col_JiLiang计量"], 12, false))
+                if (check_Cell长度(dgv_Main.Rows[r].Cells["单位"], 12, false))
                     bo = true;
-                if (check_Cell长度(dgv_Main.Rows[r].Cells["col_FenLei分类"], 20, false))
+                if (check_Cell长度(dgv_Main.Rows[r].Cells["分类编号"], 20, false))
                     bo = true;
-                if (check_Cell长度(dgv_Main.Rows[r].Cells["col_SN序列码"], 100, true))
+                if (check_Cell长度(dgv_Main.Rows[r].Cells["商家编码"], 30, true))
                     bo = true;
-                if (check_Cell长度(dgv_Main.Rows[r].Cells["col_Code货号"], 30, true))
-                    bo = true;
-                if (check_Cell长度(dgv_Main.Rows[r].Cells["col_Name名称"], 40, false))
+                if (check_Cell长度(dgv_Main.Rows[r].Cells["品名"], 40, false))
                     bo = true;
 
                 str_错误信息 = "";
                 // A null quantity cell throws here, since Value.ToString() runs before the
                 // conversion. Text that is not a number also throws from Convert.ToDecimal.
-                if (Convert.ToDecimal(dgv_Main.Rows[r].Cells["col_Number数量"].Value.ToString()) == 0)
+                if (Convert.ToDecimal(dgv_Main.Rows[r].Cells["数量"].Value.ToString()) == 0)
                 {
                     str_错误信息 = ",数量不能为零";
                 }
                 // A negative result from sp_Get分类ID counts as an unknown category, but it is
                 // reported only when category management is switched on.
-                if (sp_Get分类ID(dgv_Main.Rows[r].Cells["col_FenLeiID分类编号"].Value.ToString()) < 0)
+                if (sp_Get分类ID(dgv_Main.Rows[r].Cells["分类编号"].Value.ToString()) < 0)
                 {
                     if (chk_启用商品分类管理.Checked)
                         str_错误信息 += ",商品分类不存在";
@@ -82,9 +80,9 @@ namespace Stock
                 if (!string.IsNullOrEmpty(str_错误信息))
                 {
                     newrow = dt_Excel.NewRow();
-                    newrow["col_Spec规格"] = Convert.ToString(dgv_Main.Rows[r].Cells["col_Spec规格"].Value);
-                    newrow["col_XingHao型号"] = Convert.ToString(dgv_Main.Rows[r].Cells["col_XingHao型号"].Value);
-                    newrow["col_JiLiang计量"] = Convert.ToString(dgv_Main.Rows[r].Cells["col_JiLiang计量"].Value);
+                    newrow["规格"] = Convert.ToString(dgv_Main.Rows[r].Cells["规格"].Value);
+                    newrow["品牌"] = Convert.ToString(dgv_Main.Rows[r].Cells["品牌"].Value);
+                    newrow["单位"] = Convert.ToString(dgv_Main.Rows[r].Cells["单位"].Value);
                     newrow["错误信息"] = str_错误信息;
                     dt_Excel.Rows.Add(newrow);
                 }
@@ -102,9 +100,10 @@ namespace Stock
             // is imported afterwards.
             if (dt_Excel.Rows.Count != 0)
             {
-                frm = new FrmD_LoadExcel_错误商品提示();
-                frm.dt = dt_Excel;
-                frm.moudleTitle = "错误商品信息提示";
+                frm = new FrmD_整单提示();
+                frm._dt = dt_Excel;
+                frm._str_提示 = "错误商品信息提示";
+                frm._is_询问 = false;
                 frm.ShowDialog();
                 return;
             }
@@ -124,130 +123,106 @@ namespace Stock
             {
                 o_Zhang_InNew s = new o_Zhang_InNew();
                 //规格
-                if (dgv_Main.Rows[r].Cells["col_Spec规格"].Value != null)
+                if (dgv_Main.Rows[r].Cells["规格"].Value != null)
                 {
                     // Single quotes are removed from the text fields before they are stored. The
                     // remark and barcode fields keep theirs.
-                    s.s_spec规格 = dgv_Main.Rows[r].Cells["col_Spec规格"].Value.ToString().Replace("'", "");
+                    s.规格 = dgv_Main.Rows[r].Cells["规格"].Value.ToString().Replace("'", "");
                 }
                 // Starts the barcode as an empty string so it is never null when the barcode cell
                 // is empty.
-                s.s_tiaoMa条码 = "";
+                s.条码 = "";
                 //SN
-                if (dgv_Main.Rows[r].Cells["col_SN序列码"].Value != null)
-                {
-                    s.s_SN = dgv_Main.Rows[r].Cells["col_SN序列码"].Value.ToString().Replace("'", "");
-                }
                 //产地
-                if (dgv_Main.Rows[r].Cells["col_ChanDi产地"].Value != null)
-                {
-                    s.s_chanDi产地 = dgv_Main.Rows[r].Cells["col_ChanDi产地"].Value.ToString().Replace("'", "");
-                }
                 //计量单位
-                if (dgv_Main.Rows[r].Cells["col_JiLiang计量"].Value != null)
+                if (dgv_Main.Rows[r].Cells["单位"].Value != null)
                 {
-                    s.s_danWei单位 = dgv_Main.Rows[r].Cells["col_JiLiang计量"].Value.ToString().Replace("'", "");
+                    s.单位 = dgv_Main.Rows[r].Cells["单位"].Value.ToString().Replace("'", "");
                 }
                 //型号
-                if (dgv_Main.Rows[r].Cells["col_XingHao型号"].Value != null)
+                if (dgv_Main.Rows[r].Cells["品牌"].Value != null)
                 {
-                    s.s_xingHao型号 = dgv_Main.Rows[r].Cells["col_XingHao型号"].Value.ToString().Replace("'", "");
+                    s.品牌 = dgv_Main.Rows[r].Cells["品牌"].Value.ToString().Replace("'", "");
                 }
                 //含税
-                if (dgv_Main.Rows[r].Cells["col_HanShui含税"].Value != null)
-                {
-                    s.d_HanShui含税 = Convert.ToDecimal(dgv_Main.Rows[r].Cells["col_HanShui含税"].Value.ToString());
-                }
                 //数量
-                if (dgv_Main.Rows[r].Cells["col_Number数量"].Value != null)
+                if (dgv_Main.Rows[r].Cells["数量"].Value != null)
                 {
                     // Quantity and prices are rounded to 4 decimal places. The amount below is
                     // worked out from these rounded values.
-                    s.d_number数量 = Math.Round(Convert.ToDecimal(dgv_Main.Rows[r].Cells["col_Number数量"].Value.ToString()), 4);
+                    s.数量 = Math.Round(Convert.ToDecimal(dgv_Main.Rows[r].Cells["数量"].Value.ToString()), 4);
                 }
                 //进价
-                if (dgv_Main.Rows[r].Cells["col_DanJia单价进"].Value != null)
+                if (dgv_Main.Rows[r].Cells["进价"].Value != null)
                 {
-                    s.d_DanJiaIn进价 = Math.Round(Convert.ToDecimal(dgv_Main.Rows[r].Cells["col_DanJia单价进"].Value.ToString()), 4);
+                    s.进价 = Math.Round(Convert.ToDecimal(dgv_Main.Rows[r].Cells["进价"].Value.ToString()), 4);
                 }
                 //分类
-                if (dgv_Main.Rows[r].Cells["col_FenLei分类"].Value != null)
+                if (dgv_Main.Rows[r].Cells["分类编号"].Value != null)
                 {
                     // The category text goes into the purchase-area field.
-                    s.s_caiGouArea采购区 = dgv_Main.Rows[r].Cells["col_FenLei分类"].Value.ToString().Replace("'", "");
+                    s.分类编号 = dgv_Main.Rows[r].Cells["分类编号"].Value.ToString().Replace("'", "");
                 }
                 //编号
-                if (dgv_Main.Rows[r].Cells["col_Code货号"].Value != null)
+                if (dgv_Main.Rows[r].Cells["商家编码"].Value != null)
                 {
-                    s.s_code货号 = dgv_Main.Rows[r].Cells["col_Code货号"].Value.ToString().Replace("'", "");
+                    s.商家编码 = dgv_Main.Rows[r].Cells["商家编码"].Value.ToString().Replace("'", "");
                 }
                 //重量
-                if (dgv_Main.Rows[r].Cells["col_ZhongLiang重量"].Value != null)
-                {
-                    s.d_zhongLiang重量 = Math.Round(Convert.ToDecimal(dgv_Main.Rows[r].Cells["col_ZhongLiang重量"].Value.ToString()), 4);
-                }
                 //体积
-                if (dgv_Main.Rows[r].Cells["col_TiJi体积"].Value != null)
-                {
-                    s.d_tiJi体积 = Math.Round(Convert.ToDecimal(dgv_Main.Rows[r].Cells["col_TiJi体积"].Value.ToString()), 4);
-                }
                 //成本价
-                if (dgv_Main.Rows[r].Cells["col_ChengBen成本"].Value != null)
+                if (dgv_Main.Rows[r].Cells["默认进价"].Value != null)
                 {
-                    s.d_chengBen成本 = Math.Round(Convert.ToDecimal(dgv_Main.Rows[r].Cells["col_ChengBen成本"].Value.ToString()), 4);
+                    s.默认进价 = Math.Round(Convert.ToDecimal(dgv_Main.Rows[r].Cells["默认进价"].Value.ToString()), 4);
                 }
                 //零售价
-                if (dgv_Main.Rows[r].Cells["col_LingShou零售"].Value != null)
+                if (dgv_Main.Rows[r].Cells["零售价"].Value != null)
                 {
-                    s.d_lingShou零售 = Math.Round(Convert.ToDecimal(dgv_Main.Rows[r].Cells["col_LingShou零售"].Value.ToString()), 4);
+                    s.零售价 = Math.Round(Convert.ToDecimal(dgv_Main.Rows[r].Cells["零售价"].Value.ToString()), 4);
                 }
                 //批发价
-                if (dgv_Main.Rows[r].Cells["col_PiFa批发"].Value != null)
+                if (dgv_Main.Rows[r].Cells["参考售价1"].Value != null)
                 {
-                    s.d_piFa批发 = Math.Round(Convert.ToDecimal(dgv_Main.Rows[r].Cells["col_PiFa批发"].Value.ToString()), 4);
+                    s.参考售价1 = Math.Round(Convert.ToDecimal(dgv_Main.Rows[r].Cells["参考售价1"].Value.ToString()), 4);
                 }
                 //出价
-                if (dgv_Main.Rows[r].Cells["col_DanJia单价出"].Value != null)
-                {
-                    s.d_DanJiaSale出价 = Math.Round(Convert.ToDecimal(dgv_Main.Rows[r].Cells["col_DanJia单价出"].Value.ToString()), 4);
-                }
                 //备注
-                if (dgv_Main.Rows[r].Cells["col_BeiZhu备注"].Value != null)
+                if (dgv_Main.Rows[r].Cells["备注"].Value != null)
                 {
-                    s.s_beiZhu备注 = Convert.ToString(dgv_Main.Rows[r].Cells["col_BeiZhu备注"].Value);
+                    s.备注 = Convert.ToString(dgv_Main.Rows[r].Cells["备注"].Value);
                 }
                 //名称
-                if (dgv_Main.Rows[r].Cells["col_Name名称"].Value != null)
+                if (dgv_Main.Rows[r].Cells["品名"].Value != null)
                 {
-                    s.s_name名称 = Convert.ToString(dgv_Main.Rows[r].Cells["col_Name名称"].Value);
+                    s.品名 = Convert.ToString(dgv_Main.Rows[r].Cells["品名"].Value);
                 }
                 //条码
-                if (dgv_Main.Rows[r].Cells["col_TiaoMa条码"].Value != null)
+                if (dgv_Main.Rows[r].Cells["条码"].Value != null)
                 {
-                    s.s_tiaoMa条码 = Convert.ToString(dgv_Main.Rows[r].Cells["col_TiaoMa条码"].Value);
+                    s.条码 = Convert.ToString(dgv_Main.Rows[r].Cells["条码"].Value);
                 }
                 // This overwrites the name set above, always without quotes; a null cell gives ""
                 // rather than leaving the name unset.
-                s.s_name名称 = Convert.ToString(dgv_Main.Rows[r].Cells["col_Name名称"].Value).Replace("'", "");
+                s.品名 = Convert.ToString(dgv_Main.Rows[r].Cells["品名"].Value).Replace("'", "");
                 //入库日期
                 try
                 {
-                    if (dgv_Main.Rows[r].Cells["col_Date入库日期"].Value != null)
+                    if (dgv_Main.Rows[r].Cells["有效期"].Value != null)
                     {
-                        s.dt_date入库日期 = Convert.ToDateTime(dgv_Main.Rows[r].Cells["col_Date入库日期"].Value.ToString());
+                        s.有效期 = Convert.ToDateTime(dgv_Main.Rows[r].Cells["有效期"].Value.ToString());
                     }
                 }
                 catch
                 {
                 }
                 //金额
-                s.d_jinE金额 = Math.Round(s.d_number数量 * s.d_DanJiaIn进价, 2);
+                s.金额 = Math.Round(s.数量 * s.进价, 2);
 
                 if (_frm_进度条 != null)
                 {
                     // The progress form receives the total row count and the 0-based index, so the
                     // last call passes RowCount - 1.
-                    _frm_进度条.SetProgress(this.dgv_Main.RowCount, r);
+                    _frm_进度条.AddValue(this.dgv_Main.RowCount, r);
                 }
                 gdList.Add(s);
             }

@@ -69,7 +69,7 @@ namespace Stock
         {
             try
             {
-                string path = (string)Public.INI取值("入库表格", "Stock");
+                string path = System.IO.Path.Combine(Application.StartupPath, "入库表格.xls");
 
                 if (System.IO.File.Exists(path))
                 {
@@ -78,8 +78,7 @@ namespace Stock
                 }
                 else
                 {
-                    CMessageManage.MsgUserPrompt(
-                       "没有找到对应的文件"
+                    MessageBox.Show("没有找到对应的文件"
                        );
                     return;
                 }
@@ -88,8 +87,7 @@ namespace Stock
             {
                 // Any failure, including a failure to start the file, shows the same not-found
                 // prompt.
-                CMessageManage.MsgUserPrompt(
-                    "没有找到对应的文件"
+                MessageBox.Show("没有找到对应的文件"
                     );
             }
         }
@@ -98,8 +96,7 @@ namespace Stock
         {
             if (oGoodsType == null)
             {
-                CMessageManage.MsgUserPrompt(
-                    "请先选择商品分类"
+                MessageBox.Show("请先选择商品分类"
                     );
                 return;
             }
@@ -107,11 +104,11 @@ namespace Stock
             for (int i = 0; i < dgv_Main.Rows.Count; i++)
             {
                 dgv_Main.Rows[i].Cells["分类名称"].Value =
-                    oGoodsType.name;
+                    oGoodsType.名称;
                 dgv_Main.Rows[i].Cells["分类Id"].Value =
-                    oGoodsType.id;
+                    oGoodsType.分类ID;
                 dgv_Main.Rows[i].Cells["分类编码"].Value =
-                    oGoodsType.code;
+                    oGoodsType.分类编号;
             }
         }
 
