@@ -545,7 +545,10 @@ CREATE TABLE Finance_ZiChan (
     图片编号 nvarchar(200) NULL,
     备注 nvarchar(200) NULL,
     停用 int NULL,
-    XiaoKeXianJin bit NULL
+    XiaoKeXianJin bit NULL,
+    附加 decimal(18, 4) NULL DEFAULT (0),
+    单位 nvarchar(50) NULL,
+    数量 decimal(18, 4) NULL DEFAULT (0)
 )
 
 -- income/expense kinds (o_Finance_JingYing)
@@ -795,6 +798,55 @@ CREATE VIEW vi_Customer AS SELECT tb_Customer.*, 顾客名称 AS cs_CustomerName
 -- == ItemsSetting ==
 
 -- == Finance ==
+
+-- the customer ledger (FrmQ_往来记录_应收 selects from it by 顾客ID_票, 日期_票, 作废, 记录类型): each audited sales slip with
+-- each receipt against it (YingSF_rec_detail), the slip alone while nothing was received, and receipts on no slip
+-- (prepayments 预收款, opening balance 期初)
+CREATE VIEW V_往来记录_应收 AS
+SELECT p.ID AS 销售票ID_票, p.顾客ID AS 顾客ID_票, p.日期 AS 日期_票, p.票号 AS 票号_票, c.顾客名称, p.销售金额 AS 销售金额_票,
+    p.收款额 - ISNULL((SELECT SUM(d2.修改金额) FROM YingSF_rec_detail d2 INNER JOIN YingSF y2 ON y2.付款记录ID = d2.付款记录ID WHERE d2.关联票ID = p.ID AND y2.收款或付款 = '收款'), 0) AS 首次付款_票,
+    p.欠款额 AS 欠款额_票, p.操作员 AS 操作员_票, c.顾客名称 AS 付款对象_单, y.单据号 AS 付款单号_单, y.付款方式 AS 付款方式_单,
+    d.修改金额 AS 付款额_单, d.修改优惠额 AS 优惠额_单, y.付款人 AS 付款人_单, y.收款人 AS 收款人_单, y.操作员 AS 操作员_单, y.备注 AS 备注_单,
+    y.付款记录ID, y.来源, CASE WHEN y.付款记录ID IS NULL THEN '销售' ELSE '销售收款' END AS 记录类型, ISNULL(y.已红冲, 0) AS 作废
+FROM Piao_Out p
+    INNER JOIN tb_Customer c ON c.顾客ID = p.顾客ID
+    LEFT JOIN YingSF_rec_detail d ON d.关联票ID = p.ID AND EXISTS (SELECT 1 FROM YingSF y3 WHERE y3.付款记录ID = d.付款记录ID AND y3.收款或付款 = '收款')
+    LEFT JOIN YingSF y ON y.付款记录ID = d.付款记录ID
+WHERE p.票状态 = '正常'
+UNION ALL
+SELECT NULL, y.单位ID, y.日期, NULL, c.顾客名称, NULL, NULL, NULL, NULL, c.顾客名称, y.单据号, y.付款方式, y.金额, y.优惠额, y.付款人, y.收款人,
+    y.操作员, y.备注, y.付款记录ID, y.来源,
+    CASE y.来源 WHEN '预收款' THEN '预收款' WHEN '期初' THEN '期初应收' ELSE '收款' END, ISNULL(y.已红冲, 0)
+FROM YingSF y INNER JOIN tb_Customer c ON c.顾客ID = y.单位ID
+WHERE y.收款或付款 = '收款' AND NOT EXISTS (SELECT 1 FROM YingSF_rec_detail d WHERE d.付款记录ID = y.付款记录ID)
+
+-- the supplier ledger (FrmQ_往来记录_应付, by 供应商ID_票, 日期_排列, 作废, 记录类型): the same for purchase slips and payments
+CREATE VIEW V_往来记录_应付 AS
+SELECT p.入库票ID AS 入库票ID_票, p.供应商ID AS 供应商ID_票, p.日期 AS 日期_排列, p.票号 AS 票号_票, s.名称 AS 供应商, p.入库金额 AS 采购金额,
+    p.欠款额 AS 欠款额_票, p.操作员 AS 操作员_票, '明细' AS 明细, s.名称 AS 付款对象_单, y.单据号 AS 付款单号_单, y.付款方式 AS 付款方式_单,
+    d.修改金额 AS 付款额_单, d.修改优惠额 AS 优惠额_单, y.付款人 AS 付款人_单, y.收款人 AS 收款人_单, y.操作员 AS 操作员_单, y.备注 AS 备注_单,
+    y.付款记录ID, y.来源, CASE WHEN y.付款记录ID IS NULL THEN '采购' ELSE '采购付款' END AS 记录类型, ISNULL(y.已红冲, 0) AS 作废
+FROM 入库票 p
+    INNER JOIN 供应商 s ON s.供应商ID = p.供应商ID
+    LEFT JOIN YingSF_rec_detail d ON d.关联票ID = p.入库票ID AND EXISTS (SELECT 1 FROM YingSF y3 WHERE y3.付款记录ID = d.付款记录ID AND y3.收款或付款 = '付款')
+    LEFT JOIN YingSF y ON y.付款记录ID = d.付款记录ID
+WHERE p.票状态 = '正常'
+UNION ALL
+SELECT NULL, y.单位ID, y.日期, NULL, s.名称, NULL, NULL, NULL, NULL, s.名称, y.单据号, y.付款方式, y.金额, y.优惠额, y.付款人, y.收款人,
+    y.操作员, y.备注, y.付款记录ID, y.来源,
+    CASE y.来源 WHEN '预收款' THEN '预付款' WHEN '期初' THEN '期初' ELSE '付款' END, ISNULL(y.已红冲, 0)
+FROM YingSF y INNER JOIN 供应商 s ON s.供应商ID = y.单位ID
+WHERE y.收款或付款 = '付款' AND NOT EXISTS (SELECT 1 FROM YingSF_rec_detail d WHERE d.付款记录ID = y.付款记录ID)
+
+-- receipts and payments with their party (FrmQ_YingShouFu's lists; ID = 付款记录ID)
+CREATE VIEW AllYingShou_顾客 AS
+SELECT y.付款记录ID AS ID, y.单位ID AS 顾客ID, c.顾客名称, y.日期, y.单据号, y.来源, y.付款方式, y.金额 + ISNULL(y.优惠额, 0) AS 总金额,
+    y.金额 AS 付款额, y.优惠额, y.操作员, y.备注, ISNULL(y.已红冲, 0) AS 是否作废记录
+FROM YingSF y INNER JOIN tb_Customer c ON c.顾客ID = y.单位ID WHERE y.收款或付款 = '收款'
+CREATE VIEW AllYingFu_供应商 AS
+SELECT y.付款记录ID AS ID, y.单位ID AS 供应商ID, s.名称 AS 供应商名称, y.日期, y.单据号, y.来源, y.付款方式, y.金额 + ISNULL(y.优惠额, 0) AS 总金额,
+    y.金额 AS 付款额, y.优惠额, y.操作员, y.备注, ISNULL(y.已红冲, 0) AS 是否作废记录
+FROM YingSF y INNER JOIN 供应商 s ON s.供应商ID = y.单位ID WHERE y.收款或付款 = '付款'
 
 -- == Query ==
 

@@ -54,7 +54,7 @@ namespace Stock
             // no data is read.
             if (state.PiaoID == 0 && state.State == Enum_State.未保存)
             {
-                txt_票号.f_value("自动生成");
+                txt_票号.Text = "自动生成";
                 return;
             }
 
@@ -95,7 +95,7 @@ namespace Stock
                 // An unaudited slip loads normally only when do_繁忙 returns true for this id;
                 // otherwise the user is warned and a non-empty string is returned, which makes
                 // initialisation fail.
-                if (this._myBusyState.do_繁忙(_state.PiaoID) == true) return "";
+                if (Parameters.My_System.忙状态控制.SetBusy_票(this._myBusyState, _state.PiaoID) == true) return "";
 
                 f_提示信息("STR_11732" + _state.PiaoID.ToString(), true);
                 return "STR_62128";
@@ -132,7 +132,7 @@ namespace Stock
         string Add_一行商品_用序列号选择商品(Parameters.o_NowLib_serial oNowLib_serial, Parameters.o_NowLib oNowLib)
         {
             int ern19 = 0;
-            mod_销售明细.do_新增一行商品_序列号选商品(oNowLib_serial.SerialId .ToString(), oNowLib_serial.Serialnumber, oNowLib , out ern19);
+            mod_销售明细.do_新增一行商品_序列号选商品(oNowLib_serial.商品ID.ToString(), oNowLib_serial.序列号, oNowLib , out ern19);
             return "";
         }
         private void btn_选择商品_Click(object sender, EventArgs e)

@@ -39,7 +39,7 @@ namespace Stock
             // Refuses to start a line while the row above still has no goods ID below 1; on the
             // first row there is no row above, so the check is skipped.
             int int_上一行号 = dgv_Main.CurrentRow.Index - 1;
-            if (int_上一行号 >= 0 && System.Convert.ToInt32(dgv_Main.Rows[int_上一行号].Cells[enum_销售明细.goods_ID.ToString()].Value) < 1)
+            if (int_上一行号 >= 0 && System.Convert.ToInt32(dgv_Main.Rows[int_上一行号].Cells["商品ID"].Value) < 1)
             {
                 Msg.ShowError("上一行还没有选择商品，请先完成上一行。");
                 return;
@@ -63,20 +63,20 @@ namespace Stock
             // customer and warehouse unset on the picker.
             if (_type_销售方式 == "档口配货")
             {
-                F.Type = Common.enum_选择商品类型.选择商品_仅成品;
-                F._CustomerID = _o数据层.oCustomer.顾客ID;
+                F.set_窗口功能类型(Common.enum_选择商品类型.销售出库);
+                F.set_顾客ID(_o数据层.oCustomer.顾客ID);
                 int_当前仓库ID = System.Convert.ToInt32(cb_仓库.SelectedValue);
                 // A warehouse ID of 0 or less means none is chosen, so the picker is not limited
                 // by warehouse.
                 if (int_当前仓库ID > 0)
                 {
-                    F._LibID = int_当前仓库ID;
+                    F.set_仓库ID(int_当前仓库ID);
                 }
             }
             if (_type_销售方式 == "档口散货")
             {
-                F.Type = Common.enum_选择商品类型.选择商品_仅散货;
-                F._CustomerID = _o数据层.oCustomer.顾客ID;
+                F.set_窗口功能类型(Common.enum_选择商品类型.销售出库);
+                F.set_顾客ID(_o数据层.oCustomer.顾客ID);
             }
 
             DialogResult result = F.ShowDialog();
@@ -85,7 +85,7 @@ namespace Stock
             {
                 // On cancel, focus returns to the code cell only when it is visible, since a
                 // hidden cell cannot be made current.
-                DataGridViewCell cell_编码 = dgv_Main.CurrentRow.Cells[enum_销售明细.GoodsCode.ToString()];
+                DataGridViewCell cell_编码 = dgv_Main.CurrentRow.Cells["商家编码"];
                 if (cell_编码.Visible)
                 {
                     dgv_Main.CurrentCell = cell_编码;
@@ -122,9 +122,9 @@ namespace Stock
                     {
                         row = dgv_Main.Rows[row.Index - 1];
                     }
-                    if (row.Cells[enum_销售明细.Amount.ToString()].Visible)
+                    if (row.Cells["数量"].Visible)
                     {
-                        dgv_Main.CurrentCell = row.Cells[enum_销售明细.Amount.ToString()];
+                        dgv_Main.CurrentCell = row.Cells["数量"];
                     }
                 }
             }
@@ -167,7 +167,7 @@ namespace Stock
             {
                 FrmD_整单提示 f = new FrmD_整单提示();
                 f._dt = dt;
-                f._str_提示 = "以下商品为:退货但 数量或金额不对，该" + _o数据层.oPiao.PiaoName + "将不能使用。";
+                f._str_提示 = "以下商品为:退货但 数量或金额不对，该" + _o数据层.oPiao.票号 + "将不能使用。";
                 f._is_询问 = false;
                 f.ShowDialog();
                 return false;
@@ -178,7 +178,7 @@ namespace Stock
             {
                 FrmD_整单提示 f = new FrmD_整单提示();
                 f._dt = dt2;
-                f._str_提示 = "以下商品的销售价已经低于进价了，该" + _o数据层.oPiao.PiaoName + "将会产生毛亏损?";
+                f._str_提示 = "以下商品的销售价已经低于进价了，该" + _o数据层.oPiao.票号 + "将会产生毛亏损?";
                 f._is_询问 = true;
                 // A price below cost only warns; payment goes ahead unless the user cancels.
                 if (f.ShowDialog() == DialogResult.Cancel)
@@ -207,10 +207,10 @@ namespace Stock
                 if (r.IsNewRow) continue;
 
                 // A goods ID of "0" counts as empty, the same as a blank cell.
-                if (r.Cells[enum_销售明细.goods_ID.ToString()].getCellText() == ""
-                    || r.Cells[enum_销售明细.goods_ID.ToString()].getCellText() == "0"
-                    || r.Cells[enum_销售明细.Amount.ToString()].getCellText() == ""
-                    || r.Cells[enum_销售明细.Price.ToString()].getCellText() == "")
+                if (Convert.ToString(r.Cells["商品ID"].Value) == ""
+                    || Convert.ToString(r.Cells["商品ID"].Value) == "0"
+                    || Convert.ToString(r.Cells["数量"].Value) == ""
+                    || Convert.ToString(r.Cells["卖价"].Value) == "")
                 {
                     iErr_不完整行++;
                     continue;

@@ -27,7 +27,7 @@ namespace Stock
             }
             // The busy lock on the old bill is released only after the save succeeds, so a failed
             // save keeps it locked.
-            Parameters.My_System.忙状态控制.ClearBusy_票(_myBusyState);
+            Parameters.My_System.忙状态控制.CancelBusy_票(_myBusyState);
             _state.PiaoID = 0;
             //新添单据窗口重置为只能添加状态
             _state.State = Enum_State.未保存;
@@ -64,7 +64,7 @@ namespace Stock
                 return;
             }
             #endregion
-            Parameters.My_System.忙状态控制.ClearBusy_票(_myBusyState);
+            Parameters.My_System.忙状态控制.CancelBusy_票(_myBusyState);
             // The previous lock is released before the new one is taken, so a failed SetBusy_票
             // leaves this window holding no lock at all; the user must pick a bill again.
             if (Parameters.My_System.忙状态控制.SetBusy_票(_myBusyState, d) == false) {
@@ -83,15 +83,14 @@ namespace Stock
             if (_state.State != Enum_State.已审核) {
                 // With this setting, a bill that is not approved must be saved and reopened before
                 // printing.
-                if (Frame.global_Set.is_调单后打印) {
+                if (is_调单后打印) {
                     do_DisplayMessage("请先保存，再调单打印。");
                     return;
                 }
                 // Only the new-row placeholder is present, so a blank bill form is printed without
                 // saving anything.
                 if (dgv_Main.Rows.Count <= 1) {
-                    Frame.PrinttAndSaveToPDF.xv_BillReport("销售单",
-                            _o数据层.oPiao.i销售票种);
+                    Do_打印销售单(0, _type_销售方式);
                     dgv_Main.Focus();
                     return;
                 }
@@ -106,7 +105,7 @@ namespace Stock
             }
             if (_state.PiaoID < 1) return;
 
-            frm_Print_Parame.Do_打印销售单(_state.PiaoID, _type_销售方式);
+            Do_打印销售单(_state.PiaoID, _type_销售方式);
         }
         //删除整单
         private void btn_删除单据_Click(object sender, EventArgs e) {
@@ -120,8 +119,8 @@ namespace Stock
             if (_state.PiaoID != 0) {
                 // The lock is released before the delete; if the delete fails the window stays
                 // open without its lock.
-                Parameters.My_System.忙状态控制.ClearBusy_票(_myBusyState);
-                strMsg = OutLib.o_数据层.Do_删除单据(_state.PiaoID.ToString());
+                Parameters.My_System.忙状态控制.CancelBusy_票(_myBusyState);
+                strMsg = Parameters.XiaoShou.销售出库.Delete_PiaoZhang_销售出库(_state.PiaoID.ToString());
                 if (strMsg != "") {
                     MessageBox.Show(strMsg, "", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
@@ -147,13 +146,13 @@ namespace Stock
 
             if (keyData == Keys.Left) {
                 if (dgv_Main.Focused || dgv_Main.IsCurrentCellInEditMode) {
-                    RowMoveTo_Column(dgv_Main, -1, false);
+                    dgv_Main.A_MoveCell(-1, false);
                     return true;
                 }
             }
             if (keyData == Keys.Right) {
                 if (dgv_Main.Focused || dgv_Main.IsCurrentCellInEditMode) {
-                    RowMoveTo_Column(dgv_Main, 1, false);
+                    dgv_Main.A_MoveCell(1, false);
                     return true;
                 }
             }
@@ -171,7 +170,7 @@ namespace Stock
                     // Enter on the goods-name column opens goods selection by name; on the new row
                     // it also starts a new line.
                     if (dgv_Main.CurrentCell.OwningColumn.DataPropertyName == "商品名称") {
-                        Frame.global_Set.type_商品选择模式 = Common.Type_商品选择方式.按名称.ToString();
+                        Frame.global_Set.type_商品选择模式 = Common.Type_商品选择方式.按编码.ToString();
                         bool is_go = false;
                         if (dgv_Main.CurrentRow.IsNewRow) is_go = true;
                         SelectGoods(dgv_Main.CurrentCell.RowIndex.ToString(), is_go);
@@ -179,7 +178,7 @@ namespace Stock
                     }
                     // Elsewhere Enter moves to the next column, as Right does, but with wrap set
                     // to true.
-                    RowMoveTo_Column(dgv_Main, 1, true);
+                    dgv_Main.A_MoveCell(1, true);
                     return true;
                 }
                 return false;

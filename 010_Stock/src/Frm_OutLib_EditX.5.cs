@@ -22,7 +22,7 @@ namespace Stock {
             }
             // Rows whose goods use product-code management never open the serial dialogs; they
             // return before any lookup.
-            if (o.oGoods.是否产品码管理 == 1) {
+            if (o.oGoods.启用序列号 == 1) {
                 return;
             }
             int _int_商品ID = Convert.ToInt32(dgv_Main.CurrentRow.Cells["_int_商品ID"].Value);
@@ -33,15 +33,15 @@ namespace Stock {
             if (_int_商品ID < 1) {
                 return;
             }
-            Parameters.o_Goods o_Goods = (Parameters.o_Goods)ParameterBLL.Getobject(_int_商品ID.ToString());
+            Parameters.o_Goods o_Goods = Parameters.biz_Goods.Query_oByID(_int_商品ID.ToString());
             if (o_Goods == null) {
-                AlertBox.Show("_int_商品ID=" + _int_商品ID + " 服务器未找到!");
+                MessageBox.Show("_int_商品ID=" + _int_商品ID + " 服务器未找到!");
                 return;
             }
             // Goods with serial management turned off are refused with a message, not ignored
             // silently.
             if (o_Goods.启用序列号 == 0) {
-                AlertBox.Show("该商品未启用序列号管理！");
+                MessageBox.Show("该商品未启用序列号管理！");
                 return;
             }
             // A sales return types the serials freely; an outbound sale picks them from the row's
@@ -69,7 +69,7 @@ namespace Stock {
                 // The purchase price goes to the picker only under the 个别计价 costing method, where
                 // each serial carries its own cost; otherwise the picker's price is left as it
                 // was.
-                if (SystemSetting.成本核算方式 == Type_成本核算.个别计价.ToString()) {
+                if (Frame.global_Set.str_成本核算 == Frame.Type_成本核算.个别计价法.ToString()) {
                     frmD_SelectSerial._deci_进价 = 进价;
                 }
                 if (frmD_SelectSerial.ShowDialog() != DialogResult.OK) {
@@ -98,7 +98,7 @@ namespace Stock {
                 _FrmD_商品图片._groupName = this.FindForm().GetType().FullName;
                 this.AddOwnedForm(_FrmD_商品图片);
             }
-            _FrmD_商品图片._商品编码或编号 = dgv_Main.CurrentRow == null ? "" : dgv_Main.CurrentRow.Cells["_int_商品ID"].Value.ToString();
+            _FrmD_商品图片.Show_图片(dgv_Main.CurrentRow == null ? "" : dgv_Main.CurrentRow.Cells["_int_商品ID"].Value.ToString());
             _FrmD_商品图片.ShowInTaskbar = true;
             // Focus returns to this form so editing carries on while the picture stays open.
             this.Activate();
@@ -179,7 +179,7 @@ namespace Stock {
             if (i < 0) {
                 return;
             }
-            Parameters.o_Goods modg = (Parameters.o_Goods)ParameterBLL.Getobject(i.ToString());
+            Parameters.o_Goods modg = Parameters.biz_Goods.Query_oByID(i.ToString());
             if (modg == null) {
                 return;
             }
@@ -227,9 +227,9 @@ namespace Stock {
                 return;
             }
             i = Convert.ToInt32(dgv_Main.CurrentRow.Cells["_int_商品ID"].Value);
-            mo = (Parameters.o_Goods)ParameterBLL.Getobject(i.ToString());
+            mo = Parameters.biz_Goods.Query_oByID(i.ToString());
             if (mo == null) {
-                AlertBox.Show("服务器中没有该商品的记录！");
+                MessageBox.Show("服务器中没有该商品的记录！");
                 return;
             }
             // Sender is expected to be one of the price items filled by RefreshMenu_选择价格菜单. A Tag

@@ -148,7 +148,7 @@ namespace Stock
             int id_当前行 = 0;
             if (rd_当前行 != null)
             {
-                int.TryParse(rd_当前行.字段.商品Id.ToString(), out id_当前行);
+                int.TryParse(rd_当前行.oGoods.商品ID.ToString(), out id_当前行);
             }
 
             // The dialog is only offered when the current row holds a goods id of at least 1.
@@ -182,7 +182,7 @@ namespace Stock
                     continue;
 
                 int val;
-                int.TryParse(rd001.字段.商品Id.ToString(), out val);
+                int.TryParse(rd001.oGoods.商品ID.ToString(), out val);
 
                 // Rows without a valid goods id, or whose goods are not in the cache, are left
                 // unchanged.
@@ -191,12 +191,12 @@ namespace Stock
                     continue;
                 }
 
-                o_Goods og_选择的商品 = (o_Goods)BasicInfo_business.GetBasicInfo_Goods_OneByStr_Cache(val.ToString());
+                o_Goods og_选择的商品 = biz_Goods.Query_oByID(val.ToString());
 
                 if (og_选择的商品 == null)
                     continue;
 
-                decimal T = Price_business.GetPrice(类型, og_选择的商品);
+                decimal T = frmD_SetType.Get单价(类型, og_选择的商品);
 
                 // The price goes through mod_销售明细.Changed by row index rather than being written
                 // straight to the row. This lets that method apply its own handling of a price
@@ -210,7 +210,7 @@ namespace Stock
         {
             FrmD_销售订单无批次的单品 _frmD_OrderNoInLib
                 = new Stock.FrmD_销售订单无批次的单品();
-            _frmD_OrderNoInLib._str_订单票ID = _o数据层.oPiao.字段.Id.ToString();
+            _frmD_OrderNoInLib._str_订单票ID = _o数据层.oPiao.订单票ID.ToString();
             _frmD_OrderNoInLib.ShowDialog();
 
         }
@@ -249,7 +249,7 @@ namespace Stock
             {
                 var str_商品Id = o1.o常规.商品Id.ToString();
 
-                o_Goods og = (o_Goods)BasicInfo_business.GetBasicInfo_Goods_OneByStr_Cache(str_商品Id);
+                o_Goods og = biz_Goods.Query_oByID(str_商品Id);
 
                 var o1Item_Outlib = new para_添加商品();
 
@@ -267,7 +267,7 @@ namespace Stock
                 if (frm_进度条 != null)
                 {
                     // The progress count is 1-based: after the first item it shows 1 of Length.
-                    frm_进度条.SetNum(frmD_LoadExcel_销售出库商品导入._oZhangOuts.Length, i);
+                    frm_进度条.AddValue(frmD_LoadExcel_销售出库商品导入._oZhangOuts.Length, i);
                 }
 
                 i++;

@@ -56,7 +56,7 @@ namespace Stock
                 dgvR.DefaultCellStyle.BackColor = Color.White;
             }
 
-            DataSet ds_订单 = new db_Zhang_Out_Order().Fill_Order单(int_订单ID.ToString(), "");
+            DataSet ds_订单 = new db_Zhang_Out_Order().SelectByCond(" where 订单票ID=" + int_订单ID);
 
             if (ds_订单 == null) return;
             foreach (DataRow dr in ds_订单.Tables[0].Rows)
@@ -66,7 +66,7 @@ namespace Stock
                 {
                     // The trailing new-entry row is skipped because its 订单明细ID cell may hold no
                     // value.
-                    if (CommonFun.IsNewLineRow(dgvR)) continue;
+                    if (dgvR.IsNewRow) continue;
 
                     if (dgvR.Cells["订单明细ID"].Value.ToString() != str_订单明细ID) continue;
 
@@ -78,18 +78,18 @@ namespace Stock
         //反审核当前单据
         private void btnI_反审核当前单据_Click(object sender, EventArgs e)
         {
-            Frm_OutLib.result_反审核检查 etc_result = Frm_OutLib.check_反审核(_state.PiaoID);
-            if (etc_result.result == Frm_OutLib.result_反审核检查结果.用户取消)
+            OutLib.Frm_OutLib.result_反审核检查 etc_result = OutLib.Frm_OutLib.check_反审核(_state.PiaoID);
+            if (etc_result.result == OutLib.Frm_OutLib.result_反审核检查结果.用户取消)
                 return;
 
-            if (etc_result.result == Frm_OutLib.result_反审核检查结果.检查失败)
+            if (etc_result.result == OutLib.Frm_OutLib.result_反审核检查结果.检查失败)
             {
                 if (etc_result.err != "")
                     MessageBox.Show(etc_result.err);
                 return;
             }
 
-            string str_错误信息 = Frm_OutLib.get_不能反审核的原因(_state.PiaoID.ToString());
+            string str_错误信息 = OutLib.Frm_OutLib.get_不能反审核的原因(_state.PiaoID.ToString());
             if (str_错误信息 != "")
             {
                 MessageBox.Show(str_错误信息, "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -107,12 +107,12 @@ namespace Stock
             }
 
             // Any lock this form still holds is released before taking the ticket lock below.
-            Parameters.My_System.忙状态控制.ClearBusy(_myBusyState);
+            Parameters.My_System.忙状态控制.CancelBusy_票(_myBusyState);
 
             //锁定功能
-            if (!Parameters.My_System.忙状态控制.LockBusy_票(_myBusyState, _state.PiaoID))
+            if (!Parameters.My_System.忙状态控制.SetBusy_票(_myBusyState, _state.PiaoID))
             {
-                CommonLib.WriteLog("锁定售卖帐(票)失败, 售卖帐(票)号: " + _state.PiaoID.ToString(), true);
+                Frame.SaveLog.Write_App("锁定售卖帐(票)失败, 售卖帐(票)号: " + _state.PiaoID.ToString());
                 MessageBox.Show("锁定售卖帐(票)失败!");
                 return;
             }
@@ -151,8 +151,8 @@ namespace Stock
 
             txt_品种.Text = (dgv_Main.Rows.Count - 1).ToString();
 
-            txt_数量.Text = CommonFun_Dat.SumHJ_否则为0(dgv_Main, "单时数量", "").ToString("n0");
-            txt_销售金额.Text = CommonFun_Dat.SumHJ_否则为0(dgv_Main, "合计", "").ToString("n4");
+            txt_数量.Text = Frame.CommFun.GetSumFrom_Dgv(dgv_Main, "数量").ToString("n0");
+            txt_销售金额.Text = Frame.CommFun.GetSumFrom_Dgv(dgv_Main, "销售金额").ToString("n4");
         }
 
         //获取仓库名称byID
@@ -165,10 +165,10 @@ namespace Stock
                 for (int i = 0; i < cb_仓库.Items.Count; i++)
                 {
                     Parameters.o_Lib o = (Parameters.o_Lib)cb_仓库.Items[i];
-                    if (o.Parameters_ID  != int_仓库ID)
+                    if (o.仓库ID  != int_仓库ID)
                         continue;
 
-                    return o.Parameters_Name;
+                    return o.仓库名称;
                 }
             }
             catch
@@ -230,19 +230,18 @@ namespace Stock
                 FrmD_提示选择 oF = new FrmD_提示选择();
                 oF._strInfo = "[售卖票] 中没有可保存的明细.\r\n原因: " + str_挂单原因 + "\r\n是否删除此票?";
                 oF._btnOk_text = str_挂单原因;
-                oF._str详细信息 = "";
-                oF.do_刷新显示();
+                oF._strInfo = oF._strInfo;
 
                 // The exact text "用户取消保存!" is compared by the hold button to skip its message box,
                 // so both must change together.
                 if (oF.ShowDialog() != System.Windows.Forms.DialogResult.OK)
                     return "用户取消保存!";
 
-                string str_删除结果 = Frm_OutLib.do_删除票(_state.PiaoID.ToString());
+                string str_删除结果 = OutLib.Frm_OutLib.do_删除票(_state.PiaoID.ToString());
                 // A failed delete is only logged; the method still returns "" and marks the draft
                 // as saved.
                 if (str_删除结果 != "")
-                    CommonLib.WriteLog(str_删除结果, true);
+                    Frame.SaveLog.Write_App(str_删除结果);
 
                 _state.is_保存过草稿单 = true;
                 return "";
@@ -253,8 +252,7 @@ namespace Stock
                 FrmD_提示选择 oF2 = new FrmD_提示选择();
                 oF2._strInfo = "[售卖票] 属于代码先行不可编辑状态.\r\n原因: " + str_挂单原因 + "\r\n是否继续进行保存?";
                 oF2._btnOk_text = str_挂单原因;
-                oF2._str详细信息 = "";
-                oF2.do_刷新显示();
+                oF2._strInfo = oF2._strInfo;
 
                 if (oF2.ShowDialog() != System.Windows.Forms.DialogResult.OK)
                     return "用户取消保存!";
@@ -265,7 +263,7 @@ namespace Stock
                 for (int i = dgv_Main.Rows.Count - 1; i >= 0; i--)
                 {//如果这一行不是新增记录 并且订单明细ID不大于0则删除
                     if (FP.Double.ToInt(dgv_Main.Rows[i].Cells["订单明细ID"].Value) > 0) continue;
-                    if (CommonFun.IsNewLineRow(dgv_Main.Rows[i])) continue;
+                    if (dgv_Main.Rows[i].IsNewRow) continue;
 
                     dgv_Main.Rows.RemoveAt(i);
                 }
@@ -282,7 +280,7 @@ namespace Stock
 
             for (int i = 0; i < dgv_Main.Rows.Count; i++)
             {
-                if (CommonFun.IsNewLineRow(dgv_Main.Rows[i])) continue;
+                if (dgv_Main.Rows[i].IsNewRow) continue;
 
                 Row_Data row_Save = (Row_Data)dgv_Main.Rows[i].Tag;
                 // Rows already marked "需要保存" are skipped, so IDs are written back only once per
@@ -312,18 +310,18 @@ namespace Stock
             o_数据层 old_o数据层 = Frame.CommonX.DeepCopy<o_数据层>(_o数据层);
             try
             {
-                Frame.CommonX.保存错误列表.Clear();
+                保存错误列表.Clear();
                 if (t != null)
                     t(this, str_);
 
                 // The error list is committed only when every handler attached to t returned
                 // without throwing.
-                Frame.CommonX.保存错误列表.Commit();
+                保存错误列表.Commit();
             }
             catch (Exception err)
             {
                 _o数据层 = old_o数据层;
-                Frame.CommonX.保存错误列表.Push(err);
+                保存错误列表.Push(err);
 
                 // A non-empty return means failure; callers treat "" as success.
                 return err.Message;

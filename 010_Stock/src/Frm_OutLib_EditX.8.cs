@@ -31,7 +31,7 @@ namespace Stock
                 {
                     if (tips != "取消")
                     {
-                        GlobalValue.MessageBox(tips, "提示", MessageBoxIcon.Information, DialogResult.OK);
+                        MessageBox.Show(tips, "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
                     // Any non-empty result, cancel or error, leaves the current slip on screen and
                     // returns false so the caller stops.
@@ -52,7 +52,7 @@ namespace Stock
         private void Frm_OutLib_EditX_FormClosed(object sender, FormClosedEventArgs e)
         {
             // Column widths are written out on close so the user's layout is restored next time.
-            this.dgvToolButton_用户自定义列宽.WriteXml();
+            this.dgvToolButton_用户自定义列宽.SaveSetting_用户自定义列宽度();
             if (this.btn_Close != null)
             {
                 this.btn_Close.Visible = false;
@@ -64,14 +64,14 @@ namespace Stock
         {
             FrmD_ChooseEmployee employee = new FrmD_ChooseEmployee {
                 str_标题 = "请选择业务员",
-                str_员工类型 = o_Employee.const_Sys_Staff
+                str_员工类型 = "业务员"
             };
             employee.is允许管理本机默认业务员 = true;
 
             if (employee.ShowDialog() == DialogResult.OK)
             {
                 o_Employee chooseEmployee = employee.chooseEmployee;
-                this.cb_业务员.Text = chooseEmployee.Get编号简称;
+                this.cb_业务员.Text = chooseEmployee.姓名;
             }
         }
 
@@ -86,7 +86,7 @@ namespace Stock
         {
             // The picture is refreshed only when its window exists and is visible, so moving
             // between cells stays cheap otherwise.
-            if ((this._FrmD_商品图片 != null) && this._FrmD_商品图片.Is是否可见())
+            if ((this._FrmD_商品图片 != null) && this._FrmD_商品图片.Visible)
             {
                 this.Show_图片();
             }

@@ -31,23 +31,23 @@ namespace Stock
             // The bill is saved as a pre-sale before any check runs, so the checks and the payment
             // dialog work on stored data. The result "取消" means the user cancelled, so no message
             // is shown for it.
-            string str_ret = do_save_data(false, Parameters.Enum_Piao_State.预销售开单);
+            string str_ret = do_save_data(false, "预销售开单");
 
             if (str_ret != "")
             {
                 if (str_ret != "取消")
                 {
-                    MessageBox.Show(str_ret, _o数据层.oPiao.销售模式);
+                    MessageBox.Show(str_ret, _o数据层.oPiao.销售方式);
                 }
                 return;
             }
 
             // Return mode passes a suffix so the quantity check can tell returns from sales.
-            str_ret = _o数据层.oPiao.o明细.check_数量(_o数据层.oPiao.销售模式 == "退货" ? "—退货" : "");
+            str_ret = check_数量(_o数据层.oPiao.销售方式 == "退货" ? "—退货" : "");
 
             if (str_ret != "")
             {
-                MessageBox.Show(str_ret, _o数据层.oPiao.销售模式);
+                MessageBox.Show(str_ret, _o数据层.oPiao.销售方式);
                 return;
             }
 
@@ -55,14 +55,14 @@ namespace Stock
             {
                 // Return bills are checked against the stored bill id. Sale bills instead show the
                 // whole-bill prompt table. Any other mode gets neither.
-                if (!Query_Piao.check_退货(_state.PiaoID.ToString()))
+                if (!check_退货(_state.PiaoID.ToString()))
                 {
                     return;
                 }
             }
             else if (this._type_销售方式 == "销售")
             {
-                System.Data.DataTable dt_提示 = _o数据层.oPiao.dt_整单提示;
+                System.Data.DataTable dt_提示 = get_整单提示();
                 if (dt_提示 != null && dt_提示.Rows.Count != 0)
                 {
                     FrmD_整单提示 frm_提示 = new FrmD_整单提示();
@@ -104,19 +104,19 @@ namespace Stock
                 // An empty string means payment was recorded. Anything else is shown and the
                 // method returns without closing the window. The finally block still restores the
                 // cursor.
-                string str = Finance.Class_销售收款.do_收款(frm.stru_销售收款);
+                string str = Parameters.XiaoShou.销售出库.Auditing_Trans_销售审核(frm.stru_销售收款);
                 if (str != "")
                 {
-                    huang_tiShi(str, "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    MessageBox.Show(str, "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     dgv_Main.Focus();
                     return;
                 }
                 #endregion
 
                 // The refresh flag for "销售单" is set only when the form is not busy.
-                if (!_myBusyState.IsBusy)
+                if (!Parameters.My_System.忙状态控制.TestBusy_票(_myBusyState, _state.PiaoID))
                 {
-                    Parameters.My_System.set_刷新("销售单", true);
+                    set_刷新("销售单", true);
                 }
 
                 // The state is set to reviewed before do_初始化窗口, so the window is rebuilt as an
@@ -128,22 +128,22 @@ namespace Stock
 
                 if (this._type_销售方式 == "退货")
                 {
-                    Common.客显.set_状态("退货");
-                    Common.客显.show("单号", _o数据层.oPiao.销售票ID.ToString());
+                    客显("退货");
+                    客显("单号" + " " + _o数据层.oPiao.销售票ID.ToString());
                     // A zero total is not sent to the customer display, so only the bill number
                     // shows.
                     if (_o数据层.oPiao.销售金额 != 0)
                     {
-                        Common.客显.show("退款", _o数据层.oPiao.销售金额.ToString("0.00"));
+                        客显("退款" + " " + _o数据层.oPiao.销售金额.ToString("0.00"));
                     }
                 }
                 else
                 {
-                    Common.客显.set_状态("销售");
-                    Common.客显.show("单号", _o数据层.oPiao.销售票ID.ToString());
+                    客显("销售");
+                    客显("单号" + " " + _o数据层.oPiao.销售票ID.ToString());
                     if (_o数据层.oPiao.销售金额 != 0)
                     {
-                        Common.客显.show("金额", _o数据层.oPiao.销售金额.ToString("0.00"));
+                        客显("金额" + " " + _o数据层.oPiao.销售金额.ToString("0.00"));
                     }
                 }
 
@@ -151,12 +151,11 @@ namespace Stock
                 // when printing was not chosen.
                 if (is_print)
                 {
-                    Parameters.o_Piao_Out _print_o票 = (Parameters.o_Piao_Out)_state.PiaoID.ToString();
-                    UserControls.PrintCtrl.prin(_print_o票);
+                    Do_打印销售单(_state.PiaoID, _type_销售方式);
                 }
                 else
                 {
-                    Common.钱箱.open("钱箱");
+                    打开钱箱();
                 }
             }
             finally
@@ -187,15 +186,15 @@ namespace Stock
                 if (_row.Cells["数量"].Value == null) continue;
                 if (_row.Cells["colID"].Value == null) continue;
                 // Rows are taken through a conversion to Row_Data. A null result skips the row.
-                Stock.OutLib.Row_Data oRow = (Stock.OutLib.Row_Data)_row;
+                Stock.OutLib.Row_Data oRow = (Stock.OutLib.Row_Data)_row.Tag;
                 if (oRow == null) continue;
                 decimal dec_当前库存价格 = Convert.ToDecimal(_row.Cells["colID"].Value);
                 decimal dec_进价 = oRow.oNowLib.进价;
                 decimal dec_数量 = Convert.ToDecimal(_row.Cells["数量"].Value);
                 decimal dec_售价 = oRow.oGoods.参考售价;
-                decimal dec_赠品价格 = oRow.oGoods.赠品价格;
+                decimal dec_赠品价格 = oRow.oGoods.特价;
                 bool is_赠品 = oRow.o系统标记.赠品标记 == 1 ? true : false;
-                bool is_小单位是负数 = oRow.oGoods.小单位负数标记 == 1 ? true : false;
+                bool is_小单位是负数 = oRow.oGoods.副单位比率 < 0;
                 string str_名称 = _row.Cells["商品名称"].Value.ToString();
                 // A non-empty spec is appended in parentheses. For example, name "Cola" with spec
                 // "500ml" gives "Cola(500ml)".
@@ -224,7 +223,7 @@ namespace Stock
             _dtb_return.Columns.Add("信息");
             // The low-price right is read once per call. The edit-price right is read again for
             // each return row.
-            bool is_enablew = My_Rights.get_权限("零售", 账户权限.低价销售);
+            bool is_enablew = (Parameters.biz_Right.os_NowOperatorRights?.HaveRight("业务权限", "低价销售") == true);
 
             foreach (System.Windows.Forms.DataGridViewRow _row in dgv_Main.Rows)
             {
@@ -233,16 +232,16 @@ namespace Stock
                 if (_row == null) continue;
                 if (_row.Cells["数量"].Value == null) continue;
                 if (_row.Cells["colID"].Value == null) continue;
-                Stock.OutLib.Row_Data oRow = (Stock.OutLib.Row_Data)_row;
+                Stock.OutLib.Row_Data oRow = (Stock.OutLib.Row_Data)_row.Tag;
                 if (oRow == null) continue;
                 {
                     decimal dec_当前库存价格 = Convert.ToDecimal(_row.Cells["colID"].Value);
                     decimal dec_进价 = oRow.oNowLib.进价;
                     decimal dec_数量 = Convert.ToDecimal(_row.Cells["数量"].Value);
                     decimal dec_售价 = oRow.oGoods.参考售价;
-                    decimal dec_赠品价格 = oRow.oGoods.赠品价格;
+                    decimal dec_赠品价格 = oRow.oGoods.特价;
                     bool is_赠品 = oRow.o系统标记.赠品标记 == 1 ? true : false;
-                    bool is_小单位是负数 = oRow.oGoods.小单位负数标记 == 1 ? true : false;
+                    bool is_小单位是负数 = oRow.oGoods.副单位比率 < 0;
                     string str_名称 = _row.Cells["商品名称"].Value.ToString();
                     str_名称 += Convert.ToString(_row.Cells["规格"].Value) != "" ? "(" + _row.Cells["规格"].Value.ToString() + ")" : "";
 
@@ -259,7 +258,7 @@ namespace Stock
 
                         // A row can add two messages, one for its quantity sign and one from
                         // check_cs.
-                        str = check_cs(dec_进价, dec_当前库存价格, dec_售价, dec_赠品价格, is_赠品, str_名称, is_小单位是负数, is_enablew, My_Rights.get_权限("零售", 账户权限.允许修改售价));
+                        str = check_cs(dec_进价, dec_当前库存价格, dec_售价, dec_赠品价格, is_赠品, str_名称, is_小单位是负数, is_enablew, (Parameters.biz_Right.os_NowOperatorRights?.HaveRight("业务权限", "允许修改售价") == true));
 
                         if (str != "")
                         {

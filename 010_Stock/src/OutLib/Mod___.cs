@@ -43,6 +43,13 @@ namespace Stock.OutLib
 
 
 
+        /// <summary>Called by the window's Load: the customer part registers its handlers there.</summary>
+        public void do_显示有哪些按钮(Frm_OutLib_EditX frm_OutLib) { do_注册事件(frm_OutLib); }
+
+        public void do_选择一个客户() { do_选择新顾客(); }
+
+        public void ToolTopShow() { ShowBalloon_顾客信息_(); }
+
         //===========================================================
         //执行主表相关的事件
         //===========================================================
@@ -274,8 +281,8 @@ namespace Stock.OutLib
                 //----------------------------------
                 //系统行不参与
                 //----------------------------------
-                Frame.DataLayer.Row_Data tmprow;
-                tmprow = (Frame.DataLayer.Row_Data)(frm.dgv_Main.Rows[introw].Tag);
+                Row_Data tmprow;
+                tmprow = (Row_Data)(frm.dgv_Main.Rows[introw].Tag);
                 if (tmprow == null) { continue; }
                 // Gift rows keep their price when the customer changes.
                 if (tmprow.o系统标记.赠品标记 == 1) { continue; }

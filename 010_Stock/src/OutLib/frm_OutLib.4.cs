@@ -70,7 +70,9 @@ namespace Stock.OutLib
             /// <summary>
             /// 取消检查
             /// </summary>
-            取消检查=0
+            取消检查=0,
+            用户取消=3,
+            无需反审核=4
         }
         #endregion
     }
