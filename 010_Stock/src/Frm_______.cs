@@ -52,7 +52,7 @@ namespace Stock
                 // The product ID goes through ToString first, so a null cell here throws rather
                 // than converting to 0.
                 order.商品ID = Convert.ToInt32(row.Cells[商品ID.Index].Value.ToString());
-                order.单价 = Convert.ToDecimal(row.Cells[拟采购单价.Index].Value);
+                order.进价 = Convert.ToDecimal(row.Cells[拟采购单价.Index].Value);
                 order.数量 = Convert.ToDecimal(row.Cells[拟采购数量.Index].Value);
                 zhangOrderList.Add(order);
             }
@@ -100,7 +100,7 @@ namespace Stock
                 // Rows with no supplier value are never ticked.
                 if (value != null && value.ToString() == supplier)
                 {
-                    dgvr.Cells["SelectColumn"].Value = 1;
+                    dgvr.Cells["SelectColumn"].Value = "CheckedValue";
                 }
             }
             refresh_合计();
