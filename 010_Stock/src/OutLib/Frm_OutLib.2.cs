@@ -28,7 +28,7 @@ namespace Stock.OutLib
                 return;
             }
             Parameters.o_Piao_Out oPiaoOut;
-            oPiaoOut = (Parameters.o_Piao_Out)o_Sql.get_PiaoOut(f._strPiaoID);
+            oPiaoOut = Parameters.biz_Piao_Out.Query_oByID(f._strPiaoID);
 
             // get_PiaoOut returns null when the chosen ID no longer matches a slip, e.g. one
             // deleted after the dialog listed it.
@@ -41,29 +41,25 @@ namespace Stock.OutLib
             #region 生成新的主表数据
             Parameters.o_Piao_Out myNew = new o_Piao_Out();
             myNew.顾客ID = oPiaoOut.顾客ID;
-            myNew.操作员 = o_Parameters.g_strUserName;
-            myNew.cCusName = oPiaoOut.cCusName;
+            myNew.操作员 = Frame.global_Set.sNowOperatorName;
             // The new number is built from the current time, so two slips made within the same
             // formatted time unit would get the same cCode.
             myNew.票号 = string.Format("[单号格式{0}]", DateTime.Now);
-            myNew.iDepID = oPiaoOut.iDepID;
-            myNew.iMakerID = o_Parameters.g_intUserID;
-            myNew.cPiaoType = "[销售单类型]";
+            myNew.班组ID = oPiaoOut.班组ID;
+            myNew.销售方式 = "销售";
             myNew.销售金额 = oPiaoOut.销售金额;
-            myNew.dTax = oPiaoOut.dTax;
-            myNew.dSum = oPiaoOut.dSum;
             myNew.日期 = DateTime.Now;
             myNew.备注 = oPiaoOut.备注;
             myNew.票状态 = "[新单据状态]";
             // Unlike the full return below, the copy keeps the source slip's iSourceID.
-            myNew.iSourceID = oPiaoOut.iSourceID;
+            myNew.订单票ID = oPiaoOut.订单票ID;
             #endregion
 
             string strErr;
             // save_Copy is called on the source slip with the new header; a non-empty string is an
             // error message and stops before anything is opened, while an empty string means
             // success.
-            strErr = oPiaoOut.save_Copy(myNew);
+            strErr = Parameters.XiaoShou.销售出库.CreateAllPiaoOut_销售出库(oPiaoOut, myNew);
             if (strErr != "")
             {
                 MessageBox.Show(strErr, "[提示]", MessageBoxButtons.OK, MessageBoxIcon.Hand);
@@ -73,7 +69,7 @@ namespace Stock.OutLib
             State_PiaoOut stateResult = new State_PiaoOut();
             // myNew.iPiaoID is read after saving, so the save is expected to fill it in; the slip
             // opens only if it then loads.
-            if (stateResult.Load(myNew.销售票ID))
+            if (stateResult.Set_初始化为_已保存(myNew.销售票ID))
                 Open_销售票(stateResult);
 
         }
@@ -96,7 +92,7 @@ namespace Stock.OutLib
                 return;
             }
             Parameters.o_Piao_Out oPiaoOut;
-            oPiaoOut = (Parameters.o_Piao_Out)o_Sql.get_PiaoOut(f._strPiaoID);
+            oPiaoOut = Parameters.biz_Piao_Out.Query_oByID(f._strPiaoID);
 
             if (oPiaoOut == null)
             {
@@ -107,18 +103,14 @@ namespace Stock.OutLib
             #region 生成新的主表数据
             Parameters.o_Piao_Out myNew = new o_Piao_Out();
             myNew.顾客ID = oPiaoOut.顾客ID;
-            myNew.操作员 = o_Parameters.g_strUserName;
-            myNew.cCusName = oPiaoOut.cCusName;
+            myNew.操作员 = Frame.global_Set.sNowOperatorName;
             myNew.票号 = string.Format("[单号格式{0}]", DateTime.Now);
-            myNew.iDepID = oPiaoOut.iDepID;
-            myNew.iMakerID = o_Parameters.g_intUserID;
+            myNew.班组ID = oPiaoOut.班组ID;
             myNew.日期 = DateTime.Now;
-            myNew.cPiaoType = "[退货单类型]";
+            myNew.销售方式 = "退货";
             // The return slip carries the source amounts with their signs flipped, e.g. a source
             // with dMoney 100, dTax 13, dSum 113 yields -100, -13, -113.
             myNew.销售金额 = -oPiaoOut.销售金额;
-            myNew.dTax = -oPiaoOut.dTax;
-            myNew.dSum = -oPiaoOut.dSum;
             myNew.日期 = DateTime.Now;
             myNew.备注 = oPiaoOut.备注;
             myNew.票状态 = "[新单据状态]";
@@ -126,7 +118,7 @@ namespace Stock.OutLib
 
             string strErr;
             // save_Return follows the same empty-string-means-success rule as save_Copy.
-            strErr = oPiaoOut.save_Return(myNew);
+            strErr = Parameters.XiaoShou.销售出库.CreateAllPiaoOut_销售退货(oPiaoOut, myNew);
             if (strErr != "")
             {
                 MessageBox.Show(strErr, "[提示]", MessageBoxButtons.OK, MessageBoxIcon.Hand);
@@ -134,7 +126,7 @@ namespace Stock.OutLib
             }
 
             State_PiaoOut stateResult = new State_PiaoOut();
-            if (stateResult.Load(myNew.销售票ID))
+            if (stateResult.Set_初始化为_已保存(myNew.销售票ID))
                 Open_销售票(stateResult);
 
         }
@@ -187,7 +179,7 @@ namespace Stock.OutLib
             string strMsg;
             // unAudit_Piao takes the ID as a string; a non-empty reply is shown and leaves the
             // lists unrefreshed.
-            strMsg = o_Piao_Out.unAudit_Piao(intID.ToString());
+            strMsg = Parameters.XiaoShou.销售出库.Auditing_Trans_销售反审核(intID.ToString());
             if (strMsg != "")
             {
                 MessageBox.Show(strMsg, "[提示]", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -250,7 +242,7 @@ namespace Stock.OutLib
             foreach (int p in l_IntiPiaoID)
             {
                 Parameters.o_Piao_Out myCurrent;
-                myCurrent = (Parameters.o_Piao_Out)o_Sql.get_PiaoOut(p.ToString());
+                myCurrent = Parameters.biz_Piao_Out.Query_oByID(p.ToString());
 
                 if (myCurrent == null)
                 {
@@ -267,7 +259,7 @@ namespace Stock.OutLib
                     continue;
                 }
 
-                string strErr = o_Piao_Out.delete_Piao(p.ToString());
+                string strErr = Parameters.XiaoShou.销售出库.Delete_PiaoZhang_销售出库(p.ToString());
                 if (strErr != "")
                 {
                     MessageBox.Show(strErr, "[提示]", MessageBoxButtons.OK, MessageBoxIcon.Hand);

@@ -817,14 +817,13 @@ namespace Stock.OutLib
             // 
             this.dgvToolButton_审核.AccessibleRole = System.Windows.Forms.AccessibleRole.PushButton;
             this.dgvToolButton_审核.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.dgvToolButton_审核.CategoryName = "";
-            this.dgvToolButton_审核.Communication = null;
-            this.dgvToolButton_审核.DataGridView = this.dgv_审核;
+            this.dgvToolButton_审核.ExcelCaption = "";
+            this.dgvToolButton_审核.dgv_Using = this.dgv_审核;
             this.dgvToolButton_审核.Location = new System.Drawing.Point(203, 209);
             this.dgvToolButton_审核.Name = "dgvToolButton_审核";
             this.dgvToolButton_审核.Size = new System.Drawing.Size(10, 10);
             this.dgvToolButton_审核.TabIndex = 49;
-            this.dgvToolButton_审核.z_strNoColumnName = "";
+            this.dgvToolButton_审核.NoShowColumns = "";
             // 
             // lstv_已收款
             // 
@@ -1044,14 +1043,13 @@ namespace Stock.OutLib
             // 
             this.dgvToolButton_草稿单.AccessibleRole = System.Windows.Forms.AccessibleRole.PushButton;
             this.dgvToolButton_草稿单.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.dgvToolButton_草稿单.CategoryName = "";
-            this.dgvToolButton_草稿单.Communication = null;
-            this.dgvToolButton_草稿单.DataGridView = this.dgv_草稿;
+            this.dgvToolButton_草稿单.ExcelCaption = "";
+            this.dgvToolButton_草稿单.dgv_Using = this.dgv_草稿;
             this.dgvToolButton_草稿单.Location = new System.Drawing.Point(369, 171);
             this.dgvToolButton_草稿单.Name = "dgvToolButton_草稿单";
             this.dgvToolButton_草稿单.Size = new System.Drawing.Size(10, 10);
             this.dgvToolButton_草稿单.TabIndex = 48;
-            this.dgvToolButton_草稿单.z_strNoColumnName = "";
+            this.dgvToolButton_草稿单.NoShowColumns = "";
             // 
             // Frm_OutLib
             // 

@@ -8,7 +8,7 @@ using System.Runtime.CompilerServices;
 
 namespace Stock.OutLib
 {
-    public partial class Frm_OutLib : FrmBaseFrame
+    public partial class Frm_OutLib : Frame.FrmBaseFrame
     {
         public Frm_OutLib()
         {
@@ -25,33 +25,32 @@ namespace Stock.OutLib
             this.lstv_已收款.Items.Clear();
             this.dgv_审核.DataSource = null;
             this.lstv_已收款.Enabled = true;
-            string sql = "select * from Piao_Out where 功能名称 = '" + FunctionName.Trim() + "'";
+            string sql = "票状态='销售出库'";
             // The operator filter applies only when an operator ID is set (nonzero) and the
             // own-tickets-only option is on. Otherwise every operator's tickets for this function
             // are shown.
             if (当前操作员ID() != 0 && 仅显示本人票据())
             {
-                sql = sql + " and 操作员ID = " + 当前操作员ID().ToString();
+                sql = sql + " and 操作员 = '" + Frame.global_Set.sNowOperatorName + "'";
             }
             if (this.rb_今天.Checked == true)
             {
                 // Ticket dates are compared as eight-digit yyyyMMdd strings, so the format here
                 // must match how 票日期 is stored.
-                sql = sql + " and 票日期 = '" + DateTime.Now.ToString("yyyyMMdd") + "'";
+                sql = sql + " and 日期 = '" + DateTime.Now.ToString("yyyy-MM-dd") + "'";
             }
             else if (this.rb_昨天.Checked == true)
             {
-                sql = sql + " and 票日期 = '" + DateTime.Now.AddDays(-1).ToString("yyyyMMdd") + "'";
+                sql = sql + " and 日期 = '" + DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd") + "'";
             }
             else if (this.rb_指定日期.Checked == true)
             {
 
-                sql = sql + " and 票日期 = '" + this.dtp_日期.Value.ToString("yyyyMMdd") + "'";
+                sql = sql + " and 日期 = '" + this.dtp_日期.Value.ToString("yyyy-MM-dd") + "'";
             }
             // Only rows with ticket type 'D' are listed. Every date filter above narrows the same
             // query before this.
-            sql += " and 票类型='D'";
-            DataSet ds = new db_Piao_Out().Get_DataSet(sql);
+            DataSet ds = new db_Piao_Out().SelectByCond(sql);
             // Both early returns leave the icon list cleared and the grid unbound, so an empty day
             // shows nothing rather than stale tickets.
             if (ds == null)
@@ -75,16 +74,16 @@ namespace Stock.OutLib
                 {
                     string[] itemStrs = new string[5];
                     // An empty status is shown as 未知 so the icon never has a blank caption.
-                    itemStrs[0] = dr["状态"].ToString() == "" ? "未知" : dr["状态"].ToString();
+                    itemStrs[0] = dr["票状态"].ToString() == "" ? "未知" : dr["票状态"].ToString();
                     itemStrs[1] = "";
-                    itemStrs[2] = "销定：" + dr["票销号"].ToString();
-                    itemStrs[3] = "付款：" + dr["货款"].ToString();
+                    itemStrs[2] = "销定：" + dr["票号"].ToString();
+                    itemStrs[3] = "付款：" + dr["销售金额"].ToString();
                     // 票状态 must parse as a decimal or this throws. It is shown with two places, so
                     // 12.5 becomes 12.50.
-                    itemStrs[4] = "" + dr["往来单位"].ToString() + "收款：" + Convert.ToDecimal(dr["票状态"].ToString()).ToString("0.00");
+                    itemStrs[4] = "" + dr["操作员"].ToString() + "收款：" + Convert.ToDecimal("0" + dr["收款额"].ToString()).ToString("0.00");
                     ListViewItem li = new ListViewItem(itemStrs);
                     // The ticket number kept in Tag is what btn_查看 reads back to load the ticket.
-                    li.Tag = dr["票号"];
+                    li.Tag = dr["销售票ID"];
                     // This key must match the "img" image added in InitImageList.
                     li.ImageKey = "img";
                     // The list needs at least one group, or indexing Groups[0] throws.
@@ -114,7 +113,7 @@ namespace Stock.OutLib
         {
             State_PiaoOut state_o = new State_PiaoOut();
             // A new ticket opens only if the stock-out editing state accepts it.
-            if (State_v_2017_1121.stock_out.EditingState_S(state_o))
+            if (state_o.Set_初始化为_未保存())
             {
                 Open_销售票(state_o);
             }
@@ -133,7 +132,7 @@ namespace Stock.OutLib
                     return;
                 }
                 //找到Id号
-                o = (Parameters.o_Piao_Out)Parameters.db_Piao_Out.Get_Object(this.dgv_草稿.CurrentRow.Cells["col_草稿票号"].Value.ToString());
+                o = Parameters.biz_Piao_Out.Query_oByID(this.dgv_草稿.CurrentRow.Cells["销售票ID_销售单"].Value.ToString());
             }
             else
             {
@@ -145,7 +144,7 @@ namespace Stock.OutLib
                 {
                     return;
                 }
-                o = (Parameters.o_Piao_Out)Parameters.db_Piao_Out.Get_Object(this.lstv_草稿.SelectedItems[0].Tag.ToString());
+                o = Parameters.biz_Piao_Out.Query_oByID(this.lstv_草稿.SelectedItems[0].Tag.ToString());
             }
             if (o == null)
             {
@@ -164,7 +163,7 @@ namespace Stock.OutLib
             }
             num = 0;
             // num receives the terminal number holding the ticket, and it is used in the message.
-            if (忙状态控制.TestBusy_票(this._myBusyState, o.Pid, ref num))
+            if (忙状态控制.TestBusy_票(this._myBusyState, o.销售票ID, ref num))
             {
                 MessageBox.Show("该票据正在被" + num + "号终端编辑。");
                 return;
@@ -172,7 +171,7 @@ namespace Stock.OutLib
             //打开票据
             state_o = new State_PiaoOut();
             // The draft opens for editing only if its state loads.
-            if (state_o.Init_编辑(o.Pid))
+            if (state_o.Set_初始化为_已保存(o.销售票ID))
             {
                 Open_销售票(state_o);
             }
@@ -192,7 +191,7 @@ namespace Stock.OutLib
                     return;
                 }
                 //找到Id号
-                o = (Parameters.o_Piao_Out)Parameters.db_Piao_Out.Get_Object(this.dgv_审核.CurrentRow.Cells["col_审核票号"].Value.ToString());
+                o = Parameters.biz_Piao_Out.Query_oByID(this.dgv_审核.CurrentRow.Cells["销售票ID_审核"].Value.ToString());
             }
             else
             {
@@ -204,7 +203,7 @@ namespace Stock.OutLib
                 {
                     return;
                 }
-                o = (Parameters.o_Piao_Out)Parameters.db_Piao_Out.Get_Object(this.lstv_已收款.SelectedItems[0].Tag.ToString());
+                o = Parameters.biz_Piao_Out.Query_oByID(this.lstv_已收款.SelectedItems[0].Tag.ToString());
             }
             if (o == null)
             {
@@ -221,7 +220,7 @@ namespace Stock.OutLib
                 return;
             }
             num = 0;
-            if (忙状态控制.TestBusy_票(this._myBusyState, o.Pid, ref num))
+            if (忙状态控制.TestBusy_票(this._myBusyState, o.销售票ID, ref num))
             {
                 MessageBox.Show("该票据正在被" + num + "号终端编辑。");
                 return;
@@ -229,7 +228,7 @@ namespace Stock.OutLib
             //打开票据
             state_o = new State_PiaoOut();
             // Received tickets open in view mode, not edit mode.
-            if (state_o.Init_查看(o.Pid))
+            if (state_o.Set_初始化为_已审核(o.销售票ID))
             {
                 Open_销售票(state_o);
             }

@@ -15,7 +15,7 @@ namespace Stock.OutLib
         /// </summary>
         private void Obj_反审核()
         {
-            result_反审核检查 k = 反审核_检查();
+            result_反审核检查 k = check_反审核(选中票ID());
             if (k.result == result_反审核检查结果.检查失败)
             {
                 MessageBox.Show(k.err, "提示");
@@ -27,20 +27,18 @@ namespace Stock.OutLib
             {
                 if (k.is_需刷新票列表)
                 {
-                    Ctr_Tree_出库单树形_表数据.Obj_刷新树形表();
+                    refresh_List已入库();
                 }
                 return;
             }
-            DAL_MsSql d = new DAL_MsSql();
-            string l;
-            // Reverses the document numbered in Lable_单据编号; on failure only message l is shown,
-            // with no refresh.
-            if (!d.Obj_反审核出库单(Lable_单据编号.Text, AllStaticClass.IHUserInfo1.KeyID, out l))
+            // Reverses the chosen audited slip; on failure only message l is shown, with no refresh.
+            string l = Parameters.XiaoShou.销售出库.Auditing_Trans_销售反审核(选中票ID().ToString());
+            if (l != "")
             {
                 MessageBox.Show(l, "提示");
                 return;
             }
-            Ctr_Tree_出库单树形_表数据.Obj_刷新树形表();
+            refresh_List已入库();
         }
         public class result_反审核检查
         {
