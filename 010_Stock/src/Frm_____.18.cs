@@ -53,18 +53,19 @@ namespace Stock
             // One row comes back per material line, so a template spans several consecutive rows;
             // the grouping below relies on rows of the same GongyiId arriving together. A GuiGe2
             // that is null or empty gives the unit 'ecm', otherwise '米'.
-            string str = @"select tb_Gongyi.GongyiId,tb_Gongyi.MingXi,tb_Gongyi.Time,tb_WareHouse.Name as 品名,if(tb_Gongyi.GuiGe2 is null or tb_Gongyi.GuiGe2='','ecm','米') as 单位,tb_Gongyi.Bein as 备注 from tb_Gongyi,tb_WareHouse where tb_WareHouse.WareHouseId=tb_Gongyi.WareHouseById";
+            string str = @"select 工艺.工艺ID as GongyiId,工艺.是否停用 as MingXi,工艺.工艺名称 as 品名,case when 工艺明细.原料或产品='原料Tag' then '加工前' else '加工后' end as Pagename,商品档案.品名 as Name,isnull(商品档案.规格,'') as GuiGe,工艺明细.数量 as Num,商品档案.单位 as DanWei,工艺.备注 as 备注 from 工艺,工艺明细,商品档案 where 工艺明细.工艺ID=工艺.工艺ID and 商品档案.商品ID=工艺明细.商品ID";
             if (txt_品名.Text.Trim() != "")
             {
-                // Backslashes are doubled and single quotes doubled before the name is placed
-                // inside the quoted literal, so a name such as a'b becomes a''b.
-                str += " and tb_WareHouse.Name='" + txt_品名.Text.Trim().Replace("\\", "\\\\").Replace("'", "''") + "'";
+                // Single quotes are doubled before the name is placed inside the quoted literal,
+                // so a name such as a'b becomes a''b.
+                str += " and 工艺.工艺名称='" + txt_品名.Text.Trim().Replace("'", "''") + "'";
             }
             if(!chk_显示停用工艺.Checked)
             {
-                // Without the checkbox, only templates whose Open is the empty string are listed.
-                str += " and tb_Gongyi.Open=''";
+                // Without the checkbox, disabled templates (是否停用 "0") are left out.
+                str += " and isnull(工艺.是否停用,'')<>'0'";
             }
+            str += " order by 工艺.工艺ID,工艺明细.工艺明细ID";
             DataSet ds = Frame.Database.base_db.dbFunction.GetDataSet(str);
             if (ds != null)
             {
@@ -148,11 +149,12 @@ namespace Stock
         }
         private void refreshDgv_工艺模板_双窗口()
         {
-            string str = @"select tb_Gongyi.GongyiId,tb_Gongyi.MingXi,tb_Gongyi.Time,tb_WareHouse.Name as 品名,if(tb_Gongyi.GuiGe2 is null or tb_Gongyi.GuiGe2='','ecm','米') as 单位,tb_Gongyi.Bein as 备注 from tb_Gongyi,tb_WareHouse where tb_WareHouse.WareHouseId=tb_Gongyi.WareHouseById";
+            string str = @"select 工艺.工艺ID as GongyiId,工艺.是否停用 as MingXi,工艺.工艺名称 as 品名,工艺.备注 as 备注 from 工艺 where 1=1";
             if (!chk_显示停用工艺.Checked)
             {
-                str += " and tb_Gongyi.Open=''";
+                str += " and isnull(工艺.是否停用,'')<>'0'";
             }
+
             DataSet ds = Frame.Database.base_db.dbFunction.GetDataSet(str);
             if (ds != null)
             {

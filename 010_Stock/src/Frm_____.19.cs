@@ -30,7 +30,7 @@ namespace Stock
                     return;
                 }
 
-                _Id = dgv_main.CurrentRow.Cells["_Int_工艺ID"].Value.ToString();
+                _Id = dgv_main.CurrentRow.Cells["GongyiId"].Value.ToString();
             }
             else
             {
@@ -39,7 +39,7 @@ namespace Stock
                     return;
                 }
 
-                _Id = dgv_双窗口.CurrentRow.Cells["_Int_工艺ID"].Value.ToString();
+                _Id = dgv_双窗口.CurrentRow.Cells["col_GongyiId"].Value.ToString();
             }
 
             FrmD_工艺模板编辑 _frmD_Edit = new FrmD_工艺模板编辑();
@@ -105,11 +105,11 @@ namespace Stock
                     {
                         if (_bl_isselect)
                         {
-                            _Id = dgv_双窗口.Rows[iii].Cells["_Int_工艺ID"].Value.ToString();
+                            _Id = dgv_双窗口.Rows[iii].Cells["col_GongyiId"].Value.ToString();
                         }
                         else
                         {
-                            _Id = dgv_main.Rows[iii].Cells["_Int_工艺ID"].Value.ToString();
+                            _Id = dgv_main.Rows[iii].Cells["GongyiId"].Value.ToString();
                         }
 
                         // Each row is deleted in its own transaction, so a failure on one row
@@ -123,7 +123,7 @@ namespace Stock
                         {
                             string[] tmp = new string[5];
                             tmp[0] = sResult;
-                            tmp[1] = dgv_main.Rows[iii].Cells["_Int_工艺ID"].Value.ToString();
+                            tmp[1] = dgv_main.Rows[iii].Cells["GongyiId"].Value.ToString();
                             tmp[2] = "编号：";
                             tmp[3] = sResultTmp;
                             tmp[4] = "\r\r";
@@ -159,11 +159,11 @@ namespace Stock
             {
                 if (_bl_isselect)
                 {
-                    _Id = dgv_双窗口.CurrentRow.Cells["_Int_工艺ID"].Value.ToString();
+                    _Id = dgv_双窗口.CurrentRow.Cells["col_GongyiId"].Value.ToString();
                 }
                 else
                 {
-                    _Id = dgv_main.CurrentRow.Cells["_Int_工艺ID"].Value.ToString();
+                    _Id = dgv_main.CurrentRow.Cells["GongyiId"].Value.ToString();
                 }
 
                 if (MessageBox.Show("此操作不可被撤销，请确认是否为需要删除的 <工艺模板> ?", "警告", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.Cancel)
@@ -248,7 +248,7 @@ namespace Stock
                 }
 
                 //验证草稿
-                if (dgv_双窗口.CurrentRow.Cells["_Char_状态"].Value.ToString() == "草稿")
+                if (dgv_双窗口.CurrentRow.Cells["MingXi_双窗口"].Value.ToString() == "草稿")
                 {
                     MessageBox.Show("草稿状态不能加工！");
                     return;
@@ -258,7 +258,7 @@ namespace Stock
                 // current row. The ID is read after this refresh, not before it.
                 refreshDgv_工艺模板();
 
-                string _ID = dgv_双窗口.CurrentRow.Cells["_Int_工艺ID"].Value.ToString();
+                string _ID = dgv_双窗口.CurrentRow.Cells["col_GongyiId"].Value.ToString();
 
                 FrmD_加工 _FrmD_加工 = new FrmD_加工();
                 _FrmD_加工._int_工艺ID = Convert.ToInt32(_ID);
@@ -272,13 +272,13 @@ namespace Stock
                 }
 
                 //验证草稿
-                if (dgv_main.CurrentRow.Cells["_Char_状态"].Value.ToString() == "草稿")
+                if (dgv_main.CurrentRow.Cells["MingXi"].Value.ToString() == "草稿")
                 {
                     MessageBox.Show("草稿状态不能加工！");
                     return;
                 }
 
-                string _ID = dgv_main.CurrentRow.Cells["_Int_工艺ID"].Value.ToString();
+                string _ID = dgv_main.CurrentRow.Cells["GongyiId"].Value.ToString();
                 FrmD_加工 _FrmD_加工 = new FrmD_加工();
                 _FrmD_加工._int_工艺ID = Convert.ToInt32(_ID);
                 _FrmD_加工.ShowDialog();

@@ -1,6 +1,7 @@
 // The rest of Frm_工艺管理 (process templates and processing records) that no piece had: its designer part
 // (written from the fields of Frm_____.17.cs and the handlers of .18-.20: tab 模板 lists the templates in one
-// grid or in a grid with the two detail grids, tab 记录 lists processing records of a period), the button
+// grid or in a grid with the two detail grids, tab 记录 lists processing records of a period; columns named as
+// the pieces read them), the button
 // state, the template's main-record delete, and the record grid's row colours.
 using System.Drawing;
 using System.Windows.Forms;
@@ -82,21 +83,26 @@ namespace Stock
             dgv_双窗口 = new Frame.DataGridViewEx { Name = "dgv_双窗口", Dock = DockStyle.Fill, AllowUserToAddRows = false, ReadOnly = true, Visible = false };
             dgv_加工前明细 = new Frame.DataGridViewEx { Name = "dgv_加工前明细", Dock = DockStyle.Fill, AllowUserToAddRows = false, ReadOnly = true };
             dgv_加工后明细 = new Frame.DataGridViewEx { Name = "dgv_加工后明细", Dock = DockStyle.Fill, AllowUserToAddRows = false, ReadOnly = true };
-            工艺ID = LayoutC.Col("工艺ID", false, 50);
-            名称 = LayoutC.Col("名称", true, 150, "工艺名称");
-            品名_原料 = LayoutC.Col("品名_原料", true, 150);
-            数量_原料 = LayoutC.Col("数量_原料", true, 70);
-            单位_原料 = LayoutC.Col("单位_原料", true, 50);
-            品名_产品 = LayoutC.Col("品名_产品", true, 150);
-            数量_产品 = LayoutC.Col("数量_产品", true, 70);
-            单位_产品 = LayoutC.Col("单位_产品", true, 50);
-            是否停用 = LayoutC.Col("是否停用", true, 60);
+            工艺ID = LayoutC.Col("GongyiId", false, 50);
+            名称 = LayoutC.Col("col_品名", true, 150);
+            品名_原料 = LayoutC.Col("加工前_品名", true, 150);
+            数量_原料 = LayoutC.Col("加工前_数量", true, 70);
+            单位_原料 = LayoutC.Col("加工前_单位", true, 50);
+            品名_产品 = LayoutC.Col("加工后_品名", true, 150);
+            数量_产品 = LayoutC.Col("加工后_数量", true, 70);
+            单位_产品 = LayoutC.Col("加工后_单位", true, 50);
+            是否停用 = LayoutC.Col("MingXi", true, 60);
             dgv_main.Columns.AddRange(new DataGridViewColumn[] { 工艺ID, 名称, 品名_原料, 数量_原料, 单位_原料, 品名_产品, 数量_产品, 单位_产品, 是否停用 });
-            工艺ID_双窗口 = LayoutC.Col("工艺ID_双窗口", false, 50, "工艺ID");
-            名称_双窗口 = LayoutC.Col("名称_双窗口", true, 150, "工艺名称");
+            名称.HeaderText = "名称"; 是否停用.HeaderText = "是否停用";
+            品名_原料.HeaderText = 品名_产品.HeaderText = "品名";
+            数量_原料.HeaderText = 数量_产品.HeaderText = "数量";
+            单位_原料.HeaderText = 单位_产品.HeaderText = "单位";
+
+            工艺ID_双窗口 = LayoutC.Col("col_GongyiId", false, 50, "GongyiId");
+            名称_双窗口 = LayoutC.Col("名称_双窗口", true, 150, "品名");
             加工前数量 = LayoutC.Col("加工前数量", true, 80);
             加工后数量 = LayoutC.Col("加工后数量", true, 80);
-            停用_双窗口 = LayoutC.Col("停用_双窗口", true, 60, "是否停用");
+            停用_双窗口 = LayoutC.Col("MingXi_双窗口", true, 60, "MingXi");
             说明_双窗口 = LayoutC.Col("说明_双窗口", true, 150, "备注");
             dgv_双窗口.Columns.AddRange(new DataGridViewColumn[] { 工艺ID_双窗口, 名称_双窗口, 加工前数量, 加工后数量, 停用_双窗口, 说明_双窗口 });
             品名_加工前 = LayoutC.Col("品名_加工前", true, 150, "品名");
@@ -142,7 +148,7 @@ namespace Stock
             规格_查询原料 = LayoutC.Col("规格_查询原料", true, 70);
             单位_查询原料 = LayoutC.Col("单位_查询原料", true, 50);
             数量_查询原料 = LayoutC.Col("数量_查询原料", true, 60);
-            进价_查询原料 = LayoutC.Col("进价_查询原料", true, 60);
+            进价_查询原料 = LayoutC.Col("单价", true, 60);
             批号_查询原料 = LayoutC.Col("批号_查询原料", true, 70);
             前仓库 = LayoutC.Col("前仓库", true, 70);
             供应商_查询原料 = LayoutC.Col("供应商_查询原料", true, 80);
@@ -150,7 +156,7 @@ namespace Stock
             规格_查询产品 = LayoutC.Col("规格_查询产品", true, 70);
             单位_查询产品 = LayoutC.Col("单位_查询产品", true, 50);
             数量_查询产品 = LayoutC.Col("数量_查询产品", true, 60);
-            进价_查询产品 = LayoutC.Col("进价_查询产品", true, 60);
+            进价_查询产品 = LayoutC.Col("金额", true, 60);
             批号_查询产品 = LayoutC.Col("批号_查询产品", true, 70);
             后仓库 = LayoutC.Col("后仓库", true, 70);
             供应商_查询产品 = LayoutC.Col("供应商_查询产品", true, 80);
