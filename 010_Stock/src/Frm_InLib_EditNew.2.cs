@@ -16,11 +16,11 @@ namespace Stock
         {
             // Empty cells for the six Convert.ToDecimal fields make the conversion throw rather
             // than give zero; an empty expiry date is stored as DateTime.MinValue.
-            o_Zhang_InNew oZhang = new o_Zhang_InNew { 商品ID = Num(getCellText(row.Cells[商品ID.Name])), 品名 = getCellText(row.Cells[品名.Name]), 单位 = getCellText(row.Cells[单位.Name]), 副单位 = getCellText(row.Cells[副单位.Name]), 规格 = getCellText(row.Cells[规格.Name]), 数量 = Num(getCellText(row.Cells[数量.Name])), 副数量 = Num(getCellText(row.Cells[副数量.Name])), 进价 = Num(getCellText(row.Cells[进价.Name])), 金额 = Num(getCellText(row.Cells[金额.Name])), 零售价 = Num(getCellText(row.Cells[零售价.Name])), 条码 = getCellText(row.Cells[条码.Name]), 商家编码 = Str(getCellText(row.Cells[商家编码.Name])), 备注 = Str(getCellText(row.Cells[备注.Name])), 分类编号 = getCellText(row.Cells[分类编号.Name]), 词头 = dicUserDanju[CE_单据.入库单]["词头"].ToString(), 有效期 = (getCellText(row.Cells[有效期.Name]) == "") ? DateTime.MinValue : Convert.ToDateTime(row.Cells[有效期.Name].Value), 批号 = getCellText(row.Cells[批号.Name]), 品牌 = getCellText(row.Cells[品牌.Name]), 预警下限 = Convert.ToDecimal(getCellText(row.Cells[预警下限.Name])), 默认进价 = Convert.ToDecimal(getCellText(row.Cells[默认进价.Name])), 参考售价1 = Convert.ToDecimal(getCellText(row.Cells[参考售价1.Name])), 参考售价2 = Convert.ToDecimal(getCellText(row.Cells[参考售价2.Name])), 参考售价3 = Convert.ToDecimal(getCellText(row.Cells[参考售价3.Name])), 最低限价 = Convert.ToDecimal(getCellText(row.Cells[最低限价.Name])), 帐备注 = getCellText(row.Cells[备注.Name]) };
+            o_Zhang_InNew oZhang = new o_Zhang_InNew { 商品ID = (int)Num(getCellText(row.Cells[商品ID.Name])), 品名 = getCellText(row.Cells[品名.Name]), 单位 = getCellText(row.Cells[单位.Name]), 副单位 = getCellText(row.Cells[副单位.Name]), 规格 = getCellText(row.Cells[规格.Name]), 数量 = Num(getCellText(row.Cells[数量.Name])), 副数量 = Num(getCellText(row.Cells[副数量.Name])), 进价 = Num(getCellText(row.Cells[进价.Name])), 金额 = Num(getCellText(row.Cells[金额.Name])), 零售价 = Num(getCellText(row.Cells[零售价.Name])), 条码 = getCellText(row.Cells[条码.Name]), 商家编码 = Str(getCellText(row.Cells[商家编码.Name])), 备注 = Str(getCellText(row.Cells[备注.Name])), 分类编号 = getCellText(row.Cells[分类编号.Name]), 有效期 = (getCellText(row.Cells[有效期.Name]) == "") ? DateTime.MinValue : Convert.ToDateTime(row.Cells[有效期.Name].Value), 批号 = getCellText(row.Cells[批号.Name]), 品牌 = getCellText(row.Cells[品牌.Name]), 预警下限 = Convert.ToDecimal(getCellText(row.Cells[预警下限.Name])), 默认进价 = Convert.ToDecimal(getCellText(row.Cells[默认进价.Name])), 参考售价1 = Convert.ToDecimal(getCellText(row.Cells[参考售价1.Name])), 参考售价2 = Convert.ToDecimal(getCellText(row.Cells[参考售价2.Name])), 参考售价3 = Convert.ToDecimal(getCellText(row.Cells[参考售价3.Name])), 最低限价 = Convert.ToDecimal(getCellText(row.Cells[最低限价.Name])), 帐备注 = getCellText(row.Cells[备注.Name]) };
 
             if (oZhang.品名 == "")
             {
-                ShowWarningMessage("品名不能为空");
+                MessageBox.Show("品名不能为空");
                 return false;
             }
             if (editType == "新增")
@@ -29,7 +29,7 @@ namespace Stock
                 if (biz.Add(oZhang, ref ID))
                 {
                     // The new record's ID is written into the 选择 cell of the saved row.
-                    row.Cells[选择.Name].Value = ID;
+                    row.Cells[入库帐ID.Name].Value = ID;
                     return true;
                 }
                 else
@@ -39,7 +39,7 @@ namespace Stock
             }
             else
             {
-                if (biz.Update_一行(oZhang))
+                if (biz.Modify(oZhang))
                 {
                     return true;
                 }
@@ -99,12 +99,12 @@ namespace Stock
             // The grid's 备注 column holds 帐备注 and 单据备注 holds 备注; saveRow reads 备注 into both 备注 and
             // 帐备注.
             dgv_Main.CurrentRow.Cells[备注.Name].Value = oZhang.帐备注;
-            dgv_Main.CurrentRow.Cells[单据备注.Name].Value = oZhang.备注;
+            dgv_Main.CurrentRow.Cells[商品备注.Name].Value = oZhang.备注;
             // The category name is filled only for a non-empty code found in the dictionary;
             // otherwise the cell keeps its value.
             if (oZhang.分类编号 != "" && dict_分类.ContainsKey(oZhang.分类编号))
             {
-                dgv_Main.CurrentRow.Cells[分类名称.Name].Value = dict_分类[oZhang.分类编号];
+                dgv_Main.CurrentRow.Cells[分类.Name].Value = dict_分类[oZhang.分类编号];
             }
             // The second argument is true only for a product with a positive 商品ID.
             Draw_单元格(dgv_Main.CurrentRow, oZhang.商品ID > 0);

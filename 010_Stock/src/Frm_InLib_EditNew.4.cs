@@ -137,7 +137,9 @@ namespace Stock
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void PrintPriceLabels(object grid, bool flag)
         {
-            Common.CommonFunction.print_价签((DataGridView)grid, flag);
+            Common.Frm_PrintBase frm_Print = new Common.Frm_PrintBase("价签", "", Common.printType.其他);
+            frm_Print.fill_From_DataTable(Frame.CommFun.Get_DataTable((DataGridView)grid));
+            frm_Print.ShowDialog();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -149,7 +151,7 @@ namespace Stock
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void SetSelectGoodsType(object window, enum_选择商品类型 type)
         {
-            ((FrmD_SelectGoodsX)window).窗口功能类型 = type;
+            ((FrmD_SelectGoodsX)window).set_窗口功能类型(type);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

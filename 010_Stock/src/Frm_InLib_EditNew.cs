@@ -89,14 +89,14 @@ namespace Stock
         private System.Windows.Forms.DataGridViewTextBoxColumn 分类;
         private System.Windows.Forms.DataGridViewTextBoxColumn 品名;
         private System.Windows.Forms.DataGridViewTextBoxColumn 规格;
-        private Frame.DataGridViewComboEditBoxColumn 单位;
+        private System.Windows.Forms.DataGridViewComboBoxColumn 单位;
         private System.Windows.Forms.DataGridViewTextBoxColumn 数量;
         private System.Windows.Forms.DataGridViewTextBoxColumn 进价;
         private System.Windows.Forms.DataGridViewTextBoxColumn 金额;
         private System.Windows.Forms.DataGridViewTextBoxColumn 副数量;
-        private Frame.DataGridViewComboEditBoxColumn 副单位;
+        private System.Windows.Forms.DataGridViewComboBoxColumn 副单位;
         private System.Windows.Forms.DataGridViewTextBoxColumn 零售价;
-        private Frame.DataGridViewComboEditBoxColumn 品牌;
+        private System.Windows.Forms.DataGridViewComboBoxColumn 品牌;
         private System.Windows.Forms.DataGridViewTextBoxColumn 批号;
         private System.Windows.Forms.DataGridViewTextBoxColumn 序列号;
         private System.Windows.Forms.DataGridViewTextBoxColumn 条码;
@@ -146,10 +146,6 @@ namespace Stock
 
             this.btn_选择商品.Visible = true;//正常的仓库库存移库使用此按钮
             this.btn_选择已有商品.Visible = false;//退库往仓库退库专用此按钮
-
-            // The key-press helper is created only for its effect on the form; the instance is not
-            // kept.
-            new Stock.CL.clsInput_KeyPress(this);
         }
 
         /// <summary>
@@ -158,7 +154,7 @@ namespace Stock
         /// <param name="inPiaoID"></param>
         private void Read_Zhang_To_Dgv(int inPiaoID)
         {
-            DataSet ds票张 = new Parameters.db_Zhang_InNew().GetList(inPiaoID.ToString());
+            DataSet ds票张 = new Parameters.db_Zhang_InNew().SelectBy_InPiaoID(inPiaoID.ToString());
 
             // A null result or one with no tables leaves the grid unchanged, and no error is
             // reported.
@@ -170,7 +166,7 @@ namespace Stock
             // fewer the cache stays null.
             if (ds票张.Tables[0].Rows.Count > 100)
             {//防止数据量太大，导致直接影响速度>>
-                ds商品资料 = new Parameters.db_Goods().GetList();
+                ds商品资料 = new Parameters.db_Goods().SelectAll();
             }
             DataTable dt商品资料缓存 = null;
             // Only the first table of the goods result is used as the cache; a null result leaves
@@ -255,7 +251,7 @@ namespace Stock
         {
             // The busy indicator is turned off only on the success path; the catch returns without
             // clearing it.
-            this._Flk.BusyState_set_IsBusyAndShow(true);
+            this.Cursor = Cursors.WaitCursor;
             try
             {
                 //新建保存>>
@@ -263,17 +259,17 @@ namespace Stock
                 {
                     // The number is taken from server time, not local time, so receipts created on
                     // different machines are numbered on one clock.
-                    oPiaoIn.f_PiaoNum = Parameters.My_System.GetNewPiaoNum("采购入库", Parameters.My_System.GetServerTime());
+                    oPiaoIn.票号 = Parameters.Biz_Common.SelectMaxNum("s_piao_in", Parameters.Biz_Common.CurrentDate());
 
                     int PiaoID = 0;
                     // Add reports the new key through PiaoID; it is copied into oPiaoIn.f_ID
                     // before the lock call and before lines are stamped with the receipt ID.
                     if (Parameters.biz_Piao_In.Add(oPiaoIn, ref PiaoID) == false) { throw new Exception("保存票张出错"); }
-                    oPiaoIn.f_ID = PiaoID;
+                    oPiaoIn.入库票ID = PiaoID;
                     // The lock is set with the field _oPiaoIn.f_ID, not with the oPiaoIn parameter
                     // that was just given the new ID; the two match only if they are the same
                     // object.
-                    if (Parameters.My_System.SetBusyState(Parameters.My_System.BusyState_功能.供应商管理, _oPiaoIn.f_ID) == false) { throw new Exception("设置操作锁定状态失败"); }
+                    if (Parameters.My_System.忙状态控制.SetBusy_票(Parameters.My_System.BusyState_功能.供应商管理, oPiaoIn.入库票ID) == false) { throw new Exception("设置操作锁定状态失败"); }
                 }
                 //<<新建保存
 
@@ -281,12 +277,12 @@ namespace Stock
                 {//检查是否被别的进销存串日了 嘿嘿>>
                     // This check runs on every "生成票据" save. It reloads the receipt by ID and
                     // aborts unless it still exists and is still in state "新票据".
-                    o_Piao_In oPi = (o_Piao_In)Parameters.biz_Piao_In.GetInfoByID(oPiaoIn.f_ID.ToString());
+                    o_Piao_In oPi = (o_Piao_In)Parameters.biz_Piao_In.Query_oByID(oPiaoIn.入库票ID.ToString());
                     if (oPi == null) { throw new Exception("获取单据时收到null错误"); }
                     // Any state other than "新票据" is reported as deleted by another cashier, even
                     // when the state changed for some other reason.
-                    if (oPi.f_State != "新票据") { throw new Exception("保存出错，此单据已被别的收银员删除"); }
-                    if (biz_Supplier.Set_State(oPiaoIn) == false) { throw new Exception("上传操作锁定状态失败"); }
+                    if (oPi.票状态 != "草稿") { throw new Exception("保存出错，此单据已被别的收银员删除"); }
+                    if (Parameters.My_System.忙状态控制.SetBusy_票(Parameters.My_System.BusyState_功能.供应商管理, oPiaoIn.入库票ID) == false) { throw new Exception("上传操作锁定状态失败"); }
                 }
                 // Numbering starts at 1 and counts only non-empty rows, so skipped blank rows
                 // leave no gaps: five rows with one blank give 1 to 4.
@@ -296,26 +292,26 @@ namespace Stock
                 {
                     // Blank rows, including the grid's new-row placeholder, get no sequence number
                     // and no receipt ID.
-                    if (_Flk.Get_DataGridViewRowIsNull(dr)) continue;
+                    if (dr.IsNewRow) continue;
 
                     dr.Cells["序号"].Value = i++;
                     // Every line is stamped with the receipt ID before save_all_zhang runs, so
                     // lines loaded from another receipt or added new are saved under this one.
-                    dr.Cells["入库票ID"].Value = oPiaoIn.f_ID;
+                    dr.Cells["入库票ID"].Value = oPiaoIn.入库票ID;
                 }
 
                 string re = save_all_zhang();
                 // save_all_zhang signals success with an empty string; any other text is wrapped
                 // and reported through the catch.
                 if (re != "") { throw new Exception("保存的时候出现了以下错误：" + re); }
-                this._Flk.BusyState_set_IsBusyAndShow(false);
+                this.Cursor = Cursors.Default;
                 return "";
             }
             catch (Exception err)
             {
                 // Every failure is logged and returned as its message text; callers treat an empty
                 // return as success.
-                this._Flk.Record(err);
+                Frame.SaveLog.Write_Sql(err.Message);
                 return err.Message;
             }
         }
