@@ -17,13 +17,13 @@ namespace Stock
         {
             ListViewItem lvi;
             string[] myType = new string[5];
-            myType[0] = (dr["程序名"].ToString() == "") ? FunctionName : dr["程序名"].ToString();
+            myType[0] = (dr["销售方式"].ToString() == "") ? FunctionName : dr["销售方式"].ToString();
             myType[1] = "";
-            myType[2] = "ID:" + dr["出库单ID"].ToString();
+            myType[2] = "ID:" + dr["销售票ID"].ToString();
             myType[3] = "";
-            myType[4] = "制单:" + dr["经手人"].ToString() + "    时间:" + Convert.ToDateTime(dr["操作时间"].ToString()).ToString("yyyy-MM-dd HH:mm");
+            myType[4] = "制单:" + dr["操作员"].ToString() + "    时间:" + Convert.ToDateTime(dr["时间"].ToString()).ToString("yyyy-MM-dd HH:mm");
             lvi = new System.Windows.Forms.ListViewItem(myType);
-            lvi.Tag = dr["客户全称"];
+            lvi.Tag = dr["销售票ID"];
             lvi.ImageKey = FunctionName;
             lvi.Group = lstv_草稿.Groups[0];
             lstv_草稿.Items.Add(lvi);
@@ -44,10 +44,10 @@ namespace Stock
                 // integer ID.
                 intT = Convert.ToInt32(lvi.Tag.ToString());
                 if (intT != int_销售票ID) continue;
-                oPO = (Parameters.o_Piao_Out)Frame.DataQuery.GetDataQueryO(int_销售票ID.ToString());
+                oPO = Parameters.biz_Piao_Out.Query_oByID(int_销售票ID.ToString());
                 if (oPO == null) break;
                 ID = oPO.顾客ID;
-                oCU = (Parameters.o_Customer)Frame.DataQuery.GetDataQueryO(ID.ToString());
+                oCU = Parameters.biz_Customer.Query_oByID(ID.ToString());
                 // A missing customer blanks column 0 rather than keeping the old name.
                 lvi.SubItems[0].Text = oCU == null ? "" : oCU.顾客名称;
                 lvi.SubItems[2].Text = "ID:" + oPO.销售票ID;
@@ -65,22 +65,22 @@ namespace Stock
             dgv_审核.DataSource = null;
             // Filter string uses '$' as the separator. The date bound starts at midnight of the
             // chosen day; with no radio button checked there is no date bound.
-            string strCmd = "编码="+FunctionName;
+            string strCmd = "票状态='销售出库'";
             if (rb_指定日期.Checked == true)
             {
-                strCmd = strCmd + "$and>" + dtp_日期.Value.ToString("yyyy-MM-dd") + " 00:00:00";
+                strCmd = strCmd + " and 日期>='" + dtp_日期.Value.ToString("yyyy-MM-dd") + "'";
             }
             else if (rb_今天.Checked)
             {
-                strCmd = strCmd + "$and>" + DateTime.Now.ToString("yyyy-MM-dd") + " 00:00:00";
+                strCmd = strCmd + " and 日期>='" + DateTime.Now.ToString("yyyy-MM-dd") + "'";
             }
             else if (rb_昨天.Checked )
             {
-                strCmd = strCmd + "$and>" + DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd") + " 00:00:00";
+                strCmd = strCmd + " and 日期>='" + DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd") + "'";
             }
-            strCmd = strCmd + "$orderby=出库单ID$level=2";
+            
 
-            DataSet output = Frame.DataQuery.GetDataSet(new Parameters.db_Piao_Out(), strCmd);
+            DataSet output = new Parameters.db_Piao_Out().SelectByCond(strCmd);
             if (output == null) return;
             // An empty result leaves the grid unbound and the list empty, since both were cleared
             // above.
@@ -90,14 +90,14 @@ namespace Stock
             {
                 ListViewItem lvi;
                 string[] myType = new string[5];
-                myType[0] = (dr["程序名"].ToString() == "") ? FunctionName : dr["程序名"].ToString();
+                myType[0] = (dr["销售方式"].ToString() == "") ? FunctionName : dr["销售方式"].ToString();
                 myType[1] = "";
-                myType[2] = "ID:" + dr["出库单ID"].ToString();
+                myType[2] = "ID:" + dr["销售票ID"].ToString();
                 myType[3] = "";
-                myType[4] = "制单:" + dr["经手人"].ToString() + "    时间:" + Convert.ToDateTime(dr["操作时间"].ToString()).ToString("yyyy-MM-dd HH:mm");
+                myType[4] = "制单:" + dr["操作员"].ToString() + "    时间:" + Convert.ToDateTime(dr["时间"].ToString()).ToString("yyyy-MM-dd HH:mm");
 
                 lvi = new System.Windows.Forms.ListViewItem(myType);
-                lvi.Tag = dr["客户全称"];
+                lvi.Tag = dr["销售票ID"];
                 lvi.ImageKey = "已入库";
                 lvi.Group = lstv_已收款.Groups[0];
                 lstv_已收款.Items.Add(lvi);
@@ -140,14 +140,14 @@ namespace Stock
             #region 正文
             foreach (int ID in IDs)
             {
-                Parameters.o_Piao_Out oP = (Parameters.o_Piao_Out)Frame.DataQuery.GetDataQueryO(ID.ToString());
+                Parameters.o_Piao_Out oP = Parameters.biz_Piao_Out.Query_oByID(ID.ToString());
                 if (oP == null)
                 {
                     MessageBox.Show("记录已经被删除！");
                     continue;
                 }
                 // A slip of another operation type is reported the same way as a missing one.
-                if (oP.操作类别 != FunctionName)
+                if (oP.票状态 != "销售收款")
                 {
                     MessageBox.Show("记录已经被删除！");
                     continue;
@@ -159,9 +159,9 @@ namespace Stock
                     object[] mes = { "单据ID：", oP.销售票ID, "  仍正在被其他工作站编辑：", intBusy, "  问题修订后重试" };
                     MessageBox.Show(string.Concat(mes)); continue;
                 }
-                // An empty message means the shift-handover check passed. Only slips that pass all
-                // checks are counted.
-                string Msg = new Parameters.db_Piao_Out().交班之后判断(ID.ToString());
+                // An empty message means the slip and its lines were deleted. Only deleted slips are
+                // counted.
+                string Msg = Parameters.XiaoShou.销售出库.Delete_PiaoZhang_销售出库(ID.ToString());
                 if (Msg == "") intT++;
                 else
                 {
