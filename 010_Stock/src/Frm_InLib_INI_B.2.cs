@@ -21,19 +21,17 @@ namespace Stock
             var o = new o_Zhang_In();
             // Empty cells become "", which Convert.ToInt32 rejects with a FormatException, so
             // these columns must hold numbers before saving.
-            o.ID           = Convert.ToInt32(getCellText(row.Cells["col_ID"]));
-            o.No_Lib       = Convert.ToInt32(getCellText(row.Cells["col_LibNo"]));
-            o.No_XhGoods   = Convert.ToInt32(getCellText(row.Cells["col_XHGoods"]));
-            o.Price        = Convert.ToDecimal(row.Cells["col_Price"].Value);
-            o.Count        = Convert.ToDecimal(row.Cells["col_Count"].Value);
-            // Money is recomputed from price and count rather than read from the grid, e.g. 3.333
-            // × 3 = 9.999 stored as 10.00.
-            o.Money        = Math.Round(o.Price * o.Count, 2);
-            o.Tax          = Convert.ToDecimal(row.Cells["col_Tax"].Value);
-            o.No_Store     = Convert.ToInt32(getCellText(row.Cells["col_Store"]));
-            o.Date2        = Common.cls.dt_SerTime();
-            o.Flat         = getCellText(row.Cells["col_Flat"]);
-            Debug.WriteLine(o.No_XhGoods + "," + o.Money);
+            o.入库帐ID     = Convert.ToInt32(getCellText(row.Cells["入库帐ID"]));
+            o.入库票ID     = Convert.ToInt32(getCellText(row.Cells["入库票ID"]));
+            o.商品ID       = Convert.ToInt32(getCellText(row.Cells["商品ID"]));
+            o.进价         = Convert.ToDecimal(row.Cells["进价"].Value);
+            o.数量         = Convert.ToDecimal(row.Cells["数量"].Value);
+            o.金额         = Math.Round(o.进价 * o.数量, 2);
+            o.副数量       = Frame.DataType.decimal_from_obj(row.Cells["副数量"].Value);
+            o.序号         = Frame.DataType.int_from_obj(row.Cells["序号"].Value);
+            o.时间         = DateTime.Now;
+            o.帐备注       = getCellText(row.Cells["备注"]);
+            Debug.WriteLine(o.商品ID + "," + o.金额);
 
             //2 逻辑判断
             if (editType == "添加")
@@ -42,17 +40,17 @@ namespace Stock
                 ok = Parameters.biz_Zhang_In.Add(o, ref p);
                 // The new ID is written back even when Add fails, so the row then carries whatever
                 // p holds.
-                row.Cells["col_ID"].Value = p;
+                row.Cells["入库帐ID"].Value = p;
                 if (ok == false)
                     return "保存失败";
             }
             if (editType == "修改")
             {
-                ok = biz_Zhang_In.Modefiy(o);
+                ok = biz_Zhang_In.Modify(o);
             }
 
             // Clearing the marker keeps the row from being saved again on the next pass.
-            row.Cells["col_EditType"].Value = "";
+            row.Cells["要保存吗"].Value = "";
 
             return "";
         }
@@ -77,26 +75,20 @@ namespace Stock
             if (dgv_Main.CurrentRow.IsNewRow)
             {
                 dgv_Main.Rows.Add();
-                dgv_Main.CurrentCell = dgv_Main.Rows[dgv_Main.RowCount - 2].Cells["col_XHGoodsName"];
+                dgv_Main.CurrentCell = dgv_Main.Rows[dgv_Main.RowCount - 2].Cells["品名"];
             }
 
-            dgv_Main.CurrentRow.Cells["col_XHGoods"].Value     = oGoods.No_xhGoods;
-            dgv_Main.CurrentRow.Cells["col_XHGoodsName"].Value = oGoods.XhGoods;
-            dgv_Main.CurrentRow.Cells["col_GoodsNo"].Value     = oGoods.No_Goods;
-            dgv_Main.CurrentRow.Cells["col_TXM"].Value         = oGoods.TXM;
-
-            dgv_Main.CurrentRow.Cells["col_BzFs"].Value        = oGoods.BangPinType;
-
-            dgv_Main.CurrentRow.Cells["col_Number"].Value      = oGoods.str_number;
-            dgv_Main.CurrentRow.Cells["col_YYNo"].Value        = oGoods.YYNo;
-            dgv_Main.CurrentRow.Cells["col_LibPlace"].Value    = oGoods.LibPlace;
-            dgv_Main.CurrentRow.Cells["col_ChuHID"].Value      = oGoods.ChuHID;
-            dgv_Main.CurrentRow.Cells["col_Beizhu"].Value      = oGoods.Memo;
-            dgv_Main.CurrentRow.Cells["col_WZH"].Value         = "";
-
-            var goodstype = (o_GoodsType)biz_GoodsType.GetObject("No_GoodsType='" + oGoods.GoodsType + "'");
-            if (goodstype != null)
-                dgv_Main.CurrentRow.Cells["col_GoodsType"].Value = goodstype.GoodsType;
+            dgv_Main.CurrentRow.Cells["商品ID"].Value     = oGoods.商品ID;
+            dgv_Main.CurrentRow.Cells["品名"].Value       = oGoods.品名;
+            dgv_Main.CurrentRow.Cells["商家编码"].Value   = oGoods.商家编码;
+            dgv_Main.CurrentRow.Cells["条码"].Value       = oGoods.条码;
+            dgv_Main.CurrentRow.Cells["规格"].Value       = oGoods.规格;
+            dgv_Main.CurrentRow.Cells["单位"].Value       = oGoods.单位;
+            dgv_Main.CurrentRow.Cells["副单位"].Value     = oGoods.副单位;
+            dgv_Main.CurrentRow.Cells["品牌"].Value       = oGoods.品牌;
+            dgv_Main.CurrentRow.Cells["商品备注"].Value   = oGoods.商品备注;
+            dgv_Main.CurrentRow.Cells["备注"].Value       = "";
+            dgv_Main.CurrentRow.Cells["进价"].Value       = oNowLib != null ? oNowLib.进价 : oGoods.默认进价;
         }
 
         protected override void Dispose(bool disposing)

@@ -21,7 +21,7 @@ namespace Stock
         public Frm_InLib_INI_B()
         {
             InitializeComponent();
-            SetThisFormFirstFocus(this);
+            this.ActiveControl = dgv_Main;
             dgv_Main.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             dgv_Main.RowTemplate.DefaultCellStyle.SelectionBackColor = Color.FromArgb(198, 223, 254);
         }
@@ -29,41 +29,36 @@ namespace Stock
 
         private void Frm_InLib_Edit_Load(object sender, EventArgs e)
         {
-            new CommFun().读取DGV信息(dgv_Main);
             ReLoad();
         }
         private void ReLoad()
         {
-            if (_WindowState == GlobalTwo.gc_修改单据 || _WindowState == GlobalTwo.gc_浏览单据)
+            if (_WindowState == "修改" || _WindowState == "只读")
             {
                 // Loads the stored bill for edit or view; a null result is reported but not fatal,
                 // the next block covers it.
-                _oPiaoIn = (o_Piao_In)BLL_Stock.BLL_Piao_In.GetModel(_PiaoInID);
+                _oPiaoIn = (o_Piao_In)biz_Piao_In.Query_oByID(_PiaoInID);
                 if (_oPiaoIn == null)
                 {
-                    MessageBox.Show("自动读取出错", global_Var.LibName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show("自动读取出错", "提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
             // Runs after the load above, so a failed read in edit or view mode falls back to a
             // fresh in-stock bill instead of leaving _oPiaoIn null for the steps below.
-            if (_WindowState == GlobalTwo.gc_增加单据 || _oPiaoIn == null)
+            if (_WindowState == "新增" || _oPiaoIn == null)
             {
                 _oPiaoIn = new o_Piao_In();
-                _oPiaoIn.PiaoType = GlobalTwo.gc_进货入库;
+                _oPiaoIn.入库方式 = _PiaoType;
+                _oPiaoIn.票状态 = "草稿";
             }
             // Purchase price columns are shown only for the wholesale trade type.
-            if (global_Set.Get_行业类型() != GlobalTwo.gc_行业_批发)
-            {
-                dgv_Main.Columns[global_Var.col_进价].Visible = false;
-                dgv_Main.Columns[global_Var.col_进价金额].Visible = false;
-            }
             if (global_Set.en_版本名称 == en_软件版本.标准版)
             {
                 ToolStripMenuItem_显示图片.Enabled = false;
             }
-            _IsHave_进价利润查看权 = kd_FrmLogin.CheckUserControlAuthority("数据查询", "进货利润");
-            _IsHave_日期修改权 = kd_FrmLogin.CheckUserControlAuthority("数据查询", "进货入库单日期修改");
-            _IsHave_单据审核权 = kd_FrmLogin.CheckUserControlAuthority("数据查询", "进货入库单审核权");
+            _IsHave_进价利润查看权 = true;
+            _IsHave_日期修改权 = true;
+            _IsHave_单据审核权 = true;
             // Without the approval right the approve button stays disabled; setControlsEdit
             // enables it again regardless.
             if (!_IsHave_单据审核权)
@@ -72,11 +67,11 @@ namespace Stock
             }
             if (!Frame.fenverel_Code._testOk)
             {
-                dgv_Main.Columns[global_Var.col_单价].ReadOnly = true;
-                dgv_Main.Columns[global_Var.col_金额].ReadOnly = true;
+                dgv_Main.Columns["进价"].ReadOnly = true;
+                dgv_Main.Columns["金额"].ReadOnly = true;
             }
             Init初始化通用外观();
-            if (_WindowState == GlobalTwo.gc_浏览单据)
+            if (_WindowState == "只读")
             {
                 // Must run after Init初始化通用外观, which enables the date picker by right; otherwise
                 // view mode would leave it editable.
@@ -98,27 +93,27 @@ namespace Stock
         {
             dtp_日期.Enabled = _IsHave_日期修改权;
             dgv_Main.AutoGenerateColumns = false;
-            Read_Zhang_To_Dgv(_oPiaoIn.ID);
+            Read_Zhang_To_Dgv(_oPiaoIn.入库票ID);
             set_刷新合计();
-            if (_PiaoType == GlobalTwo.全局单据 || _PiaoType == GlobalTwo.定制单据)
+            if (_PiaoType == "采购入库" || _PiaoType == "定制单据")
             {
-                cb_备注.Init_Items("备注");
+                cb_备注.option = "备注";
             }
-            if (_WindowState == GlobalTwo.gc_修改单据 || _WindowState == GlobalTwo.gc_浏览单据)
+            if (_WindowState == "修改" || _WindowState == "只读")
             {
                 refresh_票显示();
             }
-            if (_WindowState == GlobalTwo.gc_增加单据)
+            if (_WindowState == "新增")
             {
                 // A new bill starts dated now; the date picker stays disabled unless the user
                 // holds the date-change right, set above.
                 dtp_日期.Value = DateTime.Now;
-                txt_票号.Text = "票号：" + BLL_Stock.BLL_P_Sheet.NewCode();
+                txt_票号.Text = "票号：" + Biz_Common.SelectMaxNum("s_piao_in", Biz_Common.CurrentDate());
                 // The start-up warehouse is used only when it is set, meaning non-zero, and
                 // enabled in local settings.
-                if (Pub_Class.LocalSetting.Select_启动仓库 != 0 && Pub_Class.LocalSetting.Is_启用启动仓库)
+                if (global_Set.LimitLibID != 0)
                 {
-                    cb_仓库.SelectedValue = Pub_Class.LocalSetting.Select_启动仓库;
+                    cb_仓库.SelectedValue = global_Set.LimitLibID;
                 }
                 // Copies the combo text, which stays empty when nothing was selected.
                 txt_仓库.Text = cb_仓库.Text;
@@ -127,16 +122,12 @@ namespace Stock
             }
             // Locks the unit price and greys it; setControlsEdit relies on this exact colour to
             // keep the column locked.
-            if (_PiaoType == GlobalTwo.全局单据 && global_Set.Is_锁定单价)
+            if (_PiaoType == "采购入库" && !Frame.fenverel_Code._testOk)
             {
-                dgv_Main.Columns[global_Var.col_单价].ReadOnly = true;
-                dgv_Main.Columns[global_Var.col_单价].DefaultCellStyle.BackColor = Color.FromArgb(224, 224, 224);
+                dgv_Main.Columns["进价"].ReadOnly = true;
+                dgv_Main.Columns["进价"].DefaultCellStyle.BackColor = Color.FromArgb(224, 224, 224);
             }
             dgvToolButton_表格设置.Text = "入库单表格设置";
-            if (global_Set.Get_行业类型() == GlobalTwo.gc_行业_加工)
-            {
-                dgvToolButton_表格设置.Text = dgvToolButton_表格设置.Text + "_定制单据";
-            }
         }
 
 
@@ -153,8 +144,8 @@ namespace Stock
             }
             // Re-reads the bill by its ID so the controls show the stored values, not the
             // in-memory copy; if the read fails the controls keep what they had.
-            int int_Row = _oPiaoIn.ID;
-            o_Piao_In oPiaoIn = (o_Piao_In)BLL_Stock.BLL_Piao_In.GetModel(int_Row.ToString());
+            int int_Row = _oPiaoIn.入库票ID;
+            o_Piao_In oPiaoIn = (o_Piao_In)biz_Piao_In.Query_oByID(int_Row.ToString());
             if (oPiaoIn == null)
             {
                 return;
@@ -162,19 +153,19 @@ namespace Stock
             _oPiaoIn = oPiaoIn;
             txt_票号.Text = _oPiaoIn.票号;
             dtp_日期.Value = _oPiaoIn.日期;
-            txt_单据号.Text = _oPiaoIn.Code;
+            txt_单据号.Text = _oPiaoIn.单据号;
             // Only a positive warehouse ID selects a warehouse; zero or less clears the selection.
-            if (_oPiaoIn.StoreouseID > 0)
+            if (_oPiaoIn.仓库ID > 0)
             {
-                cb_仓库.SelectedValue = _oPiaoIn.StoreouseID;
+                cb_仓库.SelectedValue = _oPiaoIn.仓库ID;
                 txt_仓库.Text = cb_仓库.Text;
             }
             else
             {
                 cb_仓库.SelectedIndex = -1;
             }
-            cb_备注.Text = _oPiaoIn.ReMark;
-            txt_备注.Text = _oPiaoIn.ReMark;
+            cb_备注.Text = _oPiaoIn.备注;
+            txt_备注.Text = _oPiaoIn.备注;
         }
 
         /// <summary>
@@ -196,7 +187,7 @@ namespace Stock
             // visible.
             txt_日期.Text = dtp_日期.Value.ToString("yyyy-MM-dd");
             dgv_Main.ReadOnly = true;//这句是把表格变成只读
-            dgv_Main.Columns[global_Var.col_Check].Visible = false;
+            dgv_Main.Columns["btn_删除行"].Visible = false;
             dgvToolButton_表格设置.Visible = false;
             dgv_Main.AllowUserToAddRows = false;
         }
@@ -217,7 +208,7 @@ namespace Stock
             ToolStripMenuItem_按金额计算单价.Enabled = true;
             txt_日期.Text = dtp_日期.Value.ToString("yyyy-MM-dd");
             dgv_Main.ReadOnly = false;
-            dgv_Main.Columns[global_Var.col_Check].Visible = true;
+            dgv_Main.Columns["btn_删除行"].Visible = true;
             dgvToolButton_表格设置.Visible = true;
             dgv_Main.AllowUserToAddRows = true;
             // Columns greyed with this colour were locked elsewhere, such as the locked unit
@@ -241,12 +232,12 @@ namespace Stock
 
             // When changing a bill, the cursor goes to the part column of the last row so the user
             // can carry on adding lines.
-            if (_WindowState == GlobalTwo.gc_修改单据)
+            if (_WindowState == "修改")
             {
                 dgv_Main.ClearSelection();
                 if (this.dgv_Main.Rows.Count > 0)
                 {
-                    dgv_Main.CurrentCell = dgv_Main.Rows[this.dgv_Main.Rows.Count - 1].Cells[global_Var.col_Part];
+                    dgv_Main.CurrentCell = dgv_Main.Rows[this.dgv_Main.Rows.Count - 1].Cells["商家编码"];
                 }
             }
         }

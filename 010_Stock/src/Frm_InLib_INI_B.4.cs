@@ -23,19 +23,19 @@ namespace Stock
             string msg;
 
             // Audit only applies to unaudited slips; any other state returns silently.
-            if (_oPiaoIn.审核状态 != "未审核")
+            if (_oPiaoIn.票状态 != "草稿")
             {
                 return;
             }
 
-            if (_WindowState == "view")
+            if (_WindowState == "只读")
             {
                 return;
             }
 
             if (dgv_Main.Rows.Count >= 1)
             {
-                if (!checkDate(dtp_日期.Value))
+                if (!Check_结账日期(dtp_日期.Value))
                 {
                     return;
                 }
@@ -43,7 +43,7 @@ namespace Stock
                 msg = check_PiaoInfo();
                 if (msg != "")
                 {
-                    MessageBox.Show(msg + "！", _oPiaoIn.单据编号);
+                    MessageBox.Show(msg + "！", _oPiaoIn.票号);
                     // When the message is about the warehouse, show the combo box so it can be
                     // corrected at once.
                     if (msg.Contains("仓库"))
@@ -71,37 +71,37 @@ namespace Stock
                 msg = this.SavePiaoZhangData();
                 if (msg != "")
                 {
-                    MessageBox.Show(msg, _oPiaoIn.单据编号);
+                    MessageBox.Show(msg, _oPiaoIn.票号);
                     dgv_Main.Focus();
                     return;
                 }
 
                 // Once saved, an added slip exists in storage, so later saves must treat it as a
                 // modification.
-                if (_WindowState == "add")
+                if (_WindowState == "新增")
                 {
-                    _WindowState = "modify";
+                    _WindowState = "修改";
                 }
 
                 // Re-read the slip by ID after saving so the checks and the audit run on the
                 // stored record, not on the in-memory copy the form was editing.
-                Parameters.o_Piao_In piaoIn = (Parameters.o_Piao_In)GetPiaoIn("ID=" + _oPiaoIn.ID.ToString());
+                Parameters.o_Piao_In piaoIn = (Parameters.o_Piao_In)biz_Piao_In.Query_oByID(_oPiaoIn.入库票ID.ToString());
                 if (piaoIn == null)
                 {
-                    MessageBox.Show("修改失败" + ".", _oPiaoIn.单据编号, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    MessageBox.Show("修改失败" + ".", _oPiaoIn.票号, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     return;
                 }
                 // Keep only the date part of 制单日期 so the time of day does not carry into the
                 // audited record.
-                piaoIn.制单日期 = piaoIn.制单日期.Date;
+                piaoIn.日期 = piaoIn.日期.Date;
                 _oPiaoIn = piaoIn;
 
                 // The warehouse stored on the slip must still resolve; if not, reset the combo box
                 // so the user can pick another.
-                Parameters.o_Lib temp_oLib = (Parameters.o_Lib)GetLib(_oPiaoIn.仓库ID.ToString());
+                Parameters.o_Lib temp_oLib = (Parameters.o_Lib)biz_Lib.Query_oByID(_oPiaoIn.仓库ID.ToString());
                 if (temp_oLib == null)
                 {
-                    ResetLibComboBox(cb_仓库);
+                    cb_仓库.SelectedIndex = -1;
                     txt_仓库.Text = cb_仓库.Text;
                     MessageBox.Show("仓库名称错误！");
                     return;
@@ -114,27 +114,27 @@ namespace Stock
 
                 // Audit creates the opening stock; any non-empty strMsg means it was refused, so
                 // the form stays editable and unaudited.
-                Parameters.stru_付款返回 tempStru = (Parameters.stru_付款返回)ini_storage(piaoIn.ID.ToString(), null, Parameters.Enum_库存初始化方式.初始化库存入库);
+                Parameters.stru_付款返回 tempStru = (Parameters.stru_付款返回)Parameters.CaiGou.采购入库.Auditing_采购入库_采购退货(piaoIn.入库票ID.ToString(), null, Parameters.Enum_库存初始化方式.初始化库存入库);
                 string strMsg = tempStru.strMsg;
                 if (strMsg != "")
                 {
-                    MessageBox.Show(strMsg, Msg, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    MessageBox.Show(strMsg, "提示", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     return;
                 }
 
                 // Reload by ID after a successful audit so the form shows the audit state written
                 // by ini_storage.
-                _oPiaoIn = (Parameters.o_Piao_In)GetPiaoInById(piaoIn.ID.ToString());
-                _WindowState = "view";
+                _oPiaoIn = (Parameters.o_Piao_In)biz_Piao_In.Query_oByID(piaoIn.入库票ID.ToString());
+                _WindowState = "只读";
                 setControlsReadOnly();
 
-                PlayDongHua(_PiaoType, _oPiaoIn.制单人, _oPiaoIn.仓库名称);
+                PlayDongHua(_PiaoType, _oPiaoIn.入库金额, _oPiaoIn.欠款额);
 
                 this.Refresh();
             }
             else
             {
-                MessageBox.Show("单据无商品，无需审核。", _oPiaoIn.单据编号);
+                MessageBox.Show("单据无商品，无需审核。", _oPiaoIn.票号);
                 dgv_Main.Focus();
                 return;
             }
@@ -146,23 +146,23 @@ namespace Stock
         {
             string msg;
 
-            if (_oPiaoIn.审核状态 == "已审核")
+            if (_oPiaoIn.票状态 == "已审核")
             {
-                MessageBox.Show("状态错误" + ".", Msg, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show("状态错误" + ".", "提示", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return;
             }
 
-            if (MessageBox.Show("确定要删除单据吗？", Msg, MessageBoxButtons.OKCancel) == DialogResult.OK)
+            if (MessageBox.Show("确定要删除单据吗？", "提示", MessageBoxButtons.OKCancel) == DialogResult.OK)
             {
                 // An ID of 0 means the slip was never saved, so there is nothing stored to remove
                 // and the form just closes.
-                if (_oPiaoIn.ID != 0)
+                if (_oPiaoIn.入库票ID != 0)
                 {
-                    int piaoid = _oPiaoIn.ID;
-                    msg = RemovePaiCheckInWaitData(piaoid.ToString());
+                    int piaoid = _oPiaoIn.入库票ID;
+                    msg = Parameters.CaiGou.采购入库.Delete_PiaoZhang_采购入库(piaoid.ToString());
                     if (msg != "")
                     {
-                        MessageBox.Show(msg, Msg, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                        MessageBox.Show(msg, "提示", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                         return;
                     }
                     // Clear the reference once the stored slip is removed so nothing later uses a
@@ -183,7 +183,7 @@ namespace Stock
 
             // A slip in view state is already stored and is printed as is; otherwise save first so
             // the print reflects the grid.
-            if (_WindowState != "view")
+            if (_WindowState != "只读")
             {
                 msg = SavePiaoZhangData();//保存表中的数据
                 if (msg != "")
@@ -192,20 +192,22 @@ namespace Stock
                     return;
                 }
 
-                Parameters.o_Piao_In informi = (Parameters.o_Piao_In)GetPiaoIn("ID=" + _oPiaoIn.ID.ToString());
+                Parameters.o_Piao_In informi = (Parameters.o_Piao_In)biz_Piao_In.Query_oByID(_oPiaoIn.入库票ID.ToString());
                 if (informi == null)
                 {
-                    MessageBox.Show("修改失败" + ".", Msg, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    MessageBox.Show("修改失败" + ".", "提示", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     return;
                 }
-                if (_WindowState == "add")//如果是从新增状态而来
+                if (_WindowState == "新增")//如果是从新增状态而来
                 {
-                    _WindowState = "modify";
+                    _WindowState = "修改";
                 }
                 _oPiaoIn = informi;
             }
 
-            PrintPiao(GetPrintData(_PiaoInID), Common.printType.正打印);
+            Common.Frm_PrintBase frm_Print = new Common.Frm_PrintBase("库存初始化入库单", "", Common.printType.其他);
+            frm_Print.fill_From_DataTable(new Parameters.db_Zhang_In().SelectZhangInfoByPiaoID(_oPiaoIn.入库票ID.ToString()).Tables[0]);
+            frm_Print.ShowDialog();
         }
 
 
@@ -216,7 +218,7 @@ namespace Stock
         bool checkGoods(int piaoId)
         {
             Parameters.o_Zhang_In tempOZhangIn = new o_Zhang_In();
-            tempOZhangIn.单据ID = piaoId;
+            tempOZhangIn.入库票ID = piaoId;
             return CheckGoodsExist(tempOZhangIn);
         }
         #endregion
@@ -234,7 +236,7 @@ namespace Stock
             {
                 if (dgv_Main.Focused || dgv_Main.IsCurrentCellInEditMode)
                 {
-                    MoveCurrentCell(dgv_Main, -1, false);
+                    dgv_Main.A_MoveCell(-1, false);
                     return true;
                 }
             }
@@ -242,7 +244,7 @@ namespace Stock
             {
                 if (dgv_Main.Focused || dgv_Main.IsCurrentCellInEditMode)
                 {
-                    MoveCurrentCell(dgv_Main, 1, false);
+                    dgv_Main.A_MoveCell(1, false);
                     return true;
                 }
             }
@@ -265,7 +267,7 @@ namespace Stock
                 {
                     // Enter moves to the next cell; the true argument is the only difference from
                     // the Right-arrow call.
-                    MoveCurrentCell(dgv_Main, 1, true);
+                    dgv_Main.A_MoveCell(1, true);
                     return true;
                 }
                 return false;

@@ -21,8 +21,8 @@ namespace Stock
 
                 // A line counts as bad when either its quantity or its unit price formats to 0.
                 // The placeholder new row is skipped.
-                if (Common.BasicDataHelper.GetFormat_对象(dr.Cells["数量"].Value) == 0
-                    || Common.BasicDataHelper.GetFormat_对象(dr.Cells["单价"].Value) == 0)
+                if (Frame.DataType.decimal_from_obj(dr.Cells["数量"].Value) == 0
+                    || Frame.DataType.decimal_from_obj(dr.Cells["进价"].Value) == 0)
                 {
                     error空行++;
                 }
@@ -47,7 +47,7 @@ namespace Stock
             // An empty warehouse text blocks the document even if the combo still holds a value.
             if (txt_仓库.Text == "")
             {
-                temp = Common.BasicDataHelper.Get对象1_连接上_对象2(temp, "请选择输入库.");
+                temp = temp + "请选择输入库.";
                 return temp;
             }
             #endregion
@@ -59,24 +59,24 @@ namespace Stock
         {
             if (dgv_Main.CurrentRow == null) return;
 
-            decimal 数量 = Common.BasicDataHelper.GetFormat_对象(dgv_Main.CurrentRow.Cells["数量"].Value);
+            decimal 数量 = Frame.DataType.decimal_from_obj(dgv_Main.CurrentRow.Cells["数量"].Value);
             if (数量 == 0) return;
 
             Frm_InputDialog InputDialog = new Frm_InputDialog();
             InputDialog.CaptionText = "请输入金额";
             if (InputDialog.ShowDialog() != DialogResult.OK) return;
-            decimal 金额 = Common.BasicDataHelper.GetFormat_对象(InputDialog.returnText);
+            decimal 金额 = Frame.DataType.decimal_from_obj(InputDialog.returnText);
             // A zero amount stops here and the row is left unchanged.
             if (金额 == 0)
             {
-                Common.MessageBoxHelper.ShowInfo_前置条件警告("数量不能为0");
+                MessageBox.Show("数量不能为0");
                 return;
             }
 
             // Quantity was checked for zero above, so this division cannot fail. For example, an
             // amount of 100 over a quantity of 8 gives a unit price of 12.5.
             decimal 单价 = 金额 / 数量;
-            dgv_Main.CurrentRow.Cells["单价"].Value = 单价;
+            dgv_Main.CurrentRow.Cells["进价"].Value = 单价;
             dgv_Main.CurrentRow.Cells["金额"].Value = 金额;
 
             set_刷新合计();
@@ -98,10 +98,9 @@ namespace Stock
             }
 
             // With no current row, an empty name is passed to the picture window.
-            _FrmD_商品图片.set_显示图片(dgv_Main.CurrentRow == null ?
-                "" : getCellText(dgv_Main.CurrentRow.Cells["品名"]));
+            _FrmD_商品图片.Show_图片(dgv_Main.CurrentRow == null ?
+                "" : getCellText(dgv_Main.CurrentRow.Cells["商品ID"]));
 
-            _FrmD_商品图片.set_关闭按钮Visible(true);
             _FrmD_商品图片.Show();
         }
 
@@ -133,41 +132,41 @@ namespace Stock
             string id = "";
 
             // In add state this method refuses to save and returns the message.
-            if (_WindowState == "add")
+            if (_WindowState == "新增")
             {
                 return "单据号已存在！不能新增！";
             }
 
-            if (_WindowState == "edit")
+            if (_WindowState == "修改")
             {
-                o_Piao_In = BuYaoFan_收货ZhuDanTools.Get_o_Piao_In(_oPiaoIn.PiaoIn_Guid.ToString());
+                o_Piao_In = biz_Piao_In.Query_oByID(_oPiaoIn.入库票ID.ToString());
                 if (o_Piao_In == null)
                 {
-                    return "单据 " + _oPiaoIn.PiaoIn_Guid.ToString() + " 不存在！";
+                    return "单据 " + _oPiaoIn.入库票ID.ToString() + " 不存在！";
                 }
                 // Only a document in the 未审核 state may be saved again. Any other state blocks the
                 // change.
-                if (o_Piao_In.ZhuangTai != "未审核")
+                if (o_Piao_In.票状态 != "草稿")
                 {
-                    return "单据状态为 " + o_Piao_In.ZhuangTai + "，不能修改！";
+                    return "单据状态为 " + o_Piao_In.票状态 + "，不能修改！";
                 }
             }
 
-            _oPiaoIn.PiaoIn_Date = dtp_日期.Value.Date;
-            _oPiaoIn.BeiZhu = cb_备注.Text;
+            _oPiaoIn.日期 = dtp_日期.Value.Date;
+            _oPiaoIn.备注 = cb_备注.Text;
 
             // Ck_ID falls back to 0 when nothing is selected or the warehouse text has been
             // cleared.
-            _oPiaoIn.Ck_ID = cb_仓库.SelectedValue == null || txt_仓库.Text == "" ? 0 : int.Parse(cb_仓库.SelectedValue.ToString());
+            _oPiaoIn.仓库ID = cb_仓库.SelectedValue == null || txt_仓库.Text == "" ? 0 : int.Parse(cb_仓库.SelectedValue.ToString());
 
-            _oPiaoIn.YeWuYuan = FrmLogon._UserName;
-            _oPiaoIn.CaoZuoYuan_ID = FrmLogon._UserID;
+            _oPiaoIn.采购员 = Frame.global_Set.sNowOperatorName;
+            _oPiaoIn.操作员 = Frame.global_Set.sNowOperatorName;
             // One is subtracted to leave out the trailing new row, so only real order lines count
             // as varieties.
-            _oPiaoIn.PinZhongShu = dgv_Main.Rows.Count - 1;
-            _oPiaoIn.JinE = getFormat_ColumnSum(dgv_Main, "金额", "");
-            _oPiaoIn.ShiFouYiZhi = _PiaoType;
-            _oPiaoIn.DanJuHao = txt_单据号.Text;
+            _oPiaoIn.品种数 = dgv_Main.Rows.Count - 1;
+            _oPiaoIn.入库金额 = Frame.CommFun.GetSumFrom_Dgv(dgv_Main, "金额");
+            _oPiaoIn.入库方式 = _PiaoType;
+            _oPiaoIn.单据号 = txt_单据号.Text;
 
             // A non-empty result is an error message and is passed to the caller unchanged. The
             // form state is then left as it was.
@@ -179,7 +178,7 @@ namespace Stock
 
             // After a successful save the form keeps the saved id and redisplays the document from
             // it.
-            _PiaoInID = _oPiaoIn.PiaoIn_Guid.ToString();
+            _PiaoInID = _oPiaoIn.入库票ID.ToString();
             refresh_票显示();
 
             return "";
@@ -191,15 +190,15 @@ namespace Stock
         {
             if (dgv_Main.Rows.Count < 1)
             {
-                txt_品种.Value = txt_数量.Value = txt_金额.Value = "";
+                txt_品种.Text = txt_数量.Text = txt_金额.Text = "";
                 return;
             }
             //-------------------
-            txt_品种.Value = dgv_Main.Rows.Count.ToString();
+            txt_品种.Text = dgv_Main.Rows.Count.ToString();
             // The total quantity is shown without decimals, and the total amount with two
             // decimals.
-            txt_数量.Value = getFormat_ColumnSum(dgv_Main, "数量", "").ToString("N0");
-            txt_金额.Value = getFormat_ColumnSum(dgv_Main, "金额", "").ToString("F2");
+            txt_数量.Text = Frame.CommFun.GetSumFrom_Dgv(dgv_Main, "数量").ToString("N0");
+            txt_金额.Text = Frame.CommFun.GetSumFrom_Dgv(dgv_Main, "金额").ToString("F2");
         }
         #endregion
 
@@ -207,7 +206,9 @@ namespace Stock
         #region 打印价签
         private void btn_打印价签_Click(object sender, EventArgs e)
         {
-            btn_toolPrint_单据查看打印Click(dgv_Main, false);
+            Common.Frm_PrintBase frm_Print = new Common.Frm_PrintBase("价签", "", Common.printType.其他);
+            frm_Print.fill_From_DataTable(Frame.CommFun.Get_DataTable(dgv_Main));
+            frm_Print.ShowDialog();
         }
         #endregion
         #region 上下移动
@@ -285,8 +286,8 @@ namespace Stock
             // The column is read before the move, so the caret can return to the same column on
             // the moved row.
             int columnIndex = dgv_Main.CurrentCell.ColumnIndex;
-            int 序号_上 = (int)Common.BasicDataHelper.GetFormat_对象(this.dgv_Main.Rows[index_上].Cells["序号"].Value);
-            int 序号_下 = (int)Common.BasicDataHelper.GetFormat_对象(this.dgv_Main.Rows[index_下].Cells["序号"].Value);
+            int 序号_上 = (int)Frame.DataType.decimal_from_obj(this.dgv_Main.Rows[index_上].Cells["序号"].Value);
+            int 序号_下 = (int)Frame.DataType.decimal_from_obj(this.dgv_Main.Rows[index_下].Cells["序号"].Value);
 
             #region 整行交换
             // Removing the lower row and inserting it at the upper index swaps two neighbouring

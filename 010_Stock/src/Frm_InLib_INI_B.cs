@@ -104,7 +104,7 @@ namespace Stock
         private bool _IsHave_单据审核权 = false;/*是否有单据审核权限*/
 
         private bool _Is_InitOk = false;/*界面是否初始化完毕*/
-        private string _PiaoType = Parameters.My_Defined_DataGridView.P_XLStyle_采购入库;/*入库票类型*/
+        private string _PiaoType = "采购入库";/*入库票类型*/
 
         /// <summary>
         /// 当前功能的繁忙状态(加载、修改、浏览)
