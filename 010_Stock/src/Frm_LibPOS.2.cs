@@ -19,30 +19,27 @@ namespace Stock {
 
             o_Zhang_Out oZhang_Out = new o_Zhang_Out();
 
-            oZhang_Out.销售帐ID = Convert.ToInt32(getCellText(row.Cells["outId"]));
-            oZhang_Out.SaleId = Convert.ToInt32(getCellText(row.Cells["saleId"]));
+            oZhang_Out.销售帐ID = Convert.ToInt32(getCellText(row.Cells["销售帐ID"]));
+            oZhang_Out.销售票ID = Convert.ToInt32(getCellText(row.Cells["销售票ID"]));
             // A row with no sale id of 1 or more is never saved.
-            if (oZhang_Out.SaleId < 1) return false;
+            if (oZhang_Out.销售票ID < 1) return false;
 
-            oZhang_Out.商品ID = Convert.ToInt32(getCellText(row.Cells["goodsId"]));
-            oZhang_Out.仓库ID = Convert.ToInt32(getCellText(row.Cells["libId"]));
-            oZhang_Out.成本金额 = Convert.ToDecimal(row.Cells["costTotal"].Value);
-            oZhang_Out.折前售价 = Convert.ToDecimal(row.Cells["oryPrice"].Value);
-            oZhang_Out.利润 = Convert.ToDecimal(row.Cells["profit"].Value);
-            oZhang_Out.卖价 = Convert.ToDecimal(row.Cells["price"].Value);
-            oZhang_Out.SoftCode = getCellText(row.Cells["softCode"]);
-            oZhang_Out.数量 = Convert.ToDecimal(row.Cells["countNum"].Value);
-            oZhang_Out.销售金额 = Convert.ToDecimal(row.Cells["totalPrice"].Value);
-            oZhang_Out.SalerId = Convert.ToInt32(row.Cells["salerId"].Value);
+            oZhang_Out.商品ID = Convert.ToInt32(getCellText(row.Cells["商品ID"]));
+            oZhang_Out.仓库ID = Convert.ToInt32(getCellText(row.Cells["仓库ID"]));
+            oZhang_Out.成本金额 = Convert.ToDecimal(row.Cells["成本金额"].Value);
+            oZhang_Out.折前售价 = Convert.ToDecimal(row.Cells["零售价"].Value);
+            oZhang_Out.利润 = Convert.ToDecimal(row.Cells["利润"].Value);
+            oZhang_Out.卖价 = Convert.ToDecimal(row.Cells["单价"].Value);
+            oZhang_Out.数量 = Convert.ToDecimal(row.Cells["数量"].Value);
+            oZhang_Out.销售金额 = Convert.ToDecimal(row.Cells["金额"].Value);
             oZhang_Out.时间 = DateTime.Now;
-            oZhang_Out.NowLibId = Convert.ToInt32(row.Cells["nowLibId"].Value);
 
-            string date = Convert.ToString(row.Cells["date"].Value);
+            string date = Convert.ToString(row.Cells["有效期"].Value);
             // An empty date cell leaves Date unset. Text that cannot be parsed stops the save
             // before anything is written.
             if (date != "") {
                 try {
-                    oZhang_Out.Date = Convert.ToDateTime(date);
+                    oZhang_Out.有效期 = Convert.ToDateTime(date);
                 } catch {
                     MessageBox.Show("日期格式不正确");
                     return false;
@@ -57,15 +54,15 @@ namespace Stock {
                 int outId = 0;
                 result = biz_Zhang_Out.Add(oZhang_Out, ref outId);
                 // The id from Add is written back to the row even when Add reports failure.
-                row.Cells["outId"].Value = outId;
+                row.Cells["销售帐ID"].Value = outId;
                 if (!result) return false;
             }
 
             if (string.Equals(editType, "edit")) {
-                result = biz_Zhang_Out.Update(oZhang_Out);
+                result = biz_Zhang_Out.Modify(oZhang_Out, "商品ID,仓库ID,成本金额,折前售价,利润,卖价,数量,销售金额,有效期");
             }
 
-            row.Cells["state"].Value = "已保存";
+            row.Cells["要保存吗"].Value = "已保存";
 
             return true;
         }
@@ -92,10 +89,10 @@ namespace Stock {
             // The new last row becomes CurrentRow, so every later CurrentRow write fills this row.
             dgv_Main.CurrentCell = dgv_Main.Rows[dgv_Main.RowCount - 1].Cells["name"];
 
-            dgv_Main.CurrentRow.Cells["goodsId"].Value = oGoods.商品ID;
+            dgv_Main.CurrentRow.Cells["商品ID"].Value = oGoods.商品ID;
             dgv_Main.CurrentRow.Cells["barcode"].Value = oGoods.条码;
             dgv_Main.CurrentRow.Cells["name"].Value = oGoods.品名;
-            dgv_Main.CurrentRow.Cells["thide"].Value = oGoods.Thide;
+            dgv_Main.CurrentRow.Cells["空白"].Value = oGoods.商品备注;
             dgv_Main.CurrentRow.Cells["unit"].Value = oGoods.单位;
             dgv_Main.CurrentRow.Cells["spec"].Value = oGoods.规格;
 
@@ -111,37 +108,37 @@ namespace Stock {
             }
 
             dgv_Main.CurrentRow.Cells["salePrice"].Value = oGoods.参考售价.ToString("0.00");
-            dgv_Main.CurrentRow.Cells["price"].Value = D_price;
-            dgv_Main.CurrentRow.Cells["countNum"].Value = deci_数量;
-            dgv_Main.CurrentRow.Cells["totalPrice"].Value = Math.Round(D_price * deci_数量, 2);
-            dgv_Main.CurrentRow.Cells["goodsType"].Value = oGoods.GoodsType;
+            dgv_Main.CurrentRow.Cells["单价"].Value = D_price;
+            dgv_Main.CurrentRow.Cells["数量"].Value = deci_数量;
+            dgv_Main.CurrentRow.Cells["金额"].Value = Math.Round(D_price * deci_数量, 2);
+            dgv_Main.CurrentRow.Cells["不计算库存"].Value = oGoods.不计算库存;
 
             // Any goods type other than 0 takes no stock, so oNowLib is not read and may be null.
             // Cost and stock fields are zeroed and the whole line total counts as profit.
-            if (oGoods.GoodsType != 0) {
-                dgv_Main.CurrentRow.Cells["oryPrice"].Value = 0;
-                dgv_Main.CurrentRow.Cells["softCode"].Value = "";
-                dgv_Main.CurrentRow.Cells["libId"].Value = 0;
-                dgv_Main.CurrentRow.Cells["libName"].Value = "";
-                dgv_Main.CurrentRow.Cells["nowLibId"].Value = 0;
-                dgv_Main.CurrentRow.Cells["costTotal"].Value = 0;
+            if (oGoods.不计算库存 != 0) {
+                dgv_Main.CurrentRow.Cells["零售价"].Value = 0;
+                dgv_Main.CurrentRow.Cells["空白"].Value = "";
+                dgv_Main.CurrentRow.Cells["仓库ID"].Value = 0;
+                dgv_Main.CurrentRow.Cells["仓库"].Value = "";
+                dgv_Main.CurrentRow.Cells["空白"].Value = 0;
+                dgv_Main.CurrentRow.Cells["成本金额"].Value = 0;
                 decimal sum = Math.Round(D_price * deci_数量, 2);
-                dgv_Main.CurrentRow.Cells["profit"].Value = sum;
+                dgv_Main.CurrentRow.Cells["利润"].Value = sum;
                 return;
             }
 
             // From here oNowLib must be non-null, because stock goods are priced at their stock
             // record's cost.
-            dgv_Main.CurrentRow.Cells["oryPrice"].Value = oNowLib.oryPrice.ToString("0.00");
-            dgv_Main.CurrentRow.Cells["softCode"].Value = oNowLib.SoftCode;
-            dgv_Main.CurrentRow.Cells["libId"].Value = oNowLib.LibId;
-            dgv_Main.CurrentRow.Cells["libName"].Value = biz_Lib.GetLibName(Convert.ToInt32(oNowLib.LibId.ToString()));
-            dgv_Main.CurrentRow.Cells["costTotal"].Value = Math.Round(oNowLib.oryPrice * deci_数量, 2);
+            dgv_Main.CurrentRow.Cells["零售价"].Value = oNowLib.进价.ToString("0.00");
+            dgv_Main.CurrentRow.Cells["空白"].Value = oNowLib.批号;
+            dgv_Main.CurrentRow.Cells["仓库ID"].Value = oNowLib.仓库ID;
+            dgv_Main.CurrentRow.Cells["仓库"].Value = (biz_Lib.Query_oByID(oNowLib.仓库ID.ToString()) == null ? "" : biz_Lib.Query_oByID(oNowLib.仓库ID.ToString()).仓库名称);
+            dgv_Main.CurrentRow.Cells["成本金额"].Value = Math.Round(oNowLib.进价 * deci_数量, 2);
             // Profit is the line total less the stock cost, both for the same quantity and rounded
             // once. For example, price 5.00, cost 3.20 and quantity 2.5 give 12.50 - 8.00 = 4.50.
-            decimal oNumber = Math.Round(D_price * deci_数量 - oNowLib.oryPrice * deci_数量, 2);
-            dgv_Main.CurrentRow.Cells["profit"].Value = oNumber;
-            dgv_Main.CurrentRow.Cells["nowLibId"].Value = oNowLib.ID;
+            decimal oNumber = Math.Round(D_price * deci_数量 - oNowLib.进价 * deci_数量, 2);
+            dgv_Main.CurrentRow.Cells["利润"].Value = oNumber;
+            dgv_Main.CurrentRow.Cells["空白"].Value = oNowLib.库存ID;
         } 
         
         protected override void Dispose(bool disposing) {

@@ -27,12 +27,12 @@ namespace Stock
 
         private void Frm_POS_Load(object sender, EventArgs e)
         {
-            _IsHave_修改销售价权 = RightManage.RightHelper.HasRight(Frame.FrmLogin.RightTable, "", "");
-            _IsHave_低于进价销售权 = RightManage.RightHelper.HasRight(Frame.FrmLogin.RightTable, "", "");
-            _IsHave_低于普通限价销售权 = RightManage.RightHelper.HasRight(Frame.FrmLogin.RightTable, "", "");
-            _IsHave_赠品销售权 = RightManage.RightHelper.HasRight(Frame.FrmLogin.RightTable, "", "");
-            _IsHave_反审核权 = RightManage.RightHelper.HasRight(Frame.FrmLogin.RightTable, "", "");
-            _IsHave_重复打印 = RightManage.RightHelper.HasRight(Frame.FrmLogin.RightTable, "", "");
+            _IsHave_修改销售价权 = (Parameters.biz_Right.os_NowOperatorRights != null);
+            _IsHave_低于进价销售权 = (Parameters.biz_Right.os_NowOperatorRights != null);
+            _IsHave_低于普通限价销售权 = (Parameters.biz_Right.os_NowOperatorRights != null);
+            _IsHave_赠品销售权 = (Parameters.biz_Right.os_NowOperatorRights != null);
+            _IsHave_反审核权 = (Parameters.biz_Right.os_NowOperatorRights != null);
+            _IsHave_重复打印 = (Parameters.biz_Right.os_NowOperatorRights != null);
             if (!_IsHave_反审核权)
             {
                 this.btn_反审核.Visible = false;
@@ -42,12 +42,12 @@ namespace Stock
                 btn_重打.Visible = false;
             }
 
-            _oCustomer = (Parameters.o_Customer)Frame.BaseForm._MyData.GetSetAttribute("ChickedCustomer");
+            _oCustomer = Parameters.biz_Customer.GetDefaultCustomer();
             this.Init初始化通用外观();
             if (!Common.testSomething._tested)
             {
                 Common.testSomething._tested = true;
-                if (!Common.testSomething.IsRegistered)
+                if (!Common.testSomething._testHenHao)
                 {
                     Parameters.db_Zhang_In zhangIn = new Parameters.db_Zhang_In();
                     DateTime dtNow = DateTime.Now;
@@ -100,12 +100,12 @@ namespace Stock
 
             Color color_背景色 = Color.Empty;
             Color color_前景色 = Color.Empty;
-            string str_colorStr = Frame.global_Set.Get_UserSet("", "", "", "");
+            string str_colorStr = Frame.CommonX.LoadReg("", "", "", "");
             if (str_colorStr != "")
             {
                 color_背景色 = Color.FromArgb(getColorInt(str_colorStr, "A"), getColorInt(str_colorStr, "R"), getColorInt(str_colorStr, "G"), getColorInt(str_colorStr, "B"));
             }
-            str_colorStr = Frame.global_Set.Get_UserSet("", "", "", "");
+            str_colorStr = Frame.CommonX.LoadReg("", "", "", "");
             if (str_colorStr != "")
             {
                 color_前景色 = Color.FromArgb(getColorInt(str_colorStr, "A"), getColorInt(str_colorStr, "R"), getColorInt(str_colorStr, "G"), getColorInt(str_colorStr, "B"));
@@ -137,7 +137,7 @@ namespace Stock
                 }
             }
 
-            string[] strs_hiddenArray = Frame.global_Set.Get_UserSet("", "", "POSGridColMissingHeaders", "").Split(',');
+            string[] strs_hiddenArray = Frame.CommonX.LoadReg("", "", "POSGridColMissingHeaders", "").Split(',');
             for (int n = 0; n < strs_hiddenArray.Length; n++)
             {
                 string value_re = strs_hiddenArray[n];
@@ -176,7 +176,7 @@ namespace Stock
             this.dgv_Main.AllowUserToAddRows = false;
             this.dgv_Goods.AllowUserToAddRows = false;
             this.panel_GoodsList.Visible = false;
-            int n常规配色 = Frame.global_Set.Get_UserSetInt("", "bool_常规配色", "", 1);
+            int n常规配色 = Convert.ToInt32(Frame.CommonX.LoadReg("", "bool_常规配色", "", "1"));
             // The tips checkbox and button panel follow the colour-scheme setting, which defaults
             // to 1 (shown).
             this.chk_显示提示.Checked = (n常规配色 == 1 ? true : false);
@@ -190,7 +190,7 @@ namespace Stock
                 this.dgv_Main.Columns[ "Num" ].ReadOnly= true;
                 this.dgv_Main.Columns["Num"].DefaultCellStyle.BackColor = Color.FromArgb(224, 224, 224);
             }
-            if (Frame.FrmLogin.userId == "ADMIN")
+            if (Frame.global_Set.sNowOperatorName == "ADMIN")
             {
                 this.txt_折扣.Visible = false;
                 lb_折扣.Text = "";
@@ -215,9 +215,9 @@ namespace Stock
             }
             // With a fixed POS warehouse set, the name is shown as a read-only label instead of
             // the combo box, and it is also written back into Pos_OutLib.
-            if (Frame.global_Set.Pos_LibID != 0 && Frame.global_Set.Pos_FixedLib)
+            if (Frame.global_Set.LimitLibID != 0 && true)
             {
-                this.cb_仓库.SelectedValue = Frame.global_Set.Pos_LibID;
+                this.cb_仓库.SelectedValue = Frame.global_Set.LimitLibID;
                 Frame.MyControls.LableLine line = this.txt_仓库;
                 object obj2 = Frame.global_Set.Pos_OutLib = this.cb_仓库.Text;
                 line.Text = (obj2).ToString();

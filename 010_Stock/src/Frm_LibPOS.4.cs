@@ -73,10 +73,10 @@ namespace Stock
             // nothing was shown.
             if (_oCustomer == null)
             {
-                txt_顾客.SetText("");
-                txt_折扣.SetText("");
-                txt_积分.SetText("");
-                cb_业务员.SetText("");
+                txt_顾客.Text = "";
+                txt_折扣.Text = "";
+                txt_积分.Text = "";
+                cb_业务员.Text = "";
                 return false;
             }
 
@@ -85,16 +85,16 @@ namespace Stock
                 Set_默认业务员(_oCustomer);
 
             //计算折扣
-            Parameters.o_CustomerType oct = (Parameters.o_CustomerType)_oCustomer.o_customerType;
+            Parameters.o_CustomerType oct = Parameters.biz_CustomerType.Query_oByID(_oCustomer.顾客类型ID.ToString());
 
-            txt_顾客.SetText(_oCustomer.GetInfString());
+            txt_顾客.Text = _oCustomer.顾客名称;
 
             // The discount rate is shown as a percentage, so 0.85 shows as "85".
             if (oct != null)
-                txt_折扣.SetText(((decimal)((oct.Deci_discount) * 100)).ToString("#.##"));
+                txt_折扣.Text = ((decimal)((oct.折扣) * 100)).ToString("#.##");
 
             //计算积分
-            txt_积分.SetText(_oCustomer.积分.ToString("#.##"));
+            txt_积分.Text = _oCustomer.积分.ToString("#.##");
 
             return true;
         }
@@ -110,26 +110,26 @@ namespace Stock
                 // default, otherwise blank.
                 if ((customer.默认业务员ID > 0))
                 {
-                    this.cb_业务员.SetItemIndex(customer.默认业务员ID);
+                    this.cb_业务员.SelectedValue = customer.默认业务员ID;
                     return;
                 }
                 if (global_Set.int_本机默认业务员ID != 0)
                 {
-                    this.cb_业务员.SetItemIndex(global_Set.int_本机默认业务员ID);
+                    this.cb_业务员.SelectedValue = global_Set.int_本机默认业务员ID;
                     return;
                 }
                 else
-                    this.cb_业务员.SetText("");
+                    this.cb_业务员.Text = "";
             }
             else
             {
                 if (global_Set.int_本机默认业务员ID != 0)
                 {
-                    this.cb_业务员.SetItemIndex(global_Set.int_本机默认业务员ID);
+                    this.cb_业务员.SelectedValue = global_Set.int_本机默认业务员ID;
                     return;
                 }
                 else
-                    this.cb_业务员.SetText("");
+                    this.cb_业务员.Text = "";
             }
 
         }
@@ -145,8 +145,8 @@ namespace Stock
             // Single quotes are doubled because the text is placed inside an SQL string literal.
             Sql += this.txt_商品编码.Text.Trim().Replace("'", "''");
 
-            if (cb_仓库.GetSelectedId() != null)
-                Where = "in_Storehouse=" + cb_仓库.GetSelectedId().ToString();
+            if (cb_仓库.SelectedValue != null)
+                Where = "in_Storehouse=" + cb_仓库.SelectedValue.ToString();
             else
             {
                 MessageBox.Show(global_SetInfo.MSG_请选择仓库);
@@ -323,13 +323,13 @@ namespace Stock
 
             // The storehouse is required here too, but it is reported through err instead of a
             // message box.
-            if (cb_仓库.GetSelectedId() == null)
+            if (cb_仓库.SelectedValue == null)
             {
                 err = global_SetInfo.MSG_请选择仓库;
                 return "";
             }
 
-            inSQLMod = "in_Storehouse=" + cb_仓库.GetSelectedId().ToString();
+            inSQLMod = "in_Storehouse=" + cb_仓库.SelectedValue.ToString();
             if (inSQLMod != "")
                 inSQLMod = " and " + inSQLMod;
 

@@ -41,7 +41,7 @@ namespace Stock
             }
 
             ds = null;
-            ds = (System.Data.DataSet)new Parameters.db_NowLib().Get_Data(strCondition);
+            ds = new Parameters.db_NowLib().GetNowLibByCond(strCondition);
 
             // Scale barcodes are only tried after the ordinary code or barcode lookup finds
             // nothing.
@@ -59,7 +59,7 @@ namespace Stock
 
                 if (strCondition_电子秤 != "")
                 {
-                    ds = (System.Data.DataSet)new Parameters.db_NowLib().Get_Data(strCondition_电子秤);
+                    ds = new Parameters.db_NowLib().GetNowLibByCond(strCondition_电子秤);
                 }
             }
 
@@ -67,7 +67,7 @@ namespace Stock
             {
                 panel_GoodsList.Visible = false;
                 txt_商品编码.SelectAll();
-                ControlFactory.SetFocus(txt_商品编码);
+                txt_商品编码.Focus();
                 return;
             }
 
@@ -127,7 +127,7 @@ namespace Stock
             string str_会员等级 = "";
             string str_不允许出库的消息提示 = "";
 
-            oGoods = (Parameters.o_Goods)new GoodsController().GetOne(int_商品ID.ToString());
+            oGoods = Parameters.biz_Goods.Query_oByID(int_商品ID.ToString());
             if (oGoods == null)
             {
                 MessageBox.Show(string.Format("该库存单号的原记录已被删除", int_商品ID));
@@ -142,9 +142,9 @@ namespace Stock
 
             // Only goods of type zero read their stock record. For other types the sale price
             // stays zero, and the line match uses a stock record ID of zero.
-            if (oGoods.商品类型 == 0)
+            if (oGoods.不计算库存 == 0)
             {
-                oNowLib = (Parameters.o_NowLib)new NowLibController().GetOne(int_库存ID.ToString());
+                oNowLib = Parameters.biz_NowLib.Query_oByID(int_库存ID.ToString());
                 if (oNowLib == null)
                 {
                     MessageBox.Show("该商品的库存记录不存在！");
@@ -152,10 +152,10 @@ namespace Stock
                 }
 
                 //用库存中的现售价作为单价
-                deciSalePrice = oNowLib.现售价;
+                deciSalePrice = oGoods.零售价;
                 strRemark = oNowLib.备注;
-                int_单行上次序号 = oNowLib.序号;
-                int_库存记录ID = oNowLib.ID;
+                int_单行上次序号 = 0;
+                int_库存记录ID = oNowLib.库存ID;
             }
 
             deci_数量 = 1;
@@ -201,7 +201,7 @@ namespace Stock
                 AddNewRow(
                     oNowLib,
                     oGoods,
-                    lb_状态.Text == Frame.global_static.const_State_Delete ? new decimal(-1) : deci_数量,
+                    lb_状态.Text == "退货" ? new decimal(-1) : deci_数量,
                     deci_电子称单价_当前行使用);
 
                 // The new row is assumed to be the last one in the grid, so the stock check below
@@ -221,14 +221,14 @@ namespace Stock
                 deci_已有数量_当前行使用 = Param.Param_Deci(this.dgv_Main.Rows[int_行序号].Cells["数量"].Value.ToString());
                 // In delete state the increment is negative, so the existing line's quantity goes
                 // down instead of up.
-                deci_临时增加数量 = Get_加权(lb_状态.Text == Frame.global_static.const_State_Delete ? -1 : 1);
+                deci_临时增加数量 = Get_加权(lb_状态.Text == "退货" ? -1 : 1);
                 ModifyAmount(int_行序号, deci_已有数量_当前行使用 + deci_临时增加数量);
             }
 
             str_不允许出库的消息提示 = "";
             // When negative stock is not allowed, an excess is only reported to the user. The line
             // has already been added or changed by this point.
-            if (!Frame.global_Set.is_允许负库存出库)
+            if (!Frame.global_Set.Allow产生负库存)
             {
                 str_不允许出库的消息提示 = Check_指定行数量超过库存(int_行序号);
                 if (str_不允许出库的消息提示 != "")
@@ -239,8 +239,8 @@ namespace Stock
 
             dgv_Goods.DataSource = null;
             panel_GoodsList.Visible = false;
-            ControlFactory.SetText(txt_商品编码, "");
-            ControlFactory.SetFocus(txt_商品编码);
+            txt_商品编码.Text = "";
+            txt_商品编码.Focus();
         }
 
         /// <summary>
@@ -257,7 +257,7 @@ namespace Stock
             dgv_Goods.DataSource = null;
             panel_GoodsList.Visible = false;
             txt_商品编码.SelectAll();
-            ControlFactory.SetFocus(txt_商品编码);
+            txt_商品编码.Focus();
 
             return true;
         }
@@ -336,7 +336,7 @@ namespace Stock
 
                 int_库存ID = Param.Param_Int32(r.Cells["ID_库存"].Value.ToString());
 
-                o = (Parameters.o_Goods)new GoodsController().GetOne(int_库存ID.ToString());
+                o = Parameters.biz_Goods.Query_oByID(int_库存ID.ToString());
 
                 if (o == null)
                 {
@@ -352,7 +352,7 @@ namespace Stock
                 }
 
                 str_ = new string[6];
-                str_[0] = o.产品编号;
+                str_[0] = o.商家编码;
                 str_[1] = "-";
                 str_[2] = o.品名;
                 str_[3] = "-";

@@ -43,7 +43,7 @@ namespace Stock
             }
             else
             {
-                o_Goods _oGoods = (o_Goods)GlobalVar.newoper.SelectAll(new o_Goods(), i_GoodsId.ToString());
+                o_Goods _oGoods = biz_Goods.Query_oByID(i_GoodsId.ToString());
                 if (null == _oGoods)
                 {
                     MessageBox.Show(GlobalVar.Str_输入的药品编码不存在 + i_GoodsId.ToString());
@@ -77,7 +77,7 @@ namespace Stock
                 _FrmD_ModifyInf._d_普通限价 = _oGoods.参考售价;
                 _FrmD_ModifyInf._d_最低限价 = _oGoods.最低限价;
                 // The goods record's stock-count flag value 1 maps to true.
-                _FrmD_ModifyInf._is_不计算库存 = _oGoods._is_SetStockCount == 1 ? true : false;
+                _FrmD_ModifyInf._is_不计算库存 = _oGoods.不计算库存 == 1 ? true : false;
                 // On Cancel the row is left untouched.
                 if (_FrmD_ModifyInf.ShowDialog() == DialogResult.Cancel)
                 {
@@ -156,7 +156,7 @@ namespace Stock
             }
             if (null != _oPiaoOut)
             {
-                string _str_Error = (string)PosDB.CanndelBillAll(_oPiaoOut._i_Number.ToString());
+                string _str_Error = (string)PosDB.CanndelBillAll(_oPiaoOut.销售票ID.ToString());
                 // A non-empty return string is the error text. It is shown, but the window is
                 // still reset below.
                 if (_str_Error != "")
@@ -260,7 +260,7 @@ namespace Stock
             else
             {
                 int i_Goodsid = Convert.ToInt32(dgv_Main.CurrentRow.Cells[AppConstVar.Str_GoodsId].Value);
-                o_Goods _oGoods = (o_Goods)GlobalVar.newoper.SelectAll(new o_Goods(), i_Goodsid.ToString());
+                o_Goods _oGoods = biz_Goods.Query_oByID(i_Goodsid.ToString());
                 // With no customer set, the sale price and original retail price read from the row
                 // are kept unchanged.
                 if (null != _oCustomer)

@@ -15,7 +15,7 @@ namespace Stock
         {
             this._oPiaoOut = null;
             this._WindowState = "新增";
-            this._oCustomer = (o_Customer)CustomerInf.SelCustomerInf("散客");
+            this._oCustomer = CustomerInf.SelCustomerInf("散客");
             ShowCustomerInf(false);
             // The placeholder number uses the current date and time. A save replaces it with the
             // number that was actually stored.
@@ -33,7 +33,7 @@ namespace Stock
 
             if (oPiaoOut != null)
             {
-                Read_Zhang_To_Dgv(oPiaoOut.票号);
+                Read_Zhang_To_Dgv(oPiaoOut.销售票ID);
             }
             setRedColorRow_赠品();
         }
@@ -48,8 +48,8 @@ namespace Stock
             {
                 return;
             }
-            this.txt_总数量.Text = Common.Class_Sum.Sum(this.dgv_Main, Parameters.sDgvColName.数量, "").ToString("0.00");
-            this.txt_总金额.Text = Common.Class_Sum.Sum(this.dgv_Main, Parameters.sDgvColName.商品总价, "").ToString("0.00");
+            this.txt_总数量.Text = Class_Sum.Sum(this.dgv_Main, sDgvColName.数量, "").ToString("0.00");
+            this.txt_总金额.Text = Class_Sum.Sum(this.dgv_Main, sDgvColName.商品总价, "").ToString("0.00");
         }
 
         private bool ReCompute(int iRowIndex)
@@ -60,18 +60,18 @@ namespace Stock
             }
             // Rows flagged 1 in the 赠品 column keep whatever price they have and count as success,
             // so gifts are never repriced.
-            if (Class_Convert.ObjTointNumber(this.dgv_Main.Rows[iRowIndex].Cells[Parameters.sDgvColName.赠品].Value) == 1)
+            if (Class_Convert.ObjTointNumber(this.dgv_Main.Rows[iRowIndex].Cells[sDgvColName.赠品].Value) == 1)
             {
                 return true;
             }
-            int intComputeGoodsID = Class_Convert.ObjTointNumber(this.dgv_Main.Rows[iRowIndex].Cells[Parameters.sDgvColName.商品ID].Value);
+            int intComputeGoodsID = Class_Convert.ObjTointNumber(this.dgv_Main.Rows[iRowIndex].Cells[sDgvColName.商品ID].Value);
             if (intComputeGoodsID < 1)
             {
                 return false;
             }
 
-            o_Goods oGoods = (o_Goods)GoodsInf.SelGoodsDetailInf(intComputeGoodsID.ToString());
-            int dGoodsWeight = oGoods.G_Weight;
+            o_Goods oGoods = GoodsInf.SelGoodsDetailInf(intComputeGoodsID.ToString());
+            int dGoodsWeight = (int)oGoods.副单位比率;
 
             string strCustomerLevel = "";
             if (this._oCustomer != null)
@@ -84,13 +84,13 @@ namespace Stock
             decimal d = GoodsInf.SelCusLevelGoodsDiscount(strCustomerLevel, dGoodsWeight.ToString());
             decimal dGoodsPrice = Class_Convert.ObjTodecimalNumber(d);
 
-            decimal dGoodsQuantity = Class_Convert.ObjTodecimalNumber(this.dgv_Main.Rows[iRowIndex].Cells[Parameters.sDgvColName.数量].Value);
-            decimal dRealWeight = Class_Convert.ObjTodecimalNumber(this.dgv_Main.Rows[iRowIndex].Cells[Parameters.sDgvColName.实际重量].Value);
-            this.dgv_Main.Rows[iRowIndex].Cells[Parameters.sDgvColName.商品单价].Value = dGoodsPrice;
-            this.dgv_Main.Rows[iRowIndex].Cells[Parameters.sDgvColName.商品总价].Value = CommonClass.Class_Other.CheckNull_Num(dGoodsQuantity * dGoodsPrice, 2);
+            decimal dGoodsQuantity = Class_Convert.ObjTodecimalNumber(this.dgv_Main.Rows[iRowIndex].Cells[sDgvColName.数量].Value);
+            decimal dRealWeight = Class_Convert.ObjTodecimalNumber(this.dgv_Main.Rows[iRowIndex].Cells[sDgvColName.实际重量].Value);
+            this.dgv_Main.Rows[iRowIndex].Cells[sDgvColName.商品单价].Value = dGoodsPrice;
+            this.dgv_Main.Rows[iRowIndex].Cells[sDgvColName.商品总价].Value = CommonClass.Class_Other.CheckNull_Num(dGoodsQuantity * dGoodsPrice, 2);
             // Divides by the row's actual weight, so a zero or empty weight cell throws
             // DivideByZeroException. Example: quantity 2 at price 15 over weight 6 gives 5.00.
-            this.dgv_Main.Rows[iRowIndex].Cells[Parameters.sDgvColName.折扣].Value = CommonClass.Class_Other.CheckNull_Num(dGoodsQuantity * dGoodsPrice / dRealWeight, 2);
+            this.dgv_Main.Rows[iRowIndex].Cells[sDgvColName.折扣].Value = CommonClass.Class_Other.CheckNull_Num(dGoodsQuantity * dGoodsPrice / dRealWeight, 2);
 
             return true;
         }
@@ -103,31 +103,31 @@ namespace Stock
             {
                 return "";
             }
-            if (Class_Convert.ObjTointNumber(this.dgv_Main.Rows[iCurrentRowIndex].Cells[Parameters.sDgvColName.不计库存].Value) == 1)
+            if (Class_Convert.ObjTointNumber(this.dgv_Main.Rows[iCurrentRowIndex].Cells[sDgvColName.不计库存].Value) == 1)
             {
                 return "";
             }
             return DoInfo.Check_GoodsQuantityInfo_Return_exString(
-                this.dgv_Main.Rows[iCurrentRowIndex].Cells[Parameters.sDgvColName.商品ID].Value.ToString(),
+                this.dgv_Main.Rows[iCurrentRowIndex].Cells[sDgvColName.商品ID].Value.ToString(),
                 this.cb_仓库.SelectedValue.ToString(),
-                this.dgv_Main.Rows[iCurrentRowIndex].Cells[Parameters.sDgvColName.单位].Value.ToString(),
-                Class_Convert.ObjTointNumber(this.dgv_Main.Rows[iCurrentRowIndex].Cells[Parameters.sDgvColName.库存ID].Value).ToString(),
-                this.dgv_Main.Rows[iCurrentRowIndex].Cells[Parameters.sDgvColName.批次号].Value.ToString().Trim(),
-                this.dgv_Main.Rows[iCurrentRowIndex].Cells[Parameters.sDgvColName.数量].Value.ToString().Trim());
+                this.dgv_Main.Rows[iCurrentRowIndex].Cells[sDgvColName.单位].Value.ToString(),
+                Class_Convert.ObjTointNumber(this.dgv_Main.Rows[iCurrentRowIndex].Cells[sDgvColName.库存ID].Value).ToString(),
+                this.dgv_Main.Rows[iCurrentRowIndex].Cells[sDgvColName.批次号].Value.ToString().Trim(),
+                this.dgv_Main.Rows[iCurrentRowIndex].Cells[sDgvColName.数量].Value.ToString().Trim());
         }
 
         private bool SavePiaoZhang()
         {
             // A slip that already has a number is re-read first. It is not saved again if it can
             // no longer be read or if its type is 10072.
-            if (this._oPiaoOut != null && this._oPiaoOut.票号 > 0)
+            if (this._oPiaoOut != null && this._oPiaoOut.销售票ID > 0)
             {
-                o_Piao_Out o = (o_Piao_Out)Piao和OutPT.Sel表单和货物(this._oPiaoOut.票号.ToString());
+                o_Piao_Out o = Parameters.biz_Piao_Out.Query_oByID(this._oPiaoOut.销售票ID.ToString());
                 if (o == null)
                 {
                     return false;
                 }
-                if (o.PiaoType.ToString() == "10072")
+                if (o.票状态 == "销售出库")
                 {
                     return false;
                 }
@@ -153,27 +153,24 @@ namespace Stock
             }
             this._oPiaoOut.备注 = "";
             this._oPiaoOut.业务员 = this.cb_业务员.Text;
-            this._oPiaoOut.收款员 = SET_User.UserName;
-            this._oPiaoOut.CustomerInfoID = (this._oCustomer == null ? 0 : this._oCustomer.顾客ID);
-            this._oPiaoOut.CreateUserID = SET_User.UserID;
+            this._oPiaoOut.收款员 = Frame.global_Set.sNowOperatorName;
             this._oPiaoOut.品种数 = iGoodsCount;
             this._oPiaoOut.销售金额 = f单据总金额;
-            this._oPiaoOut.ZongQuantity = f单据总量;
+            this._oPiaoOut.品种数 = (int)f单据总量;
             // An empty status label saves the slip as √, and any text in the label saves it as ×.
             this._oPiaoOut.票状态 = (this.lb_状态.Text == "" ? "√" : "×");
             // Divides the summed amount by the summed actual-weight column from
             // sumJinECount_checkPiaoZhang, so it throws DivideByZeroException when every counted
             // row has zero weight. Example: amount 120.00 over weight 40 gives 3.
-            this._oPiaoOut.Junjia = f单据总金额 / f单据总量;
-            this._oPiaoOut.OutType = "销售出库";
+            this._oPiaoOut.销售方式 = "POS";
             this._oPiaoOut.备注 = this.txt_备注.Text;
 
             // The user's default warehouse wins only when it is non-zero and enabled. On that path
             // WarehouseIn_ID is left unset, while the combo path sets both in and out to the same
             // warehouse.
-            if (SET_User.DefaultWarehouseID != 0 && SET_User.UseDefaultWarehouse)
+            if (Frame.global_Set.LimitLibID != 0)
             {
-                this._oPiaoOut.仓库ID = SET_User.DefaultWarehouseID;
+                this._oPiaoOut.仓库ID = Frame.global_Set.LimitLibID;
             }
             else
             {
@@ -194,7 +191,7 @@ namespace Stock
 
             // The slip is reloaded so the number the store assigned shows in the form. If the
             // reload returns null, the object that was just saved stays in use.
-            o_Piao_Out oPiaoOutTmp = (o_Piao_Out)Piao和OutPT.Sel表单和货物(this._oPiaoOut.票号.ToString());
+            o_Piao_Out oPiaoOutTmp = Parameters.biz_Piao_Out.Query_oByID(this._oPiaoOut.销售票ID.ToString());
             if (oPiaoOutTmp != null)
             {
                 this._oPiaoOut = oPiaoOutTmp;
@@ -217,25 +214,25 @@ namespace Stock
                 {
                     continue;
                 }
-                if (getCellText(row.Cells[Parameters.sDgvColName.商品ID]) == "")
+                if (getCellText(row.Cells[sDgvColName.商品ID]) == "")
                 {
                     retStr = retStr + (row.Index + 1).ToString() + "行\n";
                     continue;
                 }
-                if (getCellText(row.Cells[Parameters.sDgvColName.商品名称]) == "")
+                if (getCellText(row.Cells[sDgvColName.商品名称]) == "")
                 {
                     retStr = retStr + (row.Index + 1).ToString() + "行\n";
                     continue;
                 }
-                if (getCellText(row.Cells[Parameters.sDgvColName.数量]) == "")
+                if (getCellText(row.Cells[sDgvColName.数量]) == "")
                 {
                     retStr = retStr + (row.Index + 1).ToString() + "行\n";
                     continue;
                 }
 
                 count = count + 1;
-                sumOutJinE = sumOutJinE + Common.Class_Convert.ObjTodecimalNumber(row.Cells[Parameters.sDgvColName.商品总价].Value);
-                sumInJinE = sumInJinE + Common.Class_Convert.ObjTodecimalNumber(row.Cells[Parameters.sDgvColName.实际重量].Value);
+                sumOutJinE = sumOutJinE + Class_Convert.ObjTodecimalNumber(row.Cells[sDgvColName.商品总价].Value);
+                sumInJinE = sumInJinE + Class_Convert.ObjTodecimalNumber(row.Cells[sDgvColName.实际重量].Value);
             }
             // When no row is valid, the grid is cleared and the reason is returned, so the caller
             // treats it as a failure.

@@ -187,17 +187,17 @@ namespace Stock
         /// </summary>
         internal static void SetSelectGoodsFunctionType(object window, enum_选择商品类型 value)
         {
-            ((FrmD_SelectGoodsX)window).窗口功能类型 = value;
+            ((FrmD_SelectGoodsX)window).set_窗口功能类型((Common.enum_选择商品类型)value);
         }
 
         internal static void SetSelectGoodsCustomerId(object window, int value)
         {
-            ((FrmD_SelectGoodsX)window).顾客ID = value;
+            ((FrmD_SelectGoodsX)window).set_顾客ID((int)value);
         }
 
         internal static void SetSelectGoodsStoreId(object window, int value)
         {
-            ((FrmD_SelectGoodsX)window).仓库ID = value;
+            ((FrmD_SelectGoodsX)window).set_仓库ID((int)value);
         }
 
         internal static int GetNowLibStockId(object nowLib)

@@ -138,7 +138,7 @@ namespace Stock
 
             // The ticket ID is passed as text to SearchDB, so every line loaded here belongs to
             // that one outbound ticket.
-            _ds = ClassDB.NewDB(null, ClassMyControl.GetConnStr()).DB.SearchDB(new db_Zhang_Out(), outPiaoID.ToString());
+            _ds = new db_Zhang_Out().SelectByCond(" where 销售票ID=" + outPiaoID);
             // A null result or an empty DataSet leaves the grid as it was, so a failed read adds
             // no rows and raises no error.
             if (_ds == null || _ds.Tables.Count < 1) { return; }
@@ -185,7 +185,7 @@ namespace Stock
             int _int_outPiaoID;
             // Every path out of this method resets the cursor: AutoCursor on success and
             // ErrorCursor in the catch.
-            ClassMyControl.BusyCursor(o_CheckStateLookForm.GetConnstr());
+            this.Cursor = Cursors.WaitCursor;
             try
             {
                 // "开始" creates the ticket header first, because every line needs the new ticket ID
@@ -193,7 +193,7 @@ namespace Stock
                 if (SaveState == (string)"开始")
                 {
                     _int_outPiaoID = 0;
-                    oPiaoOut.操作 = (string)"POS";
+                    oPiaoOut.销售方式 = (string)"POS";
 
                     if (!Parameters.biz_Piao_Out.Add(oPiaoOut, ref _int_outPiaoID))
                     {
@@ -204,8 +204,7 @@ namespace Stock
                     oPiaoOut.销售票ID = _int_outPiaoID;
 
                     //检查对应出入货单是否已被审核,有可能开单同时别人已审核此单,并开单库存与可用量已不正确
-                    if (oPiaoOut.出入货单位 != "" &&
-                        !ParameterBLL.My_Piao.Is_唯一无明细Sage(Parameters.My_System.BusyState_功能.pos发货, _oPiaoOut.销售票ID))
+                    if (oPiaoOut.票状态 == "销售出库")
                     {
                         throw new Exception((string)"本单已被审核.");
                     }
@@ -218,7 +217,7 @@ namespace Stock
                     // issue.
                     if (oPiaoOut.销售票ID < 1)
                     { throw new System.Exception((string)"没有明细不让出."); }
-                    if (!ClassNumber.Decide(oPiaoOut))
+                    if (Parameters.biz_Piao_Out.Query_oByID(oPiaoOut.销售票ID.ToString()) == null)
                     {
                         throw new Exception((string)"出单失败：数据行重复; None 正在另外界面修改/删除本单.");
                     }
@@ -244,12 +243,12 @@ namespace Stock
                 {
                     throw new Exception((string)("写H帐失败代码= " + _result));
                 }
-                ClassMyControl.AutoCursor(o_CheckStateLookForm.GetConnstr());
+                this.Cursor = Cursors.Default;
                 return (string)"";
             }
             catch (Exception e)
             {
-                ClassMyControl.ErrorCursor(o_CheckStateLookForm.GetConnstr(), e);
+                this.Cursor = Cursors.Default; Frame.SaveLog.Write_App(e.Message);
                 // The caller receives "" on success and the error text on failure; callers must
                 // test for an empty string.
                 return (string)e.Message;
@@ -314,7 +313,7 @@ namespace Stock
                         string _str = (string)deleted_帐[i];
                         // A failed history write only shows a message and does not stop the loop.
                         // The list is cleared afterwards anyway, so that entry is not retried.
-                        if (!TB_销售票H.Write(_str))
+                        if (!new db_Zhang_Out().Delete(_str))
                         {
                             MessageBox.Show((string)"被删的分录写历史失败.");
                         }

@@ -78,7 +78,7 @@ namespace Stock
                 return;
             // Reload the slip by ID after saving so the checks and the payment dialog use the
             // stored amounts and date, not the form's copy.
-            _oPiaoOut = (o_Piao_Out)o_Piao_Out.GetObject("ID=" + _oPiaoOut.销售票ID.ToString());
+            _oPiaoOut = Parameters.biz_Piao_Out.Query_oByID(_oPiaoOut.销售票ID.ToString());
             if (_oPiaoOut == null)
             {
                 MessageBox.Show("票据不存在", "提示",
@@ -87,11 +87,11 @@ namespace Stock
             }
             // Only a slip that is neither reviewed nor paid has its date moved to today; a
             // reviewed or paid slip keeps its original date.
-            if (_oPiaoOut.审核人 == "" && _oPiaoOut.收款员 == ""
+            if (_oPiaoOut.票状态 != "销售出库" && _oPiaoOut.收款员 == ""
                 && _oPiaoOut.日期 != DateTime.Now.Date)
             {
                 _oPiaoOut.日期 = DateTime.Now.Date;
-                if (!_oPiaoOut.Update("日期"))
+                if (!Parameters.biz_Piao_Out.Modify(_oPiaoOut, "日期"))
                 {
                     MessageBox.Show("更新日期失败");
                     return;
@@ -188,7 +188,7 @@ namespace Stock
             #region 整单提示
             if (lb_状态.Text == "")
             {
-                dt_Date = _oPiaoOut.Get_整单提示();
+                dt_Date = get_整单提示();
                 if (dt_Date != null && dt_Date.Rows.Count != 0)
                 {
                     frm = new FrmD_整单提示();
@@ -203,7 +203,7 @@ namespace Stock
             // The payment dialog is told whether this is a normal or a held-order POS sale, using
             // the same empty-status test.
             obj_Pay._PiaoType = lb_状态.Text == "" ? "正常POS销售" : "挂单POS销售";
-            obj_Pay._YingShouFuJinE = _oPiaoOut.实收复价金额;
+            obj_Pay._YingShouFuJinE = _oPiaoOut.销售金额;
             obj_Pay._oCustomer = _oCustomer;
             obj_Pay._日期 = _oPiaoOut.日期.Date;
             obj_Pay._票ID = _oPiaoOut.销售票ID;
@@ -212,7 +212,7 @@ namespace Stock
             // but unpaid.
             if (obj_Pay.ShowDialog() == DialogResult.Cancel)
                 return;
-            str收款结果 = FrmD_销售_Pay.Save_销售收款(obj_Pay.stru_销售收款);
+            str收款结果 = Parameters.XiaoShou.销售出库.Auditing_Trans_销售审核(obj_Pay.stru_销售收款);
             if (str收款结果 != "")
             {
                 MessageBox.Show(str收款结果, "提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -220,7 +220,7 @@ namespace Stock
             }
             // The busy-state check runs only after the payment is saved; a busy result returns
             // without printing or resetting the screen.
-            if (!My_System.Check_BusyState(My_System.BusyState_功能.POS销售))
+            if (Parameters.My_System.忙状态控制.TestBusy_票(Parameters.My_System.BusyState_功能.POS销售, _oPiaoOut == null ? 0 : _oPiaoOut.销售票ID))
             {
                 MessageBox.Show("系统忙，请稍后再试");
                 return;
@@ -238,8 +238,8 @@ namespace Stock
             {
                 MessageBox.Show(E3434434.Message);
             }
-            txt_总金额.Content = "";
-            txt_总数量.Content = "";
+            txt_总金额.Text = "";
+            txt_总数量.Text = "";
             InitWindowShow();
         }
         #endregion
@@ -252,7 +252,7 @@ namespace Stock
             if (check_商品列表零售价检查() == false)
                 return;
             SavePiaoZhang();
-            if (!My_System.Check_BusyState(My_System.BusyState_功能.POS销售))
+            if (Parameters.My_System.忙状态控制.TestBusy_票(Parameters.My_System.BusyState_功能.POS销售, _oPiaoOut == null ? 0 : _oPiaoOut.销售票ID))
             {
                 MessageBox.Show("系统忙，请稍后再试");
                 return;
