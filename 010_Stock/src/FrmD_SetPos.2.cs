@@ -140,20 +140,20 @@ namespace Stock
             // runs before the colour and column settings, so an early return below still keeps the
             // keys and general settings.
             Frame.global_Set.PosKey = pos.getPosKey();
-            Frame.global_Set.save();
+            Frame.global_Set.SaveAll_LocalSetting();
 
             // An unpicked colour is stored as an empty string rather than the text of Color.Empty.
             string backColor = color_背景色.SelectedColor == Color.Empty ? "" : color_背景色.SelectedColor.ToString();
             // On a failed save the dialog stays open with its result unchanged; the settings saved
             // before this point are not rolled back.
-            if (!Frame.global_Set.saveSetting("POS", "SetPos", "BackColor", backColor))
+            if (!Frame.CommonX.SaveReg("POS", "SetPos", "BackColor", backColor))
             {
                 MsgBox.ShowOK("背景色保存失败！");
                 return;
             }
 
             string fontColor = color_字体颜色.SelectedColor == Color.Empty ? "" : color_字体颜色.SelectedColor.ToString();
-            if (!Frame.global_Set.saveSetting("POS", "SetPos", "FontColor", fontColor))
+            if (!Frame.CommonX.SaveReg("POS", "SetPos", "FontColor", fontColor))
             {
                 MsgBox.ShowOK("字体颜色保存失败！");
                 return;
@@ -172,7 +172,7 @@ namespace Stock
             // Removes the trailing separator; with no rows checked an empty string is saved.
             code = code.TrimEnd(',');
 
-            if (!Frame.global_Set.saveSetting("POS", "SetPos", "HideColumns", code))
+            if (!Frame.CommonX.SaveReg("POS", "SetPos", "HideColumns", code))
             {
                 MsgBox.ShowOK("隐藏列保存失败！");
                 return;

@@ -47,14 +47,14 @@ namespace Stock
             // instead of keeping a previous value.
             color_背景色.SelectedColor = Color.Empty;
             color_字体颜色.SelectedColor = Color.Empty;
-            string str_背景色 = ReadConfigValue(DecodeString(39792), DecodeString(39806), DecodeString(39818), "");
+            string str_背景色 = ReadConfigValue("POS", "SetPos", "BackColor", "");
             if (str_背景色 != "")
             {
                 // The stored colour string is read as four tagged numeric parts, passed to
                 // Color.FromArgb in alpha, red, green, blue order.
                 color_背景色.SelectedColor = Color.FromArgb(getColorInt(str_背景色, DecodeString(39828)), getColorInt(str_背景色, DecodeString(39834)), getColorInt(str_背景色, DecodeString(39840)), getColorInt(str_背景色, DecodeString(39846)));//背景色
             }
-            string str_字体颜色 = ReadConfigValue(DecodeString(39792), DecodeString(39806), DecodeString(39852), "");
+            string str_字体颜色 = ReadConfigValue("POS", "SetPos", "FontColor", "");
             if (str_字体颜色 != "")
             {
                 color_字体颜色.SelectedColor = Color.FromArgb(getColorInt(str_字体颜色, DecodeString(39828)), getColorInt(str_字体颜色, DecodeString(39834)), getColorInt(str_字体颜色, DecodeString(39840)), getColorInt(str_字体颜色, DecodeString(39846)));//字体颜色
@@ -84,7 +84,7 @@ namespace Stock
 
             // An empty saved value splits into a single empty entry, which matches no row, so
             // nothing gets marked hidden.
-            string[] str_隐藏列 = ReadConfigValue(DecodeString(39792), DecodeString(39806), DecodeString(39864), "").Split(',');
+            string[] str_隐藏列 = ReadConfigValue("POS", "SetPos", "HideColumns", "").Split(',');
             for (int j = 0; j < str_隐藏列.Length; j++)
             {
                 string str_列 = str_隐藏列[j];
@@ -110,20 +110,20 @@ namespace Stock
             POSGlobalKey posGlobalKey = new POSGlobalKey();
             posGlobalKey.LoadKeys(Frame.global_Set.PosKey);
 
-            txt_全清.Text = posGlobalKey.GetKey(DecodeString(39726));
-            txt_收款.Text = posGlobalKey.GetKey(DecodeString(39702));
-            txt_顾客.Text = posGlobalKey.GetKey(DecodeString(2118));
-            txt_挂单.Text = posGlobalKey.GetKey(DecodeString(39710));
-            txt_钱箱.Text = posGlobalKey.GetKey(DecodeString(39718));
-            txt_改数量.Text = posGlobalKey.GetKey(DecodeString(39734));
-            txt_改单价.Text = posGlobalKey.GetKey(DecodeString(39744));
-            txt_重打.Text = posGlobalKey.GetKey(DecodeString(39754));
-            txt_POS设置.Text = posGlobalKey.GetKey(DecodeString(39762));
-            txt_切换退货状态.Text = posGlobalKey.GetKey(DecodeString(39776));
-            txt_删除.Text = posGlobalKey.GetKey(DecodeString(3914));
-            txt_反审核.Text = posGlobalKey.GetKey(DecodeString(22248));
-            txt_赠品.Text = posGlobalKey.GetKey(DecodeString(9162));
-            txt_调单.Text = posGlobalKey.GetKey(DecodeString(12832));
+            txt_全清.Text = posGlobalKey.GetKey("全清");
+            txt_收款.Text = posGlobalKey.GetKey("收款");
+            txt_顾客.Text = posGlobalKey.GetKey("顾客");
+            txt_挂单.Text = posGlobalKey.GetKey("挂单");
+            txt_钱箱.Text = posGlobalKey.GetKey("钱箱");
+            txt_改数量.Text = posGlobalKey.GetKey("改数量");
+            txt_改单价.Text = posGlobalKey.GetKey("改单价");
+            txt_重打.Text = posGlobalKey.GetKey("重打");
+            txt_POS设置.Text = posGlobalKey.GetKey("POS设置");
+            txt_切换退货状态.Text = posGlobalKey.GetKey("切换退货状态");
+            txt_删除.Text = posGlobalKey.GetKey("删除");
+            txt_反审核.Text = posGlobalKey.GetKey("反审核");
+            txt_赠品.Text = posGlobalKey.GetKey("赠品");
+            txt_调单.Text = posGlobalKey.GetKey("调单");
 
             //仓库
             cb_仓库.Text = Frame.global_Set.Pos_OutLib;
