@@ -1,0 +1,137 @@
+using System;
+using System.Data;
+using System.Windows.Forms;
+using Common;
+using Frame;
+using Frame.Database;
+using Parameters;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// Common's shared dialogs and rules through the real classes, on a new database of the SQL Server stand-in
+    /// (stubs/SqlServer, started by .ci/run on 127.0.0.1,$SQLSERVER_PORT) that Frame's shared connection points at.
+    /// </summary>
+    public class CommonTests
+    {
+        static readonly string Db = "common_" + DateTime.Now.Ticks;
+
+        public CommonTests()
+        {
+            global_Set.isAccessDatabase = false;
+            ConnectMsg msg = new ConnectMsg();
+            msg.sServerName = "127.0.0.1";
+            msg.str_实例名或端口号 = "," + (Environment.GetEnvironmentVariable("SQLSERVER_PORT") ?? "14330");
+            msg.sLoginName = "sa";
+            msg.sPassword = "sa";
+            msg.sIniDataBase = Db;
+            Assert.True(base_db.dbFunction.IniConnect(msg), base_db.dbFunction.sErrMsg);
+        }
+
+        static o_Goods AddGoods(string name, string barcode, string code)
+        {
+            o_Goods g = new o_Goods { 品名 = name, 条码 = barcode, 商家编码 = code, 单位 = "瓶" };
+            int id = 0;
+            Assert.True(biz_Goods.Add(g, ref id));
+            g.商品ID = id;
+            return g;
+        }
+
+        /// <summary>
+        /// Shows the dialog; once it is up, act runs and OK is pressed (message boxes it raises are closed).
+        /// Returns the dialog's result.
+        /// </summary>
+        static DialogResult ShowAndOk(Form f, Action act)
+        {
+            Timer boxes = new Timer { Interval = 300 };
+            boxes.Tick += delegate
+            {
+                foreach (Form o in new System.Collections.ArrayList(Application.OpenForms))
+                    if (o != f && o.GetType().Name.Contains("MessageBox"))
+                        o.Close();
+            };
+            f.Shown += delegate
+            {
+                boxes.Start();
+                act();
+                ((Button)f.Controls.Find("btn_Ok", true)[0]).PerformClick();
+                if (f.Visible)
+                    f.Close();
+            };
+            DialogResult r = f.ShowDialog();
+            boxes.Dispose();
+            return r;
+        }
+
+        [Fact]
+        public void GoodsPicker_FindsAGoodsRowByCodeBarcodeOrName()
+        {
+            string tag = DateTime.Now.Ticks.ToString();
+            AddGoods("可乐" + tag, "690" + tag, "KL" + tag);
+            AddGoods("雪碧" + tag, "691" + tag, "XB" + tag);
+            foreach (string code in new[] { "690" + tag, "kl" + tag, "可乐" + tag })
+            {
+                DataSet ds = new db_Goods().SelectTopLimit_ByCond(" where (已停用 is null or 已停用 = 0)" + CommonFunction.Get_商品查询条件(code, null), 100);
+                Assert.Single(ds.Tables[0].Rows);
+                Assert.Equal("可乐" + tag, ds.Tables[0].Rows[0]["品名"]);
+            }
+        }
+
+        [Fact]
+        public void GoodsEntry_RefusesNoNameAndABarcodeOrShopCodeOfOtherGoods()
+        {
+            string tag = DateTime.Now.Ticks.ToString();
+            o_Goods saved = AddGoods("面包" + tag, "692" + tag, "MB" + tag);
+            Assert.Equal("请输入品名", FrmD_InputGoods.Check_商品(new o_Goods { 品名 = " " }));
+            Assert.Contains("条码", FrmD_InputGoods.Check_商品(new o_Goods { 品名 = "新", 条码 = "692" + tag }));
+            Assert.Contains("商家编码", FrmD_InputGoods.Check_商品(new o_Goods { 品名 = "新", 商家编码 = "MB" + tag }));
+            Assert.Equal("", FrmD_InputGoods.Check_商品(saved));
+        }
+
+        [Fact]
+        public void CustomerEntry_SavesANewCustomerAndRefusesItsBarcodeTwice()
+        {
+            string tag = DateTime.Now.Ticks.ToString();
+            FrmD_InputCustomer f = new FrmD_InputCustomer { _strOperatorType = "1" };
+            Assert.Equal(DialogResult.OK, ShowAndOk(f, delegate
+            {
+                f.Controls.Find("txt_顾客名称", true)[0].Text = "张三" + tag;
+                f.Controls.Find("txt_条码", true)[0].Text = "C" + tag;
+            }));
+            o_Customer c = biz_Customer.Query_oByCond("条码 = 'C" + tag + "'");
+            Assert.Equal("张三" + tag, c.顾客名称);
+
+            FrmD_InputCustomer again = new FrmD_InputCustomer { _strOperatorType = "1" };
+            Assert.NotEqual(DialogResult.OK, ShowAndOk(again, delegate
+            {
+                again.Controls.Find("txt_顾客名称", true)[0].Text = "李四" + tag;
+                again.Controls.Find("txt_条码", true)[0].Text = "C" + tag;
+            }));
+            Assert.Single(biz_Customer.Query_osByCond("条码 = 'C" + tag + "'").objs);
+        }
+
+        [Fact]
+        public void CustomerChooser_ReturnsTheCustomerFoundByItsPinyinCode()
+        {
+            string tag = DateTime.Now.Ticks.ToString();
+            o_Customer c = new o_Customer { 顾客名称 = "王五" + tag, 拼音码 = "WW" + tag };
+            Assert.True(biz_Customer.Add(c));
+            FrmD_ChooseCustomer f = new FrmD_ChooseCustomer { sPIM = "ww" + tag, _Allow_添加顾客 = false };
+            Assert.Equal(DialogResult.OK, ShowAndOk(f, delegate { }));
+            Assert.Equal("王五" + tag, f.oCustomer.顾客名称);
+        }
+
+        [Fact]
+        public void SalePrice_IsRoundedToTheConfiguredUnit()
+        {
+            global_Set.str_售价进位规则 = "四舍五入";
+            global_Set.str_售价取整单位 = "角";
+            Assert.Equal(12.3m, CommonBiz.Deal_售价按规则四舍五入(12.34m));
+            global_Set.str_售价取整单位 = "分";
+            Assert.Equal(1.24m, CommonBiz.Deal_售价按规则四舍五入(1.236m));
+            global_Set.str_售价取整单位 = "四舍";
+            Assert.Equal(120m, CommonBiz.Deal_售价按规则四舍五入(123.4m));
+        }
+    }
+}
