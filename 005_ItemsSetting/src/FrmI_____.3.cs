@@ -44,7 +44,7 @@ namespace ItemsSetting
             Common.FrmD_InputEmployee frmD_InputEmployee = new Common.FrmD_InputEmployee();
             // A null employee with operation "新增" opens the dialog as a blank new entry.
             frmD_InputEmployee._oEmployee = null;
-            frmD_InputEmployee._strOperatorType = "新增";
+            frmD_InputEmployee._strOperatorType = "新建";
             frmD_InputEmployee._str_员工类型 = str_员工类型;
             frmD_InputEmployee.Text = "员工信息";
             if (frmD_InputEmployee.ShowDialog() == DialogResult.Cancel)
@@ -98,7 +98,7 @@ namespace ItemsSetting
             // Passing a copied employee with operation "新增" saves it as a new entry rather than
             // editing the original.
             frmD_InputEmployee._oEmployee = o_Employee;
-            frmD_InputEmployee._strOperatorType = "新增";
+            frmD_InputEmployee._strOperatorType = "新建";
             frmD_InputEmployee.Text = "员工信息";
             if (frmD_InputEmployee.ShowDialog() == DialogResult.Cancel)
                 return;

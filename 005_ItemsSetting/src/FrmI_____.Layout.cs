@@ -118,7 +118,7 @@ namespace ItemsSetting
             this.身份证号.Name = "身份证号"; this.身份证号.HeaderText = "身份证号"; this.身份证号.DataPropertyName = "身份证号";
             this.出生日期.Name = "出生日期"; this.出生日期.HeaderText = "出生日期"; this.出生日期.DataPropertyName = "出生日期";
             this.备注.Name = "备注"; this.备注.HeaderText = "备注"; this.备注.DataPropertyName = "备注";
-            this.dgv_Main.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] { this.员工ID, this.姓名, this.性别, this.职务, this.提成比例, this.联系电话, this.住址, this.采购管理权, this.销售管理权, this.库存管理权, this.身份证号, this.出生日期, this.备注 });
+            this.dgv_Main.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] { this.员工ID, this.性别, this.姓名, this.职务, this.提成比例, this.联系电话, this.住址, this.采购管理权, this.销售管理权, this.库存管理权, this.身份证号, this.出生日期, this.备注 });
             this.dgv_Main.Dock = System.Windows.Forms.DockStyle.Fill; this.dgv_Main.AllowUserToAddRows = false; this.dgv_Main.ReadOnly = true;
             this.dgv_Main.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect; this.dgv_Main.RowHeadersWidth = 25;
             this.lstv_员工.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] { this.columnHeader1, this.columnHeader2, this.columnHeader3, this.columnHeader4, this.columnHeader5, this.columnHeader6, this.columnHeader7 });

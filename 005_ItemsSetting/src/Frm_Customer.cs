@@ -28,7 +28,7 @@ namespace ItemsSetting
         {
             dgv_Main.ShowCellToolTips = false;//去掉列工具提示
 
-            if (string.IsNullOrEmpty(Frame.global_Set.xml_RightFile))
+            if (Parameters.biz_Right.os_NowOperatorRights == null)
             {
                 // Without rights management the 选定价格 column is dropped, so nothing later in this
                 // form looks it up by name.

@@ -72,7 +72,7 @@ namespace ItemsSetting
                 _top = "TOP 1000";
             }
 
-            DataSet ds = _top == "" ? goods.SelectByCond(" " + _where) : goods.SelectTopLimit_ByCond(" " + _where, DataType.strToInt(_top.Substring(4)));
+            DataSet ds = Frame.Database.base_db.dbFunction.GetDataSet("SELECT " + _top + " * FROM 商品档案 " + _where, "", false);
 
 
             dgv_Main.DataSource = ds.Tables[0];

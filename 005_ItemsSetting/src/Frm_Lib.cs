@@ -29,7 +29,7 @@ namespace ItemsSetting
         public Frm_Lib()
         {
             InitializeComponent();
-            _strObjectName = "o_Lib";
+            _strObjectName = "仓库";
         }
 
         protected override void Dispose(bool disposing)
@@ -266,7 +266,7 @@ namespace ItemsSetting
 
                 if (dgv_Main.SelectedRows.Count < 1) { return; }
 
-                String strID = dgv_Main.SelectedRows[0].Cells[_strObjectName + "_ID"].Value.ToString();
+                String strID = dgv_Main.SelectedRows[0].Cells[_strObjectName + "ID"].Value.ToString();
                 oRd = (o_Lib)biz_Lib.Query_oByID(strID);
                 if (oRd == null) { MessageBox.Show("找不到：" + "[" + _strObjectName + "]的数据！"); return; }
             }
@@ -296,7 +296,7 @@ namespace ItemsSetting
 
             if (dgv_Main.SelectedRows.Count < 1) { return; }
 
-            String strID = dgv_Main.SelectedRows[0].Cells[_strObjectName + "_ID"].Value.ToString();
+            String strID = dgv_Main.SelectedRows[0].Cells[_strObjectName + "ID"].Value.ToString();
             o_Lib o = (o_Lib)biz_Lib.Query_oByID(strID);
             if (o == null) { MessageBox.Show("找不到：" + "[" + _strObjectName + "]的数据！"); return; }
 
@@ -317,7 +317,7 @@ namespace ItemsSetting
         {
             if (dgv_Main.RowCount < 1) { return; }
             if (dgv_Main.SelectedRows.Count < 1) { return; }
-            String strID = dgv_Main.SelectedRows[0].Cells[_strObjectName + "_ID"].Value.ToString();
+            String strID = dgv_Main.SelectedRows[0].Cells[_strObjectName + "ID"].Value.ToString();
             // The ID is converted to an integer for the usage check but passed as the original
             // string to Delete.
             String r = biz_Lib.is_删除仓库(Frame.DataType.strToInt(strID));
