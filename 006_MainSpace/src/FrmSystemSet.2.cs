@@ -24,12 +24,12 @@ namespace MainSpace
             {
                 // Access databases never compare or save the warehouse, so with them
                 // isWarehouseChanged stays false and the program never exits for it.
-                isWarehouseChanged = Frame.global_Set.i_默认仓库 != Convert.ToInt32(cb_仓库.SelectedValue);
+                isWarehouseChanged = Frame.global_Set.LimitLibID != Convert.ToInt32(cb_仓库.SelectedValue);
             }
             #region   条码转换
             // Returns "unchanged" when the old and new states match; otherwise it asks the user,
             // and a No answer means the whole save is abandoned.
-            sConvertCode = isConvertCode(Frame.global_Set.i_多条码功能 == 1, chk_启用多条码功能.Checked);
+            sConvertCode = isConvertCode(Frame.global_Set.UseMultiCode == 1, chk_启用多条码功能.Checked);
             if (sConvertCode == LibStringLocal.取消条码设置更改)
             {//取消
                 // Flips the checkbox back to the value it had before the click, so the form again
@@ -43,12 +43,12 @@ namespace MainSpace
             }
             else if (sConvertCode == LibStringLocal.转换为多条码)
             {
-                ConvertToMultiCode();
+                ConvertMoreCode();
             }
             #endregion
 
-            bool flag = Frame.global_Set.s成本核算方式 != cb_成本核算方式.Text;
-            bool flag2 = Frame.global_Set.is启用供应商区分库存 != chk_启用供应商区分库存.Checked;
+            bool flag = Frame.global_Set.str_成本核算 != cb_成本核算方式.Text;
+            bool flag2 = Frame.global_Set.Is_启用库存区分供应商 != chk_启用供应商区分库存.Checked;
             string sInfo = "";
             if (flag)
             {
@@ -78,7 +78,7 @@ namespace MainSpace
                 array[3] = ((!flag) ? "" : string.Concat(new string[5]
                 {
                     LibStringLocal.成本核算方式由,
-                    Frame.global_Set.s成本核算方式,
+                    Frame.global_Set.str_成本核算,
                     LibStringLocal.更改为,
                     cb_成本核算方式.Text,
                     LibStringLocal.需要执行数据清理工具
@@ -86,7 +86,7 @@ namespace MainSpace
                 array[4] = ((!flag2) ? "" : string.Concat(new string[5]
                 {
                     LibStringLocal.是否启用供应商区分库存,
-                    Frame.global_Set.is启用供应商区分库存 ? LibStringLocal.启用 : LibStringLocal.不启用,
+                    Frame.global_Set.Is_启用库存区分供应商 ? LibStringLocal.启用 : LibStringLocal.不启用,
                     LibStringLocal.改为,
                     chk_启用供应商区分库存.Checked ? LibStringLocal.启用 : LibStringLocal.不启用,
                     LibStringLocal.供应商库存需要执行数据清理工具
@@ -104,13 +104,13 @@ namespace MainSpace
             {
                 // The barcode conversion above runs before this transaction begins, so cancelling
                 // or failing here does not undo it.
-                DB_DBHelper.BeginTrans();
+                DB_DBHelper.BeginTransaction();
                 string sErr;
                 // A switch from FIFO to average cost is validated with no arguments; the reverse
                 // switch passes the new supplier stock choice, because FIFO also depends on it.
-                if (flag && Frame.global_Set.s成本核算方式 == Frame.Type_成本核算.先入先出核算.ToString() && cb_成本核算方式.Text == Frame.Type_成本核算.平均成本核算.ToString())
+                if (flag && Frame.global_Set.str_成本核算 == Frame.Type_成本核算.个别计价法.ToString() && cb_成本核算方式.Text == Frame.Type_成本核算.平均价格或先进先出法.ToString())
                 {
-                    sErr = ValidateCostMethodChange();
+                    sErr = (string)GetCostAccountingAverage(chk_启用供应商区分库存.Checked);
                     if (sErr != "")
                     {
                         throw new Exception(sErr + LibStringLocal.不能更改设置);
@@ -119,9 +119,9 @@ namespace MainSpace
                 // This is an else-if chain, so when the cost method moves from average to FIFO the
                 // supplier stock check below is skipped, even if supplier stock was also turned
                 // off.
-                if (flag && Frame.global_Set.s成本核算方式 == Frame.Type_成本核算.平均成本核算.ToString() && cb_成本核算方式.Text == Frame.Type_成本核算.先入先出核算.ToString())
+                if (flag && Frame.global_Set.str_成本核算 == Frame.Type_成本核算.平均价格或先进先出法.ToString() && cb_成本核算方式.Text == Frame.Type_成本核算.个别计价法.ToString())
                 {
-                    sErr = ValidateCostMethodChange(chk_启用供应商区分库存.Checked);
+                    sErr = (string)GetCostAccountingSpecific();
                     if (sErr != "")
                     {
                         throw new Exception(sErr + LibStringLocal.不能更改设置);
@@ -131,47 +131,47 @@ namespace MainSpace
                 {
                     // Only turning supplier stock off is checked; turning it on needs no
                     // validation here.
-                    sErr = ValidateSupplierStockChange(cb_成本核算方式.Text != Frame.Type_成本核算.先入先出核算.ToString());
+                    sErr = (string)GetCostAccountingNoSupplier(cb_成本核算方式.Text != Frame.Type_成本核算.个别计价法.ToString());
                     if (sErr != "")
                     {
                         throw new Exception(sErr + LibStringLocal.不能更改设置);
                     }
                 }
                 //保存数据
-                Frame.global_Set.s成本核算方式 = cb_成本核算方式.Text;
-                Frame.global_Set.is启用供应商区分库存 = chk_启用供应商区分库存.Checked;
+                Frame.global_Set.str_成本核算 = cb_成本核算方式.Text;
+                Frame.global_Set.Is_启用库存区分供应商 = chk_启用供应商区分库存.Checked;
                 Frame.global_Set.is_启用网店功能 = chk_启用网店功能.Checked;
                 #region   会员积分
-                Frame.global_Set.d_积分金额 = Convert.ToDecimal(int_积分金额.Text);
+                Frame.global_Set.JiFen_JinE = Convert.ToInt32(int_积分金额.Text);
                 // The selected index is used directly as the number of decimal places, so the list
                 // order must run 0, 1, 2 and so on.
-                Frame.global_Set.i_积分小数位数 = cb_积分小数位数.SelectedIndex;
-                Frame.global_Set.i_1积分换算金额 = Convert.ToInt32(int_积分折现.Value);
-                Frame.global_Set.is_特价商品也计算会员积分 = chk_特价商品也计算会员积分.Checked;
+                Frame.global_Set.JiFen_XiaoShu = cb_积分小数位数.SelectedIndex;
+                Frame.global_Set.JiFen_ZheXian = Convert.ToInt32(int_积分折现.Value);
+                Frame.global_Set.Allow特价商品积分 = chk_特价商品也计算会员积分.Checked;
                 #endregion
-                Frame.global_Set.is_允许销售产生负库存 = chk_允许销售产生负库存.Checked;
-                Frame.global_Set.b_必须审核后才能打印 = chk_必须审核后才能打印.Checked;
-                Frame.global_Set.是否启用多单位 = chk_启用双单位.Checked ? LibStringLocal.是 : LibStringLocal.否;
-                Frame.global_Set.is_自动计算主单位数量 = chk_自动计算主单位数量.Checked;
-                Frame.global_Set.i_多条码功能 = chk_启用多条码功能.Checked ? 1 : 0;
+                Frame.global_Set.Allow产生负库存 = chk_允许销售产生负库存.Checked;
+                Frame.global_Set.isPrintMustCheck = chk_必须审核后才能打印.Checked;
+                Frame.global_Set.Is_启用副单位 = chk_启用双单位.Checked ? LibStringLocal.是 : LibStringLocal.否;
+                Frame.global_Set.Is_自动计算主单位数量 = chk_自动计算主单位数量.Checked;
+                Frame.global_Set.UseMultiCode = chk_启用多条码功能.Checked ? 1 : 0;
                 Frame.global_Set.is_启用条码包含功能 = chk_启用条码包含功能.Checked;
-                Frame.global_Set.i_每日销售清空库存 = Convert.ToInt32(int_几天后清空0库存.Value);
-                Frame.global_Set.i_供应商顾客显示数量 = int_供应商顾客显示数量.Value;
-                Frame.global_Set.is_使用商品属性 = chk_使用商品属性.Checked;
-                Frame.global_Set.is_强制刷卡选顾客 = chk_强制刷卡选顾客.Checked;
-                Frame.global_Set.s数据库备份路径 = txt_备份路径.Text;
+                Frame.global_Set.i几天后清空0库存 = Convert.ToInt32(int_几天后清空0库存.Value);
+                Frame.global_Set.i顾客供应商显示数量 = int_供应商顾客显示数量.Value;
+                Frame.global_Set._Is_使用商品属性 = chk_使用商品属性.Checked;
+                Frame.global_Set.Is_强制刷卡选顾客 = chk_强制刷卡选顾客.Checked;
+                Frame.global_Set.DB_备份路径 = txt_备份路径.Text;
                 #region    手机
-                Frame.global_Set.每日一报手机号 = txt_每日一报手机号.Text;
+                Frame.global_Set.str_每日一报手机号 = txt_每日一报手机号.Text;
                 #endregion
-                Frame.global_Set.i_允许退货天数 = txt_允许退货天数.Value;
+                Frame.global_Set.i销售几天后不能退货 = txt_允许退货天数.Value;
                 // When the custom path box is unchecked, the text entered above is replaced by the
                 // default path.
                 if (!chk_数据库备份路径.Checked)
                 {
-                    Frame.global_Set.s数据库备份路径 = LibStringLocal.默认备份路径;
+                    Frame.global_Set.DB_备份路径 = LibStringLocal.默认备份路径;
                 }
                 Frame.global_Set.is_显示期初建账页 = chk_is_显示期初建账页.Checked;
-                Frame.global_Set.sCompanyName = txt_CompanyName.Text;
+                Frame.global_Set.printCompanyName = txt_CompanyName.Text;
                 #region  打单部分
                 Frame.global_Set.SellReportFormat = cb_销售表格格式.Text;
                 Frame.global_Set.sReportStyle = cb_POS销售表格格式.Text;
@@ -180,17 +180,17 @@ namespace MainSpace
                 #endregion
                 Frame.global_Set.is启用动画线 = chk_动画线.Checked;
                 Frame.global_Set.isDefaultPrice_History = chk_销售默认价格为历史价.Checked;
-                Frame.global_Set.有效期 = chk_有效期.Checked;
-                Frame.global_Set.i_商品近效期 = Convert.ToInt32(txt_商品近效期.Value);
+                Frame.global_Set.Is_启用有效期 = chk_有效期.Checked;
+                Frame.global_Set.i商品近效期天数 = Convert.ToInt32(txt_商品近效期.Value);
                 #region   自定义会员积分
                 Frame.global_Set.is_启用顾客积分自定义 = chk_启用顾客积分自定义.Checked;
                 #endregion
-                Frame.global_Set.s四舍五入规则 = cb_四舍五入规则.Text;
-                Frame.global_Set.s四舍五入到 = cb_四舍五入到.Text;
-                Frame.global_Set.s重复检测 = cb_重复检测.Text;
+                Frame.global_Set.str_售价进位规则 = cb_四舍五入规则.Text;
+                Frame.global_Set.str_售价取整单位 = cb_四舍五入到.Text;
+                Frame.global_Set.str_商品重复检测 = cb_重复检测.Text;
                 if (!Frame.global_Set.isAccessDatabase)
                 {
-                    Frame.global_Set.i_默认仓库 = Convert.ToInt32(cb_仓库.SelectedValue);
+                    Frame.global_Set.LimitLibID = Convert.ToInt32(cb_仓库.SelectedValue);
                     Frame.global_Set.is_连锁模式 = chk_连锁模式.Checked;
                 }
                 #region    条码
@@ -199,8 +199,8 @@ namespace MainSpace
                 Frame.global_Set.i_条码长度 = txt_条码识别_字符长度.Value;
                 #endregion
                 #region  入库价格
-                Frame.global_Set.is_入库窗口禁止修改成本价 = chk_入库窗口禁止修改成本价.Checked;
-                Frame.global_Set.s入库价格输入方式 = cb_入库价格输入方式.Text;
+                Frame.global_Set.Is_入库窗口禁止修改成本价 = chk_入库窗口禁止修改成本价.Checked;
+                Frame.global_Set.type_入库价格输入 = cb_入库价格输入方式.Text;
                 #endregion
                 // If no item matches, type_显示虚拟库存方式 keeps its old value.
                 if (cb_显示虚拟库存方式.SelectedItem == ci_减去订单)
@@ -216,33 +216,33 @@ namespace MainSpace
                     Frame.global_Set.type_显示虚拟库存方式 = LibStringType.减去订单和草稿单;
                 }
                 Frame.global_Set.is_显示虚拟库存 = chk_显示虚拟库存.Checked;
-                Frame.global_Set.s售价方案 = cb_售价方案.Text;
-                Frame.global_Set.s折扣规则 = cb_折扣规则.Text;
-                Frame.global_Set.is_允许销售选择价格 = chk_允许销售选择价格.Checked;
+                Frame.global_Set.is_售价方案 = cb_售价方案.Text;
+                Frame.global_Set.str_折扣规则 = cb_折扣规则.Text;
+                Frame.global_Set.isSelectSellPrice = chk_允许销售选择价格.Checked;
                 Frame.global_Set.is_检测数值过大的错误 = chk_检测数值过大的错误.Checked;
                 #region    条码生成规则
                 // Both combo boxes must hold DictionaryEntry items; the cast throws when nothing
                 // is selected, and the catch below reports the error.
                 DictionaryEntry dateEntry = (DictionaryEntry)cb_日期.SelectedItem;
                 DictionaryEntry digitEntry = (DictionaryEntry)cb_数字位数.SelectedItem;
-                Frame.global_Set.s条码生成规则 = GetBarcodeRule(dateEntry.Value.ToString(), txt_固定文字.Text, digitEntry.Value.ToString(), chk_日期文字.Checked, chk_固定数字或字母.Checked);
-                Frame.global_Set.is_商品自动生成条码 = cb_商品自动生成条码.Checked;
+                Frame.global_Set.str_商品条码生成规则 = (string)CreateBarcodeRule(dateEntry.Value.ToString(), txt_固定文字.Text, digitEntry.Value.ToString(), chk_日期文字.Checked, chk_固定数字或字母.Checked);
+                Frame.global_Set.is_商品条码生成 = cb_商品自动生成条码.Checked;
                 #endregion
                 Frame.global_Set.is_找零自动变成预收款 = chk_找零自动变成预收款.Checked;
                 // The shared global_Set fields are already overwritten at this point; a failed
                 // save would leave memory out of step with the database, so the program is exited
                 // instead of continuing.
-                if (!Frame.global_Set.SaveToDatabase())
+                if (!Frame.global_Set.SaveAll_ServerSetting())
                 {
                     needExit = true;
                     throw new Exception(LibStringLocal.保存设置失败 + DB_DBHelper.sErrMsg);
                 }
-                if (!Frame.global_Set.SaveToLocalFile())
+                if (!Frame.global_Set.SaveAll_LocalSetting())
                 {
                     needExit = true;
                     throw new Exception(LibStringLocal.保存本地设置失败);
                 }
-                DB_DBHelper.CommitTrans();
+                DB_DBHelper.Commit();
             }
             catch (Exception ex)
             {

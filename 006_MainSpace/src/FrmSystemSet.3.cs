@@ -23,12 +23,12 @@ namespace MainSpace
 			string[] uintCode_s = { };
 			int item_syncCode = 0;
 			
-			_os_Goods = (Parameters.os_Goods)Frame.FrmLogOn.AppList["os_Goods"];
+			_os_Goods = Parameters.biz_Goods.QueryAll();
 			if (_os_Goods == null) return;
 			
 			for (i = 0; i < _os_Goods.objs.Length; i++)
 			{
-				str_Multi = _os_Goods.objs[i].多条码;
+				str_Multi = _os_Goods.objs[i].条码;
 				// The empty check runs before the null check. Comparing null with "" is still
 				// false, so the order does not matter here.
 				if (str_Multi == "") continue;
@@ -43,15 +43,15 @@ namespace MainSpace
 					if (str_Multi != "") break;
 				}
 				
-				_os_Goods.objs[i].助记符 = str_Multi;
-				Frame.DB_Operation.feildSet(_os_Goods.objs[i], "助记符");
+				_os_Goods.objs[i].条码 = str_Multi;
+				Parameters.biz_Goods.Modify(_os_Goods.objs[i], "条码");
 			}
 		}
 		
 		private string check_切换为非连锁模式()
 		{
 			// Any loaded transfer-order list, even an empty one, blocks leaving chain mode.
-			Parameters.os_Piao_To _os = (Parameters.os_Piao_To)Frame.FrmLogOn.AppList["os_Piao_To"];
+			Parameters.os_Piao_To _os = Parameters.biz_Piao_To.Query_osByCond("");
 			if (_os != null) return "已存在调拨单记录，无法切换为非连锁模式";
 			
 			return "";
@@ -71,7 +71,7 @@ namespace MainSpace
 			
 			// This applies only to a non-Access database, and only when chain mode is on now and
 			// the box has been cleared.
-			if (!Frame.global_Set.isAccessDatabase && Frame.global_Set.is连锁模式 && !this.chk_连锁模式.Checked)
+			if (!Frame.global_Set.isAccessDatabase && Frame.global_Set.is_连锁模式 && !this.chk_连锁模式.Checked)
 			{
 				//调用实际数据表对象
 				string 调拨单 = check_切换为非连锁模式();
@@ -91,8 +91,8 @@ namespace MainSpace
 			
 			// Changing either the cost method or the supplier-stock flag triggers the
 			// existing-documents check.
-			if (Frame.global_Set.成本核算方式 != this.cb_成本核算方式.Text
-				|| Frame.global_Set.启用供应商区分库存 != this.chk_启用供应商区分库存.Checked)
+			if (Frame.global_Set.str_成本核算 != this.cb_成本核算方式.Text
+				|| Frame.global_Set.Is_启用库存区分供应商 != this.chk_启用供应商区分库存.Checked)
 			{
 				string 单据记录 = Frame.DB_Operation.check_存在单据();
 				if (单据记录 != "")
@@ -118,7 +118,7 @@ namespace MainSpace
 			}
 			
 			// The history check runs only when the duplicate-check value actually changes.
-			if (Frame.global_Set.重复检测 != this.cb_重复检测.Text)
+			if (Frame.global_Set.str_商品重复检测 != this.cb_重复检测.Text)
 			{
 	 			string 历史记录 = new Parameters.db_Goods().getSetValue_byStr(this.cb_重复检测.Text);
 	 			if (历史记录 != "")
@@ -239,9 +239,9 @@ namespace MainSpace
 		{
 			// The negative-cost check applies only when the saved method is 平均成本 and the new
 			// choice is 活价. Cancelling the query window reverts the combo.
-			if (Frame.global_Set.成本核算方式 != Frame.Type_成本核算.平均成本.ToString()) return;
+			if (Frame.global_Set.str_成本核算 != Frame.Type_成本核算.平均价格或先进先出法.ToString()) return;
 			
-			if (this.cb_成本核算方式.Text == Frame.Type_成本核算.活价.ToString())
+			if (this.cb_成本核算方式.Text == Frame.Type_成本核算.个别计价法.ToString())
 			{
 				//活价模式强行检测负进价
 				System.Data.DataSet 数据集 = (System.Data.DataSet)new Parameters.db_Goods().getDataSet_负进价();
@@ -252,7 +252,7 @@ namespace MainSpace
 
 				if (查询窗.ShowDialog() == DialogResult.Cancel)
 				{
-					this.cb_成本核算方式.Text = Frame.Type_成本核算.平均成本.ToString();
+					this.cb_成本核算方式.Text = Frame.Type_成本核算.平均价格或先进先出法.ToString();
 				}
 			}
 		}

@@ -382,7 +382,7 @@ namespace MainSpace
 
         internal static bool GetUseGoodsProperty()
         {
-            return global_Set.Is_使用商品属性;
+            return global_Set._Is_使用商品属性;
         }
 
         internal static bool GetForceCardSelectCustomer()
@@ -552,7 +552,7 @@ namespace MainSpace
 
         internal static void SetUseGoodsProperty(bool value)
         {
-            global_Set.Is_使用商品属性 = value;
+            global_Set._Is_使用商品属性 = value;
         }
 
         internal static void SetForceCardSelectCustomer(bool value)

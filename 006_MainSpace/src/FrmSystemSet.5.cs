@@ -228,7 +228,7 @@ namespace MainSpace
         }
 
         internal static void DisposeBaseFrame(object frame, bool disposing) {
-        ((Frame.FrmBaseFrame)frame).Dispose(disposing);
+        ((FrmSystemSet)frame).Dispose(disposing);
         
         }
 

@@ -17,14 +17,13 @@ namespace MainSpace
         private const string 固定文字去除 = "FIXED_TEXT_REMOVE";
 
         /// <summary>
-        /// Fills the barcode-rule controls from Biz_Goods条码规则.商品规则 and selects the saved choices.
-        /// The keys "日期格式", "数字位数", "固定文字", "日期文字", "固定数字或字母" and "商品自动生成" must all be present, or
-        /// the indexer throws.
+        /// Fills the barcode-rule controls from Biz_Goods条码规则.get_商品规则() (the keys create_商品条码规则 writes) and
+        /// selects the saved choices; whether codes are made at all is global_Set.is_商品条码生成.
         /// </summary>
         private void init_商品条码()
         {
 
-            Dictionary<string,string> dic=Biz_Goods条码规则.商品规则;
+            Dictionary<string,string> dic=Biz_Goods条码规则.get_商品规则();
             DateTime dt_当前 = DateTime.Now;
             // The sample date is the current year joined to 示例日期后缀, so each date option is shown
             // as that date rendered in its format.
@@ -37,7 +36,7 @@ namespace MainSpace
                 System.Collections.DictionaryEntry de_当前 = (System.Collections.DictionaryEntry)cb_日期.Items[i];
                 // Each item's Value holds the format string, which is what gets compared with the
                 // saved rule.
-                if (de_当前.Value.ToString() == dic["日期格式"])
+                if (de_当前.Value.ToString() == dic["是否使用日期"])
                 {
                     cb_日期.SelectedItem = de_当前;
                 }
@@ -61,18 +60,18 @@ namespace MainSpace
             for (int i = 0; i < cb_数字位数.Items.Count; i++)
             {
                 System.Collections.DictionaryEntry de_当前 = (System.Collections.DictionaryEntry)cb_数字位数.Items[i];
-                if (de_当前.Value.ToString() == dic["数字位数"])
+                if (de_当前.Value.ToString() == dic["是否使用自动生成长度"])
                 {
                     cb_数字位数.SelectedItem = de_当前;
                 }
             }
 
-            txt_固定文字.Text=dic["固定文字"].Replace(固定文字去除, "");
+            txt_固定文字.Text=dic["是否使用固定文字"].Replace(固定文字去除, "");
             // Convert.ToBoolean accepts only "True" or "False" in any letter case, and throws
             // FormatException on other text.
-            chk_日期文字.Checked=Convert.ToBoolean(dic["日期文字"]);
-            chk_固定数字或字母.Checked=Convert.ToBoolean(dic["固定数字或字母"]);
-            cb_商品自动生成条码.Checked=Convert.ToBoolean(dic["商品自动生成"]);
+            chk_日期文字.Checked=Convert.ToBoolean(dic["是否选中日期文字"]);
+            chk_固定数字或字母.Checked=Convert.ToBoolean(dic["是否选中固定文字"]);
+            cb_商品自动生成条码.Checked=global_Set.is_商品条码生成;
             // Only disables fields. Nothing here re-enables them, so toggling the checkbox later
             // must be handled elsewhere.
             if (!cb_商品自动生成条码.Checked)

@@ -55,7 +55,8 @@ namespace MainSpace
             global_Set.sNowOperatorName = op.姓名;
             global_Set.lastOperator = op.输入码;
             私有变量.当前用户 = op;
-            biz_Right.os_NowOperatorRights = biz_Right.QueryAllByOperator(global_Set.sNowOperatorID);
+            //无权限的操作员持有空的权限集（窗口按此判断各项权限）
+            biz_Right.os_NowOperatorRights = biz_Right.QueryAllByOperator(global_Set.sNowOperatorID) ?? new os_Right();
             return "";
         }
 

@@ -142,6 +142,23 @@ namespace Frame
         public static bool net_HasInternet => System.Net.NetworkInformation.NetworkInterface.GetIsNetworkAvailable();
     }
 
+    /// <summary>What the system settings window asks of the database and the user.</summary>
+    internal static class DB_Operation
+    {
+        public static void Prompt(string msg) { MessageBox.Show(msg); }
+
+        /// <summary>The folder backups go to.</summary>
+        public static string getMyDir_Backup() { return global_Set.DB_备份路径; }
+
+        /// <summary>"" when no stock document is recorded yet, else how many are (a cost method change needs none).</summary>
+        public static string check_存在单据()
+        {
+            int n = Frame.Database.base_db.dbFunction.GetIntValue("select count(*) from 入库票")
+                + Frame.Database.base_db.dbFunction.GetIntValue("select count(*) from Piao_Out");
+            return n > 0 ? n.ToString() : "";
+        }
+    }
+
     internal static class MethodInfos
     {
         public static void Method_写日志(string msg) { SaveLog.Write_App(msg, false); }
