@@ -123,7 +123,12 @@ namespace ItemsSetting
             this.商品备注.Name = "商品备注"; this.商品备注.HeaderText = "商品备注"; this.商品备注.DataPropertyName = "商品备注";
             this.是否修改.Name = "是否修改"; this.是否修改.HeaderText = "是否修改"; this.是否修改.DataPropertyName = "是否修改";
             this.dgv_售价.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] { this.选择, this.商品ID, this.分类, this.品名, this.规格, this.单位, this.售价, this.参考售价1, this.参考售价2, this.参考售价3, this.商品特价, this.折扣, this.最低限价, this.普通限价, this.是否特价商品, this.默认进价, this.品牌, this.拼音码, this.条码, this.商品备注, this.是否修改 });
-            this.dgv_售价.Dock = System.Windows.Forms.DockStyle.Fill; this.dgv_售价.AllowUserToAddRows = false; this.dgv_售价.ReadOnly = true;
+            this.dgv_售价.Dock = System.Windows.Forms.DockStyle.Fill; this.dgv_售价.AllowUserToAddRows = false;
+            foreach (DataGridViewColumn c in this.dgv_售价.Columns)
+                c.ReadOnly = !(c == this.选择 || c == this.售价 || c == this.商品特价 || c == this.最低限价 || c == this.普通限价 || c == this.商品备注);
+            this.cb_是否特价.Items.AddRange(new object[] { "全部", "非特价", "特价" });
+            this.Query_查询.dgv_Using = this.dgv_售价;
+            this.Query_查询.MagicQuery查询事件 += new Common.MagicQuery.NewCondQueryHanlder(this.Query_查询_MagicQuery查询事件);
             this.dgv_售价.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect; this.dgv_售价.RowHeadersWidth = 25;
             this.Tree_售价.Dock = System.Windows.Forms.DockStyle.Left; this.Tree_售价.Width = 200;
             this.txt_合计售价.Dock = System.Windows.Forms.DockStyle.Bottom; this.txt_合计售价.ReadOnly = true;
