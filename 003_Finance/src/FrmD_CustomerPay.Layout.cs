@@ -124,6 +124,7 @@ namespace Finance
             this.cb_付款方式.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.lb_预付金额.Visible = this.txt_预付金额.Visible = false;
             this.Load += this.FrmD_CustomerPay_Load;
+            this.btn_Ok.Click += this.btn_Ok_Click;
             this.txt_备注.KeyDown += this.txt_备注_KeyDown;
             this.dgv_票.CellValueChanged += this.dgv_票_CellValueChanged;
             this.dgv_票.CellValidated += this.dgv_票_CellValidated;

@@ -213,7 +213,7 @@ namespace Finance
 					stru_收款信息.使用预付款 = true;
 			}
 
-			stru_收款信息.财务记录类型 = enumFinanceRec.收款;
+			stru_收款信息.财务记录类型 = enumFinanceRec.顾客_应收;
 
 			stru_收款信息.备注 = (txt_备注.Text);
 

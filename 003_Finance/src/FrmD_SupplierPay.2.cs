@@ -134,7 +134,7 @@ namespace Finance
             }
 
             stru_付款信息.备注 = this.txt_备注.Text;
-            stru_付款信息.财务记录类型 = enumFinanceRec.采购付款;
+            stru_付款信息.财务记录类型 = enumFinanceRec.供应商_应付;
             stru_付款信息.付款方式 = cb_付款方式.Text;
             stru_付款信息.付款人 = this.txt_付款人.Text;
             stru_付款信息.顾客或供应商 = _oSupplier.名称;

@@ -109,6 +109,7 @@ namespace Finance
             this.cb_付款方式.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.lb_显示预付款.Visible = this.txt_显示预付款.Visible = false;
             this.Load += this.FrmD_SupplierPay_Load;
+            this.btn_Ok.Click += this.btn_Ok_Click;
             this.txt_备注.KeyDown += this.txt_备注_KeyDown;
             this.dgv_Main.CellValueChanged += this.dgv_票_CellValueChanged;
             this.dgv_Main.CellValidated += this.dgv_票_CellValidated;

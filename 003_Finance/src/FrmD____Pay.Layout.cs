@@ -157,6 +157,7 @@ namespace Finance
             this.txt_收款3.KeyDown += this.txt_收款3_KeyDown;
             this.txt_付款人.KeyDown += this.txt_付款人_KeyDown;
             this.txt_备注.KeyDown += this.txt_备注_KeyDown;
+            this.btn_Ok.Click += this.btn_Ok_Click;
             this.cb_收款方式1.SelectedValueChanged += this.cb_收款方式1_SelectedValueChanged;
             this.cb_收款方式2.SelectedValueChanged += this.cb_收款方式2_SelectedValueChanged;
             this.cb_收款方式3.SelectedValueChanged += this.cb_收款方式3_SelectedValueChanged;

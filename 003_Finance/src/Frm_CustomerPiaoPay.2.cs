@@ -81,7 +81,7 @@ namespace Finance
                 return;
             }
 
-            FrmD_公共付款对话框 frm = new FrmD_公共付款对话框(enumFinanceRec.期初收款, null, _oCustomer, JinE);
+            FrmD_公共付款对话框 frm = new FrmD_公共付款对话框(enumFinanceRec.顾客_期初, null, _oCustomer, JinE);
             frm._日期 = DateTime.Now.Date;
             if (frm.ShowDialog() == System.Windows.Forms.DialogResult.Cancel)
             {

@@ -59,6 +59,10 @@ namespace Finance
             this.日期 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.票号 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.单据号 = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this._销售金额 = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this._收款额 = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this._欠款额 = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this._优惠额 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.成本金额 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.利润 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.销售方式 = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -111,6 +115,10 @@ namespace Finance
             this.日期.Name = "日期"; this.日期.HeaderText = "日期"; this.日期.DataPropertyName = "日期"; this.日期.ReadOnly = true;
             this.票号.Name = "票号"; this.票号.HeaderText = "票号"; this.票号.DataPropertyName = "票号"; this.票号.ReadOnly = true;
             this.单据号.Name = "单据号"; this.单据号.HeaderText = "单据号"; this.单据号.DataPropertyName = "单据号"; this.单据号.ReadOnly = true;
+            this._销售金额.Name = "_销售金额"; this._销售金额.HeaderText = "销售金额"; this._销售金额.DataPropertyName = "销售金额"; this._销售金额.ReadOnly = true;
+            this._收款额.Name = "_收款额"; this._收款额.HeaderText = "收款额"; this._收款额.DataPropertyName = "收款额"; this._收款额.ReadOnly = true;
+            this._欠款额.Name = "_欠款额"; this._欠款额.HeaderText = "欠款额"; this._欠款额.DataPropertyName = "欠款额"; this._欠款额.ReadOnly = true;
+            this._优惠额.Name = "_优惠额"; this._优惠额.HeaderText = "优惠额"; this._优惠额.DataPropertyName = "优惠额"; this._优惠额.ReadOnly = true;
             this.成本金额.Name = "成本金额"; this.成本金额.HeaderText = "成本金额"; this.成本金额.DataPropertyName = "成本金额"; this.成本金额.ReadOnly = true;
             this.利润.Name = "利润"; this.利润.HeaderText = "利润"; this.利润.DataPropertyName = "利润"; this.利润.ReadOnly = true;
             this.销售方式.Name = "销售方式"; this.销售方式.HeaderText = "销售方式"; this.销售方式.DataPropertyName = "销售方式"; this.销售方式.ReadOnly = true;

@@ -169,6 +169,7 @@ namespace Finance
             this.txt_交班金额.InputType = Frame.TextNumBox.enumInputType.小数;
             this.Load += this.Frm_EndWord_Load;
             this.btn_历史交接班记录.Click += this.btn_历史交接班记录_Click;
+            this.btn_Ok.Click += this.btn_Ok_Click;
             this.txt_备注.KeyDown += this.txt_备注_KeyDown;
             this.ClientSize = new System.Drawing.Size(900, 600);
             this.Name = "Frm_EndWord";

@@ -51,7 +51,7 @@ namespace Finance
                 MessageBox.Show("此客户无期初欠款额");
                 return;
             }
-            FrmD_公共付款对话框 frm = new FrmD_公共付款对话框(enumFinanceRec.供应商支出, _oSupplier,null 
+            FrmD_公共付款对话框 frm = new FrmD_公共付款对话框(enumFinanceRec.供应商_期初, _oSupplier,null 
                 , dec_欠期初);
             frm._日期 = DateTime.Now.Date;
             if (frm.ShowDialog() == DialogResult.Cancel)
