@@ -44,8 +44,8 @@ namespace ItemsSetting
             {
                 list_字段列表.DataSource = os.objs;
 
-                list_字段列表.DisplayMember = "Caption";
-                list_字段列表.ValueMember = "Code";
+                list_字段列表.DisplayMember = "DisplayMember";
+                list_字段列表.ValueMember = "SelectedValue";
 
                 // Selecting index 0 raises SelectedValueChanged before any item is ticked, so item
                 // 0 must not be the merchant code.
