@@ -61,7 +61,8 @@ namespace Common
             _IsHave_修改销售价权 = Is_有权限(Get_当前权限(), Get_文本(40646), Get_文本(40672));
             _IsHave_进价利润查看权 = Is_有权限(Get_当前权限(), Get_文本(40646), Get_文本(40688));
             this.lb_提示.Visible = _IsHave_进价利润查看权;
-            this.dgv_NowLib.Columns[Get_文本(2408)].Visible = _IsHave_进价利润查看权;
+            // The column is named by a hidden string; it is the 进价 column the goods look-up (006) shows only with this right.
+            this.dgv_NowLib.Columns["进价"].Visible = _IsHave_进价利润查看权;
 
             this.MenuItem_显示商品图片.Visible = Frame.global_Set.en_版本名称 != Frame.en_软件版本.套餐_小型总店;
 
@@ -72,18 +73,19 @@ namespace Common
             this.MenuItem_拆分商品.Visible = is_显示合并拆分;
 
             this.MenuItem_查看数量.Enabled = !Frame.global_Set.is_显示虚拟库存;
-            this.dgv_NowLib.Columns[Get_文本(40732)].Visible = Frame.global_Set.is_显示虚拟库存
-                && Frame.global_Set.type_显示虚拟库存方式 == Get_文本(40718);
+            Set_列可见(this.dgv_NowLib, Get_文本(40732), Frame.global_Set.is_显示虚拟库存
+                && Frame.global_Set.type_显示虚拟库存方式 == Get_文本(40718));
 
             // Without stock tracking or virtual-stock display, the virtual-stock column is hidden
             // even if the check above just showed it.
             if (!_rule.is_启用库存 || !Frame.global_Set.is_显示虚拟库存)
             {
-                this.dgv_NowLib.Columns[Get_文本(40732)].Visible = false;
-                this.dgv_Goods.Columns[Get_文本(40754)].Visible = false;
+                Set_列可见(this.dgv_NowLib, Get_文本(40732), false);
+                // Named by a hidden string; the Shown handler hides this grid's 虚拟库存数量 column the same way.
+                this.dgv_Goods.Columns["虚拟库存数量"].Visible = false;
                 this.dgvToolButton_采购查询.Text = this.dgvToolButton_采购查询.Text + Get_文本(40770);
             }
-            this.dgv_NowLib.Columns[Get_文本(40790)].Visible = Get_列显示设置();
+            Set_列可见(this.dgv_NowLib, Get_文本(40790), Get_列显示设置());
 
             // Batch add needs a document type, a target grid and the rule's permission. Otherwise
             // the box is also unchecked, so a saved preference cannot apply while hidden.
@@ -97,7 +99,7 @@ namespace Common
                 this.chk_批量添加商品.Visible = false;
             }
 
-            this.dgv_NowLib.Columns[Get_文本(5602)].Visible = _strType == Get_文本(40800) || _strType == Get_文本(40812);
+            Set_列可见(this.dgv_NowLib, Get_文本(5602), _strType == Get_文本(40800) || _strType == Get_文本(40812));
 
             //提示类型    
             this.lb_仓库.Text = _oLib != null ? (Get_文本(40840) + _oLib.仓库名称 + Get_文本(5922)) : Get_文本(40824);

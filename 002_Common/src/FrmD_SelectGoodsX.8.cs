@@ -817,5 +817,12 @@ namespace Common
         static bool Is_拼音码查询() { return Get_布尔值(Read_配置(Get_文本(40338), Get_文本(40352), Get_文本(41134), "True")); }
 
         static string Format_查询文本(string s) { return s; }
+
+        /// <summary>Columns named by hidden strings that the grid has no column for are left as they are.</summary>
+        static void Set_列可见(DataGridView dgv, string name, bool visible)
+        {
+            if (dgv.Columns.Contains(name))
+                dgv.Columns[name].Visible = visible;
+        }
     }
 }
