@@ -186,9 +186,9 @@ namespace Stock
             ShowLib();
             if (!this._IsHave_修改销售价权)
             {
-                // Without the right to change the sale price, the Num column is locked and greyed.
-                this.dgv_Main.Columns[ "Num" ].ReadOnly= true;
-                this.dgv_Main.Columns["Num"].DefaultCellStyle.BackColor = Color.FromArgb(224, 224, 224);
+                // Without the right to change the sale price, the 单价 column is locked and greyed.
+                this.dgv_Main.Columns[ "单价" ].ReadOnly= true;
+                this.dgv_Main.Columns["单价"].DefaultCellStyle.BackColor = Color.FromArgb(224, 224, 224);
             }
             if (Frame.global_Set.sNowOperatorName == "ADMIN")
             {
