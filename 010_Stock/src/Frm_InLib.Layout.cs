@@ -46,7 +46,7 @@ namespace Stock
         private void Frm_InLib_FormClosing(object sender, FormClosingEventArgs e)
         {
             if (_FrmInLibEdit != null) _FrmInLibEdit.Close();
-            My_System.忙状态控制.CancelBusy_票(_myBusyState);
+            Parameters.biz_BusyState.SetBusy_票(_myBusyState, 0);
         }
 
         /// <summary>The drafts (票状态 草稿) of this window's kind of receipt.</summary>
@@ -154,7 +154,7 @@ namespace Stock
         /// <summary>Shows the receipt window inside this one (panel_编辑窗口容器), as the order list does.</summary>
         private void Open_入库票(string state, o_Piao_In o)
         {
-            if (o != null && state == "修改" && !My_System.忙状态控制.SetBusy_票(_myBusyState, o.入库票ID))
+            if (o != null && state == "修改" && !Parameters.biz_BusyState.SetBusy_票(_myBusyState, o.入库票ID))
             {
                 MessageBox.Show("该票正在被其他用户使用");
                 return;
@@ -179,7 +179,7 @@ namespace Stock
         private void panel_入库票编辑窗口的父容器_VisibleChanged(object sender, EventArgs e)
         {
             if (panel_编辑窗口容器.Visible) return;
-            My_System.忙状态控制.CancelBusy_票(_myBusyState);
+            Parameters.biz_BusyState.SetBusy_票(_myBusyState, 0);
             panel_Top.Visible = true;
             o_Piao_In o = _FrmInLibEdit != null ? _FrmInLibEdit._oPiaoInA : null;
             _FrmInLibEdit = null;

@@ -99,7 +99,7 @@ namespace Stock
                     oPiaoIn.入库票ID = PiaoID;
                     // This busy check follows Add, so the new receipt already exists when the
                     // check fails, and the error is returned as text.
-                    if (!Parameters.My_System.忙状态控制.SetBusy_票(_myBusyState, oPiaoIn.入库票ID))
+                    if (!Parameters.biz_BusyState.SetBusy_票(_myBusyState, oPiaoIn.入库票ID))
                         throw new Exception("操作批号信息时:该批号正在操作");
                 }
                 

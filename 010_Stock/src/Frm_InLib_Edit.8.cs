@@ -66,7 +66,7 @@ namespace Stock
 
             // The window is reset only after the busy state accepts the switch to a new receipt;
             // if it refuses, the current receipt stays loaded.
-            if (My_System.忙状态控制.CancelBusy_票(_myBusyState) == false)
+            if (Parameters.biz_BusyState.SetBusy_票(_myBusyState, 0) == false)
             {
                 MessageBox.Show("当前不能开新单");
                 return;

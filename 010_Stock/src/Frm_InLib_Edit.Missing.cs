@@ -258,7 +258,7 @@ namespace Stock
         // The list window takes the ticket back when its container hides.
         private void Frm_InLib_Edit_FormClosed(object sender, FormClosedEventArgs e)
         {
-            My_System.忙状态控制.CancelBusy_票(_myBusyState);
+            Parameters.biz_BusyState.SetBusy_票(_myBusyState, 0);
             if (this.Parent != null) this.Parent.Visible = false;
         }
     }

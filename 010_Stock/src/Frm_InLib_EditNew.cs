@@ -269,7 +269,7 @@ namespace Stock
                     // The lock is set with the field _oPiaoIn.f_ID, not with the oPiaoIn parameter
                     // that was just given the new ID; the two match only if they are the same
                     // object.
-                    if (Parameters.My_System.忙状态控制.SetBusy_票(Parameters.My_System.BusyState_功能.供应商管理, oPiaoIn.入库票ID) == false) { throw new Exception("设置操作锁定状态失败"); }
+                    if (Parameters.biz_BusyState.SetBusy_票(Parameters.My_System.BusyState_功能.供应商管理, oPiaoIn.入库票ID) == false) { throw new Exception("设置操作锁定状态失败"); }
                 }
                 //<<新建保存
 
@@ -282,7 +282,7 @@ namespace Stock
                     // Any state other than "新票据" is reported as deleted by another cashier, even
                     // when the state changed for some other reason.
                     if (oPi.票状态 != "草稿") { throw new Exception("保存出错，此单据已被别的收银员删除"); }
-                    if (Parameters.My_System.忙状态控制.SetBusy_票(Parameters.My_System.BusyState_功能.供应商管理, oPiaoIn.入库票ID) == false) { throw new Exception("上传操作锁定状态失败"); }
+                    if (Parameters.biz_BusyState.SetBusy_票(Parameters.My_System.BusyState_功能.供应商管理, oPiaoIn.入库票ID) == false) { throw new Exception("上传操作锁定状态失败"); }
                 }
                 // Numbering starts at 1 and counts only non-empty rows, so skipped blank rows
                 // leave no gaps: five rows with one blank give 1 to 4.

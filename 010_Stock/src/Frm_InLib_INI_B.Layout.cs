@@ -259,7 +259,7 @@ namespace Stock
         private static void SetPiaoID(o_Piao_In o, int id) { o.入库票ID = id; }
         private static int GetPiaoID(o_Piao_In o) { return o.入库票ID; }
         /// <summary>Marks the new ticket as held by this window (its busy state).</summary>
-        private static bool UpdateStock(Parameters.My_System.BusyState_功能 state, int id) { return Parameters.My_System.忙状态控制.SetBusy_票(state, id); }
+        private static bool UpdateStock(Parameters.My_System.BusyState_功能 state, int id) { return Parameters.biz_BusyState.SetBusy_票(state, id); }
         private static bool UpdatePiaoIn(o_Piao_In o) { return biz_Piao_In.Modify(o, "供应商ID,仓库ID,入库方式,日期,票号,时间,操作员,采购员,品种数,入库金额,票状态,备注,单据号"); }
         /// <summary>Refreshes the ticket's 品种数 and 入库金额 from its lines; "" = done.</summary>
         private static string UpdateSaveState(db_Piao_In db, int id) { return db.do_更新入库票_品种数_入库金额(id); }

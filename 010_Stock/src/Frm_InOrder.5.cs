@@ -40,7 +40,7 @@ namespace Stock
 
                 //修改时占用该订单票
                 if (state_窗口票状态 == State_窗口票状态.修改
-                    && !My_System.忙状态控制.SetBusy_票(My_System.BusyState_功能.采购订单票, oPiaoInOrder.订单票ID))
+                    && !Parameters.biz_BusyState.SetBusy_票(My_System.BusyState_功能.采购订单票, oPiaoInOrder.订单票ID))
                 {
                     MessageBox.Show("该票正在被其他用户使用");
                     return;
@@ -88,7 +88,7 @@ namespace Stock
         private void Close_订单票()
         {
             //清空session中的占用状态
-            if (!My_System.忙状态控制.CancelBusy_票(My_System.BusyState_功能.采购订单票))
+            if (!Parameters.biz_BusyState.SetBusy_票(My_System.BusyState_功能.采购订单票, 0))
             {
                 MessageBox.Show("清除占用状态失败");
             }
@@ -165,7 +165,7 @@ namespace Stock
                 //修改未审核的入库单时占用该入库单
                 if (_oPiaoIn.票状态 == "草稿"
                     && state_窗口票状态 == State_窗口票状态.修改
-                    && !My_System.忙状态控制.SetBusy_票(My_System.BusyState_功能.采购入库票, _oPiaoIn.入库票ID))
+                    && !Parameters.biz_BusyState.SetBusy_票(My_System.BusyState_功能.采购入库票, _oPiaoIn.入库票ID))
                 {
                     MessageBox.Show("该票正在被其他用户使用");
                     return;
@@ -201,7 +201,7 @@ namespace Stock
         private void Close_入库单()
         {
             //清空session中的占用状态
-            if (!My_System.忙状态控制.CancelBusy_票(My_System.BusyState_功能.采购入库票))
+            if (!Parameters.biz_BusyState.SetBusy_票(My_System.BusyState_功能.采购入库票, 0))
             {
                 MessageBox.Show("清除占用状态失败");
             }

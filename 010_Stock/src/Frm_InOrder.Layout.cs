@@ -129,6 +129,7 @@ namespace Stock
             this.ClientSize = new Size(1000, 640);
             this.Name = "Frm_InOrder";
             this.Text = "采购订单";
+            this.lb_Caption.Text = this.Text;
             this.Load += new EventHandler(this.Frm_InOrder_Load);
             this.ResumeLayout(false);
         }

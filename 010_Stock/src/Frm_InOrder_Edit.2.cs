@@ -76,7 +76,7 @@ namespace Stock
                     // the rows are stamped below.
                     oPiaoInOrder.订单票ID = result;
                     //占用模式
-                    if (!Parameters.My_System.忙状态控制.SetBusy_票(Parameters.My_System.BusyState_功能.采购订单, oPiaoInOrder.订单票ID))
+                    if (!Parameters.biz_BusyState.SetBusy_票(Parameters.My_System.BusyState_功能.采购订单, oPiaoInOrder.订单票ID))
                     {
                         throw new Exception("Set state error");
                     }

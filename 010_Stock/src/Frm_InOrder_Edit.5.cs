@@ -138,9 +138,9 @@ namespace Stock
             string strCode = "";
             if (dgv_Main.CurrentRow != null)
             {
-                if (dgv_Main.CurrentRow.Cells[StringTable.Get(8576)].Value != null)
+                if (dgv_Main.CurrentRow.Cells["条码"].Value != null)
                 {
-                    strCode = dgv_Main.CurrentRow.Cells[StringTable.Get(8576)].Value.ToString();
+                    strCode = dgv_Main.CurrentRow.Cells["条码"].Value.ToString();
                 }
             }
             SelectGoods(strCode);
@@ -157,7 +157,7 @@ namespace Stock
             dgv_Main.EndEdit();
 
             Common.FrmD_SelectGoodsX f = new Common.FrmD_SelectGoodsX();
-            f.set_批量添加(ref dgv_Main, StringTable.Get(55232));
+            f.set_批量添加(ref dgv_Main, "规格");
             f._IniCode = strCode;
             f.set_窗口功能类型(Common.enum_选择商品类型.采购订单);
 
@@ -165,9 +165,9 @@ namespace Stock
             // pick, it moves to the quantity cell.
             if (f.ShowDialog() != DialogResult.OK)
             {
-                if (dgv_Main.CurrentRow.Cells[StringTable.Get(8576)].Visible)
+                if (dgv_Main.CurrentRow.Cells["条码"].Visible)
                 {
-                    dgv_Main.CurrentCell = dgv_Main.CurrentRow.Cells[StringTable.Get(8576)];
+                    dgv_Main.CurrentCell = dgv_Main.CurrentRow.Cells["条码"];
                 }
             }
             else
@@ -179,9 +179,9 @@ namespace Stock
 
                 Add_一行商品(oGoods, number);
 
-                if (dgv_Main.CurrentRow.Cells[StringTable.Get(2968)].Visible)
+                if (dgv_Main.CurrentRow.Cells["数量"].Visible)
                 {
-                    dgv_Main.CurrentCell = dgv_Main.CurrentRow.Cells[StringTable.Get(2968)];
+                    dgv_Main.CurrentCell = dgv_Main.CurrentRow.Cells["数量"];
                 }
             }
 
@@ -201,7 +201,7 @@ namespace Stock
             {
                 // The new-row placeholder has no goods and is skipped.
                 if (dr.IsNewRow) continue;
-                if (Convert.ToString(dr.Cells[StringTable.Get(2874)].Value) == str_商品ID)
+                if (Convert.ToString(dr.Cells["商品ID"].Value) == str_商品ID)
                 {
                     return true;
                 }
@@ -223,7 +223,7 @@ namespace Stock
                     continue;
                 }
                 // A row whose goods ID cell is null or empty converts to 0 and is removed as well.
-                if (Convert.ToInt32(dr.Cells[StringTable.Get(2874)].Value) == 0)
+                if (Convert.ToInt32(dr.Cells["商品ID"].Value) == 0)
                 {
                     dgv_Main.Rows.Remove(dr);
                     continue;
