@@ -99,14 +99,14 @@ namespace Parameters
 namespace Parameter
 {
     /// <summary>
-    /// The sales-slip settings and the maker's service call the main window uses at start and exit. This program keeps
-    /// no external sales list; the settings go to the local settings file; the maker's services can't be had.
+    /// The sales-slip settings the main window reads and saves at exit and the call it makes at start go to the maker's
+    /// web service (mgt_ws_merchandize), which can't be had: nothing is read or saved, the call answers "Error".
     /// </summary>
     public static class BasicParameter
     {
         public static object 获取对象_单据_销售单() { return ""; }
-        public static bool 保存对象_单据_销售单(string name, bool value) { return global_Set.SaveAll_LocalSetting(); }
-        public static bool 保存对象_单据_销售单(string service, string a, string b, string mode) { return global_Set.SaveAll_LocalSetting(); }
+        public static bool 保存对象_单据_销售单(string name, bool value) { return false; }
+        public static bool 保存对象_单据_销售单(string service, string a, string b, string mode) { return false; }
         public static string String_调用服务(string service, string receipt, string method, string info) { return "Error"; }
     }
 }

@@ -16,6 +16,8 @@ namespace MainSpace
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            //失败的语句记入日志并返回空结果，不抛出（同服务器管理程序）
+            global_Set.willThrowSqlError = false;
 
             try
             {
