@@ -173,9 +173,9 @@ namespace ItemsSetting
 
             foreach (Control c in panel_Main.Controls)
             {
-                // Only direct children of panel_Main whose exact type name is PanelEx are
+                // Only direct children of panel_Main whose exact type name is GroupPanel (the groups of boxes) are
                 // searched, and only their direct CheckBox children are read.
-                if (c.GetType().ToString() == "DevComponents.DotNetBar.PanelEx")
+                if (c.GetType().ToString() == "DevComponents.DotNetBar.Controls.GroupPanel")
                 {
                     foreach (Control c2 in c.Controls)
                     {
@@ -297,7 +297,7 @@ namespace ItemsSetting
 
             foreach (Control c in panel_Main.Controls)
             {
-                if (c.GetType().ToString() == "DevComponents.DotNetBar.PanelEx")
+                if (c.GetType().ToString() == "DevComponents.DotNetBar.Controls.GroupPanel")
                 {
                     foreach (Control c2 in c.Controls)
                     {
@@ -391,11 +391,11 @@ namespace ItemsSetting
         {
             CheckBox chk;
 
-            // Walks the same PanelEx/CheckBox layout as Get_表格中文名称列表, so both must change together
+            // Walks the same GroupPanel/CheckBox layout as Get_表格中文名称列表, so both must change together
             // if the layout changes.
             foreach (Control c in panel_Main.Controls)
             {
-                if (c.GetType().ToString() == "DevComponents.DotNetBar.PanelEx")
+                if (c.GetType().ToString() == "DevComponents.DotNetBar.Controls.GroupPanel")
                 {
                     foreach (Control c2 in c.Controls)
                     {
