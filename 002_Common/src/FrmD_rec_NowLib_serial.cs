@@ -211,9 +211,9 @@ namespace Common
             info = new Parameters.o_NowLib_serial();
             info.序列号 = this.txt_序列号.Text;
             info.备注 = this.txt_备注.Text;
-            // The string "备注:" is passed through to Modify as given; the record is built fresh, so
-            // only 序列号 and 备注 carry values from this dialog.
-            if(false == Parameters.biz_NowLib_serial.Modify(info, "备注:"))
+            // Only 备注 is written, keyed by 序列号; the record is built fresh, so only 序列号 and 备注
+            // carry values from this dialog.
+            if(false == Parameters.biz_NowLib_serial.Modify(info, "备注"))
             {
                 System.Windows.Forms.MessageBox.Show("编辑失败");
                 // None keeps the dialog open after a failed save so the user can retry or cancel.
