@@ -273,33 +273,6 @@ namespace Stock
             this.dgv_Main.ColumnHeadersDefaultCellStyle = dataGridViewCellStyle1;
             this.dgv_Main.ColumnHeadersHeight = 25;
             this.dgv_Main.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
-            this.dgv_Main.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
-            this.拼音码,
-            this.入库帐ID,
-            this.入库票ID,
-            this.商品ID,
-            this.商家编码,
-            this.品名,
-            this.分类,
-            this.规格,
-            this.数量,
-            this.单位,
-            this.进价,
-            this.金额,
-            this.副数量,
-            this.副单位,
-            this.帐供应商ID,
-            this.批号,
-            this.序列号,
-            this.品牌,
-            this.条码,
-            this.有效期,
-            this.商品备注,
-            this.备注,
-            this.空白,
-            this.btn_删除行,
-            this.序号,
-            this.要保存吗});
             this.dgv_Main.ContextMenuStrip = this.contextMenuStrip_商品菜单;
             dataGridViewCellStyle2.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
             dataGridViewCellStyle2.BackColor = System.Drawing.SystemColors.Window;
@@ -1437,6 +1410,35 @@ namespace Stock
             this.要保存吗.ReadOnly = true;
             this.要保存吗.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
             this.要保存吗.Visible = false;
+            // the grid takes its columns once they are set up (under Mono a grid whose columns change
+            // after they are added is left with a current cell in no column)
+            this.dgv_Main.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
+            this.拼音码,
+            this.入库帐ID,
+            this.入库票ID,
+            this.商品ID,
+            this.商家编码,
+            this.品名,
+            this.分类,
+            this.规格,
+            this.数量,
+            this.单位,
+            this.进价,
+            this.金额,
+            this.副数量,
+            this.副单位,
+            this.帐供应商ID,
+            this.批号,
+            this.序列号,
+            this.品牌,
+            this.条码,
+            this.有效期,
+            this.商品备注,
+            this.备注,
+            this.空白,
+            this.btn_删除行,
+            this.序号,
+            this.要保存吗});
             // 
             // Frm_InLib_Edit
             // 
