@@ -19,20 +19,20 @@ namespace Query
 			int 天数 = Convert.ToInt32(this.txt_天数积压.Text);
 			// Rows qualify when z_ck_tygs is on or after the cutoff date and quantity is at most
 			// the limit; with 天数 = 30 the cutoff is today minus 30 days.
-			string text = "and z_ck_tygs >='" + DateTime.Now.AddDays((double)(-天数)).ToString("yyyy-MM-dd") + "' and kc_ljsl <= " + 库存数.ToString();
+			string text = " and NowLib.入库日期 >='" + DateTime.Now.AddDays((double)(-天数)).ToString("yyyy-MM-dd") + "' and NowLib.数量 <= " + 库存数.ToString();
 			if (this.cb_仓库.Text != "0")
 			{
-				text = text + " and z_ck_cpid = " + Convert.ToInt32(this.cb_仓库.SelectedValue).ToString();
+				text = text + " and NowLib.仓库ID = " + Convert.ToInt32(this.cb_仓库.SelectedValue).ToString();
 			}
-			DataSet dataSet = new db_NowLib().积压商品(text);
+			DataSet dataSet = new db_NowLib().Query_滞销品(text, "");
 			if (dataSet != null)
 			{
 				this.dgv_积压商品.DataSource = dataSet.Tables[0];
-				this.txt_合计积压.Text = this.dgv_积压商品.Rows.Count.ToString() + " 合计tlb_ck_kc字段:" + this.dgv_积压商品.SumColumn("tlb_ck_kc", "").ToString("n0");
+				this.txt_合计积压.Text = this.dgv_积压商品.Rows.Count.ToString() + " 合计数量:" + CommFun.GetSumFrom_Dgv(this.dgv_积压商品, "数量", "").ToString("n0");
 				// Cost totals are appended only for users with the 商品/进价 right.
-				if (ClsRight.IsHaveRight(ClsRight.UserRights, "商品", "进价"))
+				if (biz_Right.os_NowOperatorRights.HaveRight("业务权限", "查看进价"))
 				{
-					this.txt_合计积压.Text = this.txt_合计积压.Text + " 合计进价:" + this.dgv_积压商品.SumColumn("tlb_ck_hsje", "").ToString("n0");
+					this.txt_合计积压.Text = this.txt_合计积压.Text + " 合计进价:" + CommFun.GetSumFrom_Dgv(this.dgv_积压商品, "成本金额", "").ToString("n0");
 				}
 			}
 			else
@@ -41,7 +41,7 @@ namespace Query
 				this.txt_合计积压.Text = null;
 			}
 			// Mirrors the total onto the toolbar, so a failed query also blanks it there.
-			this.btn_工具积压.TotalText = this.txt_合计积压.Text;
+			this.btn_工具积压.TheEndText = this.txt_合计积压.Text;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -49,25 +49,25 @@ namespace Query
 		{
 			this.dgv_分组统计.Columns[0].HeaderCell.Value = this.cb_分组.SelectedValue.ToString();
 			string strWhere = "";
-			string strSql = "SELECT tlb_gy_fl [大类], gy_flmc [名称], SUM(ck_lszlpc) [零售价总额], SUM(ck_hsje) [进货价总额], SUM(ck_ckpc) [数量] FROM tlb_ck_spck INNER JOIN tlb_gy_spda ON tlb_ck_spck.tlb_gy_gsid = tlb_gy_spda.tlb_gy_gsid INNER JOIN tlb_gy_spfl ON tlb_gy_spda.tlb_gy_fl = tlb_gy_spfl.gy_spfl WHERE 1 = 1";
+			string strSql = "SELECT 商品档案.分类1ID [大类], 商品档案.分类编号 [名称], SUM(NowLib.数量 * 商品档案.零售价) [零售价总额], SUM(NowLib.数量 * NowLib.进价) [进货价总额], SUM(NowLib.数量) [数量] FROM NowLib INNER JOIN 商品档案 ON NowLib.商品ID = 商品档案.商品ID WHERE 1 = 1";
 			// Users without all-warehouse rights who are limited to a nonzero warehouse only see
 			// that warehouse; the filter goes into both strWhere and strSql because the two query
 			// paths take different inputs.
-			if (!this._ISHave_全仓库查询权 && UserInfo.IsLimitWarehouse() && UserInfo.WarehouseID() != 0)
+			if (!this._ISHave_全仓库查询权 && global_Set.LimitLibID != 0)
 			{
-				strWhere = strWhere + " and z_ck_cpid = " + UserInfo.WarehouseID().ToString();
-				strSql = strSql + " and z_ck_cpid = " + UserInfo.WarehouseID().ToString();
+				strWhere = strWhere + " and NowLib.仓库ID = " + global_Set.LimitLibID.ToString();
+				strSql = strSql + " and NowLib.仓库ID = " + global_Set.LimitLibID.ToString();
 			}
 			DataTable dataTable = null;
 			// Only values "0" and "2" load data; any other grouping leaves dataTable null, so the
 			// grid and total are cleared.
 			if (this.cb_分组.SelectedValue.ToString() == "0")
 			{
-				dataTable = db_NowLib.分组统计(strSql);
+				dataTable = Frame.Database.base_db.dbFunction.GetDataSet(strSql + " GROUP BY 商品档案.分类1ID, 商品档案.分类编号").Tables[0];
 			}
 			else if (this.cb_分组.SelectedValue.ToString() == "2")
 			{
-				DataSet dataSet = new db_NowLib().辅料统计(strWhere);
+				DataSet dataSet = new db_NowLib().Select_仓库分组(" where 1 = 1" + strWhere + " group by NowLib.仓库ID");
 				if (dataSet != null)
 				{
 					dataTable = dataSet.Tables[0];
@@ -76,19 +76,18 @@ namespace Query
 			if (dataTable != null)
 			{
 				this.dgv_分组统计.DataSource = dataTable;
-				this.txt_合计分组.Text = this.dgv_分组统计.RowCount.ToString() + " 合计数量:" + this.dgv_分组统计.SumColumn("数量", "").ToString("n0");
-				if (ClsRight.IsHaveRight(ClsRight.UserRights, "商品", "进价"))
+				this.txt_合计分组.Text = this.dgv_分组统计.RowCount.ToString() + " 合计数量:" + CommFun.GetSumFrom_Dgv(this.dgv_分组统计, "数量", "").ToString("n0");
+				if (biz_Right.os_NowOperatorRights.HaveRight("业务权限", "查看进价"))
 				{
-					this.txt_合计分组.Text = this.txt_合计分组.Text + " 合计进价:" + this.dgv_分组统计.SumColumn("进货价总额", "").ToString("n0");
+					this.txt_合计分组.Text = this.txt_合计分组.Text + " 合计进价:" + CommFun.GetSumFrom_Dgv(this.dgv_分组统计, "进货价总额", "").ToString("n0");
 				}
-				this.dgv_分组统计.SetColumnFormat("数量");
 			}
 			else
 			{
 				this.dgv_分组统计.DataSource = null;
 				this.txt_合计分组.Text = null;
 			}
-			this.btn_工具.TotalText = this.txt_合计分组.Text;
+			this.btn_工具.TheEndText = this.txt_合计分组.Text;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -141,13 +140,13 @@ namespace Query
 				{
 					return;
 				}
-				num = Convert.ToInt32(this.dgv_明细.CurrentRow.Cells["tlb_gy_gsid"].Value);
-				num2 = Convert.ToInt32(this.dgv_明细.CurrentRow.Cells["tlb_ck_id"].Value);
+				num = Convert.ToInt32(this.dgv_明细.CurrentRow.Cells["商品ID"].Value);
+				num2 = Convert.ToInt32(this.dgv_明细.CurrentRow.Cells["仓库ID"].Value);
 				// The detail view passes the item and stock row id; if both are zero no lookup
 				// runs and the dialog opens with no serials.
 				if (num2 > 0 || num > 0)
 				{
-					strWhere = " and tlb_gy_spid = " + num.ToString() + " and tlb_ck_id = " + num2.ToString();
+					strWhere = " and 商品ID = " + num.ToString() + " and 仓库ID = " + num2.ToString();
 				}
 			}
 			else
@@ -157,15 +156,15 @@ namespace Query
 				{
 					return;
 				}
-				num = Convert.ToInt32(this.dgv_汇总.CurrentRow.Cells["tlb_gy_spid"].Value);
+				num = Convert.ToInt32(this.dgv_汇总.CurrentRow.Cells["商品ID"].Value);
 				if (num > 0)
 				{
-					strWhere = " and tlb_gy_spid = " + num.ToString();
+					strWhere = " and 商品ID = " + num.ToString();
 				}
 			}
 			if (strWhere != "")
 			{
-				os_NowLib_serial serials = (os_NowLib_serial)db_NowLib.GetNowSpck(strWhere);
+				os_NowLib_serial serials = biz_NowLib_serial.Query_osByCond(" 1 = 1" + strWhere);
 				if (serials != null)
 				{
 					o_NowLib_serial[] objs = serials.objs;
@@ -194,11 +193,11 @@ namespace Query
 			if (this.radio_汇总查询.Checked)
 			{
 				// With no current row the ID is blank.
-				this._FrmD_商品图片.商品ID = (this.dgv_汇总.CurrentRow == null) ? "" : Convert.ToInt32(this.dgv_汇总.CurrentRow.Cells["tlb_gy_spid"].Value).ToString();
+				this._FrmD_商品图片.Show_图片((this.dgv_汇总.CurrentRow == null) ? "" : Convert.ToInt32(this.dgv_汇总.CurrentRow.Cells["商品ID"].Value).ToString());
 			}
 			else
 			{
-				this._FrmD_商品图片.商品ID = (this.dgv_明细.CurrentRow == null) ? "" : Convert.ToInt32(this.dgv_明细.CurrentRow.Cells["tlb_gy_gsid"].Value).ToString();
+				this._FrmD_商品图片.Show_图片((this.dgv_明细.CurrentRow == null) ? "" : Convert.ToInt32(this.dgv_明细.CurrentRow.Cells["商品ID"].Value).ToString());
 			}
 			this._FrmD_商品图片.Visible = true;
 			// Gives focus back to this form after showing the picture.

@@ -18,36 +18,31 @@ namespace Query
     {
         public FrmQ_NowLib()
         {
-            if (!base.IsDesignMode)
+            if (!base.DesignMode)
             {
                 this.InitializeComponent();
-                base.toolBar.Visible = false;
             }
         }
 
         private void FrmQ_NowLib_Load(object sender, EventArgs e)
         {
-            base.SetSaveGridCol(this.dgv_明细, false);
-            base.SetSaveGridCol(this.dgv_分组统计, false);
-            base.SetSaveGridCol(this.dgv_汇总, false);
-            base.SetSaveGridCol(this.dgv_积压商品, false);
             this.dgv_汇总.Dock = DockStyle.Fill;
             this.cb_库存数量过滤.SelectedIndex = 0;
             this.cb_数量显示类型.SelectedIndex = 0;
             this.cb_商品停用.SelectedIndex = 0;
-            this.tree_Goods.InitTree();
-            this._IsHave_进价利润查看权 = base.MisFrame.MyRight.QueryRight(base.MisFrame.MyRight.GetUserRight(), "报表", "进价利润查看权");
-            this._ISHave_全仓库查询权 = base.MisFrame.MyRight.QueryRight(base.MisFrame.MyRight.GetUserRight(), "报表", "全仓库查询权");
+            this.tree_Goods.Refresh_Tree();
+            this._IsHave_进价利润查看权 = biz_Right.os_NowOperatorRights.HaveRight("业务权限", "进价利润查看");
+            this._ISHave_全仓库查询权 = biz_Right.os_NowOperatorRights.HaveRight("业务权限", "全仓库查询");
             // Columns are removed outright rather than hidden. Later code must check
             // Columns.Contains before touching NC, serial-number or cost columns.
-            if (global_Set.NC版本名称 != "Cloud")
+            if (NC版本名称 != "Cloud")
             {
                 this.dgv_明细.Columns.Remove("NC号");
                 this.dgv_明细.Columns.Remove("NC单号");
                 this.dgv_汇总.Columns.Remove("NC编码");
                 this.dgv_汇总.Columns.Remove("NC名称");
             }
-            if (!global_Set.is_启用序列号)
+            if (!is_启用序列号)
             {
                 this.dgv_明细.Columns.Remove("序列号");
             }
@@ -66,7 +61,7 @@ namespace Query
                 this.dgv_汇总.Columns.Remove("虚拟库存");
             }
             // 检查成本核算方式
-            if (Finance.global.iSOLDk3.ToString() == Frame.Type_成本核算.移动平均.ToString())
+            if (global_Set.str_成本核算 == Frame.Type_成本核算.平均价格或先进先出法.ToString())
             {
                 // 金额 may already have been removed by the cost-rights check above, and a second
                 // Remove by name would fail.
@@ -82,8 +77,8 @@ namespace Query
             // The tabs and the rights fields must be set up before RefreshData, which follows.
             this.InitLibItems();
             this.RefreshData();
-            Global.InitQuery(this.Query_汇总);
-            Global.InitQuery(this.Query_明细);
+            this.Query_汇总.refresh_Dgv所有列();
+            this.Query_明细.refresh_Dgv所有列();
             this.btn_序列号.Enabled = true;
         }
 
@@ -93,36 +88,36 @@ namespace Query
             os_Lib oo = null;
             // "1=1" lets each later condition start with " and " without checking for earlier
             // ones.
-            string strgroup = " where 1=1";
+            string strgroup = " 1=1";
             if (!this._ISHave_全仓库查询权)
             {
-                if (Common.GoodsTree_WH.IsBindWareHouse())
+                if (global_Set.LimitLibID != 0)
                 {
                     // A bound warehouse ID of 0 adds no filter, so the user sees every warehouse.
-                    if (Common.GoodsTree_WH.GetBindWareHouseID() != 0)
+                    if (global_Set.LimitLibID != 0)
                     {
-                        strgroup = string.Concat(strgroup, " and 库号=", Common.GoodsTree_WH.GetBindWareHouseID().ToString());
+                        strgroup = string.Concat(strgroup, " and 仓库ID=", global_Set.LimitLibID.ToString());
                     }
                 }
             }
             Image.GetThumbnailImageAbort callback = new Image.GetThumbnailImageAbort(ThumbnailCallback);
             // The "全部" tab is added only while no warehouse restriction was appended. Users bound
             // to one warehouse never see it.
-            if (strgroup == " where 1=1")
+            if (strgroup == " 1=1")
             {
                 DevComponents.DotNetBar.TabItem tabI_All = new DevComponents.DotNetBar.TabItem();
                 tabI_All.Text = "全部";
                 tabI_All.Tag = null;
                 tabS_Libs.Tabs.Add(tabI_All);
-                Image allImage = Global.GetImage("M27M28M29(141-165)");
+                Image allImage = CommonBiz.GetImageResource("M27M28M29(141-165)");
                 if (allImage != null)
                 {
                     tabI_All.Image = allImage.GetThumbnailImage(30, 30, callback, System.IntPtr.Zero);
                 }
             }
-            strgroup = strgroup + " order by 库号";
+            strgroup = strgroup + " order by 仓库ID";
 
-            oo = Common.GoodsTree_WH.GetLibGroup(strgroup);
+            oo = biz_Lib.Query_osByCond(strgroup);
 
             // With no warehouse rows, no per-warehouse tabs are added and the combo box visibility
             // is left unchanged.
@@ -138,13 +133,13 @@ namespace Query
                 object oj = os_Libs[i];
                 o_Lib o = (o_Lib)oj;
                 DevComponents.DotNetBar.TabItem tabI_Libs = new DevComponents.DotNetBar.TabItem();
-                Image image = Global.GetImage(o.图标);
+                Image image = CommonBiz.GetImageResource(o.图片编号);
                 if (image != null)
                 {
                     tabI_Libs.Image = image.GetThumbnailImage(30, 30, callback, System.IntPtr.Zero);
                 }
 
-                tabI_Libs.Text = o.库名;
+                tabI_Libs.Text = o.仓库名称;
                 // The tab's Tag holds the o_Lib row, and the "全部" tab uses null, so readers of Tag
                 // must treat null as all warehouses.
                 tabI_Libs.Tag = o;
@@ -153,9 +148,9 @@ namespace Query
             // strgroup already ends with " order by 库号" here, so this test is always true. The
             // combo box is always pinned to the bound warehouse ID and hidden, even for users with
             // full-warehouse rights.
-            if (strgroup != " where 1=1")
+            if (strgroup != " 1=1")
             {
-                this.cb_仓库.SelectedValue = Common.GoodsTree_WH.GetBindWareHouseID();
+                this.cb_仓库.SelectedValue = global_Set.LimitLibID;
                 this.cb_仓库.Visible = false;
             }
             else
@@ -186,13 +181,13 @@ namespace Query
             }
             // The summary query is grouped, so the stock-quantity condition must go in HAVING
             // rather than WHERE.
-            NumFilter = " HAVING " + this.Query_汇总.HavingStr;
+            NumFilter = " HAVING " + this.Query_汇总.getHaving();
             if (this.txt_数量.Text.Trim() != "")
             {
                 // Appended after HavingStr, so the filter needs a non-empty HavingStr to stay
                 // valid SQL. The operator comes from the combo box text, and Convert.ToDecimal
                 // throws on a non-numeric entry.
-                NumFilter += " and SUM(库存数量)" + this.cb_库存数量过滤.Text + Convert.ToDecimal(this.txt_数量.Text.Trim());
+                NumFilter += " and SUM(NowLib.数量)" + this.cb_库存数量过滤.Text + Convert.ToDecimal(this.txt_数量.Text.Trim());
             }
             return NumFilter;
         }
