@@ -866,6 +866,9 @@ CREATE TABLE 工艺明细 (
 -- delivered on the order's sales slips (view_Zhang_Out_Order)
 CREATE VIEW view_Zhang_Out_Order AS SELECT z.订单帐ID, z.订单票ID, z.商品ID, (SELECT ISNULL(SUM(o.数量), 0) FROM nd_Zhang_Out o INNER JOIN Piao_Out p ON p.ID = o.销售票ID WHERE p.订单票ID = z.订单票ID AND o.商品ID = z.商品ID) AS 出库数量, z.数量 - (SELECT ISNULL(SUM(o.数量), 0) FROM nd_Zhang_Out o INNER JOIN Piao_Out p ON p.ID = o.销售票ID WHERE p.订单票ID = z.订单票ID AND o.商品ID = z.商品ID) AS 未出库数量, z.数量, z.折扣, z.售价, g.零售价, g.商家编码, z.帐备注 AS 备注, 0 AS 赠品标志, g.最低限价, g.普通限价, g.规格, g.单位, g.品牌, g.条码, (SELECT ISNULL(SUM(n.数量), 0) FROM NowLib n WHERE n.商品ID = z.商品ID) AS 库存数量, g.品名, z.数量 * z.售价 AS 订单金额 FROM Zhang_Out_Order z LEFT JOIN 商品档案 g ON g.商品ID = z.商品ID
 
+-- the warehouses under the name db_NowLib's stock sums join them by (biz_NowLib.QueryShuLiang_ByCond, used by the order, POS and slip windows)
+CREATE VIEW Ware AS SELECT * FROM tb_Lib
+
 -- sales orders with the customer's name, as the order lists read them (view_Piao_订单票_查询)
 CREATE VIEW view_Piao_订单票_查询 AS SELECT 订单票.*, c.顾客名称 FROM 订单票 LEFT JOIN tb_Customer c ON c.顾客ID = 订单票.顾客ID
 

@@ -261,7 +261,7 @@ namespace Stock
             this.label27.Text = "27";
             System.Windows.Forms.FlowLayoutPanel flow_布局 = new System.Windows.Forms.FlowLayoutPanel();
             flow_布局.Dock = System.Windows.Forms.DockStyle.Top;
-            flow_布局.AutoSize = true;
+            flow_布局.Height = 160; flow_布局.AutoScroll = true;
             flow_布局.Controls.AddRange(new System.Windows.Forms.Control[] { this.chk_收款后打印销售单, this.label1, this.label6, this.label5, this.label4, this.label3, this.cb_报表样式, this.txt_标题1, this.txt_脚注1, this.txt_脚注2, this.txt_标题2, this.tabControl1, this.chk_自动打开钱箱, this.cb_钱箱端口, this.label2, this.chk_禁止切换仓库, this.lb_POS销售仓库, this.cb_仓库, this.label7, this.cb_客户显示屏端口, this.lb_收款, this.lb_顾客, this.lb_挂单, this.lb_银箱, this.lb_全清, this.lb_改数量, this.lb_改单价, this.lb_删除, this.lb_重打, this.lb_赠品, this.lb_反审核, this.lb_POS设置, this.label8, this.txt_收款, this.txt_改单价, this.txt_改数量, this.txt_全清, this.txt_钱箱, this.txt_挂单, this.txt_顾客, this.txt_POS设置, this.txt_反审核, this.txt_赠品, this.txt_调单, this.txt_重打, this.txt_删除, this.txt_切换退货状态, this.label9, this.label12, this.label10, this.cb_启用电子秤, this.label11, this.txt_条码_开始, this.label13, this.txt_条码_结束, this.label14, this.label15, this.txt_金额_结束, this.label16, this.txt_金额_开始, this.label17, this.label18, this.txt_单价_结束, this.label19, this.txt_单价_开始, this.label20, this.label40, this.lb_刷商品方式, this.cb_添加同一商品方式, this.cb_客显波特率, this.label21, this.txt_金额_小数位, this.label22, this.label23, this.txt_单价_小数位, this.label24, this.chk_不显示预览直接打印, this.btn_背景色_清空, this.btn_字体颜色_清空, this.cb_客显兼容品牌, this.label25, this.cb_界面放大, this.label26, this.label27 });
             this.Controls.Add(flow_布局);
             this.Load += new System.EventHandler(this.FrmD_SetPos_Load);

@@ -138,7 +138,7 @@ namespace Stock
 
             // The ticket ID is passed as text to SearchDB, so every line loaded here belongs to
             // that one outbound ticket.
-            _ds = new db_Zhang_Out().SelectByCond(" where 销售票ID=" + outPiaoID);
+            _ds = new db_Zhang_Out().SelectByCond("销售票ID=" + outPiaoID);
             // A null result or an empty DataSet leaves the grid as it was, so a failed read adds
             // no rows and raises no error.
             if (_ds == null || _ds.Tables.Count < 1) { return; }

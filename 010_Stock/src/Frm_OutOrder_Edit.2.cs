@@ -182,11 +182,7 @@ namespace Stock
             dgv_Main.CurrentRow.Cells["数量"].Value = 1;
 
             //商品类别
-            Parameters.o_GoodsType oGoodsType = Parameters.biz_GoodsType.Query_oByID(oGoods.分类1ID.ToString());
-            if (null != oGoodsType)
-            {
-                dgv_Main.CurrentRow.Cells["分类"].Value = oGoodsType.名称;
-            }
+            dgv_Main.CurrentRow.Cells["分类"].Value = oGoods.分类编号;
 
             decimal dec_折扣;
             if (oGoods.参考售价 == 0)

@@ -248,11 +248,9 @@ namespace Stock
             newRow.Cells["商家编码"].Value = DataRow["商家编码"];
 
             Parameters.o_Goods oGoods = biz_Goods.Query_oByID(DataRow["商品ID"].ToString());
-            // The goods type is looked up by the goods' 类型ID. When no type is found the 分类 cell
-            // stays empty rather than failing the load.
-            o_GoodsType ogType = biz_GoodsType.Query_oByID(oGoods.分类1ID.ToString());
-            if (ogType != null)
-                newRow.Cells["分类"].Value = ogType.名称;
+            // The goods type shows as the goods' type code (分类编号); goods types themselves are
+            // read only through hidden names in Parameters.
+            newRow.Cells["分类"].Value = oGoods.分类编号;
             newRow.Cells["备注"].Value = DataRow["备注"];
             newRow.Cells["赠品标志"].Value = DataRow["赠品标志"];
             newRow.Cells["最低限价"].Value = DataRow["最低限价"];

@@ -26,7 +26,7 @@ namespace Stock.OutLib
         private void do_读数据到数据层(Frm_OutLib_EditX f, int 销售票ID, bool is_已审核)
         {
             f.dgv_Main.Rows.Clear();
-            os_Zhang_Out os = biz_Zhang_Out.Query_osByCond(" where 销售票ID=" + 销售票ID);
+            os_Zhang_Out os = biz_Zhang_Out.Query_osByCond("销售票ID=" + 销售票ID);
             if (os == null) return;
             foreach (o_Zhang_Out z in os.objs)
             {
@@ -128,8 +128,7 @@ namespace Stock.OutLib
             rd.o用户录入.帐备注 = o常规.帐备注 ?? "";
             rd.o用户录入.折扣 = oGoods.零售价 == 0 ? 1 : Math.Round(rd.o用户录入.卖价 / oGoods.零售价, 4);
             rd.str_序列号 = o常规.序列号 ?? "";
-            o_GoodsType t = biz_GoodsType.Query_oByID(oGoods.分类1ID.ToString());
-            rd.str_商品分类 = t == null ? "" : t.名称;
+            rd.str_商品分类 = oGoods.分类编号;
             if (rd.o系统标记.要保存吗 == "需要保存") rd.o系统标记.要保存吗 = "修改";
             r.Tag = rd;
             do_计算(rd);
