@@ -20,19 +20,17 @@ namespace Query
         {
             this.dgv_Main.MultiSelect = this.dgv_序列号流通.MultiSelect = false;
             cb_数量显示类型.SelectedIndex = 0;
-            this.Query_采购单.DataInit();                              //初始化采购单查询控件
+            this.Query_采购单.refresh_Dgv所有列();                              //初始化采购单查询控件
 
             _IsHave_进价利润查看权 =
-                Own.f三项权限判断(
-                                  Own.o.NowUser,
-                                  "数量", "进价利润");
+                biz_Right.os_NowOperatorRights.HaveRight("业务权限", "进价利润查看");
 
             if (!_IsHave_进价利润查看权)
             {
                 this.dgv_Main.Columns.Remove("进价");
             }
 
-            this.Tree_Goods.LoadingGoods();                            //装载商品树
+            this.Tree_Goods.Refresh_Tree();                            //装载商品树
             this.refresh();                                            //采购单查询显示
         }
 
@@ -43,26 +41,26 @@ namespace Query
             string str_前N名;
 
             this.txt_合计.Text = "";
-            this.dgv_Main.Fill_AutoRow(null);
+            this.dgv_Main.DataSource = null;
 
-            str_Query = "where NowLibs.货位 <> ''";
+            str_Query = "1 = 1";
 
             if (txt_品名.Text.Trim() != "")
-                str_Query += " AND NowLibs.品名 like '" + txt_品名.Text.Trim().Replace("'", "''") + "'";
+                str_Query += " AND 商品ID IN (SELECT 商品ID FROM 商品档案 WHERE 品名 like '" + txt_品名.Text.Trim().Replace("'", "''") + "')";
             if (txt_规格.Text.Trim() != "")
-                str_Query += " AND NowLibs.规格 like '" + txt_规格.Text.Trim().Replace("'", "''") + "'";
+                str_Query += " AND 商品ID IN (SELECT 商品ID FROM 商品档案 WHERE 规格 like '" + txt_规格.Text.Trim().Replace("'", "''") + "')";
             if (txt_品牌.Text != "")
-                str_Query += " AND NowLibs.品牌 like '" + txt_品牌.Text.Trim().Replace("'", "''") + "'";
+                str_Query += " AND 商品ID IN (SELECT 商品ID FROM 商品档案 WHERE 品牌 like '" + txt_品牌.Text.Trim().Replace("'", "''") + "')";
             if (Tree_Goods.SelectedNode != null
                 && Tree_Goods.SelectedNode.Level != 0
                 && Tree_Goods.SelectedNode.Tag != null) //当有商品选中时
             {
                 o_GoodsType = (o_GoodsType)Tree_Goods.SelectedNode.Tag;
-                if (o_GoodsType.num_id > 0)
-                    str_Query += " AND nowlibs.num_goodsid ='" + o_GoodsType.str_编码 + "'";
+                if (o_GoodsType.分类ID > 0)
+                    str_Query += " AND 商品ID IN (SELECT 商品ID FROM 商品档案 WHERE 分类1ID = " + o_GoodsType.分类ID + ")";
             }
-            if (this.Query_采购单.ToStrId() != "")                      //如果采购单选项不为空
-                str_Query += " AND NowLibs.num_stock_sn  =" + this.Query_采购单.ToStrId();
+            //如果采购单选项不为空
+                str_Query += " AND " + this.Query_采购单.getWhere();
 
             str_前N名 = "";
             if (cb_数量显示类型.SelectedItem == ci_前100名)
@@ -73,7 +71,7 @@ namespace Query
             //查询并显示
             DataSet ds_;
             ds_ =
-                new db_NowLib_serial().i04_序列号综合查询(
+                new db_NowLib_serial().query_序列号管理(
                                                           str_前N名,
                                                           str_Query
                                                           );
@@ -81,7 +79,7 @@ namespace Query
             if (ds_ == null)
                 return;
 
-            dgv_Main.Fill_AutoRow(ds_.Tables[0]);
+            dgv_Main.DataSource = ds_.Tables[0];
             txt_合计.Text = "合计: " + ds_.Tables[0].Rows.Count + " 条";
         }
 
@@ -116,16 +114,16 @@ namespace Query
 
             FrmD_rec_NowLib_serial frm;
 
-            switch (this.dgv_Main.CurrentRow.Cells["str_serial"].Value.ToString())
+            switch (this.dgv_Main.CurrentRow.Cells["序列号"].Value.ToString())
             {
                 case "":
                     return;
                 default:
                     frm = new FrmD_rec_NowLib_serial();
-                    frm.str_序列号 = this.dgv_Main.CurrentRow.Cells["str_serial"].Value.ToString();
+                    frm.str_序列号 = this.dgv_Main.CurrentRow.Cells["序列号"].Value.ToString();
                     break;
             }
-            frm.str_备注 = this.dgv_Main.CurrentRow.Cells["str_serial_desc"].Value.ToString();
+            frm.str_备注 = this.dgv_Main.CurrentRow.Cells["备注"].Value.ToString();
 
             if (frm.ShowDialog() != System.Windows.Forms.DialogResult.OK)
                 return;
@@ -161,14 +159,14 @@ namespace Query
                 return;
             }
 
-            if (!db_NowLib_serial.f强制停用序列号(this.dgv_Main.CurrentRow.Cells["num_nowlib_serial_id"].Value.ToString()))
+            if (!biz_NowLib_serial.Modify(new o_NowLib_serial { 序列号 = this.dgv_Main.CurrentRow.Cells["序列号"].Value.ToString(), 状态 = "" }, "状态"))
             {
-                MessageEvent.MessageBoxShow("停用失败.");
+                MessageBox.Show("停用失败.");
                 return;
             }
 
             refresh();
-            MessageEvent.MessageBoxShow("停用成功.");
+            MessageBox.Show("停用成功.");
         }
 
         private void btn_序列号查询_Click(object sender, EventArgs e)
@@ -182,49 +180,49 @@ namespace Query
             this.txt_商品规格.Text = "";
             this.txt_商品名称.Text = "";
             this.txt_商品品牌.Text = "";
-            this.dgv_序列号流通.Fill_AutoRow(null);
+            this.dgv_序列号流通.DataSource = null;
 
             if (this.txt_序列号.Text.Trim() == "") //无查询内容
                 return;
 
-            if (QY.isReaded(this.txt_序列号.Text, "*"))
+            if (this.txt_序列号.Text.Contains("*"))
             {
-                MessageEvent.MessageBoxShow("序列号中含有非法字符");
+                MessageBox.Show("序列号中含有非法字符");
                 this.txt_序列号.Focus();
                 return;
             }
 
             //商品编码进货过账查询
-            str_Query = " Where 序列号 like '" + this.txt_序列号.Text.Replace("'", "''") + "'";
-            o_Zhang_In = (o_Zhang_In)db_Zhang_In.f02_综合查询(str_Query);
+            str_Query = " 序列号 like '" + this.txt_序列号.Text.Replace("'", "''") + "'";
+            o_Zhang_In = biz_Zhang_In.Query_oByCond(str_Query);
 
             if (o_Zhang_In == null)
             {
-                MessageEvent.MessageBoxShow("查询不到该序列号对应的商品过账信息.");
+                MessageBox.Show("查询不到该序列号对应的商品过账信息.");
                 this.txt_序列号.Focus();
                 return;
             }
 
-            int_goodsID = o_Zhang_In.num_goodsID;
+            int_goodsID = o_Zhang_In.商品ID;
 
             //商品信息查询
-            o_Goods = (o_Goods)db_Goods.ExecQueryStatement(int_goodsID.ToString());
+            o_Goods = biz_Goods.Query_oByID(int_goodsID.ToString());
 
             if (o_Goods == null)
             {
-                MessageEvent.MessageBoxShow("查询不到该商品信息,商品编码:" + int_goodsID.ToString());
+                MessageBox.Show("查询不到该商品信息,商品编码:" + int_goodsID.ToString());
                 return;
             }
 
-            this.txt_商品规格.Text = o_Goods.str_规格;
-            this.txt_商品名称.Text = o_Goods.str_品名;
-            this.txt_商品品牌.Text = o_Goods.str_品牌;
+            this.txt_商品规格.Text = o_Goods.规格;
+            this.txt_商品名称.Text = o_Goods.品名;
+            this.txt_商品品牌.Text = o_Goods.品牌;
 
             //查询并显示
-            ds_ = new db_Zhang_In().i01_进货序列号综合查询(this.txt_序列号.Text.Trim());
+            ds_ = new db_Zhang_In().Select_序列号流通(this.txt_序列号.Text.Trim());
 
             if (ds_ != null)
-                this.dgv_序列号流通.Fill_AutoRow(ds_.Tables[0]);
+                this.dgv_序列号流通.DataSource = ds_.Tables[0];
         }
 
         private void txt_序列号_KeyDown(object sender, KeyEventArgs e)

@@ -38,9 +38,9 @@ namespace Query
         DateTime date = DateTime.Now.Date;
         time1 = date.AddMonths(-12);
       }
-      string str = "pd, fh, name, startdates, sl_pfj, sl_lsj, sl_sn, payed, `sfrq` FROM `piaozb` WHERE `buyerflag` = 1 AND `pd` = '" + time1.ToString("d") + "' AND `sl_pfj` >= (payed + ?)";
+      string str = " and Piao_Out.日期 <= '" + time1.ToString("yyyy-MM-dd") + "'";
       decimal num = Convert.ToDecimal(this.txt_欠款金额大于.Text);
-      DataSet dataSet = new db_Piao_Out().select(str, num);
+      DataSet dataSet = new db_Piao_Out().Select_顾客欠款信息(str, num);
       if (dataSet == null)
       {
         this.dgv_顾客欠款.DataSource = null;
@@ -50,7 +50,7 @@ namespace Query
       {
         this.dgv_顾客欠款.DataSource = dataSet.Tables[0];
         this.txt_顾客欠款_合计.Text = "：" + dataSet.Tables[0].Rows.Count.ToString() + "个";
-        this.txt_顾客欠款_合计.Text = this.txt_顾客欠款_合计.Text + "，金额：" + this.dgv_顾客欠款.GetColumnSum("sl_pfj", "").ToString("0.00") + "元";
+        this.txt_顾客欠款_合计.Text = this.txt_顾客欠款_合计.Text + "，金额：" + CommFun.GetSumFrom_Dgv(this.dgv_顾客欠款, "欠款合计", "").ToString("0.00") + "元";
       }
     }
 
@@ -66,7 +66,7 @@ namespace Query
 
     private void txt_欠款金额大于_KeyDown(object sender, KeyEventArgs e)
     {
-      if (e.KeyCode != Keys.Return || !this.txt_欠款金额大于.Check())
+      if (e.KeyCode != Keys.Return || !decimal.TryParse(this.txt_欠款金额大于.Text, out decimal _))
         return;
       this.Query_顾客欠款();
     }
@@ -86,16 +86,8 @@ namespace Query
     private void Query_顾客上次进货时间查询()
     {
       string keyword = (this.txt_顾客上次进货查询_拼音码或条码.Text ?? "").Replace("\\", "\\\\").Replace("'", "''");
-      string[] sqlStrings = new string[7];
-      sqlStrings[0] = "temp.pd < '";
-      sqlStrings[1] = keyword;
-      sqlStrings[2] = "' OR temp.pd IS NULL";
-      sqlStrings[3] = keyword;
-      sqlStrings[4] = "' GROUP BY `lxr` =";
-      sqlStrings[5] = keyword;
-      sqlStrings[6] = " ORDER BY pd";
-      string sqlString = String.Concat(sqlStrings);
-      DataSet dataSet = new db_Piao_Out().select(sqlString, Convert.ToInt32(this.txt_多少天内没有进货.Text));
+      string sqlString = keyword == "" ? "" : " and Piao_Out.顾客ID in (select 顾客ID from tb_Customer where 拼音码 like '%" + keyword + "%' or 条码 = '" + keyword + "')";
+      DataSet dataSet = new db_Piao_Out().Select_顾客上次进货时间查询(sqlString, Convert.ToInt32(this.txt_多少天内没有进货.Text));
       if (dataSet == null)
       {
         this.dgv_顾客上次进货时间查询.DataSource = null;
@@ -120,7 +112,7 @@ namespace Query
         return;
       for (int index = 0; index < this.dgv_顾客上次进货时间查询.Rows.Count; ++index)
       {
-        DateTime time2 = (DateTime) this.dgv_顾客上次进货时间查询.Rows[index].Cells["pd"].Value;
+        DateTime time2 = (DateTime) this.dgv_顾客上次进货时间查询.Rows[index].Cells["最后购物时间"].Value;
         DateTime time1 = DateTime.Now;
         TimeSpan timeSpan = time1.Date - time2.Date;
         this.dgv_顾客上次进货时间查询.Rows[index].Cells["结论out_至今未发生交易天数"].Value = timeSpan.Days;
