@@ -264,6 +264,7 @@ namespace Stock
             bottom.Dock = DockStyle.Bottom;
             foreach (string n in new[] { "分类编号", "商品ID", "入库票ID", "入库帐ID", "序号", "要保存吗" }) this.dgv_Main.Columns[n].Visible = false;
             this.lb_PiaoTitle.Text = "新商品入库单";
+            this.panel_Main.Dock = DockStyle.Fill;
             this.panel_Main.Controls.Add(this.dgv_Main);
             this.panel_Main.Controls.Add(top);
             this.panel_Main.Controls.Add(bottom);

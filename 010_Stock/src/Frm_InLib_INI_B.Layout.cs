@@ -219,6 +219,7 @@ namespace Stock
             FlowLayoutPanel top = LoadExcelLayout.Bar(this.lb_PiaoTitle, this.txt_票号, this.dtp_日期, this.cb_仓库, this.txt_单据号);
             FlowLayoutPanel bottom = LoadExcelLayout.Bar(this.cb_备注, this.btn_小资料, this.txt_品种, this.txt_数量, this.txt_金额, this.btn_商品菜单, this.btn_删除单据, this.btn_打印入库单, this.btn_审核入库, this.btn_打印价签, this.dgvToolButton_表格设置);
             bottom.Dock = DockStyle.Bottom;
+            this.panel_Main.Dock = DockStyle.Fill;
             this.panel_Main.Controls.Add(this.dgv_Main);
             this.panel_Main.Controls.Add(top);
             this.panel_Main.Controls.Add(bottom);
