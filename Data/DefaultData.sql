@@ -799,7 +799,7 @@ CREATE VIEW vi_Customer AS SELECT tb_Customer.*, 顾客名称 AS cs_CustomerName
 
 -- == Finance ==
 
--- the customer ledger (FrmQ_往来记录_应收 selects from it by 顾客ID_票, 日期_票, 作废, 记录类型): each audited sales slip with
+-- the customer ledger (FrmQ_往来记录_应收 selects from it by 顾客ID_票, 日期_票, 作废, 记录类型): each audited sales slip (销售出库, 退款) with
 -- each receipt against it (YingSF_rec_detail), the slip alone while nothing was received, and receipts on no slip
 -- (prepayments 预收款, opening balance 期初)
 CREATE VIEW V_往来记录_应收 AS
@@ -812,7 +812,7 @@ FROM Piao_Out p
     INNER JOIN tb_Customer c ON c.顾客ID = p.顾客ID
     LEFT JOIN YingSF_rec_detail d ON d.关联票ID = p.ID AND EXISTS (SELECT 1 FROM YingSF y3 WHERE y3.付款记录ID = d.付款记录ID AND y3.收款或付款 = '收款')
     LEFT JOIN YingSF y ON y.付款记录ID = d.付款记录ID
-WHERE p.票状态 = '正常'
+WHERE p.票状态 IN ('销售出库', '退款')
 UNION ALL
 SELECT NULL, y.单位ID, y.日期, NULL, c.顾客名称, NULL, NULL, NULL, NULL, c.顾客名称, y.单据号, y.付款方式, y.金额, y.优惠额, y.付款人, y.收款人,
     y.操作员, y.备注, y.付款记录ID, y.来源,
@@ -830,7 +830,7 @@ FROM 入库票 p
     INNER JOIN 供应商 s ON s.供应商ID = p.供应商ID
     LEFT JOIN YingSF_rec_detail d ON d.关联票ID = p.入库票ID AND EXISTS (SELECT 1 FROM YingSF y3 WHERE y3.付款记录ID = d.付款记录ID AND y3.收款或付款 = '付款')
     LEFT JOIN YingSF y ON y.付款记录ID = d.付款记录ID
-WHERE p.票状态 = '正常'
+WHERE p.票状态 = '入库'
 UNION ALL
 SELECT NULL, y.单位ID, y.日期, NULL, s.名称, NULL, NULL, NULL, NULL, s.名称, y.单据号, y.付款方式, y.金额, y.优惠额, y.付款人, y.收款人,
     y.操作员, y.备注, y.付款记录ID, y.来源,

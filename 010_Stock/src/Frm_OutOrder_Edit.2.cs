@@ -55,12 +55,12 @@ namespace Stock
                 this.btn_顾客预收款.Enabled = false;
             }
 
-            // Only unaudited orders get editable advance and discount columns. New orders are
-            // always set to 未审核 above.
+            // Only draft orders get editable price and discount columns. New orders are
+            // always set to 草稿 above.
             if (_oPiaoOutOrder.状态 == "草稿")
             {
-                this.dgv_Main.Columns["预收金额"].ReadOnly = false;
-                this.dgv_Main.Columns["优惠金额"].ReadOnly = false;
+                this.dgv_Main.Columns["售价"].ReadOnly = false;
+                this.dgv_Main.Columns["折扣"].ReadOnly = false;
             }
 
             //4.顾客

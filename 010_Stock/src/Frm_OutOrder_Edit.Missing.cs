@@ -12,6 +12,7 @@ namespace Stock
         private string SavePiaoZhangData()
         {
             this.dgv_Main.EndEdit();
+            DeleteNullRows();
             _oPiaoOutOrder.顾客ID = _oCustomer == null ? 0 : _oCustomer.顾客ID;
             _oPiaoOutOrder.录入日期 = this.dtp_日期.Value;
             _oPiaoOutOrder.交货日期 = this.dtp_交货日期.Value;
