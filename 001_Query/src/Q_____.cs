@@ -52,20 +52,20 @@ namespace Query
             // bill's lines.
             if (dgv_票.CurrentRow == null)
             {
-                Env.Data.DataGridView_SetDataSource(dgv_明细,null);
+                dgv_明细.DataSource = null;
                 return;
             }
 
             // Lines are loaded for the ID cell of the selected bill.
-            System.Data.DataSet ds = new Parameters.db_Zhang_In().采购明细(dgv_票.CurrentRow.Cells["ID"].Value.ToString());
+            System.Data.DataSet ds = new Parameters.db_Zhang_In().SelectZhangInfoByPiaoID(dgv_票.CurrentRow.Cells["入库票ID"].Value.ToString());
             // A null result also clears the line grid.
             if (ds == null)
             {
-                Env.Data.DataGridView_SetDataSource(dgv_明细,null);
+                dgv_明细.DataSource = null;
             }
             else
             {
-                Env.Data.DataGridView_SetDataSource(dgv_明细,ds.Tables[0]);
+                dgv_明细.DataSource = ds.Tables[0];
 
             }
         }
@@ -75,16 +75,16 @@ namespace Query
         /// </summary>
         void RefreshData_AllMingXi()
         {
-            System.Data.DataSet ds = new Parameters.db_Piao_In().查询(getMingXiCond());
+            System.Data.DataSet ds = new Parameters.db_Piao_In().selectPiaoZhangByCond(" where 1=1" + getMingXiCond());
             // With no result, both the grid and the summary text are cleared.
             if (ds == null)
             {
-                Env.Data.DataGridView_SetDataSource(dgv_全部明细,null);
+                dgv_全部明细.DataSource = null;
                 txt_明细合计.Text = "";
             }
             else
             {
-                Env.Data.DataGridView_SetDataSource(dgv_全部明细,ds.Tables[0]);
+                dgv_全部明细.DataSource = ds.Tables[0];
                 // The count is taken from the grid rows after binding.
                 txt_明细合计.Text = "共" + dgv_全部明细.Rows.Count + "条记录";
                 // A total is appended only when the column exists and is visible. If both columns
@@ -93,7 +93,7 @@ namespace Query
                 {
                     // 1234.5 shows as "1234.50" here.
                     txt_明细合计.Text = txt_明细合计.Text + "合计:" +
-                                   Env.Data.DataGridView_Check_GetSum(dgv_全部明细, "付款小计", "").
+                                   CommFun.GetSumFrom_Dgv(dgv_全部明细, "付款小计", "").
                                        ToString("0.00");
 
                 }
@@ -101,15 +101,15 @@ namespace Query
                 {
                     // Thousands separators are used here, so 1234.5 shows as "1,234.50".
                     txt_明细合计.Text = txt_明细合计.Text + "合计:" +
-                                   Env.Data.DataGridView_Check_GetSum(dgv_全部明细, "金额", "").
+                                   CommFun.GetSumFrom_Dgv(dgv_全部明细, "金额", "").
                                        ToString("#,##0.00");
                 }
             }
 
             // Both ends of the range are shown as dates only, e.g. "2020-01-01 至 2020-01-31".
-            string ss = "本期购货共:" + dtp_日期_采购明细.Date_Begin.ToString("yyyy-MM-dd") + " 至 " + dtp_日期_采购明细.Date_End.ToString("yyyy-MM-dd");
-            dgvToolButton_采购明细.InfoText = ss;
-            dgvToolButton_采购明细.SumText = txt_明细合计.Text;
+            string ss = "本期购货共:" + dtp_日期_采购明细._BeginDate.ToString("yyyy-MM-dd") + " 至 " + dtp_日期_采购明细._EndDate.ToString("yyyy-MM-dd");
+            dgvToolButton_采购明细.TheHeaderText = ss;
+            dgvToolButton_采购明细.TheEndText = txt_明细合计.Text;
         }
         #endregion
 
@@ -223,7 +223,7 @@ namespace Query
         {
             // Assigning Text here raises TextChanged again, so the filter runs once more on its
             // own output.
-            txt_拼音码.Text = Env.String_DigtalLetter.DigtalLetterFilter(txt_拼音码.Text);
+            txt_拼音码.Text = CommonBiz.To_过滤特殊字符(txt_拼音码.Text);
         }
 
         /// <summary>
@@ -231,7 +231,7 @@ namespace Query
         /// </summary>
         private void txt_拼音码_明细_TextChanged(object sender, EventArgs e)
         {
-            txt_拼音码明细.Text = Env.String_DigtalLetter.DigtalLetterFilter(txt_拼音码明细.Text);
+            txt_拼音码明细.Text = CommonBiz.To_过滤特殊字符(txt_拼音码明细.Text);
         }
 
         /// <summary>
@@ -278,13 +278,16 @@ namespace Query
             if (dgv_票.Rows.Count < 0) { return; }
             if (dgv_票.CurrentRow == null) { return; }
             o_Piao_In m_adType = null;
-            string ID = dgv_票.CurrentRow.Cells["ID"].Value.ToString();
+            string ID = dgv_票.CurrentRow.Cells["入库票ID"].Value.ToString();
             // The bill must be found under this prefixed key before printing; the print call
             // itself takes only the numeric ID and the grouping text.
-            m_adType = (o_Piao_In)o_Piao_Op.Find("to_Supply" + ID);
+            m_adType = biz_Piao_In.Query_oByID(ID);
             if (m_adType != null)
             {
-                Env.Print.操作票.采购单(Convert.ToInt64(ID), cb_分组查询.Text);
+                Frm_PrintBase frm = new Frm_PrintBase("采购单", "", printType.其他);
+                frm.fill_From_DataTable(new Parameters.db_Zhang_In().SelectZhangInfoByPiaoID(ID).Tables[0]);
+                frm.set_控件赋值("票号", m_adType.票号);
+                frm.ShowDialog();
             }
             else
             {
@@ -307,7 +310,7 @@ namespace Query
             }
             else
             {
-                m_adType = (o_Piao_In)o_Piao_In_Op.Find(dgv_票.CurrentRow.Cells["ID"].Value.ToString());
+                m_adType = biz_Piao_In.Query_oByID(dgv_票.CurrentRow.Cells["入库票ID"].Value.ToString());
             }
             if (m_adType == null)
             {
@@ -316,18 +319,18 @@ namespace Query
             }
             Frm_InputDialog frm = new Frm_InputDialog();
             frm.CaptionText = "评价回复单";
-            frm.returnText = m_adType.Status;
+            frm.returnText = m_adType.评价;
             if (frm.ShowDialog() == DialogResult.Cancel) { return; }
             string content = frm.returnText;
-            if (Env.String.LenChar(content) > 40)
+            if (content.Length > 40)
             {
-                Env.String.Sub(content, 40);
+                content = content.Substring(0, 40);
             }
             // The note is kept on the bill's Status field, which also seeds the dialog text above.
-            m_adType.Status = content;
+            m_adType.评价 = content;
 
             // Only the Status column is written back; other fields of the bill stay as loaded.
-            if (!o_Piao_In_Op.Edit(m_adType, "Status"))
+            if (!biz_Piao_In.Modify(m_adType, "评价"))
             {
                 MessageBox.Show("保存失败");
             }
