@@ -99,7 +99,8 @@ namespace DevComponents.Editors.DateTimeAdv
         bool empty;
         eDateTimePickerFormat format;
 
-        public DateTimeInput() { Format = eDateTimePickerFormat.Short; }
+        // DotNetBar's input takes a transparent back colour (designers set one); DateTimePicker refuses it unless told.
+        public DateTimeInput() { Format = eDateTimePickerFormat.Short; SetStyle(ControlStyles.SupportsTransparentBackColor, true); }
 
         public void BeginInit() { }
         public void EndInit() { }
