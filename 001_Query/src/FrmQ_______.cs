@@ -123,9 +123,9 @@ namespace Query
             // Both rights are read before myInit runs, because myInit and the first queries depend
             // on them to lock the warehouse choice and to run with the price column already
             // hidden.
-            this._IsHave_进价利润查看权 = rightManager1.IsHaveRight("Parameters.o_BaseInfo","__进价利润查看"); //确定 进价利润 查看权
+            this._IsHave_进价利润查看权 = biz_Right.os_NowOperatorRights.HaveRight("业务权限", "进价利润查看"); //确定 进价利润 查看权
 
-            this._ISHave_全仓库查询权 = rightManager1.IsHaveRight("Parameters.o_BaseInfo", "查看全仓库数据");
+            this._ISHave_全仓库查询权 = biz_Right.os_NowOperatorRights.HaveRight("业务权限", "全仓库查询");
 
             if(!this._IsHave_进价利润查看权)
             {
@@ -159,11 +159,11 @@ namespace Query
                 // The warehouse is locked only when the login is department-limited and has a real
                 // department; a DepartmentID of 0 leaves both warehouse boxes free even without
                 // the all-warehouse right.
-                if (Frame.Pub_LoginInfo.IsLimitDepartment && Frame.Pub_LoginInfo.DepartmentID != 0)
+                if (Frame.global_Set.LimitLibID != 0)
                 {
                     cb_仓库_明细.Enabled = false;
                     this.cb_仓库.Enabled = false;
-                    object departmentId = Frame.Pub_LoginInfo.DepartmentID;
+                    object departmentId = Frame.global_Set.LimitLibID;
                     // SelectedValue is set after Text = "全部", so the filter later sees the
                     // department's name instead of "全部" and adds a DepartmentID condition.
                     cb_仓库_明细.SelectedValue = departmentId;
@@ -198,7 +198,7 @@ namespace Query
         }
         private void RefreshData_Piao()//刷新 采购单的数据
         {
-            System.Data.DataSet ds = new Parameters.db_Piao_In_Order().GetDataSetByCond(this.getPiaoCond());
+            System.Data.DataSet ds = new Parameters.db_Piao_In_Order().Select_到期订单(this.getPiaoCond());
 
             // When the query returns no data set, the selected order's lines are cleared too,
             // because SelectionChanged may not fire to do it.
@@ -208,8 +208,8 @@ namespace Query
 
                 //刷新 统计金额
                 this.txt_票合计.Text = "票数:" + this.dgv_票.RowCount.ToString()
-                    + "  品种数:" + Pub_Query.Pub_DGVColumnSum(this.dgv_票, "品种数_采购订单", "").ToString()
-                    + "  金额:" + Pub_Query.Pub_DGVColumnSum(this.dgv_票, "订单金额_采购订单", "").ToString("0.00")
+                    + "  品种数:" + Frame.CommFun.GetSumFrom_Dgv(this.dgv_票, "品种数_采购订单", "").ToString()
+                    + "  金额:" + Frame.CommFun.GetSumFrom_Dgv(this.dgv_票, "订单金额_采购订单", "").ToString("0.00")
                     + "元";
             }
             else
@@ -225,9 +225,9 @@ namespace Query
             // quote, unlike the q-aliased condition used for the query.
             string mySql = " and i.InDate >= '" + this.dtp_日期_采购单._BeginDate.ToString("yyyy-MM-dd") + "' and i.InDate <= '" + this.dtp_日期_采购单._EndDate.ToString("yyyy-MM-dd");
 
-            this.dgvToolButton_采购查询.PrintCondition = mySql;
+            this.dgvToolButton_采购查询.TheHeaderText = mySql;
 
-            this.dgvToolButton_采购查询.PrintSum = this.txt_票合计.Text;
+            this.dgvToolButton_采购查询.TheEndText = this.txt_票合计.Text;
         }
 
         private string getPiaoCond() //采购单 查询条件
@@ -238,18 +238,18 @@ namespace Query
             // combo item texts must match the stored status values.
             if (this.cb_票状态.SelectedItem.ToString() != "全部")
             {
-                mySql = " And q.OrderCheck = '" + this.cb_票状态.SelectedItem.ToString() + "'";
+                mySql = " And 状态 = '" + this.cb_票状态.SelectedItem.ToString() + "'";
             }
 
             string[] strArr = new string[6];
             strArr[0]=mySql;
-            strArr[1] = " and q.indate >= \' ";
+            strArr[1] = " and 录入日期 >= \'";
             // Only the date part is kept. Because the end is compared with <= on a date alone,
             // rows later on the end day may fall outside the range, depending on how InDate is
             // stored.
             strArr[2] = this.dtp_日期_采购单._BeginDate.ToString("yyyy-MM-dd");
-            strArr[3] = "' and q.indate <= '";
-            strArr[4] = this.dtp_日期_采购单._EndDate.ToString("yyyy-MM-dd");
+            strArr[3] = "' and 录入日期 <= '";
+            strArr[4] = this.dtp_日期_采购单._EndDate.ToString("yyyy-MM-dd 23:59:59");
             strArr[5] = "'";
 
             mySql = string.Concat(strArr);
@@ -260,19 +260,19 @@ namespace Query
                 // It reads SupplierID from the object that the supplier browser fills in.
                 if(this.txt_供应商.Text.Trim()!="")
                 {
-                    mySql += " AND q.SupplierID = " + this._oSupplier_采购单.SupplierID.ToString();
+                    mySql += " AND 供应商ID = " + this._oSupplier_采购单.供应商ID.ToString();
                 }
             }
 
             if (this.txt_拼音码.Text.Trim() != "")
             {
-                mySql += Pub_Query.Pub_PinyinCond(this.txt_拼音码.Text, "q.pinyincode");
+                mySql += " AND 拼音码 LIKE '" + this.txt_拼音码.Text.Trim().Replace("'", "''") + "%'";
             }
 
             // Any warehouse other than "全部" filters by the combo's SelectedValue converted to int.
             if(this.cb_仓库.Text.Trim()!="全部")
             {
-                mySql +=" and q.DepartmentID = "+Convert.ToInt32(this.cb_仓库.SelectedValue);
+                mySql +=" and 仓库ID = "+Convert.ToInt32(this.cb_仓库.SelectedValue);
             }
 
             // Any extra conditions built with the MagicQuery control are appended last, so they
@@ -288,15 +288,15 @@ namespace Query
 
             if (this.cb_票状态明细.SelectedItem.ToString() != "全部")
             {
-                mySql = " And q.OrderCheck = '" + this.cb_票状态明细.SelectedItem.ToString() + "'";
+                mySql = " And 状态 = '" + this.cb_票状态明细.SelectedItem.ToString() + "'";
             }
 
             string[] strArr = new string[6];
             strArr[0] = mySql;
-            strArr[1] = " and q.indate >= '";
+            strArr[1] = " and 录入日期 >= '";
             strArr[2] = this.dtp_日期_采购明细._BeginDate.ToString("yyyy-MM-dd");
-            strArr[3] = "' and q.indate <= '";
-            strArr[4] = this.dtp_日期_采购明细._EndDate.ToString("yyyy-MM-dd");
+            strArr[3] = "' and 录入日期 <= '";
+            strArr[4] = this.dtp_日期_采购明细._EndDate.ToString("yyyy-MM-dd 23:59:59");
             strArr[5] = "'";
 
             mySql = string.Concat(strArr);
@@ -305,7 +305,7 @@ namespace Query
             {
                 if(this.txt_供应商_采购明细.Text.Trim()!="")
                 {
-                    mySql += " AND q.SupplierID = " + this._oSupplier_采购明细.SupplierID.ToString();
+                    mySql += " AND 供应商ID = " + this._oSupplier_采购明细.供应商ID.ToString();
                 }
             }
 
@@ -313,12 +313,12 @@ namespace Query
             {
                 // Unlike the order tab, this search matches the code anywhere in pinyincode, and
                 // it doubles single quotes so the text stays inside the SQL literal.
-                mySql += " AND q.pinyincode LIKE \'%" + this.txt_拼音码明细.Text.Trim().Replace("'", "''") + "%\'";
+                mySql += " AND 拼音码 LIKE \'%" + this.txt_拼音码明细.Text.Trim().Replace("'", "''") + "%\'";
             }
 
             if(this.cb_仓库_明细.Text.Trim()!="全部")
             {
-                mySql += " and q.DepartmentID = " + Convert.ToInt32(this.cb_仓库_明细.SelectedValue);
+                mySql += " and 仓库ID = " + Convert.ToInt32(this.cb_仓库_明细.SelectedValue);
             }
 
             mySql += " and " + Query_采购明细.getWhere();
@@ -332,7 +332,7 @@ namespace Query
             // lines grid is cleared instead of reading 采购ID.
             if (this.dgv_票.CurrentRow != null)//显示明细的信息
             {
-                System.Data.DataSet ds = new Parameters.db_Zhang_In_Order().GetDataSetBBbillID(this.dgv_票.CurrentRow.Cells["采购ID"].Value.ToString());//显示 单票全部的订单信息
+                System.Data.DataSet ds = Frame.Database.base_db.dbFunction.GetDataSet("select * from v_采购订单明细 where 订单票ID = " + Convert.ToInt32(this.dgv_票.CurrentRow.Cells["订单票ID_采购订单"].Value));//显示 单票全部的订单信息
 
                 this.dgv_明细.DataSource = (ds != null) ? ds.Tables[0] : null;
             }
@@ -345,7 +345,7 @@ namespace Query
 
         private void btn_供应商1_Click(object sender, EventArgs e)
         {
-            this.txt_供应商_采购明细.Text =  Frame.FrmCRMBrowser.S_GetSupplierNameBySupplierCode(Frame.FrmPublicBrowser.BrowserDataForSupplier.getSingleton(),this._oSupplier_采购明细);
+            this.btn_供应商_采购明细_Click(sender, e);
 
 
         }

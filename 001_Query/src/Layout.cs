@@ -44,6 +44,16 @@ namespace Query
             }
         }
 
+        /// <summary>A text column named name, bound to prop, headed header (else prop).</summary>
+        internal static DataGridViewTextBoxColumn Col(string name, string prop, string header = null)
+        {
+            DataGridViewTextBoxColumn c = new DataGridViewTextBoxColumn();
+            c.Name = name;
+            c.DataPropertyName = prop;
+            c.HeaderText = header ?? prop;
+            return c;
+        }
+
         /// <summary>A row of controls docked to one side.</summary>
         internal static FlowLayoutPanel Bar(DockStyle dock, params Control[] cs)
         {
