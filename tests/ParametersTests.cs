@@ -190,5 +190,24 @@ namespace Tests
             Assert.Equal(10m, biz_NowLib.Query_oByCond(" where 商品ID=" + goods).数量);
             Assert.Equal("销售收款", biz_Piao_Out.Query_oByID(slipId.ToString()).票状态);
         }
+
+        [Fact]
+        public void TypeTrees_ReadGoodsTypesAndCustomerCategories()
+        {
+            DBConnect c = base_db.dbFunction;
+            int top = 0, sub = 0;
+            Assert.True(c.ExecuteSQL("insert into T_商品分类 (Parent_ID, Name) values (0, N'文具')", ref top));
+            Assert.True(c.ExecuteSQL("insert into T_商品分类 (Parent_ID, Name) values (" + top + ", N'笔')", ref sub));
+            o_GoodsType t = biz_GoodsType.Query_oByID(sub.ToString());
+            Assert.Equal("笔", t.名称);
+            Assert.Equal(top, t.上级ID);
+            Assert.Contains(biz_GoodsType.QueryAll().objs, o => o.分类ID == top && o.名称 == "文具");
+
+            o_CustomerTree ct = new o_CustomerTree();
+            ct.名称 = "批发";
+            ct.分类编号 = "1";
+            Assert.True(biz_CustomerTree.Add(ct));
+            Assert.Contains(biz_CustomerTree.QueryAll().objs, o => o.名称 == "批发");
+        }
     }
 }

@@ -64,9 +64,8 @@ namespace Parameters
             DataSet ds;
             os_GoodsType os_1;
 
-            //查询
-            db_1 = new db_GoodsType();
-            ds = (DataSet)db_1.SelectAll();
+            //查询: the tree through the plain type query of db_Goods (db_GoodsType names its table by hidden strings)
+            ds = As_GoodsType(new db_Goods().Query_商品及分类(""));
 
             //数据装载
             os_1 = new os_GoodsType();
@@ -75,6 +74,19 @@ namespace Parameters
                 return null;
             }
             return os_1;
+        }
+
+        /// <summary>T_商品分类's ID, Parent_ID, Name under o_GoodsType's names (分类编号 and 序号 are not in it).</summary>
+        static DataSet As_GoodsType(DataSet ds)
+        {
+            if (ds == null || ds.Tables.Count == 0) return ds;
+            DataTable tb = ds.Tables[0];
+            tb.Columns["ID"].ColumnName = "分类ID";
+            tb.Columns["Parent_ID"].ColumnName = "上级ID";
+            tb.Columns["Name"].ColumnName = "名称";
+            tb.Columns.Add("分类编号");
+            tb.Columns.Add("序号");
+            return ds;
         }
         /// <summary>
         /// 查询
@@ -86,8 +98,9 @@ namespace Parameters
             os_GoodsType os_1;
 
             //查询
-            db_1 = new db_GoodsType();
-            ds = (DataSet)db_1.SelectByID(str_分类ID);
+            int int_分类ID;
+            int.TryParse(str_分类ID, out int_分类ID);
+            ds = As_GoodsType(new db_Goods().Query_商品及分类(" where ID = " + int_分类ID));
 
             //数据装载
             os_1 = new os_GoodsType();

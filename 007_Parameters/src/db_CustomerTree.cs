@@ -192,7 +192,7 @@ namespace Parameters
 		public DataSet SelectAll()
 		{
 			string str = "select * from " + db_name.CustomerTree;
-			str += @" order by id desc;";
+			str += @" order by " + a_CustomerTree.分类ID + " desc;";
 			return dbFunction.GetDataSet(str);
 		}
 
