@@ -112,6 +112,15 @@ CREATE TABLE CustomerTree (
     序号 int NULL
 )
 
+-- goods-type tree as the plain SQL names it: db_Goods.Query_商品及分类 (read by biz_GoodsType.QueryAll/Query_oByID),
+-- and 商品分类 (ID, 名称) that the goods lists join on 商品档案.分类1ID/分类2ID
+CREATE TABLE T_商品分类 (
+    ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    Parent_ID int NULL,
+    Name nvarchar(200) NULL
+)
+CREATE VIEW 商品分类 AS SELECT ID, Name AS 名称 FROM T_商品分类
+
 -- extra customer information (o_CustomerAppend)
 CREATE TABLE tb_客户资料扩展 (
     信息ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
@@ -837,6 +846,14 @@ SELECT NULL, y.单位ID, y.日期, NULL, s.名称, NULL, NULL, NULL, NULL, s.名
     CASE y.来源 WHEN '预收款' THEN '预付款' WHEN '期初' THEN '期初' ELSE '付款' END, ISNULL(y.已红冲, 0)
 FROM YingSF y INNER JOIN 供应商 s ON s.供应商ID = y.单位ID
 WHERE y.收款或付款 = '付款' AND NOT EXISTS (SELECT 1 FROM YingSF_rec_detail d WHERE d.付款记录ID = y.付款记录ID)
+
+-- the slips each receipt or payment was made against (db_YingSF_rec.Select_Detail数目 / Select_Out票号By付款记录ID /
+-- Select_In票号By付款记录ID, which the ledgers call; S_ID = 付款记录ID)
+CREATE VIEW YingSF_det AS
+SELECT d.付款记录ID AS S_ID, d.关联票ID, d.修改金额, d.修改优惠额, p.票号 AS 销售票号, i.票号 AS 采购票号
+FROM YingSF_rec_detail d INNER JOIN YingSF y ON y.付款记录ID = d.付款记录ID
+    LEFT JOIN Piao_Out p ON p.ID = d.关联票ID AND y.收款或付款 = '收款'
+    LEFT JOIN 入库票 i ON i.入库票ID = d.关联票ID AND y.收款或付款 = '付款'
 
 -- receipts and payments with their party (FrmQ_YingShouFu's lists; ID = 付款记录ID)
 CREATE VIEW AllYingShou_顾客 AS
