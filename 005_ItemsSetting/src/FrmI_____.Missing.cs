@@ -1,9 +1,9 @@
 // Members the employee window's pieces use that no file declares (its designer part is lost): the view names it
 // stores as its setting and uses as image keys, the operation name it hands the input dialog, its message caption,
-// a blank placeholder for the missing view icons, and VB's registry settings under the names the pieces call.
+// a blank placeholder for the missing view icons, and the program's settings store (Frame.IniSetting) under the
+// names the pieces call (group = window, name = key; the application name is not needed there).
 using System.Drawing;
 using System.Windows.Forms;
-using Microsoft.VisualBasic;
 
 namespace ItemsSetting
 {
@@ -27,12 +27,12 @@ namespace ItemsSetting
 
         private static object GetSetting(string appName, string section, string key, string defaultValue)
         {
-            return Interaction.GetSetting(appName, section, key, defaultValue);
+            return Frame.IniSetting.LoadGlobalSet(section, key, defaultValue);
         }
 
         private static void SaveSetting(string appName, string section, string key, string value)
         {
-            Interaction.SaveSetting(appName, section, key, value);
+            Frame.IniSetting.SaveGlobalSet(section, key, value);
         }
     }
 }

@@ -39,7 +39,7 @@ namespace ItemsSetting
 
             InitImageList();
 
-            string strRUN = Microsoft.VisualBasic.Interaction.GetSetting(Application.ProductName, "Frm_Customer", "ViewMode", "容器");
+            string strRUN = Frame.IniSetting.LoadGlobalSet("Frm_Customer", "ViewMode", "容器");
 
             // The setting defaults to "容器", which keeps the table tab. Any other value keeps the
             // icon tab instead. Only one tab ever remains, which is why the handlers branch on
@@ -253,7 +253,7 @@ namespace ItemsSetting
             }
 
             Parameters.os_CustomerAppend g = Parameters.biz_CustomerAppend.Query_osByCond(@"
- where 顾客ID in (" + strValue + ")");
+顾客ID in (" + strValue + ")");
 
             if (g != null)
             {

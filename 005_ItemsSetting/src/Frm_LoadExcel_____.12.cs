@@ -97,7 +97,7 @@ namespace ItemsSetting
                 {
                     // Single quotes are doubled so that a name such as O'Brien becomes O''Brien
                     // and does not end the quoted literal in the filter early.
-                    o_Employee employee = biz_Employee.Query_oByCond("姓名='" + cells["默认业务员"].Value.ToString().Replace("'", "''") + "'");
+                    o_Employee employee = biz_Employee.Query_oByCond(" where 姓名='" + cells["默认业务员"].Value.ToString().Replace("'", "''") + "'");
 
                     if (employee == null)
                     {

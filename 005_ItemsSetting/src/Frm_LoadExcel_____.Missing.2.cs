@@ -103,7 +103,7 @@ namespace ItemsSetting
                 }
                 if (CellText(row, "默认业务员") != "")
                 {
-                    o_Employee employee = biz_Employee.Query_oByCond("姓名='" + CellText(row, "默认业务员").Replace("'", "''") + "'");
+                    o_Employee employee = biz_Employee.Query_oByCond(" where 姓名='" + CellText(row, "默认业务员").Replace("'", "''") + "'");
                     if (employee != null)
                         o.默认业务员ID = employee.员工ID;
                 }

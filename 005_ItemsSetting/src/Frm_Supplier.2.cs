@@ -62,7 +62,7 @@ namespace ItemsSetting
                 }
             }
 
-            string strKey = "单位ID=" + strRecord_ID;
+            string strKey = " where 单位ID=" + strRecord_ID;
             // Any account record at all for this 供应商ID blocks deletion, so a supplier with
             // history can only be hidden through 停用, not removed.
             os_YingSF_rec os_rec = biz_YingSF_rec.Query_osByCond(strKey);

@@ -119,7 +119,7 @@ namespace ItemsSetting
             this.btn_图形.Checked = true;
             this.btn_表格.Checked = !this.btn_图形.Checked;
             // Saves the chosen view to Setting.ini so it can be restored later.
-            Microsoft.VisualBasic.Interaction.SaveSetting(Application.ProductName, "Frm_Supplier", "ViewMode", this.btn_图形.Checked ? "Picture" : "Table");
+            Frame.IniSetting.SaveGlobalSet("Frm_Supplier", "ViewMode", this.btn_图形.Checked ? "Picture" : "Table");
         }
 
         private void btn_表格_Click(object sender, EventArgs e)
@@ -127,7 +127,7 @@ namespace ItemsSetting
             this.tabControl1.SelectedTab = this.tabItem_表格;
             this.btn_图形.Checked = false;
             this.btn_表格.Checked = !this.btn_图形.Checked;
-            Microsoft.VisualBasic.Interaction.SaveSetting(Application.ProductName, "Frm_Supplier", "ViewMode", this.btn_图形.Checked ? "Picture" : "Table");
+            Frame.IniSetting.SaveGlobalSet("Frm_Supplier", "ViewMode", this.btn_图形.Checked ? "Picture" : "Table");
         }
 
         private void lstv_供应商_MouseDoubleClick(object sender, MouseEventArgs e)
