@@ -23,7 +23,7 @@ namespace Query {
             // Columns are dropped only when the current user's book name differs from one specific
             // value; Columns.Remove by name throws if a column is missing, so these names must
             // exist in the designer for both grids.
-            if (Frame.Loginer.CurrentUser.账套名 != LOtWGcoDQFDcQqlyISx(24278)) {
+            if (Frame.global_Set.DbName != LOtWGcoDQFDcQqlyISx(24278)) {
                 this.dgv_明细.Columns.Remove(LOtWGcoDQFDcQqlyISx(9352));
                 this.dgv_明细.Columns.Remove(LOtWGcoDQFDcQqlyISx(11462));
                 this.dgv_全部明细.Columns.Remove(LOtWGcoDQFDcQqlyISx(25660));
@@ -41,12 +41,12 @@ namespace Query {
             this.cb_查询方式_明细.Text = LOtWGcoDQFDcQqlyISx(26014);
 
             #region 权限
-            bool a1 = Frame.Loginer.CurrentUser.HasRight(LOtWGcoDQFDcQqlyISx(4830), LOtWGcoDQFDcQqlyISx(8370));
+            bool a1 = biz_Right.os_NowOperatorRights.HaveRight(LOtWGcoDQFDcQqlyISx(4830), LOtWGcoDQFDcQqlyISx(8370));
             // The warehouse lock applies only when the user lacks the checked right and the
             // mobile-billing flag is set; a stored id of zero leaves both warehouse boxes enabled
             // and unchanged.
-            if (!a1 && Frame.Loginer.CurrentUser.查询_零售开单查询_移动开单) {//零售开单
-                var a = Frame.Loginer.CurrentUser.查询_零售开单查询_commid;
+            if (!a1 && Frame.global_Set.LimitLibID != 0) {//零售开单
+                var a = Frame.global_Set.LimitLibID;
                 if (a != 0) {
                     this.cb_仓库_单.Enabled = this.cb_仓库_明细.Enabled = false;
                     this.cb_仓库_明细.SelectedValue = a;
@@ -73,10 +73,10 @@ namespace Query {
             // The start is one month back, formatted and then given a fixed suffix before parsing
             // again, so the result is the formatted date plus that suffix rather than the current
             // time of day.
-            this.dtp_明细.StartValue = Convert.ToDateTime(DateTime.Now.AddMonths(-1).ToString(LOtWGcoDQFDcQqlyISx(382)) + LOtWGcoDQFDcQqlyISx(4808));
-            this.dtp_明细.EndValue = DateTime.Now;
-            this.dtp_单.StartValue = Convert.ToDateTime(DateTime.Now.AddMonths(-1).ToString(LOtWGcoDQFDcQqlyISx(382)) + LOtWGcoDQFDcQqlyISx(4808));
-            this.dtp_单.EndValue = DateTime.Now;
+            this.dtp_明细._BeginDate = Convert.ToDateTime(DateTime.Now.AddMonths(-1).ToString(LOtWGcoDQFDcQqlyISx(382)) + LOtWGcoDQFDcQqlyISx(4808));
+            this.dtp_明细._EndDate = DateTime.Now;
+            this.dtp_单._BeginDate = Convert.ToDateTime(DateTime.Now.AddMonths(-1).ToString(LOtWGcoDQFDcQqlyISx(382)) + LOtWGcoDQFDcQqlyISx(4808));
+            this.dtp_单._EndDate = DateTime.Now;
 
             // These refreshes run before the compound-filter controls are initialised, and the
             // condition builders read those controls, so the first query sees them in their
@@ -99,9 +99,9 @@ namespace Query {
             string cond = string.Empty;
             string[] s = new string[5];
             s[0] = LOtWGcoDQFDcQqlyISx(4856);
-            s[1] = this.dtp_单.StartValue.ToString(LOtWGcoDQFDcQqlyISx(382));
+            s[1] = this.dtp_单._BeginDate.ToString(LOtWGcoDQFDcQqlyISx(382));
             s[2] = LOtWGcoDQFDcQqlyISx(4872);
-            s[3] = this.dtp_单.EndValue.ToString(LOtWGcoDQFDcQqlyISx(382));
+            s[3] = this.dtp_单._EndDate.ToString(LOtWGcoDQFDcQqlyISx(382));
             s[4] = LOtWGcoDQFDcQqlyISx(4900);
             cond = string.Concat(s);
 
@@ -126,7 +126,7 @@ namespace Query {
             }
 
             //复合条件
-            cond += LOtWGcoDQFDcQqlyISx(7796) + Frame.Query.SysFilter.GetCondString(this.Query_票);
+            cond += LOtWGcoDQFDcQqlyISx(7796) + this.Query_票.getWhere();
 
             return cond;
         }
@@ -136,9 +136,9 @@ namespace Query {
             string cond = string.Empty;
             string[] s = new string[5];
             s[0] = LOtWGcoDQFDcQqlyISx(4856);
-            s[1] = this.dtp_明细.StartValue.ToString(LOtWGcoDQFDcQqlyISx(382));
+            s[1] = this.dtp_明细._BeginDate.ToString(LOtWGcoDQFDcQqlyISx(382));
             s[2] = LOtWGcoDQFDcQqlyISx(4872);
-            s[3] = this.dtp_明细.EndValue.ToString(LOtWGcoDQFDcQqlyISx(382));
+            s[3] = this.dtp_明细._EndDate.ToString(LOtWGcoDQFDcQqlyISx(382));
             s[4] = LOtWGcoDQFDcQqlyISx(4900);
             cond = string.Concat(s);
 
@@ -175,7 +175,7 @@ namespace Query {
             }
 
             //复合条件
-            cond += LOtWGcoDQFDcQqlyISx(7796) + Frame.Query.SysFilter.GetCondString(this.Query_全部明细);
+            cond += LOtWGcoDQFDcQqlyISx(7796) + this.Query_全部明细.getWhere();
 
             return cond;
         }
@@ -183,12 +183,12 @@ namespace Query {
         private void RefreshData_Piao()
         {
             db_Piao_In obj = new db_Piao_In();
-            DataSet ds = obj.Select(getCond_票());
+            DataSet ds = obj.SelectByCond(getCond_票());
 
             // This sql string holds only the date range; the export hook gets this text, not the
             // full condition used for the grid.
-            string sql = LOtWGcoDQFDcQqlyISx(8530) + this.dtp_单.StartValue.ToString(LOtWGcoDQFDcQqlyISx(382))
-                    + LOtWGcoDQFDcQqlyISx(8538) + this.dtp_单.EndValue.ToString(LOtWGcoDQFDcQqlyISx(382));
+            string sql = LOtWGcoDQFDcQqlyISx(8530) + this.dtp_单._BeginDate.ToString(LOtWGcoDQFDcQqlyISx(382))
+                    + LOtWGcoDQFDcQqlyISx(8538) + this.dtp_单._EndDate.ToString(LOtWGcoDQFDcQqlyISx(382));
 
             // A null data set clears both the slip grid and the item grid, so no items stay shown
             // for a slip that is no longer listed.
@@ -202,14 +202,14 @@ namespace Query {
             {
                 this.dgv_票.DataSource = ds.Tables[0];
                 this.txt_票合计.Text = LOtWGcoDQFDcQqlyISx(9032) + this.dgv_票.RowCount + LOtWGcoDQFDcQqlyISx(26546) +
-                    this.dgv_票.Sum(LOtWGcoDQFDcQqlyISx(4338), "") + LOtWGcoDQFDcQqlyISx(26570) +
-                    this.dgv_票.Sum(LOtWGcoDQFDcQqlyISx(12388), "").ToString(LOtWGcoDQFDcQqlyISx(4366)) + LOtWGcoDQFDcQqlyISx(6234);
+                    Frame.CommFun.GetSumFrom_Dgv(this.dgv_票, LOtWGcoDQFDcQqlyISx(4338), "") + LOtWGcoDQFDcQqlyISx(26570) +
+                    Frame.CommFun.GetSumFrom_Dgv(this.dgv_票, LOtWGcoDQFDcQqlyISx(12388), "").ToString(LOtWGcoDQFDcQqlyISx(4366)) + LOtWGcoDQFDcQqlyISx(6234);
             }
 
             // The export and summary hooks are registered on every refresh, including when the
             // result is null and the total text is empty.
-            dgvToolButton2.DgvToolButtonAddExcelOutByDataTableEvent(sql);
-            dgvToolButton2.DgvToolButtonAddEvent(this.txt_票合计.Text);
+            dgvToolButton2.TheHeaderText = sql;
+            dgvToolButton2.TheEndText = this.txt_票合计.Text;
         }
 
         private void RefreshData_MingXi() 
@@ -221,7 +221,7 @@ namespace Query {
                 return;
             }
             db_Zhang_In obj = new db_Zhang_In();
-            DataSet ds = obj.Select(this.dgv_票.CurrentRow.Cells[LOtWGcoDQFDcQqlyISx(12248)].Value.ToString());
+            DataSet ds = obj.SelectZhangInfoByPiaoID(this.dgv_票.CurrentRow.Cells[LOtWGcoDQFDcQqlyISx(12248)].Value.ToString());
             if (ds == null) this.dgv_明细.DataSource = null;
             else this.dgv_明细.DataSource = ds.Tables[0];
         }
