@@ -15,7 +15,9 @@ namespace Common
         RptFix_ONEPAGE,
         其他,
         _打印_原型,
-        Excel
+        Excel,
+        报表样式,
+        Payment_账务系统_付款
     }
 
     public class Frm_PrintBase : Form
