@@ -19,32 +19,32 @@ namespace Query
         private void RefreshData_Piao()
         {
             db_Piao_Out oPiao = new db_Piao_Out();
-            DataSet ds = oPiao.Q_Piao(getPiaoCond());
+            DataSet ds = oPiao.SelectPiaoInfoByCond(getPiaoCond());
             string strHJ = "";
             if (ds != null)
             {
                 dgv_票.DataSource = ds.Tables[0];
                 this.txt_票合计.Text = "共 " + dgv_票.Rows.Count.ToString() + " 张单据  ";
                 if (dgv_票.Columns["NbNum"].Visible)
-                    this.txt_票合计.Text = this.txt_票合计.Text + "购买商品：" + dgv_票.Compute("NbNum", "").ToString();
+                    this.txt_票合计.Text = this.txt_票合计.Text + "购买商品：" + Frame.CommFun.GetSumFrom_Dgv(dgv_票, "NbNum", "").ToString();
                 if (dgv_票.Columns["Amt"].Visible)
-                    this.txt_票合计.Text = this.txt_票合计.Text + "销售总额：" + dgv_票.Compute("Amt", "").ToString("#,##0.00") + "  ";
+                    this.txt_票合计.Text = this.txt_票合计.Text + "销售总额：" + Frame.CommFun.GetSumFrom_Dgv(dgv_票, "Amt", "").ToString("#,##0.00") + "  ";
                 if (dgv_票.Columns["CashAmt"].Visible)
-                    this.txt_票合计.Text = this.txt_票合计.Text + "付现金额：" + dgv_票.Compute("CashAmt", "").ToString("#,##0.00") + "  ";
+                    this.txt_票合计.Text = this.txt_票合计.Text + "付现金额：" + Frame.CommFun.GetSumFrom_Dgv(dgv_票, "CashAmt", "").ToString("#,##0.00") + "  ";
                 if (dgv_票.Columns["ReturnAmt"].Visible)
-                    this.txt_票合计.Text = this.txt_票合计.Text + "退货金额：" + dgv_票.Compute("ReturnAmt", "").ToString("#,##0.00") + "  ";
+                    this.txt_票合计.Text = this.txt_票合计.Text + "退货金额：" + Frame.CommFun.GetSumFrom_Dgv(dgv_票, "ReturnAmt", "").ToString("#,##0.00") + "  ";
                 if (dgv_票.Columns["ZhuanAmt"].Visible)
-                    this.txt_票合计.Text = this.txt_票合计.Text + "转销金额：" + dgv_票.Compute("ZhuanAmt", "").ToString("#,##0.00") + "  ";
+                    this.txt_票合计.Text = this.txt_票合计.Text + "转销金额：" + Frame.CommFun.GetSumFrom_Dgv(dgv_票, "ZhuanAmt", "").ToString("#,##0.00") + "  ";
                 // Cost and profit totals are added only for users with the cost/profit view right,
                 // even when their columns are visible.
                 if (_IsHave_进价利润查看权)
                 {
                     if (dgv_票.Columns["HsAmt"].Visible)
-                        this.txt_票合计.Text = this.txt_票合计.Text + "进价金额：" + dgv_票.Compute("HsAmt", "").ToString("#,##0.00") + "  ";
+                        this.txt_票合计.Text = this.txt_票合计.Text + "进价金额：" + Frame.CommFun.GetSumFrom_Dgv(dgv_票, "HsAmt", "").ToString("#,##0.00") + "  ";
                     if (dgv_票.Columns["Mlv"].Visible)
-                        this.txt_票合计.Text = this.txt_票合计.Text + "利润：" + dgv_票.Compute("Mlv", "").ToString("#,##0.00") + "  ";
+                        this.txt_票合计.Text = this.txt_票合计.Text + "利润：" + Frame.CommFun.GetSumFrom_Dgv(dgv_票, "Mlv", "").ToString("#,##0.00") + "  ";
                     if (dgv_票.Columns["MlvRate"].Visible)
-                        this.txt_票合计.Text = this.txt_票合计.Text + "利润率：" + dgv_票.Compute("MlvRate", "").ToString("#,##0.00") + "  ";
+                        this.txt_票合计.Text = this.txt_票合计.Text + "利润率：" + Frame.CommFun.GetSumFrom_Dgv(dgv_票, "MlvRate", "").ToString("#,##0.00") + "  ";
                 }
             }
             else
@@ -56,10 +56,10 @@ namespace Query
                 this.txt_票合计.Text = "";
             }
             // The title always shows the chosen date range, even when the query returned nothing.
-            strHJ = "日期 " + this.dtp_日期1.BeginDate.ToString("yyyy-MM-dd") + "  至 " + this.dtp_日期1.EndDate.ToString("yyyy-MM-dd");
-            this.dgvToolButton_销售单._Title = strHJ;
+            strHJ = "日期 " + this.dtp_日期1._BeginDate.ToString("yyyy-MM-dd") + "  至 " + this.dtp_日期1._EndDate.ToString("yyyy-MM-dd");
+            this.dgvToolButton_销售单.TheHeaderText = strHJ;
             // Must run after the summary text is fully built, because the footer copies it.
-            this.dgvToolButton_销售单._Footer = this.txt_票合计.Text;
+            this.dgvToolButton_销售单.TheEndText = this.txt_票合计.Text;
         }
 
         private void RefreshData_MingXi()
@@ -77,7 +77,7 @@ namespace Query
             DataSet ds;
             // Reads PiaoId from the current slip row. It calls ToString on the cell value, so the
             // row must carry a non-null PiaoId.
-            ds = oZhang.Q_Zhang_By_PiaoId(dgv_票.CurrentRow.Cells["PiaoId"].Value.ToString());
+            ds = oZhang.SelectZhangInfoByPiaoID(dgv_票.CurrentRow.Cells["PiaoId"].Value.ToString());
             if (ds != null)
             {
                 dgv_明细.DataSource = ds.Tables[0];
@@ -93,29 +93,29 @@ namespace Query
         private void RefreshData_AllMingXi()
         {
             db_Piao_Out oPiao = new db_Piao_Out();
-            DataSet ds = oPiao.Q_MingXi(getMingXiCond());
+            DataSet ds = oPiao.selectPiaoZhangByCond(getMingXiCond());
             string s = "";
             if (ds != null)
             {
                 dgv_全部明细.DataSource = ds.Tables[0];
                 this.txt_明细合计.Text = "共 " + dgv_全部明细.Rows.Count + " 条明细  ";
                 if (dgv_全部明细.Columns["NbNum"].Visible)
-                    this.txt_明细合计.Text = this.txt_明细合计.Text + "销售数量：" + this.dgv_全部明细.Compute("NbNum", "").ToString("#,##0.00");
+                    this.txt_明细合计.Text = this.txt_明细合计.Text + "销售数量：" + Frame.CommFun.GetSumFrom_Dgv(this.dgv_全部明细, "NbNum", "").ToString("#,##0.00");
                 if (dgv_全部明细.Columns["Amt"].Visible)
-                    this.txt_明细合计.Text = this.txt_明细合计.Text + "销售金额：" + this.dgv_全部明细.Compute("Amt", "").ToString("￥#,##0.00");
+                    this.txt_明细合计.Text = this.txt_明细合计.Text + "销售金额：" + Frame.CommFun.GetSumFrom_Dgv(this.dgv_全部明细, "Amt", "").ToString("￥#,##0.00");
                 // The discount total is shown only when the version name is "专业版".
-                if (FuncPublic.getVersionName() == "专业版")
+                if (Frame.global_Set.en_版本名称.ToString() == "专业版")
                 {
                     if (dgv_全部明细.Columns["ZkAmt"].Visible)
-                        this.txt_明细合计.Text = this.txt_明细合计.Text + "折让金额：" + this.dgv_全部明细.Compute("ZkAmt", "").ToString("0.00");
+                        this.txt_明细合计.Text = this.txt_明细合计.Text + "折让金额：" + Frame.CommFun.GetSumFrom_Dgv(this.dgv_全部明细, "ZkAmt", "").ToString("0.00");
                 }
                 // Cost and profit totals require the same view right as on the slip tab.
                 if (_IsHave_进价利润查看权)
                 {
                     if (dgv_全部明细.Columns["HsPrice"].Visible)
-                        this.txt_明细合计.Text = this.txt_明细合计.Text + "进价金额：" + this.dgv_全部明细.Compute("HsPrice", "").ToString("￥#,##0.00") + "  ";
+                        this.txt_明细合计.Text = this.txt_明细合计.Text + "进价金额：" + Frame.CommFun.GetSumFrom_Dgv(this.dgv_全部明细, "HsPrice", "").ToString("￥#,##0.00") + "  ";
                     if (dgv_全部明细.Columns["Mlv"].Visible)
-                        this.txt_明细合计.Text = this.txt_明细合计.Text + "利润：" + this.dgv_全部明细.Compute("Mlv", "").ToString("￥#,##0.00") + "  ";
+                        this.txt_明细合计.Text = this.txt_明细合计.Text + "利润：" + Frame.CommFun.GetSumFrom_Dgv(this.dgv_全部明细, "Mlv", "").ToString("￥#,##0.00") + "  ";
                 }
             }
             else
@@ -125,9 +125,9 @@ namespace Query
             }
             // The date range comes from this tab's own date picker, not from the slip tab's
             // picker.
-            s = "日期 " + this.dtp_日期_采购明细.BeginDate.ToString("yyyy-MM-dd") + "  至 " + this.dtp_日期_采购明细.EndDate.ToString("yyyy-MM-dd");
-            this.dgvToolButton_销售明细._Title = s;
-            this.dgvToolButton_销售明细._Footer = this.txt_明细合计.Text;
+            s = "日期 " + this.dtp_日期_采购明细._BeginDate.ToString("yyyy-MM-dd") + "  至 " + this.dtp_日期_采购明细._EndDate.ToString("yyyy-MM-dd");
+            this.dgvToolButton_销售明细.TheHeaderText = s;
+            this.dgvToolButton_销售明细.TheEndText = this.txt_明细合计.Text;
         }
 
         /// <summary>
@@ -142,7 +142,7 @@ namespace Query
             if (fCus.oCustomer != null)
             {
                 this._oCustomer = fCus.oCustomer;
-                this.txt_顾客.Text = _oCustomer.m_NickName;
+                this.txt_顾客.Text = _oCustomer.顾客名称;
             }
         }
 
@@ -188,7 +188,7 @@ namespace Query
             if (fCus.oCustomer != null)
             {
                 this._oCustomer = fCus.oCustomer;
-                this.txt_顾客_采购明细.Text = _oCustomer.m_NickName;
+                this.txt_顾客_采购明细.Text = _oCustomer.顾客名称;
             }
         }
 
@@ -234,7 +234,7 @@ namespace Query
             // Assigning Text inside TextChanged raises the event again. That stops once the
             // lowered text equals the current text, because setting an identical value raises no
             // further event.
-            this.txt_拼音码.Text = FuncPublic.getLowString(this.txt_拼音码.Text); 
+            this.txt_拼音码.Text = this.txt_拼音码.Text.ToLower(); 
         }
     }
 }

@@ -28,25 +28,25 @@ namespace Query
             this.cb_票明细状态.SelectedIndex = 0;
             // Columns are removed by name, and removing a name that is not present throws, so each
             // removal here must run only once per form.
-            if (BillConfigManager.SoftVersion != "批号版")
+            if (!global_Set.Is_启用有效期)
             {
                 this.dgv_明细.Columns.Remove("批号");
                 this.dgv_明细.Columns.Remove("有效期");
                 this.dgv_全部明细.Columns.Remove("全部批号");
                 this.dgv_全部明细.Columns.Remove("全部有效期");
             }
-            if (!BillConfigManager._o票单配置.赠品)
+            if (!_is_赠品)
             {
                 this.dgv_明细.Columns.Remove("赠品数量");
                 this.dgv_全部明细.Columns.Remove("赠品");
             }
             // Both rights are read once per form, so a change of rights takes effect only when the
             // form is reopened.
-            this._IsHave_进价利润查看权 = Account.Instance.IsHadRight(ConstRight.PurchaseAble, RE.R_IsHavePriceAndProfit);
-            this._ISHave_全仓库查询权 = Account.Instance.IsHadRight(ConstRight.PurchaseAble, RE.R_IsHaveWhWhQuery);
+            this._IsHave_进价利润查看权 = Parameters.biz_Right.os_NowOperatorRights.HaveRight("业务权限", "进价利润查看");
+            this._ISHave_全仓库查询权 = Parameters.biz_Right.os_NowOperatorRights.HaveRight("业务权限", "全仓库查询");
             // The ticket-tab warehouse picker is shown only when warehouses are configured and the
             // user may query all of them.
-            if (BillConfigManager._o票单配置.仓库 && this._ISHave_全仓库查询权)
+            if (global_Set.is_连锁模式 && this._ISHave_全仓库查询权)
             {
                 this.cb_仓库_票.Visible = true;
                 this.lb_仓库_票.Visible = true;
@@ -55,21 +55,20 @@ namespace Query
 
         private void FrmQ_销售查询_Shown(object sender, EventArgs e)
         {
-            this.dgvToolButton_销售明细.SetDGVTheme();
             myInit();
         }
 
         //数据初始化
         private void myInit()
         {
-            cb_仓库_明细.Text = ConstValue.galtalio;
-            cb_仓库_票.Text = ConstValue.galtalio;
+            cb_仓库_明细.Text = "所有仓库";
+            cb_仓库_票.Text = "所有仓库";
             // Without the all-warehouse right, the detail picker is locked to the user's own
             // warehouse. A warehouse ID of 0 leaves it open.
-            if (!_ISHave_全仓库查询权 && BillConfigManager._o票单配置.仓库 && Account.CurrentWarehouseID != 0)
+            if (!_ISHave_全仓库查询权 && global_Set.is_连锁模式 && global_Set.LimitLibID != 0)
             {
                 cb_仓库_明细.Enabled = false;
-                cb_仓库_明细.SelectedValue = Account.CurrentWarehouseID;
+                cb_仓库_明细.SelectedValue = global_Set.LimitLibID;
             }
             // Cost and profit columns are dropped from both grids for users without the
             // price-and-profit right.
@@ -94,8 +93,8 @@ namespace Query
             this.dgv_全部明细.AutoGenerateColumns = false;
             cb_按赠品查询.SelectedIndex = 0;
             // The default range runs from midnight today to the current moment on both tabs.
-            dtp_日期1.Date_Start = dtp_日期_采购明细.Date_Start = Convert.ToDateTime(DateTime.Now.ToString(ConstValue.DateFormat) + " 00:00:00");
-            dtp_日期1.Date_End = dtp_日期_采购明细.Date_End = DateTime.Now;
+            dtp_日期1._BeginDate = dtp_日期_采购明细._BeginDate = Convert.ToDateTime(DateTime.Now.ToString("yyyy-MM-dd") + " 00:00:00");
+            dtp_日期1._EndDate = dtp_日期_采购明细._EndDate = DateTime.Now;
             // Both grids are filled before the query controls are initialised.
             RefreshData_Piao();
             RefreshData_AllMingXi();
@@ -112,27 +111,27 @@ namespace Query
             string[] conds = new string[5];
             int flag;
             conds[0] = " where 票日期>='";
-            conds[1] = dtp_日期1.Date_Start.ToString(ConstValue.DateFormat);
+            conds[1] = dtp_日期1._BeginDate.ToString("yyyy-MM-dd");
             conds[2] = " ' and 票日期<='";
-            conds[3] = dtp_日期1.Date_End.ToString(ConstValue.DateFormat);
+            conds[3] = dtp_日期1._EndDate.ToString("yyyy-MM-dd");
             conds[4] = " ' ";
             cond = string.Concat(conds);
             if (this.chk_顾客.Checked && this.txt_顾客.Text.Trim() != "")
             {
-                cond += " and 顾客ID=" + this._oCustomer.ID.ToString();
+                cond += " and 顾客ID=" + this._oCustomer.顾客ID.ToString();
             }
             if (txt_拼音码.Text.Trim() != "")
             {
-                cond += PinYinUtil.GetLikeCond(txt_拼音码.Text, "商品拼音码");
+                cond += " and 商品拼音码 like '%" + txt_拼音码.Text.Trim().Replace("'", "''") + "%'";
             }
             // The ticket query forces the user's own warehouse when the user lacks the
             // all-warehouse right. With the right, a picked warehouse filters only when it is not
             // "所有仓库".
-            if (BillConfigManager._o票单配置.仓库 && Account.CurrentWarehouseID != 0)
+            if (global_Set.is_连锁模式 && global_Set.LimitLibID != 0)
             {
                 if (!this._ISHave_全仓库查询权)
                 {
-                    cond += " and 所属仓库ID=" + Account.CurrentWarehouseID.ToString();
+                    cond += " and 所属仓库ID=" + global_Set.LimitLibID.ToString();
                 }
                 else if (cb_仓库_票.Text != "所有仓库")
                 {
@@ -161,7 +160,7 @@ namespace Query
             }
             // Cond() is joined after " and ", so it must always return a complete predicate and
             // never an empty one.
-            cond += " and " + this.Query_销售单.Cond();
+            cond += " and " + this.Query_销售单.getWhere();
             if (cb_票状态.SelectedItem != null)
             {
                 if (cb_票状态.SelectedItem.ToString() != "全部")
@@ -182,9 +181,9 @@ namespace Query
         {
             string[] conds = new string[5];
             conds[0] = " and 票日期>='";
-            conds[1] = dtp_日期1.Date_Start.ToString(ConstValue.DateFormat);
+            conds[1] = dtp_日期1._BeginDate.ToString("yyyy-MM-dd");
             conds[2] = " ' and 票日期<='";
-            conds[3] = dtp_日期1.Date_End.ToString(ConstValue.DateFormat);
+            conds[3] = dtp_日期1._EndDate.ToString("yyyy-MM-dd");
             conds[4] = " ' ";
             return string.Concat(conds);
         }
@@ -198,14 +197,14 @@ namespace Query
             string[] conds = new string[5];
             int flag;
             conds[0] = " where 票日期>='";
-            conds[1] = dtp_日期_采购明细.Date_Start.ToString(ConstValue.DateFormat);
+            conds[1] = dtp_日期_采购明细._BeginDate.ToString("yyyy-MM-dd");
             conds[2] = " ' and 票日期<='";
-            conds[3] = dtp_日期_采购明细.Date_End.ToString(ConstValue.DateFormat);
+            conds[3] = dtp_日期_采购明细._EndDate.ToString("yyyy-MM-dd");
             conds[4] = " ' ";
             cond = string.Concat(conds);
             if (this.chk_顾客_采购明细.Checked && this.txt_顾客_采购明细.Text.Trim() != "")
             {
-                cond += " and 顾客ID=" + this._oCustomer.ID.ToString();
+                cond += " and 顾客ID=" + this._oCustomer.顾客ID.ToString();
             }
             if (txt_拼音码_销售明细.Text.Trim() != "")
             {
@@ -213,10 +212,10 @@ namespace Query
                 // example, a'b becomes '%a''b%'.
                 cond += " and 商品拼音码 like '%" + txt_拼音码_销售明细.Text.Trim().Replace("'", "''") + "%'";
             }
-            // Any picker text other than ConstValue.galtalio filters by the selected ID. Unlike
+            // Any picker text other than "所有仓库" filters by the selected ID. Unlike
             // the ticket query, there is no rights check here, because myInit has already locked
             // the picker.
-            if (cb_仓库_明细.Text.Trim() != ConstValue.galtalio)
+            if (cb_仓库_明细.Text.Trim() != "所有仓库")
             {
                 cond += " and 仓库ID=" + Convert.ToInt32(cb_仓库_明细.SelectedValue);
             }
@@ -252,7 +251,7 @@ namespace Query
                     cond += " and L>0 ";
                 }
             }
-            cond += " and " + this.Query_销售明细.Cond();
+            cond += " and " + this.Query_销售明细.getWhere();
             if (cb_票明细状态.SelectedItem != null)
             {
                 if (cb_票明细状态.SelectedItem.ToString() != "全部")

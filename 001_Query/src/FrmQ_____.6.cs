@@ -300,7 +300,7 @@ namespace Query
 
         internal static object GetPiaoIdsByCond(string condition, string extra)
         {
-            return biz_Zhang_Out.GetPiaoIDsByCond(condition, extra);
+            return new db_Zhang_Out().GetPiaoIDs(condition, extra);
         }
 
         internal static object SelectPiaoInfo(db_Piao_Out db, string condition)

@@ -9,7 +9,7 @@ namespace Query
         {
             // Assigning Text here raises TextChanged again, so this only settles once Get_拼音码
             // returns its input unchanged.
-            this.txt_拼音码_销售明细.Text = Get_拼音码(this.txt_拼音码_销售明细.Text);
+            this.txt_拼音码_销售明细.Text = Common.CommonBiz.To_过滤特殊字符(this.txt_拼音码_销售明细.Text);
         }
 
         private void Query_销售单_MagicQuery查询事件()
@@ -42,21 +42,21 @@ namespace Query
 
             string iPiaoId = this.dgv_票.CurrentRow.Cells["kp_ID"].Value.ToString();
 
-            Parameters.o_Piao_Out o票 = (Parameters.o_Piao_Out)Finance.U_CaiWu.GetProperty_By_PiaoID(iPiaoId);
+            Parameters.o_Piao_Out o票 = Parameters.biz_Piao_Out.Query_oByID(iPiaoId);
             if (o票 == null)
             {
                 MessageBox.Show("sorry,未选中行...", "提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
 
-            Report.F_Report_Print.B_Print_V2(o票.ID, this.cb_分组查询.Text);
+            Common.ToPrint.print_销售单(o票.销售票ID, this.cb_分组查询.Text);
         }
 
         private void btn_评价_Click(object sender, EventArgs e)
         {
             if (this.dgv_票.CurrentRow == null) return;
 
-            Parameters.o_Piao_Out o票 = (Parameters.o_Piao_Out)Finance.U_CaiWu.GetProperty_By_PiaoID(this.dgv_票.CurrentRow.Cells["kp_ID"].Value.ToString());
+            Parameters.o_Piao_Out o票 = Parameters.biz_Piao_Out.Query_oByID(this.dgv_票.CurrentRow.Cells["kp_ID"].Value.ToString());
             if (o票 == null)
             {
                 MessageBox.Show("未找到该单据...");
@@ -65,7 +65,7 @@ namespace Query
 
             Frame.Frm_InputDialog _dlg = new Frame.Frm_InputDialog();
             _dlg.CaptionText = "录入评价";
-            _dlg.returnText = o票.kp_销售评价;
+            _dlg.returnText = o票.评价;
 
             string _str_评价内容 = "";
 
@@ -81,9 +81,9 @@ namespace Query
             if (_str_评价内容.Length > 40)
                 _str_评价内容 = _str_评价内容.Substring(0, 40);
 
-            o票.kp_销售评价 = _str_评价内容;
+            o票.评价 = _str_评价内容;
 
-            if (!Finance.U_CaiWu.Update_Piao(o票, "kp_销售评价"))
+            if (!Parameters.biz_Piao_Out.Modify(o票, "评价"))
                 MessageBox.Show("评价保存失败...");
 
             // Reloads the tickets even when saving fails.
@@ -99,14 +99,14 @@ namespace Query
 
                 this._FrmD_商品图片._groupName = this.GetType().FullName;
 
-                this.AddDialog(this._FrmD_商品图片);
+                this.AddOwnedForm(this._FrmD_商品图片);
             }
 
             // With no current row, an empty item number is passed.
-            this._FrmD_商品图片.setPiao(this.dgv_全部明细.CurrentRow == null ? "" : this.dgv_全部明细.CurrentRow.Cells["kc_HuoHao"].Value.ToString());
-            this._FrmD_商品图片.setJump(true);
+            this._FrmD_商品图片.Show_图片(this.dgv_全部明细.CurrentRow == null ? "" : this.dgv_全部明细.CurrentRow.Cells["商品ID"].Value.ToString());
+            this._FrmD_商品图片.Visible = true;
 
-            this.CloseDialog();
+            this.Activate();
         }
 
         private void dgv_全部明细_CurrentCellChanged(object sender, EventArgs e)
