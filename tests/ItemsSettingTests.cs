@@ -191,8 +191,9 @@ namespace Tests
         }
 
         /// <summary>
-        /// The goods-type trees (Common.GoodsTree) read goods types through hidden-string SQL (db_GoodsType), which
-        /// fails; with failing SQL not rethrown the trees still get their root and the goods windows run.
+        /// Parameters' delete checks for goods and customers (biz_Goods.is允许删除商品, biz_Customer.is允许删除顾客)
+        /// send malformed SQL (asked for in notes/parameters_requests.txt); with failing SQL not rethrown they
+        /// find nothing and the delete goes on.
         /// </summary>
         static void WithoutRethrow(Action run)
         {
@@ -269,7 +270,6 @@ namespace Tests
         [Fact]
         public void Customers_AddChangeDelete_RefusesEmptyName()
         {
-            // the customer-type tree's query fails too (db_CustomerTree orders by a column it lacks)
             WithoutRethrow(() =>
             {
             Form f = Open("Frm_Customer");
@@ -341,8 +341,6 @@ namespace Tests
             int pen = NewGoods("提成笔" + DateTime.Now.Ticks, 3m);
             string man = "业务" + DateTime.Now.Ticks;
             biz_Employee.Add(new o_Employee { 姓名 = man });
-            WithoutRethrow(() =>
-            {
             Form f = Open("Frm_提成设置");
             int row = Column(f, "dgv_Main", "GoodsID").IndexOf(pen.ToString());
             Type(f, "dgv_Main", "百分批提成", row, "5");
@@ -358,15 +356,12 @@ namespace Tests
             Do(f, "btn_保存业务员提成_Click");
             Assert.Equal(0.02m, biz_Employee.Query_oByCond(" where 姓名='" + man + "'").提成比例);
             f.Close();
-            });
         }
 
         [Fact]
         public void Prices_SaveTickedRowsAndBatchChange_RefuseWithoutTick()
         {
             int id = NewGoods("订书机" + DateTime.Now.Ticks, 12m);
-            WithoutRethrow(() =>
-            {
             Form f = Open("Frm_售价管理");
             Do(f, "btn_批量调整价格_Click");
             Assert.Contains("没有选择记录。", messages);
@@ -385,15 +380,12 @@ namespace Tests
             Do(d, "btn_保存售价_Click");
             Assert.Equal(8m, biz_Goods.Query_oByID(id.ToString()).默认进价);
             d.Close();
-            });
         }
 
         [Fact]
         public void ImportGoods_SavesRows_SkipsRowsSharingABarcode()
         {
             string tag = DateTime.Now.Ticks.ToString();
-            WithoutRethrow(() =>
-            {
             Form f = Import("Frm_LoadExcel_商品资料", Sheet("商品", new[] { "品名", "单位", "售价", "条码" },
                 new[] { "笔记本", "本", "4.5", "N" + tag }, new[] { "信封", "个", "0.5", "E" + tag },
                 new[] { "便签", "本", "2", "S" + tag }, new[] { "便签纸", "本", "2", "S" + tag }));
@@ -404,7 +396,6 @@ namespace Tests
             Assert.Equal(new[] { "笔记本", "信封" }, stored.objs.Select(o => o.品名));
             Assert.Equal(4.5m, stored.objs[0].零售价);
             Assert.Contains(messages, m => m.Contains("2 条条码相同的数据"));
-            });
         }
 
         [Fact]
