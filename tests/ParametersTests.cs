@@ -128,19 +128,17 @@ namespace Tests
             Assert.Equal(6m, biz_NowLib.Query_oByCond(" where 商品ID=" + goods).数量);
         }
 
-        [Fact]
-        public void SaleAudit_TakesTheLinesOutOfStock()
+        /// <summary>A slip of 3 x 5.00 of the goods (stock 10) for the customer, audited with `paid` in cash, the rest owed.</summary>
+        static int AuditedSale(int goods, o_Customer c, decimal paid)
         {
-            int goods = NewGoods("本子" + DateTime.Now.Ticks);
+            int customer = c.顾客ID;
+
             o_NowLib stock = new o_NowLib();
             stock.商品ID = goods;
             stock.仓库ID = 1;
             stock.数量 = 10;
             stock.进价 = 2;
             Assert.Equal("", 库存管理.SaveNowLib(stock, 库存管理.Enum是否允许新增库存.允许新增库存, false));
-
-            o_Customer c = biz_Customer.GetDefaultCustomer();
-            int customer = c.顾客ID;
 
             o_Piao_Out slip = new o_Piao_Out();
             slip.顾客ID = customer;
@@ -174,14 +172,23 @@ namespace Tests
             pay.S顾客 = c.顾客名称;
             pay.日期 = DateTime.Today;
             pay.财务记录类型 = enumFinanceRec.普通销售;
-            pay.deci_收款额 = 15;
-            pay.deci_收银 = 15;
+            pay.deci_收款额 = paid;
+            pay.deci_收银 = paid;
+            pay.deci_欠款额 = 15 - paid;
             Parameters.XiaoShou.stru_销售一种收款信息 cash = new Parameters.XiaoShou.stru_销售一种收款信息();
             cash.付款方式 = "现金";
-            cash.金额 = 15;
+            cash.金额 = paid;
             cash.资产分类ID = 1;
             pay.stru_收款方式 = new[] { cash };
             Assert.Equal("", Parameters.XiaoShou.销售出库.Auditing_Trans_销售审核(pay));
+            return slipId;
+        }
+
+        [Fact]
+        public void SaleAudit_TakesTheLinesOutOfStock()
+        {
+            int goods = NewGoods("本子" + DateTime.Now.Ticks);
+            int slipId = AuditedSale(goods, biz_Customer.GetDefaultCustomer(), 15);
 
             Assert.Equal(7m, biz_NowLib.Query_oByCond(" where 商品ID=" + goods).数量);
             Assert.Equal("销售出库", biz_Piao_Out.Query_oByID(slipId.ToString()).票状态);
@@ -189,6 +196,34 @@ namespace Tests
             Assert.Equal("", Parameters.XiaoShou.销售出库.Auditing_Trans_销售反审核(slipId.ToString()));
             Assert.Equal(10m, biz_NowLib.Query_oByCond(" where 商品ID=" + goods).数量);
             Assert.Equal("销售收款", biz_Piao_Out.Query_oByID(slipId.ToString()).票状态);
+        }
+
+        [Fact]
+        public void CustomerPayment_LowersTheSlipsAndTheCustomersDebt()
+        {
+            o_Customer c = biz_Customer.GetDefaultCustomer();
+            int cid = c.顾客ID;
+            int slipId = AuditedSale(NewGoods("尺子" + DateTime.Now.Ticks), c, 5);
+            decimal owed = biz_Customer.Query_oByID(cid.ToString()).应收额;
+            Assert.Equal(c.应收额 + 10, owed);
+
+            stru_付款参数集 p = new stru_付款参数集();
+            p.顾客或供应商ID = cid;
+            p.顾客或供应商 = c.顾客名称;
+            p.付款方式 = "现金";
+            p.资产分类ID = 1;
+            p.金额 = 6;
+            p.优惠额 = 1;
+            p.日期 = DateTime.Today;
+            p.财务记录类型 = enumFinanceRec.顾客_应收;
+            stru_单票付款信息 d = new stru_单票付款信息();
+            d.票ID = slipId;
+            d.付款额 = 6;
+            d.优惠额 = 1;
+            p.票付款明细 = new[] { d };
+            Assert.Equal("", Parameters.CaiWu.销售收款.Save_Transact_顾客_对销售票付款(p).strMsg);
+            Assert.Equal(3m, biz_Piao_Out.Query_oByID(slipId.ToString()).欠款额);
+            Assert.Equal(owed - 7, biz_Customer.Query_oByID(cid.ToString()).应收额);
         }
 
         [Fact]

@@ -57,7 +57,7 @@ namespace Parameters.CaiWu
                     // Outstanding drops by both payment and discount: outstanding 500, payment
                     // 300, discount 20 gives 180. The result is not checked against zero.
                     o_piao.欠款额 = o_piao.欠款额 - stru.付款额 - stru.优惠额;
-                    if (!biz_Piao_In.Modify(o_piao, "1"))
+                    if (!biz_Piao_In.Modify(o_piao, "付款额,优惠额,欠款额"))
                     {
                         throw new Exception("修改票失败！");
                     }
@@ -75,7 +75,7 @@ namespace Parameters.CaiWu
                     }
                 }
 
-                string str_修改内容 = "" + stru_收款信息.金额.ToString() + "" + stru_收款信息.优惠额.ToString();
+                string str_修改内容 = "应付额=应付额-(" + (stru_收款信息.金额 + stru_收款信息.优惠额).ToString() + ")";
                 if (stru_收款信息.使用预付款)
                 {
                     string str_err = Parameters.ZiLiao.供应商.Check_供应商预付款满足使用(stru_收款信息.顾客或供应商ID.ToString(), stru_收款信息.金额);
@@ -83,7 +83,7 @@ namespace Parameters.CaiWu
                     // before the supplier is updated.
                     if (str_err != "") throw new Frame.NoSendMessageException(str_err);
 
-                    str_修改内容 = str_修改内容 + "" + stru_收款信息.金额.ToString();
+                    str_修改内容 = str_修改内容 + ",预付款=预付款-(" + stru_收款信息.金额.ToString() + ")";
                 }
 
                 //修改供应商信息。

@@ -63,7 +63,7 @@ namespace Parameters.CaiWu
                 stru_detail = arrDetail[i];
                 //销售票回款
                 o_Piao_Out stru_Piao = biz_Piao_Out.Query_oByID(stru_detail.票ID.ToString());
-                if (stru_Piao.票状态 != "正常")
+                if (stru_Piao.票状态 != "销售出库")
                 {
                     throw new Exception(stru_Piao.票号 + "票状态异常！");
                 }
@@ -76,7 +76,7 @@ namespace Parameters.CaiWu
                 // Owed drops by both payment and discount, e.g. owed 500, pay 300, discount 20
                 // leaves 180. No check stops it going below zero.
                 stru_Piao.欠款额 = (stru_Piao.欠款额 - stru_detail.付款额) - stru_detail.优惠额;
-                if (!biz_Piao_Out.Modify(stru_Piao, "收款"))
+                if (!biz_Piao_Out.Modify(stru_Piao, "收款额,优惠额,欠款额"))
                 {
                     throw new Exception("修改票数据失败！");
                 }
@@ -106,8 +106,10 @@ namespace Parameters.CaiWu
                 strOtherMessage = strOtherMessage + "，使用预付款：" + stru_记录.金额.ToString();
             }
             #endregion
-            //● 更改客户数据
-            if (!biz_Customer.Update_顾客(strOtherMessage, i_顾客ID.ToString()))
+            //● 更改客户数据: 应收额 drops as the slips' 欠款额 did; paid from the prepayment, 预收款 drops by 金额
+            string str_修改值 = "应收额=应收额-(" + (stru_记录.金额 + stru_记录.优惠额).ToString() + ")";
+            if (stru_付款信息.使用预付款) str_修改值 += ",预收款=预收款-(" + stru_记录.金额.ToString() + ")";
+            if (!biz_Customer.Update_顾客(str_修改值, i_顾客ID.ToString()))
             {
                 throw new Exception("更改顾客预付款失败！");
             }

@@ -33,20 +33,20 @@ namespace Parameters.CaiWu
                 // the caller's result depend on.
                 if (biz_YingSF_rec.Add(o, ref i付款记录ID))
                 {
-                    //写日志
+                    //期初 received and discounted; 期初欠款额 and 应收额 drop by both
                     string[] str_msg = new string[12];
-                    str_msg[0] = "客户期初应收款：";
+                    str_msg[0] = "期初已收额=期初已收额+";
                     str_msg[1] = o.金额.ToString();
-                    str_msg[2] = "，优惠额扣：";
+                    str_msg[2] = ",期初优惠额=期初优惠额+";
                     str_msg[3] = o.优惠额.ToString();
-                    str_msg[4] = ",使用预收：";
+                    str_msg[4] = ",期初欠款额=期初欠款额-(";
                     str_msg[5] = o.金额.ToString();
-                    str_msg[6] = "";
+                    str_msg[6] = ")-(";
                     str_msg[7] = o.优惠额.ToString();
-                    str_msg[8] = "。实收：";
+                    str_msg[8] = "),应收额=应收额-(";
                     str_msg[9] = o.金额.ToString();
-                    str_msg[10] = "";
-                    str_msg[11] = o.优惠额.ToString();
+                    str_msg[10] = ")-(";
+                    str_msg[11] = o.优惠额.ToString() + ")";
 
                     string str_value = string.Concat(str_msg);
 
@@ -62,11 +62,10 @@ namespace Parameters.CaiWu
                             throw new Exception(str_check);
                         }
 
-                        str_value = str_value + "，使用预收款：" + o.金额.ToString();
+                        str_value = str_value + ",预收款=预收款-(" + o.金额.ToString() + ")";
                     }
 
-                    // The log text is written to the customer's account, so a failed update must
-                    // also abort the whole transaction.
+                    // A failed update of the customer's balances aborts the whole transaction.
                     if (!biz_Customer.Update_顾客(str_value, stru_期初信息.顾客或供应商ID.ToString()))
                     {
                         throw new Exception("修改会员资料错误");
@@ -117,20 +116,20 @@ namespace Parameters.CaiWu
 
                 if (biz_YingSF_rec.Add(o, ref i付款记录ID))
                 {
-                    //写日志
+                    //期初 paid and discounted; 期初欠款额 and 应付额 drop by both
                     string[] str_msg = new string[12];
-                    str_msg[0] = "供应商期初应付款：";
+                    str_msg[0] = "期初已付额=期初已付额+";
                     str_msg[1] = o.金额.ToString();
-                    str_msg[2] = "，优惠额扣：";
+                    str_msg[2] = ",期初优惠额=期初优惠额+";
                     str_msg[3] = o.优惠额.ToString();
-                    str_msg[4] = "金额取反：";
+                    str_msg[4] = ",期初欠款额=期初欠款额-(";
                     str_msg[5] = o.金额.ToString();
-                    str_msg[6] = "";
+                    str_msg[6] = ")-(";
                     str_msg[7] = o.优惠额.ToString();
-                    str_msg[8] = ",使用预付()：";
+                    str_msg[8] = "),应付额=应付额-(";
                     str_msg[9] = o.金额.ToString();
-                    str_msg[10] = "";
-                    str_msg[11] = o.优惠额.ToString();
+                    str_msg[10] = ")-(";
+                    str_msg[11] = o.优惠额.ToString() + ")";
 
                     string str_value = string.Concat(str_msg);
 
@@ -144,7 +143,7 @@ namespace Parameters.CaiWu
                             throw new NoSendMessageException(str_check);
                         }
 
-                        str_value = str_value + "，使用预付款：" + o.金额.ToString();
+                        str_value = str_value + ",预付款=预付款-(" + o.金额.ToString() + ")";
                     }
 
                     if (!biz_Supplier.Update_供应商(str_value, stru_期初信息.顾客或供应商ID.ToString()))

@@ -329,7 +329,7 @@ namespace Parameters.XiaoShou
             // Any amount still owed is added to the customer's debt.
             if (stru_销售.deci_欠款额 != 0)
             {
-                if (biz_Customer.Update_顾客("欠款额=欠款额+" + stru_销售.deci_欠款额.ToString(), stru_销售.顾客ID.ToString()) == false)
+                if (biz_Customer.Update_顾客("应收额=应收额+" + stru_销售.deci_欠款额.ToString(), stru_销售.顾客ID.ToString()) == false)
                     return "修改顾客信息失败!";
             }
             if (new db_Piao_Out().Update_票的付款(stru_销售.Int_票ID.ToString(), stru_销售.deci_收款额.ToString(),
@@ -579,7 +579,7 @@ namespace Parameters.XiaoShou
             // The debt that the audit added is subtracted again using the slip's own debt figure.
             if (deci_欠款额 != 0)
             {
-                if (biz_Customer.Update_顾客("欠款额=欠款额-" + deci_欠款额.ToString(), (string)str_顾客ID) == false)
+                if (biz_Customer.Update_顾客("应收额=应收额-" + deci_欠款额.ToString(), (string)str_顾客ID) == false)
                     return "修改顾客信息失败!";
             }
             return "";
