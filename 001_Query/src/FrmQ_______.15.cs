@@ -18,10 +18,10 @@ namespace Query
 
         private void FrmQ_销售查询_Load(object sender, EventArgs e)
         {
-            this._IsHave_进价利润查看权 = Finance.Functions.IsHaveRight(RightManage.Class1.OP, ModuleInfo.ModuleId, this._IsHave_进价利润查看权菜单ID);
-            this._ISHave_全仓库查询权 = Finance.Functions.IsHaveRight(RightManage.Class1.OP, ModuleInfo.ModuleId, this._ISHave_全仓库查询权菜单ID);
-            Common.CControlsTools.SetupCboIndex(cb_票状态, 0);
-            Common.CControlsTools.SetupCboIndex(this.cb_票状态明细, 0);
+            this._IsHave_进价利润查看权 = biz_Right.os_NowOperatorRights.HaveRight("业务权限", "进价利润查看");
+            this._ISHave_全仓库查询权 = biz_Right.os_NowOperatorRights.HaveRight("业务权限", "全仓库查询");
+            cb_票状态.SelectedIndex = 0;
+            this.cb_票状态明细.SelectedIndex = 0;
             this.myInit();
         }
         /*********************
@@ -34,10 +34,10 @@ namespace Query
             this.cb_仓库_明细.Text = "";
             if (_ISHave_全仓库查询权 == false)
             {
-                if (ProjectRunInfo.IsLockStock && ProjectRunInfo.StockId != 0)
+                if (global_Set.LimitLibID != 0)
                 {
                     this.cb_仓库_明细.Enabled = false;
-                    this.cb_仓库_明细.SelectedValue = ProjectRunInfo.StockId;
+                    this.cb_仓库_明细.SelectedValue = global_Set.LimitLibID;
                 }
             }
 
@@ -45,8 +45,8 @@ namespace Query
             this.dgv_明细.AutoGenerateColumns = false;
             this.dgv_全部明细.AutoGenerateColumns = false;
 
-            this.dtp_日期_采购明细.FromDate = this.dtp_日期1.FromDate = (Common.CSystem.GetServerDateTime().AddMonths(-1).ToString("yyyy-MM-dd") + " 00:00:00").GetDate();
-            this.dtp_日期_采购明细.ToDate = this.dtp_日期1.ToDate = Common.CSystem.GetServerDateTime();
+            this.dtp_日期_采购明细._BeginDate = this.dtp_日期1._BeginDate = Convert.ToDateTime(DateTime.Now.AddMonths(-1).ToString("yyyy-MM-dd") + " 00:00:00");
+            this.dtp_日期_采购明细._EndDate = this.dtp_日期1._EndDate = DateTime.Now;
 
             this.RefreshData_Piao();
             this.RefreshData_AllMingXi();
@@ -60,33 +60,33 @@ namespace Query
 			string cond = "";
 
 			string[] strs = new string[5];
-			strs[0] = " (a.Date between '";
-			strs[1] = this.dtp_日期1.FromDate.ToString("yyyy-MM-dd");
+			strs[0] = " (录入日期 between '";
+			strs[1] = this.dtp_日期1._BeginDate.ToString("yyyy-MM-dd");
 			strs[2] = "' and '";
-			strs[3] = this.dtp_日期1.ToDate.ToString("yyyy-MM-dd");
+			strs[3] = this.dtp_日期1._EndDate.ToString("yyyy-MM-dd 23:59:59");
 			strs[4] = "')";
 			cond = string.Concat(strs);
 
 			if (this.cb_票状态.SelectedValue.ToString() != " 作废 ")
 			{
-				cond += " and (a.IsInvalided = " + this.cb_票状态.SelectedValue.ToString() + ") ";
+				cond += " and (状态 = " + this.cb_票状态.SelectedValue.ToString() + ") ";
 			}
 			if (this.chk_顾客.Checked)
 			{
 				if (this.txt_顾客.Text.Trim() != "")
 				{
-					cond += " and a.CorresspondenceUnitId = " + this._oCustomer.Id.ToString();
+					cond += " and 顾客ID = " + this._oCustomer.顾客ID.ToString();
 				}
 			}
 			if (this.txt_拼音码.Text.Trim() != "")
 			{
-				cond += CSystem.GetPinYinCond(this.txt_拼音码.Text, "c.串码");
+				cond += " and 顾客ID in (select 顾客ID from tb_Customer where 拼音码 like '%" + this.txt_拼音码.Text.Trim().Replace("'", "''") + "%')";
 			}
 			if (this._ISHave_全仓库查询权 == false)
 			{
-				if (ProjectRunInfo.IsLockStock && ProjectRunInfo.StockId != 0)
+				if (global_Set.LimitLibID != 0)
 				{
-					cond += " and c.StockId = " + ProjectRunInfo.StockId.ToString();
+					cond += " and 强制仓库ID = " + global_Set.LimitLibID.ToString();
 				}
 			}
 			cond += " and " + this.Query_销售单.getWhere();
@@ -100,15 +100,15 @@ namespace Query
 
 			if (this.cb_票状态明细.SelectedValue.ToString() != " 作废 ")
 			{
-				cond = " (a.IsInvalided = " + this.cb_票状态明细.SelectedValue.ToString() + ") ";
+				cond = " (状态 = " + this.cb_票状态明细.SelectedValue.ToString() + ") ";
 			}
 
 			string[] strs = new string[6];
 			strs[0] = cond;
-			strs[1] = " and  (a.Date between '";
-			strs[2] = this.dtp_日期_采购明细.FromDate.ToString("yyyy-MM-dd");
+			strs[1] = (cond == "" ? " 1=1" : "") + " and  (录入日期 between '";
+			strs[2] = this.dtp_日期_采购明细._BeginDate.ToString("yyyy-MM-dd");
 			strs[3] = "' and '";
-			strs[4] = this.dtp_日期_采购明细.ToDate.ToString("yyyy-MM-dd");
+			strs[4] = this.dtp_日期_采购明细._EndDate.ToString("yyyy-MM-dd 23:59:59");
 			strs[5] = "')";
 			cond = string.Concat(strs);
 
@@ -116,16 +116,16 @@ namespace Query
 			{
 				if (this.txt_顾客_采购明细.Text.Trim() != "")
 				{
-					cond += " and a.CorresspondenceUnitId = " + this._oCustomer.Id.ToString();
+					cond += " and 顾客ID = " + this._oCustomer.顾客ID.ToString();
 				}
 			}
 			if (this.txt_拼音码_销售明细.Text.Trim() != "")
 			{
-				cond += " and (d.PinYinStr_code LIKE '%" + this.txt_拼音码_销售明细.Text.Trim().Replace("'", "''") + "%') ";
+				cond += " and (拼音码 LIKE '%" + this.txt_拼音码_销售明细.Text.Trim().Replace("'", "''") + "%') ";
 			}
 			if (cb_仓库_明细.Text.Trim() != "")
 			{
-				cond += " and a.StockId = " + Convert.ToInt32(this.cb_仓库_明细.SelectedValue);
+				cond += " and 强制仓库ID = " + Convert.ToInt32(this.cb_仓库_明细.SelectedValue);
 			}
 			cond += " and " + this.Query_销售明细.getWhere();
 
@@ -135,11 +135,11 @@ namespace Query
 		private void RefreshData_Piao()
 		{
 			db_Piao_Out_Order db = new db_Piao_Out_Order();
-			DataSet ds = db.GetDataSet(this.getPiaoCond());
+			DataSet ds = db.SelectPiaoInfoByCond(this.getPiaoCond());
 			if (ds != null)
 			{
 				this.dgv_票.DataSource = ds.Tables[0];
-				this.txt_票合计.Text = "票数=" + this.dgv_票.RowCount.ToString() + "  数量=" + this.dgv_票.Sum("总数量", "").ToString() + "  金额=" + this.dgv_票.Sum("总金额", "").ToString("c2") + " ";
+				this.txt_票合计.Text = "票数=" + this.dgv_票.RowCount.ToString() + "  数量=" + Frame.CommFun.GetSumFrom_Dgv(this.dgv_票, "总数量", "").ToString() + "  金额=" + Frame.CommFun.GetSumFrom_Dgv(this.dgv_票, "总金额", "").ToString("c2") + " ";
 			}
 			else
 			{
@@ -148,10 +148,10 @@ namespace Query
 				this.txt_票合计.Text = "";
 			}
             string condstr = "where (a.Date between '" +
-              this.dtp_日期1.FromDate.ToString("yyyy-MM-dd") + "' and '" +
-              this.dtp_日期1.ToDate.ToString("yyyy-MM-dd");
-            this.dgvToolButton_销售单.SetCondition(condstr);
-			this.dgvToolButton_销售单.RefreshDataCaption(this.txt_票合计.Text);
+              this.dtp_日期1._BeginDate.ToString("yyyy-MM-dd") + "' and '" +
+              this.dtp_日期1._EndDate.ToString("yyyy-MM-dd");
+            this.dgvToolButton_销售单.TheHeaderText = condstr;
+			this.dgvToolButton_销售单.TheEndText = this.txt_票合计.Text;
 		}
 
 		private void RefreshData_MingXi()
@@ -161,22 +161,22 @@ namespace Query
 			try
 			{
                 db_Zhang_Out_Order db = new db_Zhang_Out_Order();
-				DataSet ds = db.GetDataSet1(this.dgv_票.CurrentRow.Cells["主ID"].Value.ToString());
+				DataSet ds = Frame.Database.base_db.dbFunction.GetDataSet("select * from view_Zhang_Out_Order where 订单票ID = " + Convert.ToInt32(this.dgv_票.CurrentRow.Cells["主ID"].Value));
                 if (ds != null) { this.dgv_明细.DataSource = ds.Tables[0]; } else { this.dgv_明细.DataSource = null; }
 			}
 			catch (Exception ex)
 			{ 
-                CMsgBox.ShowErr(ex.Message); 
+                MessageBox.Show(ex.Message); 
             }
 		}
 		private void RefreshData_AllMingXi()
 		{
             db_Piao_Out_Order db = new db_Piao_Out_Order();
-			DataSet ds = db.GetDataSet(this.getMingXiCond(), 0);
+			DataSet ds = db.selectPiaoZhangByCond(this.getMingXiCond(), 0);
 			if (ds != null)
 			{
 				this.dgv_全部明细.DataSource = ds.Tables[0];
-				this.txt_明细合计.Text = "行数=" + dgv_全部明细.RowCount.ToString() + "   票数=" + this.dgv_全部明细.Sum("数量", "").ToString("c2") + "  金额=" + this.dgv_全部明细.Sum("金额", "").ToString("c2");
+				this.txt_明细合计.Text = "行数=" + dgv_全部明细.RowCount.ToString() + "   票数=" + Frame.CommFun.GetSumFrom_Dgv(this.dgv_全部明细, "数量", "").ToString("c2") + "  金额=" + Frame.CommFun.GetSumFrom_Dgv(this.dgv_全部明细, "金额", "").ToString("c2");
 			}
 			else
 			{
@@ -184,10 +184,10 @@ namespace Query
 				this.txt_明细合计.Text = "";
 			}
             string condstr = "where (a.Date between '" +
-              this.dtp_日期_采购明细.FromDate.ToString("yyyy-MM-dd") + "' and '" +
-              this.dtp_日期_采购明细.ToDate.ToString("yyyy-MM-dd");
-            this.dgvToolButton_销售明细.SetCondition(condstr);
-			this.dgvToolButton_销售明细.RefreshDataCaption(this.txt_明细合计.Text);
+              this.dtp_日期_采购明细._BeginDate.ToString("yyyy-MM-dd") + "' and '" +
+              this.dtp_日期_采购明细._EndDate.ToString("yyyy-MM-dd");
+            this.dgvToolButton_销售明细.TheHeaderText = condstr;
+			this.dgvToolButton_销售明细.TheEndText = this.txt_明细合计.Text;
 		}
 		private void btn_供应商_Click(object sender, EventArgs e)
 		{
@@ -199,7 +199,7 @@ namespace Query
 				this._oCustomer = frm.oCustomer;
 
 
-                this.txt_顾客.Text = this._oCustomer.Name;
+                this.txt_顾客.Text = this._oCustomer.顾客名称;
 			}
 		}
 

@@ -86,22 +86,17 @@ namespace Query
             {
                 // A null cell value throws here, and so does text that Convert.ToInt32 cannot
                 // parse.
-                int i = Convert.ToInt32(dgv_票.CurrentRow.Cells["o_Piao_In_Order"].Value.ToString());
+                int i = Convert.ToInt32(dgv_票.CurrentRow.Cells["主ID"].Value.ToString());
                 // Only IDs of 1 or more are loaded. Zero or negative values print nothing.
                 if (i >= 1)
                 {
-                    // The order is loaded through a filter string, so ID 42 gives "ID=42".
-                    Parameters.o_Piao_Out_Order oo = new Parameters.o_Piao_Out_Order("ID=" + i);
+                    Parameters.o_Piao_Out_Order oo = biz_Piao_Out_Order.Query_oByID(i.ToString());
                     if (oo == null)
                     {
                         MessageBox.Show("销售单对象出错", "提示", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                         return;
                     }
-                    frmBaseFa_BiaoDan _frmBaseFa_BiaoDan = new frmBaseFa_BiaoDan();
-                    _frmBaseFa_BiaoDan.Load_o_Order(oo);
-                    // The form is used only for Load_o_Order and is never shown here, so it is
-                    // disposed right after.
-                    _frmBaseFa_BiaoDan.Dispose();
+                    ToPrint.print_销售订单打印(oo.订单票ID);
                 }
             }
         }
