@@ -63,13 +63,14 @@ namespace Common
             if (type_JingYing == Type_JingYing.收入_销售收入)
             {
                 Parameters.o_Finance_JingYing oo = null;
-                // Looks up the finance category by its system key text rather than a fixed ID.
-                oo = Parameters.biz_Finance_JingYing.Query_oByCond("SysKey.str_Key = '销售收入'");
+                // Looks up the finance category by its system key (系统字段) rather than a fixed ID: the row
+                // Parameters' Biz_Finance also books customer payments under.
+                oo = Parameters.biz_Finance_JingYing.Query_oByCond("系统字段 = '顾客'");
                 return oo.经营分类ID;
             }
             else if (type_JingYing == Type_JingYing.支出_采购支出)
             {
-                var oo = (Parameters.o_Finance_JingYing)Parameters.biz_Finance_JingYing.Query_oByCond("SysKey.str_Key = '采购支出'");
+                var oo = (Parameters.o_Finance_JingYing)Parameters.biz_Finance_JingYing.Query_oByCond("系统字段 = '供应商'");
                 return oo.经营分类ID;
             }
             // Any type other than sales income or purchase expense returns -1.

@@ -28,6 +28,12 @@ namespace Common
             return cond;
         }
 
+        /// <summary>The typed text as a goods name is matched (品名 like '%' + it + '%'): words typed apart must appear in that order.</summary>
+        public static string sBianMa_Cond(string text)
+        {
+            return string.Join("%", (text ?? "").Split(new[] { ' ', '\u3000' }, StringSplitOptions.RemoveEmptyEntries));
+        }
+
         /// <summary>Remembers the searched text; the grids set up below draw it in red.</summary>
         public static void Search_KeyWords(string keyWords, bool isActive)
         {

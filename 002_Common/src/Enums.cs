@@ -7,7 +7,9 @@ namespace Common
         none = 0,
         Libs,
         SmallDoc,
-        职员
+        职员,
+        /// <summary>A choice of counts whose entries the window's designer adds itself (nothing loaded).</summary>
+        Num
     }
 
     /// <summary>Small-item category a btn_SmallDoc edits (mapped to the category name in btn_SmallDoc).</summary>

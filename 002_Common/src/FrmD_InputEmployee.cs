@@ -110,7 +110,7 @@ namespace Common
                 txt_身份证号.Text = _oEmployee.身份证号.ToString();
                 txt_联系电话.Text =  _oEmployee.联系电话.ToString();
                 txt_住址.Text = _oEmployee.住址.ToString();
-                dtp_出生日期.Text = _oEmployee.出生日期.ToString();
+                dtp_出生日期.Value = _oEmployee.出生日期;
                 txt_备注.Text = _oEmployee.备注.ToString();
 
                 chk_采购管理权.Checked = (_oEmployee.采购管理权 == 1);
