@@ -60,33 +60,9 @@ namespace Parameters.My_System
         return false;
       }
 
-      o_BusyState _local;
-      try
-      {
-        // The query is keyed on function and this station's number, so each station only rewrites
-        // its own mark.
-        string sql = string.Concat(GetString(183890), busyState_功能.ToString(), GetString(183972), global_Set.ComputerNum.ToString());
-        _local = return_准确的忙状态_直接抛出异常(sql);
-      }
-      catch (Exception)
-      {
-        // A failed lookup reports that the mark was not set; no row is added or changed.
-        return false;
-      }
-
-      // One row per function and station: an existing row is reused so that repeated calls never
-      // add duplicates.
-      if (_local != null)
-      {
-        _local.打开票ID = PiaoID;
-        return biz_BusyState.Modify(_local);
-      }
-
-      _local = new o_BusyState();
-      _local.功能 = busyState_功能.ToString();
-      _local.本机号 = global_Set.ComputerNum;
-      _local.打开票ID = PiaoID;
-      return biz_BusyState.Add(_local);
+      // The same set-busy, written plainly (its own SQL here was built from hidden strings): one row per
+      // function and station, reused so that repeated calls never add duplicates.
+      return biz_BusyState.SetBusy_票(busyState_功能, PiaoID, global_Set.ComputerNum);
     }
 
     /// <summary>
