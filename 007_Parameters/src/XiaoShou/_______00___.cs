@@ -213,16 +213,16 @@ namespace Parameters.XiaoShou
                 }
 
                 //状态控制
-                if (PiaoOutOrder.状态 == "finished")
+                if (PiaoOutOrder.状态 == "已完成")
                 {
                     // Only the finished state blocks voiding here; any other state goes on to the
                     // checks below.
-                    throw new Exception("票[" + PiaoOutOrder.票号 + "]状态不是[draft][written],不能作废.");
+                    throw new Exception("票[" + PiaoOutOrder.票号 + "]状态不是[草稿][已审核],不能作废.");
                 }
 
 
                 //判断其子
-                if (PiaoOutOrder.状态 == "written")
+                if (PiaoOutOrder.状态 == "已审核")
                 {
                     // A written order can be voided only if no sales ticket references it.
                     os_Piao_Out o = (os_Piao_Out)biz_Piao_Out.Query_osByCond("订单票ID=" + PiaoOutOrder.订单票ID.ToString());
@@ -237,7 +237,7 @@ namespace Parameters.XiaoShou
 
                 //先删除那些账
 
-                if (new db_Zhang_Out_Order().DeleteByCond("销售票ID=" + PiaoOutOrder.订单票ID.ToString()) == false)
+                if (new db_Zhang_Out_Order().DeleteByCond(" where 订单票ID=" + PiaoOutOrder.订单票ID.ToString()) == false)
                 {
                     throw new Exception("票[" + PiaoOutOrder.票号 + "]data err: 不应返回空。");
                 }
