@@ -16,8 +16,8 @@ namespace Query
 
         private void FrmQ_进销存统计_Shown(object sender, EventArgs e)
         {
-            Tree_Goods_明细.Set_GoodsMode();
-            Tree_Goods.Set_GoodsMode();
+            Tree_Goods_明细.Refresh_Tree();
+            Tree_Goods.Refresh_Tree();
             _是否刷新数据 = true;
         }
         private void Refresh_Data()
@@ -31,31 +31,31 @@ namespace Query
             if (Tree_Goods_明细.SelectedNode != null && Tree_Goods_明细.SelectedNode.Level != 0 && Tree_Goods_明细.SelectedNode.Tag != null)
             {
                 Parameters.o_GoodsType goodsType = (Parameters.o_GoodsType)(Tree_Goods_明细.SelectedNode.Tag);
-                st_SqlWhere += "商品.库存下限 = '" + goodsType.ToString() + "'";
+                st_SqlWhere += "分类1ID = '" + goodsType.分类ID + "'";
             }
             if (txt_编码.Text != "")
             {
                 st_StoreIN = st_SqlWhere;
                 string[] str_Where = new string[6];
                 str_Where[0] = st_StoreIN;
-                str_Where[1] = "商品类别 = '原库存'";
+                str_Where[1] = (st_StoreIN == "" ? "" : " and ") + "(条码 like '%";
                 str_Where[2] = txt_编码.Text.Replace("'", "''");
-                str_Where[3] = "";
+                str_Where[3] = "%' or 品名 like '%";
                 str_Where[4] = txt_编码.Text.Replace("'", "''");
-                str_Where[5] = "商品类别 <> '";
+                str_Where[5] = "%')";
                 st_SqlWhere = string.Concat(str_Where);
             }
-            ds = new Parameters.db_Goods().Get_Summary(st_SqlWhere);
+            ds = new Parameters.db_Goods().SelectByCond(" where " + (st_SqlWhere == "" ? "1 = 1" : st_SqlWhere));
             if (rb_商品统计.Checked && dgv_商品列表.CurrentRow != null)
             {
-                st_SqlWhere += "日期 >=" + dgv_商品列表.CurrentRow.Cells["编码"].Value.ToString().Replace("'", "''") + "";
+                st_SqlWhere += (st_SqlWhere == "" ? "" : " and ") + "a.商品ID = " + dgv_商品列表.CurrentRow.Cells["商品ID"].Value.ToString().Replace("'", "''") + "";
             }
             st_StoreList = "0";
             if (cb_仓库.Text != "" && this.cb_仓库.SelectedItem != null)
             {
-                st_StoreList = this.cb_仓库.SelectedItem.ToString();
+                st_StoreList = this.cb_仓库.SelectedValue.ToString();
             }
-            ds_Report = new Parameters.db_Goods().Get_Data(st_SqlWhere, dtp_日期1.Date1, dtp_日期1.Date2, st_StoreList);
+            ds_Report = new Parameters.db_Goods().Select_进销存(st_SqlWhere == "" ? "1 = 1" : st_SqlWhere, dtp_日期1._BeginDate, dtp_日期1._EndDate, st_StoreList);
             if (ds_Report != null && ds_Report.Tables[0].Rows.Count > 0)
             {
                 dgv_商品.DataSource = ds_Report.Tables[0];
@@ -81,9 +81,9 @@ namespace Query
                 txt_合计.Text = "";
                 return;
             }
-            txt_合计.Text = "     总采购数：" + dgv_商品.Get_dgv_Double("数量1", "").ToString("#.00") + "     总采购金额：" + dgv_商品.Get_dgv_Double("金额1", "").ToString("#.00") + "     总退货数：" + dgv_商品.Get_dgv_Double("数量2", "").ToString("#.00") + "     总退货金额：" + dgv_商品.Get_dgv_Double("金额2", "").ToString("#.00") +
-                "     总销售数：" + dgv_商品.Get_dgv_Double("数量3", "").ToString("#.00") + "     总销售金额：" + dgv_商品.Get_dgv_Double("金额3", "").ToString("#.00") + "     总销退数：" + dgv_商品.Get_dgv_Double("数量4", "").ToString("#.00") + "     总销退金额：" + dgv_商品.Get_dgv_Double("金额4", "").ToString("#.00") +
-                "     总盘点数：" + dgv_商品.Get_dgv_Double("数量5", "").ToString("#.00") + "     总盘点金额：" + dgv_商品.Get_dgv_Double("金额5", "").ToString("#.00") + "     总损耗数：" + dgv_商品.Get_dgv_Double("数量6", "").ToString("#.00");
+            txt_合计.Text = "     总采购数：" + Frame.CommFun.GetSumFrom_Dgv(dgv_商品, "数量1", "").ToString("#.00") + "     总采购金额：" + Frame.CommFun.GetSumFrom_Dgv(dgv_商品, "金额1", "").ToString("#.00") + "     总退货数：" + Frame.CommFun.GetSumFrom_Dgv(dgv_商品, "数量2", "").ToString("#.00") + "     总退货金额：" + Frame.CommFun.GetSumFrom_Dgv(dgv_商品, "金额2", "").ToString("#.00") +
+                "     总销售数：" + Frame.CommFun.GetSumFrom_Dgv(dgv_商品, "数量3", "").ToString("#.00") + "     总销售金额：" + Frame.CommFun.GetSumFrom_Dgv(dgv_商品, "金额3", "").ToString("#.00") + "     总销退数：" + Frame.CommFun.GetSumFrom_Dgv(dgv_商品, "数量4", "").ToString("#.00") + "     总销退金额：" + Frame.CommFun.GetSumFrom_Dgv(dgv_商品, "金额4", "").ToString("#.00") +
+                "     总盘点数：" + Frame.CommFun.GetSumFrom_Dgv(dgv_商品, "数量5", "").ToString("#.00") + "     总盘点金额：" + Frame.CommFun.GetSumFrom_Dgv(dgv_商品, "金额5", "").ToString("#.00") + "     总损耗数：" + Frame.CommFun.GetSumFrom_Dgv(dgv_商品, "数量6", "").ToString("#.00");
         }
 
         #endregion

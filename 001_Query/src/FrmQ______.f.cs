@@ -79,7 +79,7 @@ namespace Query
 
         internal static object ConvertColumnRow(object table, object keyColumn, object headerColumn, object valueColumn)
         {
-            return Common.CommonFunction.convertColumnRowForDataTable((DataTable)table, (string)keyColumn, (string)headerColumn, (string)valueColumn);
+            return CrossTable.Make((DataTable)table, (string)keyColumn, (string)headerColumn, (string)valueColumn);
         }
 
         internal static void PerformClick(object item)

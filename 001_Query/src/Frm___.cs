@@ -15,18 +15,18 @@ namespace Query
         /// </summary>
         private DataTable Get_Data()
         {
-            DateTime startDate = G_功能.Get_月初日期(dt_起始日期.Value.Date);
+            DateTime startDate = DateFun.getFirstDate(dt_起始日期.Value.Date);
 
-            DateTime endDate = G_功能.Get_月末日期(dt_结束日期.Value.Date);
+            DateTime endDate = DateFun.getLastDate(dt_结束日期.Value.Date);
 
             string[] colDp = new string[5];
 
-            colDp[0] = "";
+            colDp[0] = " where 月份 >= '";
 
             colDp[1] = startDate.ToString("yyyy-MM");
-            colDp[2] = "";
+            colDp[2] = "' and 月份 <= '";
             colDp[3] = endDate.ToString("yyyy-MM");
-            colDp[4] = "";
+            colDp[4] = "'";
 
             string s_SQL = string.Concat(colDp);
 
@@ -38,14 +38,14 @@ namespace Query
 
                 // Only a non-root tree node with a tag narrows the query; the root or an untagged
                 // node leaves it covering all categories.
-                s_Where = s_Where + " and s.FModelID = '" + To_Sql_文本(o_Type.FTypeID) + "'  ";
+                s_Where = s_Where + " and 分类1ID = '" + To_Sql_文本(o_Type.分类ID) + "'  ";
             }
 
             // The same category filter is passed to every monthly balance query below, so the
             // header rows and the month rows cover the same goods.
             s_SQL = s_SQL + " " + s_Where;
 
-            DataSet ds_1 = new db_Goods().GetDataSet(s_SQL);
+            DataSet ds_1 = new db_Goods().Select_分月进销(s_SQL);
 
             DataTable dateTable = ds_1.Tables[0];
 
@@ -57,18 +57,18 @@ namespace Query
 
             // Runs once per month from the first month to the last; the counter caps it at 121
             // iterations even if the range is longer.
-            for (DateTime currentDate = startDate; currentDate.Date <= G_功能.Get_月末日期(dt_结束日期.Value.Date) && i_Count < 121; currentDate = currentDate.AddMonths(1), i_Count++)
+            for (DateTime currentDate = startDate; currentDate.Date <= DateFun.getLastDate(dt_结束日期.Value.Date) && i_Count < 121; currentDate = currentDate.AddMonths(1), i_Count++)
             {
-                ds_Month = new db_Goods().db_getAllBalGoods(s_Where, currentDate);
+                ds_Month = new db_Goods().Select_库存(s_Where, currentDate);
 
                 // Months with no balance rows add nothing, so the chart shows gaps rather than
                 // zero values for them.
                 if (ds_Month != null && ds_Month.Tables[0].Rows.Count > 0)
                 {
                     drI = dateTable.NewRow();
-                    drI["日期"] = G_功能.To_Db_Date(currentDate.ToString("yyyy-MM-01"));
-                    drI["结存"] = G_功能.db_To_Number(ds_Month.Tables[0].Rows[0]["结存"]);
-                    drI["起初金额"] = G_功能.db_To_Number(ds_Month.Tables[0].Rows[0]["起初金额"]);
+                    drI["日期"] = Convert.ToDateTime(currentDate.ToString("yyyy-MM-01"));
+                    drI["结存"] = DataType.decimal_from_obj(ds_Month.Tables[0].Rows[0]["结存"]);
+                    drI["起初金额"] = DataType.decimal_from_obj(ds_Month.Tables[0].Rows[0]["起初金额"]);
                     drI["类别"] = "月结存";
                     dateTable.Rows.Add(drI);
                 }
@@ -92,7 +92,7 @@ namespace Query
                 colStr = "结存";
             }
 
-            return G_功能.Get_交叉表(Query_Demand, "日期", "类别", colStr);
+            return CrossTable.Make(Query_Demand, "日期", "类别", colStr);
         }
 
         private void btn_查询_Click(object sender, EventArgs e)
@@ -180,7 +180,7 @@ namespace Query
 
             string s_SQL = "";
 
-            s_SQL = s_SQL + "and s.FModelId = '" + To_Sql_文本(dgv_商品列表.CurrentRow.Cells["商品编码"].Value.ToString()) + "' ";
+            s_SQL = s_SQL + "a.商品ID = '" + To_Sql_文本(dgv_商品列表.CurrentRow.Cells["商品ID"].Value.ToString()) + "' ";
 
             string DC_Stock_Sql = "";
 
@@ -193,7 +193,7 @@ namespace Query
 
             db_Goods rep = new db_Goods();
 
-            DataSet ds = rep.get_jingxiaocun(s_SQL, dtp_日期1.BeginDate, dtp_日期1.EndDate, DC_Stock_Sql);
+            DataSet ds = rep.Select_进销存(s_SQL, dtp_日期1._BeginDate, dtp_日期1._EndDate, DC_Stock_Sql == "" ? "0" : DC_Stock_Sql);
 
             // The grid is cleared first so an empty result does not leave the previous item's rows
             // showing.
