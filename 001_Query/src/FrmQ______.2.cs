@@ -28,15 +28,15 @@ namespace Query
                 // The filter needs both the sale date and the payment date inside the chosen
                 // range, so a ticket sold in range but paid after the end date is left out.
                 string[] str_sql_销售票id_where = new string[] { 
-                " @销售日期 >= '", dtp_日期1._BeginDate.ToString(DateTime_Format),
-                "' and @销售日期 <= '", dtp_日期1._EndDate.ToString(DateTime_Format),
-                "' and @收付款日期 between '", dtp_日期1._BeginDate.ToString(DateTime_Format),
-                "' and '", dtp_日期1._EndDate.ToString(DateTime_Format),
+                " @销售日期 >= '", dtp_日期1._BeginDate.ToString("yyyy-MM-dd"),
+                "' and @销售日期 <= '", dtp_日期1._EndDate.ToString("yyyy-MM-dd"),
+                "' and @收付款日期 between '", dtp_日期1._BeginDate.ToString("yyyy-MM-dd"),
+                "' and '", dtp_日期1._EndDate.ToString("yyyy-MM-dd"),
                 "' and @业务员编号='", dgv_销售提成.CurrentRow.Cells["业务员编号"].Value.ToString().Replace("'", "''"),
                 "'",
                 };
 
-                DataSet ds_piao = (DataSet)p.DataQUery_效利比(string.Concat(str_sql_销售票id_where));
+                DataSet ds_piao = (DataSet)p.Select_业务员销售(string.Concat(str_sql_销售票id_where));
 
                 // With no result the grid and the summary are cleared together, so the summary
                 // never shows totals from the previously selected salesperson.
@@ -80,7 +80,7 @@ namespace Query
                 return;
 
             db_YingSF_rec p = new db_YingSF_rec();
-            DataSet ds_piao = (DataSet)p.DataQuery(
+            DataSet ds_piao = (DataSet)p.SelectPiaoDetail(
                 getCond_销售明细(), false);
 
             if (ds_piao == null)
@@ -110,8 +110,8 @@ namespace Query
                 // alone, not by sale date.
                 string wherestr =
                     " @票类型='明细' and @收款或付款='收款' "
-                    + " and @收付款日期 between '" + dtp_日期1._BeginDate.ToString(DateTime_Format) + "'"
-                            + " and '" + dtp_日期1._EndDate.ToString(DateTime_Format) + "'"
+                    + " and @收付款日期 between '" + dtp_日期1._BeginDate.ToString("yyyy-MM-dd") + "'"
+                            + " and '" + dtp_日期1._EndDate.ToString("yyyy-MM-dd") + "'"
                     + " and @提成业务员编号='" + dgv_收款提成.CurrentRow.Cells["提成业务员编号"].Value.ToString().Replace("'", "''") + "'";
                 return wherestr;
             }
@@ -125,7 +125,7 @@ namespace Query
 
             db_Piao_Out p = new db_Piao_Out();
             DataSet ds_piao
-                = (DataSet)p.DataQery_聚合_效利比_收款提成(getCond_收款明细());
+                = (DataSet)p.Select_收款明细_业务员(getCond_收款明细());
 
             if (ds_piao == null)
             {
@@ -197,7 +197,7 @@ namespace Query
             // refresh the sales detail grid. Any other value refreshes nothing.
             switch (_Type_提成方式)
             {
-                case Type_提成计算.按销售金额:
+                case Type_提成计算.按总金额:
                 case Type_提成计算.按优惠后利润:
                 case Type_提成计算.按商品普通限价:
                     Refresh_销售票();

@@ -27,17 +27,17 @@ namespace Query
 			array[7] = this.dtp_日期1._EndDate.ToString("yyyyMMdd");
 			array[8] = "";
 			string str = string.Concat(array);
-			DataSet dataSet = (DataSet)new db_Piao_Out().GetDataSet_利润(str);
+			DataSet dataSet = (DataSet)new db_Piao_Out().Select_按收款后单据的利润(str);
 			if (dataSet == null)
 			{
 				this.dgv_销售提成.DataSource = null;
-				this.txt_合计_销售提成.SetText("");
-				this.txt_销售票.SetText("");
+				this.txt_合计_销售提成.Text = "";
+				this.txt_销售票.Text = "";
 			}
 			else
 			{
 				this.dgv_销售提成.DataSource = dataSet.Tables[0];
-				this.txt_合计_销售提成.SetText("记录数:" + this.dgv_销售提成.Rows.Count + "");
+				this.txt_合计_销售提成.Text = "记录数:" + this.dgv_销售提成.Rows.Count + "";
 			}
 			// This runs even when the grid was cleared. With no rows, the loop does nothing.
 			this.ComputeDgv_销售提成();
@@ -100,7 +100,7 @@ namespace Query
 			if (this.dgv_单品提成.CurrentRow == null)
 			{
 				this.dgv_单品提成明细.DataSource = null;
-				this.txt_单品合计.SetText("");
+				this.txt_单品合计.Text = "";
 				return;
 			}
 			string[] array = new string[5];
@@ -114,15 +114,15 @@ namespace Query
 			// SQL string literal.
 			cond = cond + "" + this.dgv_单品提成.CurrentRow.Cells["品名"].Value.ToString().Replace("'", "''") + "";
 			cond = cond + "";
-			DataSet dataSet = (DataSet)new db_TiCheng_Setting().GetDataSet(cond);
+			DataSet dataSet = (DataSet)new db_TiCheng_Setting().Select_单品明细提成金额(cond);
 			if (dataSet == null)
 			{
 				this.dgv_单品提成明细.DataSource = null;
-				this.txt_单品合计.SetText("");
+				this.txt_单品合计.Text = "";
 				return;
 			}
 			this.dgv_单品提成明细.DataSource = dataSet.Tables[0];
-			this.txt_单品合计.SetText("" + dataSet.Tables[0].Rows.Count.ToString() + Environment.NewLine + "总额合计:" + Frame.CommFun.GetSumFrom_Dgv(this.dgv_单品提成明细, "盈亏额", "").ToString("F02") + Environment.NewLine + "利润:" + Frame.CommFun.GetSumFrom_Dgv(this.dgv_单品提成明细, "总成本", "").ToString("F02"));
+			this.txt_单品合计.Text = "" + dataSet.Tables[0].Rows.Count.ToString() + Environment.NewLine + "总额合计:" + Frame.CommFun.GetSumFrom_Dgv(this.dgv_单品提成明细, "盈亏额", "").ToString("F02") + Environment.NewLine + "利润:" + Frame.CommFun.GetSumFrom_Dgv(this.dgv_单品提成明细, "总成本", "").ToString("F02");
 		}
 
 		private string getCond_销售票()
@@ -153,21 +153,21 @@ namespace Query
 				return;
 			}
 			Parameters.db_Piao_Out query = new Parameters.db_Piao_Out();
-			DataSet dataSet = (DataSet)query.GetDataSet(this.getCond_销售票());
+			DataSet dataSet = (DataSet)query.Select_业务员销售(this.getCond_销售票());
 			if (dataSet == null)
 			{
 				this.dgv_销售票.DataSource = null;
-				this.txt_销售票.SetText("");
+				this.txt_销售票.Text = "";
 				return;
 			}
 			this.dgv_销售票.DataSource = dataSet.Tables[0];
-			this.txt_销售票.SetText("总数量:" + this.dgv_销售票.RowCount.ToString() + Environment.NewLine + "销售额:" + Frame.CommFun.GetSumFrom_Dgv(this.dgv_销售票, "销售额", "").ToString("F02") + Environment.NewLine + "盈亏额:" + Frame.CommFun.GetSumFrom_Dgv(this.dgv_销售票, "盈亏额", "").ToString("F02") + Environment.NewLine + "利润:" + Frame.CommFun.GetSumFrom_Dgv(this.dgv_销售票, "利润", "").ToString("F02") + Environment.NewLine + "总成本:" + Frame.CommFun.GetSumFrom_Dgv(this.dgv_销售票, "总成本", "").ToString("F02") + "");
+			this.txt_销售票.Text = "总数量:" + this.dgv_销售票.RowCount.ToString() + Environment.NewLine + "销售额:" + Frame.CommFun.GetSumFrom_Dgv(this.dgv_销售票, "销售额", "").ToString("F02") + Environment.NewLine + "盈亏额:" + Frame.CommFun.GetSumFrom_Dgv(this.dgv_销售票, "盈亏额", "").ToString("F02") + Environment.NewLine + "利润:" + Frame.CommFun.GetSumFrom_Dgv(this.dgv_销售票, "利润", "").ToString("F02") + Environment.NewLine + "总成本:" + Frame.CommFun.GetSumFrom_Dgv(this.dgv_销售票, "总成本", "").ToString("F02") + "";
 			// The 原单总额 line is appended only when the method is not 按总金额.
 			if (this.cb_提成计算方式.SelectedItem == this.ci_按总金额)
 			{
 				return;
 			}
-			this.txt_销售票.SetText(this.txt_销售票.Text + Environment.NewLine + "原单总额:" + Frame.CommFun.GetSumFrom_Dgv(this.dgv_销售票, "原单总额", "").ToString("F02") + "");
+			this.txt_销售票.Text = this.txt_销售票.Text + Environment.NewLine + "原单总额:" + Frame.CommFun.GetSumFrom_Dgv(this.dgv_销售票, "原单总额", "").ToString("F02") + "";
 		}
 	}
 }

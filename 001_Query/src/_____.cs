@@ -28,11 +28,11 @@ namespace Query
 			this.dgv_收款提成.AllowUserToAddRows = false;
 			// The start date is cut to its date part by formatting and re-parsing, so the range
 			// begins at midnight one month back.
-			this.dtp_日期1._BeginDate = Convert.ToDateTime(DateTime.Now.AddMonths(-1).ToString(ConstantRelated.YYYYMMDD));
+			this.dtp_日期1._BeginDate = Convert.ToDateTime(DateTime.Now.AddMonths(-1).ToString("yyyyMMdd"));
 			this.dtp_日期1._EndDate = DateTime.Now;
 			this.cb_提成计算方式.SelectedItem = this.ci_按总金额;
 			this.tabControl_业务员.SelectedTab = this.tab_销售提成;
-			bool flag = RightCheck.Instance.fun_验证设计员权限("新增", "保存");
+			bool flag = biz_Right.os_NowOperatorRights.HaveRight("业务权限", "进价利润查看");
 			// Users without designer rights lose the profit-based commission choices and every
 			// cost and profit column, so those figures never reach the grids.
 			if (!flag)
@@ -56,7 +56,7 @@ namespace Query
 			// Set only after the grids and combo box are configured; the Refresh_ methods that
 			// check this flag return early until load has finished.
 			this._IsInitOk = true;
-			this.dgvToolButton2.Init();
+			this.dgvToolButton2.Read_RegSetting();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -118,26 +118,26 @@ namespace Query
 			// The filter is built from the two picker dates as text around fixed pieces; every
 			// Refresh_ method builds it the same way.
 			string[] array = new string[5];
-			array[0] = ConstantRelated.M2.ToString();
-			array[1] = this.dtp_日期1._BeginDate.ToString(ConstantRelated.YYYYMMDD);
-			array[2] = ConstantRelated.L2.ToString();
-			array[3] = this.dtp_日期1._EndDate.ToString(ConstantRelated.YYYYMMDD);
-			array[4] = ConstantRelated.ST5.ToString();
+			array[0] = "";
+			array[1] = this.dtp_日期1._BeginDate.ToString("yyyyMMdd");
+			array[2] = "";
+			array[3] = this.dtp_日期1._EndDate.ToString("yyyyMMdd");
+			array[4] = "";
 			string text = string.Concat(array);
 			// Only the item-commission query appends this extra suffix to the date filter.
-			text = text + ConstantRelated.MH3 + ConstantRelated.Jianhao + ConstantRelated.MH3;
-			DataSet dataSet = (DataSet)new db_TiCheng_Setting().get_返回单品提成Data(text);
+			text = text + "" + "" + "";
+			DataSet dataSet = (DataSet)new db_TiCheng_Setting().Select_单品提成金额(text);
 			if (dataSet != null)
 			{
 				this.dgv_单品提成.DataSource = dataSet.Tables[0];
 				// The total box shows the grid's main row count between fixed prefix and suffix
 				// text.
-				this.txt_合计_单品提成.fun_set_Value(ConstantRelated.I2 + this.dgv_单品提成.Rows.GetRowMainCount().ToString() + ConstantRelated.U2);
+				this.txt_合计_单品提成.Text = "记录数:" + this.dgv_单品提成.Rows.Count.ToString() + "";
 			}
 			else
 			{
 				this.dgv_单品提成.DataSource = null;
-				this.txt_合计_单品提成.fun_set_Value("");
+				this.txt_合计_单品提成.Text = "";
 			}
 		}
 
@@ -149,25 +149,25 @@ namespace Query
 				return;
 			}
 			string[] array = new string[5];
-			array[0] = ConstantRelated.M2.ToString();
-			array[1] = this.dtp_日期1._BeginDate.ToString(ConstantRelated.YYYYMMDD);
-			array[2] = ConstantRelated.L2.ToString();
-			array[3] = this.dtp_日期1._EndDate.ToString(ConstantRelated.YYYYMMDD);
-			array[4] = ConstantRelated.ST5.ToString();
+			array[0] = "";
+			array[1] = this.dtp_日期1._BeginDate.ToString("yyyyMMdd");
+			array[2] = "";
+			array[3] = this.dtp_日期1._EndDate.ToString("yyyyMMdd");
+			array[4] = "";
 			string text = string.Concat(array);
-			DataSet dataSet = (DataSet)new db_Piao_Out().get_返回销售金额Data(text);
+			DataSet dataSet = (DataSet)new db_Piao_Out().Select_业务员销售(text);
 			if (dataSet != null)
 			{
 				this.dgv_销售提成.DataSource = dataSet.Tables[0];
-				this.txt_合计_销售提成.fun_set_Value(ConstantRelated.I2 + this.dgv_销售提成.Rows.GetRowMainCount().ToString() + ConstantRelated.U2);
+				this.txt_合计_销售提成.Text = "记录数:" + this.dgv_销售提成.Rows.Count.ToString() + "";
 			}
 			else
 			{
 				// On a null result the grid, its total and the linked detail box are all cleared
 				// so no figures from an earlier query remain.
 				this.dgv_销售提成.DataSource = null;
-				this.txt_合计_销售提成.fun_set_Value("");
-				this.txt_销售票.fun_set_Value("");
+				this.txt_合计_销售提成.Text = "";
+				this.txt_销售票.Text = "";
 			}
 			// Row totals are recomputed even when the grid was just cleared.
 			this.ComputeDgv_销售提成();
@@ -181,23 +181,23 @@ namespace Query
 				return;
 			}
 			string[] array = new string[5];
-			array[0] = ConstantRelated.M2.ToString();
-			array[1] = this.dtp_日期1._BeginDate.ToString(ConstantRelated.YYYYMMDD);
-			array[2] = ConstantRelated.L2.ToString();
-			array[3] = this.dtp_日期1._EndDate.ToString(ConstantRelated.YYYYMMDD);
-			array[4] = ConstantRelated.ST5.ToString();
+			array[0] = "";
+			array[1] = this.dtp_日期1._BeginDate.ToString("yyyyMMdd");
+			array[2] = "";
+			array[3] = this.dtp_日期1._EndDate.ToString("yyyyMMdd");
+			array[4] = "";
 			string text = string.Concat(array);
-			DataSet dataSet = (DataSet)new db_Piao_Out().get_返回收款明细Data(text);
+			DataSet dataSet = (DataSet)new db_Piao_Out().Select_业务员销售已收款(text);
 			if (dataSet != null)
 			{
 				this.dgv_收款提成.DataSource = dataSet.Tables[0];
-				this.txt_合计_收款提成.fun_set_Value(ConstantRelated.I2 + this.dgv_收款提成.Rows.GetRowMainCount().ToString() + ConstantRelated.U2);
+				this.txt_合计_收款提成.Text = "记录数:" + this.dgv_收款提成.Rows.Count.ToString() + "";
 			}
 			else
 			{
 				this.dgv_收款提成.DataSource = null;
-				this.txt_合计_收款提成.fun_set_Value("");
-				this.txt_收款明细.fun_set_Value("");
+				this.txt_合计_收款提成.Text = "";
+				this.txt_收款明细.Text = "";
 			}
 		}
 
@@ -209,23 +209,23 @@ namespace Query
 				return;
 			}
 			string[] array = new string[5];
-			array[0] = ConstantRelated.M2.ToString();
-			array[1] = this.dtp_日期1._BeginDate.ToString(ConstantRelated.YYYYMMDD);
-			array[2] = ConstantRelated.L2.ToString();
-			array[3] = this.dtp_日期1._EndDate.ToString(ConstantRelated.YYYYMMDD);
-			array[4] = ConstantRelated.ST5.ToString();
+			array[0] = "";
+			array[1] = this.dtp_日期1._BeginDate.ToString("yyyyMMdd");
+			array[2] = "";
+			array[3] = this.dtp_日期1._EndDate.ToString("yyyyMMdd");
+			array[4] = "";
 			string text = string.Concat(array);
-			DataSet dataSet = (DataSet)new db_Piao_Out().get_返回销售提成Data(text);
+			DataSet dataSet = (DataSet)new db_Piao_Out().Select_业务员普通限价(text);
 			if (dataSet != null)
 			{
 				this.dgv_销售提成.DataSource = dataSet.Tables[0];
-				this.txt_合计_销售提成.fun_set_Value(ConstantRelated.I2 + this.dgv_销售提成.Rows.GetRowMainCount().ToString() + ConstantRelated.U2);
+				this.txt_合计_销售提成.Text = "记录数:" + this.dgv_销售提成.Rows.Count.ToString() + "";
 			}
 			else
 			{
 				this.dgv_销售提成.DataSource = null;
-				this.txt_合计_销售提成.fun_set_Value("");
-				this.txt_销售票.fun_set_Value("");
+				this.txt_合计_销售提成.Text = "";
+				this.txt_销售票.Text = "";
 			}
 			this.ComputeDgv_销售提成();
 		}
