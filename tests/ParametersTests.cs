@@ -227,6 +227,19 @@ namespace Tests
         }
 
         [Fact]
+        public void ClearDatabase_EmptiesTheTickedTablesOnly()
+        {
+            NewGoods("胶水" + DateTime.Now.Ticks);
+            Assert.True(biz_BusyState.SetBusy_票(Parameters.My_System.BusyState_功能.销售订单, 5));
+            var map = Biz_Common.Get_数据清空对照表();
+            var names = new System.Collections.ArrayList { map["商品"], map["忙状态"] };
+            Assert.Null(Parameters.My_System.数据库.DeleteData(names));
+            Assert.Equal(0, base_db.dbFunction.GetIntValue("select count(*) from 商品档案"));
+            Assert.Null(biz_BusyState.QueryAll());
+            Assert.NotNull(biz_Customer.GetDefaultCustomer());
+        }
+
+        [Fact]
         public void TypeTrees_ReadGoodsTypesAndCustomerCategories()
         {
             DBConnect c = base_db.dbFunction;

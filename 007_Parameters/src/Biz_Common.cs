@@ -127,7 +127,7 @@ namespace Parameters
             d.Add("业务员", "业务员");
             d.Add("地点", "地点");
             d.Add("货架", "货架");
-            d.Add("商品", "商品");
+            d.Add("商品", "商品档案");
             d.Add("客户往来单位", "客户往来单位");
             d.Add("供应商往来单位", "供应商往来单位");
             d.Add("计量单位", "");
@@ -140,6 +140,21 @@ namespace Parameters
             d.Add("附属出库", "单据表,其他往来单,单位,往来账户,往来账户应收账款,往来账户可用预存账款账户,往来账户返利账户,往来账户账流明细,付款对账应付明细,款项同账户冲对账");
             d.Add("附属入库", "单据表,其他往来单,单位,往来账户,往来账户应付账款,往来账户可用预存账款账户,往来账户返利账户,往来账户账流明细,款项同账户冲对账");
             d.Add("时点库存表", "时点库存,成本转移");
+            // the labels (check-box Tags) of 005's FrmD_ClearDB, to this schema's tables
+            d.Add("顾客类型(NEW)", "顾客类型");
+            d.Add("经营分类", "T_Finance_JingYing");
+            d.Add("员工", "Employee");
+            d.Add("商品分类", "T_商品分类");
+            d.Add("仓库", "tb_Lib");
+            d.Add("商品历史价", "HistoryPrice");
+            d.Add("积分兑现记录", "jifen_duixian");
+            d.Add("积分设置", "SetJiFen");
+            d.Add("费用记录", "费用记录");
+            d.Add("忙状态", "BusyState");
+            d.Add("调价记录", "PriceChange");
+            d.Add("调库明细", "tb_Piao_To");
+            d.Add("顾客票", "Piao_Out");
+            d.Add("顾客帐", "nd_Zhang_Out");
             return d;
         }
 
