@@ -81,11 +81,20 @@ namespace Stock
             db_Zhang_Out_Order db_订单 = new db_Zhang_Out_Order();
             int 订单ID = o_piao_Out_Order.订单票ID;
             DataSet dts_list_订单 = db_订单.SelectByCond(" where 订单票ID=" + 订单ID);
-            int 库存产品数 = new db_Zhang_Out_Order().Select_非不计库存商品种数(o_piao_Out_Order.订单票ID);
             if (dts_list_订单 == null || dts_list_订单.Tables[0] == null || dts_list_订单.Tables[0].Rows.Count < 1)
             {
                 MessageBox.Show("此订单没有产品入库", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 return;
+            }
+            // Number of order lines whose goods keep stock (不计算库存 != 1). Parameters'
+            // db_Zhang_Out_Order.Select_非不计库存商品种数 reads tables 订单2/商品2 that the database
+            // does not have, so the count is taken here from the order lines just read.
+            int 库存产品数 = 0;
+            foreach (DataRow dr in dts_list_订单.Tables[0].Rows)
+            {
+                Parameters.o_Goods g = biz_Goods.Query_oByID(dr["商品ID"].ToString());
+                if (g != null && g.不计算库存 != 1)
+                    库存产品数++;
             }
 
             string 产品名称 = "";
