@@ -28,11 +28,8 @@ namespace Query
 
             string sql = "";
             if (dgv_商品列表.CurrentRow == null) { return; }
-            sql = null
-                + "execute up_G_Goods '" + dtp_日期._BeginDate.ToString("yyyy-MM-dd") + "'," + "'" + dtp_日期._EndDate.ToString("yyyy-MM-dd") + "'"
-                + "," + "'" + dgv_商品列表.CurrentRow.Cells["dgv_商品列表列_ID"].Value.ToString().Replace("'", "''") + "'"
-                ;
-            DataSet ds = SqlHelper.GetDataSetSql(new db_Goods(), sql);
+            sql = dgv_商品列表.CurrentRow.Cells["dgv_商品列表列_ID"].Value.ToString().Replace("'", "''");
+            DataSet ds = new db_Goods().Select_单品进销(sql);
             // The grid and the totals line are cleared before the empty-result checks, so an empty
             // query leaves both blank. _dt keeps the previous product's table in that case.
             dgv_Main.DataSource = null;
@@ -44,15 +41,15 @@ namespace Query
 
             decimal ss, cc, dd, yy, ff, ee, gg;
             // All totals come from the first row only.
-            ss = Function.F_objToDecimal(ds.Tables[0].Rows[0], "ss");
+            ss = DataType.decimal_from_obj(ds.Tables[0].Rows[0]["ss"]);
 
-            cc = Function.F_objToDecimal(ds.Tables[0].Rows[0], "cc");
-            dd = Function.F_objToDecimal(ds.Tables[0].Rows[0], "dd");
+            cc = DataType.decimal_from_obj(ds.Tables[0].Rows[0]["cc"]);
+            dd = DataType.decimal_from_obj(ds.Tables[0].Rows[0]["dd"]);
 
-            ee = Function.F_objToDecimal(ds.Tables[0].Rows[0], "ee");
-            ff = Function.F_objToDecimal(ds.Tables[0].Rows[0], "ff");
-            yy = Function.F_objToDecimal(ds.Tables[0].Rows[0], "yy");
-            gg = Function.F_objToDecimal(ds.Tables[0].Rows[0], "gg");
+            ee = DataType.decimal_from_obj(ds.Tables[0].Rows[0]["ee"]);
+            ff = DataType.decimal_from_obj(ds.Tables[0].Rows[0]["ff"]);
+            yy = DataType.decimal_from_obj(ds.Tables[0].Rows[0]["yy"]);
+            gg = DataType.decimal_from_obj(ds.Tables[0].Rows[0]["gg"]);
 
             txt_合计.Text = "合计";
             txt_合计.Text = txt_合计.Text + " 期初:" + yy.ToString("N");

@@ -32,8 +32,8 @@ namespace Query
         DataTable _dt_临时数据;
         DataSet _dsGoods_历史进销数据统计;
 
-        DateTime _dtStart_开始查询 = Comm.GetDateTimeNow();
-        DateTime _dtStart_开始循环 = Comm.GetDateTimeNow();
+        DateTime _dtStart_开始查询 = DateTime.Now;
+        DateTime _dtStart_开始循环 = DateTime.Now;
 
         private System.ComponentModel.IContainer components;
         private Frame.MyControls.dgvToolButton dgvToolButton1;
@@ -110,8 +110,8 @@ namespace Query
             dgv_商品列表.Visible = false;
             dgv_Main.Visible = false;
             // Default range is the last month up to today, both truncated to midnight.
-            dtp_日期._BeginDate = Comm.GetDateTimeNow().AddMonths(-1).Date;
-            dtp_日期._EndDate = Comm.GetDateTimeNow().Date;
+            dtp_日期._BeginDate = DateTime.Now.AddMonths(-1).Date;
+            dtp_日期._EndDate = DateTime.Now.Date;
             Tree_Goods_明细.Dock = DockStyle.Fill;
             cb_显示行数.Text = "";
         }
@@ -122,12 +122,12 @@ namespace Query
             // end; RefreshData returns early until then, so a query cannot run against
             // half-configured columns.
             Tree_Goods_明细.Refresh_Tree();
-            _IsHave_进价利润查看权 = db_Users.GetInstanse().IsHaveRight("", "");
+            _IsHave_进价利润查看权 = biz_Right.os_NowOperatorRights.HaveRight("业务权限", "进价利润查看");
 
             // Columns are removed before Columns_SetReadOnly is called, so the index ranges in
             // each branch refer to positions after removal. Reordering or adding grid columns
             // requires updating these start/count pairs.
-            if (Comm.GetUserType() == "")
+            if (!_IsHave_进价利润查看权)
             {
                 dgv_Main.Columns.Remove("");
                 dgv_Main.Columns.Remove("");
@@ -137,20 +137,20 @@ namespace Query
                 // otherwise they are removed from the grid, not just hidden.
                 if (_IsHave_进价利润查看权)
                 {
-                    dgv_Main.Columns_SetReadOnly(3, 9, "");
-                    dgv_Main.Columns_SetReadOnly(12, 3, "");
-                    dgv_Main.Columns_SetReadOnly(15, 4, "");
+                    Lay.SetReadOnly(dgv_Main, 3, 9);
+                    Lay.SetReadOnly(dgv_Main, 12, 3);
+                    Lay.SetReadOnly(dgv_Main, 15, 4);
                 }
                 else
                 {
                     dgv_Main.Columns.Remove("");
                     dgv_Main.Columns.Remove("");
                     dgv_Main.Columns.Remove("");
-                    dgv_Main.Columns_SetReadOnly(3, 9, "");
+                    Lay.SetReadOnly(dgv_Main, 3, 9);
                     // After the removals the remaining column is relabelled so its header matches
                     // what this user type is allowed to see.
                     dgv_Main.Columns[""].HeaderText = "";
-                    dgv_Main.Columns_SetReadOnly(13, 3, "");
+                    Lay.SetReadOnly(dgv_Main, 13, 3);
                     dgv_Main.Columns.Remove("");
                 }
             }
@@ -158,20 +158,20 @@ namespace Query
             {
                 if (_IsHave_进价利润查看权)
                 {
-                    dgv_Main.Columns_SetReadOnly(4, 9, "");
-                    dgv_Main.Columns_SetReadOnly(13, 4, "");
-                    dgv_Main.Columns_SetReadOnly(17, 5, "");
-                    dgv_Main.Columns_SetReadOnly(22, 2, "");
+                    Lay.SetReadOnly(dgv_Main, 4, 9);
+                    Lay.SetReadOnly(dgv_Main, 13, 4);
+                    Lay.SetReadOnly(dgv_Main, 17, 5);
+                    Lay.SetReadOnly(dgv_Main, 22, 2);
                 }
                 else
                 {
                     dgv_Main.Columns.Remove("");
                     dgv_Main.Columns.Remove("");
                     dgv_Main.Columns.Remove("");
-                    dgv_Main.Columns_SetReadOnly(4, 9, "");
-                    dgv_Main.Columns_SetReadOnly(13, 2, "");
-                    dgv_Main.Columns_SetReadOnly(15, 4, "");
-                    dgv_Main.Columns_SetReadOnly(19, 2, "");
+                    Lay.SetReadOnly(dgv_Main, 4, 9);
+                    Lay.SetReadOnly(dgv_Main, 13, 2);
+                    Lay.SetReadOnly(dgv_Main, 15, 4);
+                    Lay.SetReadOnly(dgv_Main, 19, 2);
                     dgv_Main.Columns.Remove("");
                 }
             }
@@ -235,24 +235,19 @@ namespace Query
             // carry over.
             if (_oGoodsType != null)
             {
-                s_类别条件 = "" + _oGoodsType.ID + "";
-                new db_Goods().SetTempGoodsType(s_类别条件);
+                s_类别条件 = "" + _oGoodsType.分类ID + "";
                 s_类别条件 = "" + s_类别条件;
                 Cond = Cond + s_类别条件;
-            }
-            else
-            {
-                new db_Goods().SetTempGoodsType("");
             }
 
             // An empty row-count box means no row limit is passed.
             if (cb_显示行数.Text != "")
             {
-                ds = new db_Goods().GetDt_Query2(Cond, cb_显示行数.Text);
+                ds = new db_Goods().Select_商品进销情况报表(Cond, cb_显示行数.Text);
             }
             else
             {
-                ds = new db_Goods().GetDt_Query2(Cond);
+                ds = new db_Goods().Select_商品进销情况报表(Cond);
             }
 
             // A null result clears the grid, the cached table and the totals text, so stale
@@ -260,17 +255,17 @@ namespace Query
             if (ds != null)
             {
                 _dt = ds.Tables[0];
-                dgv_Main.SetData(_dt);
+                dgv_Main.DataSource = _dt;
 
                 // Totals are summed from the returned table, so with a row limit they cover only
                 // the rows that were fetched, not the whole range.
-                dTotal1 = Comm.GetColumnSum(ds.Tables[0], "");
-                dTotal2 = Comm.GetColumnSum(ds.Tables[0], "");
-                dTotal3 = Comm.GetColumnSum(ds.Tables[0], "");
-                dTotal4 = Comm.GetColumnSum(ds.Tables[0], "");
-                dTotal5 = Comm.GetColumnSum(ds.Tables[0], "");
-                dTotal6 = Comm.GetColumnSum(ds.Tables[0], "");
-                dTotal7 = Comm.GetColumnSum(ds.Tables[0], "");
+                dTotal1 = CommFun.GetSumFromDataTable(ds.Tables[0], "");
+                dTotal2 = CommFun.GetSumFromDataTable(ds.Tables[0], "");
+                dTotal3 = CommFun.GetSumFromDataTable(ds.Tables[0], "");
+                dTotal4 = CommFun.GetSumFromDataTable(ds.Tables[0], "");
+                dTotal5 = CommFun.GetSumFromDataTable(ds.Tables[0], "");
+                dTotal6 = CommFun.GetSumFromDataTable(ds.Tables[0], "");
+                dTotal7 = CommFun.GetSumFromDataTable(ds.Tables[0], "");
 
                 txt_合计.Text = "" + dTotal1.ToString("");
                 txt_合计.Text += "" + dTotal2.ToString("");
@@ -283,7 +278,7 @@ namespace Query
             else
             {
                 _dt = null;
-                dgv_Main.SetData(_dt);
+                dgv_Main.DataSource = _dt;
                 txt_合计.Text = "";
             }
 

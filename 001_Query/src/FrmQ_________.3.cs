@@ -26,7 +26,7 @@ namespace Query
                 cond += string.Format("  and   ( ( ( b.spdm like '{0}' ) or ( b.spmc like '{0}' ) or ( b.hzjc like '{0}' ) or ( ( b.pym like '{0}' ) or ( b.pym like '{1}' )))) and spsx = '商品' ", code, code);
             }
 
-            dataSet = new db_Goods().GetGoodsHead(cond);
+            dataSet = new db_Goods().Select_商品进销情况报表_商品列表(cond);
 
             dgv_商品列表.DataSource = dataSet == null ? null : (DataTable)dataSet.Tables[0];
         }
@@ -56,7 +56,7 @@ namespace Query
             _oGoods = null;
             if (rb_商品统计.Checked && dgv_商品列表.CurrentRow != null)
             {
-                _oGoods = (o_Goods)db_Goods.GetGoods(dgv_商品列表.CurrentRow.Cells["GoodsID"].Value.ToString());
+                _oGoods = biz_Goods.Query_oByID(dgv_商品列表.CurrentRow.Cells["GoodsID"].Value.ToString());
             }
 
             // Opening balances come only from movements dated strictly before the start date, so
@@ -64,14 +64,14 @@ namespace Query
             sql = " and ( a.rq < '" + dtp_日期._BeginDate.ToString("yyyy-MM-dd") + "' )";
             if (_oGoodsType != null)
             {
-                sql = sql + " and ( b.lbdm like '" + _oGoodsType.GoodsTypeCode + "%' )";
+                sql = sql + " and ( b.lbdm like '" + _oGoodsType.分类编号 + "%' )";
             }
             if ( _oGoods != null  )
             {
-                sql = sql + " and a.Goodsid = " + _oGoods.GoodsID.ToString();
+                sql = sql + " and a.Goodsid = " + _oGoods.商品ID.ToString();
             }
 
-            dataSet = new db_Goods().GetGoods进价利润Head(sql);
+            dataSet = new db_Goods().SelectInfByCond(sql);
 
             progressBar.Visible = true;
             progressBar.Maximum = dgv_Main.RowCount;
@@ -110,9 +110,9 @@ namespace Query
                         // Opening balance is total in minus total out before the start date, e.g.
                         // 120 in and 45 out give an opening quantity of 75. A goods with no
                         // earlier movements sums to 0 here.
-                        decimal结余数量 = help.GetColumnSum(dataView_商品资料.ToTable(), "入库数量") - help.GetColumnSum(dataView_商品资料.ToTable(), "出库数量");
-                        decimal结余金额 = help.GetColumnSum(dataView_商品资料.ToTable(), "入库金额") - help.GetColumnSum(dataView_商品资料.ToTable(), "出库金额");
-                        decimal结余成本 = help.GetColumnSum(dataView_商品资料.ToTable(), "入库成本") - help.GetColumnSum(dataView_商品资料.ToTable(), "出库成本");
+                        decimal结余数量 = CommFun.GetSumFromDataTable(dataView_商品资料.ToTable(), "入库数量") - CommFun.GetSumFromDataTable(dataView_商品资料.ToTable(), "出库数量");
+                        decimal结余金额 = CommFun.GetSumFromDataTable(dataView_商品资料.ToTable(), "入库金额") - CommFun.GetSumFromDataTable(dataView_商品资料.ToTable(), "出库金额");
+                        decimal结余成本 = CommFun.GetSumFromDataTable(dataView_商品资料.ToTable(), "入库成本") - CommFun.GetSumFromDataTable(dataView_商品资料.ToTable(), "出库成本");
                         dataView_商品资料 = null;
                     }
                 }
@@ -139,7 +139,7 @@ namespace Query
 
                 // The right is checked again on every row; without it the amount balance columns
                 // stay untouched.
-                if (help.CurrentUser.HasRight("查看金额"))
+                if (biz_Right.os_NowOperatorRights.HaveRight("业务权限", "查看金额"))
                 {
                     decimal decimal入库金额 = decimal.Parse(row.Cells["入库金额"].Value.ToString());
                     decimal decimal出库金额 = decimal.Parse(row.Cells["出库金额"].Value.ToString());
@@ -177,7 +177,7 @@ namespace Query
             Common.Frm_PrintBase frm = new Common.Frm_PrintBase("销售外箱统计报表", "", Common.printType.其他);
             frm.DataSource = _dt;
             frm.SetParameter("总合计", "总合计：" + this.txt_合计.Text);
-            frm.Is_显示工具条 = true;
+            frm._IsShowButton = true;
             frm.ShowDialog();
             this.Cursor = Cursors.Default;
         }

@@ -21,13 +21,13 @@ namespace Query
 
             _oGoods = null;
             if (rb_商品统计.Checked && dgv_商品列表.CurrentRow != null)
-                _oGoods = Parameters.o_Goods.GetGoods(dgv_商品列表.CurrentRow.Cells["ID"].Value.ToString());
+                _oGoods = Parameters.biz_Goods.Query_oByID(dgv_商品列表.CurrentRow.Cells["ID"].Value.ToString());
 
             string stWhere = "报表类型='" + dtp_日期._BeginDate.ToString("yyyy-MM-dd") + "'";
-            if (_oGoodsType != null) stWhere += "And 商品类型ID=" + _oGoodsType.ID + " ";
-            if (_oGoods != null) stWhere += "And 商品ID=" + _oGoods.ID.ToString();
+            if (_oGoodsType != null) stWhere += "And 商品类型ID=" + _oGoodsType.分类ID + " ";
+            if (_oGoods != null) stWhere += "And 商品ID=" + _oGoods.商品ID.ToString();
 
-            _dsGoods_历史进销数据统计 = new Parameters.db_Goods().F_状态_商品历史进销数据统计(stWhere);
+            _dsGoods_历史进销数据统计 = new Parameters.db_Goods().Select_商品进销情况报表_历史进销数据统计(stWhere);
 
             if (!_dt_临时数据.Columns.Contains("结余数量")) _dt_临时数据.Columns.Add("结余数量");
             if (!_dt_临时数据.Columns.Contains("结余金额")) _dt_临时数据.Columns.Add("结余金额");
@@ -90,7 +90,7 @@ namespace Query
 
                 // Amount balances are computed only when Value_A contains gs_SerialNumber;
                 // otherwise 结余金额 and 库存金额 stay unset.
-                if (mcf.o_SysParameters.Value_A.Contains(mcf.o_Constant.gs_SerialNumber))
+                if (is_启用序列号)
                 {
                     decimal o进货金额 = StrToDecimal(_dt_临时数据.Rows[i]["进货金额"].ToString());
                     decimal o销售金额 = StrToDecimal(_dt_临时数据.Rows[i]["销售金额"].ToString());

@@ -54,6 +54,13 @@ namespace Query
             return c;
         }
 
+        /// <summary>Makes count columns from index start read-only (the goods report's Columns_SetReadOnly).</summary>
+        internal static void SetReadOnly(DataGridView g, int start, int count)
+        {
+            for (int i = start; i < start + count && i < g.Columns.Count; i++)
+                g.Columns[i].ReadOnly = true;
+        }
+
         /// <summary>A row of controls docked to one side.</summary>
         internal static FlowLayoutPanel Bar(DockStyle dock, params Control[] cs)
         {
