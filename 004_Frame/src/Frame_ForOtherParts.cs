@@ -162,5 +162,36 @@ namespace Frame
         public static string CustomerTypeCaption = "";
         /// <summary>The customer dialog offers points.</summary>
         public static bool UseIntegration;
+
+        /// <summary>A right's 多窗口限制 for a standalone window / a simple window (opened once); rights with others open freely.</summary>
+        public const int AloneMdiID = 1, SimPropMdiID = 2;
+        /// <summary>Texts of the main window: between dll and class name, the class not found, the tab icon, the saved buttons.</summary>
+        public const string sClassSeparator = ".", sClassNotFoundMessage = "未找到窗口类：", sNoIco = "无", sDefaultIco = "默认",
+            sButtonsSavedMessage = "按钮设置已保存";
+        /// <summary>Without the maker's online services the support and registration buttons do nothing (not so here: registration opens and refuses).</summary>
+        public static bool IsOffline;
+        /// <summary>Menu rows without a title are shown only with cost accounting on.</summary>
+        public static bool is_启用成本核算;
+
+        /// <summary>Where the software is sold: the sales-contact page opens for China.</summary>
+        public static class SRes
+        {
+            public static bool IsSoftAtChina = true;
+        }
+
+        /// <summary>The rented server's contract from the maker's rent service, which can't be had: none.</summary>
+        public static ServerRent.Web1.o_Service Get_WebRent(string 新海账号)
+        {
+            return null;
+        }
+    }
+
+    public partial class CommFun
+    {
+        /// <summary>The registration check code is the maker's licence algorithm, which is not had: it refuses (callers then treat the software as unregistered).</summary>
+        public static string ChkHexCode(string hex)
+        {
+            throw new NotSupportedException("注册校验码算法不可用");
+        }
     }
 }

@@ -158,6 +158,24 @@ namespace Frame
             sErrMsg = "无法获取租用服务器地址";
             return "";
         }
+
+        /// <summary>The maker's promotion notice: none, the values stay as they are.</summary>
+        public static void getXuanChuan(ref string 标题, ref string 网址, ref DateTime 日期)
+        {
+        }
+
+        /// <summary>The maker's support contacts: none.</summary>
+        public static string MibeRix_GetQQs(string key, ref string err)
+        {
+            err = "无法获取客服信息";
+            return "";
+        }
+
+        /// <summary>The maker's download address of a tutorial: none.</summary>
+        public static string Get_DownLoadURL(string name)
+        {
+            return "";
+        }
     }
 
     /// <summary>A grid whose columns carry their heading group in Tag (dgvToExcel writes grouped headings for it).</summary>

@@ -70,6 +70,7 @@ namespace Frame
                 writer.WriteElementString("sPassword", sPassword);
                 writer.WriteElementString("sServerName", sServerName);
                 writer.WriteElementString("sIniDataBase", sIniDataBase);
+                writer.WriteElementString("isAccessDatabase", isAccessDatabase.ToString());
                 writer.WriteElementString("sDBToolPwd", sDBToolPwd);
                 writer.WriteElementString("is启用动画线", is启用动画线.ToString());
                 writer.WriteElementString("SellReportFormat", SellReportFormat);

@@ -1,6 +1,8 @@
 using System;
 using System.Data;
 using System.Data.SqlClient;
+using System.IO;
+using System.Windows.Forms;
 
 namespace Frame.Database
 {
@@ -42,6 +44,27 @@ namespace Frame.Database
             {
                 return ex.Message;
             }
+        }
+
+        /// <summary>
+        /// Compacts an Access file with the Jet engine (JRO, by late binding) into a new file that then replaces it
+        /// (Frm_MdbManage and the database update call it with the connection closed). Where Jet is absent it says so.
+        /// </summary>
+        public static void CompactAccess(string mdbPath)
+        {
+            string temp = mdbPath + ".compact";
+            Type jro = Type.GetTypeFromProgID("JRO.JetEngine");
+            if (jro == null)
+            {
+                MessageBox.Show("本机没有Access数据库引擎，无法压缩。");
+                return;
+            }
+            object engine = Activator.CreateInstance(jro);
+            if (File.Exists(temp)) File.Delete(temp);
+            jro.InvokeMember("CompactDatabase", System.Reflection.BindingFlags.InvokeMethod, null, engine,
+                new object[] { "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + mdbPath, "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + temp });
+            File.Copy(temp, mdbPath, true);
+            File.Delete(temp);
         }
 
         /// <summary>The account sets (databases named DB_...) with their data file.</summary>

@@ -45,22 +45,10 @@ namespace Frame.Database
             }
         }
 
-        /// <summary>Compacts an Access file with the Jet engine (JRO) into a new file that then replaces it.</summary>
+        /// <summary>Compacts an Access file (DBCommonObject.CompactAccess).</summary>
         static void CompressArchive(string archivePath)
         {
-            string temp = archivePath + ".compact";
-            Type jro = Type.GetTypeFromProgID("JRO.JetEngine");
-            if (jro == null)
-            {
-                MessageBox.Show("本机没有Access数据库引擎，无法压缩。");
-                return;
-            }
-            object engine = Activator.CreateInstance(jro);
-            if (File.Exists(temp)) File.Delete(temp);
-            jro.InvokeMember("CompactDatabase", System.Reflection.BindingFlags.InvokeMethod, null, engine,
-                new object[] { "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + archivePath, "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + temp });
-            File.Copy(temp, archivePath, true);
-            File.Delete(temp);
+            DBCommonObject.CompactAccess(archivePath);
         }
 
         static void Load_ConnectMsg(ConnectMsg msg)
