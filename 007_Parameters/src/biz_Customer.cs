@@ -89,7 +89,7 @@ namespace Parameters
             }
 
             //是否有应收款
-            os_YingSF_rec os_y = biz_YingSF_rec.Query_osByCond("st顾客ID=" + oCustomer.顾客ID);
+            os_YingSF_rec os_y = biz_YingSF_rec.Query_osByCond(" where 收款或付款 = '收款' and 单位ID=" + oCustomer.顾客ID);
             // Any non-null result counts as a receivable record, even when its collection is
             // empty.
             if (os_y != null)

@@ -396,7 +396,7 @@ namespace Parameters
                 return "此商品在库表中有记录,不能删除. ";
             }
 
-            os_zhang_in = (os_Zhang_In)biz_Zhang_In.Query_osByCond(" where 商品ID = " + 商品ID);
+            os_zhang_in = (os_Zhang_In)biz_Zhang_In.Query_osByCond("商品ID = " + 商品ID);
             if ((os_zhang_in != null) && (os_zhang_in.objs != null) && (os_zhang_in.objs.Length > 0))
             {
                 return "此商品在入库单中有记录,不能删除. ";
@@ -408,7 +408,7 @@ namespace Parameters
                 return "此商品在出库单中有记录,不能删除. ";
             }
 
-            os_zhang_in_order = (os_Zhang_In_Order)biz_Zhang_In_Order.Query_osByCond(" where 商品ID = " + 商品ID);
+            os_zhang_in_order = (os_Zhang_In_Order)biz_Zhang_In_Order.Query_osByCond("商品ID = " + 商品ID);
             if ((os_zhang_in_order != null) && (os_zhang_in_order.objs != null) && (os_zhang_in_order.objs.Length > 0))
             {
                 return "此商品在入库订单中有记录,不能删除. ";

@@ -82,7 +82,7 @@ namespace Parameters
 			{
 				return "查询仓库失败，不能删除！";
 			}
-			os_NowLib osNowLib=(os_NowLib)biz_NowLib.Query_osByCond(""+"isnull(仓库ID,0)="+osLib.仓库ID.ToString());
+			os_NowLib osNowLib=(os_NowLib)biz_NowLib.Query_osByCond(" where "+"isnull(仓库ID,0)="+osLib.仓库ID.ToString());
 			if(osNowLib!=null
 				&& osNowLib.objs!=null
 				&& osNowLib.objs.Length>0)
@@ -95,7 +95,7 @@ namespace Parameters
 				return "该仓库已添加！";
 			}
 			// Ticket records that point to this warehouse by either column block deletion.
-			os_Piao_To os_Piao_To=(os_Piao_To)biz_Piao_To.Query_osByCond("isnull(libID,0)="+osLib.仓库ID+" or isnull(仓库ID,0)="+osLib.仓库ID);
+			os_Piao_To os_Piao_To=(os_Piao_To)biz_Piao_To.Query_osByCond(" where isnull(从仓库ID,0)="+osLib.仓库ID+" or isnull(到仓库ID,0)="+osLib.仓库ID);
 			if(os_Piao_To!=null
 				&& os_Piao_To.objs.Length>0)
 			{
