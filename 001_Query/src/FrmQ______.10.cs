@@ -31,7 +31,7 @@ namespace Query
                 txt_商品ID.Enabled = false;
 
                 //获取帐套中需要检查的库存数据
-                _dt_单品库存 = (DataTable)Check_Local.CreatTable_商品库库存_按单品效期统计();
+                _dt_单品库存 = (DataTable)CheckData.Get_当前商品库存();
                 if (_dt_单品库存 == null)
                     return;
 
@@ -101,7 +101,7 @@ namespace Query
 
                 bool is_序列号异常 = false;
                 bool is_库存异常 = false;
-                Parameters.o_Goods goods = (Parameters.o_Goods)Check_Local.Get_商品基础信息_单条(_dt_单品库存.Rows[i]["商品ID"].ToString());
+                Parameters.o_Goods goods = Parameters.biz_Goods.Query_oByID(_dt_单品库存.Rows[i]["商品ID"].ToString());
 
                 if (goods.启用序列号 == 1)
                 {//序列号与库存数量
@@ -219,10 +219,10 @@ namespace Query
             {
                 // The product ID from the grid is concatenated straight into the query condition
                 // text.
-                _oGoods = (Parameters.o_Goods)Check_Local.Get_商品基础信息(" AND a.Goods_ID=" + dgv_库存差异.CurrentRow.Cells["商品ID"].Value.ToString());
+                _oGoods = Parameters.biz_Goods.Query_oByCond(" where 商品ID=" + dgv_库存差异.CurrentRow.Cells["商品ID"].Value.ToString());
                 if (_oGoods != null)
                 {
-                    txt_商品.Text = _oGoods.商品名称;
+                    txt_商品.Text = _oGoods.品名;
                     txt_单位.Text = _oGoods.单位;
                     txt_副单位.Text = _oGoods.副单位;
                     txt_规格.Text = _oGoods.规格;

@@ -110,7 +110,7 @@ namespace Query
         /// </summary>
         private void FrmQ_单品流通表_Load(object sender, EventArgs e)
         {
-            _IsHave_进价利润查看权 = Frame.User.Is_授权用户(Frame.clsPublic.GetRightName(), "进价利润查看权", "Query_其他单据查看");
+            _IsHave_进价利润查看权 = biz_Right.os_NowOperatorRights.HaveRight("业务权限", "进价利润查看");
 
             // Columns are defined in the designer and bound by name, so auto-generation is turned
             // off to keep extra DataTable columns out of the grids.
@@ -127,11 +127,10 @@ namespace Query
             {
                 dgv_单品库存变化.Columns["成本价"].Visible = false;
                 dgv_单品库存变化.Columns["成本金额"].Visible = false;
-                dgvToolButton2.ConfigMenu("差异库存重置");
             }
 
             // Under dynamic costing, the cost columns of the stock-difference grid are hidden.
-            if (Frame.clsPublic.GetRightName() == Frame.Type_成本核算.动态核算.ToString())
+            if (Frame.global_Set.str_成本核算 == Frame.Type_成本核算.平均价格或先进先出法.ToString())
             {
                 dgv_库存差异.Columns["修改库存差异_成本价"].Visible = false;
                 dgv_库存差异.Columns["修改库存差异_成本金额"].Visible = false;
@@ -144,7 +143,7 @@ namespace Query
         private void btn_商品_Click(object sender, EventArgs e)
         {
             Common.FrmD_SelectGoodsX ftvx = new FrmD_SelectGoodsX();
-            ftvx.Init(Common.enum_选择商品类型.单选);
+            ftvx.set_窗口功能类型(Common.enum_选择商品类型.全部商品);
 
 
             if (ftvx.ShowDialog() != System.Windows.Forms.DialogResult.OK)
@@ -158,7 +157,7 @@ namespace Query
 
             if (_oGoods != null)
             {
-                txt_商品.Text = _oGoods.商品名;
+                txt_商品.Text = _oGoods.品名;
                 txt_规格.Text = _oGoods.规格;
                 txt_单位.Text = _oGoods.单位;
                 txt_品牌.Text = _oGoods.品牌;
@@ -183,21 +182,21 @@ namespace Query
 
             Common.Frm_PrintBase fpb = new Common.Frm_PrintBase("单品流通报表单", "", Common.printType.Excel);
 
-            fpb.SetJoinParm(_dt);
+            fpb.fill_From_DataTable(_dt);
 
             if (_oGoods != null)
             {
-                fpb.Add("Str_表头", _oGoods.商品名);
-                fpb.Add("Str_表头1", _oGoods.规格);
-                fpb.Add("Str_表头2", _oGoods.品牌);
-                fpb.Add("Str_表头3", _oGoods.条码);
-                fpb.Add("Str_表头4", _count_库存数量.ToString("0.00"));
-                fpb.Add("Str_表头5", _oGoods.单位);
+                fpb.set_控件赋值("Str_表头", _oGoods.品名);
+                fpb.set_控件赋值("Str_表头1", _oGoods.规格);
+                fpb.set_控件赋值("Str_表头2", _oGoods.品牌);
+                fpb.set_控件赋值("Str_表头3", _oGoods.条码);
+                fpb.set_控件赋值("Str_表头4", _count_库存数量.ToString("0.00"));
+                fpb.set_控件赋值("Str_表头5", _oGoods.单位);
                 // Spaces are stripped from the total text before it goes into the printed header.
-                fpb.Add("Str_表头7", (this.txt_合计.Text.Replace(" ", "")));
+                fpb.set_控件赋值("Str_表头7", (this.txt_合计.Text.Replace(" ", "")));
             }
 
-            fpb.Is_显示工具条 = true;
+            fpb._IsShowButton = true;
 
             fpb.ShowDialog();
         }
@@ -215,14 +214,14 @@ namespace Query
                 return;
             }
 
-            string str_sql = "select * from v_各部门销售单价 " + " where 商品Id=" + _oGoods.商品Id.ToString();
+            string str_sql = "商品ID=" + _oGoods.商品ID.ToString();
 
             if (chk_批号.Checked)
             {
                 // The batch clause is appended with no leading space, so it relies on the previous
                 // text ending in a way the database still parses. Single quotes are doubled so
                 // that a batch number containing one stays inside the literal.
-                str_sql = str_sql + "and 批号='" + this.txt_批号.Text.Trim().Replace("'", "''") + "'";
+                str_sql = str_sql + " and 批号='" + this.txt_批号.Text.Trim().Replace("'", "''") + "'";
             }
 
             int _仓库Id = 0;
@@ -234,16 +233,16 @@ namespace Query
                 // Any other text needs a selected item, otherwise SelectedValue is null and the
                 // conversion throws.
                 _仓库Id = Convert.ToInt32(this.cb_仓库.SelectedValue.ToString());
-                str_sql = str_sql + " and 仓库Id=" + _仓库Id;
+                str_sql = str_sql + " and 仓库ID=" + _仓库Id;
             }
 
             // The recorded stock is read with the same product, batch and warehouse filters as the
             // movement report, so the two totals compare like with like.
-            _count_库存数量 = new Parameters.db_NowLib().Get某商品库存数量(str_sql);
+            _count_库存数量 = new Parameters.db_NowLib().SelectByCond_库存数量(str_sql);
 
             this.txt_库存量.Text = this._count_库存数量.ToString("0.##");
 
-            int i = _oGoods != null ? _oGoods.商品Id : -1;
+            int i = _oGoods != null ? _oGoods.商品ID : -1;
             string _批号 = "";
 
             if (chk_批号.Checked)
@@ -251,7 +250,7 @@ namespace Query
                 _批号 = txt_批号.Text.Trim();
             }
 
-            DataSet ds = new db_Piao_Change().GetData单品流通报表(i, _批号, _仓库Id);
+            DataSet ds = new db_Piao_Change().Select_单品流通报表(i, _批号, _仓库Id);
 
             // When no data comes back, the grid and total are cleared but _dt keeps the previous
             // result, so printing still sends the earlier report.
@@ -300,7 +299,7 @@ namespace Query
                 return;
             }
 
-            Parameters.o_Goods goods = Parameters.db_Goods.Get商品(this._oGoods.商品Id.ToString());
+            Parameters.o_Goods goods = Parameters.biz_Goods.Query_oByID(this._oGoods.商品ID.ToString());
 
             if (goods == null)
             {
@@ -327,7 +326,7 @@ namespace Query
 
                 // For goods whose 计量标志 is not 1, the balanced case clears the message. Goods with
                 // 计量标志 1 instead show the stock-value formula in red.
-                if (goods.计量标志 != 1)
+                if (goods.不计算库存 != 1)
                 {
                     this.lb_提示信息.Text = "";
                     return;
@@ -343,11 +342,11 @@ namespace Query
                 // In the unbalanced case, goods with 计量标志 1 always get the short warning, and
                 // other goods get the hint about stock differences only for administrators. For
                 // anyone else the earlier message stays.
-                if (goods.计量标志 == 1)
+                if (goods.不计算库存 == 1)
                 {
                     this.lb_提示信息.Text = "库存不平";
                 }
-                else if (Frame.User.Is_管理员用户)
+                else if (biz_Right.os_NowOperatorRights.HaveRight("业务权限", "基础项目"))
                 {
                     this.lb_提示信息.Text = "库存不平，请检查库存差异";
                 }

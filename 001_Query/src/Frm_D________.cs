@@ -48,7 +48,7 @@ namespace Query
 
         internal static void SetSelectGoodsType(FrmD_SelectGoodsX window, enum_选择商品类型 type)
         {
-            window.窗口功能类型 = type;
+            window.set_窗口功能类型(type);
         }
 
         internal static object GetGoodsName(o_Goods goods)
