@@ -123,6 +123,23 @@ namespace Tests
         }
 
         [Fact]
+        public void SupplierChooser_ReturnsTheSupplierFoundByItsPinyinCode()
+        {
+            string tag = DateTime.Now.Ticks.ToString();
+            Assert.True(biz_Supplier.Add(new o_Supplier { 名称 = "供方" + tag, 拼音码 = "GF" + tag }));
+            FrmD_ChooseSupplier f = new FrmD_ChooseSupplier { sPIM = "gf" + tag, _Allow_添加供应商 = false };
+            Assert.Equal(DialogResult.OK, ShowAndOk(f, delegate { }));
+            Assert.Equal("供方" + tag, f.oSupplier.名称);
+        }
+
+        [Fact]
+        public void PaymentCategory_IsTheCustomerOrSupplierRow()
+        {
+            Assert.Equal(biz_Finance_JingYing.Query_oByCond("名称 = '顾客'").经营分类ID, CommonBiz.get_经营分类ID(Type_JingYing.收入_销售收入));
+            Assert.Equal(biz_Finance_JingYing.Query_oByCond("名称 = '供应商'").经营分类ID, CommonBiz.get_经营分类ID(Type_JingYing.支出_采购支出));
+        }
+
+        [Fact]
         public void SalePrice_IsRoundedToTheConfiguredUnit()
         {
             global_Set.str_售价进位规则 = "四舍五入";

@@ -102,6 +102,19 @@ namespace Tests
             Assert.Equal("d", IniSetting.LoadGlobalSet("x", "y", "d", null));
         }
 
+        // The local settings file keeps the database mode across a save and a load.
+        [Fact]
+        public void LocalSettings_SaveAndLoad_KeepTheDatabaseMode()
+        {
+            global_Set.xmlFileName = Path.Combine(Path.GetTempPath(), "frame_settings_" + Guid.NewGuid() + ".xml");
+            global_Set.isAccessDatabase = false;
+            Assert.True(global_Set.SaveAll_LocalSetting());
+            global_Set.isAccessDatabase = true;
+            Assert.Equal("", global_Set.LoadAll_LocalSetting());
+            Assert.False(global_Set.isAccessDatabase);
+            File.Delete(global_Set.xmlFileName);
+        }
+
         // Grid export writes an Excel XML sheet with the caption, the headings and the rows.
         [Fact]
         public void GridExport_WritesHeadingsAndRows()
