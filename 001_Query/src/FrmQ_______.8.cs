@@ -28,19 +28,19 @@ namespace Query
             this.InitTree经营();
             // Both ranges default to the last month up to the database's current time rather than
             // the local clock, so every client starts from the same window.
-            this.date_日期资产._BeginDate = this.date_日期经营._BeginDate = G_Util.GetDBDateTime().AddMonths(-1);
-            this.date_日期资产._EndDate = this.date_日期经营._EndDate = G_Util.GetDBDateTime();
+            this.date_日期资产._BeginDate = this.date_日期经营._BeginDate = DateTime.Now.AddMonths(-1);
+            this.date_日期资产._EndDate = this.date_日期经营._EndDate = DateTime.Now;
         }
 
         //资产分类树
         private void InitTree资产()
         {
             // Skipped in the designer, where no database is reachable.
-            if (DesignerHelper.IsInDesigner(this))
+            if (this.DesignMode)
                 return;
 
             TreeNode root = new TreeNode("全部");
-            root.Name = "全部";
+            root.Name = "资产";
             root.ToolTipText = "全部";
             root.Tag = "全部";
             TreeNode node = null, node2 = null, node3 = null;
@@ -49,10 +49,10 @@ namespace Query
             Parameters.o_Finance_ZiChan[] objects;
 
             // 10交通
-            Parameters.o_Finance_ZiChan 交通 = (Parameters.o_Finance_ZiChan)Parameters.db_Finance_ZiChan.GetObject("10");
+            Parameters.o_Finance_ZiChan 交通 = Parameters.biz_Finance_ZiChan.Query_oByID("10");
             if (交通 != null)
             {
-                node = new TreeNode(交通.费用名称 + " " + 交通.tempPercent.ToString("P"));
+                node = new TreeNode(交通.名称 + " " + 交通.金额.ToString("P"));
                 node.Name = "交通费用";
                 node.ToolTipText = "交通费用";
                 node.Tag = "交通费用";
@@ -62,7 +62,7 @@ namespace Query
             //20, 公司经费
             num = 0;
             Parameters.db_Finance_ZiChan local = new Parameters.db_Finance_ZiChan();
-            all_ds = (DataSet)local.Select("费用分类=20");
+            all_ds = (DataSet)local.SelectByCond("资产类别='20'");
             if (all_ds != null)
             {
                 object sum = all_ds.Tables[0].Compute("sum(金额)", "");
@@ -72,7 +72,7 @@ namespace Query
             node2.Name = "公司经费";
             node2.ToolTipText = "公司经费";
             node2.Tag = "公司经费";
-            Parameters.os_Finance_ZiChan 公司经费 = (Parameters.os_Finance_ZiChan)Parameters.db_Finance_ZiChan.GetObjects("费用分类=20");
+            Parameters.os_Finance_ZiChan 公司经费 = Parameters.biz_Finance_ZiChan.Query_osByCond("资产类别='20'");
             if (公司经费 != null && 公司经费.objs != null && 公司经费.objs.Length > 0)
             {
                 objects = 公司经费.objs;
@@ -80,23 +80,22 @@ namespace Query
                 {
                     Parameters.o_Finance_ZiChan o_Finance_ZiChan;
                     o_Finance_ZiChan = objects[j];
-                    node3 = new TreeNode(o_Finance_ZiChan.费用名称 + " " + o_Finance_ZiChan.tempPercent.ToString("P"));
-                    node3.Name = o_Finance_ZiChan.费用名称;
-                    node3.ToolTipText = o_Finance_ZiChan.费用名称;
+                    node3 = new TreeNode(o_Finance_ZiChan.名称 + " " + o_Finance_ZiChan.金额.ToString("P"));
+                    node3.Name = o_Finance_ZiChan.资产分类ID.ToString();
+                    node3.ToolTipText = o_Finance_ZiChan.名称;
                     // Child nodes carry the expense code in Tag, while group nodes carry a fixed
                     // label, so code reading the selection must tell the two kinds apart.
-                    node3.Tag = o_Finance_ZiChan.费用代码;
+                    node3.Tag = o_Finance_ZiChan.资产分类ID;
                     node2.Nodes.Add(node3);
                 }
             }
-            Frame.TreeNodeUtil.AddDefaultNode(node2);
             root.Nodes.Add(node2);
 
             //30, 招待费
-            Parameters.o_Finance_ZiChan 招待费 = (Parameters.o_Finance_ZiChan)Parameters.db_Finance_ZiChan.GetObject("30");
+            Parameters.o_Finance_ZiChan 招待费 = Parameters.biz_Finance_ZiChan.Query_oByID("30");
             if (招待费 != null)
             {
-                node3 = new TreeNode(招待费.费用名称 + " " + 招待费.tempPercent.ToString("P"));
+                node3 = new TreeNode(招待费.名称 + " " + 招待费.金额.ToString("P"));
                 node3.Tag = "招待费";
                 node3.Name = "招待费";
                 node3.ToolTipText = "招待费";
@@ -104,7 +103,6 @@ namespace Query
             }
 
             // Added to the root only after all group nodes are attached.
-            Frame.TreeNodeUtil.AddDefaultNode(root);
             // Clearing first keeps a rebuild from leaving a second root.
             this.tree_资产.Nodes.Clear();
             this.tree_资产.Nodes.Add(root);
@@ -112,17 +110,18 @@ namespace Query
 
         private void InitTree经营()
         {
-            if (DesignerHelper.IsInDesigner(this))
+            if (this.DesignMode)
                 return;
 
             TreeNode root = new TreeNode("全部");
+            root.Name = "经营";
             root.Tag = "全部";
 
             TreeNode t = new TreeNode("收入");
             t.Tag = "收入";
             // 费用类型 1 holds income categories and 2 holds expense categories; each branch stays in
             // the tree even when it has no children.
-            Parameters.os_Finance_JingYing os = (Parameters.os_Finance_JingYing)Parameters.db_Finance_JingYing.GetObjects("费用类型=1");
+            Parameters.os_Finance_JingYing os = Parameters.biz_Finance_JingYing.Query_osByCond("收入或支出='收入'");
             Parameters.o_Finance_JingYing[] objs;
             if (os != null && os.objs != null && os.objs.Length > 0)
             {
@@ -130,32 +129,31 @@ namespace Query
                 for (int j = 0; j < objs.Length; j++)
                 {
                     Parameters.o_Finance_JingYing o_Finance_JingYing = objs[j];
-                    TreeNode tn = new TreeNode(o_Finance_JingYing.费用名称);
-                    tn.Tag = o_Finance_JingYing.费用代码;
+                    TreeNode tn = new TreeNode(o_Finance_JingYing.名称);
+                    tn.Name = o_Finance_JingYing.经营分类ID.ToString();
+                    tn.Tag = o_Finance_JingYing.经营分类ID;
                     t.Nodes.Add(tn);
                 }
             }
-            Frame.TreeNodeUtil.AddDefaultNode(t);
             root.Nodes.Add(t);
 
             t = new TreeNode("支出");
             t.Tag = "支出";
-            os = (Parameters.os_Finance_JingYing)Parameters.db_Finance_JingYing.GetObjects("费用类型=2");
+            os = Parameters.biz_Finance_JingYing.Query_osByCond("收入或支出='支出'");
             if (os != null && os.objs != null && os.objs.Length > 0)
             {
                 objs = os.objs;
                 for (int j = 0; j < objs.Length; j++)
                 {
                     Parameters.o_Finance_JingYing o_Finance_JingYing = objs[j];
-                    TreeNode tn = new TreeNode(o_Finance_JingYing.费用名称);
-                    tn.Tag = o_Finance_JingYing.费用代码;
+                    TreeNode tn = new TreeNode(o_Finance_JingYing.名称);
+                    tn.Name = o_Finance_JingYing.经营分类ID.ToString();
+                    tn.Tag = o_Finance_JingYing.经营分类ID;
                     t.Nodes.Add(tn);
                 }
             }
-            Frame.TreeNodeUtil.AddDefaultNode(t);
             root.Nodes.Add(t);
 
-            Frame.TreeNodeUtil.AddDefaultNode(root);
             this.tree_经营.Nodes.Clear();
             this.tree_经营.Nodes.Add(root);
         }
@@ -166,7 +164,7 @@ namespace Query
             string f_query = GetCond();
             //查询
             System.Data.DataSet ds = null;
-            ds = (DataSet)new Parameters.db_FinanceRecord().Select(f_query, 0);
+            ds = (DataSet)new Parameters.db_FinanceRecord().SelectFinanceRecordByCond(f_query, 0);
 
             // One query serves both tabs; the selected tab decides which grid, total box and state
             // column receive the result.

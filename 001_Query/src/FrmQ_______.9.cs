@@ -30,7 +30,7 @@ namespace Query
             sqlParts[3] = date_日期资产._EndDate.ToString("yyyy-MM-dd HH:mm:ss");
             sqlParts[4] = "' AND 会计核算明细.类型='3' group by 会计核算明细.链接编号";
             string sql = string.Concat(sqlParts);
-            DataSet p_Dset = new Parameters.db_FinanceRecord().ExecuteQuery(sql, 0);
+            DataSet p_Dset = Frame.Database.base_db.dbFunction.GetDataSet(sql);
             if (p_Dset == null)
             {
                 return;
@@ -73,7 +73,7 @@ namespace Query
             sqlParts[3] = date_日期经营._EndDate.ToString("yyyy-MM-dd HH:mm:ss");
             sqlParts[4] = "' AND 会计核算明细.类型='3' group by 会计核算明细.链接编号";
             string sql = string.Concat(sqlParts);
-            DataSet p_Dset = new Parameters.db_FinanceRecord().ExecuteQuery(sql, 0);
+            DataSet p_Dset = Frame.Database.base_db.dbFunction.GetDataSet(sql);
             if (p_Dset == null)
             {
                 return;
@@ -110,8 +110,8 @@ namespace Query
                 }
                 if (dgv.Rows[i].Cells[sKind + "报销额度"].Value.ToString() == "7-0-7-0-7")
                 {
-                    dgv.Rows[i].DefaultCellStyle.BackColor = Public.IngColor;
-                    dgv.Rows[i].DefaultCellStyle.SelectionBackColor = Public.IngColor;
+                    dgv.Rows[i].DefaultCellStyle.BackColor = System.Drawing.Color.LightYellow;
+                    dgv.Rows[i].DefaultCellStyle.SelectionBackColor = System.Drawing.Color.LightYellow;
                 }
             }
         }
@@ -119,7 +119,7 @@ namespace Query
         #region Office 事件函数
         string GetCond()
         {
-            string cond = "select filesnd.*, pzsi.fldqyzt from filesnd left join pzsi on pzsi.fldid = filesnd.fldpzid where 1=1";
+            string cond = " where 1=1";
             if (tabControl_Main.SelectedTab == tabItem_资产)
             {
                 if (tree_资产.SelectedNode != null && tree_资产.SelectedNode.Name.ToString() != "资产")
@@ -134,22 +134,22 @@ namespace Query
                     }
                     else if (tree_资产.SelectedNode.Name.ToString() == "-3")
                     {
-                        cond += " and (filesnd.fldzcid = 0)";
+                        cond += " and (资产分类ID = 0)";
                     }
-                    else if (tree_资产.SelectedNode.Name != null)
+                    else if (int.TryParse(tree_资产.SelectedNode.Name, out _))
                     {
-                        cond = string.Concat(cond, " and filesnd.fldzcid = ", Convert.ToInt32(tree_资产.SelectedNode.Name));
+                        cond = string.Concat(cond, " and 资产分类ID = ", Convert.ToInt32(tree_资产.SelectedNode.Name));
                     }
                 }
                 string[] Conds_资产 = new string[6];
                 Conds_资产[0] = cond;
-                Conds_资产[1] = " and filesnd.fldrq between '";
+                Conds_资产[1] = " and 日期 between '";
                 Conds_资产[2] = date_日期资产._BeginDate.ToString("yyyy-MM-dd HH:mm:ss");
                 Conds_资产[3] = "' and '";
                 Conds_资产[4] = date_日期资产._EndDate.ToString("yyyy-MM-dd HH:mm:ss");
                 Conds_资产[5] = "'";
                 cond = string.Concat(Conds_资产);
-                cond += chk_显示作废项资产.Checked ? "" : " and (filesnd.fldzyzt = 0)";
+                cond += chk_显示作废项资产.Checked ? "" : " and (isnull(已作废, 0) = 0)";
                 if (Query_资产分类.getWhere() != "")
                 {
                     cond = string.Concat(cond, " and ", Query_资产分类.getWhere());
@@ -167,26 +167,26 @@ namespace Query
                     {
                         cond += " and (pzsi.fldqyzt != 8)";
                     }
-                    else if (tree_经营.SelectedNode.Name != null)
+                    else if (int.TryParse(tree_经营.SelectedNode.Name, out _))
                     {
-                        cond = string.Concat(cond, " and filesnd.fldflhj = ", Convert.ToInt32(tree_经营.SelectedNode.Name));
+                        cond = string.Concat(cond, " and 经营分类ID = ", Convert.ToInt32(tree_经营.SelectedNode.Name));
                     }
                 }
                 string[] Conds_经营 = new string[6];
                 Conds_经营[0] = cond;
-                Conds_经营[1] = " and filesnd.fldrq between '";
+                Conds_经营[1] = " and 日期 between '";
                 Conds_经营[2] = date_日期经营._BeginDate.ToString("yyyy-MM-dd HH:mm:ss");
                 Conds_经营[3] = "' and '";
                 Conds_经营[4] = date_日期经营._EndDate.ToString("yyyy-MM-dd HH:mm:ss");
                 Conds_经营[5] = "'";
                 cond = string.Concat(Conds_经营);
-                cond += chk_显示作废项经营.Checked ? "" : " and (filesnd.fldzyzt = 0)";
+                cond += chk_显示作废项经营.Checked ? "" : " and (isnull(已作废, 0) = 0)";
                 if (query_经营分类.getWhere() != "")
                 {
                     cond = string.Concat(cond, " and ", query_经营分类.getWhere());
                 }
             }
-            cond += " order by filesnd.fldrq";
+            cond += " order by 日期";
             return cond;
         }
         #endregion
