@@ -151,7 +151,8 @@ namespace Parameters
             {
                 return ("ArgumentError");
             }
-            sql = "Select * From T_Finance_JingYing Where 名称='" + saveJingYing.名称.Replace("'", "''") + "'and 父分类名称='" + saveJingYing.经营分类ID;
+            // Query_osByCond takes the condition after its own where; T_Finance_JingYing has no 父分类 column
+            sql = "名称='" + saveJingYing.名称.Replace("'", "''") + "' and 收入或支出='" + saveJingYing.收入或支出.Replace("'", "''") + "' and 经营分类ID<>" + saveJingYing.经营分类ID;
             obj1 = (os_Finance_JingYing)(Query_osByCond(sql));
             // The record is written only when the lookup returns no rows. Any match yields
             // "AlreadyExists" and nothing is saved.
@@ -170,7 +171,7 @@ namespace Parameters
                 {
                     // Only the listed columns are written on update, so other columns of the
                     // stored row keep their values.
-                    if (Modify((o_Finance_JingYing)saveJingYing, "名称,收入或支出,父分类名称"))
+                    if (Modify((o_Finance_JingYing)saveJingYing, "名称,收入或支出"))
                         return ("");
                     else
                         return ("DataOperationFailed");

@@ -215,7 +215,7 @@ namespace Parameters
 
             foreach (string tmp in strArray提示)
             {
-                if (saveZiChan.名称.Contains(tmp) == true)
+                if (tmp != null && saveZiChan.名称.Contains(tmp) == true)
                 {
                     flag = false;
                     break;
@@ -235,9 +235,9 @@ namespace Parameters
                 }
             }
 
-            #region 判断资产分类名称 + 编号是否重复了
+            #region 判断本资产类别下名称是否重复了 (another row than this one)
 
-            cond = "资产分类 = '" + saveZiChan.名称.Replace("'", "''") + "' and 编号 = " + saveZiChan.资产分类ID;
+            cond = "资产类别 = '" + (saveZiChan.资产类别 ?? "").Replace("'", "''") + "' and 名称 = '" + saveZiChan.名称.Replace("'", "''") + "' and 资产分类ID <> " + saveZiChan.资产分类ID;
             os_Finance_ZiChan oCheck = (os_Finance_ZiChan)biz_Finance_ZiChan.Query_osByCond(cond);
             if (oCheck != null && oCheck.objs != null && oCheck.objs.Length > 0)
             {
@@ -258,7 +258,7 @@ namespace Parameters
             {
                 if (Frame.global_Set.isApp == true)
                 {
-                    if (biz_Finance_ZiChan.Modify(saveZiChan, "") == false)
+                    if (biz_Finance_ZiChan.Modify(saveZiChan) == false)
                     {
                         return "保存失败.";
                     }
@@ -266,7 +266,7 @@ namespace Parameters
                     return "";
                 }
 
-                if (biz_Finance_ZiChan.Modify(saveZiChan, "") == false)
+                if (biz_Finance_ZiChan.Modify(saveZiChan) == false)
                 {
                     return "保存失败.";
                 }
