@@ -43,7 +43,7 @@ namespace Query
             // included; the date is written as yyyy/M/d, for example 2024/3/5.
             sql = "日期 between '" + dtp_资金流动表._BeginDate.ToString("yyyy/M/d") + " 0:0:0' and '" + dtp_资金流动表._EndDate.ToString("yyyy/M/d") + " 23:59:59'";
 
-            DataSet myset = new db_FinanceRecord().GetList(sql);
+            DataSet myset = new db_FinanceRecord().SelectByCond_资金流动表(sql);
 
             if (myset == null)
             {
@@ -148,13 +148,13 @@ namespace Query
 
             if (cb_分类统计.Text == "按月统计")
             {
-                ds = new db_FinanceRecord().GetList(getCond_资金统计表_按月统计());
+                ds = Frame.Database.base_db.dbFunction.GetDataSet(getCond_资金统计表_按月统计());
                 if (ds != null)
                     dataTable = convertColumnRowForDataTable(ds.Tables[0], _ColumnNames_资金使用统计, "分类");
             }
             else
             {
-                ds = new db_FinanceRecord().GetList(getCond_资金统计表_按经营分类统计());
+                ds = Frame.Database.base_db.dbFunction.GetDataSet(getCond_资金统计表_按经营分类统计());
                 if (ds != null)
                     dataTable = ds.Tables[0];
             }
