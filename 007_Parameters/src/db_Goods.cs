@@ -1164,6 +1164,13 @@ WHERE 商品ID IN (" + 商品IDs + @")
             return base_db.dbFunction.ExecuteSQL(querystr);
         }
 
+        /// <summary>库存中进价为负的商品及其余库存金额 (system settings, before the cost method becomes 个别计价法); null when none</summary>
+        public DataSet getDataSet_负进价()
+        {
+            return dbFunction.GetDataSet("SELECT g.商品ID, g.品名, g.规格, g.单位, n.仓库ID, n.进价, n.数量, n.数量 * n.进价 AS 库存金额"
+                + " FROM NowLib n INNER JOIN 商品档案 g ON g.商品ID = n.商品ID WHERE n.进价 < 0");
+        }
+
         public DataSet Query_商品及分类(string cond)
         {
             string querystr;
