@@ -141,7 +141,7 @@ namespace Query
                 F.myPageVarNum("公司名称", "draletra  财务部");
             }
 
-            F.myBindData(getDataTable_分库详细统计());
+            F.fill_From_DataTable(getDataTable_分库详细统计());
 
             //【2】前后台收付款统计
             F1 = new Frm_PrintBase("前后台收付款统计", "", printType.RptFix_ONEPAGE);
@@ -150,11 +150,11 @@ namespace Query
             //查询数据源
             dt1 = getDataTable_前后台收付款统计();
 
-            F1.myBindData(dt1);
+            F1.fill_From_DataTable(dt1);
 
             // Sub-reports are attached after they are bound to data, and F.myPrint runs only after
             // both attach; a failed attach stops the method with the panels already cleared.
-            if (!F.myAddSubReport(F1, "前后台收付款统计"))
+            if (!F.set_子报表(F1, "前后台收付款统计"))
             {
                 MessageBox.Show("生成报表失败.");
                 return;
@@ -170,19 +170,19 @@ namespace Query
             // A null result leaves F2 unbound but it is still attached as a sub-report.
             if (ds != null)
             {
-                F2.myBindData(ds.Tables[0]);
+                F2.fill_From_DataTable(ds.Tables[0]);
             }
 
-            if (!F.myAddSubReport(F2, "分库科目统计"))
+            if (!F.set_子报表(F2, "分库科目统计"))
             {
                 MessageBox.Show("生成报表失败.");
                 return;
             }
 
-            F.myPrint();
+            F.Show();
             // Print buttons use this ReportObject, so they work only after a preview has run;
             // before that it holds whatever was set earlier.
-            this.ReportObject = F.ReportObject;
+            this.ReportObject = F.GridppReport;
 
             // The finished report is placed in the panel of the selected tab. Both panels are
             // cleared above, so only one tab shows a report at a time.

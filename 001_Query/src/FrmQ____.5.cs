@@ -730,7 +730,7 @@ namespace Query
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void DisposeFrame(object e, bool i)
         {
-            ((FrmBaseFrame)e).Dispose(i);
+            ((FrmBaseFrame)e).Dispose();
         }
 
         /// <summary>

@@ -279,7 +279,7 @@ namespace Query
                 // In the overall view, the damage/overflow column comes back only when SYS_BasDoc
                 // contains the multi-warehouse costing flag. Otherwise it keeps whatever
                 // visibility it had before.
-                if (C0_BasicInfo.SYS_BasDoc.Contains(Type_成本核算.多仓库成本核算.ToString()))
+                if (global_Set.is_连锁模式)
                     dgv_汇总统计.Columns[报损报溢.Name].Visible = true;
             }
             // Column visibility is set before the refresh, so the new data lands in a grid that
