@@ -1,0 +1,167 @@
+#if STOCK
+// Stock.dll, helper B's windows (sales delivery, sales orders) through their own code, on a fresh account-set
+// database of the SQL Server stand-in (127.0.0.1,$SQLSERVER_PORT). Compiled when Tests.csproj references Stock and
+// Finance and defines STOCK. Not tested: order approval (忙状态控制.TestBusy_票 is built from hidden strings and
+// answers "busy"), the delivery window Frm_OutLib_Edit an order's slip opens in (its Load reads hidden column names).
+using System;
+using System.Reflection;
+using System.Windows.Forms;
+using Frame;
+using Frame.Database;
+using Parameters;
+using Xunit;
+
+namespace Tests
+{
+    public class StockSalesTests
+    {
+        const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
+
+        static StockSalesTests()
+        {
+            global_Set.isAccessDatabase = false;
+            ConnectMsg msg = new ConnectMsg { sLoginName = "sa", sPassword = "sa", sServerName = "127.0.0.1" };
+            msg.str_实例名或端口号 = "," + (Environment.GetEnvironmentVariable("SQLSERVER_PORT") ?? "14330");
+            msg.sIniDataBase = "p010b_" + DateTime.Now.Ticks;
+            DBConnect c = new DBConnect();
+            if (!c.IniConnect(msg)) throw new Exception("stand-in: " + c.sErrMsg);
+            base_db.dbFunction = c;
+            global_Set.sNowOperatorName = "admin";
+            biz_Right.os_NowOperatorRights = new os_Right();
+        }
+
+        static object Call(object o, string name, params object[] args) { return o.GetType().GetMethod(name, Any).Invoke(o, args); }
+        static T Field<T>(object o, string name) { return (T)o.GetType().GetField(name, Any).GetValue(o); }
+        static decimal StockOf(int goods) { return biz_NowLib.Query_oByCond(" where 商品ID=" + goods).数量; }
+        static int Lines(Form f)
+        {
+            int n = 0;
+            foreach (DataGridViewRow r in Field<DataGridView>(f, "dgv_Main").Rows) if (Convert.ToString(r.Cells["商品ID"].Value) != "") n++;
+            return n;
+        }
+
+        // goods with 10 in stock in warehouse 1
+        static int Goods(string name, decimal price)
+        {
+            int id = 0;
+            Assert.True(biz_Goods.Add(new o_Goods { 品名 = name + DateTime.Now.Ticks, 单位 = "个", 零售价 = price, 参考售价 = price, 商家编码 = name + DateTime.Now.Ticks }, ref id));
+            Assert.Equal("", Parameters.KuCun.库存管理.SaveNowLib(new o_NowLib { 商品ID = id, 仓库ID = 1, 数量 = 10, 进价 = 2 }, Parameters.KuCun.库存管理.Enum是否允许新增库存.允许新增库存, false));
+            return id;
+        }
+
+        // the payment dialog (Finance's FrmD_销售_Pay) hands the slip to the sales audit this way
+        static string Audit(int slipId)
+        {
+            o_Piao_Out o = biz_Piao_Out.Query_oByID(slipId.ToString());
+            o_Customer c = biz_Customer.GetDefaultCustomer();
+            var pay = new Parameters.XiaoShou.stru_销售收款参数集 { Int_票ID = slipId, 顾客ID = c.顾客ID, S顾客 = c.顾客名称, 日期 = DateTime.Today, 财务记录类型 = enumFinanceRec.普通销售, deci_收款额 = o.销售金额, deci_收银 = o.销售金额 };
+            pay.stru_收款方式 = new[] { new Parameters.XiaoShou.stru_销售一种收款信息 { 付款方式 = "现金", 金额 = o.销售金额, 资产分类ID = 1 } };
+            return Parameters.XiaoShou.销售出库.Auditing_Trans_销售审核(pay);
+        }
+
+        static Stock.Frm_OutLib_EditX NewDelivery(params decimal[] qty)
+        {
+            var f = new Stock.Frm_OutLib_EditX { _type_销售方式 = "销售" };
+            f.Show();
+            f._o数据层.oCustomer = biz_Customer.GetDefaultCustomer();
+            int row = -1;
+            foreach (decimal q in qty)
+            {
+                int g = Goods("铅笔", 5);
+                Assert.Equal("", f.mod_销售明细.do_新增一行商品_商品选择窗口(biz_Goods.Query_oByID(g.ToString()), biz_NowLib.Query_oByCond(" where 商品ID=" + g), "", true, ref row));
+                f.mod_销售明细.Do_销售单_赋值(row, "数量", q.ToString());
+            }
+            return f;
+        }
+
+        [Fact]
+        public void SalesDelivery_SavedWithTwoLines_AuditLowersStock_ReopensWithItsLines()
+        {
+            var f = NewDelivery(3, 4);
+            Assert.Equal("", f.do_save_data(false, ""));
+            int id = f._o数据层.oPiao.销售票ID;
+            f.Close();
+            o_Zhang_Out[] lines = biz_Zhang_Out.Query_osByCond("销售票ID=" + id).objs;
+            Assert.Equal(2, lines.Length);
+            Assert.Equal(10m, StockOf(lines[0].商品ID));
+
+            Assert.Equal("", Audit(id));
+            Assert.Equal(7m + 6m, StockOf(lines[0].商品ID) + StockOf(lines[1].商品ID));
+
+            var reopened = new Stock.Frm_OutLib_EditX(id, Stock.Enum_State.已审核);
+            reopened.Show();
+            Assert.Equal(2, Lines(reopened));
+            reopened.Close();
+        }
+
+        [Fact]
+        public void SalesDelivery_WithoutGoodsIsRefused_AndAboveStockIsNotTakenOut()
+        {
+            var empty = new Stock.Frm_OutLib_EditX { _type_销售方式 = "销售" };
+            empty.Show();
+            Assert.Equal("您并没有选择任何商品。", Call(empty, "check_ZhangInfo"));
+            empty.Close();
+
+            var f = NewDelivery(12);
+            Assert.Equal("", f.do_save_data(false, ""));
+            int id = f._o数据层.oPiao.销售票ID;
+            f.Close();
+            int goods = biz_Zhang_Out.Query_osByCond("销售票ID=" + id).objs[0].商品ID;
+            global_Set.Allow产生负库存 = false;
+            Assert.NotEqual("", Audit(id));
+            Assert.Equal(10m, StockOf(goods));
+        }
+
+        [Fact]
+        public void SalesOrder_SavedListedReopenedChanged_TurnsIntoASalesSlip()
+        {
+            int g1 = Goods("本子", 6), g2 = Goods("尺子", 4);
+            var e = new Stock.Frm_OutOrder_Edit { _WindowState = "新增", TopLevel = true };
+            e.Show();
+            foreach (int g in new[] { g1, g2 })
+            {
+                DataGridView d = Field<DataGridView>(e, "dgv_Main");
+                d.CurrentCell = d.Rows[d.Rows.Count - 1].Cells["品名"];
+                e.Add_一行商品(biz_Goods.Query_oByID(g.ToString()));
+            }
+            Assert.Equal("", Call(e, "SavePiaoZhangData"));
+            int id = e._oPiaoOutOrderA.订单票ID;
+            e.Close();
+
+            var list = (Stock.Frm_OutOrder)CommandGenerator.GetCommand("Stock.Frm_OutOrder", "Stock.dll");
+            list.Show();
+            Assert.Single(Field<ListView>(list, "lstv_草稿").Items);
+
+            var e2 = new Stock.Frm_OutOrder_Edit { _WindowState = "修改", _PiaoOutID = id.ToString(), TopLevel = true };
+            e2.Show();
+            Assert.Equal(2, Lines(e2));
+            DataGridView d2 = Field<DataGridView>(e2, "dgv_Main");
+            foreach (DataGridViewRow r in d2.Rows)
+                if (Convert.ToString(r.Cells["商品ID"].Value) == g1.ToString())
+                {
+                    r.Cells["数量"].Value = 5m;
+                    Call(e2, "dgv_Main_CellEndEdit", d2, new DataGridViewCellEventArgs(d2.Columns["数量"].Index, r.Index));
+                }
+            Assert.Equal("", Call(e2, "SavePiaoZhangData"));
+            e2.Close();
+            Assert.Equal(5m, biz_Zhang_Out_Order.Query_osByCond(" where 订单票ID=" + id + " and 商品ID=" + g1).objs[0].数量);
+
+            // approved as checkCode_审核 would store it, then turned into a slip from the approved list
+            o_Piao_Out_Order o = biz_Piao_Out_Order.Query_oByID(id.ToString());
+            o.状态 = "已审核";
+            Assert.True(new db_Piao_Out_Order().Update(o, "状态"));
+            Call(list, "refresh_List已审核");
+            foreach (ListViewItem it in Field<ListView>(list, "lstv_已审核").Items) it.Checked = it.Tag.ToString() == id.ToString();
+            global_Set.LimitLibID = 1;
+            Timer closer = new Timer { Interval = 300 };
+            closer.Tick += (s, a) => { foreach (Form m in Application.OpenForms) if (m.Modal) { m.DialogResult = DialogResult.OK; break; } };
+            closer.Start();
+            try { Call(list, "btn_新入库票_Click", null, EventArgs.Empty); } catch (TargetInvocationException) { } finally { closer.Stop(); }
+            o_Piao_Out slip = biz_Piao_Out.Query_oByCond("订单票ID=" + id);
+            Assert.Equal(2, biz_Zhang_Out.Query_osByCond("销售票ID=" + slip.销售票ID).objs.Length);
+            Assert.Equal(5m * 6 + 1m * 4, slip.销售金额);
+            list.Close();
+        }
+    }
+}
+#endif
