@@ -63,6 +63,9 @@ namespace Parameters
             strs.Add("顾客图片路径");
             //刷度颜色
             strs.Add("刷度颜色");
+            //the categories Common's small-item editor (btn_SmallDoc) and its lists read and save under
+            foreach (string str in new string[] { "计量单位", "所属区域", "华宇买单摘要库", "商品品牌", "华宇卖单摘要库", "结算方式", "财务摘要", "供应商分类", "加工买单摘要库", "溢缺单据摘要", "申请单摘要库", "盘点单摘要" })
+                strs.Add(str);
 
             return strs;
         }

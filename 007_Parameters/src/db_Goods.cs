@@ -1192,7 +1192,7 @@ WHERE 商品ID IN (" + 商品IDs + @")
                 string str_sql;
                 foreach (var item in listGoods)
                 {
-                    str_sql = @"UPDATE 商品档案 SET 分类编号 = " + item.分类编号 + " WHERE 商品ID = " + item.商品ID.ToString();
+                    str_sql = @"UPDATE 商品档案 SET 分类编号 = '" + (item.分类编号 ?? "").Replace("'", "''") + "' WHERE 商品ID = " + item.商品ID.ToString();
 
                     base_db.dbFunction.ExecuteSQL(str_sql);
                 }
@@ -1261,7 +1261,7 @@ WHERE 商品ID IN (" + 商品IDs + @")
             {
                 foreach (o_Goods item in goodArray)
                 {
-                    string str_sql = @"UPDATE 商品档案 SET 条码 = " + item.条码 + " WHERE 商品ID = " + item.商品ID.ToString();
+                    string str_sql = @"UPDATE 商品档案 SET 条码 = '" + (item.条码 ?? "").Replace("'", "''") + "' WHERE 商品ID = " + item.商品ID.ToString();
                     base_db.dbFunction.ExecuteSQL(str_sql);
                 }
                 base_db.dbFunction.Commit();
