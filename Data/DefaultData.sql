@@ -121,6 +121,9 @@ CREATE TABLE T_商品分类 (
 )
 CREATE VIEW 商品分类 AS SELECT ID, Name AS 名称 FROM T_商品分类
 
+-- the goods as db_Goods.QueryBy条码 reads them into o_Goods (barcode batch generation, FrmD_Goods条码批量生成)
+CREATE VIEW 商品多条码 AS SELECT * FROM 商品档案
+
 -- extra customer information (o_CustomerAppend)
 CREATE TABLE tb_客户资料扩展 (
     信息ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
