@@ -455,9 +455,9 @@ namespace Finance
         }
         private void Init资产分类()
         {
-            // An empty condition queries every asset account. If none come back, the combo stays
+            // Every asset account is listed. If none come back, the combo stays
             // empty and OK then asks for a category.
-            os_Finance_ZiChan osFinance_ZiChan = (os_Finance_ZiChan)biz_Finance_ZiChan.Query_osByCond("");
+            os_Finance_ZiChan osFinance_ZiChan = (os_Finance_ZiChan)biz_Finance_ZiChan.QueryAll();
             if (osFinance_ZiChan != null && osFinance_ZiChan.objs != null && osFinance_ZiChan.objs.Length > 0)
             {
                 foreach (o_Finance_ZiChan oFinance_ZiChan in osFinance_ZiChan.objs)

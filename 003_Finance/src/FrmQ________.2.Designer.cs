@@ -231,6 +231,7 @@ namespace Finance
 			// 
 			this.日期_票.DefaultCellStyle = dataGridViewCellStyle4;
 			this.日期_票.HeaderText = "日期";
+			this.日期_票.DataPropertyName = "日期_票";
 			this.日期_票.Name = "日期_票";
 			this.日期_票.ReadOnly = true;
 			this.日期_票.Width = 80;
