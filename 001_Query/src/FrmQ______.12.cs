@@ -13,10 +13,10 @@ namespace Query
         private void RefreshDgv_商品排行()
         {
             db_Piao_Out db = new db_Piao_Out();
-            DataSet ds商品排行 = db.查询销售排行(get_票查询条件(false), get_商品查询条件(), rb_区分供应商.Checked);
+            DataSet ds商品排行 = db.Select_商品排行(get_票查询条件(false), get_商品查询条件(), rb_区分供应商.Checked);
             if (ds商品排行 == null)
             {
-                dgv_商品排行.SetDataTableColumnAutoWidth(null);
+                dgv_商品排行.DataSource = null;
                 txt_商品排行.Text = "";
                 return;
             }
@@ -25,7 +25,7 @@ namespace Query
 
             // The second query differs only in the argument true to get_票查询条件; each row of the
             // first set is matched against it by key.
-            DataSet ds商品排行_红冲 = db.查询销售排行(get_票查询条件(true), get_商品查询条件(), rb_区分供应商.Checked);
+            DataSet ds商品排行_红冲 = db.Select_商品排行(get_票查询条件(true), get_商品查询条件(), rb_区分供应商.Checked);
 
             foreach (DataRow r in ds商品排行.Tables[0].Rows)
             {
@@ -65,13 +65,13 @@ namespace Query
                 r["毛利"] = 毛利;                     //设置毛利
             }
 
-            dgv_商品排行.SetDataTableColumnAutoWidth(ds商品排行.Tables[0]);
+            dgv_商品排行.DataSource = ds商品排行.Tables[0];
 
-            txt_商品排行.Text = "总数: " + dgv_商品排行.RowCount + "    合计数量: " + dgv_商品排行.SumRows("数量", "").ToString("0.##") + "   合计金额:" + dgv_商品排行.SumRows("金额", "").ToString("0.00") + "   ";
+            txt_商品排行.Text = "总数: " + dgv_商品排行.RowCount + "    合计数量: " + Frame.CommFun.GetSumFrom_Dgv(dgv_商品排行, "数量", "").ToString("0.##") + "   合计金额:" + Frame.CommFun.GetSumFrom_Dgv(dgv_商品排行, "金额", "").ToString("0.00") + "   ";
 
-            if (UserRight.Current.Check("销售排行榜", "查看利润"))
+            if (biz_Right.os_NowOperatorRights.HaveRight("业务权限", "进价利润查看"))
             {
-                txt_商品排行.Text = txt_商品排行.Text + "   合计利润:" + dgv_商品排行.SumRows("利润", "").ToString("0.00") + "";
+                txt_商品排行.Text = txt_商品排行.Text + "   合计利润:" + Frame.CommFun.GetSumFrom_Dgv(dgv_商品排行, "利润", "").ToString("0.00") + "";
             }
 
             setDGV商品排行背景色();
@@ -147,7 +147,7 @@ namespace Query
             if (Tree_Goods_分类排行.SelectedNode != null && Tree_Goods_分类排行.SelectedNode.Level != 0 && Tree_Goods_分类排行.SelectedNode.Tag != null)
             {
                 o_GoodsType ot = (o_GoodsType)Tree_Goods_分类排行.SelectedNode.Tag;
-                list = list + "    分类层次码: [" + ot.层次码 + "]";
+                list = list + "    分类层次码: [" + ot.分类编号 + "]";
             }
 
             // The 层次码 is written into the text and then parsed back out; the substring ends at the
@@ -168,15 +168,15 @@ namespace Query
             }
 
             DataSet ds = null;
-            ds = new db_Piao_Out().查询销售排行_分类(list, goods_type, b);
+            ds = new db_Piao_Out().Select_分类排行(list, goods_type, b);
             if (ds == null)
             {
-                dgv_分类排行.SetDataTableColumnAutoWidth(null);
+                dgv_分类排行.DataSource = null;
                 txt_销售排行.Text = "";
                 return;
             }
 
-            dgv_分类排行.SetDataTableColumnAutoWidth(ds.Tables[0]);
+            dgv_分类排行.DataSource = ds.Tables[0];
             txt_销售排行.Text = "总数: " + dgv_分类排行.RowCount + "    合计数量: " + Frame.CommFun.GetSumFrom_Dgv(dgv_分类排行, "数量", "").ToString("0.##") + "   合计金额:" + Frame.CommFun.GetSumFrom_Dgv(dgv_分类排行, "金额", "").ToString("0.00");
         }
         private void btn_查询_分类排行_Click(object sender, EventArgs e)
@@ -213,14 +213,14 @@ namespace Query
             str_svalue = string.Concat(ss);
             str_svalue = str_svalue + "    分类层次码: [" + dgv_分类排行.CurrentRow.Cells["层次码"].Value.ToString() + "]";
 
-            ds = new db_Piao_Out().查询销售排行_全部明细(str_svalue);
+            ds = new db_Piao_Out().Select_销售明细汇总(str_svalue);
             if (ds == null)
             {
-                dgv_全部明细.SetDataTableColumnAutoWidth(null);
+                dgv_全部明细.DataSource = null;
                 txt_合计分类排行帐.Text = "";
                 return;
             }
-            dgv_全部明细.SetDataTableColumnAutoWidth(ds.Tables[0]);
+            dgv_全部明细.DataSource = ds.Tables[0];
 
             txt_合计分类排行帐.Text = "合计: " + dgv_全部明细.RowCount + " 条";
         }

@@ -59,9 +59,9 @@ namespace Query
                 o_CustomerTree nodeTreeBy = (o_CustomerTree) this.custTree.SelectedNode.Tag;
                 // Category filtering applies only to a non-root node whose tag has a positive id;
                 // otherwise the list is not narrowed by category.
-                if (nodeTreeBy.id > 0)
+                if (nodeTreeBy.分类ID > 0)
                 {
-                    str = string.Concat(str, DecryptString(42958), nodeTreeBy.cusTomer_CustomerTreeSort, DecryptString(7624));
+                    str = string.Concat(str, DecryptString(42958), nodeTreeBy.分类编号, DecryptString(7624));
                 }
             }
             if (this.cb_是否考虑优惠额.SelectedItem.ToString() == DecryptString(43020))
@@ -70,7 +70,7 @@ namespace Query
             }
             // The current-period query runs first; a null result clears the ranking, its totals
             // and both detail grids so no stale rows remain.
-            DataSet originalDataSet = new db_Customer().GetDateSet(this.get_顾客排行_票条件(false), str, flag);
+            DataSet originalDataSet = new db_Customer().Select_销售排行(this.get_顾客排行_票条件(false), str, flag);
             if (originalDataSet == null)
             {
                 this.dgv_顾客排行.DataSource = null;
@@ -86,7 +86,7 @@ namespace Query
             table.Columns.Add(DecryptString(42368), typeof(decimal));
             if (this.chk_计算前期.Checked)
             {
-                DataSet previousDataSet = new db_Customer().GetDateSet(this.get_顾客排行_票条件(true), str, flag);
+                DataSet previousDataSet = new db_Customer().Select_销售排行(this.get_顾客排行_票条件(true), str, flag);
                 Frm_进度条 formProgressBar = null;
                 // The progress window is shown only for more than 100 rows, and is closed after
                 // the loop.
@@ -124,7 +124,7 @@ namespace Query
                     row[DecryptString(42368)] = num5;
                     if (formProgressBar != null)
                     {
-                        formProgressBar.SetProgress(table.Rows.Count, i);
+                        formProgressBar.AddValue(table.Rows.Count, i);
                     }
                 }
                 if (formProgressBar != null)
@@ -134,12 +134,12 @@ namespace Query
                 formProgressBar = null;
             }
             this.dgv_顾客排行.DataSource = table;
-            string[] totals = new string[] { DecryptString(25186), this.dgv_顾客排行.RowCount.ToString(), DecryptString(43110), SumColumn(this.dgv_顾客排行, DecryptString(43126), "").ToString(DecryptString(4366)), DecryptString(43146), SumColumn(this.dgv_顾客排行, DecryptString(43162), "").ToString(DecryptString(4366)), DecryptString(5680) };
+            string[] totals = new string[] { DecryptString(25186), this.dgv_顾客排行.RowCount.ToString(), DecryptString(43110), Frame.CommFun.GetSumFrom_Dgv(this.dgv_顾客排行, DecryptString(43126), "").ToString(DecryptString(4366)), DecryptString(43146), Frame.CommFun.GetSumFrom_Dgv(this.dgv_顾客排行, DecryptString(43162), "").ToString(DecryptString(4366)), DecryptString(5680) };
             this.txt_顾客排行.Text = string.Concat(totals);
             // The extra total is appended only when the operator has the checked right.
-            if (HasRight(GetOperator(), DecryptString(4830), DecryptString(4838)))
+            if (biz_Right.os_NowOperatorRights.HaveRight(DecryptString(4830), DecryptString(4838)))
             {
-                this.txt_顾客排行.Text = string.Concat(this.txt_顾客排行.Text, DecryptString(43182), SumColumn(this.dgv_顾客排行, DecryptString(42234), "").ToString(DecryptString(604)), DecryptString(5680));
+                this.txt_顾客排行.Text = string.Concat(this.txt_顾客排行.Text, DecryptString(43182), Frame.CommFun.GetSumFrom_Dgv(this.dgv_顾客排行, DecryptString(42234), "").ToString(DecryptString(604)), DecryptString(5680));
             }
             this.setDGV商品排行背景色_顾客排行();
         }
@@ -165,11 +165,11 @@ namespace Query
             string str = string.Concat(values);
             str = string.Concat(str, DecryptString(43198), this.dgv_顾客排行.CurrentRow.Cells[DecryptString(21936)].Value.ToString());
             str = str + DecryptString(43222);
-            DataSet dateSet = new db_YingSF_rec().GetDateSet(str);
+            DataSet dateSet = new db_YingSF_rec().SelectPiaoDetailBy顾客(str);
             if (dateSet != null)
             {
                 this.dgv_明细.DataSource = dateSet.Tables[0];
-                string[] list2 = new string[] { DecryptString(25186), this.dgv_明细.RowCount.ToString(), DecryptString(43110), SumColumn(this.dgv_明细, DecryptString(36522), "").ToString(DecryptString(4366)), DecryptString(43254), SumColumn(this.dgv_明细, DecryptString(43270), "").ToString(DecryptString(4366)), DecryptString(6048) };
+                string[] list2 = new string[] { DecryptString(25186), this.dgv_明细.RowCount.ToString(), DecryptString(43110), Frame.CommFun.GetSumFrom_Dgv(this.dgv_明细, DecryptString(36522), "").ToString(DecryptString(4366)), DecryptString(43254), Frame.CommFun.GetSumFrom_Dgv(this.dgv_明细, DecryptString(43270), "").ToString(DecryptString(4366)), DecryptString(6048) };
                 this.txt_合计票.Text = string.Concat(list2);
             }
             else

@@ -23,11 +23,11 @@ namespace Query
             if (dgv_顾客排行.CurrentRow == null) return;
             // Both bounds are inclusive and compared as yyyy-MM-dd text, so the range covers whole
             // days from start to end.
-            sSql = " 发车日期 >= '" + dtp_顾客排行_票._BeginDate.ToString("yyyy-MM-dd") + "' and 发车日期 <= '" + dtp_顾客排行_票._EndDate.ToString("yyyy-MM-dd") + "'  ";
+            sSql = " where 日期 >= '" + dtp_顾客排行_票._BeginDate.ToString("yyyy-MM-dd") + "' and 日期 <= '" + dtp_顾客排行_票._EndDate.ToString("yyyy-MM-dd") + "'  ";
             // Single quotes are doubled so the customer ID stays inside its quoted SQL literal.
             sSql = sSql + " and 顾客ID = '" + dgv_顾客排行.CurrentRow.Cells["顾客ID"].Value.ToString().Replace("'", "''");
             sSql = sSql + "' ";
-            System.Data.DataSet da票查询 = (System.Data.DataSet)Procedures.SPCall_Parameters(new Parameters.db_Piao_Out(), sSql, true);
+            System.Data.DataSet da票查询 = new Parameters.db_Piao_Out().query_PiaoOut(sSql);
             
             if (da票查询 != null)
             {
@@ -37,7 +37,7 @@ namespace Query
                 txt_合计票.Text = "共" + dgv_票.Rows.Count.ToString() + "条记录,合计充值：" + Frame.CommFun.GetSumFrom_Dgv(dgv_票, "充值", "").ToString("f2") + "，合计预付款使用：" + Frame.CommFun.GetSumFrom_Dgv(dgv_票, "保证金使用", "").ToString("f2") + "，合计优惠：" + Frame.CommFun.GetSumFrom_Dgv(dgv_票, "优惠金额", "").ToString("f2") + " ";
                 // The ticket amount total is appended only when the staff member holds the sales
                 // amount right; the other totals are always shown.
-                if (Procedures.权限_检查(Pub.StaffID, "销售", "金额"))
+                if (Parameters.biz_Right.os_NowOperatorRights.HaveRight("业务权限", "查看金额"))
                 {
                     txt_合计票.Text = txt_合计票.Text + "合计金额：" + Frame.CommFun.GetSumFrom_Dgv(dgv_票, "票价", "").ToString("f2") + " ";
                 }
@@ -90,7 +90,7 @@ namespace Query
             Finance.FrmD_PiaoDetail _frmDetail = new Finance.FrmD_PiaoDetail();
             // Looks up the ticket ID again from the 票 table; Convert.ToInt32 yields 0 when the
             // query returns null.
-            _frmDetail._票ID = Convert.ToInt32(Procedures.SPCall_Scalar("select 票ID from 票 where 票ID = '" + sKey.Replace("'", "''") + "'")).ToString();
+            _frmDetail._票ID = Convert.ToInt32(Frame.Database.base_db.dbFunction.GetIntValue("select ID from Piao_Out where ID = '" + sKey.Replace("'", "''") + "'")).ToString();
             _frmDetail._票类型 = Finance.FrmD_PiaoDetail.PiaoType.销售票;
 
             _frmDetail.Show();

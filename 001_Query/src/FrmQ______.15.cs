@@ -33,10 +33,10 @@ namespace Query
 			string startDate = dt_起始日期.Value.ToString("yyyy-MM-dd");
 			string endDate = dt_结束日期.Value.ToString("yyyy-MM-dd");
 			string item = cb_项目.Text.ToString();
-			DataSet ds = new db_Zhang_Out().Get_Dang_ByDate(cb_数据.Text.ToString(), item, startDate, endDate);
+			DataSet ds = new db_Zhang_Out().Select_经营利润(cb_数据.Text.ToString(), item, startDate, endDate);
 			// dt is dereferenced unconditionally below, so a null crosstab throws there even
 			// though this block checks for null.
-			DataTable dt = ToCrossTable(ds.Tables[0], "", "", "");
+			DataTable dt = CrossTable.Make(ds.Tables[0], "", "", "");
 			grid_view.Visible = true;
 
 			short rowCount = 0;//几行
@@ -151,7 +151,7 @@ namespace Query
 		private void cb_是否考虑优惠额_SelectedIndexChanged(object sender, EventArgs e)
 		{
 			// Saves the choice per form so it is restored next time, then requeries right away.
-			global_Set.Write_UserSetting(FrmName, "ConsiderPrefer", "", Convert.ToInt32(cb_是否考虑优惠额.SelectedIndex));
+			CommonX.SaveReg(this.Name, "ConsiderPrefer", "", Convert.ToInt32(cb_是否考虑优惠额.SelectedIndex));
 			RefreshDgv_顾客排行();
 		}
 
@@ -194,10 +194,10 @@ namespace Query
 			if (Tree_goods_滞销商品.SelectedNode != null && Tree_goods_滞销商品.SelectedNode.Level != 0 && Tree_goods_滞销商品.SelectedNode.Tag != null)
 			{
 				Parameters.o_GoodsType goodsType = (Parameters.o_GoodsType)Tree_goods_滞销商品.SelectedNode.Tag;
-				param += " AND 类型='" + Convert.ToString(goodsType.Type).Replace("'", "''") + "'";
+				param += " AND 类型='" + Convert.ToString(goodsType.分类ID).Replace("'", "''") + "'";
 			}
 
-			DataSet ds = new db_NowLib().get_滞销商品Query(param, dateParam);
+			DataSet ds = new db_NowLib().Query_滞销品(param, dateParam);
 			// An empty result clears both the grid and the summary text, so stale rows are not
 			// left showing.
 			if (ds != null && ds.Tables[0].Rows.Count > 0)
@@ -205,7 +205,7 @@ namespace Query
 				dgv_滞销品.DataSource = ds.Tables[0];
 				// Shows the row count and the summed stock quantity, e.g. 3 rows totalling 1250.5
 				// give "滞销品3个，共1,250.5".
-				txt_滞销品.Text = "滞销品" + dgv_滞销品.RowCount.ToString() + "个，共" + dgv_滞销品.Summary("库存数量合计", "").ToString("#,##0.0##");
+				txt_滞销品.Text = "滞销品" + dgv_滞销品.RowCount.ToString() + "个，共" + Frame.CommFun.GetSumFrom_Dgv(dgv_滞销品, "库存数量合计", "").ToString("#,##0.0##");
 			}
 			else { dgv_滞销品.DataSource = null; txt_滞销品.Text = ""; }
 		}

@@ -240,7 +240,6 @@ namespace Query
         private void FrmQ_销售排行榜_Load(object sender, EventArgs e)
         {
             InitWindow();
-            Query_滞销商品.GetOthersTextBoxs+=new MagicQuery.GetTextBoxsHandle(Query_滞销商品_GetOthersTextBoxs);
         }
 
         /// <summary>
@@ -270,7 +269,7 @@ namespace Query
                 // One term is matched as a substring of either the spelling code or the barcode.
                 // Both alternatives sit inside the same parentheses, so the OR cannot escape the
                 // surrounding "and" chain.
-                strList[1] = "and 商品ID in(select id from View_Goods where SpellCode like '%";
+                strList[1] = "and 商品ID in(select 商品ID from 商品档案 where 拼音码 like '%";
                 strList[2] = str;
                 strList[3] = "%' or 条码 like '%";
                 strList[4] = str;
@@ -279,12 +278,12 @@ namespace Query
             }
 
             // A selected class ID of 0 means no class is chosen, so no class filter is added.
-            if (Tree_Goods_商品排行.SelectedGoodsClassID != 0)
+            if (Tree_Goods_商品排行.SelectedNode != null && Tree_Goods_商品排行.SelectedNode.Tag != null)
             {
-                Parameters.o_GoodsType type = (Parameters.o_GoodsType)Tree_Goods_商品排行.SelectedPath;
+                Parameters.o_GoodsType type = (Parameters.o_GoodsType)Tree_Goods_商品排行.SelectedNode.Tag;
                 // The class path's string form is matched anywhere inside GoodsClassPath. A class
                 // therefore also matches goods filed under its sub-classes.
-                info = info + "and GoodsClassPath like '%" + type + "%' ";
+                info = info + "and 商品ID in (select 商品ID from 商品档案 where 分类1ID = " + type.分类ID + ") ";
             }
             return info;
         }
@@ -335,7 +334,7 @@ namespace Query
             }
             // This condition is added to both the current and the previous filter. Rows with a
             // customer ID of zero or less are left out of either period.
-            info += " and 客户ID>0 ";
+            info += " and 顾客ID>0 ";
             return info;
         }
     }
