@@ -24,26 +24,20 @@ namespace Query
         private void InitWindow()
         {
             // The super user does not see Column2 and Column3 of the detail grid.
-            if (cConvert.ToString(this.GetUserCode()) == Vars.超级用户)
+            if (Frame.global_Set.sNowOperatorName == "admin")
             {
                 this.dgv_全部明细.Columns.Remove("Column2");
                 this.dgv_全部明细.Columns.Remove("Column3");
             }
             // Users without this right lose Column1 of the detail grid. The columns are removed
             // rather than hidden, so later code must not index them by name.
-            if (!RightManage.RightCheck.HasRight(Vars.UserID, "RightModule", "RightItem"))
+            if (!biz_Right.os_NowOperatorRights.HaveRight("业务权限", "进价利润查看"))
             {
                 this.dgv_全部明细.Columns.Remove("Column1");
             }
             this.Tree_Goods_商品排行.Refresh_Tree();
             this.TreeGoods_分类排行.Refresh_Tree();
             this.TreeGoods_分类排行.CheckBoxes = true;
-            this.dgv_商品排行.Init_Grid(false);
-            this.dgv_分类排行.Init_Grid(false);
-            this.dgv_供应商排行.Init_Grid(false);
-            this.dgv_票.Init_Grid(false);
-            this.dgv_全部明细.Init_Grid(false);
-            this.dgv_明细.Init_Grid(false);
             // Each range defaults to the last month, starting at midnight one month ago and ending
             // today.
             this.dtp_商品排行._BeginDate = Convert.ToDateTime(DateTime.Today.AddMonths(-1).ToString("yyyy-MM-dd") + " 00:00:00");
@@ -90,7 +84,7 @@ namespace Query
                  _GoodsType = (Parameters.o_GoodsType)this.Tree_Goods_商品排行.SelectedNode.Tag;
                  // Filters on GoodsTypeID2 by exact match, so only goods of that category are
                  // ranked and its subcategories are not.
-                 str_Cond = str_Cond + " And a.GoodsTypeID2='" + ToSqlText(_GoodsType.TreeID) + "'"; 
+                 str_Cond = str_Cond + " And a.GoodsTypeID2='" + ToSqlText(_GoodsType.分类编号) + "'"; 
             }
             return str_Cond;
         }
@@ -100,7 +94,7 @@ namespace Query
             Parameters.db_Piao_In _db_Piao_In = new db_Piao_In 
             { 
             };
-             _DataSet = _db_Piao_In.GetList_商品排行(this.getCond_商品排行());
+             _DataSet = _db_Piao_In.SelectBuyRankingListByCond(this.getCond_商品排行());
              if(_DataSet != null)
             {
                 this.dgv_商品排行.DataSource = _DataSet.Tables[0];
@@ -157,7 +151,7 @@ namespace Query
             {
                  _GoodsType = (Parameters.o_GoodsType)this.TreeGoods_分类排行.SelectedNode.Tag;
                  // Prefix match, so the selected category and all its subcategories are included.
-                 stra = stra + " and g.TreeID like '" + ToSqlText(_GoodsType.TreeID) + "%'"; 
+                 stra = stra + " and g.TreeID like '" + ToSqlText(_GoodsType.分类编号) + "%'"; 
             }
 
             // Reads the selected category's TreeID back out of the condition text, between "TreeID
@@ -182,7 +176,7 @@ namespace Query
             { 
             };
 
-            DataSet _DataSet = _db_Piao_In.GetList_商品分类排行(stra, str3, isAll); 
+            DataSet _DataSet = _db_Piao_In.Select_分类排行(stra, str3, isAll); 
             if (_DataSet != null)
             {
                 this.dgv_分类排行.DataSource = _DataSet.Tables[0];
@@ -229,7 +223,7 @@ namespace Query
 
             db_Piao_In _db_Piao_In = new db_Piao_In{ }; 
              
-           dataSet = _db_Piao_In.GetList_商品主要来源明细(str);
+           dataSet = _db_Piao_In.SelectPiaoInInfByCond(str);
            if (dataSet != null)
            {
                this.dgv_全部明细.DataSource = dataSet.Tables[0]; 

@@ -11,7 +11,7 @@ namespace Query
         private void Refresh_供应商排行()
         {
 
-            DataSet ds = new Parameters.db_Supplier().Method_Query(getCond_供应商排行());
+            DataSet ds = new Parameters.db_Supplier().SelectByCond(getCond_供应商排行());
 
             if (ds != null)
             {
@@ -37,11 +37,11 @@ namespace Query
             }
 
             string strCond = "";
-            strCond = "进厂时间 between '" + dtp_供应商排行_票._BeginDate.ToString(db.FORMAT_TIME) + "' and '" + dtp_供应商排行_票._EndDate.ToString(db.FORMAT_TIME) + "' ";
+            strCond = "日期 between '" + dtp_供应商排行_票._BeginDate.ToString("yyyy-MM-dd HH:mm:ss") + "' and '" + dtp_供应商排行_票._EndDate.ToString("yyyy-MM-dd HH:mm:ss") + "' ";
             strCond += " and 供应商ID= " + dgv_供应商排行.CurrentRow.Cells["供应商ID"].Value.ToString();
 
 
-            DataSet ds = new Parameters.db_YingSF_rec().Method_Query(strCond);
+            DataSet ds = new Parameters.db_YingSF_rec().SelectPiaoDetailBy供应商(strCond);
 
             if (ds != null)
             {
@@ -65,10 +65,10 @@ namespace Query
             }
 
             string strCond = "";
-            strCond = "进厂时间 between '" + dtp_供应商排行_票._BeginDate.ToString(db.FORMAT_TIME) + "' and '" + dtp_供应商排行_票._EndDate.ToString(db.FORMAT_TIME) + "' ";
+            strCond = "日期 between '" + dtp_供应商排行_票._BeginDate.ToString("yyyy-MM-dd HH:mm:ss") + "' and '" + dtp_供应商排行_票._EndDate.ToString("yyyy-MM-dd HH:mm:ss") + "' ";
             strCond += " and 供应商ID= " + dgv_供应商排行.CurrentRow.Cells["供应商ID"].Value.ToString();
 
-            DataSet ds = new Parameters.db_Piao_In().Method_Query(strCond);
+            DataSet ds = new Parameters.db_Piao_In().query_PiaoIn(" where " + strCond);
 
             // Unlike the entry-record list, an empty ticket result is treated like a failed query:
             // the grid is unbound and the totals are blanked rather than showing zeros.
@@ -188,7 +188,7 @@ namespace Query
             Finance.FrmD_PiaoDetail fpr = new Finance.FrmD_PiaoDetail();
             // The 票ID shown in the dialog comes from the first record matching the selected row's
             // ID, not from the grid itself.
-            fpr._票ID = new parameter.Fin_Ysf_MonthCheck().Method_Query("ID=" + id + "").Tables[0].Rows[0]["票ID"].ToString();
+            fpr._票ID = Parameters.biz_Piao_In.Query_oByID(id).入库票ID.ToString();
             fpr._票类型 = Finance.FrmD_PiaoDetail.PiaoType.采购票;
 
             fpr.ShowDialog(); 

@@ -22,10 +22,10 @@ namespace Query
                 this.dgvToolButton_明细.Visible = true;
                 // Details reload only when the selected supplier differs from the one last loaded,
                 // so switching back to this view keeps the existing rows.
-                if (_str_供应商ID_明细 != dgv_供应商排行.CurrentRow.Cells[Public.供应商_ID].Value.ToString())
+                if (_str_供应商ID_明细 != dgv_供应商排行.CurrentRow.Cells["供应商ID"].Value.ToString())
                 {
                     Refresh_DGV明细();
-                    _str_供应商ID_明细 = dgv_供应商排行.CurrentRow.Cells[Public.供应商_ID].Value.ToString();
+                    _str_供应商ID_明细 = dgv_供应商排行.CurrentRow.Cells["供应商ID"].Value.ToString();
                 }
                 else
                 {
