@@ -353,11 +353,20 @@ CREATE TABLE nd_Zhang_Out (
     仓库ID int NULL,
     折前售价 decimal(18, 4) NULL,
     退入仓库ID int NULL,
-    销售金额 decimal(18, 4) NULL
+    销售金额 decimal(18, 4) NULL,
+    付款比例 decimal(18, 4) NULL,
+    商品固定积分 decimal(18, 4) NULL
+)
+
+-- goods flags that the sales points SQL (db_Piao_Out.get_销售票总金额 / get_商品固定积分_销售票) joins on
+CREATE TABLE 货品 (
+    ID int NOT NULL PRIMARY KEY,
+    Is_包含特价商品金额 bit NULL,
+    is_不计算商品固定积分 bit NULL
 )
 
 -- the sales lines under the names db_Piao_Out's report and check SQL reads them by (Hang_Out)
-CREATE VIEW Hang_Out AS SELECT 销售帐ID AS ID, 销售票ID, 商品ID AS 货品ID, 时间 AS 日期, 数量 AS 销售数量, 销售金额, 成本金额, 利润, 进价, 帐供应商ID AS 供应商ID, 仓库ID FROM nd_Zhang_Out
+CREATE VIEW Hang_Out AS SELECT 销售帐ID AS ID, 销售票ID, 商品ID AS 货品ID, 时间 AS 日期, 数量 AS 销售数量, 销售金额, 成本金额, 利润, 进价, 帐供应商ID AS 供应商ID, 仓库ID, 付款比例, 商品固定积分 FROM nd_Zhang_Out
 
 -- purchase orders (o_Piao_In_Order)
 CREATE TABLE Piao_In_Order (
