@@ -28,7 +28,7 @@ namespace Query
             cb_票状态.SelectedIndex = 0;
             cb_票明细状态.SelectedIndex = 0;
 
-            if (GlobalUnit.SoftVersion != "网店版")
+            if (!global_Set.Is_启用有效期)
             {
                 this.dgv_明细.Columns.Remove("Z_批号");
                 this.dgv_明细.Columns.Remove("Z_有效期");
@@ -36,15 +36,15 @@ namespace Query
                 this.dgv_全部明细.Columns.Remove("Y_有效期");
             }
 
-            if (!GlobalUnit.IsShowSpec)
+            if (!IsShowSpec)
             {
                 this.dgv_明细.Columns.Remove("Z_规格");
                 this.dgv_全部明细.Columns.Remove("Y_规格");
             }
 
-            this._IsHave_进价利润查看权 = BLL.Tools.IsHaveAuthority(GlobalUnit.Authority, ((int)global::SystemConfig.Other.Key.OPen).ToString(), ((int)global::SystemConfig.Other.Authority.查看进价及利润).ToString());
+            this._IsHave_进价利润查看权 = biz_Right.os_NowOperatorRights.HaveRight("业务权限", "进价利润查看");
 
-            this._ISHave_全仓库查询权 = BLL.Tools.IsHaveAuthority(GlobalUnit.Authority, ((int)global::SystemConfig.Other.Key.OPen).ToString(), ((int)global::SystemConfig.Other.Authority.全仓库销售查询权).ToString());
+            this._ISHave_全仓库查询权 = biz_Right.os_NowOperatorRights.HaveRight("业务权限", "全仓库查询");
 
             this.myInit();
         }
@@ -85,7 +85,7 @@ namespace Query
         void RefreshData_Piao()
         {
             db_Piao_Out db = new db_Piao_Out();
-            DataSet ds = db.GetData(getPiaoCond());
+            DataSet ds = Frame.Database.base_db.dbFunction.GetDataSet(getPiaoCond());
             if (ds != null)
             {
                 this.dgv_票.DataSource = ds.Tables[0];
@@ -108,14 +108,14 @@ namespace Query
             string title = "销售单:" + this.dtp_日期1._BeginDate.ToString("yyyy-MM-dd") + "-" + this.dtp_日期1._EndDate.ToString("yyyy-MM-dd");
             this.dgvToolButton_销售单.Text = title;
 
-            this.dgvToolButton_销售单.SelectAllText(this.txt_票合计.Text);
+            this.dgvToolButton_销售单.TheEndText = this.txt_票合计.Text;
         }
 
         void RefreshData_MingXi()
         {
             db_Zhang_Out db = new db_Zhang_Out();
             if (this.dgv_票.CurrentRow == null || this.dgv_票.CurrentRow.IsNewRow) { this.dgv_明细.DataSource = null; return; }
-            DataSet ds = db.GetData(this.dgv_票.CurrentRow.Cells["P_票号"].Value.ToString());
+            DataSet ds = db.SelectZhangInfoByPiaoID(this.dgv_票.CurrentRow.Cells["销售票ID_销售单"].Value.ToString());
             if (ds != null)
                 this.dgv_明细.DataSource = ds.Tables[0];
             else this.dgv_明细.DataSource = null;
@@ -125,29 +125,29 @@ namespace Query
         {
             string[] strs = new string[5];
 
-            strs[0] = "select * from Piao where P_日期>='";
+            strs[0] = "select * from Piao_Out where 日期>='";
             strs[1] = this.dtp_日期1._BeginDate.ToString("yyyy-MM-dd");
             strs[2] = "' and '";
             strs[3] = this.dtp_日期1._EndDate.ToString("yyyy-MM-dd");
-            strs[4] = "' >= P_日期 and P_数量<0";
+            strs[4] = "' >= 日期 and 销售方式 = '网店'";
             string temp = string.Concat(strs);
 
             if (!this.txt_拼音码.Text.Trim().Equals(""))
-                temp += BLL.Tools.GetPinYinCond(this.txt_拼音码.Text, "P_通关名");
-            if (this._ISHave_全仓库查询权 == false && GlobalUnit.IsBindStore && GlobalUnit.StoreID != 0) temp += " and P_仓库=" + GlobalUnit.StoreID.ToString();
+                temp += " and 顾客ID in (select 顾客ID from tb_Customer where 拼音码 like '%" + this.txt_拼音码.Text.Trim().Replace("'", "''") + "%')";
+            if (this._ISHave_全仓库查询权 == false && global_Set.LimitLibID != 0) temp += " and 仓库ID=" + global_Set.LimitLibID.ToString();
             temp += " and " + this.Query_销售单.getWhere();
-            if (this.cb_票状态.SelectedItem != null && this.cb_票状态.SelectedItem.ToString() != "全部") temp += " and P_店铺='" + this.cb_票状态.SelectedItem.ToString().Replace("'", "''") + "'";
+            if (this.cb_票状态.SelectedItem != null && this.cb_票状态.SelectedItem.ToString() != "全部") temp += " and 票状态='" + this.cb_票状态.SelectedItem.ToString().Replace("'", "''") + "'";
             return temp;
         }
         string getPiaoCond_日期()
         {
             string[] strs = new string[5];
 
-            strs[0] = "select * from Piao where P_日期>='";
+            strs[0] = "select * from Piao_Out where 日期>='";
             strs[1] = this.dtp_日期1._BeginDate.ToString("yyyy-MM-dd");
             strs[2] = "' and '";
             strs[3] = this.dtp_日期1._EndDate.ToString("yyyy-MM-dd");
-            strs[4] = "' >= P_日期 and P_数量<0";
+            strs[4] = "' >= 日期 and 销售方式 = '网店'";
             return string.Concat(strs);
         }
 
@@ -155,21 +155,21 @@ namespace Query
         {
             string[] strs = new string[5];
 
-            strs[0] = "select * from Paying where P_日期>='";
+            strs[0] = "select * from nd_Zhang_Out where 时间>='";
             strs[1] = this.dtp_日期_采购明细._BeginDate.ToString("yyyy-MM-dd");
             strs[2] = "' and '";
             strs[3] = this.dtp_日期_采购明细._EndDate.ToString("yyyy-MM-dd");
-            strs[4] = "' >= P_日期 and P_数量<0";
+            strs[4] = "' >= 时间 and 销售票ID in (select ID from Piao_Out where 销售方式 = '网店')";
             string temp = string.Concat(strs);
 
-            if (!this.txt_拼音码_销售明细.Text.Trim().Equals("")) temp += " and P_通关名 like '" + this.txt_拼音码_销售明细.Text.Trim().Replace("'", "''") + "%'";
+            if (!this.txt_拼音码_销售明细.Text.Trim().Equals("")) temp += " and 商品ID in (select 商品ID from 商品档案 where 拼音码 like '" + this.txt_拼音码_销售明细.Text.Trim().Replace("'", "''") + "%')";
             string giftType = this.cb_按赠品查询.Text;
-            if (giftType == "1") temp += " and I_售价=0";
-            else if (giftType == "2") temp += " and I_售价<>0";
+            if (giftType == "1") temp += " and 卖价=0";
+            else if (giftType == "2") temp += " and 卖价<>0";
 
             temp += " and " + this.Query_销售明细.getWhere();
 
-            if (this.cb_票明细状态.SelectedItem != null && this.cb_票明细状态.SelectedItem.ToString() != "全部") temp += " and P_店铺='" + this.cb_票明细状态.SelectedItem.ToString().Replace("'", "''") + "'";
+            if (this.cb_票明细状态.SelectedItem != null && this.cb_票明细状态.SelectedItem.ToString() != "全部") temp += " and 销售票ID in (select ID from Piao_Out where 票状态='" + this.cb_票明细状态.SelectedItem.ToString().Replace("'", "''") + "')";
 
             return temp;
         }

@@ -31,7 +31,7 @@ namespace Query
             if (this.dgv_全部明细.Rows.Count < 1) return;
             if (this.dgv_全部明细.CurrentRow == null)  return;          
 
-            FrmD_QuerySerial _dlg = new FrmD_QuerySerial();
+            Common.FrmD_QuerySerial _dlg = new Common.FrmD_QuerySerial();
             _dlg._str_序列号 = this.dgv_全部明细.CurrentRow.Cells["_col_序列号"].Value.ToString();
             _dlg.ShowDialog();
         }

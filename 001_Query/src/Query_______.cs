@@ -12,7 +12,7 @@ namespace Query
 		private void RefreshData_AllMingXi()
 		{
 			db_Piao_Out theTable = new db_Piao_Out();
-			DataSet data =(DataSet)theTable.Query(getMingXiCond());
+			DataSet data =(DataSet)Frame.Database.base_db.dbFunction.GetDataSet(getMingXiCond());
 			// A null result clears the grid and totals, leaving an empty footer; the header below
 			// still shows the chosen range.
 			if (data == null)
@@ -23,15 +23,15 @@ namespace Query
 			else
 			{
 				dgv_全部明细.DataSource = data.Tables[0];
-				txt_明细合计.Text = "行数：" + dgv_全部明细.RowCount + " 数量：" + moneyCalculatorHelper.sumColumns(dgv_全部明细, "SL", "").ToString("0.00") +
-					" 金额：" + moneyCalculatorHelper.sumColumns(dgv_全部明细, "JINE", "").ToString("0.00");
+				txt_明细合计.Text = "行数：" + dgv_全部明细.RowCount + " 数量：" + CommFun.GetSumFrom_Dgv(dgv_全部明细, "SL", "").ToString("0.00") +
+					" 金额：" + CommFun.GetSumFrom_Dgv(dgv_全部明细, "JINE", "").ToString("0.00");
 				// Weight is summed only in this edition, to three decimals.
-				if (ApplicationOption.版本类型 == "重量版")
-					txt_明细合计.Text += " 重量：" + moneyCalculatorHelper.sumColumns(dgv_全部明细, "ZHONGLIANG", "").ToString("0.000");
+				if (global_Set.en_版本名称.ToString() == "重量版")
+					txt_明细合计.Text += " 重量：" + CommFun.GetSumFrom_Dgv(dgv_全部明细, "ZHONGLIANG", "").ToString("0.000");
 				if (_IsHave_进价利润查看权)
 				{
-					txt_明细合计.Text += " 进价：" + moneyCalculatorHelper.sumColumns(dgv_全部明细, "JINJIA", "").ToString("0.00");
-					txt_明细合计.Text += " 利润：" + moneyCalculatorHelper.sumColumns(dgv_全部明细, "LIRUN", "").ToString("0.00");
+					txt_明细合计.Text += " 进价：" + CommFun.GetSumFrom_Dgv(dgv_全部明细, "JINJIA", "").ToString("0.00");
+					txt_明细合计.Text += " 利润：" + CommFun.GetSumFrom_Dgv(dgv_全部明细, "LIRUN", "").ToString("0.00");
 				}
 			}
 
