@@ -19,8 +19,8 @@ namespace Stock {
 
             o_Zhang_Out oZhang_Out = new o_Zhang_Out();
 
-            oZhang_Out.销售帐ID = Convert.ToInt32(getCellText(row.Cells["销售帐ID"]));
-            oZhang_Out.销售票ID = Convert.ToInt32(getCellText(row.Cells["销售票ID"]));
+            oZhang_Out.销售帐ID = Class_Convert.ObjTointNumber(row.Cells["销售帐ID"].Value);
+            oZhang_Out.销售票ID = Class_Convert.ObjTointNumber(row.Cells["销售票ID"].Value);
             // A row with no sale id of 1 or more is never saved.
             if (oZhang_Out.销售票ID < 1) return false;
 
@@ -87,14 +87,14 @@ namespace Stock {
 
             dgv_Main.Rows.Add();
             // The new last row becomes CurrentRow, so every later CurrentRow write fills this row.
-            dgv_Main.CurrentCell = dgv_Main.Rows[dgv_Main.RowCount - 1].Cells["name"];
+            dgv_Main.CurrentCell = dgv_Main.Rows[dgv_Main.RowCount - 1].Cells["品名"];
 
             dgv_Main.CurrentRow.Cells["商品ID"].Value = oGoods.商品ID;
-            dgv_Main.CurrentRow.Cells["barcode"].Value = oGoods.条码;
-            dgv_Main.CurrentRow.Cells["name"].Value = oGoods.品名;
+            dgv_Main.CurrentRow.Cells["条码"].Value = oGoods.条码;
+            dgv_Main.CurrentRow.Cells["品名"].Value = oGoods.品名;
             dgv_Main.CurrentRow.Cells["空白"].Value = oGoods.商品备注;
-            dgv_Main.CurrentRow.Cells["unit"].Value = oGoods.单位;
-            dgv_Main.CurrentRow.Cells["spec"].Value = oGoods.规格;
+            dgv_Main.CurrentRow.Cells["单位"].Value = oGoods.单位;
+            dgv_Main.CurrentRow.Cells["规格"].Value = oGoods.规格;
 
             decimal D_price = 0;
             // A nonzero scale unit price wins over the customer-based price. Zero means no scale
@@ -102,12 +102,11 @@ namespace Stock {
             if (deci_电子称单价_当前行使用 != 0) {
                 D_price = deci_电子称单价_当前行使用;
             } else {
-                int curCountNum = _oCustomer.顾客ID;
-                int goodsId = oGoods.商品ID;
-                D_price = Convert.ToDecimal(curCountNum.ToString() + goodsId.ToString());
+                // the customer's price for the goods
+                D_price = PosDB.GetCustomerGoodsPrice(_oCustomer.顾客ID.ToString(), oGoods.商品ID.ToString());
             }
 
-            dgv_Main.CurrentRow.Cells["salePrice"].Value = oGoods.参考售价.ToString("0.00");
+            dgv_Main.CurrentRow.Cells["零售价"].Value = oGoods.参考售价.ToString("0.00");
             dgv_Main.CurrentRow.Cells["单价"].Value = D_price;
             dgv_Main.CurrentRow.Cells["数量"].Value = deci_数量;
             dgv_Main.CurrentRow.Cells["金额"].Value = Math.Round(D_price * deci_数量, 2);
@@ -116,8 +115,8 @@ namespace Stock {
             // Any goods type other than 0 takes no stock, so oNowLib is not read and may be null.
             // Cost and stock fields are zeroed and the whole line total counts as profit.
             if (oGoods.不计算库存 != 0) {
-                dgv_Main.CurrentRow.Cells["零售价"].Value = 0;
-                dgv_Main.CurrentRow.Cells["空白"].Value = "";
+                dgv_Main.CurrentRow.Cells["进价"].Value = 0;
+                dgv_Main.CurrentRow.Cells["批号"].Value = "";
                 dgv_Main.CurrentRow.Cells["仓库ID"].Value = 0;
                 dgv_Main.CurrentRow.Cells["仓库"].Value = "";
                 dgv_Main.CurrentRow.Cells["空白"].Value = 0;
@@ -129,8 +128,8 @@ namespace Stock {
 
             // From here oNowLib must be non-null, because stock goods are priced at their stock
             // record's cost.
-            dgv_Main.CurrentRow.Cells["零售价"].Value = oNowLib.进价.ToString("0.00");
-            dgv_Main.CurrentRow.Cells["空白"].Value = oNowLib.批号;
+            dgv_Main.CurrentRow.Cells["进价"].Value = oNowLib.进价.ToString("0.00");
+            dgv_Main.CurrentRow.Cells["批号"].Value = oNowLib.批号;
             dgv_Main.CurrentRow.Cells["仓库ID"].Value = oNowLib.仓库ID;
             dgv_Main.CurrentRow.Cells["仓库"].Value = (biz_Lib.Query_oByID(oNowLib.仓库ID.ToString()) == null ? "" : biz_Lib.Query_oByID(oNowLib.仓库ID.ToString()).仓库名称);
             dgv_Main.CurrentRow.Cells["成本金额"].Value = Math.Round(oNowLib.进价 * deci_数量, 2);

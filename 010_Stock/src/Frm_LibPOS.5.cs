@@ -334,7 +334,8 @@ namespace Stock
                     continue;
                 }
 
-                int_库存ID = Param.Param_Int32(r.Cells["ID_库存"].Value.ToString());
+                // the goods of the line (looked up as goods below; the sales grid keeps them under 商品ID)
+                int_库存ID = Param.Param_Int32(Convert.ToString(r.Cells[sDgvColName.商品ID].Value));
 
                 o = Parameters.biz_Goods.Query_oByID(int_库存ID.ToString());
 

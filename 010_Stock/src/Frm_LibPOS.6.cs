@@ -30,13 +30,13 @@ namespace Stock
             foreach (DataGridViewRow dgvr in dgv_Main.Rows)
             {
                 if (dgvr.IsNewRow) continue;
-                if (Convert.ToInt32(dgvr.Cells["dgvc_商品ID"].Value) < 1) continue;
+                if (Convert.ToInt32(dgvr.Cells["商品ID"].Value) < 1) continue;
 
-                decimal dSalePrice = Convert.ToDecimal(dgvr.Cells["dgvc_销售价"].Value);
-                decimal dInPrice = Convert.ToDecimal(dgvr.Cells["dgvc_门店最新进价"].Value);
-                string sGoods = Convert.ToString(dgvr.Cells["dgvc_商品码"].Value);
-                sGoods += Convert.ToString(dgvr.Cells["dgvc_商品码"].Value).Trim() != ""
-                    ? "【" + Convert.ToString(dgvr.Cells["dgvc_商品码"].Value) + "】"
+                decimal dSalePrice = Convert.ToDecimal(dgvr.Cells["单价"].Value);
+                decimal dInPrice = Convert.ToDecimal(dgvr.Cells["进价"].Value);
+                string sGoods = Convert.ToString(dgvr.Cells["条码"].Value);
+                sGoods += Convert.ToString(dgvr.Cells["条码"].Value).Trim() != ""
+                    ? "【" + Convert.ToString(dgvr.Cells["条码"].Value) + "】"
                     : "";
 
                 // A zero price blocks saving only on rows whose back colour is red; a zero price
@@ -51,7 +51,7 @@ namespace Stock
                         MessageBox.Show(sGoods + "零售价为0，不允许保存，请处理。");
                         return false;
                     }
-                    dgv_Main.CurrentCell = dgvr.Cells["dgvc_商品码"];
+                    dgv_Main.CurrentCell = dgvr.Cells["条码"];
                     back_焦点返回编码输入框();
                     MessageBox.Show(sGoods + "零售价为0，请修改零售价。");
                     return false;
@@ -59,14 +59,14 @@ namespace Stock
 
                 // Special-price rows and users who may sell below cost skip the cost check, so a
                 // price under the purchase price is allowed for them.
-                if (Convert.ToInt32(dgvr.Cells["dgvc_是否特价"].Value) != 0) continue;
+                if (是否特价(dgvr) != 0) continue;
                 if (_IsHave_低于进价销售权) continue;
 
                 // A zero price never reaches this test, so only a positive price below the
                 // purchase price stops the save.
                 if (dSalePrice < dInPrice && dSalePrice > 0)
                 {
-                    dgv_Main.CurrentCell = dgvr.Cells["dgvc_商品码"];
+                    dgv_Main.CurrentCell = dgvr.Cells["条码"];
                     back_焦点返回编码输入框();
                     MessageBox.Show(sGoods + "门店销售价【低门店进价】，不允许要保存的商品信息，请处理。");
                     return false;
@@ -89,7 +89,7 @@ namespace Stock
             // method returns without opening the dialog or changing anything.
             if (dgv_Main.Rows.Count < 1) return;
             if (dgv_Main.SelectedRows.Count < 1) return;
-            string GoodsBarcode = dgv_Main.CurrentRow.Cells["dgvc_商品码"].Value.ToString();
+            string GoodsBarcode = dgv_Main.CurrentRow.Cells["条码"].Value.ToString();
             string InStockAmount = dgv_Main.CurrentRow.Cells["dgvc_当前库种库存数量"].Value.ToString();
             string CurInAmount = dgv_Main.CurrentRow.Cells["dgvc_当前进仓数量"].Value.ToString();
             decimal CurSaleAmount = Convert.ToDecimal(dgv_Main.CurrentRow.Cells["dgvc_销售数量"].Value.ToString());
@@ -123,16 +123,16 @@ namespace Stock
         private bool ModifyAmount(int iRowIndex, decimal dModifyAmount)
         {
             decimal dAmount = dModifyAmount;
-            decimal dSalePrice = Convert.ToDecimal(dgv_Main.Rows[iRowIndex].Cells["dgvc_销售价"].Value);
-            decimal dInPrice = Convert.ToDecimal(dgv_Main.Rows[iRowIndex].Cells["dgvc_门店最新进价"].Value);
-            dgv_Main.Rows[iRowIndex].Cells["dgvc_销售数量"].Value = dAmount;
+            decimal dSalePrice = Convert.ToDecimal(dgv_Main.Rows[iRowIndex].Cells["单价"].Value);
+            decimal dInPrice = Convert.ToDecimal(dgv_Main.Rows[iRowIndex].Cells["进价"].Value);
+            dgv_Main.Rows[iRowIndex].Cells["数量"].Value = dAmount;
             // Each amount is rounded to two places on its own, e.g. quantity 3 at 1.335 sale and
             // 1.001 cost gives 4.01, 3.00 and a profit of 1.00.
-            dgv_Main.Rows[iRowIndex].Cells["dgvc_金额"].Value = Math.Round(dAmount * dSalePrice, 2);
-            dgv_Main.Rows[iRowIndex].Cells["dgvc_进价金额"].Value = Math.Round(dAmount * dInPrice, 2);
+            dgv_Main.Rows[iRowIndex].Cells["金额"].Value = Math.Round(dAmount * dSalePrice, 2);
+            dgv_Main.Rows[iRowIndex].Cells["成本金额"].Value = Math.Round(dAmount * dInPrice, 2);
             // Profit is rounded from the unrounded difference, so it can differ by 0.01 from the
             // rounded sale amount minus the rounded cost amount.
-            dgv_Main.Rows[iRowIndex].Cells["dgvc_毛利"].Value =
+            dgv_Main.Rows[iRowIndex].Cells["利润"].Value =
                 Math.Round(dAmount * dSalePrice - dAmount * dInPrice, 2);
             return true;
         }

@@ -150,15 +150,23 @@ namespace Stock
             {
                 this._oPiaoOut = new o_Piao_Out();
                 this._oPiaoOut.时间 = DateTime.Now.Date;
+                // a new slip takes the number the window shows (as the sales slip window does)
+                this._oPiaoOut.票号 = this.txt_单号.Text;
             }
             this._oPiaoOut.备注 = "";
             this._oPiaoOut.业务员 = this.cb_业务员.Text;
             this._oPiaoOut.收款员 = Frame.global_Set.sNowOperatorName;
+            // the slip is the chosen customer's (the audit looks the customer up by it)
+            this._oPiaoOut.顾客ID = this._oCustomer == null ? 0 : this._oCustomer.顾客ID;
             this._oPiaoOut.品种数 = iGoodsCount;
             this._oPiaoOut.销售金额 = f单据总金额;
-            this._oPiaoOut.品种数 = (int)f单据总量;
-            // An empty status label saves the slip as √, and any text in the label saves it as ×.
-            this._oPiaoOut.票状态 = (this.lb_状态.Text == "" ? "√" : "×");
+            // the second sum is the lines' cost (sDgvColName.实际重量 is the grid's 成本金额); 品种数 stays the line count
+            this._oPiaoOut.成本金额 = f单据总量;
+            this._oPiaoOut.利润 = f单据总金额 - f单据总量;
+            // A saved, unpaid sales slip is in state 销售收款, the state the sales audit
+            // (销售出库.Auditing_Trans_销售审核, run after the payment dialog) takes; a sale and a
+            // return (lb_状态 "退货") are told apart by the payment dialog's type, not here.
+            this._oPiaoOut.票状态 = "销售收款";
             // Divides the summed amount by the summed actual-weight column from
             // sumJinECount_checkPiaoZhang, so it throws DivideByZeroException when every counted
             // row has zero weight. Example: amount 120.00 over weight 40 gives 3.
@@ -178,7 +186,8 @@ namespace Stock
                 this._oPiaoOut.退入仓库ID = Class_Convert.ObjTointNumber(this.cb_仓库.SelectedValue);
             }
 
-            string strSavePiaoZhang = Save_PiaoZhang_销售出库(this._oPiaoOut, this._WindowState);
+            // the save takes "开始" for a slip not yet stored and "出单" for one already stored
+            string strSavePiaoZhang = Save_PiaoZhang_销售出库(this._oPiaoOut, this._oPiaoOut.销售票ID > 0 ? "出单" : "开始");
             if (strSavePiaoZhang != "")
             {
                 MessageBox.Show(strSavePiaoZhang);

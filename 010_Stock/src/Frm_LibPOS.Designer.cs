@@ -239,6 +239,7 @@ namespace Stock
             // 
             // cb_仓库
             // 
+            this.cb_仓库.ContentType = Common.EnumContentType.Libs;
             this.cb_仓库.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawFixed;
             this.cb_仓库.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cb_仓库.FormattingEnabled = true;

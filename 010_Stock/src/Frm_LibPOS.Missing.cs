@@ -145,6 +145,13 @@ namespace Stock
 
         private bool 是否可以低于进价销售() { return _IsHave_低于进价销售权; }
 
+        /// <summary>The line's goods' 是否特价商品 (the sales grid has no special-price column of its own).</summary>
+        private static int 是否特价(DataGridViewRow r)
+        {
+            o_Goods g = biz_Goods.Query_oByID(Convert.ToString(r.Cells["商品ID"].Value));
+            return g == null ? 0 : g.是否特价商品;
+        }
+
         /// <summary>Lines sold below their purchase price, for the whole-slip notice.</summary>
         private DataTable get_整单提示()
         {

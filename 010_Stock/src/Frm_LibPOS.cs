@@ -286,7 +286,7 @@ namespace Stock
                     // without an error.
                     if (_str_process == (string)"出单")
                     {
-                        if (!saveRow(dgvRow, (string)"出单"))
+                        if (!saveRow(dgvRow, "edit"))
                         {//审核一行
                             // The first failing line stops the loop, so lines after it stay
                             // unsaved and the deleted list below is not written.
@@ -295,7 +295,7 @@ namespace Stock
                     }
                     else if (_str_process == "")
                     {
-                        if (!saveRow(dgvRow, "开始"))
+                        if (!saveRow(dgvRow, "news"))
                         {///直接增加
                             throw new Exception((string)"扫描后增加保存分录失败.");
                         }

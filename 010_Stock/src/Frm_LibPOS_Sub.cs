@@ -113,14 +113,14 @@ namespace Stock
                         continue;
                     if (dgvr.Cells["数量"].Value == null)
                         continue;
-                    if (dgvr.Cells["卖价"].Value == null)
+                    if (dgvr.Cells["单价"].Value == null)
                         continue;
                     if (dgvr.Cells["进价"].Value == null)
                         continue;
-                    卖价 = decimal.Parse(dgvr.Cells["卖价"].Value.ToString());
+                    卖价 = decimal.Parse(dgvr.Cells["单价"].Value.ToString());
                     进价 = decimal.Parse(dgvr.Cells["进价"].Value.ToString());
                     数量 = decimal.Parse(dgvr.Cells["数量"].Value.ToString());
-                    string str商品 = dgvr.Cells["商品名称"].Value.ToString();
+                    string str商品 = dgvr.Cells["品名"].Value.ToString();
                     if (Convert.ToString(dgvr.Cells["批号"].Value) != "")
                         str商品 = str商品 + "_" + Convert.ToString(dgvr.Cells["批号"].Value) + "_";
                     // Zero quantities are collected into the blocking message rather than stopping
@@ -130,7 +130,7 @@ namespace Stock
                     #region 进价检查
                     // Special-price lines and lines with a selling price of 0 (such as gifts) are
                     // exempt from the below-cost check.
-                    if (Convert.ToInt32(dgvr.Cells["IS_特价"].Value) == 0 && 卖价 < 进价 && 卖价 != 0)
+                    if (是否特价(dgvr) == 0 && 卖价 < 进价 && 卖价 != 0)
                     {
                         // With the below-cost permission the line only needs confirmation; without
                         // it the sale is blocked and the cost price is shown.
