@@ -1,8 +1,10 @@
 #if STOCK
-// Stock.dll, helper B's windows (sales delivery, sales orders) through their own code, on a fresh account-set
+// Stock.dll, helper B's windows (sales delivery, sales orders, POS) through their own code, on a fresh account-set
 // database of the SQL Server stand-in (127.0.0.1,$SQLSERVER_PORT). Compiled when Tests.csproj references Stock and
 // Finance and defines STOCK. Not tested: order approval (忙状态控制.TestBusy_票 is built from hidden strings and
-// answers "busy"), the delivery window Frm_OutLib_Edit an order's slip opens in (its Load reads hidden column names).
+// answers "busy"), the delivery window Frm_OutLib_Edit an order's slip opens in (its Load reads hidden column names),
+// the payment dialog (Finance's FrmD_销售_Pay builds its account list from hidden strings): slips are audited as it
+// hands them to 销售出库.Auditing_Trans_销售审核.
 using System;
 using System.Reflection;
 using System.Windows.Forms;
@@ -28,6 +30,10 @@ namespace Tests
             base_db.dbFunction = c;
             global_Set.sNowOperatorName = "admin";
             biz_Right.os_NowOperatorRights = new os_Right();
+            int lib = 0;
+            Assert.True(biz_Lib.Add(new o_Lib { 仓库名称 = "门店" }, ref lib));
+            // the window's warehouse list (Common.MyComboBox, Libs) takes warehouses with Card_Print = 1, which biz_Lib doesn't write
+            c.ExecuteSQL("update tb_Lib set Card_Print = 1");
         }
 
         static object Call(object o, string name, params object[] args) { return o.GetType().GetMethod(name, Any).Invoke(o, args); }
@@ -45,7 +51,7 @@ namespace Tests
         {
             int id = 0;
             Assert.True(biz_Goods.Add(new o_Goods { 品名 = name + DateTime.Now.Ticks, 单位 = "个", 零售价 = price, 参考售价 = price, 商家编码 = name + DateTime.Now.Ticks }, ref id));
-            Assert.Equal("", Parameters.KuCun.库存管理.SaveNowLib(new o_NowLib { 商品ID = id, 仓库ID = 1, 数量 = 10, 进价 = 2 }, Parameters.KuCun.库存管理.Enum是否允许新增库存.允许新增库存, false));
+            Assert.Equal("", Parameters.KuCun.库存管理.SaveNowLib(new o_NowLib { 商品ID = id, 仓库ID = biz_Lib.QueryAll().objs[0].仓库ID, 数量 = 10, 进价 = 2 }, Parameters.KuCun.库存管理.Enum是否允许新增库存.允许新增库存, false));
             return id;
         }
 
@@ -161,6 +167,30 @@ namespace Tests
             Assert.Equal(2, biz_Zhang_Out.Query_osByCond("销售票ID=" + slip.销售票ID).objs.Length);
             Assert.Equal(5m * 6 + 1m * 4, slip.销售金额);
             list.Close();
+        }
+
+        [Fact]
+        public void PosSale_LinesSavedAsSlip_AuditLowersStock_QuantityAboveStockIsFlagged()
+        {
+            int g1 = Goods("面包", 5), g2 = Goods("牛奶", 3);
+            var f = (Stock.Frm_LibPOS)CommandGenerator.GetCommand("Stock.Frm_LibPOS", "Stock.dll");
+            global_Set.str_界面放大倍数 = "1倍";
+            f.Show();
+            f.Add_一行商品(biz_Goods.Query_oByID(g1.ToString()), biz_NowLib.Query_oByCond(" where 商品ID=" + g1), 12, 0);
+            Assert.StartsWith("库存不足", (string)Call(f, "Check_指定行数量超过库存", 0));
+            Call(f, "ModifyAmount", 0, 2m);
+            Assert.Equal("", Call(f, "Check_指定行数量超过库存", 0));
+            f.Add_一行商品(biz_Goods.Query_oByID(g2.ToString()), biz_NowLib.Query_oByCond(" where 商品ID=" + g2), 4, 0);
+
+            // Pay() saves the slip, then hands it to the payment dialog and the sales audit
+            Assert.True((bool)Call(f, "SavePiaoZhang"));
+            o_Piao_Out slip = Field<o_Piao_Out>(f, "_oPiaoOut");
+            f.Close();
+            Assert.Equal(2, biz_Zhang_Out.Query_osByCond("销售票ID=" + slip.销售票ID).objs.Length);
+            Assert.Equal(2m * 5 + 4m * 3, slip.销售金额);
+            Assert.Equal("", Audit(slip.销售票ID));
+            Assert.Equal(8m, StockOf(g1));
+            Assert.Equal(6m, StockOf(g2));
         }
     }
 }
