@@ -46,7 +46,16 @@ namespace Tests
             return n;
         }
 
-        // goods with 10 in stock in warehouse 1
+        // runs a handler, answering OK to the message boxes and dialogs it opens
+        static void Accepting(Action handler)
+        {
+            Timer closer = new Timer { Interval = 300 };
+            closer.Tick += (s, a) => { foreach (Form m in Application.OpenForms) if (m.Modal) { m.DialogResult = DialogResult.OK; break; } };
+            closer.Start();
+            try { handler(); } catch (TargetInvocationException) { } finally { closer.Stop(); }
+        }
+
+        // goods with 10 in stock in the warehouse
         static int Goods(string name, decimal price)
         {
             int id = 0;
@@ -119,7 +128,7 @@ namespace Tests
         }
 
         [Fact]
-        public void SalesOrder_SavedListedReopenedChanged_TurnsIntoASalesSlip()
+        public void SalesOrder_SavedListedReopenedChanged_DraftDeleted_TurnsIntoASalesSlip()
         {
             int g1 = Goods("本子", 6), g2 = Goods("尺子", 4);
             var e = new Stock.Frm_OutOrder_Edit { _WindowState = "新增", TopLevel = true };
@@ -152,17 +161,26 @@ namespace Tests
             e2.Close();
             Assert.Equal(5m, biz_Zhang_Out_Order.Query_osByCond(" where 订单票ID=" + id + " and 商品ID=" + g1).objs[0].数量);
 
+            // a draft is deleted from its window with its lines
+            var e3 = new Stock.Frm_OutOrder_Edit { _WindowState = "新增", TopLevel = true };
+            e3.Show();
+            DataGridView d3 = Field<DataGridView>(e3, "dgv_Main");
+            d3.CurrentCell = d3.Rows[d3.Rows.Count - 1].Cells["品名"];
+            e3.Add_一行商品(biz_Goods.Query_oByID(g2.ToString()));
+            Assert.Equal("", Call(e3, "SavePiaoZhangData"));
+            int id3 = e3._oPiaoOutOrderA.订单票ID;
+            Accepting(() => Call(e3, "btn_删除单据_Click", null, EventArgs.Empty));
+            Assert.Null(biz_Piao_Out_Order.Query_oByID(id3.ToString()));
+            Assert.Null(biz_Zhang_Out_Order.Query_osByCond(" where 订单票ID=" + id3));
+
             // approved as checkCode_审核 would store it, then turned into a slip from the approved list
             o_Piao_Out_Order o = biz_Piao_Out_Order.Query_oByID(id.ToString());
             o.状态 = "已审核";
             Assert.True(new db_Piao_Out_Order().Update(o, "状态"));
             Call(list, "refresh_List已审核");
             foreach (ListViewItem it in Field<ListView>(list, "lstv_已审核").Items) it.Checked = it.Tag.ToString() == id.ToString();
-            global_Set.LimitLibID = 1;
-            Timer closer = new Timer { Interval = 300 };
-            closer.Tick += (s, a) => { foreach (Form m in Application.OpenForms) if (m.Modal) { m.DialogResult = DialogResult.OK; break; } };
-            closer.Start();
-            try { Call(list, "btn_新入库票_Click", null, EventArgs.Empty); } catch (TargetInvocationException) { } finally { closer.Stop(); }
+            global_Set.LimitLibID = biz_Lib.QueryAll().objs[0].仓库ID;
+            Accepting(() => Call(list, "btn_新入库票_Click", null, EventArgs.Empty));
             o_Piao_Out slip = biz_Piao_Out.Query_oByCond("订单票ID=" + id);
             Assert.Equal(2, biz_Zhang_Out.Query_osByCond("销售票ID=" + slip.销售票ID).objs.Length);
             Assert.Equal(5m * 6 + 1m * 4, slip.销售金额);
