@@ -879,6 +879,66 @@ FROM YingSF y INNER JOIN 供应商 s ON s.供应商ID = y.单位ID WHERE y.收�
 
 -- == Query ==
 
+-- purchase orders with supplier and warehouse, as the purchase-order query reads them (db_Piao_In_Order.Select_到期订单)
+CREATE VIEW v_Piao_ZhenBan AS
+SELECT o.订单票ID, o.供应商ID, o.仓库ID, o.录入日期, o.交货日期, o.票号, o.单据号, s.名称 AS 供应商名称, s.拼音码, s.地址, o.品种数, o.订单金额,
+    o.经办人 AS 采购员, o.操作员, l.仓库名称, o.备注, o.状态
+FROM Piao_In_Order o LEFT JOIN 供应商 s ON s.供应商ID = o.供应商ID LEFT JOIN tb_Lib l ON l.仓库ID = o.仓库ID
+
+-- purchase-order lines with their order and goods (FrmQ_采购订单查询's lines; 已入库 = received on the order's receipts)
+CREATE VIEW v_采购订单明细 AS
+SELECT z.订单帐ID, z.订单票ID, z.商品ID, o.录入日期, o.交货日期, o.票号, o.单据号, g.品名, g.规格, g.单位, g.副单位, g.条码, g.品牌, g.分类编号 AS 分类,
+    g.商品备注, z.数量,
+    (SELECT ISNULL(SUM(a.数量), 0) FROM 入库帐 a INNER JOIN 入库票 p ON p.入库票ID = a.入库票ID WHERE p.订单票ID = z.订单票ID AND a.商品ID = z.商品ID) AS 已入库,
+    z.数量 - (SELECT ISNULL(SUM(a.数量), 0) FROM 入库帐 a INNER JOIN 入库票 p ON p.入库票ID = a.入库票ID WHERE p.订单票ID = z.订单票ID AND a.商品ID = z.商品ID) AS 未入库,
+    z.进价, s.名称 AS 供应商, s.拼音码, s.地址, o.经办人 AS 采购员, o.操作员, l.仓库名称 AS 仓库, l.仓库名称, z.帐备注 AS 备注, o.状态, o.供应商ID, o.仓库ID
+FROM ZhangInOrder z INNER JOIN Piao_In_Order o ON o.订单票ID = z.订单票ID LEFT JOIN 商品档案 g ON g.商品ID = z.商品ID
+    LEFT JOIN 供应商 s ON s.供应商ID = o.供应商ID LEFT JOIN tb_Lib l ON l.仓库ID = o.仓库ID
+
+-- purchase-receipt lines with their slip, supplier and goods (the purchase query's all-lines tab, db_Piao_In.selectPiaoZhangByCond)
+CREATE VIEW 票帐 AS
+SELECT a.入库帐ID, a.入库票ID, p.日期, p.票号, p.供应商ID, s.名称 AS 供应商名称, p.仓库ID, p.票状态, a.商品ID, g.条码, g.品名, g.规格, g.单位, g.拼音码,
+    a.数量, a.进价, a.金额, (g.零售价 - a.进价) * a.数量 AS 毛利, a.批号, a.序列号, a.有效期
+FROM 入库帐 a INNER JOIN 入库票 p ON p.入库票ID = a.入库票ID LEFT JOIN 供应商 s ON s.供应商ID = p.供应商ID LEFT JOIN 商品档案 g ON g.商品ID = a.商品ID
+
+-- sales-order lines with their order, customer and goods (the sales-order query's all-lines tab, db_Piao_Out_Order.selectPiaoZhangByCond)
+CREATE VIEW view_Piao_票帐明细 AS
+SELECT z.订单帐ID, z.订单票ID, o.录入日期, o.交货日期, o.票号, o.顾客ID, c.顾客名称, o.状态, o.强制仓库ID, z.商品ID, g.条码, g.品名, g.规格, g.单位, g.拼音码,
+    z.数量, z.售价, z.数量 * z.售价 AS 金额, z.折扣
+FROM Zhang_Out_Order z INNER JOIN 订单票 o ON o.订单票ID = z.订单票ID LEFT JOIN tb_Customer c ON c.顾客ID = o.顾客ID LEFT JOIN 商品档案 g ON g.商品ID = z.商品ID
+
+-- one goods' movements: purchase-side slips (in, by their kind) and sales slips (out), for the single-goods flow
+-- (db_Piao_Change.Select_单品流通报表)
+CREATE VIEW vStock_Piao_Change AS
+SELECT a.商品ID, p.仓库ID, l.仓库名称 AS 仓库, p.日期, p.时间, p.入库方式 AS 原因, s.名称 AS 供应商或顾客, ISNULL(a.批号, '') AS 批号, a.数量 AS 商品数量,
+    a.副数量, a.进价 AS 成本价, a.金额 AS 成本金额, 0 AS 销售价, 0 AS 销售金额, p.操作员
+FROM 入库帐 a INNER JOIN 入库票 p ON p.入库票ID = a.入库票ID LEFT JOIN 供应商 s ON s.供应商ID = p.供应商ID LEFT JOIN tb_Lib l ON l.仓库ID = p.仓库ID
+WHERE p.票状态 <> '草稿'
+UNION ALL
+SELECT z.商品ID, p.仓库ID, l.仓库名称, p.日期, p.时间, p.销售方式, c.顾客名称, ISNULL(z.批号, ''), -z.数量, z.副数量, z.进价, -z.成本金额, z.卖价, z.销售金额, p.操作员
+FROM nd_Zhang_Out z INNER JOIN Piao_Out p ON p.ID = z.销售票ID LEFT JOIN tb_Customer c ON c.顾客ID = p.顾客ID LEFT JOIN tb_Lib l ON l.仓库ID = p.仓库ID
+WHERE p.票状态 = '销售出库'
+
+-- accounting vouchers the expense query looks up for its 流转 column (FrmQ_费用登记查询 do_Dgv填充流转字段_*); nothing in this
+-- program writes them, so the column stays empty
+CREATE TABLE 会计核算主表 (
+    记录编号 int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    链接编号 int NULL,
+    附件数 decimal(18, 4) NULL,
+    所属单位ID int NULL,
+    年度 int NULL,
+    确认月 int NULL,
+    类型 nvarchar(20) NULL,
+    链接关系 nvarchar(20) NULL,
+    价款类型 nvarchar(20) NULL,
+    计算日期 datetime NULL
+)
+
+-- income and expense records by day and income/expense kind, as the expense chart reads them (备注 = the kind's name)
+CREATE VIEW V_费用曲线图 AS
+SELECT f.日期, j.名称 AS 备注, f.金额, NULL AS 申请日期, NULL AS 品名
+FROM 费用记录 f INNER JOIN T_Finance_JingYing j ON j.经营分类ID = f.经营分类ID WHERE ISNULL(f.已作废, 0) = 0
+
 -- == Stock ==
 
 -- process-template lines (o_GongYi_Detail, Stock's db_GongYi_Detail): 原料或产品 = 原料Tag (material) / 产品Tag (product)

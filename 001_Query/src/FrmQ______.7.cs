@@ -144,7 +144,7 @@ namespace Query
 
             DataSet ds = null;
 
-            ds = Frame.Database.base_db.dbFunction.GetDataSet(getCond_曲线图());
+            ds = Frame.Database.base_db.dbFunction.GetDataSet(getCond_曲线图(), "", false);
 
             //转换成图形数据源格式 --
             dt = convertColumnRowForDataTable(ds.Tables[0], _ColumnNames_曲线图, "日期");
