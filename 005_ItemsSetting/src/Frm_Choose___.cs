@@ -181,16 +181,17 @@ namespace ItemsSetting
             }
             if (chk_累计消费额.Checked == true)
             {
-                where = where + "累计消费额=0,";
+                where = where + "累计消费金额=0,";
             }
             else
             {
-                where = where + "累计消费额=累计消费额,";
+                where = where + "累计消费金额=累计消费金额,";
             }
             // The built string always names all three columns, unchecked ones as assignments to
-            // themselves, so the update statement keeps a fixed shape; each part ends with a
-            // comma, e.g. "积分=0,累计积分=累计积分,累计消费额=0,".
-            bool success = Parameters.biz_Customer.Update_顾客(where, "0");
+            // themselves, so the update statement keeps a fixed shape, e.g.
+            // "积分=0,累计积分=累计积分,累计消费金额=0" (the last comma is taken off). Every customer is
+            // reset: the id condition compares 顾客ID with itself.
+            bool success = Parameters.biz_Customer.Update_顾客(where.TrimEnd(','), "顾客ID");
             if (!success)
             {
                 // On failure the dialog stays open so the choice can be retried.

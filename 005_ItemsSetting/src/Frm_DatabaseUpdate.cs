@@ -232,7 +232,7 @@ namespace ItemsSetting
 
             string path = Frame.global_Set.AppStartPath + "\\" + Frame.global_Set.sIniDataBase + ".mdb";
             ((Frame.Database.DBConnect)Frame.Database.base_db.dbFunction).DbConnect1.Close();
-            CompactAccess(path);
+            Frame.Database.DBCommonObject.CompactAccess(path);
             // Reconnects using settings read fresh from the XML file, so later queries use a new
             // connection to the compacted file.
             Frame.Database.ConnectMsg conMsg = new Frame.Database.ConnectMsg();

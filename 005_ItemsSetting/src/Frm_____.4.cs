@@ -119,7 +119,9 @@ namespace ItemsSetting
                     row.Cells["SPECIFICATIONS"].Value = dr["规格"];
                     row.Cells["Code_D"].Value = dr["商品ID"];
                     row.Cells["NAME"].Value = dr["品名"];
+                    row.Cells["BARCODE"].Value = dr["条码"];
                     row.Cells["售价"].Value = dr["零售价"];
+                    row.Cells["拼音码"].Value = dr["拼音码"];
                     row.Cells["百分批提成"].Value = dr["百分比提成"];
                     row.Cells["单品提成金额"].Value = dr["单品提成"];
                     row.Cells["备注"].Value = dr["备注"];
