@@ -1,7 +1,5 @@
-#if STOCK
-// Stock.dll, helper C's windows (transfers, stocktaking, process templates) through their own code, on a fresh
-// account-set database of the SQL Server stand-in (127.0.0.1,$SQLSERVER_PORT). Compiled when Tests.csproj
-// references Stock and defines STOCK. Jobs that stop at hidden strings in Parameters (transfer lines through
+// Stock.dll: transfers, stocktaking and process templates through their own code, on a fresh
+// account-set database of the SQL Server stand-in (127.0.0.1,$SQLSERVER_PORT). Jobs that stop at hidden strings in Parameters (transfer lines through
 // db_Zhang_To, the batch fill of a stocktaking, the loss/overflow audit, split/merge/processing) are not tested.
 using System;
 using System.Data;
@@ -117,4 +115,3 @@ namespace Tests
         }
     }
 }
-#endif

@@ -1,7 +1,5 @@
-#if STOCK
-// Stock.dll, helper B's windows (sales delivery, sales orders, POS) through their own code, on a fresh account-set
-// database of the SQL Server stand-in (127.0.0.1,$SQLSERVER_PORT). Compiled when Tests.csproj references Stock and
-// Finance and defines STOCK. Not tested: order approval (忙状态控制.TestBusy_票 is built from hidden strings and
+// Stock.dll: sales delivery, sales orders and POS, through their own code, on a fresh account-set
+// database of the SQL Server stand-in (127.0.0.1,$SQLSERVER_PORT). Not tested: order approval (忙状态控制.TestBusy_票 is built from hidden strings and
 // answers "busy"), the delivery window Frm_OutLib_Edit an order's slip opens in (its Load reads hidden column names),
 // the payment dialog (Finance's FrmD_销售_Pay builds its account list from hidden strings): slips are audited as it
 // hands them to 销售出库.Auditing_Trans_销售审核.
@@ -212,4 +210,3 @@ namespace Tests
         }
     }
 }
-#endif

@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using Common;
 using Parameters;
 using My_System = Parameters.My_System;
 
