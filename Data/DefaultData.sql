@@ -190,7 +190,7 @@ CREATE TABLE tb_Lib (
     图片编号 nvarchar(200) NULL,
     备注 nvarchar(200) NULL,
     已停用 int NULL,
-    Card_Print bit NULL
+    Card_Print bit NULL DEFAULT (1)
 )
 
 -- stock rows, one per goods/warehouse/batch (o_NowLib, db_NowLib)
