@@ -1,0 +1,219 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Frame;
+using Frame.Database;
+using Parameters;
+using Parameters.KuCun;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// Query's windows (Query.dll) opened as the program opens them and driven through their own query code, on a
+    /// new database of the SQL Server stand-in holding documents made through Parameters' classes: two warehouses,
+    /// stock, serials, an audited sale, a web-shop sale, a purchase order, a sales order, an expense.
+    /// </summary>
+    public class QueryTests
+    {
+        static readonly string Db = "query_" + DateTime.Now.Ticks;
+        static int lib1, lib2, pencil, eraser;
+        static bool seeded;
+
+        public QueryTests()
+        {
+            global_Set.isAccessDatabase = false;
+            ConnectMsg msg = new ConnectMsg();
+            msg.sServerName = "127.0.0.1";
+            msg.str_实例名或端口号 = "," + (Environment.GetEnvironmentVariable("SQLSERVER_PORT") ?? "14330");
+            msg.sLoginName = "sa";
+            msg.sPassword = "sa";
+            msg.sIniDataBase = Db;
+            Assert.True(base_db.dbFunction.IniConnect(msg), base_db.dbFunction.sErrMsg);
+            biz_Right.os_NowOperatorRights = new os_Right();
+            if (seeded)
+                return;
+            seeded = true;
+            Seed();
+        }
+
+        static void Seed()
+        {
+            DateTime day = DateTime.Today.AddDays(-2);
+            Assert.True(biz_Lib.Add(new o_Lib { 仓库名称 = "一号仓" }, ref lib1));
+            Assert.True(biz_Lib.Add(new o_Lib { 仓库名称 = "二号仓" }, ref lib2));
+            int sup = 0;
+            Assert.Equal("", biz_Supplier.保存供应商(new o_Supplier { 名称 = "文具批发", 采购折扣 = 1 }, ref sup));
+            Assert.True(biz_Goods.Add(new o_Goods { 品名 = "铅笔", 拼音码 = "QB", 单位 = "支", 零售价 = 2 }, ref pencil));
+            Assert.True(biz_Goods.Add(new o_Goods { 品名 = "橡皮", 拼音码 = "XP", 单位 = "块", 零售价 = 3 }, ref eraser));
+            Stock(pencil, lib1, 100, 1m);
+            Stock(eraser, lib1, 50, 1.5m);
+            Stock(eraser, lib2, 8, 1.5m);
+            foreach (string sn in new[] { "SN-1", "SN-2" })
+                Assert.True(biz_NowLib_serial.Add(new o_NowLib_serial { 序列号 = sn, 商品ID = eraser, 仓库ID = lib2, 状态 = "在库" }));
+
+            o_Customer c = biz_Customer.GetDefaultCustomer();
+            int slip = Slip(c, "零售", day, 20, 10);
+            Assert.True(biz_Zhang_Out.Add(new o_Zhang_Out { 销售票ID = slip, 商品ID = pencil, 仓库ID = lib1, 数量 = 10, 卖价 = 2, 销售金额 = 20, 进价 = 1, 成本金额 = 10, 时间 = day }));
+            var pay = new Parameters.XiaoShou.stru_销售收款参数集 { Int_票ID = slip, 顾客ID = c.顾客ID, S顾客 = c.顾客名称, 日期 = day, 财务记录类型 = enumFinanceRec.普通销售, deci_收款额 = 20, deci_收银 = 20 };
+            pay.stru_收款方式 = new[] { new Parameters.XiaoShou.stru_销售一种收款信息 { 付款方式 = "现金", 金额 = 20, 资产分类ID = 1 } };
+            Assert.Equal("", Parameters.XiaoShou.销售出库.Auditing_Trans_销售审核(pay));
+            Slip(c, "网店", day, 9, 3);
+
+            Assert.True(new db_Piao_In_Order().save(new o_Piao_In_Order { 供应商ID = sup, 仓库ID = lib1, 票号 = "DD1", 录入日期 = day, 交货日期 = day, 品种数 = 1, 订单金额 = 200, 状态 = "制单" },
+                new System.Collections.Generic.List<o_Zhang_In_Order> { new o_Zhang_In_Order { 商品ID = pencil, 数量 = 200, 进价 = 1 } }));
+            int order = 0, line = 0;
+            Assert.True(biz_Piao_Out_Order.Add(new o_Piao_Out_Order { 顾客ID = c.顾客ID, 票号 = "XD1", 录入日期 = day, 交货日期 = day, 订单金额 = 60, 状态 = "草稿" }, ref order));
+            Assert.True(biz_Zhang_Out_Order.Add(new o_Zhang_Out_Order { 订单票ID = order, 商品ID = eraser, 数量 = 20, 售价 = 3 }, ref line));
+            int f = 0;
+            Assert.True(biz_FinanceRecord.Add(new o_FinanceRecord { 资产分类ID = 1, 收入或支出 = "支出", 日期 = day, 金额 = 30, 经营分类ID = 2, 备注 = "房租" }, ref f));
+        }
+
+        static void Stock(int goods, int lib, decimal qty, decimal cost)
+        {
+            o_NowLib n = new o_NowLib { 商品ID = goods, 仓库ID = lib, 数量 = qty, 进价 = cost, 入库日期 = DateTime.Today };
+            Assert.Equal("", 库存管理.SaveNowLib(n, 库存管理.Enum是否允许新增库存.允许新增库存, false));
+        }
+
+        static int Slip(o_Customer c, string way, DateTime day, decimal amount, decimal cost)
+        {
+            int id = 0;
+            Assert.True(biz_Piao_Out.Add(new o_Piao_Out { 顾客ID = c.顾客ID, 销售方式 = way, 票状态 = "销售收款", 日期 = day, 时间 = day, 票号 = way + day.Ticks, 品种数 = 1, 销售金额 = amount, 成本金额 = cost, 仓库ID = lib1 }, ref id));
+            return id;
+        }
+
+        /// <summary>Opens the window as the program does (CommandGenerator over Query.dll) and lets its Load/Shown run.</summary>
+        static Form Open(string cls)
+        {
+            global_Set.AppStartPath = System.IO.Path.GetDirectoryName(typeof(Query.FrmQ_NowLib).Assembly.Location) + "/";
+            ICommand cmd = CommandGenerator.GetCommand("Query." + cls, "Query.dll");
+            Assert.True(cmd != null, global_Set.AppStartPath + " " + Activator.CreateInstance(typeof(Query.FrmQ_NowLib).Assembly.GetType("Query." + cls)));
+            cmd.Execute(null, new ControlParameters());
+            for (int i = 0; i < 20; i++)
+                Application.DoEvents();
+            return (Form)cmd;
+        }
+
+        static T F<T>(Form f, string name)
+        {
+            for (Type t = f.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo fi = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+                if (fi != null)
+                    return (T)fi.GetValue(f);
+            }
+            throw new Exception("no field " + name);
+        }
+
+        static void Call(Form f, string method) => f.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, null);
+
+        static string[] Col(Form f, string grid, string column) =>
+            F<DataGridView>(f, grid).Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells[column].Value)).ToArray();
+
+        static void Dates(Form f, string name, DateTime from, DateTime to)
+        {
+            Common.DateInterval d = F<Common.DateInterval>(f, name);
+            d._BeginDate = from;
+            d._EndDate = to;
+        }
+
+        [Fact]
+        public void CurrentStock_ListsStockRows_NarrowedByWarehouseAndQuantity()
+        {
+            Form f = Open("FrmQ_NowLib");
+            Assert.Equal(new[] { "90.0000", "50.0000", "8.0000" }, Col(f, "dgv_明细", "数量"));
+            Assert.Contains("合计数量:148.00", F<Label>(f, "lb_合计").Text);
+            F<System.Windows.Forms.TabControl>(f, "tabS_Libs").SelectedIndex = 2;
+            Assert.Equal(new[] { "二号仓" }, Col(f, "dgv_明细", "仓库名称"));
+            F<RadioButton>(f, "radio_汇总查询").Checked = true;
+            F<System.Windows.Forms.TabControl>(f, "tabS_Libs").SelectedIndex = 0;
+            Assert.Equal(new[] { "90", "58" }, Col(f, "dgv_汇总", "库存数量"));
+            F<ComboBox>(f, "cb_库存数量过滤").SelectedIndex = 0;
+            F<TextBox>(f, "txt_数量").Text = "1000";
+            Call(f, "RefreshData");
+            Assert.Empty(Col(f, "dgv_汇总", "库存数量"));
+            f.Close();
+        }
+
+        [Fact]
+        public void SerialNumbers_ListedAndNarrowedByGoodsName()
+        {
+            Form f = Open("FrmQ_序列号管理");
+            Assert.Equal(new[] { "SN-1", "SN-2" }, Col(f, "dgv_Main", "序列号"));
+            F<TextBox>(f, "txt_品名").Text = "橡皮";
+            Call(f, "refresh");
+            Assert.Equal(2, Col(f, "dgv_Main", "序列号").Length);
+            F<TextBox>(f, "txt_品名").Text = "铅笔";
+            Call(f, "refresh");
+            Assert.Empty(Col(f, "dgv_Main", "序列号"));
+            f.Close();
+        }
+
+        [Fact]
+        public void PurchaseOrders_ListedWithLinesAndTotals_NarrowedByDate()
+        {
+            Form f = Open("FrmQ_采购订单查询");
+            Assert.Equal(new[] { "DD1" }, Col(f, "dgv_票", "票号_采购订单"));
+            Assert.Contains("金额:200.00元", F<TextBox>(f, "txt_票合计").Text);
+            Assert.Equal(new[] { "200.0000" }, Col(f, "dgv_明细", "数量_采购单明细"));
+            Dates(f, "dtp_日期_采购单", DateTime.Today.AddDays(1), DateTime.Today.AddDays(2));
+            Call(f, "RefreshData_Piao");
+            Assert.Empty(Col(f, "dgv_票", "票号_采购订单"));
+            f.Close();
+        }
+
+        [Fact]
+        public void SalesOrders_ListedWithLines_NarrowedByDate()
+        {
+            Form f = Open("FrmQ_销售订单查询");
+            Assert.Equal(new[] { "XD1" }, Col(f, "dgv_票", "票号"));
+            Assert.Equal(new[] { "20.0000" }, Col(f, "dgv_明细", "数量"));
+            Dates(f, "dtp_日期1", DateTime.Today.AddDays(1), DateTime.Today.AddDays(2));
+            Call(f, "RefreshData_Piao");
+            Assert.Empty(Col(f, "dgv_票", "票号"));
+            f.Close();
+        }
+
+        [Fact]
+        public void SingleGoodsFlow_ListsTheGoodsMovementsAndItsStock()
+        {
+            Form f = Open("FrmQ_单品流通表");
+            typeof(Query.FrmQ_单品流通表).GetField("_oGoods", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(f, biz_Goods.Query_oByID(pencil.ToString()));
+            F<Button>(f, "btn_查询").PerformClick();
+            Assert.Equal(new[] { "-10" }, Col(f, "dgv_单品库存变化", "商品数量"));
+            Assert.Equal("90", F<Control>(f, "txt_库存量").Text);
+            f.Close();
+        }
+
+        [Fact]
+        public void WebShopSales_ListOnlyTheWebShopSlips()
+        {
+            Form f = Open("FrmQ_网店销售查询");
+            Dates(f, "dtp_日期1", DateTime.Today.AddDays(-5), DateTime.Today);
+            Call(f, "RefreshData_Piao");
+            Assert.Equal(new[] { "9.0000" }, Col(f, "dgv_票", "销售金额_销售单"));
+            f.Close();
+        }
+
+        [Fact]
+        public void ExpenseQuery_ListsRecordsWithTotal_AndTheChartDrawsThem()
+        {
+            Form f = Open("FrmQ_费用登记查询");
+            Assert.Contains("30.0000", Col(f, "dgv_资产", "资产金额"));
+            Assert.Contains("记录数：", F<TextBox>(f, "txt_资产合计").Text);
+            Dates(f, "date_日期资产", DateTime.Today.AddDays(1), DateTime.Today.AddDays(2));
+            Assert.Empty(Col(f, "dgv_资产", "资产金额"));
+            f.Close();
+
+            Form chart = Open("FrmQ_费用曲线图");
+            chart.GetType().GetField("_ColumnNames_曲线图").SetValue(chart, "供应商");
+            Call(chart, "ShowReport");
+            grproLib.IGRChart c = F<grproLib.GridppReport>(chart, "gReport").ControlByName("GRChart1").AsChart;
+            Assert.Equal("供应商", c.get_SeriesLabel(0));
+            Assert.Equal(30, c.get_Value(0, 0));
+            chart.Close();
+        }
+    }
+}
