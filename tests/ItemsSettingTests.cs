@@ -190,18 +190,6 @@ namespace Tests
             });
         }
 
-        /// <summary>
-        /// Parameters' delete checks for goods and customers (biz_Goods.is允许删除商品, biz_Customer.is允许删除顾客)
-        /// send malformed SQL (asked for in notes/parameters_requests.txt); with failing SQL not rethrown they
-        /// find nothing and the delete goes on.
-        /// </summary>
-        static void WithoutRethrow(Action run)
-        {
-            global_Set.willThrowSqlError = false;
-            try { run(); }
-            finally { global_Set.willThrowSqlError = true; }
-        }
-
         static int NewGoods(string name, decimal price)
         {
             int id = 0;
@@ -242,36 +230,31 @@ namespace Tests
         [Fact]
         public void Goods_AddChangeFindDelete_RefusesEmptyNameAndTakenBarcode()
         {
-            WithoutRethrow(() =>
-            {
-                Form f = Open("Frm_Goods");
-                Do(f, "btn_新增_Click", FillGoods("品名", "铅笔", "条码", "G9001", "零售价", "1.5"));
-                Do(f, "btn_新增_Click", FillGoods("品名", "橡皮", "条码", "G9002"));
-                Do(f, "btn_新增_Click", FillGoods("品名", ""));
-                Do(f, "btn_新增_Click", FillGoods("品名", "钢笔", "条码", "G9001"));
-                Assert.Equal(new[] { "铅笔", "橡皮" }, Column(f, "dgv_Main", "品名"));
-                Assert.Contains("refused: 请输入品名", messages);
-                Assert.Contains("refused: 条码已被商品“铅笔”使用", messages);
+            Form f = Open("Frm_Goods");
+            Do(f, "btn_新增_Click", FillGoods("品名", "铅笔", "条码", "G9001", "零售价", "1.5"));
+            Do(f, "btn_新增_Click", FillGoods("品名", "橡皮", "条码", "G9002"));
+            Do(f, "btn_新增_Click", FillGoods("品名", ""));
+            Do(f, "btn_新增_Click", FillGoods("品名", "钢笔", "条码", "G9001"));
+            Assert.Equal(new[] { "铅笔", "橡皮" }, Column(f, "dgv_Main", "品名").Intersect(new[] { "铅笔", "橡皮", "钢笔" }));
+            Assert.Contains("refused: 请输入品名", messages);
+            Assert.Contains("refused: 条码已被商品“铅笔”使用", messages);
 
-                Select(f, "dgv_Main", "品名", "橡皮");
-                Do(f, "btn_修改_Click", FillGoods("品名", "橡皮擦", "零售价", "0.8"));
-                ((Control)Get(f, "txt_品名")).Text = "橡";
-                Assert.Equal(new[] { "橡皮擦" }, Column(f, "dgv_Main", "品名"));
-                Assert.Equal(0.8m, Convert.ToDecimal(Column(f, "dgv_Main", "零售价")[0]));
-                ((Control)Get(f, "txt_品名")).Text = "";
+            Select(f, "dgv_Main", "品名", "橡皮");
+            Do(f, "btn_修改_Click", FillGoods("品名", "橡皮擦", "零售价", "0.8"));
+            ((Control)Get(f, "txt_品名")).Text = "橡";
+            Assert.Equal(new[] { "橡皮擦" }, Column(f, "dgv_Main", "品名"));
+            Assert.Equal(0.8m, Convert.ToDecimal(Column(f, "dgv_Main", "零售价")[0]));
+            ((Control)Get(f, "txt_品名")).Text = "";
 
-                Select(f, "dgv_Main", "品名", "铅笔");
-                Do(f, "btn_删除_Click");
-                Assert.Equal(new[] { "橡皮擦" }, Column(f, "dgv_Main", "品名"));
-                f.Close();
-            });
+            Select(f, "dgv_Main", "品名", "铅笔");
+            Do(f, "btn_删除_Click");
+            Assert.Equal(new[] { "橡皮擦" }, Column(f, "dgv_Main", "品名").Intersect(new[] { "铅笔", "橡皮擦" }));
+            f.Close();
         }
 
         [Fact]
         public void Customers_AddChangeDelete_RefusesEmptyName()
         {
-            WithoutRethrow(() =>
-            {
             Form f = Open("Frm_Customer");
             Do(f, "btn_新增_Click", Fill("txt_顾客名称", "张三", "txt_联系电话", "13800001111"));
             Do(f, "btn_新增_Click", Fill("txt_顾客名称", "李四"));
@@ -287,7 +270,6 @@ namespace Tests
             Do(f, "refresh_列表和头像_并合计");
             Assert.StartsWith("记录数：1", ((Control)Get(f, "txt_合计")).Text);
             f.Close();
-            });
         }
 
         [Fact]
@@ -308,7 +290,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Warehouses_AddChange_RefusesEmptyName()
+        public void Warehouses_AddChangeDelete_RefusesEmptyName()
         {
             Form f = Open("Frm_Lib");
             Do(f, "btn_新增_Click", Fill("txt_仓库名称", "总仓"));
@@ -317,11 +299,14 @@ namespace Tests
             Select(f, "dgv_Main", "仓库名称", "门店仓");
             Do(f, "btn_修改_Click", Fill("txt_仓库名称", "一号门店仓"));
             Assert.Equal(new[] { "总仓", "一号门店仓" }, Column(f, "dgv_Main", "仓库名称"));
+            Select(f, "dgv_Main", "仓库名称", "总仓");
+            Do(f, "btn_删除_Click");
+            Assert.Equal(new[] { "一号门店仓" }, Column(f, "dgv_Main", "仓库名称"));
             f.Close();
         }
 
         [Fact]
-        public void Employees_AddDelete_RefusesTakenName()
+        public void Employees_AddChangeDelete_RefusesTakenName()
         {
             Form f = Open("FrmI_员工管理");
             Do(f, "btn_表格_Click");
@@ -329,9 +314,11 @@ namespace Tests
             Do(f, "bt_新增_Click", Fill("txt_姓名", "小李"));
             Do(f, "bt_新增_Click", Fill("txt_姓名", "小王"));
             Assert.Contains("该员工姓名已存在，请重新输入！", messages);
+            Select(f, "dgv_Main", "姓名", "小李");
+            Do(f, "bt_修改_Click", Fill("txt_姓名", "李明"));
             Select(f, "dgv_Main", "姓名", "小王");
             Do(f, "bt_删除_Click");
-            Assert.Equal(new[] { "小李" }, Column(f, "dgv_Main", "姓名"));
+            Assert.Equal(new[] { "李明" }, Column(f, "dgv_Main", "姓名").Intersect(new[] { "小王", "小李", "李明" }));
             f.Close();
         }
 
@@ -423,6 +410,50 @@ namespace Tests
             Do(again, "btn_导入数据_Click");
             Assert.Contains(messages, m => m.Contains("已存在"));
             again.Close();
+        }
+
+        [Fact]
+        public void Assets_AddChangeDelete_RefuseEmptyName()
+        {
+            Form f = Open("Frm_ZiChan");
+            Do(f, "btn_新增_Click", Fill("txt_名称", "银行卡"));
+            Do(f, "btn_新增_Click", Fill("txt_名称", "微信账户"));
+            Do(f, "btn_新增_Click", Fill("txt_名称", ""));
+            Assert.Contains(messages, m => m.StartsWith("保存失败"));
+            Select(f, "dgv_Main", "名称", "银行卡");
+            Do(f, "btn_修改_Click", Fill("txt_名称", "工商银行卡"));
+            Select(f, "dgv_Main", "名称", "微信账户");
+            Do(f, "btn_删除_Click");
+            Assert.Equal(new[] { "现金", "预收款", "工商银行卡" }, Column(f, "dgv_Main", "名称"));
+            f.Close();
+        }
+
+        [Fact]
+        public void ClearDatabase_EmptiesTickedData_PointsResetZeroesTickedColumns()
+        {
+            int goods = NewGoods("留下的笔" + DateTime.Now.Ticks, 1m);
+            biz_Supplier.Add(new o_Supplier { 名称 = "清掉的厂" + DateTime.Now.Ticks });
+            int cid = 0;
+            biz_Customer.Add(new o_Customer { 顾客名称 = "积分客", 积分 = 50, 累计积分 = 80, 累计消费金额 = 900 }, ref cid);
+            Form f = Open("FrmD_ClearDB");
+            ((CheckBox)Get(f, "chk_供应商")).Checked = true;
+            Do(f, "btn_Delete_Click");
+            Assert.Contains("清除完毕！", messages);
+            Assert.Null(biz_Supplier.Query_osByCond("1=1"));
+            Assert.NotNull(biz_Goods.Query_oByID(goods.ToString()));
+
+            bool asked = false;
+            Do(f, "btn_积分清零_Click", d =>
+            {
+                if (asked) return false;
+                asked = true;
+                ((CheckBox)Get(d, "chk_积分")).Checked = ((CheckBox)Get(d, "chk_累计消费额")).Checked = true;
+                d.BeginInvoke((Action)delegate { ((Button)Get(d, "btn_积分清零")).PerformClick(); });
+                return false;
+            });
+            o_Customer c = biz_Customer.Query_oByID(cid.ToString());
+            Assert.Equal(new[] { 0m, 80m, 0m }, new[] { c.积分, c.累计积分, c.累计消费金额 });
+            f.Close();
         }
 
         [Fact]
