@@ -252,6 +252,20 @@ namespace Tests
             f.Close();
         }
 
+        /// <summary>Goods types: the window lists the stored types as a tree (adding/renaming/deleting a type stops
+        /// on Parameters' db_GoodsType, whose table and columns are hidden strings).</summary>
+        [Fact]
+        public void GoodsTypes_TreeListsStoredTypes()
+        {
+            string top = "文具" + DateTime.Now.Ticks;
+            db.ExecuteSQL("insert into T_商品分类 (Parent_ID, Name) values (0, '" + top + "')");
+            db.ExecuteSQL("insert into T_商品分类 (Parent_ID, Name) select ID, '笔类' from T_商品分类 where Name = '" + top + "'");
+            Form f = Open("Frm_SetGoodType");
+            TreeNode node = ((TreeView)Get(f, "tv_商品分类")).Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == top);
+            Assert.Equal(new[] { "笔类" }, node.Nodes.Cast<TreeNode>().Select(n => n.Text));
+            f.Close();
+        }
+
         [Fact]
         public void Customers_AddChangeDelete_RefusesEmptyName()
         {
