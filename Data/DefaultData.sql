@@ -919,6 +919,13 @@ SELECT z.商品ID, p.仓库ID, l.仓库名称, p.日期, p.时间, p.销售方�
 FROM nd_Zhang_Out z INNER JOIN Piao_Out p ON p.ID = z.销售票ID LEFT JOIN tb_Customer c ON c.顾客ID = p.顾客ID LEFT JOIN tb_Lib l ON l.仓库ID = p.仓库ID
 WHERE p.票状态 = '销售出库'
 
+-- the customers under the name and columns the sales data layer's customer look-ups read (db_Piao_Out's
+-- Select_顾客欠款信息 / Select_顾客上次进货时间查询 for Frm_近效期商品查询 …)
+CREATE VIEW 顾客 AS
+SELECT 顾客ID AS ID, 顾客ID, 条码 AS 顾客编码, 顾客名称 AS 顾客姓名, 拼音码 AS 顾客拼音, 联系电话 AS 顾客电话, 顾客地址, 顾客类型ID AS 顾客类型,
+    顾客备注 AS 备注
+FROM tb_Customer
+
 -- accounting vouchers the expense query looks up for its 流转 column (FrmQ_费用登记查询 do_Dgv填充流转字段_*); nothing in this
 -- program writes them, so the column stays empty
 CREATE TABLE 会计核算主表 (

@@ -198,6 +198,20 @@ namespace Tests
         }
 
         [Fact]
+        public void CustomerArrears_ListsCustomersOwingMoreThanTheAmount()
+        {
+            Assert.True(new db_Piao_Out().Update_票的付款(Slip(biz_Customer.GetDefaultCustomer(), "零售", DateTime.Today.AddDays(-1), 7, 1).ToString(), "2", "0", "5", "2", ""));
+            Form f = Open("Frm_近效期商品查询");
+            F<TextBox>(f, "txt_欠款金额大于").Text = "1";
+            F<Button>(f, "btn_查询_顾客欠款").PerformClick();
+            Assert.Equal(new[] { "5" }, Col(f, "dgv_顾客欠款", "欠款合计"));
+            F<TextBox>(f, "txt_欠款金额大于").Text = "100";
+            F<Button>(f, "btn_查询_顾客欠款").PerformClick();
+            Assert.Equal(0, F<DataGridView>(f, "dgv_顾客欠款").Rows.Count);
+            f.Close();
+        }
+
+        [Fact]
         public void ExpenseQuery_ListsRecordsWithTotal_AndTheChartDrawsThem()
         {
             Form f = Open("FrmQ_费用登记查询");
