@@ -75,6 +75,9 @@ namespace DevComponents.DotNetBar
         public TabItem() { }
         public TabItem(IContainer container) { container?.Add(this); }
 
+        // A tab item reads as its caption, as the parts compare SelectedTab.ToString() with tab texts.
+        public override string ToString() => Text;
+
         internal TabsCollection Owner { get; set; }
 
         // The panel shown when this tab is chosen.
