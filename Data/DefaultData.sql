@@ -155,7 +155,10 @@ CREATE TABLE 供应商 (
     期初预付额 decimal(18, 4) NULL,
     默认资产分类ID int NULL,
     联系电话2 nvarchar(200) NULL,
-    采购折扣 decimal(18, 4) NULL
+    采购折扣 decimal(18, 4) NULL,
+    -- the name and pinyin under the names the purchase query reads (db_Piao_In.query_PiaoIn, its conditions)
+    供应商名称 AS (名称),
+    PinYinMa AS (拼音码)
 )
 
 -- extra supplier information (o_SupplierAppend)
@@ -242,7 +245,12 @@ CREATE TABLE 入库票 (
     单据号 nvarchar(200) NULL,
     新商品标志 int NULL,
     订单票ID int NULL,
-    评价 nvarchar(200) NULL
+    评价 nvarchar(200) NULL,
+    -- the slip's date, supplier, warehouse and state under the names the purchase query's conditions give them
+    RiQi AS (日期),
+    Ven_ID AS (供应商ID),
+    ckId AS (仓库ID),
+    zhuangtai AS (票状态)
 )
 
 -- inbound slip lines (o_Zhang_In)
@@ -898,8 +906,15 @@ FROM ZhangInOrder z INNER JOIN Piao_In_Order o ON o.订单票ID = z.订单票ID 
 -- purchase-receipt lines with their slip, supplier and goods (the purchase query's all-lines tab, db_Piao_In.selectPiaoZhangByCond)
 CREATE VIEW 票帐 AS
 SELECT a.入库帐ID, a.入库票ID, p.日期, p.票号, p.供应商ID, s.名称 AS 供应商名称, p.仓库ID, p.票状态, a.商品ID, g.条码, g.品名, g.规格, g.单位, g.拼音码,
-    a.数量, a.进价, a.金额, (g.零售价 - a.进价) * a.数量 AS 毛利, a.批号, a.序列号, a.有效期
+    a.数量, a.进价, a.金额, (g.零售价 - a.进价) * a.数量 AS 毛利, a.批号, a.序列号, a.有效期,
+    p.日期 AS RiQi, p.供应商ID AS Ven_ID, g.拼音码 AS PinYinMa, p.仓库ID AS ckId, p.票状态 AS zhuangtai
 FROM 入库帐 a INNER JOIN 入库票 p ON p.入库票ID = a.入库票ID LEFT JOIN 供应商 s ON s.供应商ID = p.供应商ID LEFT JOIN 商品档案 g ON g.商品ID = a.商品ID
+
+-- what db_Piao_In.query_PiaoIn joins to the purchase slips: the customer of the slip's order (客户), the buyer
+-- (用户: employees by name, as 入库票.采购员 holds it) and the purchase order (采购单: its number)
+CREATE VIEW 客户 AS SELECT 顾客ID AS 客户ID, 顾客名称 AS 客户全称 FROM tb_Customer
+CREATE VIEW 用户 AS SELECT 姓名 AS 用户ID, 姓名 AS 用户名 FROM Employee
+CREATE VIEW 采购单 AS SELECT 订单票ID AS 采购单ID, 票号 AS 采购单号 FROM Piao_In_Order
 
 -- sales-order lines with their order, customer and goods (the sales-order query's all-lines tab, db_Piao_Out_Order.selectPiaoZhangByCond)
 CREATE VIEW view_Piao_票帐明细 AS
