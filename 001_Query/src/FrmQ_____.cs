@@ -123,29 +123,29 @@ namespace Query
         {
 
             string cond = "";
-            string[] condArr = new string[5] { " and (入库票.日期>='", "", "' and 入库票.日期<='", "", "')" };
+            string[] condArr = new string[5] { " and (RiQi>='", "", "' and RiQi<='", "", "')" };
             #region 添加条件
 
             condArr[1] = dtp_日期_采购单._BeginDate.ToString("yyyy-MM-dd");//开始时间
-            condArr[3] = dtp_日期_采购单._EndDate.ToString("yyyy-MM-dd 23:59:59");//结束时间
+            condArr[3] = dtp_日期_采购单._EndDate.ToString("yyyy-MM-dd");//结束时间
             cond = string.Concat(condArr);
             if (chk_供应商.Checked == true && txt_供应商.Text.ToString() != "")
             {
-                cond += " and 入库票.供应商ID=" + _oSupplier_采购单.供应商ID.ToString();
+                cond += " and Ven_ID=" + _oSupplier_采购单.供应商ID.ToString();
             }
             if (txt_拼音码.Text.ToString() != "")
             {
-                cond += " and 供应商.拼音码 like  '%" + txt_拼音码.Text.ToString().Replace("'", "''") + "%'";//
+                cond += " and PinYinMa like  '%" + txt_拼音码.Text.ToString().Replace("'", "''") + "%'";//
             }
             if (cb_仓库.Text.ToString() != "所有")
             {
-                cond += " and 入库票.仓库ID=" + Convert.ToInt32(cb_仓库.SelectedValue);
+                cond += " and ckId=" + Convert.ToInt32(cb_仓库.SelectedValue);
             }
             AddCond();
             cond += " and " + Query_采购单.getWhere();
             if (cb_票状态.SelectedItem != null && cb_票状态.SelectedItem.ToString() != "全部")
             {
-                cond += " and 入库票.票状态='" + cb_票状态.SelectedItem.ToString() + "'";
+                cond += " and zhuangtai='" + cb_票状态.SelectedItem.ToString() + "'";
             }
             #endregion
             return cond;
@@ -158,29 +158,29 @@ namespace Query
         /// <returns></returns>
         private string getMingXiCond()
         {
-            string cond = ""; string[] condArr = new string[5] { " and (日期>='", "", "' and 日期<='", "", "')" };
+            string cond = ""; string[] condArr = new string[5] { " and (RiQi>='", "", "' and RiQi<='", "", "')" };
             condArr[1] = dtp_日期_采购明细._BeginDate.ToString("yyyy-MM-dd");
-            condArr[3] = dtp_日期_采购明细._EndDate.ToString("yyyy-MM-dd 23:59:59");
+            condArr[3] = dtp_日期_采购明细._EndDate.ToString("yyyy-MM-dd");
             cond = string.Concat(condArr);
 
             //供应商查询
             if (cb_供应商_采购明细.Checked == true && txt_供应商_采购明细.Text.ToString() != "")
             {
-                cond += " and 供应商ID=" + _oSupplier_采购明细.供应商ID.ToString();
+                cond += " and Ven_ID=" + _oSupplier_采购明细.供应商ID.ToString();
             }
             if (txt_拼音码明细.Text.ToString() != "")
             {
-                cond += " and 拼音码 like '%" + txt_拼音码明细.Text.ToString().Replace("'", "''") + "%' ";
+                cond += " and PinYinMa like '%" + txt_拼音码明细.Text.ToString().Replace("'", "''") + "%' ";
             }
             if (cb_仓库_明细.Text.ToString() != "所有")
             {
-                cond += " and 仓库ID=" + Convert.ToInt32(cb_仓库_明细.SelectedValue);
+                cond += " and ckId=" + Convert.ToInt32(cb_仓库_明细.SelectedValue);
             }
             AddCond();
             cond += " and " + Query_采购明细.getWhere();
             if (cb_明细票状态.SelectedItem != null && cb_明细票状态.SelectedItem.ToString() != "全部")
             {
-                cond += " and 票状态='" + cb_明细票状态.SelectedItem.ToString() + "'";
+                cond += " and zhuangtai='" + cb_明细票状态.SelectedItem.ToString() + "'";
             }
             return cond;
 

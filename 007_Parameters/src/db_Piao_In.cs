@@ -372,7 +372,7 @@ namespace Parameters
         [MethodImpl(MethodImplOptions.NoInlining)]
         public DataSet selectPiaoZhangByCond(string cond)
         {
-            string cmdText = "SELECT * FROM 票帐";
+            string cmdText = "SELECT * FROM 票帐 userwhere";
             cmdText = cmdText.Replace("userwhere", cond);
 
             return dbFunction.GetDataSet(cmdText);
