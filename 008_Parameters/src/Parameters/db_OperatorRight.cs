@@ -124,7 +124,7 @@ namespace Parameters
         /// </summary>
         public bool TestExist(o_OperatorRight obj1)
         {
-            string strSQL = "SELECT COUNT(*) FROM OperatorRight WHERE 操作员ID = " + obj1.操作员ID.ToString() + " and 权限ID = " + obj1.权限ID.ToString();
+            string strSQL = "SELECT COUNT(*) FROM 操作员权限 WHERE 操作员ID = " + obj1.操作员ID.ToString() + " and 权限ID = " + obj1.权限ID.ToString();
             if (dbFunction.GetIntValue(strSQL) > 0)
             {
                 return true;

@@ -267,13 +267,13 @@ namespace RightManage
             {
                 // Single quotes are doubled so a name such as O'Neil becomes 'O''Neil' inside the
                 // SQL literal.
-                strReturn = strReturn + "and 姓名='" + txt_姓名.Text.Trim().Replace("'", "''") + "' ";
+                strReturn = strReturn + "and Name='" + txt_姓名.Text.Trim().Replace("'", "''") + "' ";
             }
             // The input-code filter is an exact match on the trimmed text, the same as the name
             // filter.
             if (txt_输入码.Text.Trim() != "")
             {
-                strReturn = strReturn + "and 输入码='" + txt_输入码.Text.Trim().Replace("'", "''") + "' ";
+                strReturn = strReturn + "and InputCode='" + txt_输入码.Text.Trim().Replace("'", "''") + "' ";
             }
             return strReturn;
         }
