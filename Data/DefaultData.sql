@@ -769,7 +769,10 @@ CREATE TABLE Operatorinfo (
     销售优惠限额 decimal(18, 2) NULL DEFAULT (0),
     备注 nvarchar(200) NULL,
     Job nvarchar(50) NULL,
-    ComputerID int NULL
+    ComputerID int NULL,
+    -- the name and input code under the names the operator query's filter gives them (FrmQ_Operator)
+    Name AS (姓名),
+    InputCode AS (输入码)
 )
 -- password: SymmetryCrypt.MD5_Encrypt of the text, as the screen lock and Frm_ChangePassword compare it (admin / admin)
 INSERT INTO Operatorinfo (科室ID, 输入码, 权限类别, 姓名, 性别, 联系方式, 密码, 是否停用, 销售优惠限额, 备注) VALUES (1, N'admin', N'', N'admin', N'', N'', N'21232f297a57a5a743894a0e4a801fc3', 0, 0, N'')
@@ -818,6 +821,8 @@ CREATE TABLE OperatorRight (
     PRIMARY KEY (操作员ID, 权限ID)
 )
 INSERT INTO OperatorRight (操作员ID, 权限ID, 权限值) SELECT 1, 权限ID, N'' FROM 权限
+-- an operator's rights under the name db_OperatorRight.TestExist counts them in
+CREATE VIEW 操作员权限 AS SELECT * FROM OperatorRight
 
 -- == Common ==
 
