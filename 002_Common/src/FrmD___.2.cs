@@ -18,7 +18,7 @@ namespace Common
             o_Goods goods = null;
             // A ratio row whose 下级ID is the current item means the current item is the smaller
             // side of an existing split; its 上级ID names the parent item.
-            o_GoodsBili bili = biz_GoodsBili.Query_oByCond(" where 下级ID=" + this._oGoods_当前商品.商品ID.ToString());
+            o_GoodsBili bili = biz_GoodsBili.Query_oByCond(" where SmaillID=" + this._oGoods_当前商品.商品ID.ToString());
             if (bili != null)
             {
                 int bigID = bili.上级ID;
@@ -138,7 +138,7 @@ namespace Common
             {
                 return "";
             }
-            os_GoodsBili bilis = biz_GoodsBili.Query_osByCond(" where 下级ID=" + selectValue.ToString());
+            os_GoodsBili bilis = biz_GoodsBili.Query_osByCond(" where SmaillID=" + selectValue.ToString());
             if (bilis == null)
             {
                 return "";
