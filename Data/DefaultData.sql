@@ -597,7 +597,9 @@ CREATE TABLE T_Finance_JingYing (
 CREATE TABLE GoodsBili (
     上级ID int NULL,
     下级ID int NULL,
-    拆分比例 decimal(18, 4) NULL
+    拆分比例 decimal(18, 4) NULL,
+    -- the smaller goods under the name Common's split-ratio look-ups read it (FrmD___)
+    SmaillID AS (下级ID)
 )
 
 -- points redemption settings (o_SetJiFen)
