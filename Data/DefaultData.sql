@@ -158,7 +158,14 @@ CREATE TABLE 供应商 (
     采购折扣 decimal(18, 4) NULL,
     -- the name and pinyin under the names the purchase query reads (db_Piao_In.query_PiaoIn, its conditions)
     供应商名称 AS (名称),
-    PinYinMa AS (拼音码)
+    PinYinMa AS (拼音码),
+    -- a supplier under the names db_Piao_Out's slip look-ups read (供应商 where ID = …)
+    ID AS (供应商ID),
+    供应商编码 AS (拼音码),
+    供应商姓名 AS (名称),
+    供应商拼音 AS (拼音码),
+    供应商地址 AS (地址),
+    供应商电话 AS (联系电话)
 )
 
 -- extra supplier information (o_SupplierAppend)
@@ -334,7 +341,10 @@ CREATE TABLE Piao_Out (
     评价 nvarchar(200) NULL,
     退入仓库ID int NULL,
     仓库ID int NULL,
-    本次积分 decimal(18, 4) NULL
+    本次积分 decimal(18, 4) NULL,
+    -- the slip's date and warehouse under the names the sales query's conditions give them
+    票日期 AS (日期),
+    所属仓库ID AS (仓库ID)
 )
 
 -- sales slip lines (o_Zhang_Out)
@@ -745,6 +755,33 @@ CREATE TABLE 收款 (
     收款ID nvarchar(50) NULL
 )
 
+-- what db_Piao_Out's slip queries look up beside a sales slip and nothing else in the program holds: work teams
+-- (班组, by Piao_Out.班组ID), the discount share a person took on a slip (Ens_Person: Person 2, Cryptonym = slip ID),
+-- the slip's audit steps (审核, 票号 = slip ID) and the operation log (操作记录: disabled/voided times by 监控ID)
+CREATE TABLE 班组 (
+    班组ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    班组名称 nvarchar(200) NULL,
+    班组姓名 AS (班组名称)
+)
+CREATE TABLE Ens_Person (
+    ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    Person int NULL,
+    Cryptonym int NULL,
+    比重 decimal(18, 4) NULL
+)
+CREATE TABLE 审核 (
+    审核ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    票号 int NULL,
+    状态 nvarchar(200) NULL
+)
+CREATE TABLE 操作记录 (
+    记录ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    操作类型 nvarchar(200) NULL,
+    监控ID int NULL,
+    操作时间 datetime NULL,
+    记录删除状态 nvarchar(200) NULL
+)
+
 -- first rows: the walk-in customer that retail sales default to (是否默认顾客=1, read by biz_Customer.GetDefaultCustomer),
 -- the payment accounts and the income/expense kinds the sales and payment code looks up by name
 INSERT INTO tb_Customer (顾客名称, 拼音码, 条码, 证件号码, 顾客类型ID, 是否允许欠款, 是否正式会员, 是否默认顾客, 已停用, 积分, 应收额, 预收款, 累计积分, 累计消费金额) VALUES (N'散客', N'SK', N'', N'', 0, 0, 0, 1, 0, 0, 0, 0, 0, 0)
@@ -922,6 +959,15 @@ FROM 入库帐 a INNER JOIN 入库票 p ON p.入库票ID = a.入库票ID LEFT JO
 CREATE VIEW 客户 AS SELECT 顾客ID AS 客户ID, 顾客名称 AS 客户全称 FROM tb_Customer
 CREATE VIEW 用户 AS SELECT 姓名 AS 用户ID, 姓名 AS 用户名 FROM Employee
 CREATE VIEW 采购单 AS SELECT 订单票ID AS 采购单ID, 票号 AS 采购单号 FROM Piao_In_Order
+
+-- the names a sales slip keeps as text (业务员, 操作员/收款员, 销售方式, 付款方式) and its warehouse, under the tables
+-- db_Piao_Out's slip queries look them up in: salesmen are employees, operators the log-in operators, payment kinds
+-- the small items of kind 付款方式, sales ways the ways the slips were made with
+CREATE VIEW 业务员 AS SELECT 姓名 AS 业务员ID, 姓名 AS 业务员姓名, 员工ID FROM Employee
+CREATE VIEW 操作员 AS SELECT 姓名 AS 操作员ID, 姓名 AS 操作员名 FROM Operatorinfo
+CREATE VIEW 仓库 AS SELECT 仓库ID, 仓库名称, 备注, 已停用 FROM tb_Lib
+CREATE VIEW 付款方式 AS SELECT 名称 AS 付款方式ID, 名称 AS 付款方式名称 FROM doc_small_items WHERE 类别 = '付款方式'
+CREATE VIEW 销售方式 AS SELECT DISTINCT 销售方式 AS 销售方式ID, 销售方式 AS 销售方式名称 FROM Piao_Out WHERE 销售方式 IS NOT NULL
 
 -- sales-order lines with their order, customer and goods (the sales-order query's all-lines tab, db_Piao_Out_Order.selectPiaoZhangByCond)
 CREATE VIEW view_Piao_票帐明细 AS
