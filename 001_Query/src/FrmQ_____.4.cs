@@ -110,9 +110,9 @@ namespace Query
             string cond = "";
             string[] conds = new string[5];
             int flag;
-            conds[0] = " where 日期>='";
+            conds[0] = " where 票日期>='";
             conds[1] = dtp_日期1._BeginDate.ToString("yyyy-MM-dd");
-            conds[2] = "' and 日期<='";
+            conds[2] = " ' and 票日期<='";
             conds[3] = dtp_日期1._EndDate.ToString("yyyy-MM-dd");
             conds[4] = " ' ";
             cond = string.Concat(conds);
@@ -131,11 +131,11 @@ namespace Query
             {
                 if (!this._ISHave_全仓库查询权)
                 {
-                    cond += " and 仓库ID=" + global_Set.LimitLibID.ToString();
+                    cond += " and 所属仓库ID=" + global_Set.LimitLibID.ToString();
                 }
                 else if (cb_仓库_票.Text != "所有仓库")
                 {
-                    cond += " and 仓库ID=" + cb_仓库_票.SelectedValue.ToString();
+                    cond += " and 所属仓库ID=" + cb_仓库_票.SelectedValue.ToString();
                 }
             }
             flag = this._flowType;
@@ -180,9 +180,9 @@ namespace Query
         private string getPiaoCond_日期()
         {
             string[] conds = new string[5];
-            conds[0] = " and 日期>='";
+            conds[0] = " and 票日期>='";
             conds[1] = dtp_日期1._BeginDate.ToString("yyyy-MM-dd");
-            conds[2] = "' and 日期<='";
+            conds[2] = " ' and 票日期<='";
             conds[3] = dtp_日期1._EndDate.ToString("yyyy-MM-dd");
             conds[4] = " ' ";
             return string.Concat(conds);
@@ -196,28 +196,28 @@ namespace Query
             string cond = "";
             string[] conds = new string[5];
             int flag;
-            conds[0] = " where p.日期>='";
+            conds[0] = " where 票日期>='";
             conds[1] = dtp_日期_采购明细._BeginDate.ToString("yyyy-MM-dd");
-            conds[2] = "' and p.日期<='";
+            conds[2] = " ' and 票日期<='";
             conds[3] = dtp_日期_采购明细._EndDate.ToString("yyyy-MM-dd");
             conds[4] = " ' ";
             cond = string.Concat(conds);
             if (this.chk_顾客_采购明细.Checked && this.txt_顾客_采购明细.Text.Trim() != "")
             {
-                cond += " and p.顾客ID=" + this._oCustomer.顾客ID.ToString();
+                cond += " and 顾客ID=" + this._oCustomer.顾客ID.ToString();
             }
             if (txt_拼音码_销售明细.Text.Trim() != "")
             {
                 // Single quotes are doubled so the typed text stays inside the like literal. For
                 // example, a'b becomes '%a''b%'.
-                cond += " and g.拼音码 like '%" + txt_拼音码_销售明细.Text.Trim().Replace("'", "''") + "%'";
+                cond += " and 商品拼音码 like '%" + txt_拼音码_销售明细.Text.Trim().Replace("'", "''") + "%'";
             }
             // Any picker text other than "所有仓库" filters by the selected ID. Unlike
             // the ticket query, there is no rights check here, because myInit has already locked
             // the picker.
             if (cb_仓库_明细.Text.Trim() != "所有仓库")
             {
-                cond += " and z.仓库ID=" + Convert.ToInt32(cb_仓库_明细.SelectedValue);
+                cond += " and 仓库ID=" + Convert.ToInt32(cb_仓库_明细.SelectedValue);
             }
             flag = this._flowType;
             switch (flag)
@@ -244,11 +244,11 @@ namespace Query
             {
                 if (value == "1")//只查询正常明细
                 {
-                    cond += " and isnull(z.赠品标志, 0)=0 ";
+                    cond += " and L=0 ";
                 }
                 else if (value == "2")//只查询赠品明细
                 {
-                    cond += " and z.赠品标志>0 ";
+                    cond += " and L>0 ";
                 }
             }
             cond += " and " + this.Query_销售明细.getWhere();
@@ -256,7 +256,7 @@ namespace Query
             {
                 if (cb_票明细状态.SelectedItem.ToString() != "全部")
                 {
-                    cond += " and p.票状态= " + cb_票明细状态.SelectedItem.ToString() + " ";
+                    cond += " and 票状态= " + cb_票明细状态.SelectedItem.ToString() + " ";
                 }
             }
             return cond;
