@@ -120,7 +120,7 @@ namespace MainSpace
 			// The history check runs only when the duplicate-check value actually changes.
 			if (Frame.global_Set.str_商品重复检测 != this.cb_重复检测.Text)
 			{
-	 			string 历史记录 = new Parameters.db_Goods().getSetValue_byStr(this.cb_重复检测.Text);
+	 			string 历史记录 = new Parameters.db_Goods().check_切换商品重复规则的下拉框(this.cb_重复检测.Text);
 	 			if (历史记录 != "")
 				{
 					Frame.DB_Operation.Prompt(历史记录);
