@@ -149,7 +149,7 @@ namespace Finance
             tmpWhere[3] = this.date_往来日期._EndDate.ToString("yyyy-MM-dd HH:mm:ss");
             tmpWhere[4] = "'";
             strWhere = string.Concat(tmpWhere);
-            strWhere = strWhere + " and 单位ID=" + this._供应商ID.ToString();
+            strWhere = strWhere + " and 来往单位ID=" + this._供应商ID.ToString();
             // When the box is unchecked, the query itself drops voided records, so they never
             // reach the grid.
             if (!chk_显示作废往来记录.Checked)

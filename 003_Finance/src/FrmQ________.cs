@@ -62,20 +62,20 @@ namespace Finance
                 return;
 
             string[] ss = new string[5];
-            ss[0] = "日期_排列>='";
+            ss[0] = "交易日期>='";
             ss[1] = GetBeginDate(date_日期).ToString("yyyy-MM-dd");
-            ss[2] = "' and 日期_排列<='";
+            ss[2] = "' and 交易日期<='";
             ss[3] = GetEndDate(date_日期).ToString("yyyy-MM-dd");
             ss[4] = "'";
 
             // Builds the date range clause from the two date pickers, inclusive at both ends,
             // compared as yyyy-MM-dd text.
             string wherestring = string.Concat(ss);
-            wherestring = wherestring + " and 供应商ID_票=" + _供应商ID.ToString();
-            wherestring = wherestring + " and 记录类型 <> ''";
+            wherestring = wherestring + " and 供应商ID=" + _供应商ID.ToString();
+            wherestring = wherestring + " and 子系统='应付'";
             // A null void flag counts as not voided, so only live entries are listed.
             wherestring = wherestring + " and isnull(作废,0)=0";
-            if (chk_仅显示应付付款记录.Checked) wherestring = wherestring + " and 付款记录ID is not null";
+            if (chk_仅显示应付付款记录.Checked) wherestring = wherestring + " and 类型 = '付款'";
 
             //从往来明细表中获取记录
             DataSet dc = Frame.Database.base_db.dbFunction.GetDataSet("select * from V_往来记录_应付 where " + wherestring);

@@ -161,11 +161,11 @@ namespace Finance
         {
             // Every condition is appended as SQL text. Only the bill-number text has its single
             // quotes doubled.
-            string strWhere = "1=1 and 顾客ID=" + _oCustomer.顾客ID.ToString();
+            string strWhere = "1=1 and Cus_Id=" + _oCustomer.顾客ID.ToString();
             if (chk_日期.Checked)
             {
                 // The date range compares dates only, written as yyyy-MM-dd.
-                strWhere = strWhere + " and 日期 between '" + dtp_日期._BeginDate.ToString("yyyy-MM-dd") + "' and '" + dtp_日期._EndDate.ToString("yyyy-MM-dd") + "' ";
+                strWhere = strWhere + " and Date between '" + dtp_日期._BeginDate.ToString("yyyy-MM-dd") + "' and '" + dtp_日期._EndDate.ToString("yyyy-MM-dd") + "' ";
             }
             if (cb_销售方式.SelectedItem.ToString() != "全部")
             {
@@ -217,7 +217,7 @@ namespace Finance
             decimal JinE = 0;
             // The amount due is the sum of 欠款额 over the ticked bills. If the lookup returns
             // null, the dialog opens with 0.
-            os_Piao_Out os = (os_Piao_Out)QueryPiaoOutByCond("ID in (" + strIDs + ")");
+            os_Piao_Out os = (os_Piao_Out)QueryPiaoOutByCond("Piao_Id in (" + strIDs + ")");
             if (os != null)
             {
                 for (int i = 0; i < os.objs.Length; i++)

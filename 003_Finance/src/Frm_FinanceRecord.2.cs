@@ -31,7 +31,7 @@ namespace Finance
             allNode.Tag = "资产账目";
 
             //-固定资产-
-            o_Finance_ZiChan info = biz_Finance_ZiChan.Query_oByCond("isnull(停用,0)=0 AND 资产类别='固定资产' AND 金额=(select max (金额) from Finance_ZiChan WHERE isnull(停用,0)=0 AND 资产类别='固定资产')");
+            o_Finance_ZiChan info = biz_Finance_ZiChan.Query_oByCond("IsDel=0 AND Type='固定资产' AND Money=(select max (Money) from Finance_ZiChan WHERE IsDel=0 AND Type='固定资产')");
             TreeNode node = null;
             if (info != null)
             {
@@ -46,14 +46,14 @@ namespace Finance
             decimal sumMoney = 0;
             // The total sums every Finance_ZiChan row with no 停用 filter, so stopped entries and
             // hidden payables are still counted and it can differ from the sum of the child nodes.
-            DataSet ds = Frame.Database.base_db.dbFunction.GetDataSet("Select isnull(SUM(金额),0) FROM Finance_ZiChan");
+            DataSet ds = Frame.Database.base_db.dbFunction.GetDataSet("Select SUM(Money) FROM Finance_ZiChan");
             if (ds != null)
                 sumMoney = decimal.Parse(ds.Tables[0].Rows[0][0].ToString());
             TreeNode nodeTotal = new TreeNode("总计" + "," + sumMoney.ToString("F2"));
             nodeTotal.ImageKey = "总计";
             nodeTotal.SelectedImageKey = "总计";
             nodeTotal.Tag = "总计";
-            os_Finance_ZiChan zcObjs = (os_Finance_ZiChan)biz_Finance_ZiChan.Query_osByCond("isnull(停用,0)=0  ORDER BY 资产分类ID DESC");
+            os_Finance_ZiChan zcObjs = (os_Finance_ZiChan)biz_Finance_ZiChan.Query_osByCond("IsDel=0  ORDER BY Date DESC");
             if (zcObjs != null && zcObjs.objs != null && zcObjs.objs.Length > 0)
             {
                 foreach (o_Finance_ZiChan item in zcObjs.objs)
@@ -79,7 +79,7 @@ namespace Finance
             allNode.Nodes.Add(nodeTotal);
 
             //-成本价-
-            info = biz_Finance_ZiChan.Query_oByCond("isnull(停用,0)=0 AND 资产类别='成本价' AND 金额=(select max(金额) from Finance_ZiChan where 资产类别='成本价' AND isnull(停用,0)=0)");
+            info = biz_Finance_ZiChan.Query_oByCond("IsDel=0 AND Source='成本价' AND Money=(select max(Money) from Finance_ZiChan where Source='成本价' AND IsDel=0)");
             if (info != null)
             {
                 node = new TreeNode(info.名称 + "," + info.金额.ToString("F2"));
@@ -110,7 +110,7 @@ namespace Finance
             //-主营业务收入-
             TreeNode nodezyzc = new TreeNode("主营业务收入");
             nodezyzc.Tag = "主营业务收入";
-            os_Finance_JingYing zy = (os_Finance_JingYing)biz_Finance_JingYing.Query_osByCond("收入或支出='收入' ORDER BY 序号 DESC");
+            os_Finance_JingYing zy = (os_Finance_JingYing)biz_Finance_JingYing.Query_osByCond("Project='销售商品收入' ORDER BY Date DESC");
             if (zy != null && zy.objs != null && zy.objs.Length > 0)
             {
                 foreach (o_Finance_JingYing item in zy.objs)
@@ -127,7 +127,7 @@ namespace Finance
             //-主营业务成本-
             TreeNode nodezycb = new TreeNode("主营业务成本");
             nodezycb.Tag = "主营业务成本";
-            zy = (os_Finance_JingYing)biz_Finance_JingYing.Query_osByCond("收入或支出='支出' ORDER BY 序号 DESC");
+            zy = (os_Finance_JingYing)biz_Finance_JingYing.Query_osByCond("Project='营业成本' ORDER BY Date DESC");
             if (zy != null && zy.objs != null && zy.objs.Length > 0)
             {
                 foreach (o_Finance_JingYing item in zy.objs)

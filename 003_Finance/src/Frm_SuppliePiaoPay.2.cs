@@ -134,7 +134,7 @@ namespace Finance
             if (this.cb_出库方式.Text.ToString() != "全部")
             {
                 // Single quotes are doubled so the text stays inside the SQL string literal.
-                strSql = strSql + " and 入库方式='" + this.cb_出库方式.Text.ToString().Replace("'", "''") + "'";
+                strSql = strSql + " and 出库方式='" + this.cb_出库方式.Text.ToString().Replace("'", "''") + "'";
             }
             if (this.txt_票号.Text != "")
             {
@@ -179,7 +179,7 @@ namespace Finance
             decimal dec_总应付 = 0;
             // The total payable is the sum of 欠款额 over the selected invoices. If the lookup
             // returns null, the total stays 0.
-            os_Piao_In os = (os_Piao_In)QueryPiaoInByCond("入库票ID in (" + strIDs + ")");
+            os_Piao_In os = (os_Piao_In)QueryPiaoInByCond(" ID in (" + strIDs + ")");
             if (os != null)
             {
                 foreach (o_Piao_In p in os.objs)
