@@ -257,7 +257,10 @@ CREATE TABLE 入库票 (
     RiQi AS (日期),
     Ven_ID AS (供应商ID),
     ckId AS (仓库ID),
-    zhuangtai AS (票状态)
+    zhuangtai AS (票状态),
+    -- the slip and its kind under the names Finance's slip-payment window reads them (Frm_SuppliePiaoPay)
+    ID AS (入库票ID),
+    出库方式 AS (入库方式)
 )
 
 -- inbound slip lines (o_Zhang_In)
@@ -344,7 +347,11 @@ CREATE TABLE Piao_Out (
     本次积分 decimal(18, 4) NULL,
     -- the slip's date and warehouse under the names the sales query's conditions give them
     票日期 AS (日期),
-    所属仓库ID AS (仓库ID)
+    所属仓库ID AS (仓库ID),
+    -- the customer, date and slip under the names Finance's slip-payment window reads them (Frm_CustomerPiaoPay)
+    Cus_Id AS (顾客ID),
+    Date AS (日期),
+    Piao_Id AS (ID)
 )
 
 -- sales slip lines (o_Zhang_Out)
@@ -544,7 +551,9 @@ CREATE TABLE YingSF (
     已红冲 int NULL,
     备注 nvarchar(200) NULL,
     作废人员 nvarchar(200) NULL,
-    作废时间 datetime NULL
+    作废时间 datetime NULL,
+    -- the party under the name the advance-payment ledger's condition reads it (Finance FrmQ_往来记录_预付)
+    来往单位ID AS (单位ID)
 )
 
 -- payment record per slip (o_YingSF_rec_detail)
@@ -587,7 +596,13 @@ CREATE TABLE Finance_ZiChan (
     XiaoKeXianJin bit NULL,
     附加 decimal(18, 4) NULL DEFAULT (0),
     单位 nvarchar(50) NULL,
-    数量 decimal(18, 4) NULL DEFAULT (0)
+    数量 decimal(18, 4) NULL DEFAULT (0),
+    -- the names Finance's account tree reads (Frm_FinanceRecord): stopped flag, kind, amount, entry order
+    IsDel AS (COALESCE(停用, 0)),
+    Type AS (资产类别),
+    Money AS (金额),
+    Source AS (资产类别),
+    Date AS (资产分类ID)
 )
 
 -- income/expense kinds (o_Finance_JingYing)
@@ -600,7 +615,10 @@ CREATE TABLE T_Finance_JingYing (
     系统字段 nvarchar(200) NULL,
     是否统计为费用 nvarchar(200) NULL,
     已停用 int NULL,
-    序号 int NULL
+    序号 int NULL,
+    -- the account Finance's account tree files a kind under (Frm_FinanceRecord: 主营业务收入 / 主营业务成本), and its order
+    Project AS (CASE 收入或支出 WHEN '收入' THEN '销售商品收入' WHEN '支出' THEN '营业成本' END),
+    Date AS (序号)
 )
 
 -- split ratios between goods (o_GoodsBili)
@@ -898,7 +916,8 @@ CREATE VIEW V_往来记录_应付 AS
 SELECT p.入库票ID AS 入库票ID_票, p.供应商ID AS 供应商ID_票, p.日期 AS 日期_排列, p.票号 AS 票号_票, s.名称 AS 供应商, p.入库金额 AS 采购金额,
     p.欠款额 AS 欠款额_票, p.操作员 AS 操作员_票, '明细' AS 明细, s.名称 AS 付款对象_单, y.单据号 AS 付款单号_单, y.付款方式 AS 付款方式_单,
     d.修改金额 AS 付款额_单, d.修改优惠额 AS 优惠额_单, y.付款人 AS 付款人_单, y.收款人 AS 收款人_单, y.操作员 AS 操作员_单, y.备注 AS 备注_单,
-    y.付款记录ID, y.来源, CASE WHEN y.付款记录ID IS NULL THEN '采购' ELSE '采购付款' END AS 记录类型, ISNULL(y.已红冲, 0) AS 作废
+    y.付款记录ID, y.来源, CASE WHEN y.付款记录ID IS NULL THEN '采购' ELSE '采购付款' END AS 记录类型, ISNULL(y.已红冲, 0) AS 作废,
+    p.日期 AS 交易日期, p.供应商ID AS 供应商ID, '应付' AS 子系统, CASE WHEN y.付款记录ID IS NULL THEN '采购' ELSE '付款' END AS 类型
 FROM 入库票 p
     INNER JOIN 供应商 s ON s.供应商ID = p.供应商ID
     LEFT JOIN YingSF_rec_detail d ON d.关联票ID = p.入库票ID AND EXISTS (SELECT 1 FROM YingSF y3 WHERE y3.付款记录ID = d.付款记录ID AND y3.收款或付款 = '付款')
@@ -907,7 +926,7 @@ WHERE p.票状态 = '入库'
 UNION ALL
 SELECT NULL, y.单位ID, y.日期, NULL, s.名称, NULL, NULL, NULL, NULL, s.名称, y.单据号, y.付款方式, y.金额, y.优惠额, y.付款人, y.收款人,
     y.操作员, y.备注, y.付款记录ID, y.来源,
-    CASE y.来源 WHEN '预收款' THEN '预付款' WHEN '期初' THEN '期初' ELSE '付款' END, ISNULL(y.已红冲, 0)
+    CASE y.来源 WHEN '预收款' THEN '预付款' WHEN '期初' THEN '期初' ELSE '付款' END, ISNULL(y.已红冲, 0), y.日期, y.单位ID, '应付', '付款'
 FROM YingSF y INNER JOIN 供应商 s ON s.供应商ID = y.单位ID
 WHERE y.收款或付款 = '付款' AND NOT EXISTS (SELECT 1 FROM YingSF_rec_detail d WHERE d.付款记录ID = y.付款记录ID)
 
@@ -918,6 +937,9 @@ SELECT d.付款记录ID AS S_ID, d.关联票ID, d.修改金额, d.修改优惠�
 FROM YingSF_rec_detail d INNER JOIN YingSF y ON y.付款记录ID = d.付款记录ID
     LEFT JOIN Piao_Out p ON p.ID = d.关联票ID AND y.收款或付款 = '收款'
     LEFT JOIN 入库票 i ON i.入库票ID = d.关联票ID AND y.收款或付款 = '付款'
+
+-- slips by number, sales first then purchase (FrmQ_YingShouFu opens a slip by 票号 through 出货单; ID first)
+CREATE VIEW 出货单 AS SELECT ID, 票号, '销售票' AS 票类型 FROM Piao_Out UNION ALL SELECT 入库票ID, 票号, '采购票' FROM 入库票
 
 -- receipts and payments with their party (FrmQ_YingShouFu's lists; ID = 付款记录ID)
 CREATE VIEW AllYingShou_顾客 AS
