@@ -973,7 +973,7 @@ FROM ZhangInOrder z INNER JOIN Piao_In_Order o ON o.订单票ID = z.订单票ID 
 CREATE VIEW 票帐 AS
 SELECT a.入库帐ID, a.入库票ID, p.日期, p.票号, p.供应商ID, s.名称 AS 供应商名称, p.仓库ID, p.票状态, a.商品ID, g.条码, g.品名, g.规格, g.单位, g.拼音码,
     a.数量, a.进价, a.金额, (g.零售价 - a.进价) * a.数量 AS 毛利, a.批号, a.序列号, a.有效期,
-    p.日期 AS RiQi, p.供应商ID AS Ven_ID, g.拼音码 AS PinYinMa, p.仓库ID AS ckId, p.票状态 AS zhuangtai
+    p.日期 AS RiQi, p.供应商ID AS Ven_ID, g.拼音码 AS PinYinMa, p.仓库ID AS ckId, p.票状态 AS zhuangtai, p.日期 AS DateTime
 FROM 入库帐 a INNER JOIN 入库票 p ON p.入库票ID = a.入库票ID LEFT JOIN 供应商 s ON s.供应商ID = p.供应商ID LEFT JOIN 商品档案 g ON g.商品ID = a.商品ID
 
 -- what db_Piao_In.query_PiaoIn joins to the purchase slips: the customer of the slip's order (客户), the buyer
@@ -981,6 +981,21 @@ FROM 入库帐 a INNER JOIN 入库票 p ON p.入库票ID = a.入库票ID LEFT JO
 CREATE VIEW 客户 AS SELECT 顾客ID AS 客户ID, 顾客名称 AS 客户全称 FROM tb_Customer
 CREATE VIEW 用户 AS SELECT 姓名 AS 用户ID, 姓名 AS 用户名 FROM Employee
 CREATE VIEW 采购单 AS SELECT 订单票ID AS 采购单ID, 票号 AS 采购单号 FROM Piao_In_Order
+
+-- goods under the names the rankings' conditions read (View_Goods: id, SpellCode; TreeID = the goods type's ID as text)
+CREATE VIEW View_Goods AS
+SELECT g.商品ID AS id, g.商品ID, g.拼音码 AS SpellCode, g.条码, g.品名, g.规格, g.单位, g.副单位, g.品牌, CAST(g.分类1ID AS nvarchar(20)) AS TreeID,
+    t.Name AS TreeName
+FROM 商品档案 g LEFT JOIN T_商品分类 t ON t.ID = g.分类1ID
+
+-- the purchase ranking (db_Piao_In.SelectBuyRankingListByCond, FrmQ_采购排行榜): goods bought per day on purchase
+-- receipts that are no longer drafts; DateTime = the slip's date, GoodsTypeID2 = the goods type, top_pos = the amount
+CREATE VIEW buyranking AS
+SELECT a.商品ID, g.品名, g.规格, g.单位, p.日期 AS DateTime, CAST(g.分类1ID AS nvarchar(20)) AS GoodsTypeID2, SUM(a.数量) AS 采购量,
+    SUM(a.金额) AS 采购额, SUM(a.数量) AS Qty, SUM(a.金额) AS XXTotalBase, SUM(a.金额) AS top_pos
+FROM 入库帐 a INNER JOIN 入库票 p ON p.入库票ID = a.入库票ID LEFT JOIN 商品档案 g ON g.商品ID = a.商品ID
+WHERE p.入库方式 = '采购入库' AND p.票状态 <> '草稿'
+GROUP BY a.商品ID, g.品名, g.规格, g.单位, p.日期, g.分类1ID
 
 -- the names a sales slip keeps as text (业务员, 操作员/收款员, 销售方式, 付款方式) and its warehouse, under the tables
 -- db_Piao_Out's slip queries look them up in: salesmen are employees, operators the log-in operators, payment kinds
