@@ -84,7 +84,7 @@ namespace Query
                  _GoodsType = (Parameters.o_GoodsType)this.Tree_Goods_商品排行.SelectedNode.Tag;
                  // Filters on GoodsTypeID2 by exact match, so only goods of that category are
                  // ranked and its subcategories are not.
-                 str_Cond = str_Cond + " And a.GoodsTypeID2='" + ToSqlText(_GoodsType.分类编号) + "'"; 
+                 str_Cond = str_Cond + " And a.GoodsTypeID2='" + ToSqlText(_GoodsType.分类ID) + "'"; 
             }
             return str_Cond;
         }
@@ -151,7 +151,7 @@ namespace Query
             {
                  _GoodsType = (Parameters.o_GoodsType)this.TreeGoods_分类排行.SelectedNode.Tag;
                  // Prefix match, so the selected category and all its subcategories are included.
-                 stra = stra + " and g.TreeID like '" + ToSqlText(_GoodsType.分类编号) + "%'"; 
+                 stra = stra + " and g.TreeID like '" + ToSqlText(_GoodsType.分类ID) + "%'"; 
             }
 
             // Reads the selected category's TreeID back out of the condition text, between "TreeID

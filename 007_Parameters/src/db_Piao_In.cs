@@ -404,7 +404,7 @@ namespace Parameters
         public DataSet SelectBuyRankingListByCond(string cond)
         {
             string cmdText;
-            cmdText = "SELECT * FROM buyranking";
+            cmdText = "SELECT * FROM buyranking a WHERE 1=1 userwhere";
 
             cmdText = cmdText.Replace("userwhere", cond);
             DataSet ds = dbFunction.GetDataSet(cmdText);
@@ -422,7 +422,11 @@ namespace Parameters
         [MethodImpl(MethodImplOptions.NoInlining)]
         public DataSet SelectPiaoInInfByCond(string cond)
         {
-            string cmdText = "";
+            string cmdText = "SELECT a.商品ID, a.日期, a.票号, a.品名, a.规格, a.单位, a.数量, a.进价, a.金额, i.副数量, g.副单位, a.供应商名称 AS 供应商, s.地址, g.品牌, a.批号, a.序列号,"
+                + " p.采购员, l.仓库名称 AS 仓库, p.付款方式, p.入库方式, p.备注, a.条码, g.TreeName AS 分类, a.金额 AS 成本, a.毛利 AS 利润, 0 AS 利润率"
+                + " FROM 票帐 a INNER JOIN 入库票 p ON p.入库票ID = a.入库票ID INNER JOIN 入库帐 i ON i.入库帐ID = a.入库帐ID LEFT JOIN View_Goods g ON g.id = a.商品ID"
+                + " LEFT JOIN 供应商 s ON s.供应商ID = a.供应商ID LEFT JOIN tb_Lib l ON l.仓库ID = p.仓库ID"
+                + " WHERE p.入库方式 = '采购入库' AND p.票状态 <> '草稿' userwhere";
 
             cmdText = cmdText.Replace("userwhere", cond);
 
@@ -442,23 +446,26 @@ namespace Parameters
             string cmdText = "";
             if (is_大分类)
             {
-                cmdText = "";
+                cmdText = "SELECT g.TreeID, g.TreeName AS 分类排行, g.TreeID AS 分类编号, SUM(a.Qty) AS 采购量, SUM(a.XXTotalBase) AS 采购额, SUM(a.Qty) AS Qty, SUM(a.XXTotalBase) AS XXTotalBase"
+                    + " FROM buyranking a LEFT JOIN View_Goods g ON g.id = a.商品ID WHERE 1=1 userwhere";
             }
             else
             {
-                string checkText = "";
+                string checkText = "SELECT ID FROM T_商品分类 WHERE CAST(ID AS nvarchar(20)) = 'user分类编号'";
                 checkText = checkText.Replace("user分类编号", str_分类编号);
                 DataSet ds = dbFunction.GetDataSet(checkText);
                 if (ds == null)
                 {
-                    cmdText = "";
+                    cmdText = "SELECT g.TreeID, g.TreeName AS 分类排行, g.TreeID AS 分类编号, SUM(a.Qty) AS 采购量, SUM(a.XXTotalBase) AS 采购额, SUM(a.Qty) AS Qty, SUM(a.XXTotalBase) AS XXTotalBase"
+                        + " FROM buyranking a LEFT JOIN View_Goods g ON g.id = a.商品ID WHERE 1=0 userwhere";
                 }
                 else
                 {
-                    cmdText = "";
+                    cmdText = "SELECT g.TreeID, g.TreeName AS 分类排行, g.TreeID AS 分类编号, SUM(a.Qty) AS 采购量, SUM(a.XXTotalBase) AS 采购额, SUM(a.Qty) AS Qty, SUM(a.XXTotalBase) AS XXTotalBase"
+                        + " FROM buyranking a LEFT JOIN View_Goods g ON g.id = a.商品ID WHERE g.TreeID = 'user分类编号' userwhere";
                 }
             }
-            cmdText = cmdText + "";
+            cmdText = cmdText + " GROUP BY g.TreeID, g.TreeName ORDER BY SUM(a.XXTotalBase) DESC";
             cmdText = cmdText.Replace("user分类编号", str_分类编号);
             cmdText = cmdText.Replace("userwhere", cond);
 
