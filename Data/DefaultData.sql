@@ -348,6 +348,7 @@ CREATE TABLE Piao_Out (
     -- the slip's date and warehouse under the names the sales query's conditions give them
     票日期 AS (日期),
     所属仓库ID AS (仓库ID),
+    客户ID AS (顾客ID),
     -- the customer, date and slip under the names Finance's slip-payment window reads them (Frm_CustomerPiaoPay)
     Cus_Id AS (顾客ID),
     Date AS (日期),
@@ -391,7 +392,8 @@ CREATE TABLE 货品 (
 )
 
 -- the sales lines under the names db_Piao_Out's report and check SQL reads them by (Hang_Out)
-CREATE VIEW Hang_Out AS SELECT 销售帐ID AS ID, 销售票ID, 商品ID AS 货品ID, 时间 AS 日期, 数量 AS 销售数量, 销售金额, 成本金额, 利润, 进价, 帐供应商ID AS 供应商ID, 仓库ID, 付款比例, 商品固定积分 FROM nd_Zhang_Out
+CREATE VIEW Hang_Out AS SELECT 销售帐ID AS ID, 销售票ID, 商品ID AS 货品ID, 时间 AS 日期, 数量 AS 销售数量, 销售金额, 成本金额, 利润, 进价, 帐供应商ID AS 供应商ID, 仓库ID, 付款比例, 商品固定积分,
+    数量 AS 计价数量, 商品ID FROM nd_Zhang_Out
 
 -- purchase orders (o_Piao_In_Order)
 CREATE TABLE Piao_In_Order (
@@ -990,6 +992,14 @@ FROM 商品档案 g LEFT JOIN T_商品分类 t ON t.ID = g.分类1ID
 
 -- the purchase ranking (db_Piao_In.SelectBuyRankingListByCond, FrmQ_采购排行榜): goods bought per day on purchase
 -- receipts that are no longer drafts; DateTime = the slip's date, GoodsTypeID2 = the goods type, top_pos = the amount
+-- the goods under the names db_Piao_Out's sales reports read (Huo, beside the sales lines Hang_Out): code = barcode,
+-- 大类编号/类别 = the goods type's ID as text, 数量/数量2 = stock and secondary-unit stock
+CREATE VIEW Huo AS
+SELECT g.商品ID AS ID, g.条码 AS 货品编码, g.条码 AS 货品编号, g.品名 AS 货品名称, g.拼音码 AS 货品拼音, g.拼音码 AS 拼音号, g.品牌 AS 品牌名称, g.规格 AS 规格型号,
+    NULL AS 产地, CAST(g.分类1ID AS nvarchar(20)) AS 大类编号, CAST(g.分类1ID AS nvarchar(20)) AS 类别, NULL AS 序列号,
+    (SELECT ISNULL(SUM(n.数量), 0) FROM NowLib n WHERE n.商品ID = g.商品ID) AS 数量, (SELECT ISNULL(SUM(n.副数量), 0) FROM NowLib n WHERE n.商品ID = g.商品ID) AS 数量2
+FROM 商品档案 g
+
 CREATE VIEW buyranking AS
 SELECT a.商品ID, g.品名, g.规格, g.单位, p.日期 AS DateTime, CAST(g.分类1ID AS nvarchar(20)) AS GoodsTypeID2, SUM(a.数量) AS 采购量,
     SUM(a.金额) AS 采购额, SUM(a.数量) AS Qty, SUM(a.金额) AS XXTotalBase, SUM(a.金额) AS top_pos
