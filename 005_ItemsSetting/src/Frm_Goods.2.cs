@@ -24,37 +24,37 @@ namespace ItemsSetting
             dgv_Main.DataSource = null;
             if (GoodsTypeTree.SelectedNode == null) return;
             o_GoodsType _商品类型 = (o_GoodsType)GoodsTypeTree.SelectedNode.Tag;
-            if (_商品类型 != null) _where += "AND 分类编号='" + _商品类型.分类编号 + "' ";
+            if (_商品类型 != null) _where += "AND o_Goods.GoodsTypeID='" + _商品类型.分类编号 + "' ";
             if (txt_品名.Text != "")
             {
                 // Single quotes are doubled so a typed apostrophe stays inside the LIKE literal.
                 // The value is trimmed for the query, but the emptiness check above uses the
                 // untrimmed text, so whitespace alone still adds a clause.
-                _where += " AND (品名 like '%" + txt_品名.Text.Trim().Replace("'", "''") + "%')";
+                _where += " AND (o_Goods.GoodsName like '%" + txt_品名.Text.Trim().Replace("'", "''") + "%')";
             }
             if (txt_拼音码.Text != "")
             {
-                _where += "AND (拼音码 like '%" + txt_拼音码.Text.Trim().Replace("'", "''") + "%')";
+                _where += "AND (o_Goods.PinYin like '%" + txt_拼音码.Text.Trim().Replace("'", "''") + "%')";
             }
             if (txt_条码.Text != "")
             {
-                _where += "AND (条码 like '%" + txt_条码.Text.Trim().Replace("'", "''") + "%')";
+                _where += "AND (o_Goods.BarCode like '%" + txt_条码.Text.Trim().Replace("'", "''") + "%')";
             }
             // Only one of the four states can apply at a time, so on-sale and disabled filtering
             // cannot be combined. Any other value of the field adds no clause.
             switch (_enum_特定商品类型)
             {
                 case enum_特定商品.特价:
-                    _where += "AND 是否特价商品=1";
+                    _where += "AND o_Goods.IsSpecial=1";
                     break;
                 case enum_特定商品.非特价:
-                    _where += "AND 是否特价商品=0";
+                    _where += "AND o_Goods.IsSpecial=0";
                     break;
                 case enum_特定商品.停用:
-                    _where += "AND 已停用=1";
+                    _where += "AND o_Goods.IsUsed=0";
                     break;
                 case enum_特定商品.非停用:
-                    _where += "AND 已停用=0";
+                    _where += "AND o_Goods.IsUsed=1";
                     break;
             }
             
@@ -72,7 +72,7 @@ namespace ItemsSetting
                 _top = "TOP 1000";
             }
 
-            DataSet ds = Frame.Database.base_db.dbFunction.GetDataSet("SELECT " + _top + " * FROM 商品档案 " + _where, "", false);
+            DataSet ds = Frame.Database.base_db.dbFunction.GetDataSet("SELECT " + _top + " * FROM o_Goods " + _where, "", false);
 
 
             dgv_Main.DataSource = ds.Tables[0];

@@ -189,7 +189,7 @@ namespace ItemsSetting
                 // An id of 0 or less adds no category filter, so every category is listed.
                 if (g.分类ID > 0)
                 {
-                    where = where + " and 分类1ID = " + g.分类ID.ToString() + "";
+                    where = where + " and small_type = " + g.分类ID.ToString() + "";
                 }
             }
 
