@@ -49,7 +49,9 @@ CREATE TABLE 商品档案 (
     不计算库存 int NULL,
     积分金额 decimal(18, 4) NULL,
     商家编码 nvarchar(200) NULL,
-    启用序列号 int NULL
+    启用序列号 int NULL,
+    -- the first category under the name ItemsSetting's price list filters it by
+    small_type AS (分类1ID)
 )
 
 -- customers (o_Customer, db_Customer)
@@ -889,6 +891,13 @@ CREATE VIEW 操作员权限 AS SELECT * FROM OperatorRight
 CREATE VIEW vi_Customer AS SELECT tb_Customer.*, 顾客名称 AS cs_CustomerName, 条码 AS bn_CustomerNO, 顾客ID AS i_顾客ID FROM tb_Customer
 
 -- == ItemsSetting ==
+
+-- the goods under the name and columns the goods list's conditions read (Frm_Goods): type code, name, pinyin, barcode,
+-- special-price flag, in use (not stopped)
+CREATE VIEW o_Goods AS
+SELECT 商品档案.*, 分类编号 AS GoodsTypeID, 品名 AS GoodsName, 拼音码 AS PinYin, 条码 AS BarCode, 是否特价商品 AS IsSpecial,
+    CASE WHEN ISNULL(已停用, 0) = 1 THEN 0 ELSE 1 END AS IsUsed
+FROM 商品档案
 
 -- == Finance ==
 
