@@ -29,12 +29,12 @@ namespace Query
 
             foreach (DataRow r in ds商品排行.Tables[0].Rows)
             {
-                // The filter is built by concatenating raw values without quotes, so 商品编号 and 厂商编号
+                // The filter is built by concatenating raw values without quotes, so 货品ID and 供应商ID
                 // must be values the DataView expression parser accepts as literals.
-                string sfilter = "商品编号 = " + r["商品编号"].ToString();
+                string sfilter = "货品ID = " + r["货品ID"].ToString();
                 if (rb_区分供应商.Checked)    //如果需要区分供应商,需要增加厂商编号的对比
                 {
-                    sfilter = sfilter + " and 厂商编号 = " + r["厂商编号"].ToString();
+                    sfilter = sfilter + " and 供应商ID = " + r["供应商ID"].ToString();
                 }
 
                 decimal 数量_商品排行_红冲 = 0m;

@@ -269,7 +269,7 @@ namespace Query
                 // One term is matched as a substring of either the spelling code or the barcode.
                 // Both alternatives sit inside the same parentheses, so the OR cannot escape the
                 // surrounding "and" chain.
-                strList[1] = "and 商品ID in(select 商品ID from 商品档案 where 拼音码 like '%";
+                strList[1] = "and 商品ID in(select id from View_Goods where SpellCode like '%";
                 strList[2] = str;
                 strList[3] = "%' or 条码 like '%";
                 strList[4] = str;
@@ -296,7 +296,7 @@ namespace Query
             string[] strList = new string[5];
             // The lower bound is inclusive and the upper bound is exclusive. Only the date part is
             // written, so both bounds fall at midnight of the given day.
-            strList[0]=" where 时间>='";
+            strList[0]=" and 时间>='";
             strList[1]=dtp_商品排行._BeginDate.ToString("yyyy-MM-dd");
             strList[2]="' and 时间<'";
             strList[3]=dtp_商品排行._EndDate.ToString("yyyy-MM-dd");
@@ -317,7 +317,7 @@ namespace Query
                 // of a day in the span is dropped by Days.
                 DateTime date3 = date.AddDays(-span.Days);
                 string[] prevList = new string[5];
-                prevList[0]=" where 时间>='";
+                prevList[0]=" and 时间>='";
                 prevList[1]= date3.ToString("yyyy-MM-dd");
                 prevList[2]="' and 时间<'";
                 prevList[3]= date.ToString("yyyy-MM-dd");
@@ -334,7 +334,7 @@ namespace Query
             }
             // This condition is added to both the current and the previous filter. Rows with a
             // customer ID of zero or less are left out of either period.
-            info += " and 顾客ID>0 ";
+            info += " and 客户ID>0 ";
             return info;
         }
     }
