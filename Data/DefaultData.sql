@@ -557,7 +557,11 @@ CREATE TABLE YingSF (
     作废人员 nvarchar(200) NULL,
     作废时间 datetime NULL,
     -- the party under the name the advance-payment ledger's condition reads it (Finance FrmQ_往来记录_预付)
-    来往单位ID AS (单位ID)
+    来往单位ID AS (单位ID),
+    -- the side and booking time under the names the cashier report reads (db_YingSF_rec.Select_收银报表: 'sale' = receipts
+    -- from customers, 'sup' = payments to suppliers)
+    客户orSup AS (CASE WHEN 收款或付款 = '收款' THEN 'sale' ELSE 'sup' END),
+    入账time AS (日期)
 )
 
 -- payment record per slip (o_YingSF_rec_detail)
