@@ -60,7 +60,11 @@ namespace Tests
             var pay = new Parameters.XiaoShou.stru_销售收款参数集 { Int_票ID = slip, 顾客ID = c.顾客ID, S顾客 = c.顾客名称, 日期 = day, 财务记录类型 = enumFinanceRec.普通销售, deci_收款额 = 20, deci_收银 = 20 };
             pay.stru_收款方式 = new[] { new Parameters.XiaoShou.stru_销售一种收款信息 { 付款方式 = "现金", 金额 = 20, 资产分类ID = 1 } };
             Assert.Equal("", Parameters.XiaoShou.销售出库.Auditing_Trans_销售审核(pay));
-            Slip(c, "网店", day, 9, 3);
+            int web = Slip(c, "网店", day, 9, 3);
+            Assert.True(biz_Zhang_Out.Add(new o_Zhang_Out { 销售票ID = web, 商品ID = eraser, 仓库ID = lib1, 数量 = 3, 卖价 = 3, 销售金额 = 9, 进价 = 1, 成本金额 = 3, 时间 = day }));
+            Receipt(sup, "CG1", day, 10);
+            Receipt(sup, "CG2", day.AddDays(-1), 6);
+            Assert.True(biz_Employee.Add(new o_Employee { 姓名 = "王五" }));
 
             Assert.True(new db_Piao_In_Order().save(new o_Piao_In_Order { 供应商ID = sup, 仓库ID = lib1, 票号 = "DD1", 录入日期 = day, 交货日期 = day, 品种数 = 1, 订单金额 = 200, 状态 = "制单" },
                 new System.Collections.Generic.List<o_Zhang_In_Order> { new o_Zhang_In_Order { 商品ID = pencil, 数量 = 200, 进价 = 1 } }));
@@ -80,8 +84,17 @@ namespace Tests
         static int Slip(o_Customer c, string way, DateTime day, decimal amount, decimal cost)
         {
             int id = 0;
-            Assert.True(biz_Piao_Out.Add(new o_Piao_Out { 顾客ID = c.顾客ID, 销售方式 = way, 票状态 = "销售收款", 日期 = day, 时间 = day, 票号 = way + day.Ticks, 品种数 = 1, 销售金额 = amount, 成本金额 = cost, 仓库ID = lib1 }, ref id));
+            Assert.True(biz_Piao_Out.Add(new o_Piao_Out { 顾客ID = c.顾客ID, 销售方式 = way, 票状态 = "销售收款", 日期 = day, 时间 = day, 票号 = way + day.Ticks, 品种数 = 1, 销售金额 = amount, 成本金额 = cost, 仓库ID = lib1, 业务员 = "王五" }, ref id));
             return id;
+        }
+
+        /// <summary>A purchase receipt of erasers at 1.5, put into the state the purchase audit gives (its audit stops on hidden strings).</summary>
+        static void Receipt(int sup, string no, DateTime day, decimal qty)
+        {
+            o_Piao_In p = new o_Piao_In { 供应商ID = sup, 仓库ID = lib1, 入库方式 = "采购入库", 日期 = day, 时间 = day, 票号 = no, 品种数 = 1, 入库金额 = qty * 1.5m, 票状态 = "草稿" };
+            Assert.Equal("", Parameters.CaiGou.采购订单.New_采购入库单(p, new[] { new o_Zhang_In { 商品ID = eraser, 数量 = qty, 进价 = 1.5m, 金额 = qty * 1.5m, 时间 = day, 序号 = 1, 帐供应商ID = sup } }));
+            p.票状态 = "采购入库";
+            Assert.True(biz_Piao_In.Modify(p, "票状态"));
         }
 
         /// <summary>Opens the window as the program does (CommandGenerator over Query.dll) and lets its Load/Shown run.</summary>
@@ -161,6 +174,67 @@ namespace Tests
             Dates(f, "dtp_日期_采购单", DateTime.Today.AddDays(1), DateTime.Today.AddDays(2));
             Call(f, "RefreshData_Piao");
             Assert.Empty(Col(f, "dgv_票", "票号_采购订单"));
+            f.Close();
+        }
+
+        [Fact]
+        public void PurchaseQuery_ListsReceiptsAndLines_NarrowedByPinyinAndDate()
+        {
+            Form f = Open("FrmQ_采购查询");
+            Dates(f, "dtp_日期_采购单", DateTime.Today.AddDays(-5), DateTime.Today);
+            Call(f, "RefreshData_Piao");
+            Assert.Equal(new[] { "CG1", "CG2" }, Col(f, "dgv_票", "票号").OrderBy(x => x));
+            Assert.Equal(new[] { "文具批发", "文具批发" }, Col(f, "dgv_票", "供应商名称"));
+            Dates(f, "dtp_日期_采购明细", DateTime.Today.AddDays(-5), DateTime.Today);
+            F<TextBox>(f, "txt_拼音码明细").Text = "XP";
+            Call(f, "RefreshData_AllMingXi");
+            Assert.Contains("共2条记录合计:24.00", F<Control>(f, "txt_明细合计").Text);
+            Dates(f, "dtp_日期_采购单", DateTime.Today.AddDays(1), DateTime.Today.AddDays(2));
+            Call(f, "RefreshData_Piao");
+            Assert.Empty(Col(f, "dgv_票", "票号"));
+            f.Close();
+        }
+
+        [Fact]
+        public void PurchaseRanking_RanksTheGoodsBoughtPerDay()
+        {
+            Form f = Open("FrmQ_采购排行榜");
+            Dates(f, "dtp_商品排行", DateTime.Today.AddDays(-5), DateTime.Today);
+            Call(f, "Refresh_商品排行");
+            Assert.Equal(new[] { "15", "9" }, Col(f, "dgv_商品排行", "采购额"));
+            Dates(f, "dtp_商品排行", DateTime.Today.AddDays(1), DateTime.Today.AddDays(2));
+            Call(f, "Refresh_商品排行");
+            Assert.Empty(Col(f, "dgv_商品排行", "采购额"));
+            f.Close();
+        }
+
+        [Fact]
+        public void SalesQuery_ListsSlipsWithSalesmanAndWarehouse_NarrowedByDate()
+        {
+            Form f = Open("FrmQ_销售查询");
+            Dates(f, "dtp_日期1", DateTime.Today.AddDays(-2), DateTime.Today.AddDays(-1));
+            Call(f, "RefreshData_Piao");
+            Assert.Contains("零售" + DateTime.Today.AddDays(-2).Ticks, Col(f, "dgv_票", "票号"));
+            Assert.Contains("网店" + DateTime.Today.AddDays(-2).Ticks, Col(f, "dgv_票", "票号"));
+            Assert.All(Col(f, "dgv_票", "业务员"), s => Assert.Equal("王五 ", s));
+            Assert.All(Col(f, "dgv_票", "仓库"), s => Assert.Equal("一号仓 ", s));
+            Dates(f, "dtp_日期1", DateTime.Today.AddDays(1), DateTime.Today.AddDays(2));
+            Call(f, "RefreshData_Piao");
+            Assert.Empty(Col(f, "dgv_票", "业务员"));
+            f.Close();
+        }
+
+        [Fact]
+        public void SalesRanking_RanksTheGoodsSold()
+        {
+            Form f = Open("FrmQ_销售排行榜");
+            Dates(f, "dtp_商品排行", DateTime.Today.AddDays(-2), DateTime.Today.AddDays(-1));
+            F<Button>(f, "btn_查询_商品排行").PerformClick();
+            Assert.Equal(new[] { "铅笔", "橡皮" }, Col(f, "dgv_商品排行", "品名"));
+            Assert.Contains("合计数量: 13   合计金额:29.00", F<Control>(f, "txt_商品排行").Text);
+            Dates(f, "dtp_商品排行", DateTime.Today.AddDays(1), DateTime.Today.AddDays(2));
+            F<Button>(f, "btn_查询_商品排行").PerformClick();
+            Assert.Empty(Col(f, "dgv_商品排行", "品名"));
             f.Close();
         }
 
