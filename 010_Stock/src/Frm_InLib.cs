@@ -133,20 +133,20 @@ namespace Stock
             //--
             lstv_已入库.Items.Clear();
             //--
-            string sSql = "入库方式='" + (FunctionName ?? "").Replace("'", "''") + "'";
+            string sSql = "sFunctionName='" + (FunctionName ?? "").Replace("'", "''") + "'";
             // Only receipts that are not deleted and are already posted (i_IsDelete=0,
             // i_IsInLib=1).
-            sSql = sSql + " and 票状态='已入库' ";
+            sSql = sSql + " and i_IsDelete=" + 0 + " and i_IsInLib=" + 1 + " ";
             // Style 120 gives yyyy-mm-dd, so the first 10 characters match the day string, e.g.
             // '2024-03-05'. If none of the three options is checked, no date filter is added.
             if (rb_今天.Checked)
-                sSql += " and convert(varchar(10),日期,120)='" + DateTime.Now.ToString("yyyy-MM-dd") + "'";
+                sSql += " and convert(varchar(10),dt_InDate,120)='" + DateTime.Now.ToString("yyyy-MM-dd") + "'";
             if (rb_昨天.Checked)
-                sSql += " and convert(varchar(10),日期,120)='" + DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd") + "'";
+                sSql += " and convert(varchar(10),dt_InDate,120)='" + DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd") + "'";
             if (rb_指定日期.Checked)
-                sSql += " and convert(varchar(10),日期,120)='" + dtp_日期.Value.ToString("yyyy-MM-dd") + "'";
+                sSql += " and convert(varchar(10),dt_InDate,120)='" + dtp_日期.Value.ToString("yyyy-MM-dd") + "'";
             //--
-            sSql += " order by 入库票ID";
+            sSql += " order by i_ID";
             //--
             os_Piao_In objs = biz_Piao_In.Query_osByCond(sSql);
             // A null result leaves the list empty, because it was already cleared above.

@@ -101,7 +101,7 @@ namespace Stock
 
             // The document is reloaded from storage so that later steps, such as the payable
             // amount for the payment dialog, use saved values rather than form values.
-            o_Piao_In piaoIn = biz_Piao_In.Query_oByID(_oPiaoIn.入库票ID.ToString());
+            o_Piao_In piaoIn = biz_Piao_In.Query_osByCond("id=" + _oPiaoIn.入库票ID.ToString())?.objs[0];
 
             piaoIn.日期 = piaoIn.日期.Date;
 

@@ -85,7 +85,7 @@ namespace Stock
 
                 // Re-read the slip by ID after saving so the checks and the audit run on the
                 // stored record, not on the in-memory copy the form was editing.
-                Parameters.o_Piao_In piaoIn = (Parameters.o_Piao_In)biz_Piao_In.Query_oByID(_oPiaoIn.入库票ID.ToString());
+                Parameters.o_Piao_In piaoIn = (Parameters.o_Piao_In)biz_Piao_In.Query_osByCond("ID=" + _oPiaoIn.入库票ID.ToString())?.objs[0];
                 if (piaoIn == null)
                 {
                     MessageBox.Show("修改失败" + ".", _oPiaoIn.票号, MessageBoxButtons.OK, MessageBoxIcon.Hand);
@@ -192,7 +192,7 @@ namespace Stock
                     return;
                 }
 
-                Parameters.o_Piao_In informi = (Parameters.o_Piao_In)biz_Piao_In.Query_oByID(_oPiaoIn.入库票ID.ToString());
+                Parameters.o_Piao_In informi = (Parameters.o_Piao_In)biz_Piao_In.Query_osByCond("ID=" + _oPiaoIn.入库票ID.ToString())?.objs[0];
                 if (informi == null)
                 {
                     MessageBox.Show("修改失败" + ".", "提示", MessageBoxButtons.OK, MessageBoxIcon.Hand);

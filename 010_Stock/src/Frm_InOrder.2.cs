@@ -83,7 +83,7 @@ namespace Stock
             }
             // Re-reading by the new receipt id returns the stored record, which
             // the edit form needs.
-            oPIn = biz_Piao_In.Query_oByID(oPIn.入库票ID.ToString());
+            oPIn = biz_Piao_In.Query_osByCond("i_piaohao='" + oPIn.票号 + "'")?.objs[0];
             if (oPIn == null)
             {
                 MessageBox.Show("新入库单读取失败", "提示", MessageBoxButtons.OK, MessageBoxIcon.Hand);

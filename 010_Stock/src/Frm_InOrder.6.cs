@@ -49,9 +49,9 @@ namespace Stock
             string where = "";
             string[] args = new string[6];
             args[0] = where;
-            args[1] = " and 录入日期>='";
+            args[1] = " and 日期>='";
             args[2] = this.dtp_已审核._strBeginDate;
-            args[3] = "' and 录入日期<='";
+            args[3] = "' and 日期<='";
             args[4] = this.dtp_已审核._strEndDate;
             args[5] = " 23:59:59' ";
             where = string.Concat(args);
@@ -59,7 +59,7 @@ namespace Stock
             // The supplier filter is applied only when a supplier has been chosen, and then by its
             // 序号.
             if (this.txt_供应商.Tag != null)
-                where = where + " and 供应商ID=" + Convert.ToString(((o_Supplier)this.txt_供应商.Tag).供应商ID);
+                where = where + " and 供应商=" + Convert.ToString(((o_Supplier)this.txt_供应商.Tag).供应商ID);
             if (Convert.ToString(this.txt_票号.Text) != "")
             {
                 // Single quotes are doubled so the entered ticket number stays inside the quoted
@@ -70,7 +70,7 @@ namespace Stock
                 args_1[0] = where;
                 args_1[1] = " and (票号='";
                 args_1[2] = 票号;
-                args_1[3] = "' or 单据号='";
+                args_1[3] = "' or 条码='";
                 args_1[4] = 票号;
                 args_1[5] = "')";
                 where = string.Concat(args_1);
@@ -78,8 +78,8 @@ namespace Stock
             // The warehouse filter is added only when a current warehouse is set (non-zero) and
             // per-warehouse querying is on.
             if (global_Set.LimitLibID != 0)
-                where = where + " and 仓库ID=" + global_Set.LimitLibID.ToString();
-            where = " and 状态='已审核'" + where + " order by 录入日期";
+                where = where + " and 仓库=" + global_Set.LimitLibID.ToString();
+            where = " and 状态='已审核'" + where + " order by 日期";
 
             Parameters.os_Piao_In_Order os_1 = new Parameters.os_Piao_In_Order();
             // No rows found: the detail list is cleared as well, so it does not keep
@@ -186,16 +186,16 @@ namespace Stock
             string where = "";
             string[] args = new string[6];
             args[0] = where;
-            args[1] = " and 录入日期>='";
+            args[1] = " and 日期>='";
             args[2] = this.dtp_日期._strBeginDate;
-            args[3] = "' and 录入日期<='";
+            args[3] = "' and 日期<='";
             args[4] = this.dtp_日期._strEndDate;
             args[5] = " 23:59:59' ";
             where = string.Concat(args);
 
             if (global_Set.LimitLibID != 0)
-                where = where + " and 仓库ID=" + global_Set.LimitLibID.ToString();
-            where = " and 状态='完成'" + where + " order by 录入日期 desc";
+                where = where + " and 仓库=" + global_Set.LimitLibID.ToString();
+            where = " and 状态='完成'" + where + " order by 日期 desc";
 
             Parameters.os_Piao_In_Order os_1 = new Parameters.os_Piao_In_Order();
             if (!os_1.Mapping(new Parameters.db_Piao_In_Order().SelectByCond(where)))

@@ -78,7 +78,7 @@ namespace Stock
                 return;
             // Reload the slip by ID after saving so the checks and the payment dialog use the
             // stored amounts and date, not the form's copy.
-            _oPiaoOut = Parameters.biz_Piao_Out.Query_oByID(_oPiaoOut.销售票ID.ToString());
+            _oPiaoOut = Parameters.biz_Piao_Out.Query_oByCond("ID=" + _oPiaoOut.销售票ID.ToString());
             if (_oPiaoOut == null)
             {
                 MessageBox.Show("票据不存在", "提示",

@@ -255,7 +255,7 @@ namespace Stock
 
             // The document is reloaded by its generated 单号 to get the saved record before it is
             // opened for editing.
-            出库票 = biz_Piao_Out.Query_oByCond("票号='" + 出库票.票号 + "'");
+            出库票 = biz_Piao_Out.Query_oByCond("单号='" + 出库票.票号 + "'");
             if (出库票 == null)
             {
                 MessageBox.Show("出库票异常", "提示", MessageBoxButtons.OK, MessageBoxIcon.Hand);

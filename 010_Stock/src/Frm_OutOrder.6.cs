@@ -33,7 +33,7 @@ namespace Stock
             {
                 // Single quotes are doubled so the salesperson ID stays inside the quoted SQL
                 // literal of the filter.
-                strWhere = " where 员工ID = '" + ("" + global_Set.str_本机业务员ID).Replace("'", "''") + "'";
+                strWhere = " where ID = '" + ("" + global_Set.str_本机业务员ID).Replace("'", "''") + "'";
             }
 
             os_Employee _employees = biz_Employee.Query_osByCond(strWhere);

@@ -198,7 +198,7 @@ namespace Stock
             dgv_Main.CurrentRow.Cells["折扣"].Value = dec_折扣;
 
             //库存
-            decimal dec = Parameters.biz_NowLib.QueryShuLiang_ByCond(" and NowLib.商品ID = " + oGoods.商品ID.ToString());
+            decimal dec = Parameters.biz_NowLib.QueryShuLiang_ByCond(" and GoodsID = " + oGoods.商品ID.ToString());
             dgv_Main.CurrentRow.Cells["库存数量"].Value = dec;
         }
 

@@ -166,7 +166,7 @@ namespace Stock
                 lb1.CountColor = od.盘点进度 ==0? Color.FromArgb(255,222,0):GetColorByNum( od.盘点进度);
                 panel_Libs.Controls.Add(lb1);
             }
-            RefreshPiInf(" 盘点ID="+this._oPanDian.盘点ID.ToString() +" and 仓库ID ="+this._oLib.仓库ID.ToString());
+            RefreshPiInf(" period_id="+this._oPanDian.盘点ID.ToString() +" and idept ="+this._oLib.仓库ID.ToString());
 
             Refresh_库存明细();
         }

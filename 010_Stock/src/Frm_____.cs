@@ -74,7 +74,7 @@ namespace Stock
             if (tab_Libs.SelectedTab != null)
             {
                 // 5.获取当前选择的仓库.
-                _oCurrentLib = biz_Lib.Query_oByID(tab_Libs.SelectedTab.Tag.ToString());
+                _oCurrentLib = biz_Lib.Query_oByCond("ID = " + tab_Libs.SelectedTab.Tag.ToString());
 
                 // 6.设置当前盘点批.
                 _oCurrentPanDianPi = set_当前盘点批(_oCurrentPanDian.盘点ID, _oCurrentLib.仓库ID);
@@ -218,9 +218,9 @@ namespace Stock
             o_PanDianPi _oPanDianPi = null;
             string sqlcmd = "";
 
-            sqlcmd = " where 盘点ID = " + ID_盘点.ToString()
-                   + " and 仓库ID = " + ID_仓库.ToString()
-                   + " and isnull(盘点进度,0) <> 4";
+            sqlcmd = " where ID_盘点 = " + ID_盘点.ToString()
+                   + " and ID_仓库 = " + ID_仓库.ToString()
+                   + " and 已保存 = 0";
 
             // An unsaved batch for this count and warehouse is reused, so reopening the screen or
             // switching tabs never creates a second open batch.
@@ -276,10 +276,10 @@ namespace Stock
             if (Frame.global_Set.LimitLibID > 0)
             {
                 // Users limited to one warehouse see only that warehouse's tab.
-                sqlWhere = sqlWhere + " and 仓库ID = " + Frame.global_Set.LimitLibID.ToString();
+                sqlWhere = sqlWhere + " and ID_仓库 = " + Frame.global_Set.LimitLibID.ToString();
             }
 
-            sqlWhere = sqlWhere + " order by 仓库ID desc";
+            sqlWhere = sqlWhere + " order by 仓位代码 desc";
 
             oLibs = biz_Lib.Query_osByCond(sqlWhere);
 
@@ -377,7 +377,7 @@ namespace Stock
                 this.Save_盘点商品列表(null);
 
                 // 2.获取当前选择的仓库.
-                this._oCurrentLib = biz_Lib.Query_oByID(this.tab_Libs.SelectedTab.Tag.ToString());
+                this._oCurrentLib = biz_Lib.Query_oByCond("ID = " + this.tab_Libs.SelectedTab.Tag.ToString());
 
                 // 3.设置当前盘点批.
                 this._oCurrentPanDianPi = set_当前盘点批(_oCurrentPanDian.盘点ID, _oCurrentLib.仓库ID);
