@@ -106,7 +106,7 @@ namespace Stock
 
             // Reload the saved record so later steps work on the stored row rather than the edited
             // in-memory object.
-            o_T = Parameters.biz_Piao_Out_Order.Query_oByID(_oPiaoOutOrder.订单票ID.ToString());
+            o_T = Parameters.biz_Piao_Out_Order.Query_oByCond("rows_id=" + _oPiaoOutOrder.订单票ID.ToString());
             if (o_T != null)
             {
                 // Drop the time part of out_date so the reloaded date compares as a date only.
@@ -274,7 +274,7 @@ namespace Stock
                 }
             }
 
-            o_T = Parameters.biz_Piao_Out_Order.Query_oByID(_oPiaoOutOrder.订单票ID.ToString());
+            o_T = Parameters.biz_Piao_Out_Order.Query_oByCond("rows_id=" + _oPiaoOutOrder.订单票ID.ToString());
             if (o_T == null)
             {
                 MessageBox.Show("销售单没有保存!", "提示！", MessageBoxButtons.OK, MessageBoxIcon.Hand);

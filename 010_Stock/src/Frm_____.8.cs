@@ -281,7 +281,7 @@ namespace Stock
             // Runs after all warehouse tabs and the two fixed tabs are added; if a warehouse tab
             // is selected, its record is loaded by tab name, otherwise the lookup finds nothing.
             // Quotes in the name are doubled so the SQL literal stays closed.
-            _oLib = Parameters.biz_Lib.Query_oByCond("仓库名称='" + tab_Libs.SelectedTab.Name.Replace("'", "''") + "'");
+            _oLib = Parameters.biz_Lib.Query_oByCond("名称='" + tab_Libs.SelectedTab.Name.Replace("'", "''") + "'");
             Refresh_库存明细();
         }
         #endregion
@@ -334,7 +334,7 @@ namespace Stock
             // Tab Name holds the warehouse name, so the record is found by name rather than ID;
             // two warehouses with the same name would load whichever row the query returns first.
             // Doubling single quotes keeps a name like O'Neil inside the SQL literal.
-            _oLib = Parameters.biz_Lib.Query_oByCond("仓库名称='" + tab_Libs.SelectedTab.Name.Replace("'", "''") + "'");
+            _oLib = Parameters.biz_Lib.Query_oByCond("名称='" + tab_Libs.SelectedTab.Name.Replace("'", "''") + "'");
             tabC_Main.SelectedTab = tabItem_仓库;
             InitCountBar();
         }
