@@ -192,7 +192,9 @@ CREATE TABLE Employee (
     销售管理权 int NULL,
     库存管理权 int NULL,
     提成比例 decimal(18, 4) NULL,
-    备注 nvarchar(200) NULL
+    备注 nvarchar(200) NULL,
+    -- the employee's key under the name Stock's salesman menu reads it by (Frm_OutOrder)
+    ID AS (员工ID)
 )
 
 -- warehouses (o_Lib, db_Lib)
@@ -202,7 +204,12 @@ CREATE TABLE tb_Lib (
     图片编号 nvarchar(200) NULL,
     备注 nvarchar(200) NULL,
     已停用 int NULL,
-    Card_Print bit NULL DEFAULT (1)
+    Card_Print bit NULL DEFAULT (1),
+    -- the warehouse's key, order and name under the names Stock's stocktaking window reads them (Frm_库存盘点)
+    ID AS (仓库ID),
+    ID_仓库 AS (仓库ID),
+    仓位代码 AS (仓库ID),
+    名称 AS (仓库名称)
 )
 
 -- stock rows, one per goods/warehouse/batch (o_NowLib, db_NowLib)
@@ -219,7 +226,9 @@ CREATE TABLE NowLib (
     副数量 decimal(18, 4) NULL,
     序列号 nvarchar(200) NULL,
     有效期 datetime NULL,
-    供应商ID int NULL
+    供应商ID int NULL,
+    -- the goods under the name Stock's sales-order lines sum stock by (Frm_OutOrder_Edit)
+    GoodsID AS (商品ID)
 )
 
 -- serial numbers in stock (o_NowLib_serial)
@@ -262,7 +271,14 @@ CREATE TABLE 入库票 (
     zhuangtai AS (票状态),
     -- the slip and its kind under the names Finance's slip-payment window reads them (Frm_SuppliePiaoPay)
     ID AS (入库票ID),
-    出库方式 AS (入库方式)
+    出库方式 AS (入库方式),
+    -- kind, state, date, key and number under the names Stock's slip list and re-reads give them (Frm_InLib, Frm_InOrder)
+    sFunctionName AS (入库方式),
+    i_IsDelete AS (0),
+    i_IsInLib AS (CASE WHEN 票状态 = '已入库' THEN 1 ELSE 0 END),
+    dt_InDate AS (日期),
+    i_ID AS (入库票ID),
+    i_piaohao AS (票号)
 )
 
 -- inbound slip lines (o_Zhang_In)
@@ -354,7 +370,9 @@ CREATE TABLE Piao_Out (
     -- the customer, date and slip under the names Finance's slip-payment window reads them (Frm_CustomerPiaoPay)
     Cus_Id AS (顾客ID),
     Date AS (日期),
-    Piao_Id AS (ID)
+    Piao_Id AS (ID),
+    -- the slip number under the name Stock's sales-order delivery re-reads it by (Frm_OutOrder)
+    单号 AS (票号)
 )
 
 -- sales slip lines (o_Zhang_Out)
@@ -411,7 +429,12 @@ CREATE TABLE Piao_In_Order (
     操作员 nvarchar(200) NULL,
     经办人 nvarchar(200) NULL,
     备注 nvarchar(200) NULL,
-    状态 nvarchar(200) NULL
+    状态 nvarchar(200) NULL,
+    -- date, supplier, number and warehouse under the names Stock's purchase-order lists filter by (Frm_InOrder)
+    日期 AS (录入日期),
+    供应商 AS (供应商ID),
+    条码 AS (单据号),
+    仓库 AS (仓库ID)
 )
 
 -- purchase order lines (o_Zhang_In_Order)
@@ -438,7 +461,9 @@ CREATE TABLE 订单票 (
     录入日期 datetime NULL,
     经办人 nvarchar(200) NULL,
     操作员 nvarchar(200) NULL,
-    强制仓库ID int NULL
+    强制仓库ID int NULL,
+    -- the order's key under the name Stock's order window re-reads it by (Frm_OutOrder_Edit)
+    rows_id AS (订单票ID)
 )
 
 -- sales order lines (o_Zhang_Out_Order)
@@ -522,7 +547,13 @@ CREATE TABLE 盘点批 (
     盘点人员 nvarchar(200) NULL,
     商品条件 nvarchar(200) NULL,
     盘点进度 int NULL,
-    备注 nvarchar(200) NULL
+    备注 nvarchar(200) NULL,
+    -- stocktaking, warehouse and saved state (盘点进度 4) under the names Stock's stocktaking windows read them
+    ID_盘点 AS (盘点ID),
+    ID_仓库 AS (仓库ID),
+    已保存 AS (CASE WHEN COALESCE(盘点进度, 0) = 4 THEN 1 ELSE 0 END),
+    period_id AS (盘点ID),
+    idept AS (仓库ID)
 )
 
 -- stocktaking lines (o_PanDianDetail)
