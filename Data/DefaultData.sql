@@ -209,7 +209,9 @@ CREATE TABLE tb_Lib (
     ID AS (仓库ID),
     ID_仓库 AS (仓库ID),
     仓位代码 AS (仓库ID),
-    名称 AS (仓库名称)
+    名称 AS (仓库名称),
+    -- the warehouse key the current-stock window's warehouse tabs filter and order by (FrmQ_NowLib)
+    库号 AS (仓库ID)
 )
 
 -- stock rows, one per goods/warehouse/batch (o_NowLib, db_NowLib)
@@ -228,7 +230,61 @@ CREATE TABLE NowLib (
     有效期 datetime NULL,
     供应商ID int NULL,
     -- the goods under the name Stock's sales-order lines sum stock by (Frm_OutOrder_Edit)
-    GoodsID AS (商品ID)
+    GoodsID AS (商品ID),
+    -- the stock row under the names the current-stock window's conditions and grids read (FrmQ_NowLib: date in,
+    -- quantity, warehouse, goods), and 库存数量 for its quantity HAVING
+    z_ck_tygs AS (入库日期),
+    kc_ljsl AS (数量),
+    z_ck_cpid AS (仓库ID),
+    tlb_ck_id AS (仓库ID),
+    tlb_gy_spid AS (商品ID),
+    tlb_gy_gsid AS (商品ID),
+    库存数量 AS (数量),
+    -- what db_NowLib's report statements read beside the stock (the right a row belongs to, quantities sold, the
+    -- extension fields of Query_滞销品); nothing in this program writes them, so they stay empty
+    权限 nvarchar(200) NULL,
+    销售数量 decimal(18, 4) NULL,
+    副销售数量 decimal(18, 4) NULL,
+    INT_EXT_N1 int NULL,
+    INT_EXT_N2 int NULL,
+    INT_EXT_N3 int NULL,
+    INT_EXT_N4 int NULL,
+    INT_EXT_N5 int NULL,
+    INT_EXT_N6 int NULL,
+    INT_EXT_N7 int NULL,
+    INT_EXT_N8 int NULL,
+    INT_EXT_N9 int NULL,
+    INT_EXT_N10 int NULL,
+    DT_EXT_T1 datetime NULL,
+    DT_EXT_T2 datetime NULL,
+    DT_EXT_T3 datetime NULL,
+    DT_EXT_T4 datetime NULL,
+    DT_EXT_T5 datetime NULL,
+    DT_EXT_T6 datetime NULL,
+    DT_EXT_T7 datetime NULL,
+    DT_EXT_T8 datetime NULL,
+    DT_EXT_T9 datetime NULL,
+    DT_EXT_T10 datetime NULL,
+    REA_EXT_R1 real NULL,
+    REA_EXT_R2 real NULL,
+    REA_EXT_R3 real NULL,
+    REA_EXT_R4 real NULL,
+    REA_EXT_R5 real NULL,
+    REA_EXT_R6 real NULL,
+    REA_EXT_R7 real NULL,
+    REA_EXT_R8 real NULL,
+    REA_EXT_R9 real NULL,
+    REA_EXT_R10 real NULL,
+    STR_EXT_S1 nvarchar(200) NULL,
+    STR_EXT_S2 nvarchar(200) NULL,
+    STR_EXT_S3 nvarchar(200) NULL,
+    STR_EXT_S4 nvarchar(200) NULL,
+    STR_EXT_S5 nvarchar(200) NULL,
+    STR_EXT_S6 nvarchar(200) NULL,
+    STR_EXT_S7 nvarchar(200) NULL,
+    STR_EXT_S8 nvarchar(200) NULL,
+    STR_EXT_S9 nvarchar(200) NULL,
+    STR_EXT_S10 nvarchar(200) NULL
 )
 
 -- serial numbers in stock (o_NowLib_serial)
@@ -238,7 +294,10 @@ CREATE TABLE 序列号管理 (
     仓库ID int NULL,
     状态 nvarchar(200) NULL,
     进价 decimal(18, 4) NULL,
-    备注 nvarchar(200) NULL
+    备注 nvarchar(200) NULL,
+    -- goods and warehouse under the names the current-stock window looks serials up by (FrmQ_NowLib)
+    tlb_gy_spid AS (商品ID),
+    tlb_ck_id AS (仓库ID)
 )
 
 -- inbound slips: purchase receiving, returns, loss/overflow (o_Piao_In)
@@ -1043,6 +1102,29 @@ SELECT g.商品ID AS ID, g.条码 AS 货品编码, g.条码 AS 货品编号, g.�
     NULL AS 产地, CAST(g.分类1ID AS nvarchar(20)) AS 大类编号, CAST(g.分类1ID AS nvarchar(20)) AS 类别, NULL AS 序列号,
     (SELECT ISNULL(SUM(n.数量), 0) FROM NowLib n WHERE n.商品ID = g.商品ID) AS 数量, (SELECT ISNULL(SUM(n.副数量), 0) FROM NowLib n WHERE n.商品ID = g.商品ID) AS 数量2
 FROM 商品档案 g
+
+-- stock, goods and goods types under the names the current-stock window's group statistics read (FrmQ_NowLib
+-- refreshData_分组统计: quantity, cost and retail totals per goods type)
+CREATE VIEW tlb_ck_spck AS
+SELECT n.库存ID AS tlb_ck_spck_id, n.商品ID AS tlb_gy_gsid, n.仓库ID AS z_ck_cpid, n.数量 AS ck_ckpc, n.数量 * n.进价 AS ck_hsje, n.数量 * g.零售价 AS ck_lszlpc
+FROM NowLib n LEFT JOIN 商品档案 g ON g.商品ID = n.商品ID
+CREATE VIEW tlb_gy_spda AS SELECT 商品ID AS tlb_gy_gsid, 分类1ID AS tlb_gy_fl, 品名 AS gy_spmc FROM 商品档案
+CREATE VIEW tlb_gy_spfl AS SELECT ID AS gy_spfl, Name AS gy_flmc FROM T_商品分类
+
+-- the goods as db_NowLib's and db_Goods' stock statements read them (Goods: 商品ID, names, prices, stock limits)
+CREATE VIEW Goods AS
+SELECT g.商品ID, g.品名, g.品名 AS 商品名称, g.规格, g.单位, g.零售价 AS 一零售价, g.零售价 AS 商品売价, g.默认进价 AS 进货价, g.预警下限 AS 警告库存下限,
+    NULL AS 警告库存上限, g.不计算库存 AS 禁止库存, NULL AS 建档时间,
+    (SELECT ISNULL(SUM(n.数量), 0) FROM NowLib n WHERE n.商品ID = g.商品ID) AS 库存总数
+FROM 商品档案 g
+
+-- what was taken out of a stock row (Query_滞销品 subtracts it from NowLib.数量); the sales audit lowers NowLib itself and
+-- nothing writes here, so it stays empty
+CREATE TABLE 出库明细 (
+    ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    库存ID int NULL,
+    数量 decimal(18, 4) NULL
+)
 
 CREATE VIEW buyranking AS
 SELECT a.商品ID, g.品名, g.规格, g.单位, p.日期 AS DateTime, CAST(g.分类1ID AS nvarchar(20)) AS GoodsTypeID2, SUM(a.数量) AS 采购量,
