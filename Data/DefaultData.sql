@@ -205,7 +205,7 @@ CREATE TABLE tb_Lib (
     备注 nvarchar(200) NULL,
     已停用 int NULL,
     Card_Print bit NULL DEFAULT (1),
-    -- the warehouse's key, order and name under the names Stock's stocktaking window reads them (Frm_库存盘点)
+    -- the warehouse's key, order and name under the names Stock's stocktaking window reads them (Frm_简易盘点)
     ID AS (仓库ID),
     ID_仓库 AS (仓库ID),
     仓位代码 AS (仓库ID),
