@@ -19,10 +19,10 @@ namespace Query
 			int 天数 = Convert.ToInt32(this.txt_天数积压.Text);
 			// Rows qualify when z_ck_tygs is on or after the cutoff date and quantity is at most
 			// the limit; with 天数 = 30 the cutoff is today minus 30 days.
-			string text = " and NowLib.入库日期 >='" + DateTime.Now.AddDays((double)(-天数)).ToString("yyyy-MM-dd") + "' and NowLib.数量 <= " + 库存数.ToString();
+			string text = " and z_ck_tygs >='" + DateTime.Now.AddDays((double)(-天数)).ToString("yyyy-MM-dd") + "' and kc_ljsl <= " + 库存数.ToString();
 			if (this.cb_仓库.Text != "0")
 			{
-				text = text + " and NowLib.仓库ID = " + Convert.ToInt32(this.cb_仓库.SelectedValue).ToString();
+				text = text + " and z_ck_cpid = " + Convert.ToInt32(this.cb_仓库.SelectedValue).ToString();
 			}
 			DataSet dataSet = new db_NowLib().Query_滞销品(text, "");
 			if (dataSet != null)
@@ -49,21 +49,22 @@ namespace Query
 		{
 			this.dgv_分组统计.Columns[0].HeaderCell.Value = this.cb_分组.SelectedValue.ToString();
 			string strWhere = "";
-			string strSql = "SELECT 商品档案.分类1ID [大类], 商品档案.分类编号 [名称], SUM(NowLib.数量 * 商品档案.零售价) [零售价总额], SUM(NowLib.数量 * NowLib.进价) [进货价总额], SUM(NowLib.数量) [数量] FROM NowLib INNER JOIN 商品档案 ON NowLib.商品ID = 商品档案.商品ID WHERE 1 = 1";
+			string strSql = "SELECT tlb_gy_fl [大类], gy_flmc [名称], SUM(ck_lszlpc) [零售价总额], SUM(ck_hsje) [进货价总额], SUM(ck_ckpc) [数量] FROM tlb_ck_spck INNER JOIN tlb_gy_spda ON tlb_ck_spck.tlb_gy_gsid = tlb_gy_spda.tlb_gy_gsid INNER JOIN tlb_gy_spfl ON tlb_gy_spda.tlb_gy_fl = tlb_gy_spfl.gy_spfl WHERE 1 = 1";
 			// Users without all-warehouse rights who are limited to a nonzero warehouse only see
 			// that warehouse; the filter goes into both strWhere and strSql because the two query
 			// paths take different inputs.
 			if (!this._ISHave_全仓库查询权 && global_Set.LimitLibID != 0)
 			{
-				strWhere = strWhere + " and NowLib.仓库ID = " + global_Set.LimitLibID.ToString();
-				strSql = strSql + " and NowLib.仓库ID = " + global_Set.LimitLibID.ToString();
+				strWhere = strWhere + " and z_ck_cpid = " + global_Set.LimitLibID.ToString();
+				strSql = strSql + " and z_ck_cpid = " + global_Set.LimitLibID.ToString();
 			}
 			DataTable dataTable = null;
 			// Only values "0" and "2" load data; any other grouping leaves dataTable null, so the
 			// grid and total are cleared.
 			if (this.cb_分组.SelectedValue.ToString() == "0")
 			{
-				dataTable = Frame.Database.base_db.dbFunction.GetDataSet(strSql + " GROUP BY 商品档案.分类1ID, 商品档案.分类编号").Tables[0];
+				DataSet dsGroup = Frame.Database.base_db.dbFunction.GetDataSet(strSql + " GROUP BY tlb_gy_fl, gy_flmc");
+				dataTable = dsGroup == null ? null : dsGroup.Tables[0];
 			}
 			else if (this.cb_分组.SelectedValue.ToString() == "2")
 			{
@@ -140,13 +141,13 @@ namespace Query
 				{
 					return;
 				}
-				num = Convert.ToInt32(this.dgv_明细.CurrentRow.Cells["商品ID"].Value);
-				num2 = Convert.ToInt32(this.dgv_明细.CurrentRow.Cells["仓库ID"].Value);
+				num = Convert.ToInt32(this.dgv_明细.CurrentRow.Cells["tlb_gy_gsid"].Value);
+				num2 = Convert.ToInt32(this.dgv_明细.CurrentRow.Cells["tlb_ck_id"].Value);
 				// The detail view passes the item and stock row id; if both are zero no lookup
 				// runs and the dialog opens with no serials.
 				if (num2 > 0 || num > 0)
 				{
-					strWhere = " and 商品ID = " + num.ToString() + " and 仓库ID = " + num2.ToString();
+					strWhere = " and tlb_gy_spid = " + num.ToString() + " and tlb_ck_id = " + num2.ToString();
 				}
 			}
 			else
@@ -156,10 +157,10 @@ namespace Query
 				{
 					return;
 				}
-				num = Convert.ToInt32(this.dgv_汇总.CurrentRow.Cells["商品ID"].Value);
+				num = Convert.ToInt32(this.dgv_汇总.CurrentRow.Cells["tlb_gy_spid"].Value);
 				if (num > 0)
 				{
-					strWhere = " and 商品ID = " + num.ToString();
+					strWhere = " and tlb_gy_spid = " + num.ToString();
 				}
 			}
 			if (strWhere != "")
@@ -193,11 +194,11 @@ namespace Query
 			if (this.radio_汇总查询.Checked)
 			{
 				// With no current row the ID is blank.
-				this._FrmD_商品图片.Show_图片((this.dgv_汇总.CurrentRow == null) ? "" : Convert.ToInt32(this.dgv_汇总.CurrentRow.Cells["商品ID"].Value).ToString());
+				this._FrmD_商品图片.Show_图片((this.dgv_汇总.CurrentRow == null) ? "" : Convert.ToInt32(this.dgv_汇总.CurrentRow.Cells["tlb_gy_spid"].Value).ToString());
 			}
 			else
 			{
-				this._FrmD_商品图片.Show_图片((this.dgv_明细.CurrentRow == null) ? "" : Convert.ToInt32(this.dgv_明细.CurrentRow.Cells["商品ID"].Value).ToString());
+				this._FrmD_商品图片.Show_图片((this.dgv_明细.CurrentRow == null) ? "" : Convert.ToInt32(this.dgv_明细.CurrentRow.Cells["tlb_gy_gsid"].Value).ToString());
 			}
 			this._FrmD_商品图片.Visible = true;
 			// Gives focus back to this form after showing the picture.

@@ -172,15 +172,15 @@ namespace Query
             {
                 dgv = this.dgv_明细;
                 sql = "SELECT NowLib.库存ID, NowLib.商品ID, NowLib.仓库ID, tb_Lib.仓库名称, 商品档案.条码, 商品档案.品名, 商品档案.规格, 商品档案.单位, NowLib.批号, NowLib.数量, NowLib.进价,"
-                    + " NowLib.数量 * NowLib.进价 AS 进价成本, 商品档案.零售价, NowLib.数量 * (商品档案.零售价 - NowLib.进价) AS 利润, NowLib.序列号, NowLib.有效期, NowLib.入库日期"
+                    + " NowLib.数量 * NowLib.进价 AS 进价成本, 商品档案.零售价, NowLib.数量 * (商品档案.零售价 - NowLib.进价) AS 利润, NowLib.序列号, NowLib.有效期, NowLib.入库日期, NowLib.tlb_gy_gsid, NowLib.tlb_ck_id"
                     + from + " and " + this.Query_明细.getWhere() + " ORDER BY NowLib.商品ID, NowLib.仓库ID";
             }
             else
             {
                 dgv = this.dgv_汇总;
-                sql = "SELECT NowLib.商品ID, 商品档案.条码, 商品档案.品名, 商品档案.规格, 商品档案.单位, SUM(NowLib.数量) AS 库存数量,"
+                sql = "SELECT NowLib.商品ID, NowLib.tlb_gy_spid, 商品档案.条码, 商品档案.品名, 商品档案.规格, 商品档案.单位, SUM(NowLib.数量) AS 库存数量,"
                     + " CASE WHEN SUM(NowLib.数量) = 0 THEN 0 ELSE SUM(NowLib.数量 * NowLib.进价) / SUM(NowLib.数量) END AS 进价, SUM(NowLib.数量 * NowLib.进价) AS 金额, 商品档案.零售价"
-                    + from + " and " + this.Query_汇总.getWhere() + " GROUP BY NowLib.商品ID, 商品档案.条码, 商品档案.品名, 商品档案.规格, 商品档案.单位, 商品档案.零售价"
+                    + from + " and " + this.Query_汇总.getWhere() + " GROUP BY NowLib.商品ID, NowLib.tlb_gy_spid, 商品档案.条码, 商品档案.品名, 商品档案.规格, 商品档案.单位, 商品档案.零售价"
                     + this.GetHaving() + " ORDER BY NowLib.商品ID";
             }
             DataSet ds = Frame.Database.base_db.dbFunction.GetDataSet(sql);

@@ -96,7 +96,7 @@ namespace Query
                     // A bound warehouse ID of 0 adds no filter, so the user sees every warehouse.
                     if (global_Set.LimitLibID != 0)
                     {
-                        strgroup = string.Concat(strgroup, " and 仓库ID=", global_Set.LimitLibID.ToString());
+                        strgroup = string.Concat(strgroup, " and 库号=", global_Set.LimitLibID.ToString());
                     }
                 }
             }
@@ -115,7 +115,7 @@ namespace Query
                     tabI_All.Image = allImage.GetThumbnailImage(30, 30, callback, System.IntPtr.Zero);
                 }
             }
-            strgroup = strgroup + " order by 仓库ID";
+            strgroup = strgroup + " order by 库号";
 
             oo = biz_Lib.Query_osByCond(strgroup);
 
@@ -187,7 +187,7 @@ namespace Query
                 // Appended after HavingStr, so the filter needs a non-empty HavingStr to stay
                 // valid SQL. The operator comes from the combo box text, and Convert.ToDecimal
                 // throws on a non-numeric entry.
-                NumFilter += " and SUM(NowLib.数量)" + this.cb_库存数量过滤.Text + Convert.ToDecimal(this.txt_数量.Text.Trim());
+                NumFilter += " and SUM(库存数量)" + this.cb_库存数量过滤.Text + Convert.ToDecimal(this.txt_数量.Text.Trim());
             }
             return NumFilter;
         }
