@@ -108,11 +108,31 @@ namespace Stock
             this.cb_备注.Enabled = false;
         }
 
+        /// <summary>The order's lines as the window and its print read them (view_Zhang_Out_Order), the ID passed as a
+        /// parameter; null when there are none, as DBConnect.GetDataSet gives it.</summary>
+        private static DataSet Select_订单明细(int 订单票ID)
+        {
+            Frame.Database.DBConnect db = Frame.Database.base_db.dbFunction;
+            if (!db.IniConnect(db.conMsg)) return null;
+            IDbCommand cmd = db.iMakeCommand();
+            cmd.Connection = db.DbConnect1;
+            cmd.CommandText = "select * from view_Zhang_Out_Order where 订单票ID = @id";
+            IDbDataParameter p = cmd.CreateParameter();
+            p.ParameterName = "@id";
+            p.Value = 订单票ID;
+            cmd.Parameters.Add(p);
+            IDbDataAdapter da = db.iMakeAdapter();
+            da.SelectCommand = cmd;
+            DataSet ds = new DataSet();
+            da.Fill(ds);
+            return ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0 ? ds : null;
+        }
+
         /// <summary>Prints the order through the report window (template Report\销售订单.grf).</summary>
         private void Print_销售订单(string 订单票ID)
         {
             Common.Frm_PrintBase frm = new Common.Frm_PrintBase("销售订单", "", Common.printType.其他);
-            frm.fill_From_DataTable(Frame.Database.base_db.dbFunction.GetDataSet("select * from view_Zhang_Out_Order where 订单票ID = " + Convert.ToInt32(订单票ID)).Tables[0]);
+            frm.fill_From_DataTable(Select_订单明细(Convert.ToInt32(订单票ID)).Tables[0]);
             frm.set_控件赋值("票号", _oPiaoOutOrder.票号);
             frm.set_控件赋值("顾客", _oCustomer == null ? "" : _oCustomer.顾客名称);
             frm.ShowDialog();

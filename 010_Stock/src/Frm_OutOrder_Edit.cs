@@ -211,7 +211,7 @@ namespace Stock
             // An ID below 1 means the order has no stored lines yet, so there is nothing to load
             // and the call counts as a success.
             if (outOrderPiaoID < 1) return (true);
-            DataSet dataSet = Frame.Database.base_db.dbFunction.GetDataSet("select * from view_Zhang_Out_Order where 订单票ID = " + outOrderPiaoID);
+            DataSet dataSet = Select_订单明细(outOrderPiaoID);
             // A null result or one with no tables is reported as a load failure. An empty first
             // table still returns true and adds no rows.
             if (dataSet != null && dataSet.Tables.Count >= 1)

@@ -21,9 +21,24 @@ namespace Stock
             string kind = 原料或产品 == "产品Tag" ? "产品Tag" : "原料Tag";
             string sql = "select d.工艺明细ID, d.工艺ID, d.商品ID, d.数量, d.原料或产品, d.仓库ID, g.品名, g.规格, g.单位, g.品牌,"
                 + " g.商家编码, l.仓库名称 as 仓库 from 工艺明细 d left join 商品档案 g on g.商品ID = d.商品ID"
-                + " left join tb_Lib l on l.仓库ID = d.仓库ID where d.工艺ID = " + Id(工艺ID)
-                + " and d.原料或产品 = '" + kind + "' order by d.工艺明细ID";
-            return dbFunction.GetDataSet(sql);
+                + " left join tb_Lib l on l.仓库ID = d.仓库ID where d.工艺ID = @id and d.原料或产品 = @kind order by d.工艺明细ID";
+            // the template and the kind go in as parameters; empty comes back null, as DBConnect.GetDataSet gives it
+            if (!dbFunction.IniConnect(dbFunction.conMsg)) return null;
+            IDbCommand cmd = dbFunction.iMakeCommand();
+            cmd.Connection = dbFunction.DbConnect1;
+            cmd.CommandText = sql;
+            foreach (var nv in new[] { new object[] { "@id", int.Parse(Id(工艺ID)) }, new object[] { "@kind", kind } })
+            {
+                IDbDataParameter p = cmd.CreateParameter();
+                p.ParameterName = (string)nv[0];
+                p.Value = nv[1];
+                cmd.Parameters.Add(p);
+            }
+            IDbDataAdapter da = dbFunction.iMakeAdapter();
+            da.SelectCommand = cmd;
+            DataSet ds = new DataSet();
+            da.Fill(ds);
+            return ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0 ? ds : null;
         }
 
         public bool Insert(o_GongYi_Detail o)
