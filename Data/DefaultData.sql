@@ -1126,6 +1126,28 @@ CREATE TABLE 出库明细 (
     数量 decimal(18, 4) NULL
 )
 
+-- the stock documents by kind, as the stock-turnover report reads them (db_Goods.Select_进销存: header j with 录入日期 and
+-- 仓库ID, lines i with 商品ID and 数量): inbound slips by 入库方式 (期初建账 opening stock, 采购入库/订单验收 purchases,
+-- 采购退货 returns to the supplier, other stock-ins), audited sales slips (零售 retail, the other ways), transfers (their
+-- lines are held by no table here: db_Zhang_To names its table by hidden strings)
+CREATE VIEW 库存初始单 AS SELECT 入库票ID AS 初始票ID, 日期 AS 录入日期, 仓库ID FROM 入库票 WHERE 入库方式 = '期初建账' AND 票状态 <> '草稿'
+CREATE VIEW 库存初始单_拆分 AS SELECT 入库票ID AS 初始票ID, 商品ID, 数量 FROM 入库帐
+CREATE VIEW 采购入库单 AS SELECT 入库票ID, 日期 AS 录入日期, 仓库ID FROM 入库票 WHERE 入库方式 IN ('采购入库', '订单验收') AND 票状态 <> '草稿'
+CREATE VIEW 采购入库单_拆分 AS SELECT 入库票ID, 商品ID, 数量 FROM 入库帐
+CREATE VIEW 进货入库单 AS SELECT 入库票ID, 日期 AS 录入日期, 仓库ID FROM 入库票
+    WHERE 入库方式 NOT IN ('采购入库', '订单验收', '期初建账', '采购退货', '采购退货出库', '调拨入库') AND 票状态 <> '草稿'
+CREATE VIEW 进货入库单_拆分 AS SELECT 入库票ID, 商品ID, 数量 FROM 入库帐
+CREATE VIEW 采购出库单 AS SELECT 入库票ID AS 出库票ID, 日期 AS 录入日期, 仓库ID FROM 入库票 WHERE 入库方式 IN ('采购退货', '采购退货出库') AND 票状态 <> '草稿'
+CREATE VIEW 采购出库单_拆分 AS SELECT 入库票ID AS 出库票ID, 商品ID, ABS(数量) AS 数量 FROM 入库帐
+CREATE VIEW 调拨入库单 AS SELECT 调库票ID AS 入库票ID, 日期 AS 录入日期, 到仓库ID AS 仓库ID FROM tb_Piao_To
+CREATE VIEW 调拨入库单_拆分 AS SELECT 调库票ID AS 入库票ID, NULL AS 商品ID, 0 AS 数量 FROM tb_Piao_To WHERE 1 = 0
+CREATE VIEW 调拨出库单 AS SELECT 调库票ID AS 出库票ID, 日期 AS 录入日期, 从仓库ID AS 仓库ID FROM tb_Piao_To
+CREATE VIEW 调拨出库单_拆分 AS SELECT 调库票ID AS 出库票ID, NULL AS 商品ID, 0 AS 数量 FROM tb_Piao_To WHERE 1 = 0
+CREATE VIEW 零售出库单 AS SELECT ID AS 出库票ID, 日期 AS 录入日期, 仓库ID FROM Piao_Out WHERE 销售方式 = '零售' AND 票状态 = '销售出库'
+CREATE VIEW 零售出库单_拆分 AS SELECT 销售票ID AS 出库票ID, 商品ID, 数量 FROM nd_Zhang_Out
+CREATE VIEW 销售出库单 AS SELECT ID AS 出库票ID, 日期 AS 录入日期, 仓库ID FROM Piao_Out WHERE ISNULL(销售方式, '') <> '零售' AND 票状态 = '销售出库'
+CREATE VIEW 销售出库单_拆分 AS SELECT 销售票ID AS 出库票ID, 商品ID, 数量 FROM nd_Zhang_Out
+
 CREATE VIEW buyranking AS
 SELECT a.商品ID, g.品名, g.规格, g.单位, p.日期 AS DateTime, CAST(g.分类1ID AS nvarchar(20)) AS GoodsTypeID2, SUM(a.数量) AS 采购量,
     SUM(a.金额) AS 采购额, SUM(a.数量) AS Qty, SUM(a.金额) AS XXTotalBase, SUM(a.金额) AS top_pos
