@@ -1043,6 +1043,9 @@ FROM YingSF_rec_detail d INNER JOIN YingSF y ON y.付款记录ID = d.付款记�
     LEFT JOIN Piao_Out p ON p.ID = d.关联票ID AND y.收款或付款 = '收款'
     LEFT JOIN 入库票 i ON i.入库票ID = d.关联票ID AND y.收款或付款 = '付款'
 
+-- the suppliers with their code (供应商, the code db_Piao_Out's look-ups read as 供应商编码) as FrmQ_查询异常应付's slip check reads them
+CREATE VIEW db_供应商档案资料 AS SELECT 供应商.*, 拼音码 AS 供应商 FROM 供应商
+
 -- slips by number, sales first then purchase (FrmQ_YingShouFu opens a slip by 票号 through 出货单; ID first)
 CREATE VIEW 出货单 AS SELECT ID, 票号, '销售票' AS 票类型 FROM Piao_Out UNION ALL SELECT 入库票ID, 票号, '采购票' FROM 入库票
 
