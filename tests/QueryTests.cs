@@ -65,6 +65,9 @@ namespace Tests
             Receipt(sup, "CG1", day, 10);
             Receipt(sup, "CG2", day.AddDays(-1), 6);
             Assert.True(biz_Employee.Add(new o_Employee { 姓名 = "王五" }));
+            // a goods type for the reports that list goods by type (adding one through the program stops on hidden strings)
+            Assert.True(base_db.dbFunction.ExecuteSQL("insert into T_商品分类 (Parent_ID, Name) values (0, '文具')"));
+            Assert.True(base_db.dbFunction.ExecuteSQL("update 商品档案 set 分类1ID = (select max(ID) from T_商品分类)"));
 
             Assert.True(new db_Piao_In_Order().save(new o_Piao_In_Order { 供应商ID = sup, 仓库ID = lib1, 票号 = "DD1", 录入日期 = day, 交货日期 = day, 品种数 = 1, 订单金额 = 200, 状态 = "制单" },
                 new System.Collections.Generic.List<o_Zhang_In_Order> { new o_Zhang_In_Order { 商品ID = pencil, 数量 = 200, 进价 = 1 } }));
@@ -235,6 +238,21 @@ namespace Tests
             Dates(f, "dtp_商品排行", DateTime.Today.AddDays(1), DateTime.Today.AddDays(2));
             F<Button>(f, "btn_查询_商品排行").PerformClick();
             Assert.Empty(Col(f, "dgv_商品排行", "品名"));
+            f.Close();
+        }
+
+        [Fact]
+        public void StockTurnover_CountsEachGoodsInAndOut_NarrowedByCode()
+        {
+            Form f = Open("FrmQ_进销存统计");
+            Dates(f, "dtp_日期1", DateTime.Today.AddDays(-5), DateTime.Today);
+            Call(f, "Refresh_Data");
+            Assert.Equal(new[] { "铅笔", "橡皮" }, Col(f, "dgv_商品", "品名"));
+            Assert.Equal(new[] { "0", "16" }, Col(f, "dgv_商品", "数量1"));
+            Assert.Equal(new[] { "10", "0" }, Col(f, "dgv_商品", "数量4"));
+            F<TextBox>(f, "txt_编码").Text = "ZZZ";
+            Call(f, "Refresh_Data");
+            Assert.Empty(Col(f, "dgv_商品", "品名"));
             f.Close();
         }
 
