@@ -87,10 +87,10 @@ namespace Common
             }
 
             int goodsID = Convert.ToInt32(dgv_Goods.CurrentRow.Cells["商品ID"].Value);
-            string filter = " where 商品ID=" + goodsID.ToString();
+            string filter = " where GoodsID=" + goodsID.ToString();
             // With "所有仓库" no warehouse filter is applied, even when a warehouse object is set.
             if (_oLib != null && _rule._strType != "所有仓库")
-                filter = filter + " AND 仓库ID=" + _oLib.仓库ID.ToString();
+                filter = filter + " AND LIBID=" + _oLib.仓库ID.ToString();
 
             DataSet ds = new db_NowLib().Select_批次库存(filter);
             if (ds == null)

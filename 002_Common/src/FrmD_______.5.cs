@@ -51,7 +51,7 @@ namespace Common
             Row.Cells["clm_金额"].Value = deci_卖价 * deci_数量;
             // Stock is summed across all stock records for this goods id, not taken from the
             // passed stock record.
-            decimal deci_库存 = biz_NowLib.QueryShuLiang_ByCond(" and NowLib.商品ID=" + oGoods.商品ID.ToString());
+            decimal deci_库存 = biz_NowLib.QueryShuLiang_ByCond(" and int_GoodsId=" + oGoods.商品ID.ToString());
             Row.Cells["clm_库存"].Value = deci_库存;
         }
 
