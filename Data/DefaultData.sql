@@ -229,8 +229,11 @@ CREATE TABLE NowLib (
     序列号 nvarchar(200) NULL,
     有效期 datetime NULL,
     供应商ID int NULL,
-    -- the goods under the name Stock's sales-order lines sum stock by (Frm_OutOrder_Edit)
+    -- the goods under the name Stock's sales-order lines sum stock by (Frm_OutOrder_Edit), and the warehouse and goods
+    -- under the names Common's batch-stock and stock look-ups read them (FrmD_SelectGoodsX, the process-line grid)
     GoodsID AS (商品ID),
+    LIBID AS (仓库ID),
+    int_GoodsId AS (商品ID),
     -- the stock row under the names the current-stock window's conditions and grids read (FrmQ_NowLib: date in,
     -- quantity, warehouse, goods), and 库存数量 for its quantity HAVING
     z_ck_tygs AS (入库日期),
