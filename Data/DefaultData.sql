@@ -440,7 +440,9 @@ CREATE TABLE Piao_Out (
 -- sales slip lines (o_Zhang_Out)
 CREATE TABLE nd_Zhang_Out (
     销售帐ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
-    销售票ID int NULL,
+    -- the slip the line belongs to: db_Zhang_Out writes and looks it up as 票ID, o_Zhang_Out and the reports read 销售票ID
+    票ID int NULL,
+    销售票ID AS (票ID),
     商品ID int NULL,
     数量 decimal(18, 4) NULL,
     时间 datetime NULL,
@@ -1153,6 +1155,16 @@ CREATE VIEW 零售出库单 AS SELECT ID AS 出库票ID, 日期 AS 录入日期,
 CREATE VIEW 零售出库单_拆分 AS SELECT 销售票ID AS 出库票ID, 商品ID, 数量 FROM nd_Zhang_Out
 CREATE VIEW 销售出库单 AS SELECT ID AS 出库票ID, 日期 AS 录入日期, 仓库ID FROM Piao_Out WHERE ISNULL(销售方式, '') <> '零售' AND 票状态 = '销售出库'
 CREATE VIEW 销售出库单_拆分 AS SELECT 销售票ID AS 出库票ID, 商品ID, 数量 FROM nd_Zhang_Out
+
+-- the sales lines' slips, goods, suppliers and warehouses under the names db_Zhang_Out's given statements read
+-- (Select_经营利润: nd_Zhang_In_Out 制票时间/单据类型; SelectBy_OutPiaoID: nd_Ware, lk_Provider, lk_Storage)
+CREATE VIEW nd_Zhang_In_Out AS SELECT ID AS 票ID, 日期 AS 制票时间, 销售方式 AS 单据类型, 票状态 AS 单据状态 FROM Piao_Out
+CREATE VIEW nd_Ware AS
+SELECT g.商品ID AS ID, g.品名 AS Name, g.品名 AS NameX, g.条码 AS Code, g.单位 AS UnitName, g.零售价 AS Price, g.零售价 AS DanJia, g.默认进价 AS JinJia,
+    g.规格 AS guige, g.品牌 AS xinghao, NULL AS chandi, NULL AS CangKu
+FROM 商品档案 g
+CREATE VIEW lk_Provider AS SELECT 供应商ID AS ID, 名称 AS Name FROM 供应商
+CREATE VIEW lk_Storage AS SELECT 仓库ID AS ID, 仓库名称 AS CangKu FROM tb_Lib
 
 CREATE VIEW buyranking AS
 SELECT a.商品ID, g.品名, g.规格, g.单位, p.日期 AS DateTime, CAST(g.分类1ID AS nvarchar(20)) AS GoodsTypeID2, SUM(a.数量) AS 采购量,
