@@ -8,23 +8,23 @@ namespace Parameters
     {
         public System.Data.DataSet SelectBy_OutPiaoID(string OutPiaoID)
         {
-            string strSql = "SELECT nd_Zhang_Out.*,nd_Ware.CangKu,lk_Storage.CangKu as 仓库,nd_Ware.NameX,nd_Ware.Price as 现售价 ,lk_Provider.Name as 供应商 ,nd_Ware.UnitName,nd_Ware.DanJia,nd_Ware.JinJia,nd_Ware.guige as 规格,nd_Ware.xinghao as 型号,nd_Ware.chandi as 产地 FROM nd_Zhang_Out left join nd_Ware on   nd_Zhang_Out.商品ID      =  nd_Ware.ID  left join lk_Provider on   nd_Zhang_Out.帐供应商ID    =  lk_Provider.ID left join lk_Storage on   nd_Zhang_Out.仓库ID      =  lk_Storage.ID  WHERE   nd_Zhang_Out.销售票ID = " + OutPiaoID;
-            strSql += " ORDER BY 销售帐ID desc";
+            string strSql = "SELECT nd_Zhang_Out.*,nd_Ware.CangKu,lk_Storage.CangKu as 仓库,nd_Ware.NameX,nd_Ware.Price as 现售价 ,lk_Provider.Name as 供应商 ,nd_Ware.UnitName,nd_Ware.DanJia,nd_Ware.JinJia,nd_Ware.guige as 规格,nd_Ware.xinghao as 型号,nd_Ware.chandi as 产地 FROM nd_Zhang_Out left join nd_Ware on   nd_Zhang_Out.商品ID      =  nd_Ware.ID  left join lk_Provider on   nd_Zhang_Out.帐供应商ID    =  lk_Provider.ID left join lk_Storage on   nd_Zhang_Out.仓库ID      =  lk_Storage.ID  WHERE   nd_Zhang_Out.票ID = " + OutPiaoID;
+            strSql += " ORDER BY 销售票ID desc";
             return ((Frame.Database.DBConnect)Frame.Database.base_db.dbFunction).GetDataSet(strSql, "Table", false);
         }
 
         public bool DeleteByPiao(string str_销售票ID)
         {
             string strSql="";
-            strSql += "DELETE FROM nd_Zhang_Out WHERE 销售票ID = "+str_销售票ID;
+            strSql += "DELETE FROM nd_Zhang_Out WHERE 票ID = "+str_销售票ID;
             return Frame.Database.base_db.dbFunction.ExecuteSQL( strSql );
         }
 
         public System.Data.DataSet SelectZhangInfoByPiaoID(string InPiaoID)
         {
             string strSql = "";
-            strSql += "SELECT * FROM nd_Zhang_Out WHERE 销售票ID= " + InPiaoID;
-            strSql += " ORDER BY 销售帐ID desc";
+            strSql += "SELECT * FROM nd_Zhang_Out WHERE 票ID= " + InPiaoID;
+            strSql += " ORDER BY 销售票ID desc";
             return Frame.Database.base_db.dbFunction.GetDataSet(strSql);
         }
 
@@ -103,7 +103,7 @@ namespace Parameters
         {
 			Frame.Database.SqlBuilder sqlbd = new Frame.Database.SqlBuilder();
 			sqlbd.SetTableName("nd_Zhang_Out");
-			sqlbd.AddField("销售票ID",obj1.销售票ID);
+			sqlbd.AddField("票ID",obj1.销售票ID);
 			sqlbd.AddField("商品ID",obj1.商品ID);
 			sqlbd.AddField("数量",obj1.数量);
 			sqlbd.AddField("时间",obj1.时间);
@@ -135,7 +135,7 @@ namespace Parameters
         {
 			Frame.Database.SqlBuilder sqlbd = new Frame.Database.SqlBuilder();
 			sqlbd.SetTableName("nd_Zhang_Out");
-			sqlbd.AddField("销售票ID",obj1.销售票ID);
+			sqlbd.AddField("票ID",obj1.销售票ID);
 			sqlbd.AddField("商品ID",obj1.商品ID);
 			sqlbd.AddField("数量",obj1.数量);
 			sqlbd.AddField("时间",obj1.时间);
@@ -167,7 +167,7 @@ namespace Parameters
         {
 			Frame.Database.SqlBuilder sqlbd = new Frame.Database.SqlBuilder();
 			sqlbd.SetTableName("nd_Zhang_Out");
-			sqlbd.AddField("销售票ID",obj1.销售票ID);
+			sqlbd.AddField("票ID",obj1.销售票ID);
 			sqlbd.AddField("商品ID",obj1.商品ID);
 			sqlbd.AddField("数量",obj1.数量);
 			sqlbd.AddField("时间",obj1.时间);
@@ -199,7 +199,7 @@ namespace Parameters
         {
 			Frame.Database.SqlBuilder sqlbd = new Frame.Database.SqlBuilder();
 			sqlbd.SetTableName("nd_Zhang_Out");
-			sqlbd.AddField("销售票ID",obj1.销售票ID);
+			sqlbd.AddField("票ID",obj1.销售票ID);
 			sqlbd.AddField("商品ID",obj1.商品ID);
 			sqlbd.AddField("数量",obj1.数量);
 			sqlbd.AddField("时间",obj1.时间);
@@ -232,7 +232,7 @@ namespace Parameters
         {
 			Frame.Database.SqlBuilder sqlbd = new Frame.Database.SqlBuilder();
 			sqlbd.SetTableName("nd_Zhang_Out");
-			sqlbd.AddField("销售票ID",obj1.销售票ID);
+			sqlbd.AddField("票ID",obj1.销售票ID);
 			sqlbd.AddField("商品ID",obj1.商品ID);
 			sqlbd.AddField("数量",obj1.数量);
 			sqlbd.AddField("时间",obj1.时间);
