@@ -235,6 +235,13 @@ namespace Tests
             F<Button>(f, "btn_查询_商品排行").PerformClick();
             Assert.Equal(new[] { "铅笔", "橡皮" }, Col(f, "dgv_商品排行", "品名"));
             Assert.Contains("合计数量: 13   合计金额:29.00", F<Control>(f, "txt_商品排行").Text);
+            // the profit-analysis chart: retail takings per goods
+            F<DateTimePicker>(f, "dt_起始日期").Value = DateTime.Today.AddDays(-5);
+            F<DateTimePicker>(f, "dt_结束日期").Value = DateTime.Today;
+            F<ComboBox>(f, "cb_项目").SelectedIndex = 1;
+            F<ComboBox>(f, "cb_数据").SelectedIndex = 0;
+            Call(f, "gReport_Initialize");
+            Assert.Equal(20, F<grproLib.GridppReport>(f, "gReport").ControlByName("Chart").AsChart.get_Value(0, 0));
             Dates(f, "dtp_商品排行", DateTime.Today.AddDays(1), DateTime.Today.AddDays(2));
             F<Button>(f, "btn_查询_商品排行").PerformClick();
             Assert.Empty(Col(f, "dgv_商品排行", "品名"));

@@ -12,6 +12,9 @@ namespace Query
     {
         internal static System.Data.DataTable Make(System.Data.DataTable table, string keyColumn, string headerColumn, string valueColumn)
         {
+            // no columns named (the profit chart's call): its query already gives the values first and the group last
+            if (keyColumn == "" && headerColumn == "" && valueColumn == "")
+                return table;
             System.Data.DataTable result = new System.Data.DataTable();
             foreach (System.Data.DataRow r in table.Rows)
             {
