@@ -1166,6 +1166,9 @@ FROM 商品档案 g
 CREATE VIEW lk_Provider AS SELECT 供应商ID AS ID, 名称 AS Name FROM 供应商
 CREATE VIEW lk_Storage AS SELECT 仓库ID AS ID, 仓库名称 AS CangKu FROM tb_Lib
 
+-- the income/expense records as the running-balance code reads them (Biz_Finance: 流水表, voided flag 是否已作废)
+CREATE VIEW 流水表 AS SELECT *, 已作废 AS 是否已作废 FROM 费用记录
+
 CREATE VIEW buyranking AS
 SELECT a.商品ID, g.品名, g.规格, g.单位, p.日期 AS DateTime, CAST(g.分类1ID AS nvarchar(20)) AS GoodsTypeID2, SUM(a.数量) AS 采购量,
     SUM(a.金额) AS 采购额, SUM(a.数量) AS Qty, SUM(a.金额) AS XXTotalBase, SUM(a.金额) AS top_pos
