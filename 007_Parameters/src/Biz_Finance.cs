@@ -47,11 +47,11 @@ namespace Parameters
             // Opening balance is the sum of every non-voided entry for this asset dated on or
             // before this entry's day. For example, earlier entries of 100 and -30 give 70, and a
             // new amount of 20 stores 余额 = 90.
-            str = "SELECT ISNULL(SUM([金额]), 0) FROM [费用记录] WHERE [日期] <= '"
+            str = "SELECT ISNULL(SUM([金额]), 0) FROM [流水表] WHERE [日期] <= '"
                         + ((o_FinanceRecord)oFinanceRecord).日期.ToString("yyyy-MM-dd")
                         + "' AND [资产分类ID] = "
                         + ((o_FinanceRecord)oFinanceRecord).资产分类ID.ToString()
-                        + " AND [已作废] = 0"
+                        + " AND [是否已作废] = 0"
                         ;
 
             deci_余额 = Frame.Database.base_db.dbFunction.GetDecimalValue(str);
