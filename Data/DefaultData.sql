@@ -1169,6 +1169,11 @@ CREATE VIEW lk_Storage AS SELECT 仓库ID AS ID, 仓库名称 AS CangKu FROM tb_
 -- the income/expense records as the running-balance code reads them (Biz_Finance: 流水表, voided flag 是否已作废)
 CREATE VIEW 流水表 AS SELECT *, 已作废 AS 是否已作废 FROM 费用记录
 
+-- customers and their ledger rows under the names the clear-database check reads (数据库.DeleteData: biz_Customer,
+-- biz_YingSF_rec); the tri-state flag and the department are held nowhere here
+CREATE VIEW biz_Customer AS SELECT 顾客ID AS CustomerId, 顾客名称 AS CustomerName, NULL AS TriState FROM tb_Customer
+CREATE VIEW biz_YingSF_rec AS SELECT 付款记录ID AS ID, 单位ID AS CustomerId, NULL AS DepId FROM YingSF WHERE 收款或付款 = '收款'
+
 CREATE VIEW buyranking AS
 SELECT a.商品ID, g.品名, g.规格, g.单位, p.日期 AS DateTime, CAST(g.分类1ID AS nvarchar(20)) AS GoodsTypeID2, SUM(a.数量) AS 采购量,
     SUM(a.金额) AS 采购额, SUM(a.数量) AS Qty, SUM(a.金额) AS XXTotalBase, SUM(a.金额) AS top_pos
