@@ -20,6 +20,13 @@ namespace Parameters.My_System
 				db.BeginTransaction() ;
 				try 
 				{
+					// The check must succeed before any table is touched; a failure throws and the whole
+					// call rolls back with nothing deleted.
+					string sql = "select TriState from biz_Customer where CustomerId in( select CustomerId from biz_YingSF_rec where DepId=-1)";
+					if( !db.ExecuteSQL(sql) )
+					{
+						throw new Exception("请注意：数据库升级只能在局域网网络情况下操作。目的在于升级数据库，而不是强制数据库升级。") ;
+					}
 					// Each entry may name several tables, comma-separated (Biz_Common.Get_数据清空对照表).
 					ArrayList names = new ArrayList();
 					foreach (object entry in TableName)
