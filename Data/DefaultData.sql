@@ -429,6 +429,8 @@ CREATE TABLE Piao_Out (
     票日期 AS (日期),
     所属仓库ID AS (仓库ID),
     客户ID AS (顾客ID),
+    -- the slip's key under the name o_Piao_Out maps it by
+    销售票ID AS (ID),
     -- the customer, date and slip under the names Finance's slip-payment window reads them (Frm_CustomerPiaoPay)
     Cus_Id AS (顾客ID),
     Date AS (日期),
@@ -538,7 +540,9 @@ CREATE TABLE Zhang_Out_Order (
     数量 decimal(18, 4) NULL,
     售价 decimal(18, 4) NULL,
     帐备注 nvarchar(200) NULL,
-    折扣 decimal(18, 4) NULL
+    折扣 decimal(18, 4) NULL,
+    -- the order under the name the sales-order delete removes its lines by (XiaoShou 销售订单 作废)
+    销售票ID AS (订单票ID)
 )
 
 -- transfer slips (o_Piao_To)
