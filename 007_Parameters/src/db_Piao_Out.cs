@@ -1508,7 +1508,7 @@ UNION
         #region 按条件查询数据表的相关信息
         public DataSet SelectAll()
         {
-            string _sql = "select *, ID as 销售票ID from ";
+            string _sql = "select * from ";
 
             _sql = _sql + "Piao_Out";
 
@@ -1519,7 +1519,7 @@ UNION
 
         public DataSet SelectByID(string str_销售票ID)
         {
-            string _sql = @"SELECT *, ID as 销售票ID FROM Piao_Out";
+            string _sql = @"SELECT * FROM Piao_Out";
 
             _sql = _sql + " WHERE ID = " + str_销售票ID;
 
@@ -1528,7 +1528,7 @@ UNION
 
         public DataSet SelectByCond(string cond)
         {
-            string _sql = "select *, ID as 销售票ID from Piao_Out" + (cond == "" ? "" : " where " + cond);
+            string _sql = "select * from Piao_Out" + (cond == "" ? "" : " where " + cond);
 
             return dbFunction.GetDataSet(_sql);
         }

@@ -237,7 +237,7 @@ namespace Parameters.XiaoShou
 
                 //先删除那些账
 
-                if (new db_Zhang_Out_Order().DeleteByCond(" where 订单票ID=" + PiaoOutOrder.订单票ID.ToString()) == false)
+                if (new db_Zhang_Out_Order().DeleteByCond(" where 销售票ID=" + PiaoOutOrder.订单票ID.ToString()) == false)
                 {
                     throw new Exception("票[" + PiaoOutOrder.票号 + "]data err: 不应返回空。");
                 }
