@@ -285,7 +285,7 @@ namespace Query
             if (m_adType != null)
             {
                 Frm_PrintBase frm = new Frm_PrintBase("采购单", "", printType.其他);
-                frm.fill_From_DataTable(new Parameters.db_Zhang_In().SelectZhangInfoByPiaoID(ID).Tables[0]);
+                frm.fill_From_DataTable(new Parameters.db_Piao_In().selectPiaoZhangByCond(" where 入库票ID=" + m_adType.入库票ID).Tables[0]);
                 frm.set_控件赋值("票号", m_adType.票号);
                 frm.ShowDialog();
             }

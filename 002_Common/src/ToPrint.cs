@@ -32,7 +32,7 @@ namespace Common
         public static void print_采购清单打印(string 入库票IDs)
         {
             Frm_PrintBase frm = new Frm_PrintBase("采购清单", "", printType.其他);
-            frm.fill_From_DataTable(Merge(入库票IDs, id => new db_Zhang_In().SelectZhangInfoByPiaoID(id.ToString())));
+            frm.fill_From_DataTable(Merge(入库票IDs, id => new db_Piao_In().selectPiaoZhangByCond(" where 入库票ID=" + id)));
             frm.ShowDialog();
         }
 
@@ -40,15 +40,15 @@ namespace Common
         public static void print_销售清单打印(string 销售票IDs)
         {
             Frm_PrintBase frm = new Frm_PrintBase("销售清单", "", printType.其他);
-            frm.fill_From_DataTable(Merge(销售票IDs, id => new db_Zhang_Out().SelectZhangInfoByPiaoID(id.ToString())));
+            frm.fill_From_DataTable(Merge(销售票IDs, id => new db_Piao_Out().Select_重复打印(" and Piao_Out.ID=" + id)));
             frm.ShowDialog();
         }
 
-        /// <summary>The lines of one sales order.</summary>
+        /// <summary>The lines of one sales order, each with its order's number, dates and customer.</summary>
         public static void print_销售订单打印(int 订单票ID)
         {
             Frm_PrintBase frm = new Frm_PrintBase("销售订单", "", printType.其他);
-            Fill(frm, new db_Zhang_Out_Order().SelectByCond("订单票ID=" + 订单票ID));
+            Fill(frm, new db_Piao_Out_Order().selectPiaoZhangByCond("订单票ID=" + 订单票ID));
             frm.ShowDialog();
         }
 
@@ -56,7 +56,7 @@ namespace Common
         public static void print_销售单(int 销售票ID, string 类型)
         {
             Frm_PrintBase frm = new Frm_PrintBase(类型 == "销售退货" ? "销售退货单" : "销售单", "", printType.其他);
-            Fill(frm, new db_Zhang_Out().SelectByCond("销售票ID=" + 销售票ID));
+            Fill(frm, new db_Piao_Out().Select_重复打印(" and Piao_Out.ID=" + 销售票ID));
             frm.ShowDialog();
         }
 

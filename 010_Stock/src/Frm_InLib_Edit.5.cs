@@ -188,7 +188,7 @@ namespace Stock
             }
             // Prints by _PiaoInID, not by the reloaded note's intcID.
             Common.Frm_PrintBase frm_Print = new Common.Frm_PrintBase(_PiaoType + "单", "", Common.printType.其他);
-            frm_Print.fill_From_DataTable(new db_Zhang_In().SelectZhangInfoByPiaoID(_oPiaoIn.入库票ID.ToString()).Tables[0]);
+            frm_Print.fill_From_DataTable(new db_Piao_In().selectPiaoZhangByCond(" where 入库票ID=" + _oPiaoIn.入库票ID).Tables[0]);
             frm_Print.ShowDialog();
         }
 

@@ -77,7 +77,8 @@ namespace Stock
             if (_WindowState == "新增") { _WindowState = "修改"; }
             _oPiaoInOrder = oPiaoOrder;
             Common.Frm_PrintBase frm_Print = new Common.Frm_PrintBase("采购订单", "", Common.printType.其他);
-            frm_Print.fill_From_DataTable(new db_Zhang_In_Order().SelectZhangInfoByPiaoID(_oPiaoInOrder.订单票ID.ToString()).Tables[0]);
+            frm_Print.fill_From_DataTable(Frame.Database.base_db.dbFunction.GetDataSet("select * from v_采购订单明细 where 订单票ID = " + _oPiaoInOrder.订单票ID).Tables[0]);
+            frm_Print.set_控件赋值("票号", _oPiaoInOrder.票号);
             frm_Print.ShowDialog();
         }
 

@@ -169,7 +169,7 @@ namespace Stock
         private void Print(string 销售票ID, bool is预览)
         {
             Common.Frm_PrintBase frm = new Common.Frm_PrintBase("POS小票", "", Common.printType.其他);
-            DataSet ds = new db_Zhang_Out().SelectByCond("销售票ID=" + (int)Global.StrToDecimal(销售票ID));
+            DataSet ds = new db_Piao_Out().Select_重复打印(" and Piao_Out.ID=" + (int)Global.StrToDecimal(销售票ID));
             if (ds != null) frm.fill_From_DataTable(ds.Tables[0]);
             if (is预览) frm.PrintPreview(); else frm.Print();
         }

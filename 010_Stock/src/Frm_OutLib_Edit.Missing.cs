@@ -211,7 +211,7 @@ namespace Stock
         private void Print_票据(int 销售票ID, string 类型)
         {
             Common.Frm_PrintBase frm = new Common.Frm_PrintBase(类型 == "销售退货" ? "销售退货单" : "销售单", "", Common.printType.其他);
-            DataSet ds = new db_Zhang_Out().SelectByCond("销售票ID=" + 销售票ID);
+            DataSet ds = new db_Piao_Out().Select_重复打印(" and Piao_Out.ID=" + 销售票ID);
             if (ds != null) frm.fill_From_DataTable(ds.Tables[0]);
             frm.set_控件赋值("票号", _oPiaoOut == null ? "" : _oPiaoOut.票号);
             frm.ShowDialog();

@@ -121,7 +121,7 @@ namespace Stock
         private void Do_打印销售单(int 销售票ID, string 销售方式)
         {
             Common.Frm_PrintBase frm = new Common.Frm_PrintBase(销售方式 == "退货" ? "销售退货单" : "销售单", "", Common.printType.其他);
-            DataSet ds = new db_Zhang_Out().SelectByCond("销售票ID=" + 销售票ID);
+            DataSet ds = new db_Piao_Out().Select_重复打印(" and Piao_Out.ID=" + 销售票ID);
             if (ds != null) frm.fill_From_DataTable(ds.Tables[0]);
             o_Piao_Out o = biz_Piao_Out.Query_oByID(销售票ID.ToString());
             frm.set_控件赋值("票号", o == null ? "" : o.票号);

@@ -233,7 +233,7 @@ namespace Stock
         private void btn_打印调库单_Click(object sender, EventArgs e)
         {
             // When printing is restricted, only bills opened in the "Normal" state can be printed.
-            if (Frame.global_Set._isPrintMustCheck && _WindowState != "Normal")
+            if (Frame.global_Set.isPrintMustCheck && _WindowState != "Normal")
             {
                 MessageBoxEx.Show("当前状态不能打印单据！");
                 return;
