@@ -557,7 +557,13 @@ CREATE TABLE tb_Piao_To (
     品种数 int NULL,
     调库金额 decimal(18, 4) NULL,
     票状态 nvarchar(200) NULL,
-    备注 nvarchar(200) NULL
+    备注 nvarchar(200) NULL,
+    -- the warehouses and the sent/received flags under the names the transfer query's conditions read (FrmQ_调库查询):
+    -- sent unless voided, received once audited
+    调出仓库 AS (从仓库ID),
+    调入仓库 AS (到仓库ID),
+    出库标志 AS (CASE WHEN 票状态 = '已作废' THEN 0 ELSE 1 END),
+    入库标志 AS (CASE WHEN 票状态 = '审核' THEN 1 ELSE 0 END)
 )
 
 -- split/merge slips (o_Piao_Change)
