@@ -55,27 +55,27 @@ namespace Query
 			string text = string.Concat(array);
 			if (Frame.global_Set.isAccessDatabase)
 			{
-				text += " and 票状态='审核' ";
+				text += " and 出库标志=true ";
 			}
 			else if (this.cb_票状态.SelectedItem == this.ci_已出库)
 			{
-				text += " and 票状态='未审核' ";
+				text += " and 出库标志=1 and 入库标志=0 ";
 			}
 			else if (this.cb_票状态.SelectedItem == this.ci_已入库)
 			{
-				text += " and 票状态='审核' ";
+				text += " and 入库标志=1 ";
 			}
 			else
 			{
-				text += " and 票状态<>'已作废' ";
+				text += " and 出库标志=1 ";
 			}
 			if (this.chk_从仓库.Checked && this.cb_从仓库.Text.Trim() != "")
 			{
-				text = text + " and 从仓库ID=" + this.cb_从仓库.SelectedValue.ToString();
+				text = text + " and 调出仓库=" + this.cb_从仓库.SelectedValue.ToString();
 			}
 			if (this.chk_到仓库.Checked && this.cb_到仓库.Text.Trim() != "")
 			{
-				text = text + " and 到仓库ID=" + this.cb_到仓库.SelectedValue.ToString();
+				text = text + " and 调入仓库=" + this.cb_到仓库.SelectedValue.ToString();
 			}
 			text = text + " and " + this.Query_调库单.getWhere();
 			return text;
@@ -114,27 +114,27 @@ namespace Query
 			string text = string.Concat(array);
 			if (Frame.global_Set.isAccessDatabase)
 			{
-				text += " and 票状态='审核' ";
+				text += " and 出库标志=true ";
 			}
 			else if (this.cb_票状态_调库明细.SelectedItem == this.ci_已出库_调库明细)
 			{
-				text += " and 票状态='未审核' ";
+				text += " and 出库标志=1 and 入库标志=0 ";
 			}
 			else if (this.cb_票状态_调库明细.SelectedItem == this.ci_已入库_调库明细)
 			{
-				text += " and 票状态='审核' ";
+				text += " and 入库标志=1 ";
 			}
 			else
 			{
-				text += " and 票状态<>'已作废' ";
+				text += " and 出库标志=1 ";
 			}
 			if (this.chk_从仓库_调库明细.Checked && this.cb_从仓库_调库明细.Text.Trim() != "")
 			{
-				text = text + " and 从仓库ID=" + this.cb_从仓库_调库明细.SelectedValue.ToString();
+				text = text + " and 调出仓库=" + this.cb_从仓库_调库明细.SelectedValue.ToString();
 			}
 			if (this.chk_到仓库_调库明细.Checked && this.cb_到仓库_调库明细.Text.Trim() != "")
 			{
-				text = text + " and 到仓库ID=" + this.cb_到仓库_调库明细.SelectedValue.ToString();
+				text = text + " and 调入仓库=" + this.cb_到仓库_调库明细.SelectedValue.ToString();
 			}
 			if (this.txt_拼音码_明细.Text.Trim() != "")
 			{
