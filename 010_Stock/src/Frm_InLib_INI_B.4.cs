@@ -206,7 +206,7 @@ namespace Stock
             }
 
             Common.Frm_PrintBase frm_Print = new Common.Frm_PrintBase("库存初始化入库单", "", Common.printType.其他);
-            frm_Print.fill_From_DataTable(new Parameters.db_Zhang_In().SelectZhangInfoByPiaoID(_oPiaoIn.入库票ID.ToString()).Tables[0]);
+            frm_Print.fill_From_DataTable(new Parameters.db_Piao_In().selectPiaoZhangByCond(" where 入库票ID=" + _oPiaoIn.入库票ID).Tables[0]);
             frm_Print.ShowDialog();
         }
 
