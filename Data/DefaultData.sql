@@ -1079,7 +1079,8 @@ FROM YingSF y INNER JOIN 供应商 s ON s.供应商ID = y.单位ID WHERE y.收�
 -- purchase orders with supplier and warehouse, as the purchase-order query reads them (db_Piao_In_Order.Select_到期订单)
 CREATE VIEW v_Piao_ZhenBan AS
 SELECT o.订单票ID, o.供应商ID, o.仓库ID, o.录入日期, o.交货日期, o.票号, o.单据号, s.名称 AS 供应商名称, s.拼音码, s.地址, o.品种数, o.订单金额,
-    o.经办人 AS 采购员, o.操作员, l.仓库名称, o.备注, o.状态
+    o.经办人 AS 采购员, o.操作员, l.仓库名称, o.备注, o.状态,
+    o.录入日期 AS indate, o.状态 AS OrderCheck, o.供应商ID AS SupplierID, s.拼音码 AS pinyincode, o.仓库ID AS DepartmentID
 FROM Piao_In_Order o LEFT JOIN 供应商 s ON s.供应商ID = o.供应商ID LEFT JOIN tb_Lib l ON l.仓库ID = o.仓库ID
 
 -- purchase-order lines with their order and goods (FrmQ_采购订单查询's lines; 已入库 = received on the order's receipts)
@@ -1088,7 +1089,8 @@ SELECT z.订单帐ID, z.订单票ID, z.商品ID, o.录入日期, o.交货日期,
     g.商品备注, z.数量,
     (SELECT ISNULL(SUM(a.数量), 0) FROM 入库帐 a INNER JOIN 入库票 p ON p.入库票ID = a.入库票ID WHERE p.订单票ID = z.订单票ID AND a.商品ID = z.商品ID) AS 已入库,
     z.数量 - (SELECT ISNULL(SUM(a.数量), 0) FROM 入库帐 a INNER JOIN 入库票 p ON p.入库票ID = a.入库票ID WHERE p.订单票ID = z.订单票ID AND a.商品ID = z.商品ID) AS 未入库,
-    z.进价, s.名称 AS 供应商, s.拼音码, s.地址, o.经办人 AS 采购员, o.操作员, l.仓库名称 AS 仓库, l.仓库名称, z.帐备注 AS 备注, o.状态, o.供应商ID, o.仓库ID
+    z.进价, s.名称 AS 供应商, s.拼音码, s.地址, o.经办人 AS 采购员, o.操作员, l.仓库名称 AS 仓库, l.仓库名称, z.帐备注 AS 备注, o.状态, o.供应商ID, o.仓库ID,
+    o.录入日期 AS indate, o.状态 AS OrderCheck, o.供应商ID AS SupplierID, g.拼音码 AS pinyincode, o.仓库ID AS DepartmentID
 FROM ZhangInOrder z INNER JOIN Piao_In_Order o ON o.订单票ID = z.订单票ID LEFT JOIN 商品档案 g ON g.商品ID = z.商品ID
     LEFT JOIN 供应商 s ON s.供应商ID = o.供应商ID LEFT JOIN tb_Lib l ON l.仓库ID = o.仓库ID
 
