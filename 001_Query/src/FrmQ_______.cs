@@ -238,18 +238,18 @@ namespace Query
             // combo item texts must match the stored status values.
             if (this.cb_票状态.SelectedItem.ToString() != "全部")
             {
-                mySql = " And 状态 = '" + this.cb_票状态.SelectedItem.ToString() + "'";
+                mySql = " And OrderCheck = '" + this.cb_票状态.SelectedItem.ToString() + "'";
             }
 
             string[] strArr = new string[6];
             strArr[0]=mySql;
-            strArr[1] = " and 录入日期 >= \'";
+            strArr[1] = " and indate >= \' ";
             // Only the date part is kept. Because the end is compared with <= on a date alone,
             // rows later on the end day may fall outside the range, depending on how InDate is
             // stored.
             strArr[2] = this.dtp_日期_采购单._BeginDate.ToString("yyyy-MM-dd");
-            strArr[3] = "' and 录入日期 <= '";
-            strArr[4] = this.dtp_日期_采购单._EndDate.ToString("yyyy-MM-dd 23:59:59");
+            strArr[3] = "' and indate <= '";
+            strArr[4] = this.dtp_日期_采购单._EndDate.ToString("yyyy-MM-dd");
             strArr[5] = "'";
 
             mySql = string.Concat(strArr);
@@ -260,19 +260,19 @@ namespace Query
                 // It reads SupplierID from the object that the supplier browser fills in.
                 if(this.txt_供应商.Text.Trim()!="")
                 {
-                    mySql += " AND 供应商ID = " + this._oSupplier_采购单.供应商ID.ToString();
+                    mySql += " AND SupplierID = " + this._oSupplier_采购单.供应商ID.ToString();
                 }
             }
 
             if (this.txt_拼音码.Text.Trim() != "")
             {
-                mySql += " AND 拼音码 LIKE '" + this.txt_拼音码.Text.Trim().Replace("'", "''") + "%'";
+                mySql += " AND pinyincode LIKE '" + this.txt_拼音码.Text.Trim().Replace("'", "''") + "%'";
             }
 
             // Any warehouse other than "全部" filters by the combo's SelectedValue converted to int.
             if(this.cb_仓库.Text.Trim()!="全部")
             {
-                mySql +=" and 仓库ID = "+Convert.ToInt32(this.cb_仓库.SelectedValue);
+                mySql +=" and DepartmentID = "+Convert.ToInt32(this.cb_仓库.SelectedValue);
             }
 
             // Any extra conditions built with the MagicQuery control are appended last, so they
@@ -288,15 +288,15 @@ namespace Query
 
             if (this.cb_票状态明细.SelectedItem.ToString() != "全部")
             {
-                mySql = " And 状态 = '" + this.cb_票状态明细.SelectedItem.ToString() + "'";
+                mySql = " And OrderCheck = '" + this.cb_票状态明细.SelectedItem.ToString() + "'";
             }
 
             string[] strArr = new string[6];
             strArr[0] = mySql;
-            strArr[1] = " and 录入日期 >= '";
+            strArr[1] = " and indate >= '";
             strArr[2] = this.dtp_日期_采购明细._BeginDate.ToString("yyyy-MM-dd");
-            strArr[3] = "' and 录入日期 <= '";
-            strArr[4] = this.dtp_日期_采购明细._EndDate.ToString("yyyy-MM-dd 23:59:59");
+            strArr[3] = "' and indate <= '";
+            strArr[4] = this.dtp_日期_采购明细._EndDate.ToString("yyyy-MM-dd");
             strArr[5] = "'";
 
             mySql = string.Concat(strArr);
@@ -305,7 +305,7 @@ namespace Query
             {
                 if(this.txt_供应商_采购明细.Text.Trim()!="")
                 {
-                    mySql += " AND 供应商ID = " + this._oSupplier_采购明细.供应商ID.ToString();
+                    mySql += " AND SupplierID = " + this._oSupplier_采购明细.供应商ID.ToString();
                 }
             }
 
@@ -313,12 +313,12 @@ namespace Query
             {
                 // Unlike the order tab, this search matches the code anywhere in pinyincode, and
                 // it doubles single quotes so the text stays inside the SQL literal.
-                mySql += " AND 拼音码 LIKE \'%" + this.txt_拼音码明细.Text.Trim().Replace("'", "''") + "%\'";
+                mySql += " AND pinyincode LIKE \'%" + this.txt_拼音码明细.Text.Trim().Replace("'", "''") + "%\'";
             }
 
             if(this.cb_仓库_明细.Text.Trim()!="全部")
             {
-                mySql += " and 仓库ID = " + Convert.ToInt32(this.cb_仓库_明细.SelectedValue);
+                mySql += " and DepartmentID = " + Convert.ToInt32(this.cb_仓库_明细.SelectedValue);
             }
 
             mySql += " and " + Query_采购明细.getWhere();
