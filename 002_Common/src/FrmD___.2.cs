@@ -122,11 +122,11 @@ namespace Common
             }
             // Stock limits apply only when negative stock is disallowed; with it allowed, zero or
             // short stock still passes.
-            if (!global_Set._Allow产生负库存 && (deci_库存数量 == 0M))
+            if (!global_Set.Allow产生负库存 && (deci_库存数量 == 0M))
             {
                 return Convert.ToString(0x56e6);
             }
-            if (!global_Set._Allow产生负库存 && (deci_库存数量 < deci_拆分数量))
+            if (!global_Set.Allow产生负库存 && (deci_库存数量 < deci_拆分数量))
             {
                 this.txt_拆分数量.SelectAll();
                 this.txt_拆分数量.Focus();

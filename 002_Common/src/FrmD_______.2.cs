@@ -249,7 +249,7 @@ namespace Common
                 }
 
                 //判断本次销售数量能否超过库存数量
-                if (strType == en_操作类型.销售出库 && !global_Set._Allow产生负库存 &&
+                if (strType == en_操作类型.销售出库 && !global_Set.Allow产生负库存 &&
                     _oGoods.不计算库存 < 1 && _oNowLib != null)
                 {
                     if (_oNowLib.数量 < DataType.strToDecimal(txt_数量_出库.Text))

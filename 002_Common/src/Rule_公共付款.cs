@@ -31,7 +31,7 @@ namespace Common
             is_允许批量添加 = IniType != enum_选择商品类型.全部商品;
             // Only documents that take goods out of stock need a batch; the others may add goods without one.
             is_允许无批次 = !Is出库(IniType);
-            b允许负库存 = Frame.global_Set._Allow产生负库存;
+            b允许负库存 = Frame.global_Set.Allow产生负库存;
         }
 
         static bool Is出库(enum_选择商品类型 type)
