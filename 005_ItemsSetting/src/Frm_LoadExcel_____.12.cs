@@ -189,7 +189,7 @@ namespace ItemsSetting
 
                     // Quotes are doubled for the same reason as in the employee filter. Each
                     // distinct type name is checked against every existing type row.
-                    dv_顾客类型.RowFilter = "类型名称='" + item.Replace("'", "''") + "'";
+                    dv_顾客类型.RowFilter = "TypeName='" + item.Replace("'", "''") + "'";
 
                     if (dv_顾客类型.Count == 0)
                     {

@@ -132,7 +132,7 @@ namespace ItemsSetting
 
                 // Single quotes are doubled so a name such as O'Neil does not break the filter
                 // expression.
-                ob = biz_Supplier.Query_oByCond("名称='" + c.Replace("'", "''") + "'");
+                ob = biz_Supplier.Query_oByCond("供应商名称='" + c.Replace("'", "''") + "'");
                 if (ob != null)
                 {
                     string[] b = new string[6];

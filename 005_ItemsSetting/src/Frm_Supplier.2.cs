@@ -62,7 +62,7 @@ namespace ItemsSetting
                 }
             }
 
-            string strKey = " where 单位ID=" + strRecord_ID;
+            string strKey = " where Record_ID=" + strRecord_ID;
             // Any account record at all for this 供应商ID blocks deletion, so a supplier with
             // history can only be hidden through 停用, not removed.
             os_YingSF_rec os_rec = biz_YingSF_rec.Query_osByCond(strKey);
@@ -90,7 +90,7 @@ namespace ItemsSetting
             // Add-on rows are looked up by 供应商编号 and removed one by one only after the supplier
             // row itself was deleted; a failure here is not checked, so the supplier is already
             // gone even if some add-on rows remain.
-            os_SupplierAppend os_add = biz_SupplierAppend.Query_osByCond(" where 供应商ID=" + strRecord_ID);
+            os_SupplierAppend os_add = biz_SupplierAppend.Query_osByCond(" where 供应商编号=" + strRecord_ID);
             if (os_add != null)
             {
                 for (int i = 0; i < os_add.objs.Length; i++)
@@ -156,19 +156,19 @@ namespace ItemsSetting
 
             if (chk_显示停用.Checked == false)
             {
-                strSql = strSql + " AND isnull(已停用,0) = 0 ";
+                strSql = strSql + " AND 停用 = 0 ";
             }
 
             if (txt_供应商名称.Text != "")
             {
-                strSql = strSql + " AND 名称 LIKE " + '\'' + txt_供应商名称.Text.Replace("'", "''") + '%' + '\'';
+                strSql = strSql + " AND 供应商名称 LIKE " + '\'' + txt_供应商名称.Text.Replace("'", "''") + '%' + '\'';
             }
 
             if (txt_电话拼音码.Text != "")
             {
                 // The parentheses keep the phone OR pinyin test from escaping the other AND
                 // conditions.
-                strSql = strSql + " AND (联系电话 LIKE '" + txt_电话拼音码.Text.Replace("'", "''") + "%'";
+                strSql = strSql + " AND (电话 LIKE '" + txt_电话拼音码.Text.Replace("'", "''") + "%'";
                 strSql = strSql + " OR 拼音码 LIKE '" + txt_电话拼音码.Text.Replace("'", "''") + "%')";
             }
             return strSql;

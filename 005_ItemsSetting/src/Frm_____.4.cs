@@ -80,24 +80,24 @@ namespace ItemsSetting
                 // Only a real category filters by code prefix. The root level or an ID of 0 or
                 // less leaves all categories in.
                 if (goodsType.分类ID > 0)
-                    cmdText += " AND a.分类编号 LIKE '" + goodsType.分类编号 + "%'";
+                    cmdText += " AND GoodsClass LIKE '" + goodsType.分类编号 + "%'";
             }
 
             if (this.txt_品名.Text.Trim() != "")
-                cmdText += " AND a.品名 LIKE '%" + this.txt_品名.Text.Trim().Replace("'", "''") + "%'";
+                cmdText += " AND NAME LIKE '%" + this.txt_品名.Text.Trim().Replace("'", "''") + "%'";
 
             if (this.txt_拼音码.Text.Trim() != "")
-                cmdText += " AND a.拼音码 LIKE '%" + this.txt_拼音码.Text.Trim().Replace("'", "''") + "%'";
+                cmdText += " AND 拼音码 LIKE '%" + this.txt_拼音码.Text.Trim().Replace("'", "''") + "%'";
 
             if (this.txt_条码.Text.Trim() != "")
-                cmdText += " AND a.条码 LIKE '%" + this.txt_条码.Text.Trim().Replace("'", "''") + "%'";
+                cmdText += " AND BARCODE LIKE '%" + this.txt_条码.Text.Trim().Replace("'", "''") + "%'";
 
             cmdText += " AND " + btn_查询.getWhere();
 
             if (chk_仅显示设置商品.Checked)
             {
                 // A null setting counts as 0, so only items with a non-zero value remain.
-                cmdText += " AND (ISNULL(b.百分比提成,0)<>0 OR ISNULL(b.单品提成,0)<>0)";
+                cmdText += " AND ISNULL(设置值,0)<>0";
             }
 
             DataSet db = new db_TiCheng_Setting().Select_商品提成信息(" where" + cmdText);
