@@ -51,7 +51,11 @@ CREATE TABLE 商品档案 (
     商家编码 nvarchar(200) NULL,
     启用序列号 int NULL,
     -- the first category under the name ItemsSetting's price list filters it by
-    small_type AS (分类1ID)
+    small_type AS (分类1ID),
+    -- type code, name and barcode under the names ItemsSetting's commission list filters by (Frm_商品提成设置)
+    GoodsClass AS (分类编号),
+    NAME AS (品名),
+    BARCODE AS (条码)
 )
 
 -- customers (o_Customer, db_Customer)
@@ -102,7 +106,9 @@ CREATE TABLE 顾客类型 (
     顾客类型ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
     类型名称 nvarchar(200) NULL,
     折扣 decimal(18, 4) NULL,
-    备注 nvarchar(200) NULL
+    备注 nvarchar(200) NULL,
+    -- the type's name as ItemsSetting's customer import filters the types by (Frm_LoadExcel_顾客)
+    TypeName AS (类型名称)
 )
 
 -- customer category tree (o_CustomerTree, db_CustomerTree)
@@ -167,7 +173,10 @@ CREATE TABLE 供应商 (
     供应商姓名 AS (名称),
     供应商拼音 AS (拼音码),
     供应商地址 AS (地址),
-    供应商电话 AS (联系电话)
+    供应商电话 AS (联系电话),
+    -- stopped flag and phone under the names ItemsSetting's supplier list filters by (Frm_Supplier)
+    停用 AS (COALESCE(已停用, 0)),
+    电话 AS (联系电话)
 )
 
 -- extra supplier information (o_SupplierAppend)
@@ -175,7 +184,9 @@ CREATE TABLE SupplierAppend (
     信息ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
     供应商ID int NULL,
     名称 nvarchar(200) NULL,
-    信息 nvarchar(200) NULL
+    信息 nvarchar(200) NULL,
+    -- the supplier under the name ItemsSetting's supplier delete reads it (Frm_Supplier)
+    供应商编号 AS (供应商ID)
 )
 
 -- employees (o_Employee, db_Employee)
@@ -666,7 +677,9 @@ CREATE TABLE YingSF (
     -- the side and booking time under the names the cashier report reads (db_YingSF_rec.Select_收银报表: 'sale' = receipts
     -- from customers, 'sup' = payments to suppliers)
     客户orSup AS (CASE WHEN 收款或付款 = '收款' THEN 'sale' ELSE 'sup' END),
-    入账time AS (日期)
+    入账time AS (日期),
+    -- the party under the name ItemsSetting's supplier delete checks records by (Frm_Supplier)
+    Record_ID AS (单位ID)
 )
 
 -- payment record per slip (o_YingSF_rec_detail)
@@ -870,7 +883,9 @@ CREATE TABLE TiCheng_Setting (
     商品ID int NOT NULL PRIMARY KEY,
     单品提成 decimal(18, 4) NULL,
     百分比提成 decimal(18, 4) NULL,
-    备注 nvarchar(200) NULL
+    备注 nvarchar(200) NULL,
+    -- 1 when either commission is set, as ItemsSetting's commission list filters set goods by (ISNULL(设置值,0)<>0)
+    设置值 AS (CASE WHEN COALESCE(单品提成, 0) <> 0 OR COALESCE(百分比提成, 0) <> 0 THEN 1 ELSE 0 END)
 )
 
 -- document-number sequences read by Biz_Common.SelectMaxNum(type): table <type>, column <type>ID ("yyyyMMdd-000001")
@@ -1001,10 +1016,10 @@ CREATE VIEW vi_Customer AS SELECT tb_Customer.*, 顾客名称 AS cs_CustomerName
 
 -- == ItemsSetting ==
 
--- the goods under the name and columns the goods list's conditions read (Frm_Goods): type code, name, pinyin, barcode,
--- special-price flag, in use (not stopped)
+-- the goods under the name and columns the goods list's conditions read (Frm_Goods): type code, name, pinyin,
+-- special-price flag, in use (not stopped); BarCode is 商品档案's BARCODE
 CREATE VIEW o_Goods AS
-SELECT 商品档案.*, 分类编号 AS GoodsTypeID, 品名 AS GoodsName, 拼音码 AS PinYin, 条码 AS BarCode, 是否特价商品 AS IsSpecial,
+SELECT 商品档案.*, 分类编号 AS GoodsTypeID, 品名 AS GoodsName, 拼音码 AS PinYin, 是否特价商品 AS IsSpecial,
     CASE WHEN ISNULL(已停用, 0) = 1 THEN 0 ELSE 1 END AS IsUsed
 FROM 商品档案
 
