@@ -52,7 +52,7 @@ CREATE TABLE 商品档案 (
     启用序列号 int NULL,
     -- the first category under the name ItemsSetting's price list filters it by
     small_type AS (分类1ID),
-    -- type code, name and barcode under the names ItemsSetting's commission list filters by (Frm_商品提成设置)
+    -- type code, name and barcode under the names ItemsSetting's commission list filters by (Frm_提成设置)
     GoodsClass AS (分类编号),
     NAME AS (品名),
     BARCODE AS (条码)
@@ -107,7 +107,7 @@ CREATE TABLE 顾客类型 (
     类型名称 nvarchar(200) NULL,
     折扣 decimal(18, 4) NULL,
     备注 nvarchar(200) NULL,
-    -- the type's name as ItemsSetting's customer import filters the types by (Frm_LoadExcel_顾客)
+    -- the type's name as ItemsSetting's customer import filters the types by (Frm_LoadExcel_顾客资料)
     TypeName AS (类型名称)
 )
 
