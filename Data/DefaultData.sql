@@ -540,7 +540,12 @@ CREATE TABLE 订单票 (
     操作员 nvarchar(200) NULL,
     强制仓库ID int NULL,
     -- the order's key under the name Stock's order window re-reads it by (Frm_OutOrder_Edit)
-    rows_id AS (订单票ID)
+    rows_id AS (订单票ID),
+    -- date, state, customer and warehouse under the names the sales-order query's conditions read (FrmQ_销售订单查询)
+    Date AS (录入日期),
+    IsInvalided AS (状态),
+    CorresspondenceUnitId AS (顾客ID),
+    StockId AS (强制仓库ID)
 )
 
 -- sales order lines (o_Zhang_Out_Order)
@@ -1220,7 +1225,8 @@ CREATE VIEW 销售方式 AS SELECT DISTINCT 销售方式 AS 销售方式ID, 销�
 -- sales-order lines with their order, customer and goods (the sales-order query's all-lines tab, db_Piao_Out_Order.selectPiaoZhangByCond)
 CREATE VIEW view_Piao_票帐明细 AS
 SELECT z.订单帐ID, z.订单票ID, o.录入日期, o.交货日期, o.票号, o.顾客ID, c.顾客名称, o.状态, o.强制仓库ID, z.商品ID, g.条码, g.品名, g.规格, g.单位, g.拼音码,
-    z.数量, z.售价, z.数量 * z.售价 AS 金额, z.折扣
+    z.数量, z.售价, z.数量 * z.售价 AS 金额, z.折扣,
+    o.录入日期 AS Date, o.状态 AS IsInvalided, o.顾客ID AS CorresspondenceUnitId, o.强制仓库ID AS StockId, g.拼音码 AS PinYinStr_code
 FROM Zhang_Out_Order z INNER JOIN 订单票 o ON o.订单票ID = z.订单票ID LEFT JOIN tb_Customer c ON c.顾客ID = o.顾客ID LEFT JOIN 商品档案 g ON g.商品ID = z.商品ID
 
 -- one goods' movements: purchase-side slips (in, by their kind) and sales slips (out), for the single-goods flow
