@@ -60,22 +60,22 @@ namespace Query
 			string cond = "";
 
 			string[] strs = new string[5];
-			strs[0] = " (录入日期 between '";
+			strs[0] = " (Date between '";
 			strs[1] = this.dtp_日期1._BeginDate.ToString("yyyy-MM-dd");
 			strs[2] = "' and '";
-			strs[3] = this.dtp_日期1._EndDate.ToString("yyyy-MM-dd 23:59:59");
+			strs[3] = this.dtp_日期1._EndDate.ToString("yyyy-MM-dd");
 			strs[4] = "')";
 			cond = string.Concat(strs);
 
 			if (this.cb_票状态.SelectedValue.ToString() != " 作废 ")
 			{
-				cond += " and (状态 = " + this.cb_票状态.SelectedValue.ToString() + ") ";
+				cond += " and (IsInvalided = " + this.cb_票状态.SelectedValue.ToString() + ") ";
 			}
 			if (this.chk_顾客.Checked)
 			{
 				if (this.txt_顾客.Text.Trim() != "")
 				{
-					cond += " and 顾客ID = " + this._oCustomer.顾客ID.ToString();
+					cond += " and CorresspondenceUnitId = " + this._oCustomer.顾客ID.ToString();
 				}
 			}
 			if (this.txt_拼音码.Text.Trim() != "")
@@ -86,7 +86,7 @@ namespace Query
 			{
 				if (global_Set.LimitLibID != 0)
 				{
-					cond += " and 强制仓库ID = " + global_Set.LimitLibID.ToString();
+					cond += " and StockId = " + global_Set.LimitLibID.ToString();
 				}
 			}
 			cond += " and " + this.Query_销售单.getWhere();
@@ -100,15 +100,15 @@ namespace Query
 
 			if (this.cb_票状态明细.SelectedValue.ToString() != " 作废 ")
 			{
-				cond = " (状态 = " + this.cb_票状态明细.SelectedValue.ToString() + ") ";
+				cond = " (IsInvalided = " + this.cb_票状态明细.SelectedValue.ToString() + ") ";
 			}
 
 			string[] strs = new string[6];
 			strs[0] = cond;
-			strs[1] = (cond == "" ? " 1=1" : "") + " and  (录入日期 between '";
+			strs[1] = (cond == "" ? " 1=1" : "") + " and  (Date between '";
 			strs[2] = this.dtp_日期_采购明细._BeginDate.ToString("yyyy-MM-dd");
 			strs[3] = "' and '";
-			strs[4] = this.dtp_日期_采购明细._EndDate.ToString("yyyy-MM-dd 23:59:59");
+			strs[4] = this.dtp_日期_采购明细._EndDate.ToString("yyyy-MM-dd");
 			strs[5] = "')";
 			cond = string.Concat(strs);
 
@@ -116,16 +116,16 @@ namespace Query
 			{
 				if (this.txt_顾客_采购明细.Text.Trim() != "")
 				{
-					cond += " and 顾客ID = " + this._oCustomer.顾客ID.ToString();
+					cond += " and CorresspondenceUnitId = " + this._oCustomer.顾客ID.ToString();
 				}
 			}
 			if (this.txt_拼音码_销售明细.Text.Trim() != "")
 			{
-				cond += " and (拼音码 LIKE '%" + this.txt_拼音码_销售明细.Text.Trim().Replace("'", "''") + "%') ";
+				cond += " and (PinYinStr_code LIKE '%" + this.txt_拼音码_销售明细.Text.Trim().Replace("'", "''") + "%') ";
 			}
 			if (cb_仓库_明细.Text.Trim() != "")
 			{
-				cond += " and 强制仓库ID = " + Convert.ToInt32(this.cb_仓库_明细.SelectedValue);
+				cond += " and StockId = " + Convert.ToInt32(this.cb_仓库_明细.SelectedValue);
 			}
 			cond += " and " + this.Query_销售明细.getWhere();
 
