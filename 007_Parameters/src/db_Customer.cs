@@ -879,7 +879,7 @@ namespace Parameters
 		            ,顾客.期初应收额,顾客.期初已收额,顾客.欠款限额,顾客.储值金额,顾客.分类编号,顾客.默认业务员ID,顾客.线路ID
                 ,sum(数量*标准售价) as 总标准售价
                 from 销售明细
-	            inner join 顾客 on 销售明计.顾客ID=顾客.顾客ID
+	            inner join 顾客 on 销售明细.顾客ID=顾客.顾客ID
 	            inner join 资产 on 销售明细.资产ID=资产.资产ID
 			
                 left outer join(
@@ -906,7 +906,7 @@ namespace Parameters
 		            ,顾客.期初应收额,顾客.期初已收额,顾客.欠款限额,顾客.储值金额,顾客.分类编号,顾客.默认业务员ID,顾客.线路ID
                 ,sum(数量*标准售价) as 总标准售价
                 from 销售明细
-	            inner join 顾客 on 销售明计.顾客ID=顾客.顾客ID
+	            inner join 顾客 on 销售明细.顾客ID=顾客.顾客ID
 	            inner join 资产 on 销售明细.资产ID=资产.资产ID
 			
                 left outer join(
@@ -1085,7 +1085,7 @@ namespace Parameters
 		            ,顾客.期初应收额,顾客.期初已收额,顾客.欠款限额,顾客.储值金额,顾客.分类编号,顾客.默认业务员ID,顾客.线路ID,qu.付款时间 
                 ,sum(数量*标准售价) as 总标准售价
                 from 销售明细
-	            inner join 顾客 on 销售明计.顾客ID=顾客.顾客ID
+	            inner join 顾客 on 销售明细.顾客ID=顾客.顾客ID
 	            inner join 资产 on 销售明细.资产ID=资产.资产ID
 			
                 inner join(
