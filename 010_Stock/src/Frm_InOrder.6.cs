@@ -102,7 +102,7 @@ namespace Stock
                 if (ds1 != null)
                 {
                     DataView dv = new DataView(ds1.Tables[0]);
-                    dv.RowFilter = "供应商ID=" + Convert.ToString(o.供应商ID);
+                    dv.RowFilter = "序号=" + Convert.ToString(o.供应商ID);
                     if (dv.Count > 0)
                         str1 = dv[0]["名称"].ToString();
                 }

@@ -24,17 +24,17 @@ namespace Stock
             // until it returns.
             lb_保存提示.Refresh();
 
-            string selectCmd = "盘点批ID=" + _oCurrentPanDianPi.盘点批ID + " ";
+            string selectCmd = "select * from db_PanDianDetail where DanJuID=" + _oCurrentPanDianPi.盘点批ID + " ";
             if (chk_只显示差异行.Checked)
             {
-                selectCmd += "and 差异数量 <>0 ";
+                selectCmd += "and chaYiShuLiang <>0 ";
             }
             if (chk_只显示库存不为0的.Checked)
             {
-                selectCmd += " and 库存数量 <>0 ";
+                selectCmd += " and kuCunShuLiang <>0 ";
             }
 
-            ds = new db_PanDianDetail().SelectByCond(selectCmd);
+            ds = Frame.Database.base_db.dbFunction.GetDataSet(selectCmd);
             // Detach the change handler while filling so loading rows is not treated as user
             // edits; it is reattached after the summary.
             dgv_Main.CellValueChanged -= dgv_Main_CellValueChanged;
