@@ -176,7 +176,9 @@ CREATE TABLE 供应商 (
     供应商电话 AS (联系电话),
     -- stopped flag and phone under the names ItemsSetting's supplier list filters by (Frm_Supplier)
     停用 AS (COALESCE(已停用, 0)),
-    电话 AS (联系电话)
+    电话 AS (联系电话),
+    -- the supplier's key under the name Stock's purchase-order list finds it by (Frm_InOrder)
+    序号 AS (供应商ID)
 )
 
 -- extra supplier information (o_SupplierAppend)
@@ -656,7 +658,11 @@ CREATE TABLE db_PanDianDetail (
     盘点数量 decimal(18, 4) NULL,
     差异数量 decimal(18, 4) NULL,
     操作员 nvarchar(200) NULL,
-    供应商ID int NULL
+    供应商ID int NULL,
+    -- batch, difference and stock under the names Stock's stocktaking lines read them (Frm_盘点录入's statement)
+    DanJuID AS (盘点批ID),
+    chaYiShuLiang AS (差异数量),
+    kuCunShuLiang AS (库存数量)
 )
 
 -- receivable/payable and payment records (o_YingSF_rec)
