@@ -659,7 +659,7 @@ CREATE TABLE db_PanDianDetail (
     差异数量 decimal(18, 4) NULL,
     操作员 nvarchar(200) NULL,
     供应商ID int NULL,
-    -- batch, difference and stock under the names Stock's stocktaking lines read them (Frm_盘点录入's statement)
+    -- batch, difference and stock under the names Stock's stocktaking lines read them (Frm_简易盘点's statement)
     DanJuID AS (盘点批ID),
     chaYiShuLiang AS (差异数量),
     kuCunShuLiang AS (库存数量)
