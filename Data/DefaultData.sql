@@ -1212,6 +1212,21 @@ CREATE VIEW 流水表 AS SELECT *, 已作废 AS 是否已作废 FROM 费用记�
 CREATE VIEW biz_Customer AS SELECT 顾客ID AS CustomerId, 顾客名称 AS CustomerName, NULL AS TriState FROM tb_Customer
 CREATE VIEW biz_YingSF_rec AS SELECT 付款记录ID AS ID, 单位ID AS CustomerId, NULL AS DepId FROM YingSF WHERE 收款或付款 = '收款'
 
+-- the web-shop sales slips and lines under the names the web-shop sales query reads (FrmQ_网店销售查询: Piao, Paying;
+-- quantities as stock movements, so a sale is P_数量 < 0; P_通关名 = the customer's / the goods' pinyin, P_店铺 = the
+-- slip's state, I_售价 = the line's price), beside the slip and line columns as they are
+CREATE VIEW Piao AS
+SELECT p.*, p.票号 AS P_票号, p.日期 AS P_日期, -(SELECT ISNULL(SUM(z.数量), 0) FROM nd_Zhang_Out z WHERE z.票ID = p.ID) AS P_数量,
+    (SELECT ISNULL(SUM(z.数量), 0) FROM nd_Zhang_Out z WHERE z.票ID = p.ID) AS S_数量, p.销售金额 AS P_总金额, p.收款额 AS P_实收金额,
+    p.本次积分 AS I_积分, 0 AS P_运费, p.利润 AS P_总利润, p.成本金额 AS P_进价, c.拼音码 AS P_通关名, p.仓库ID AS P_仓库, p.票状态 AS P_店铺
+FROM Piao_Out p LEFT JOIN tb_Customer c ON c.顾客ID = p.顾客ID
+WHERE p.销售方式 = '网店'
+CREATE VIEW Paying AS
+SELECT z.*, g.品名, g.规格, g.单位, g.副单位, p.票号 AS P_票号, p.日期 AS P_日期, -z.数量 AS P_数量, g.拼音码 AS P_通关名, z.卖价 AS I_售价,
+    p.票状态 AS P_店铺
+FROM nd_Zhang_Out z INNER JOIN Piao_Out p ON p.ID = z.票ID LEFT JOIN 商品档案 g ON g.商品ID = z.商品ID
+WHERE p.销售方式 = '网店'
+
 CREATE VIEW buyranking AS
 SELECT a.商品ID, g.品名, g.规格, g.单位, p.日期 AS DateTime, CAST(g.分类1ID AS nvarchar(20)) AS GoodsTypeID2, SUM(a.数量) AS 采购量,
     SUM(a.金额) AS 采购额, SUM(a.数量) AS Qty, SUM(a.金额) AS XXTotalBase, SUM(a.金额) AS top_pos
