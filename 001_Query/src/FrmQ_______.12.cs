@@ -125,29 +125,29 @@ namespace Query
         {
             string[] strs = new string[5];
 
-            strs[0] = "select * from Piao_Out where 日期>='";
+            strs[0] = "select * from Piao where P_日期>='";
             strs[1] = this.dtp_日期1._BeginDate.ToString("yyyy-MM-dd");
             strs[2] = "' and '";
             strs[3] = this.dtp_日期1._EndDate.ToString("yyyy-MM-dd");
-            strs[4] = "' >= 日期 and 销售方式 = '网店'";
+            strs[4] = "' >= P_日期 and P_数量<0";
             string temp = string.Concat(strs);
 
             if (!this.txt_拼音码.Text.Trim().Equals(""))
-                temp += " and 顾客ID in (select 顾客ID from tb_Customer where 拼音码 like '%" + this.txt_拼音码.Text.Trim().Replace("'", "''") + "%')";
-            if (this._ISHave_全仓库查询权 == false && global_Set.LimitLibID != 0) temp += " and 仓库ID=" + global_Set.LimitLibID.ToString();
+                temp += " and P_通关名 like '%" + this.txt_拼音码.Text.Trim().Replace("'", "''") + "%'";
+            if (this._ISHave_全仓库查询权 == false && global_Set.LimitLibID != 0) temp += " and P_仓库=" + global_Set.LimitLibID.ToString();
             temp += " and " + this.Query_销售单.getWhere();
-            if (this.cb_票状态.SelectedItem != null && this.cb_票状态.SelectedItem.ToString() != "全部") temp += " and 票状态='" + this.cb_票状态.SelectedItem.ToString().Replace("'", "''") + "'";
+            if (this.cb_票状态.SelectedItem != null && this.cb_票状态.SelectedItem.ToString() != "全部") temp += " and P_店铺='" + this.cb_票状态.SelectedItem.ToString().Replace("'", "''") + "'";
             return temp;
         }
         string getPiaoCond_日期()
         {
             string[] strs = new string[5];
 
-            strs[0] = "select * from Piao_Out where 日期>='";
+            strs[0] = "select * from Piao where P_日期>='";
             strs[1] = this.dtp_日期1._BeginDate.ToString("yyyy-MM-dd");
             strs[2] = "' and '";
             strs[3] = this.dtp_日期1._EndDate.ToString("yyyy-MM-dd");
-            strs[4] = "' >= 日期 and 销售方式 = '网店'";
+            strs[4] = "' >= P_日期 and P_数量<0";
             return string.Concat(strs);
         }
 
@@ -155,21 +155,21 @@ namespace Query
         {
             string[] strs = new string[5];
 
-            strs[0] = "select * from nd_Zhang_Out where 时间>='";
+            strs[0] = "select * from Paying where P_日期>='";
             strs[1] = this.dtp_日期_采购明细._BeginDate.ToString("yyyy-MM-dd");
             strs[2] = "' and '";
             strs[3] = this.dtp_日期_采购明细._EndDate.ToString("yyyy-MM-dd");
-            strs[4] = "' >= 时间 and 销售票ID in (select ID from Piao_Out where 销售方式 = '网店')";
+            strs[4] = "' >= P_日期 and P_数量<0";
             string temp = string.Concat(strs);
 
-            if (!this.txt_拼音码_销售明细.Text.Trim().Equals("")) temp += " and 商品ID in (select 商品ID from 商品档案 where 拼音码 like '" + this.txt_拼音码_销售明细.Text.Trim().Replace("'", "''") + "%')";
+            if (!this.txt_拼音码_销售明细.Text.Trim().Equals("")) temp += " and P_通关名 like '" + this.txt_拼音码_销售明细.Text.Trim().Replace("'", "''") + "%'";
             string giftType = this.cb_按赠品查询.Text;
-            if (giftType == "1") temp += " and 卖价=0";
-            else if (giftType == "2") temp += " and 卖价<>0";
+            if (giftType == "1") temp += " and I_售价=0";
+            else if (giftType == "2") temp += " and I_售价<>0";
 
             temp += " and " + this.Query_销售明细.getWhere();
 
-            if (this.cb_票明细状态.SelectedItem != null && this.cb_票明细状态.SelectedItem.ToString() != "全部") temp += " and 销售票ID in (select ID from Piao_Out where 票状态='" + this.cb_票明细状态.SelectedItem.ToString().Replace("'", "''") + "')";
+            if (this.cb_票明细状态.SelectedItem != null && this.cb_票明细状态.SelectedItem.ToString() != "全部") temp += " and P_店铺='" + this.cb_票明细状态.SelectedItem.ToString().Replace("'", "''") + "'";
 
             return temp;
         }
