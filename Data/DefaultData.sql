@@ -1284,6 +1284,15 @@ CREATE TABLE 会计核算主表 (
     计算日期 datetime NULL
 )
 
+-- the income/expense records and their vouchers under the names the expense query's statement reads (FrmQ_费用登记查询:
+-- filesnd with fldzcid = asset account, fldflhj = income/expense kind, fldrq = date, fldzyzt = voided, fldpzid = the
+-- record its vouchers link to; pzsi = the vouchers of 会计核算主表 by 链接编号, fldqyzt = their kind)
+CREATE VIEW filesnd AS
+SELECT f.*, f.费用记录ID AS fldid, f.资产分类ID AS fldzcid, f.经营分类ID AS fldflhj, f.日期 AS fldrq, ISNULL(f.已作废, 0) AS fldzyzt,
+    f.费用记录ID AS fldpzid, NULL AS fldlbid
+FROM 费用记录 f
+CREATE VIEW pzsi AS SELECT 链接编号 AS fldid, 类型 AS fldqyzt, 记录编号 FROM 会计核算主表
+
 -- income and expense records by day and income/expense kind, as the expense chart reads them (备注 = the kind's name)
 CREATE VIEW V_费用曲线图 AS
 SELECT f.日期, j.名称 AS 备注, f.金额, NULL AS 申请日期, NULL AS 品名
