@@ -164,7 +164,7 @@ namespace Query
             string f_query = GetCond();
             //查询
             System.Data.DataSet ds = null;
-            ds = (DataSet)new Parameters.db_FinanceRecord().SelectFinanceRecordByCond(f_query, 0);
+            ds = Frame.Database.base_db.dbFunction.GetDataSet(f_query);  // the whole statement, as its own call (db_FinanceRecord.Select(sql, 0), which nothing defines) ran it
 
             // One query serves both tabs; the selected tab decides which grid, total box and state
             // column receive the result.

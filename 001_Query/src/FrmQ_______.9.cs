@@ -119,7 +119,7 @@ namespace Query
         #region Office 事件函数
         string GetCond()
         {
-            string cond = " where 1=1";
+            string cond = "select filesnd.*, pzsi.fldqyzt from filesnd left join pzsi on pzsi.fldid = filesnd.fldpzid where 1=1";
             if (tabControl_Main.SelectedTab == tabItem_资产)
             {
                 if (tree_资产.SelectedNode != null && tree_资产.SelectedNode.Name.ToString() != "资产")
@@ -134,22 +134,22 @@ namespace Query
                     }
                     else if (tree_资产.SelectedNode.Name.ToString() == "-3")
                     {
-                        cond += " and (资产分类ID = 0)";
+                        cond += " and (filesnd.fldzcid = 0)";
                     }
                     else if (int.TryParse(tree_资产.SelectedNode.Name, out _))
                     {
-                        cond = string.Concat(cond, " and 资产分类ID = ", Convert.ToInt32(tree_资产.SelectedNode.Name));
+                        cond = string.Concat(cond, " and filesnd.fldzcid = ", Convert.ToInt32(tree_资产.SelectedNode.Name));
                     }
                 }
                 string[] Conds_资产 = new string[6];
                 Conds_资产[0] = cond;
-                Conds_资产[1] = " and 日期 between '";
+                Conds_资产[1] = " and filesnd.fldrq between '";
                 Conds_资产[2] = date_日期资产._BeginDate.ToString("yyyy-MM-dd HH:mm:ss");
                 Conds_资产[3] = "' and '";
                 Conds_资产[4] = date_日期资产._EndDate.ToString("yyyy-MM-dd HH:mm:ss");
                 Conds_资产[5] = "'";
                 cond = string.Concat(Conds_资产);
-                cond += chk_显示作废项资产.Checked ? "" : " and (isnull(已作废, 0) = 0)";
+                cond += chk_显示作废项资产.Checked ? "" : " and (filesnd.fldzyzt = 0)";
                 if (Query_资产分类.getWhere() != "")
                 {
                     cond = string.Concat(cond, " and ", Query_资产分类.getWhere());
@@ -169,24 +169,24 @@ namespace Query
                     }
                     else if (int.TryParse(tree_经营.SelectedNode.Name, out _))
                     {
-                        cond = string.Concat(cond, " and 经营分类ID = ", Convert.ToInt32(tree_经营.SelectedNode.Name));
+                        cond = string.Concat(cond, " and filesnd.fldflhj = ", Convert.ToInt32(tree_经营.SelectedNode.Name));
                     }
                 }
                 string[] Conds_经营 = new string[6];
                 Conds_经营[0] = cond;
-                Conds_经营[1] = " and 日期 between '";
+                Conds_经营[1] = " and filesnd.fldrq between '";
                 Conds_经营[2] = date_日期经营._BeginDate.ToString("yyyy-MM-dd HH:mm:ss");
                 Conds_经营[3] = "' and '";
                 Conds_经营[4] = date_日期经营._EndDate.ToString("yyyy-MM-dd HH:mm:ss");
                 Conds_经营[5] = "'";
                 cond = string.Concat(Conds_经营);
-                cond += chk_显示作废项经营.Checked ? "" : " and (isnull(已作废, 0) = 0)";
+                cond += chk_显示作废项经营.Checked ? "" : " and (filesnd.fldzyzt = 0)";
                 if (query_经营分类.getWhere() != "")
                 {
                     cond = string.Concat(cond, " and ", query_经营分类.getWhere());
                 }
             }
-            cond += " order by 日期";
+            cond += " order by filesnd.fldrq";
             return cond;
         }
         #endregion
