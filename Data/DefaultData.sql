@@ -91,6 +91,7 @@ CREATE TABLE tb_Customer (
     选定价格 nvarchar(200) NULL,
     默认资产分类ID int NULL,
     默认业务员ID int NULL,
+    默认付款方式ID int NULL,
     传真号 nvarchar(200) NULL,
     Email nvarchar(200) NULL,
     QQ nvarchar(200) NULL,
@@ -1263,10 +1264,11 @@ FROM nd_Zhang_Out z INNER JOIN Piao_Out p ON p.ID = z.销售票ID LEFT JOIN tb_C
 WHERE p.票状态 = '销售出库'
 
 -- the customers under the name and columns the sales data layer's customer look-ups read (db_Piao_Out's
--- Select_顾客欠款信息 / Select_顾客上次进货时间查询 for Frm_近效期商品查询 …)
+-- Select_顾客欠款信息 / Select_顾客上次进货时间查询 for Frm_近效期商品查询 …), and the columns db_Customer's updates of 顾客 write
 CREATE VIEW 顾客 AS
 SELECT 顾客ID AS ID, 顾客ID, 条码 AS 顾客编码, 顾客名称 AS 顾客姓名, 拼音码 AS 顾客拼音, 联系电话 AS 顾客电话, 顾客地址, 顾客类型ID AS 顾客类型,
-    顾客备注 AS 备注
+    顾客备注 AS 备注, 顾客类型ID, 是否默认顾客, 积分, 累计积分, 累计消费金额, 默认付款方式ID, 默认业务员ID, 应收额, 预收款, 期初已收额, 期初优惠额,
+    期初欠款额
 FROM tb_Customer
 
 -- accounting vouchers the expense query looks up for its 流转 column (FrmQ_费用登记查询 do_Dgv填充流转字段_*); nothing in this
