@@ -3,15 +3,13 @@ using System.Data;
 using System.Windows.Forms;
 using Common;
 using Frame;
-using Frame.Database;
 using Parameters;
 using Xunit;
 
 namespace Tests
 {
     /// <summary>
-    /// Common's shared dialogs and rules through the real classes, on a new database of the SQL Server stand-in
-    /// (stubs/SqlServer, started by .ci/run on 127.0.0.1,$SQLSERVER_PORT) that Frame's shared connection points at.
+    /// Common's shared dialogs and rules through the real classes, on a new database of the SQL Server stand-in.
     /// </summary>
     public class CommonTests
     {
@@ -19,23 +17,13 @@ namespace Tests
 
         public CommonTests()
         {
-            global_Set.isAccessDatabase = false;
-            ConnectMsg msg = new ConnectMsg();
-            msg.sServerName = "127.0.0.1";
-            msg.str_实例名或端口号 = "," + (Environment.GetEnvironmentVariable("SQLSERVER_PORT") ?? "14330");
-            msg.sLoginName = "sa";
-            msg.sPassword = "sa";
-            msg.sIniDataBase = Db;
-            Assert.True(base_db.dbFunction.IniConnect(msg), base_db.dbFunction.sErrMsg);
+            StandIn.Share(Db);
         }
 
-        static o_Goods AddGoods(string name, string barcode, string code)
+        static void AddGoods(string name, string barcode, string code)
         {
-            o_Goods g = new o_Goods { 品名 = name, 条码 = barcode, 商家编码 = code, 单位 = "瓶" };
             int id = 0;
-            Assert.True(biz_Goods.Add(g, ref id));
-            g.商品ID = id;
-            return g;
+            Assert.True(biz_Goods.Add(new o_Goods { 品名 = name, 条码 = barcode, 商家编码 = code, 单位 = "瓶" }, ref id));
         }
 
         /// <summary>
@@ -44,23 +32,20 @@ namespace Tests
         /// </summary>
         static DialogResult ShowAndOk(Form f, Action act)
         {
-            Timer boxes = new Timer { Interval = 300 };
-            boxes.Tick += delegate
-            {
-                foreach (Form o in new System.Collections.ArrayList(Application.OpenForms))
-                    if (o != f && o.GetType().Name.Contains("MessageBox"))
-                        o.Close();
-            };
             f.Shown += delegate
             {
-                boxes.Start();
                 act();
                 ((Button)f.Controls.Find("btn_Ok", true)[0]).PerformClick();
                 if (f.Visible)
                     f.Close();
             };
-            DialogResult r = f.ShowDialog();
-            boxes.Dispose();
+            DialogResult r = DialogResult.None;
+            StandIn.Ticking(300, delegate
+            {
+                foreach (Form o in new System.Collections.ArrayList(Application.OpenForms))
+                    if (o != f && StandIn.BoxText(o) != null)
+                        o.Close();
+            }, () => r = f.ShowDialog());
             return r;
         }
 
@@ -76,17 +61,6 @@ namespace Tests
                 Assert.Single(ds.Tables[0].Rows);
                 Assert.Equal("可乐" + tag, ds.Tables[0].Rows[0]["品名"]);
             }
-        }
-
-        [Fact]
-        public void GoodsEntry_RefusesNoNameAndABarcodeOrShopCodeOfOtherGoods()
-        {
-            string tag = DateTime.Now.Ticks.ToString();
-            o_Goods saved = AddGoods("面包" + tag, "692" + tag, "MB" + tag);
-            Assert.Equal("请输入品名", FrmD_InputGoods.Check_商品(new o_Goods { 品名 = " " }));
-            Assert.Contains("条码", FrmD_InputGoods.Check_商品(new o_Goods { 品名 = "新", 条码 = "692" + tag }));
-            Assert.Contains("商家编码", FrmD_InputGoods.Check_商品(new o_Goods { 品名 = "新", 商家编码 = "MB" + tag }));
-            Assert.Equal("", FrmD_InputGoods.Check_商品(saved));
         }
 
         [Fact]

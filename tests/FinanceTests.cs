@@ -1,11 +1,9 @@
 // Finance.dll's jobs through its own windows, opened the way the program opens them (CommandGenerator: dll + class),
-// on a fresh account-set database of the SQL Server stand-in (127.0.0.1,$SQLSERVER_PORT). The modal dialogs the
-// windows open are filled and confirmed by a timer, as a user would; message boxes are recorded and answered OK.
+// on a fresh account-set database of the SQL Server stand-in. The modal dialogs the windows open are filled and
+// confirmed by a timer, as a user would; message boxes are recorded and answered OK.
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Frame;
 using Frame.Database;
@@ -16,20 +14,13 @@ namespace Tests
 {
     public class FinanceTests
     {
-        const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
         readonly List<string> messages = new List<string>();
         readonly Dictionary<string, Action<Form>> dialogs = new Dictionary<string, Action<Form>>();
         readonly HashSet<Form> seen = new HashSet<Form>();
 
         static FinanceTests()
         {
-            global_Set.isAccessDatabase = false;
-            ConnectMsg msg = new ConnectMsg { sLoginName = "sa", sPassword = "sa", sServerName = "127.0.0.1" };
-            msg.str_实例名或端口号 = "," + (Environment.GetEnvironmentVariable("SQLSERVER_PORT") ?? "14330");
-            msg.sIniDataBase = "p003_" + DateTime.Now.Ticks;
-            DBConnect c = new DBConnect();
-            if (!c.IniConnect(msg)) throw new Exception("stand-in: " + c.sErrMsg);
-            base_db.dbFunction = c;
+            StandIn.Share("p003_" + DateTime.Now.Ticks);
             global_Set.sNowOperatorName = "admin";
             global_Set.sNowOperatorID = "1";
             global_Set.MainFormContent = new System.Drawing.Rectangle(0, 0, 1100, 700);
@@ -38,30 +29,28 @@ namespace Tests
 
         static Form Open(string cls)
         {
-            global_Set.AppStartPath = Path.GetDirectoryName(typeof(Finance.FrmD_PiaoDetail).Assembly.Location) + Path.DirectorySeparatorChar;
+            StandIn.StartPath(typeof(Finance.FrmD_PiaoDetail));
             return (Form)CommandGenerator.GetCommand("Finance." + cls, "Finance.dll");
         }
 
         static T C<T>(Control f, string name) where T : Control { return (T)f.Controls.Find(name, true)[0]; }
         static void Click(Control f, string button) { C<Button>(f, button).PerformClick(); }
-        static object Get(object o, string name) { return o.GetType().GetField(name, Any).GetValue(o); }
         static string Q(string sql) { var ds = base_db.dbFunction.GetDataSet(sql); return ds == null ? "" : string.Join(";", ds.Tables[0].Rows.Cast<System.Data.DataRow>().Select(r => string.Join(",", r.ItemArray.Select(v => v is decimal d ? d.ToString("0.##") : v.ToString())))); }
 
         /// <summary>Runs act; each modal dialog it opens goes once to dialogs[its type name] (then is cancelled if it
         /// stayed open), message boxes are recorded and answered OK.</summary>
         void Run(Action act)
         {
-            Timer t = new Timer { Interval = 200 };
-            t.Tick += delegate
+            StandIn.Ticking(200, delegate
             {
                 foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
                 {
                     if (!f.Visible || seen.Contains(f)) continue;
-                    if (f.GetType().Name.Contains("MessageBox"))
+                    string box = StandIn.BoxText(f);
+                    if (box != null)
                     {
                         seen.Add(f);
-                        FieldInfo text = f.GetType().GetField("msgbox_text", Any);
-                        messages.Add(text != null ? (string)text.GetValue(f) : f.Text);
+                        messages.Add(box);
                         f.DialogResult = DialogResult.OK;
                     }
                     else if (dialogs.ContainsKey(f.GetType().Name))
@@ -75,9 +64,7 @@ namespace Tests
                         });
                     }
                 }
-            };
-            t.Start();
-            try { act(); } finally { t.Dispose(); }
+            }, act);
         }
 
         static int Customer(string name, decimal owed)
@@ -171,8 +158,8 @@ namespace Tests
             pay(new decimal[] { 100 });
             Assert.Contains(messages, m => m.Contains("超出应付金额"));
 
-            var tabs = (DevComponents.DotNetBar.TabControl)Get(f, "tc_Pay");
-            tabs.SelectedTab = (DevComponents.DotNetBar.TabItem)Get(f, "tp_Init");
+            var tabs = StandIn.Field<DevComponents.DotNetBar.TabControl>(f, "tc_Pay");
+            tabs.SelectedTab = StandIn.Field<DevComponents.DotNetBar.TabItem>(f, "tp_Init");
             Run(() =>
             {
                 dialogs["FrmD_公共付款对话框"] = d => { C<Control>(d, "txt_实际收付金额").Text = "20"; Click(d, "btn_Ok"); };
@@ -203,10 +190,10 @@ namespace Tests
                 string kind = item.StartsWith("房租") ? "支出" : "收入";
                 dialogs["FrmD_Finance_收入支出"] = d => { C<Control>(d, "txt_金额").Text = amount; C<Control>(d, "txt_经办人").Text = "王五"; Click(d, "btn_Ok"); };
                 Click(f, "btn_记帐" + kind);
-                var menu = (ContextMenuStrip)Get(f, "Menu_" + kind);
+                var menu = StandIn.Field<ContextMenuStrip>(f, "Menu_" + kind);
                 ToolStripItem it = menu.Items.Cast<ToolStripItem>().First(x => x.Text == item);
                 menu.Close();
-                f.GetType().GetMethod("MenuItem_" + kind + "_Click", Any).Invoke(f, new object[] { it, EventArgs.Empty });
+                StandIn.Call(f, "MenuItem_" + kind + "_Click", it, EventArgs.Empty);
             });
             enter("房租" + tag, "300");
             enter("利息" + tag, "12.5");
@@ -214,8 +201,8 @@ namespace Tests
             Assert.Contains(messages, m => m.Contains("请输入金额"));
             Assert.Equal("支出,-300;收入,12.5", Q("select 收入或支出, 金额 from 费用记录 where 经办人='王五' order by 费用记录ID"));
 
-            var main = (DevComponents.DotNetBar.TabControl)Get(f, "tabControl_Main");
-            main.SelectedTab = (DevComponents.DotNetBar.TabItem)Get(f, "tabItem_查账");
+            var main = StandIn.Field<DevComponents.DotNetBar.TabControl>(f, "tabControl_Main");
+            main.SelectedTab = StandIn.Field<DevComponents.DotNetBar.TabItem>(f, "tabItem_查账");
             C<RadioButton>(f, "rb_按收入支出").Checked = true;
             TreeView tree = C<TreeView>(f, "tree_经营");
             tree.SelectedNode = tree.Nodes[0].Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>()).First(n => n.Text == "房租" + tag);
