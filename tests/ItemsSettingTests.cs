@@ -12,6 +12,7 @@ using Frame;
 using Frame.Database;
 using Parameters;
 using Xunit;
+using static Tests.StandIn;
 
 namespace Tests
 {
@@ -22,27 +23,17 @@ namespace Tests
     /// </summary>
     public class ItemsSettingTests
     {
-        static readonly DBConnect db;
+        static readonly DBConnect db = Connect("p005_" + DateTime.Now.Ticks);
         readonly List<string> messages = new List<string>();
         Func<Form, bool> onDialog;
         readonly HashSet<Form> seen = new HashSet<Form>();
         readonly Dictionary<Form, DateTime> pressed = new Dictionary<Form, DateTime>();
 
-        static ItemsSettingTests()
-        {
-            global_Set.isAccessDatabase = false;
-            ConnectMsg msg = new ConnectMsg { sLoginName = "sa", sPassword = "sa", sServerName = "127.0.0.1" };
-            msg.str_实例名或端口号 = "," + (Environment.GetEnvironmentVariable("SQLSERVER_PORT") ?? "14330");
-            msg.sIniDataBase = "p005_" + DateTime.Now.Ticks;
-            db = new DBConnect();
-            if (!db.IniConnect(msg)) throw new Exception("stand-in: " + db.sErrMsg);
-        }
-
         public ItemsSettingTests()
         {
             global_Set.isAccessDatabase = false;
             base_db.dbFunction = db;
-            global_Set.AppStartPath = Path.GetDirectoryName(typeof(ItemsSettingTests).Assembly.Location) + Path.DirectorySeparatorChar;
+            StartPath(typeof(ItemsSettingTests));
             biz_Right.os_NowOperatorRights = new os_Right();
             global_Set.sNowOperatorID = "1";
             foreach (Form left in Application.OpenForms.Cast<Form>().ToList())
@@ -64,37 +55,20 @@ namespace Tests
             for (int i = 0; i < 5; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(10); }
         }
 
-        static object Get(object o, string name)
-        {
-            for (Type t = o.GetType(); t != null; t = t.BaseType)
-            {
-                FieldInfo f = t.GetField(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance);
-                if (f != null) return f.GetValue(o);
-            }
-            throw new MissingFieldException(name);
-        }
-
         /// <summary>Runs <paramref name="run"/>; the dialogs it opens are answered by <paramref name="dialog"/>.</summary>
         T Answering<T>(Func<T> run, Func<Form, bool> dialog = null)
         {
             onDialog = dialog;
-            Timer timer = new Timer { Interval = 100 };
-            timer.Tick += delegate { Answer(); };
-            timer.Start();
-            try
-            {
-                T result = run();
-                Pump();
-                return result;
-            }
+            T result = default(T);
+            try { Ticking(100, Answer, () => { result = run(); Pump(); }); }
             catch (TargetInvocationException e) { throw e.InnerException; }
-            finally { timer.Dispose(); }
+            return result;
         }
 
         /// <summary>Runs a handler (or a method without arguments) of the window, answering its dialogs.</summary>
         object Do(object form, string method, Func<Form, bool> dialog = null)
         {
-            MethodInfo m = form.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
+            MethodInfo m = form.GetType().GetMethod(method, Any);
             return Answering(() => m.Invoke(form, m.GetParameters().Length == 0 ? null : new object[] { null, EventArgs.Empty }), dialog);
         }
 
@@ -103,11 +77,11 @@ namespace Tests
             foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
             {
                 if (!f.Visible || seen.Contains(f)) continue;
-                if (f.GetType().Name.Contains("MessageBox"))
+                string box = BoxText(f);
+                if (box != null)
                 {
                     seen.Add(f);
-                    FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                    messages.Add(text != null ? (string)text.GetValue(f) : f.Text);
+                    messages.Add(box);
                     Control first = All(f).OfType<Button>().FirstOrDefault();
                     if (first != null) ((Button)first).PerformClick(); else f.Close();
                     return;
@@ -117,7 +91,7 @@ namespace Tests
                     seen.Add(f);
                     pressed[f] = DateTime.Now;
                     Form dlg = f;
-                    dlg.BeginInvoke((Action)delegate { ((Button)Get(dlg, "btn_Ok")).PerformClick(); });
+                    dlg.BeginInvoke((Action)delegate { Field<Button>(dlg, "btn_Ok").PerformClick(); });
                     return;
                 }
             }
@@ -127,7 +101,7 @@ namespace Tests
                 else if ((DateTime.Now - kv.Value).TotalMilliseconds > 600
                          && !Application.OpenForms.Cast<Form>().Any(x => x.Visible && x.GetType().Name.Contains("MessageBox")))
                 {
-                    FieldInfo msg = kv.Key.GetType().GetField("lb_Msg", BindingFlags.NonPublic | BindingFlags.Instance);
+                    FieldInfo msg = kv.Key.GetType().GetField("lb_Msg", Any);
                     messages.Add("refused: " + (msg == null ? "" : ((Label)msg.GetValue(kv.Key)).Text));
                     pressed.Remove(kv.Key);
                     kv.Key.DialogResult = DialogResult.Cancel;
@@ -148,7 +122,7 @@ namespace Tests
         {
             return f =>
             {
-                for (int i = 0; i < fieldAndText.Length; i += 2) ((Control)Get(f, fieldAndText[i])).Text = fieldAndText[i + 1];
+                for (int i = 0; i < fieldAndText.Length; i += 2) Field<Control>(f, fieldAndText[i]).Text = fieldAndText[i + 1];
                 return true;
             };
         }
@@ -157,7 +131,7 @@ namespace Tests
         {
             return f =>
             {
-                var txt = (Dictionary<string, TextNumBox>)Get(f, "txt");
+                var txt = Field<Dictionary<string, TextNumBox>>(f, "txt");
                 for (int i = 0; i < fieldAndText.Length; i += 2) txt[fieldAndText[i]].Text = fieldAndText[i + 1];
                 return true;
             };
@@ -165,13 +139,13 @@ namespace Tests
 
         static List<string> Column(object form, string grid, string column)
         {
-            DataGridView g = (DataGridView)Get(form, grid);
+            DataGridView g = Field<DataGridView>(form, grid);
             return g.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells[column].Value)).ToList();
         }
 
         static void Select(object form, string grid, string column, string value)
         {
-            DataGridView g = (DataGridView)Get(form, grid);
+            DataGridView g = Field<DataGridView>(form, grid);
             DataGridViewRow row = g.Rows.Cast<DataGridViewRow>().First(r => Convert.ToString(r.Cells[column].Value) == value);
             g.ClearSelection();
             row.Selected = true;
@@ -180,7 +154,7 @@ namespace Tests
 
         void Type(object form, string grid, string column, int row, string text)
         {
-            DataGridView g = (DataGridView)Get(form, grid);
+            DataGridView g = Field<DataGridView>(form, grid);
             Answering(() =>
             {
                 g.CurrentCell = g.Rows[row].Cells[column];
@@ -220,8 +194,8 @@ namespace Tests
         Form Import(string cls, string file)
         {
             Form f = Open(cls);
-            ((Control)Get(f, "txt_Excel文件路径")).Text = file;
-            ((ComboBox)Get(f, "cb_ExcelWorkSheet")).DataSource = f.GetType().GetMethod("LoadExcelTableName", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, null);
+            Field<Control>(f, "txt_Excel文件路径").Text = file;
+            Field<ComboBox>(f, "cb_ExcelWorkSheet").DataSource = Call(f, "LoadExcelTableName");
             return f;
         }
 
@@ -241,10 +215,10 @@ namespace Tests
 
             Select(f, "dgv_Main", "品名", "橡皮");
             Do(f, "btn_修改_Click", FillGoods("品名", "橡皮擦", "零售价", "0.8"));
-            ((Control)Get(f, "txt_品名")).Text = "橡";
+            Field<Control>(f, "txt_品名").Text = "橡";
             Assert.Equal(new[] { "橡皮擦" }, Column(f, "dgv_Main", "品名"));
             Assert.Equal(0.8m, Convert.ToDecimal(Column(f, "dgv_Main", "零售价")[0]));
-            ((Control)Get(f, "txt_品名")).Text = "";
+            Field<Control>(f, "txt_品名").Text = "";
 
             Select(f, "dgv_Main", "品名", "铅笔");
             Do(f, "btn_删除_Click");
@@ -261,7 +235,7 @@ namespace Tests
             db.ExecuteSQL("insert into T_商品分类 (Parent_ID, Name) values (0, '" + top + "')");
             db.ExecuteSQL("insert into T_商品分类 (Parent_ID, Name) select ID, '笔类' from T_商品分类 where Name = '" + top + "'");
             Form f = Open("Frm_SetGoodType");
-            TreeNode node = ((TreeView)Get(f, "tv_商品分类")).Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == top);
+            TreeNode node = Field<TreeView>(f, "tv_商品分类").Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == top);
             Assert.Equal(new[] { "笔类" }, node.Nodes.Cast<TreeNode>().Select(n => n.Text));
             f.Close();
         }
@@ -280,9 +254,9 @@ namespace Tests
             Do(f, "btn_删除_Click");
             Assert.Contains("李四四", Column(f, "dgv_Main", "顾客名称"));
             Assert.DoesNotContain("张三", Column(f, "dgv_Main", "顾客名称"));
-            ((Control)Get(f, "txt_顾客名称")).Text = "四";
+            Field<Control>(f, "txt_顾客名称").Text = "四";
             Do(f, "refresh_列表和头像_并合计");
-            Assert.StartsWith("记录数：1", ((Control)Get(f, "txt_合计")).Text);
+            Assert.StartsWith("记录数：1", Field<Control>(f, "txt_合计").Text);
             f.Close();
         }
 
@@ -351,7 +325,7 @@ namespace Tests
             Assert.Equal(5m, saved.百分比提成);
             Assert.Equal(0.3m, saved.单品提成);
 
-            ((Control)Get(f, "txt_姓名")).Text = man;
+            Field<Control>(f, "txt_姓名").Text = man;
             Do(f, "btn_查询业务员_Click");
             Type(f, "dgv_业务员", "提成比例", 0, "0.02");
             Do(f, "btn_保存业务员提成_Click");
@@ -367,7 +341,7 @@ namespace Tests
             Do(f, "btn_批量调整价格_Click");
             Assert.Contains("没有选择记录。", messages);
             int row = Column(f, "dgv_售价", "商品ID").IndexOf(id.ToString());
-            DataGridView g = (DataGridView)Get(f, "dgv_售价");
+            DataGridView g = Field<DataGridView>(f, "dgv_售价");
             g.Rows[row].Cells["选择"].Value = true;
             Do(f, "btn_批量调整价格_Click", Fill("txt_浮动比例", "150"));
             Assert.Equal(18m, Convert.ToDecimal(g.Rows[row].Cells["售价"].Value));
@@ -450,7 +424,7 @@ namespace Tests
             int cid = 0;
             biz_Customer.Add(new o_Customer { 顾客名称 = "积分客", 积分 = 50, 累计积分 = 80, 累计消费金额 = 900 }, ref cid);
             Form f = Open("FrmD_ClearDB");
-            ((CheckBox)Get(f, "chk_供应商")).Checked = true;
+            Field<CheckBox>(f, "chk_供应商").Checked = true;
             Do(f, "btn_Delete_Click");
             Assert.Contains("清除完毕！", messages);
             Assert.Null(biz_Supplier.Query_osByCond("1=1"));
@@ -461,8 +435,8 @@ namespace Tests
             {
                 if (asked) return false;
                 asked = true;
-                ((CheckBox)Get(d, "chk_积分")).Checked = ((CheckBox)Get(d, "chk_累计消费额")).Checked = true;
-                d.BeginInvoke((Action)delegate { ((Button)Get(d, "btn_积分清零")).PerformClick(); });
+                Field<CheckBox>(d, "chk_积分").Checked = Field<CheckBox>(d, "chk_累计消费额").Checked = true;
+                d.BeginInvoke((Action)delegate { Field<Button>(d, "btn_积分清零").PerformClick(); });
                 return false;
             });
             o_Customer c = biz_Customer.Query_oByID(cid.ToString());
@@ -475,9 +449,9 @@ namespace Tests
         {
             NewGoods("日志笔" + DateTime.Now.Ticks, 2m);
             Form f = Open("Frm_TestAction");
-            ((Control)Get(f, "txt_SQL")).Text = "select 品名 from 商品档案 where 品名 like '日志笔%'";
+            Field<Control>(f, "txt_SQL").Text = "select 品名 from 商品档案 where 品名 like '日志笔%'";
             Do(f, "btn_执行SQL_Click");
-            Assert.NotEmpty(((DataTable)((DataGridView)Get(f, "dgv_sql_result")).DataSource).Rows);
+            Assert.NotEmpty(((DataTable)Field<DataGridView>(f, "dgv_sql_result").DataSource).Rows);
             f.Close();
         }
 
@@ -485,7 +459,7 @@ namespace Tests
         public void DatabaseUpdate_RefusesADatabaseThatIsNotAccess()
         {
             Form f = Open("Frm_DatabaseUpdate");
-            Assert.False(((Control)Get(f, "panel_Main")).Enabled);
+            Assert.False(Field<Control>(f, "panel_Main").Enabled);
             f.Close();
         }
     }
