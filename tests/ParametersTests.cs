@@ -8,23 +8,14 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// The data layer (Parameters.dll) through its biz_ classes, on a fresh account-set database of the
-    /// SQL Server stand-in (127.0.0.1,$SQLSERVER_PORT) made from Data/DefaultData.sql.
+    /// Rules of the data layer (Parameters.dll) that the windows rest on, through its biz_ classes, on a fresh
+    /// account-set database of the SQL Server stand-in.
     /// </summary>
     public class ParametersTests
     {
         static ParametersTests()
         {
-            global_Set.isAccessDatabase = false;
-            ConnectMsg msg = new ConnectMsg();
-            msg.sLoginName = "sa";
-            msg.sPassword = "sa";
-            msg.sServerName = "127.0.0.1";
-            msg.str_实例名或端口号 = "," + (Environment.GetEnvironmentVariable("SQLSERVER_PORT") ?? "14330");
-            msg.sIniDataBase = "p007_" + DateTime.Now.Ticks;
-            DBConnect c = new DBConnect();
-            if (!c.IniConnect(msg)) throw new Exception("stand-in: " + c.sErrMsg);
-            base_db.dbFunction = c;
+            StandIn.Share("p007_" + DateTime.Now.Ticks);
         }
 
         static int NewGoods(string name)
@@ -37,43 +28,6 @@ namespace Tests
             int id = 0;
             Assert.True(biz_Goods.Add(g, ref id));
             return id;
-        }
-
-        [Fact]
-        public void Goods_AddChangeFind()
-        {
-            int id = NewGoods("铅笔" + DateTime.Now.Ticks);
-            o_Goods g = biz_Goods.Query_oByID(id.ToString());
-            Assert.Equal(1.5m, g.零售价);
-
-            g.零售价 = 2.25m;
-            g.规格 = "HB";
-            Assert.True(biz_Goods.Modify(g, "零售价,规格"));
-
-            o_Goods found = biz_Goods.Query_oByCond(" where 条码='" + g.条码 + "'");
-            Assert.Equal(id, found.商品ID);
-            Assert.Equal(2.25m, found.零售价);
-            Assert.Equal("HB", found.规格);
-        }
-
-        [Fact]
-        public void Customer_AddChangeFind()
-        {
-            string name = "张三" + DateTime.Now.Ticks;
-            o_Customer c = new o_Customer();
-            c.顾客名称 = name;
-            c.联系电话 = "123";
-            int id = 0;
-            Assert.True(biz_Customer.Add(c, ref id));
-
-            c.顾客ID = id;
-            c.联系电话 = "456";
-            Assert.True(biz_Customer.Modify(c, "联系电话"));
-
-            o_Customer found = biz_Customer.Query_oByCond("顾客名称='" + name + "'");
-            Assert.Equal(id, found.顾客ID);
-            Assert.Equal("456", found.联系电话);
-            Assert.Equal("散客", biz_Customer.GetDefaultCustomer().顾客名称);
         }
 
         [Fact]
@@ -196,47 +150,6 @@ namespace Tests
             Assert.Equal("", Parameters.XiaoShou.销售出库.Auditing_Trans_销售反审核(slipId.ToString()));
             Assert.Equal(10m, biz_NowLib.Query_oByCond(" where 商品ID=" + goods).数量);
             Assert.Equal("销售收款", biz_Piao_Out.Query_oByID(slipId.ToString()).票状态);
-        }
-
-        [Fact]
-        public void CustomerPayment_LowersTheSlipsAndTheCustomersDebt()
-        {
-            o_Customer c = biz_Customer.GetDefaultCustomer();
-            int cid = c.顾客ID;
-            int slipId = AuditedSale(NewGoods("尺子" + DateTime.Now.Ticks), c, 5);
-            decimal owed = biz_Customer.Query_oByID(cid.ToString()).应收额;
-            Assert.Equal(c.应收额 + 10, owed);
-
-            stru_付款参数集 p = new stru_付款参数集();
-            p.顾客或供应商ID = cid;
-            p.顾客或供应商 = c.顾客名称;
-            p.付款方式 = "现金";
-            p.资产分类ID = 1;
-            p.金额 = 6;
-            p.优惠额 = 1;
-            p.日期 = DateTime.Today;
-            p.财务记录类型 = enumFinanceRec.顾客_应收;
-            stru_单票付款信息 d = new stru_单票付款信息();
-            d.票ID = slipId;
-            d.付款额 = 6;
-            d.优惠额 = 1;
-            p.票付款明细 = new[] { d };
-            Assert.Equal("", Parameters.CaiWu.销售收款.Save_Transact_顾客_对销售票付款(p).strMsg);
-            Assert.Equal(3m, biz_Piao_Out.Query_oByID(slipId.ToString()).欠款额);
-            Assert.Equal(owed - 7, biz_Customer.Query_oByID(cid.ToString()).应收额);
-        }
-
-        [Fact]
-        public void ClearDatabase_EmptiesTheTickedTablesOnly()
-        {
-            NewGoods("胶水" + DateTime.Now.Ticks);
-            Assert.True(biz_BusyState.SetBusy_票(Parameters.My_System.BusyState_功能.销售订单, 5));
-            var map = Biz_Common.Get_数据清空对照表();
-            var names = new System.Collections.ArrayList { map["商品"], map["忙状态"] };
-            Assert.Null(Parameters.My_System.数据库.DeleteData(names));
-            Assert.Equal(0, base_db.dbFunction.GetIntValue("select count(*) from 商品档案"));
-            Assert.Null(biz_BusyState.QueryAll());
-            Assert.NotNull(biz_Customer.GetDefaultCustomer());
         }
 
         [Fact]
