@@ -1,43 +1,31 @@
 // Printing: a stock document printed from its window's own print button goes through Common.Frm_PrintBase to the
 // Grid++Report stand-in, which writes it as text under <test folder>/print (the query windows print through the same
 // report window); the grid print settings (Frame.FrmD_打印设置) reach the grid printer. Database: the SQL Server
-// stand-in (127.0.0.1,$SQLSERVER_PORT).
+// stand-in.
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Frame;
 using Frame.Database;
 using Parameters;
 using Xunit;
+using static Tests.StandIn;
 
 namespace Tests
 {
     public class PrintTests
     {
-        const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
-
-        static T Field<T>(object o, string name) { return (T)o.GetType().GetField(name, Any).GetValue(o); }
-
         // closes the modal windows a handler opens, after doing what `onModal` asks of them
         static void Closing(Action handler, Func<Form, bool> onModal = null)
         {
-            Timer t = new Timer { Interval = 300 };
-            t.Tick += (s, e) => { Form m = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Modal); if (m != null && (onModal == null || !onModal(m))) m.Close(); };
-            t.Start();
-            try { handler(); } finally { t.Stop(); }
+            Ticking(300, () => { Form m = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Modal); if (m != null && (onModal == null || !onModal(m))) m.Close(); }, handler);
         }
 
         [Fact]
         public void PurchaseOrder_PrintButton_WritesTheOrdersHeaderAndLines()
         {
-            global_Set.isAccessDatabase = false;
-            ConnectMsg msg = new ConnectMsg { sLoginName = "sa", sPassword = "sa", sServerName = "127.0.0.1", sIniDataBase = "pprint_" + DateTime.Now.Ticks };
-            msg.str_实例名或端口号 = "," + (Environment.GetEnvironmentVariable("SQLSERVER_PORT") ?? "14330");
-            DBConnect c = new DBConnect();
-            Assert.True(c.IniConnect(msg), c.sErrMsg);
-            base_db.dbFunction = c;
+            DBConnect c = Share("pprint_" + DateTime.Now.Ticks);
             global_Set.sNowOperatorName = "admin";
             global_Set.MainFormContent = new System.Drawing.Rectangle(0, 0, 1000, 700);
             int lib = 0, supplier = 0, pen = 0, ink = 0;
@@ -91,8 +79,7 @@ namespace Tests
             f.Controls.Add(dgv);
             f.Controls.Add(tool);
             f.Show();
-            MethodInfo click = tool.GetType().GetMethod("MenuMain_ItemClicked", Any);
-            Closing(() => click.Invoke(tool, new object[] { null, new ToolStripItemClickedEventArgs(Field<ToolStripMenuItem>(tool, "MenuItem_PrintSet")) }), m =>
+            Closing(() => Call(tool, "MenuMain_ItemClicked", null, new ToolStripItemClickedEventArgs(Field<ToolStripMenuItem>(tool, "MenuItem_PrintSet"))), m =>
             {
                 if (!(m is FrmD_打印设置 d)) return false;
                 Field<TextBox>(d, "txt_窗口标题").Text = "月报";
@@ -102,7 +89,7 @@ namespace Tests
                 Field<Button>(d, "btn_Ok").PerformClick();
                 return true;
             });
-            Assert.True((bool)tool.GetType().GetMethod("SetupThePrinting", Any).Invoke(tool, null));
+            Assert.True((bool)Call(tool, "SetupThePrinting"));
             object printer = Field<object>(tool, "MyDataGridViewPrinter");
             Assert.Equal(new[] { "月报", "表前", "表后" }, new[] { "titleText", "headerText", "endText" }.Select(n => Field<string>(printer, n)));
             Assert.Equal(20f, Field<System.Drawing.Font>(printer, "titleFont").Size);

@@ -1,13 +1,13 @@
 using System;
 using System.Data;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Frame;
 using Frame.Database;
 using Parameters;
 using Parameters.KuCun;
 using Xunit;
+using static Tests.StandIn;
 
 namespace Tests
 {
@@ -24,14 +24,7 @@ namespace Tests
 
         public QueryTests()
         {
-            global_Set.isAccessDatabase = false;
-            ConnectMsg msg = new ConnectMsg();
-            msg.sServerName = "127.0.0.1";
-            msg.str_实例名或端口号 = "," + (Environment.GetEnvironmentVariable("SQLSERVER_PORT") ?? "14330");
-            msg.sLoginName = "sa";
-            msg.sPassword = "sa";
-            msg.sIniDataBase = Db;
-            Assert.True(base_db.dbFunction.IniConnect(msg), base_db.dbFunction.sErrMsg);
+            Share(Db);
             biz_Right.os_NowOperatorRights = new os_Right();
             if (seeded)
                 return;
@@ -103,7 +96,7 @@ namespace Tests
         /// <summary>Opens the window as the program does (CommandGenerator over Query.dll) and lets its Load/Shown run.</summary>
         static Form Open(string cls)
         {
-            global_Set.AppStartPath = System.IO.Path.GetDirectoryName(typeof(Query.FrmQ_NowLib).Assembly.Location) + "/";
+            StartPath(typeof(Query.FrmQ_NowLib));
             ICommand cmd = CommandGenerator.GetCommand("Query." + cls, "Query.dll");
             Assert.True(cmd != null, global_Set.AppStartPath + " " + Activator.CreateInstance(typeof(Query.FrmQ_NowLib).Assembly.GetType("Query." + cls)));
             cmd.Execute(null, new ControlParameters());
@@ -112,25 +105,12 @@ namespace Tests
             return (Form)cmd;
         }
 
-        static T F<T>(Form f, string name)
-        {
-            for (Type t = f.GetType(); t != null; t = t.BaseType)
-            {
-                FieldInfo fi = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-                if (fi != null)
-                    return (T)fi.GetValue(f);
-            }
-            throw new Exception("no field " + name);
-        }
-
-        static void Call(Form f, string method) => f.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, null);
-
         static string[] Col(Form f, string grid, string column) =>
-            F<DataGridView>(f, grid).Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells[column].Value)).ToArray();
+            Field<DataGridView>(f, grid).Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells[column].Value)).ToArray();
 
         static void Dates(Form f, string name, DateTime from, DateTime to)
         {
-            Common.DateInterval d = F<Common.DateInterval>(f, name);
+            Common.DateInterval d = Field<Common.DateInterval>(f, name);
             d._BeginDate = from;
             d._EndDate = to;
         }
@@ -140,14 +120,14 @@ namespace Tests
         {
             Form f = Open("FrmQ_NowLib");
             Assert.Equal(new[] { "90.0000", "50.0000", "8.0000" }, Col(f, "dgv_明细", "数量"));
-            Assert.Contains("合计数量:148.00", F<Label>(f, "lb_合计").Text);
-            F<System.Windows.Forms.TabControl>(f, "tabS_Libs").SelectedIndex = 2;
+            Assert.Contains("合计数量:148.00", Field<Label>(f, "lb_合计").Text);
+            Field<System.Windows.Forms.TabControl>(f, "tabS_Libs").SelectedIndex = 2;
             Assert.Equal(new[] { "二号仓" }, Col(f, "dgv_明细", "仓库名称"));
-            F<RadioButton>(f, "radio_汇总查询").Checked = true;
-            F<System.Windows.Forms.TabControl>(f, "tabS_Libs").SelectedIndex = 0;
+            Field<RadioButton>(f, "radio_汇总查询").Checked = true;
+            Field<System.Windows.Forms.TabControl>(f, "tabS_Libs").SelectedIndex = 0;
             Assert.Equal(new[] { "90", "58" }, Col(f, "dgv_汇总", "库存数量"));
-            F<ComboBox>(f, "cb_库存数量过滤").SelectedIndex = 0;
-            F<TextBox>(f, "txt_数量").Text = "1000";
+            Field<ComboBox>(f, "cb_库存数量过滤").SelectedIndex = 0;
+            Field<TextBox>(f, "txt_数量").Text = "1000";
             Call(f, "RefreshData");
             Assert.Empty(Col(f, "dgv_汇总", "库存数量"));
             f.Close();
@@ -158,10 +138,10 @@ namespace Tests
         {
             Form f = Open("FrmQ_序列号管理");
             Assert.Equal(new[] { "SN-1", "SN-2" }, Col(f, "dgv_Main", "序列号"));
-            F<TextBox>(f, "txt_品名").Text = "橡皮";
+            Field<TextBox>(f, "txt_品名").Text = "橡皮";
             Call(f, "refresh");
             Assert.Equal(2, Col(f, "dgv_Main", "序列号").Length);
-            F<TextBox>(f, "txt_品名").Text = "铅笔";
+            Field<TextBox>(f, "txt_品名").Text = "铅笔";
             Call(f, "refresh");
             Assert.Empty(Col(f, "dgv_Main", "序列号"));
             f.Close();
@@ -172,7 +152,7 @@ namespace Tests
         {
             Form f = Open("FrmQ_采购订单查询");
             Assert.Equal(new[] { "DD1" }, Col(f, "dgv_票", "票号_采购订单"));
-            Assert.Contains("金额:200.00元", F<TextBox>(f, "txt_票合计").Text);
+            Assert.Contains("金额:200.00元", Field<TextBox>(f, "txt_票合计").Text);
             Assert.Equal(new[] { "200.0000" }, Col(f, "dgv_明细", "数量_采购单明细"));
             Dates(f, "dtp_日期_采购单", DateTime.Today.AddDays(1), DateTime.Today.AddDays(2));
             Call(f, "RefreshData_Piao");
@@ -189,9 +169,9 @@ namespace Tests
             Assert.Equal(new[] { "CG1", "CG2" }, Col(f, "dgv_票", "票号").OrderBy(x => x));
             Assert.Equal(new[] { "文具批发", "文具批发" }, Col(f, "dgv_票", "供应商名称"));
             Dates(f, "dtp_日期_采购明细", DateTime.Today.AddDays(-5), DateTime.Today);
-            F<TextBox>(f, "txt_拼音码明细").Text = "XP";
+            Field<TextBox>(f, "txt_拼音码明细").Text = "XP";
             Call(f, "RefreshData_AllMingXi");
-            Assert.Contains("共2条记录合计:24.00", F<Control>(f, "txt_明细合计").Text);
+            Assert.Contains("共2条记录合计:24.00", Field<Control>(f, "txt_明细合计").Text);
             Dates(f, "dtp_日期_采购单", DateTime.Today.AddDays(1), DateTime.Today.AddDays(2));
             Call(f, "RefreshData_Piao");
             Assert.Empty(Col(f, "dgv_票", "票号"));
@@ -232,18 +212,18 @@ namespace Tests
         {
             Form f = Open("FrmQ_销售排行榜");
             Dates(f, "dtp_商品排行", DateTime.Today.AddDays(-2), DateTime.Today.AddDays(-1));
-            F<Button>(f, "btn_查询_商品排行").PerformClick();
+            Field<Button>(f, "btn_查询_商品排行").PerformClick();
             Assert.Equal(new[] { "铅笔", "橡皮" }, Col(f, "dgv_商品排行", "品名"));
-            Assert.Contains("合计数量: 13   合计金额:29.00", F<Control>(f, "txt_商品排行").Text);
+            Assert.Contains("合计数量: 13   合计金额:29.00", Field<Control>(f, "txt_商品排行").Text);
             // the profit-analysis chart: retail takings per goods
-            F<DateTimePicker>(f, "dt_起始日期").Value = DateTime.Today.AddDays(-5);
-            F<DateTimePicker>(f, "dt_结束日期").Value = DateTime.Today;
-            F<ComboBox>(f, "cb_项目").SelectedIndex = 1;
-            F<ComboBox>(f, "cb_数据").SelectedIndex = 0;
+            Field<DateTimePicker>(f, "dt_起始日期").Value = DateTime.Today.AddDays(-5);
+            Field<DateTimePicker>(f, "dt_结束日期").Value = DateTime.Today;
+            Field<ComboBox>(f, "cb_项目").SelectedIndex = 1;
+            Field<ComboBox>(f, "cb_数据").SelectedIndex = 0;
             Call(f, "gReport_Initialize");
-            Assert.Equal(20, F<grproLib.GridppReport>(f, "gReport").ControlByName("Chart").AsChart.get_Value(0, 0));
+            Assert.Equal(20, Field<grproLib.GridppReport>(f, "gReport").ControlByName("Chart").AsChart.get_Value(0, 0));
             Dates(f, "dtp_商品排行", DateTime.Today.AddDays(1), DateTime.Today.AddDays(2));
-            F<Button>(f, "btn_查询_商品排行").PerformClick();
+            Field<Button>(f, "btn_查询_商品排行").PerformClick();
             Assert.Empty(Col(f, "dgv_商品排行", "品名"));
             f.Close();
         }
@@ -257,7 +237,7 @@ namespace Tests
             Assert.Equal(new[] { "铅笔", "橡皮" }, Col(f, "dgv_商品", "品名"));
             Assert.Equal(new[] { "0", "16" }, Col(f, "dgv_商品", "数量1"));
             Assert.Equal(new[] { "10", "0" }, Col(f, "dgv_商品", "数量4"));
-            F<TextBox>(f, "txt_编码").Text = "ZZZ";
+            Field<TextBox>(f, "txt_编码").Text = "ZZZ";
             Call(f, "Refresh_Data");
             Assert.Empty(Col(f, "dgv_商品", "品名"));
             f.Close();
@@ -279,10 +259,10 @@ namespace Tests
         public void SingleGoodsFlow_ListsTheGoodsMovementsAndItsStock()
         {
             Form f = Open("FrmQ_单品流通表");
-            typeof(Query.FrmQ_单品流通表).GetField("_oGoods", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(f, biz_Goods.Query_oByID(pencil.ToString()));
-            F<Button>(f, "btn_查询").PerformClick();
+            typeof(Query.FrmQ_单品流通表).GetField("_oGoods", Any).SetValue(f, biz_Goods.Query_oByID(pencil.ToString()));
+            Field<Button>(f, "btn_查询").PerformClick();
             Assert.Equal(new[] { "-10" }, Col(f, "dgv_单品库存变化", "商品数量"));
-            Assert.Equal("90", F<Control>(f, "txt_库存量").Text);
+            Assert.Equal("90", Field<Control>(f, "txt_库存量").Text);
             f.Close();
         }
 
@@ -301,12 +281,12 @@ namespace Tests
         {
             Assert.True(new db_Piao_Out().Update_票的付款(Slip(biz_Customer.GetDefaultCustomer(), "零售", DateTime.Today.AddDays(-1), 7, 1).ToString(), "2", "0", "5", "2", ""));
             Form f = Open("Frm_近效期商品查询");
-            F<TextBox>(f, "txt_欠款金额大于").Text = "1";
-            F<Button>(f, "btn_查询_顾客欠款").PerformClick();
+            Field<TextBox>(f, "txt_欠款金额大于").Text = "1";
+            Field<Button>(f, "btn_查询_顾客欠款").PerformClick();
             Assert.Equal(new[] { "5" }, Col(f, "dgv_顾客欠款", "欠款合计"));
-            F<TextBox>(f, "txt_欠款金额大于").Text = "100";
-            F<Button>(f, "btn_查询_顾客欠款").PerformClick();
-            Assert.Equal(0, F<DataGridView>(f, "dgv_顾客欠款").Rows.Count);
+            Field<TextBox>(f, "txt_欠款金额大于").Text = "100";
+            Field<Button>(f, "btn_查询_顾客欠款").PerformClick();
+            Assert.Equal(0, Field<DataGridView>(f, "dgv_顾客欠款").Rows.Count);
             f.Close();
         }
 
@@ -315,7 +295,7 @@ namespace Tests
         {
             Form f = Open("FrmQ_费用登记查询");
             Assert.Contains("30.0000", Col(f, "dgv_资产", "资产金额"));
-            Assert.Contains("记录数：", F<TextBox>(f, "txt_资产合计").Text);
+            Assert.Contains("记录数：", Field<TextBox>(f, "txt_资产合计").Text);
             Dates(f, "date_日期资产", DateTime.Today.AddDays(1), DateTime.Today.AddDays(2));
             Assert.Empty(Col(f, "dgv_资产", "资产金额"));
             f.Close();
@@ -323,7 +303,7 @@ namespace Tests
             Form chart = Open("FrmQ_费用曲线图");
             chart.GetType().GetField("_ColumnNames_曲线图").SetValue(chart, "供应商");
             Call(chart, "ShowReport");
-            grproLib.IGRChart c = F<grproLib.GridppReport>(chart, "gReport").ControlByName("GRChart1").AsChart;
+            grproLib.IGRChart c = Field<grproLib.GridppReport>(chart, "gReport").ControlByName("GRChart1").AsChart;
             Assert.Equal("供应商", c.get_SeriesLabel(0));
             Assert.Equal(30, c.get_Value(0, 0));
             chart.Close();
