@@ -5,15 +5,14 @@ using System.Linq;
 using System.Reflection;
 using System.Xml;
 using Frame;
-using Frame.Database;
 using Parameters;
 using Xunit;
 
 namespace Tests
 {
     /// <summary>
-    /// RightManage's operators, roles and rights (008_Parameters) through its biz_ classes, against the SQL
-    /// Server stand-in (127.0.0.1,$SQLSERVER_PORT) on a new database made from Data/DefaultData.sql.
+    /// RightManage's operators, roles and rights (008_Parameters) through its biz_ classes, on a new database of the
+    /// SQL Server stand-in.
     /// </summary>
     public class RightManageTests
     {
@@ -21,16 +20,7 @@ namespace Tests
 
         public RightManageTests()
         {
-            global_Set.isAccessDatabase = false;
-            ConnectMsg msg = new ConnectMsg();
-            msg.sServerName = "127.0.0.1";
-            msg.str_实例名或端口号 = "," + (Environment.GetEnvironmentVariable("SQLSERVER_PORT") ?? "14330");
-            msg.sLoginName = "sa";
-            msg.sPassword = "sa";
-            msg.sIniDataBase = Db;
-            DBConnect db = new DBConnect();
-            Assert.True(db.IniConnect(msg), db.sErrMsg);
-            base_db.dbFunction = db;
+            StandIn.Share(Db);
         }
 
         static int AddOperator(string name)

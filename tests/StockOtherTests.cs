@@ -1,36 +1,24 @@
-// Stock.dll: transfers, stocktaking and process templates through their own code, on a fresh
-// account-set database of the SQL Server stand-in (127.0.0.1,$SQLSERVER_PORT). Jobs that stop at hidden strings in Parameters (transfer lines through
-// db_Zhang_To, the batch fill of a stocktaking, the loss/overflow audit, split/merge/processing) are not tested.
+// Stock.dll: transfers, stocktaking and process templates through their own code, on a fresh account-set database
+// of the SQL Server stand-in. Jobs that stop at hidden strings in Parameters (transfer lines through db_Zhang_To, the
+// batch fill of a stocktaking, the loss/overflow audit, split/merge/processing) are not tested.
 using System;
 using System.Data;
-using System.Reflection;
 using System.Windows.Forms;
 using Frame;
-using Frame.Database;
 using Parameters;
 using Xunit;
+using static Tests.StandIn;
 
 namespace Tests
 {
     public class StockOtherTests
     {
-        const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
-
         static StockOtherTests()
         {
-            global_Set.isAccessDatabase = false;
-            ConnectMsg msg = new ConnectMsg { sLoginName = "sa", sPassword = "sa", sServerName = "127.0.0.1" };
-            msg.str_实例名或端口号 = "," + (Environment.GetEnvironmentVariable("SQLSERVER_PORT") ?? "14330");
-            msg.sIniDataBase = "p010c_" + DateTime.Now.Ticks;
-            DBConnect c = new DBConnect();
-            if (!c.IniConnect(msg)) throw new Exception("stand-in: " + c.sErrMsg);
-            base_db.dbFunction = c;
+            Share("p010c_" + DateTime.Now.Ticks);
             global_Set.sNowOperatorName = "admin";
             biz_Right.os_NowOperatorRights = new os_Right();
         }
-
-        static object Call(object o, string name, params object[] args) { return o.GetType().GetMethod(name, Any).Invoke(o, args); }
-        static T Field<T>(object o, string name) { return (T)o.GetType().GetField(name, Any).GetValue(o); }
 
         static int Lib(string name) { int id = 0; Assert.True(biz_Lib.Add(new o_Lib { 仓库名称 = name }, ref id)); return id; }
         static int Goods(string name) { int id = 0; Assert.True(biz_Goods.Add(new o_Goods { 品名 = name, 单位 = "个", 商家编码 = name }, ref id)); return id; }

@@ -1,5 +1,5 @@
-// Stock.dll: sales delivery, sales orders and POS, through their own code, on a fresh account-set
-// database of the SQL Server stand-in (127.0.0.1,$SQLSERVER_PORT). Not tested: order approval (忙状态控制.TestBusy_票 is built from hidden strings and
+// Stock.dll: sales delivery, sales orders and POS, through their own code, on a fresh account-set database of the
+// SQL Server stand-in. Not tested: order approval (忙状态控制.TestBusy_票 is built from hidden strings and
 // answers "busy"), the delivery window Frm_OutLib_Edit an order's slip opens in (its Load reads hidden column names),
 // the payment dialog (Finance's FrmD_销售_Pay builds its account list from hidden strings): slips are audited as it
 // hands them to 销售出库.Auditing_Trans_销售审核.
@@ -10,22 +10,21 @@ using Frame;
 using Frame.Database;
 using Parameters;
 using Xunit;
+using static Tests.StandIn;
 
 namespace Tests
 {
-    public class StockSalesTests
+    public class StockSalesTests : IDisposable
     {
-        const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
+        // the warehouse limit and the negative-stock rule that tests here set are put back for the other classes
+        readonly int limitLib = global_Set.LimitLibID;
+        readonly bool negativeStock = global_Set.Allow产生负库存;
+        public void Dispose() { global_Set.LimitLibID = limitLib; global_Set.Allow产生负库存 = negativeStock; }
 
         static StockSalesTests()
         {
-            global_Set.isAccessDatabase = false;
-            ConnectMsg msg = new ConnectMsg { sLoginName = "sa", sPassword = "sa", sServerName = "127.0.0.1" };
-            msg.str_实例名或端口号 = "," + (Environment.GetEnvironmentVariable("SQLSERVER_PORT") ?? "14330");
-            msg.sIniDataBase = "p010b_" + DateTime.Now.Ticks;
-            DBConnect c = new DBConnect();
-            if (!c.IniConnect(msg)) throw new Exception("stand-in: " + c.sErrMsg);
-            base_db.dbFunction = c;
+            DBConnect c = Share("p010b_" + DateTime.Now.Ticks);
+            StartPath(typeof(Stock.Frm_OutOrder));   // the order list and POS open through CommandGenerator
             global_Set.sNowOperatorName = "admin";
             biz_Right.os_NowOperatorRights = new os_Right();
             int lib = 0;
@@ -34,8 +33,6 @@ namespace Tests
             c.ExecuteSQL("update tb_Lib set Card_Print = 1");
         }
 
-        static object Call(object o, string name, params object[] args) { return o.GetType().GetMethod(name, Any).Invoke(o, args); }
-        static T Field<T>(object o, string name) { return (T)o.GetType().GetField(name, Any).GetValue(o); }
         static decimal StockOf(int goods) { return biz_NowLib.Query_oByCond(" where 商品ID=" + goods).数量; }
         static int Lines(Form f)
         {
@@ -47,10 +44,8 @@ namespace Tests
         // runs a handler, answering OK to the message boxes and dialogs it opens
         static void Accepting(Action handler)
         {
-            Timer closer = new Timer { Interval = 300 };
-            closer.Tick += (s, a) => { foreach (Form m in Application.OpenForms) if (m.Modal) { m.DialogResult = DialogResult.OK; break; } };
-            closer.Start();
-            try { handler(); } catch (TargetInvocationException) { } finally { closer.Stop(); }
+            try { Ticking(300, () => { foreach (Form m in Application.OpenForms) if (m.Modal) { m.DialogResult = DialogResult.OK; break; } }, handler); }
+            catch (TargetInvocationException) { }
         }
 
         // goods with 10 in stock in the warehouse

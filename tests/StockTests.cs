@@ -1,18 +1,18 @@
 using System;
 using System.Data;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Frame;
 using Frame.Database;
 using Parameters;
 using Xunit;
+using static Tests.StandIn;
 
 namespace Tests
 {
     /// <summary>
     /// The purchase side of Stock.dll (orders, receipts, purchase plan, Excel import of receipt lines) through its windows'
-    /// own code, on a fresh account-set database of the SQL Server stand-in (127.0.0.1,$SQLSERVER_PORT).
+    /// own code, on a fresh account-set database of the SQL Server stand-in.
     /// The receiving and opening-stock audits are not run: Parameters' 采购入库 audit reads its states and SQL through
     /// hidden strings (see README, 010_Stock).
     /// </summary>
@@ -22,14 +22,8 @@ namespace Tests
 
         static StockTests()
         {
-            global_Set.isAccessDatabase = false;
-            ConnectMsg msg = new ConnectMsg();
-            msg.sLoginName = "sa"; msg.sPassword = "sa"; msg.sServerName = "127.0.0.1";
-            msg.str_实例名或端口号 = "," + (Environment.GetEnvironmentVariable("SQLSERVER_PORT") ?? "14330");
-            msg.sIniDataBase = "p010a_" + DateTime.Now.Ticks;
-            DBConnect c = new DBConnect();
-            if (!c.IniConnect(msg)) throw new Exception("stand-in: " + c.sErrMsg);
-            base_db.dbFunction = c;
+            DBConnect c = Share("p010a_" + DateTime.Now.Ticks);
+            StartPath(typeof(Stock.Frm_InOrder));   // the lists open through CommandGenerator
             global_Set.sNowOperatorName = "admin";
             global_Set.MainFormContent = new System.Drawing.Rectangle(0, 0, 1000, 700);
             o_Lib l = new o_Lib(); l.仓库名称 = "主仓库"; biz_Lib.Add(l, ref lib);
@@ -38,9 +32,6 @@ namespace Tests
             o_Supplier s = new o_Supplier(); s.名称 = "甲供应商"; s.采购折扣 = 1;
             biz_Supplier.保存供应商(s, ref supplier);
         }
-
-        static T F<T>(object o, string name) { return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o); }
-        static object Call(object o, string name, params object[] a) { return o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(o, a); }
 
         static o_Goods Goods(string name, decimal price, decimal 预警下限 = 0)
         {
@@ -67,9 +58,9 @@ namespace Tests
             var ed = new Stock.Frm_InOrder_Edit();
             ed._WindowState = "新增";
             ed.Show();
-            ed.GetType().GetField("_oSupplier", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(ed, biz_Supplier.Query_oByID(supplier.ToString()));
-            F<ComboBox>(ed, "cb_仓库").SelectedValue = lib;
-            DataGridView dgv = F<DataGridView>(ed, "dgv_Main");
+            ed.GetType().GetField("_oSupplier", Any).SetValue(ed, biz_Supplier.Query_oByID(supplier.ToString()));
+            Field<ComboBox>(ed, "cb_仓库").SelectedValue = lib;
+            DataGridView dgv = Field<DataGridView>(ed, "dgv_Main");
             Line(dgv, () => ed.Add_一行商品(a, 0), 10);
             Line(dgv, () => ed.Add_一行商品(b, 0), 4);
             Assert.Equal("", Call(ed, "SavePiaoZhangData"));
@@ -80,12 +71,12 @@ namespace Tests
 
             var list = (Form)CommandGenerator.GetCommand("Stock.Frm_InOrder", "Stock.dll");
             Call(list, "refresh_List草稿");
-            Assert.Contains(id, F<ListView>(list, "lstv_草稿").Items.Cast<ListViewItem>().Select(i => ((o_Piao_In_Order)i.Tag).订单票ID));
+            Assert.Contains(id, Field<ListView>(list, "lstv_草稿").Items.Cast<ListViewItem>().Select(i => ((o_Piao_In_Order)i.Tag).订单票ID));
 
             var ed2 = new Stock.Frm_InOrder_Edit();
             ed2._WindowState = "修改"; ed2._PiaoInOrderID = id.ToString();
             ed2.Show();
-            DataGridView d2 = F<DataGridView>(ed2, "dgv_Main");
+            DataGridView d2 = Field<DataGridView>(ed2, "dgv_Main");
             DataGridViewRow first = d2.Rows.Cast<DataGridViewRow>().First(r => Convert.ToString(r.Cells["商品ID"].Value) == a.商品ID.ToString());
             first.Cells["数量"].Value = 12m;
             Assert.Equal("", Call(ed2, "SavePiaoZhangData"));
@@ -106,9 +97,9 @@ namespace Tests
             re._PiaoType = "采购入库"; re._WindowState = "新增"; re._PiaoInID = "";
             re.Show();
             Assert.Equal("无明细", Call(re, "check_ZhangInfo"));
-            re.GetType().GetField("_oSupplier", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(re, biz_Supplier.Query_oByID(supplier.ToString()));
-            F<ComboBox>(re, "cb_仓库").SelectedValue = lib;
-            DataGridView dgv = F<DataGridView>(re, "dgv_Main");
+            re.GetType().GetField("_oSupplier", Any).SetValue(re, biz_Supplier.Query_oByID(supplier.ToString()));
+            Field<ComboBox>(re, "cb_仓库").SelectedValue = lib;
+            DataGridView dgv = Field<DataGridView>(re, "dgv_Main");
             Line(dgv, () => re.Add_一行商品(a, null), 6, 2);
             Line(dgv, () => re.Add_一行商品(b, null), 2, 1);
             Assert.Equal("OK", Call(re, "check_ZhangInfo"));
@@ -122,7 +113,7 @@ namespace Tests
 
             var list = (Form)CommandGenerator.GetCommand("Stock.Frm_InLib", "Stock.dll");
             list.Show();
-            Assert.Contains(p.入库票ID, F<ListView>(list, "lstv_草稿").Items.Cast<ListViewItem>().Select(i => ((o_Piao_In)i.Tag).入库票ID));
+            Assert.Contains(p.入库票ID, Field<ListView>(list, "lstv_草稿").Items.Cast<ListViewItem>().Select(i => ((o_Piao_In)i.Tag).入库票ID));
             list.Close();
         }
 
@@ -134,7 +125,7 @@ namespace Tests
             Assert.Equal("", Parameters.KuCun.库存管理.SaveNowLib(s, Parameters.KuCun.库存管理.Enum是否允许新增库存.允许新增库存, false));
             var plan = (Form)CommandGenerator.GetCommand("Stock.Frm_智能采购计划", "Stock.dll");
             plan.Show();
-            DataGridViewRow row = F<DataGridView>(plan, "dgv_Main").Rows.Cast<DataGridViewRow>().Single(r => Convert.ToInt32(r.Cells["商品ID"].Value) == g.商品ID);
+            DataGridViewRow row = Field<DataGridView>(plan, "dgv_Main").Rows.Cast<DataGridViewRow>().Single(r => Convert.ToInt32(r.Cells["商品ID"].Value) == g.商品ID);
             Assert.Equal(7m, Convert.ToDecimal(row.Cells["ValueColumn1"].Value));
             Assert.Equal(28m, Convert.ToDecimal(row.Cells["ResultColumn"].Value));
             plan.Close();
@@ -149,14 +140,14 @@ namespace Tests
             dt.Columns.Add("条码"); dt.Columns.Add("采购数量"); dt.Columns.Add("采购价格");
             dt.Rows.Add(g.条码, "5", "2.5");
             dt.Rows.Add("no-such-code", "1", "1");
-            imp.GetType().GetField("_dt", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(imp, dt);
-            imp.GetType().GetField("_str_匹配方式s", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(imp, "条码");
+            imp.GetType().GetField("_dt", Any).SetValue(imp, dt);
+            imp.GetType().GetField("_str_匹配方式s", Any).SetValue(imp, "条码");
             Call(imp, "AddData");
-            DataGridView dgv = F<DataGridView>(imp, "dgv_Main");
+            DataGridView dgv = Field<DataGridView>(imp, "dgv_Main");
             Assert.Equal("匹配成功", dgv.Rows[0].Cells["匹配结果"].Value);
             Assert.Equal(g.商品ID, Convert.ToInt32(dgv.Rows[0].Cells["商品ID"].Value));
             Assert.Equal("无匹配", dgv.Rows[1].Cells["匹配结果"].Value);
-            Assert.Equal(1, F<int>(imp, "_int_匹配数"));
+            Assert.Equal(1, Field<int>(imp, "_int_匹配数"));
             imp.Dispose();
         }
     }
