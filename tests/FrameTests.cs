@@ -72,7 +72,7 @@ namespace Tests
         [Fact]
         public void CommandGenerator_OpensWindowByDllAndClassName()
         {
-            global_Set.AppStartPath = Path.GetDirectoryName(typeof(FrmBaseFrame).Assembly.Location) + Path.DirectorySeparatorChar;
+            StandIn.StartPath(typeof(FrmBaseFrame));
             ICommand command = CommandBase.GetCalss("Frame.dll", "Frame.FrmD_帐套管理");
             Assert.IsType<FrmD_帐套管理>(command);
             // The window is built by its own designer part, beside the base frame's controls.

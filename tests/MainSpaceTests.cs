@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using Frame;
@@ -25,10 +24,9 @@ namespace Tests
             string bin = Path.GetDirectoryName(typeof(MainForm).Assembly.Location);
             foreach (string f in new[] { "Right.xml", "Right.xsd" })
                 File.Copy(Path.Combine(bin, f), Path.Combine(Dir, f), true);
-            string port = Environment.GetEnvironmentVariable("SQLSERVER_PORT") ?? "14330";
             File.WriteAllText(Path.Combine(Dir, "MyGlobalData.xml"), "<?xml version=\"1.0\" encoding=\"utf-8\"?><配置文件>"
                 + "<isAccessDatabase>False</isAccessDatabase>"
-                + "<sServerName>127.0.0.1</sServerName><str_实例名或端口号>," + port + "</str_实例名或端口号>"
+                + "<sServerName>127.0.0.1</sServerName><str_实例名或端口号>," + StandIn.Port + "</str_实例名或端口号>"
                 + "<sLoginName>sa</sLoginName><sPassword>sa</sPassword><sIniDataBase>mstest_" + Path.GetFileName(Dir) + "</sIniDataBase>"
                 + "<_xml_RightFile>Right.xml</_xml_RightFile></配置文件>");
             Assert.Equal("", Program.Do_加载配置并连接数据库(Dir));
@@ -40,13 +38,10 @@ namespace Tests
             global_Set.willThrowSqlError = true;
         }
 
-        static T Field<T>(object o, string name) =>
-            (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
-
         static MainForm OpenMainWindow()
         {
             MainForm f = new MainForm { FrmReg = new Frm_UseReg() };
-            f.GetType().GetField("_is_提示退出", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(f, false);
+            f.GetType().GetField("_is_提示退出", StandIn.Any).SetValue(f, false);
             f.Show();
             Application.DoEvents();
             return f;
@@ -65,9 +60,9 @@ namespace Tests
 
             using (MainForm f = OpenMainWindow())
             {
-                Assert.Contains("admin", Field<LabelItem>(f, "labelItem_操作员").Text);
+                Assert.Contains("admin", StandIn.Field<LabelItem>(f, "labelItem_操作员").Text);
                 Assert.Contains(f.MdiChildren, c => c is Frm_AllButtons && c.Visible);
-                Assert.NotNull(Field<TabStrip>(f, "tabStrip_Nav").Tabs["档口主页"]);
+                Assert.NotNull(StandIn.Field<TabStrip>(f, "tabStrip_Nav").Tabs["档口主页"]);
                 f.Close();
             }
         }

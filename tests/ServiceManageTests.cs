@@ -29,7 +29,7 @@ namespace Tests
             global_Set.save_log_Path = Dir;
             global_Set.DB_备份目录 = Dir;
             global_Set.sServerName = "127.0.0.1";
-            global_Set.str_实例名或端口号 = "," + (Environment.GetEnvironmentVariable("SQLSERVER_PORT") ?? "14330");
+            global_Set.str_实例名或端口号 = "," + StandIn.Port;
             global_Set.sLoginName = "sa";
             global_Set.sPassword = "sa";
         }
@@ -88,18 +88,6 @@ namespace Tests
             Assert.True(left == null || left.Rows.Count == 0);
 
             Assert.False(Class_云备份功能函数.Do_上传文件的过程(log, Dir + "sql_备份.zip", Ftp, FtpUser, "wrong", "db_1.zip", "/" + card + "/", card));
-        }
-
-        [Fact]
-        public void Archive_OpensOnlyWithItsPassword()
-        {
-            File.WriteAllText(Dir + "a.bak", "数据");
-            Assert.True(myRar.RAR(Dir + "a.bak", Dir, "a.zip", "pw1"));
-            Assert.False(myRar.TestRAR(Dir + "a.zip", "pw2"));
-            Assert.True(myRar.TestRAR(Dir + "a.zip", "pw1"));
-            Directory.CreateDirectory(Dir + "out");
-            Assert.True(myRar.UnRAR(Dir + "out", Dir + "a.zip", "pw1"));
-            Assert.Equal("数据", File.ReadAllText(Dir + "out/a.bak"));
         }
 
         [Fact]

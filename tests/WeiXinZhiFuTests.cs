@@ -4,11 +4,11 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
-using System.Reflection;
 using System.Windows.Forms;
 using WeiXinZhiFu;
 using WxZhiFu;
 using Xunit;
+using static Tests.StandIn;
 
 namespace Tests
 {
@@ -52,25 +52,18 @@ namespace Tests
             Frm_Main._SUBMCHID = "1900000110";
         }
 
-        static T Field<T>(object form, string name) =>
-            (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-
         /// <summary>Clicks a window's button; returns the text of the message box it showed (closed at once), or null.</summary>
         static string Click(Form form, string button)
         {
             string shown = null;
-            var timer = new Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
+            Ticking(100, () =>
             {
-                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToList())
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => BoxText(f) != null).ToList())
                 {
-                    shown = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(box) ?? box.Text;
+                    shown = BoxText(box);
                     box.Close();
                 }
-            };
-            timer.Start();
-            try { Field<Button>(form, button).PerformClick(); }
-            finally { timer.Dispose(); }
+            }, () => Field<Button>(form, button).PerformClick());
             return shown;
         }
 
