@@ -99,9 +99,14 @@ namespace Tests
             StartPath(typeof(Query.FrmQ_NowLib));
             ICommand cmd = CommandGenerator.GetCommand("Query." + cls, "Query.dll");
             Assert.True(cmd != null, global_Set.AppStartPath + " " + Activator.CreateInstance(typeof(Query.FrmQ_NowLib).Assembly.GetType("Query." + cls)));
-            cmd.Execute(null, new ControlParameters());
-            for (int i = 0; i < 20; i++)
-                Application.DoEvents();
+            global_Set.willThrowSqlError = false;   // as Program.Main runs: a refused query leaves its grid empty
+            try
+            {
+                cmd.Execute(null, new ControlParameters());
+                for (int i = 0; i < 20; i++)
+                    Application.DoEvents();
+            }
+            finally { global_Set.willThrowSqlError = true; }
             return (Form)cmd;
         }
 

@@ -70,6 +70,18 @@ namespace Tests
         }
 
         [Fact]
+        public void UpdateThroughAView_WritesTheViewsTable()
+        {
+            // 顾客 is a view over tb_Customer that shows 顾客名称 as 顾客姓名, as SQL Server updates through it
+            int rows = 0;
+            Assert.True(db.ExecuteSQL_GetRowCount("update 顾客 set 顾客姓名 = N'李四', 积分 = 积分 + 5 where 顾客ID = 1", ref rows), db.sErrMsg);
+            Assert.Equal(1, rows);
+            DataRow r = db.GetDataSet("select 顾客名称, 积分 from tb_Customer where 顾客ID = 1").Tables[0].Rows[0];
+            Assert.Equal("李四", r["顾客名称"]);
+            Assert.Equal(5m, r["积分"]);
+        }
+
+        [Fact]
         public void RolledBackTransaction_LeavesNoRows()
         {
             int before = db.GetIntValue("select count(*) from Operatorinfo");

@@ -97,7 +97,7 @@ namespace Parameters
             // row have already been written.
             if (ds == null) return;
 
-            str = "UPDATE [费用记录] SET [余额] = [余额] + "
+            str = "UPDATE [流水表] SET [余额] = [余额] + "
                         + ((o_FinanceRecord)oFinanceRecord).金额.ToString()
                         + " WHERE [日期] > '"
                         + ((o_FinanceRecord)oFinanceRecord).日期.ToString("yyyy-MM-dd")
@@ -136,7 +136,7 @@ namespace Parameters
 
             // Rows after the voided one lose its amount. That means later days, or the same day
             // with a higher 费用记录ID, for the same asset only.
-            str = "UPDATE [费用记录] SET ";
+            str = "UPDATE [流水表] SET ";
             str += "[余额] = [余额] - " + ((o_FinanceRecord)oKillRecord).金额.ToString();
             str += " WHERE ([日期] > '" + str作废日期 + "'";
             str += " OR ([日期] = '" + str作废日期 + "'";

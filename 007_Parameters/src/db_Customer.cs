@@ -968,7 +968,7 @@ namespace Parameters
             string sql="";
 
             
-            sql = @"update tb_Customer set 顾客类型ID=@ID_顾客类型  where 顾客ID in (@CustomerIDs) ";
+            sql = @"update 顾客 set 顾客类型ID=@ID_顾客类型  where 顾客ID in (@CustomerIDs) ";
 
             sql = sql.Replace("@CustomerIDs", CustomerIDs);
             sql = sql.Replace("@ID_顾客类型", ID_顾客类型.ToString());
@@ -1002,7 +1002,7 @@ namespace Parameters
         {
             string sql = "";
 
-            sql = "update tb_Customer set 是否默认顾客=0 where 顾客ID !=" + oc.是否默认顾客.ToString();
+            sql = "update 顾客 set 是否默认顾客=0 where 顾客ID !=" + oc.是否默认顾客.ToString();
 
             string sql2 = "update tb_Customer set 是否默认顾客=" + oc.是否默认顾客 + " where 顾客ID =" + oc.顾客ID.ToString();
 
@@ -1018,7 +1018,7 @@ namespace Parameters
         {
             string sql = "";
 
-            sql = "update tb_Customer set 积分=积分+@积分, 累计消费金额=累计消费金额+@金额, 累计积分=累计积分+@积分 where 顾客ID=@顾客ID";
+            sql = "update 顾客 set 积分=积分+@积分, 累计消费金额=累计消费金额+@金额, 累计积分=累计积分+@积分 where 顾客ID=@顾客ID";
 
             sql = sql.Replace("@积分", str_积分);
             sql = sql.Replace("@顾客ID", str_顾客ID);
@@ -1034,7 +1034,7 @@ namespace Parameters
         /// </summary>
         public bool Update_顾客(string cond_修改赋值, string str_顾客ID)
         {
-            string sql = "update tb_Customer set " + cond_修改赋值 + " where 顾客ID=" + str_顾客ID + "";
+            string sql = "update 顾客 set " + cond_修改赋值 + " where 顾客ID=" + str_顾客ID + "";
             return dbFunction.ExecuteSQL(sql);
         }//end update方法
 
@@ -1048,7 +1048,7 @@ namespace Parameters
         {
             string sql = "";
 
-            sql = @"update tb_Customer set 默认付款方式ID=" + str_付付方式ID ;
+            sql = @"update 顾客 set 默认付款方式ID=" + str_付付方式ID ;
             sql += " where 顾客ID in (" + ids + ")";
 
             return dbFunction.ExecuteSQL(sql);
@@ -1064,7 +1064,7 @@ namespace Parameters
         {
             string sql = "";
 
-            sql = @"update tb_Customer set 默认业务员ID=" + str_付付方式ID;
+            sql = @"update 顾客 set 默认业务员ID=" + str_付付方式ID;
             sql += " where 顾客ID in (" + ids + ")";
 
             return dbFunction.ExecuteSQL(sql);

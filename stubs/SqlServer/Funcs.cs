@@ -36,6 +36,9 @@ static class Funcs
 
     static bool Null(object v) => v == null || v is DBNull;
 
+    // rows written through a view by its INSTEAD OF trigger (Server.ViewTriggers) in the running statement
+    [ThreadStatic] public static long ViewRows;
+
     public static void Register(SqliteConnection c)
     {
         c.CreateFunction("getdate", () => Dt(DateTime.Now), false);
@@ -50,6 +53,7 @@ static class Funcs
         c.CreateFunction("datediff", (string u, object a, object b) => Null(a) || Null(b) ? null : (object)Diff(u, Date(a, "DATEDIFF"), Date(b, "DATEDIFF")), true);
         c.CreateFunction("tsql_dt", (object v) => v is string s && TryDate(s, out var d) ? Dt(d) : v, true);
         c.CreateFunction("tsql_bit", (object v) => Bit(v), true);
+        c.CreateFunction("tsql_row", () => ++ViewRows, false);
         c.CreateFunction("like", (string p, object v) => Like(p, v, null), true);
         c.CreateFunction("like", (string p, object v, string e) => Like(p, v, e), true);
         c.CreateFunction("tsql_convert", (object[] a) => Convert3((string)a[0], a[1], a.Length > 2 && !Null(a[2]) ? Convert.ToInt32(a[2]) : -1), true);

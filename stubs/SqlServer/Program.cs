@@ -79,7 +79,7 @@ sealed class Server
         Exec(c, "BEGIN");
         foreach (var s in list.Where(s => s.Kind == "sql"))
         {
-            try { Exec(c, s.Text); foreach (var t in s.Tables) Triggers(c, t); }
+            try { Exec(c, s.Text); foreach (var t in s.Tables) Triggers(c, t); foreach (var v in s.Views) ViewTriggers(c, v); }
             catch (Exception e) { Console.Error.WriteLine($"schema of {db}: {e.Message}\n  in: {s.Text}"); }
         }
         Exec(c, "COMMIT");
@@ -118,6 +118,48 @@ sealed class Server
         Exec(c, $"CREATE TRIGGER IF NOT EXISTS {Q(table + "$upd")} AFTER UPDATE OF {string.Join(",", cols.Select(x => Q(x.Item1)))} ON {Q(table)} WHEN {when} {body}");
     }
 
+    // UPDATE through a view over one table, as SQL Server takes it: an INSTEAD OF trigger writes each changed view
+    // column to the table column it shows, in the row found by the table's key, and counts the row (Funcs.ViewRows);
+    // a column the view works out, or a computed column of the table, can't be written.
+    public static void ViewTriggers(SqliteConnection c, string view)
+    {
+        string Q(string n) => "\"" + n.Replace("\"", "\"\"") + "\"";
+        var cols = new List<(string V, string B)>();
+        string table = null;
+        if (raw.sqlite3_prepare_v2(c.Handle, $"SELECT * FROM {Q(view)}", out sqlite3_stmt st, out string _) != raw.SQLITE_OK) return;
+        using (st)
+            for (int i = 0; i < raw.sqlite3_column_count(st); i++)
+            {
+                string t = raw.sqlite3_column_table_name(st, i).utf8_to_string();
+                if (t != null && table != null && !t.Equals(table, StringComparison.OrdinalIgnoreCase)) return;
+                table ??= t;
+                cols.Add((raw.sqlite3_column_name(st, i).utf8_to_string(), raw.sqlite3_column_origin_name(st, i).utf8_to_string()));
+            }
+        if (table == null) return;
+        var keys = new List<string>();
+        var computed = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+        using (var cmd = c.CreateCommand())
+        {
+            cmd.CommandText = "select name, pk, hidden from pragma_table_xinfo(@t)";
+            cmd.Parameters.AddWithValue("@t", table);
+            using var r = cmd.ExecuteReader();
+            while (r.Read()) { if (r.GetInt64(1) > 0) keys.Add(r.GetString(0)); if (r.GetInt64(2) > 0) computed.Add(r.GetString(0)); }
+        }
+        var rw = cols.Where(x => x.B != null && !computed.Contains(x.B)).ToList();
+        var ro = cols.Where(x => !rw.Contains(x)).Select(x => Q(x.V)).ToList();
+        string View(string b) => rw.First(x => x.B.Equals(b, StringComparison.OrdinalIgnoreCase)).V;
+        string key = keys.Count > 0 && keys.All(k => rw.Exists(x => x.B.Equals(k, StringComparison.OrdinalIgnoreCase)))
+            ? string.Join(" AND ", keys.Select(k => $"{Q(k)} = OLD.{Q(View(k))}"))
+            : string.Join(" AND ", rw.Select(x => $"{Q(x.B)} IS OLD.{Q(x.V)}"));
+        string set = string.Join(", ", rw.GroupBy(x => x.B, StringComparer.OrdinalIgnoreCase).Select(g => $"{Q(g.Key)} = CASE "
+            + string.Concat(g.Select(x => $"WHEN NEW.{Q(x.V)} IS NOT OLD.{Q(x.V)} COLLATE BINARY THEN NEW.{Q(x.V)} ")) + $"ELSE {Q(g.Key)} END"));
+        if (rw.Count > 0)
+            Exec(c, $"CREATE TRIGGER IF NOT EXISTS {Q(view + "$upd")} INSTEAD OF UPDATE ON {Q(view)} BEGIN UPDATE {Q(table)} SET {set} WHERE {key}; SELECT tsql_row(); END");
+        if (ro.Count > 0)
+            Exec(c, $"CREATE TRIGGER IF NOT EXISTS {Q(view + "$ro")} INSTEAD OF UPDATE OF {string.Join(", ", ro)} ON {Q(view)} BEGIN SELECT RAISE(ABORT, "
+                + $"'Update or insert of view or function ''{view.Replace("'", "''")}'' failed because it contains a derived or constant field.'); END");
+    }
+
     // Column kinds by name over all tables of a database, for the rewrites that depend on them.
     public Dictionary<string, char> Kinds(SqliteConnection c, string db)
     {
@@ -136,7 +178,7 @@ sealed class Server
             try
             {
                 using var cmd = c.CreateCommand();
-                cmd.CommandText = "select name, lower(type) from pragma_table_info(@t)";
+                cmd.CommandText = "select name, lower(type) from pragma_table_xinfo(@t)";
                 cmd.Parameters.AddWithValue("@t", name);
                 using var r = cmd.ExecuteReader();
                 while (r.Read())
@@ -353,7 +395,7 @@ sealed class Session
         w.Info(number, e.Message, 16, Host);
         w.Done(done, Tok.Error, 0, 0);
     }
-    static int Number(string m) => m.Contains("UNIQUE constraint") ? 2627 : m.Contains("no such table") ? 208 : m.Contains("no such column") ? 207 : m.Contains("syntax error") ? 102 : 50000;
+    static int Number(string m) => m.Contains("UNIQUE constraint") ? 2627 : m.Contains("no such table") ? 208 : m.Contains("no such column") ? 207 : m.Contains("syntax error") ? 102 : m.Contains("no such function") ? 195 : 50000;
 
     void Run(Stmt s, Dictionary<string, object> prms, Tok w, byte done, bool more)
     {
@@ -417,6 +459,7 @@ sealed class Session
             text = tail;
         }
         foreach (var t in s.Tables) Server.Triggers(con, t);
+        foreach (var v in s.Views) Server.ViewTriggers(con, v);
         if (s.Ddl) srv.Forget(db);
     }
 
@@ -446,6 +489,7 @@ sealed class Session
         int ncol = raw.sqlite3_column_count(st);
         var rows = new List<object[]>();
         int rc;
+        Funcs.ViewRows = 0;
         while ((rc = raw.sqlite3_step(st)) == raw.SQLITE_ROW)
         {
             var row = new object[ncol];
@@ -466,7 +510,7 @@ sealed class Session
         {
             bool dml = s.Verb is "insert" or "update" or "delete";
             int cmd = s.Verb switch { "insert" => 0xC3, "delete" => 0xC4, "update" => 0xC5, _ => 0 };
-            w.Done(done, M | (dml && !nocount ? Tok.Count : 0), cmd, dml ? raw.sqlite3_changes(con.Handle) : 0);
+            w.Done(done, M | (dml && !nocount ? Tok.Count : 0), cmd, dml ? raw.sqlite3_changes(con.Handle) + (int)Funcs.ViewRows : 0);
             return;
         }
         var cols = new List<Col>();

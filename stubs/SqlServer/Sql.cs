@@ -28,6 +28,7 @@ sealed class Stmt
     public bool On;               // SET NOCOUNT ON
     public List<string> Args = new();     // EXEC arguments: 'literal', @variable or number
     public List<string> Tables = new();   // tables made by CREATE TABLE (their datetime/bit columns get triggers)
+    public List<string> Views = new();    // views over one table made by CREATE VIEW (they take UPDATE)
     public bool Ddl, SysDb, SysProc, SysFiles;
 }
 
@@ -223,8 +224,19 @@ static class Sql
                 if ((i == set + 1 || l[i - 1].Op(",")) && l[i].K is K.W or K.Q && l[i + 1].Op(".") && l[i + 3].Op("=")) { l[i + 2].Sp = l[i].Sp; l.RemoveRange(i, 2); }
         }
         Fix(l, s);
+        if (s.Verb == "create" && w1 == "view" && OneTable(l)) s.Views.Add(l[2].Name);
         s.Text = Print(l);
         return s;
+    }
+
+    // CREATE VIEW v AS SELECT ... FROM one table [WHERE ...], without DISTINCT, GROUP BY or UNION: SQL Server
+    // updates its table through it
+    static bool OneTable(List<T> l)
+    {
+        int f = l.FindIndex(t => t.Is("from")), w = l.FindIndex(t => t.Is("where"));
+        if (f < 0 || l.Count(t => t.Is("select")) != 1 || l.Exists(t => t.Is("distinct") || t.Is("group") || t.Is("union") || t.Is("except") || t.Is("intersect"))) return false;
+        var from = l.GetRange(f + 1, (w < 0 ? l.Count : w) - f - 1);
+        return from.Count is > 0 and <= 3 && !from.Exists(t => t.Kids != null || t.Op(",") || t.Is("join"));
     }
 
     static readonly HashSet<string> CharTypes = new() { "nvarchar", "varchar", "nchar", "char", "text", "ntext", "sysname" };
@@ -239,6 +251,14 @@ static class Sql
         l.RemoveRange(g + 1, l.Count - g - 1);
         var items = Commas(l[g].Kids);
         string ident = null;
+        // a computed column "name AS (column)" has that column's type, as on SQL Server
+        var types = new Dictionary<string, List<T>>(StringComparer.OrdinalIgnoreCase);
+        foreach (var it in items)
+            if (it.Count > 1 && it[0].K is K.W or K.Q && it[1].K is K.W or K.Q && !it[1].Is("as"))
+                types.TryAdd(it[0].Name, it.GetRange(1, it.Count > 2 && it[2].Kids != null ? 2 : 1));
+        foreach (var it in items)
+            if (it.Count == 3 && it[1].Is("as") && it[2].Kids is { Count: 1 } e && e[0].K is K.W or K.Q && types.TryGetValue(e[0].Name, out var ty))
+                it.InsertRange(1, ty.Select(t => new T(t.K, t.X, t.Sp) { Kids = t.Kids == null ? null : new(t.Kids) }));
         foreach (var it in items)
         {
             Strip(it);
@@ -301,8 +321,26 @@ static class Sql
         Top(l);
         Alias(l);
         Concat(l);
+        Amp(l);
         Literals(l);
     }
+
+    // & between two strings: SQL Server refuses it (SQLite would take both as numbers and answer 0)
+    static void Amp(List<T> l)
+    {
+        for (int i = 1; i + 1 < l.Count; i++)
+            if (l[i].Op("&") && Operand(l, i - 1, -1) is var a && Operand(l, i + 1, 1) is var b && IsText(a) && IsText(b))
+                throw new SqlErr(402, $"The data types {TypeName(a)} and {TypeName(b)} are incompatible in the '&' operator.");
+    }
+    static List<T> Operand(List<T> l, int j, int dir)
+    {
+        int a = dir < 0 && l[j].Kids != null && j > 0 && l[j - 1].K == K.W && !IsBound(l[j - 1]) ? j - 1
+            : dir < 0 && j >= 2 && l[j - 1].Op(".") ? j - 2 : j;
+        int e = dir > 0 && l[j].K == K.W && j + 1 < l.Count && l[j + 1].Kids != null ? j + 1
+            : dir > 0 && j + 2 < l.Count && l[j + 1].Op(".") ? j + 2 : j;
+        return l.GetRange(a, e - a + 1);
+    }
+    static string TypeName(List<T> o) => o.Count == 1 && o[0].K == K.S ? "varchar" : "nvarchar";
 
     // dbo. and database prefixes, sys.databases, ISNULL, @@IDENTITY
     static void Names(List<T> l)
