@@ -101,8 +101,8 @@ namespace Common
         public static DataTable Get_所有供应商()
         {
             db_Supplier hecom = new db_Supplier();
-            // This returns IDs only; the balances to compare are read separately by the caller.
-            DataSet ds_供应商 = (DataSet)hecom.SelectByCond("Select ID from db_Supplier");
+            // Every supplier row: the caller reads its ID and balances.
+            DataSet ds_供应商 = (DataSet)hecom.SelectByCond("1=1");
             if (ds_供应商 == null)
             {
                 return null;
@@ -190,7 +190,7 @@ namespace Common
         public static DataTable Get_全部顾客()
         {
             db_Customer hecom = new db_Customer();
-            DataSet ds_供应商 = (DataSet)hecom.SelectByCond("Select ID from db_Customer");
+            DataSet ds_供应商 = (DataSet)hecom.SelectByCond("1=1");
             if (ds_供应商 == null)
             {
                 return null;
