@@ -67,21 +67,6 @@ namespace Tests
             }
         }
 
-        /// <summary>Runs act; message boxes are recorded and answered OK.</summary>
-        static System.Collections.Generic.List<string> Answering(Action act)
-        {
-            var shown = new System.Collections.Generic.List<string>();
-            StandIn.Ticking(100, () =>
-            {
-                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => StandIn.BoxText(f) != null).ToList())
-                {
-                    shown.Add(StandIn.BoxText(box));
-                    box.DialogResult = DialogResult.OK;
-                }
-            }, act);
-            return shown;
-        }
-
         static void LogInNew(string name)
         {
             Assert.True(Parameters.biz_Operator.Add(new Parameters.o_Operator { 姓名 = name, 输入码 = name, 密码 = SymmetryCrypt.MD5_Encrypt("111"), 是否停用 = "0" }));
@@ -103,9 +88,9 @@ namespace Tests
                     StandIn.Field<Control>(f, "txt_New2").Text = new2;
                     StandIn.Field<Button>(f, "btn_Ok").PerformClick();
                 };
-                Assert.Contains("旧密码错误！", Answering(() => ok("000", "222", "222")));
-                Assert.Contains("密码不一致！", Answering(() => ok("111", "222", "333")));
-                Assert.Contains("修改密码成功！", Answering(() => ok("111", "222", "222")));
+                Assert.Contains("旧密码错误！", StandIn.Answering(() => ok("000", "222", "222")));
+                Assert.Contains("密码不一致！", StandIn.Answering(() => ok("111", "222", "333")));
+                Assert.Contains("修改密码成功！", StandIn.Answering(() => ok("111", "222", "222")));
             }
             Assert.Equal("密码错误", Frm_Login.Do_登录(name, "111"));
             Assert.Equal("", Frm_Login.Do_登录(name, "222"));
@@ -119,7 +104,7 @@ namespace Tests
             {
                 f.Show();
                 StandIn.Field<Control>(f, "txt_Old").Text = "000";
-                Assert.Contains("您输入的密码不正确,请重试!", Answering(() => StandIn.Field<ButtonX>(f, "btn_解除锁定").PerformClick()));
+                Assert.Contains("您输入的密码不正确,请重试!", StandIn.Answering(() => StandIn.Field<ButtonX>(f, "btn_解除锁定").PerformClick()));
                 f.Close();
                 Assert.True(f.Visible);
                 StandIn.Field<Control>(f, "txt_Old").Text = "111";

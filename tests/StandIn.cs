@@ -2,7 +2,9 @@
 // 127.0.0.1,$SQLSERVER_PORT, each database made from Data/DefaultData.sql), the program's folder, the windows' fields
 // and methods by name, and a timer that answers the modal windows a handler opens.
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Frame;
@@ -53,6 +55,21 @@ namespace Tests
                 t.Start();
                 run();
             }
+        }
+
+        /// <summary>Runs <paramref name="run"/>; the message boxes it shows are recorded and answered OK.</summary>
+        public static List<string> Answering(Action run)
+        {
+            var shown = new List<string>();
+            Ticking(100, () =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => BoxText(f) != null).ToList())
+                {
+                    shown.Add(BoxText(box));
+                    box.DialogResult = DialogResult.OK;
+                }
+            }, run);
+            return shown;
         }
 
         /// <summary>The text of a message box (Mono's message box window keeps it in msgbox_text), null for other windows.</summary>

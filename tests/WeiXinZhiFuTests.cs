@@ -53,19 +53,8 @@ namespace Tests
         }
 
         /// <summary>Clicks a window's button; returns the text of the message box it showed (closed at once), or null.</summary>
-        static string Click(Form form, string button)
-        {
-            string shown = null;
-            Ticking(100, () =>
-            {
-                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => BoxText(f) != null).ToList())
-                {
-                    shown = BoxText(box);
-                    box.Close();
-                }
-            }, () => Field<Button>(form, button).PerformClick());
-            return shown;
-        }
+        static string Click(Form form, string button) =>
+            Answering(() => Field<Button>(form, button).PerformClick()).LastOrDefault();
 
         Frm_微信支付 PayWindow(string amount)
         {
