@@ -173,7 +173,13 @@ namespace Tests
             Call(list, "refresh_List已审核");
             foreach (ListViewItem it in Field<ListView>(list, "lstv_已审核").Items) it.Checked = it.Tag.ToString() == id.ToString();
             global_Set.LimitLibID = biz_Lib.QueryAll().objs[0].仓库ID;
-            Accepting(() => Call(list, "btn_新入库票_Click", null, EventArgs.Empty));
+            // the slip's window loads when the X server maps it, and its Load stops (see above): messages are pumped
+            // until it has, so that it stops in this test and not in a later test's message box
+            bool loaded = false;
+            System.Threading.ThreadExceptionEventHandler stopped = (s, ex) => loaded = true;
+            Application.ThreadException += stopped;
+            Accepting(() => { Call(list, "btn_新入库票_Click", null, EventArgs.Empty); for (int i = 0; i < 100 && !loaded; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); } });
+            Application.ThreadException -= stopped;
             o_Piao_Out slip = biz_Piao_Out.Query_oByCond("订单票ID=" + id);
             Assert.Equal(2, biz_Zhang_Out.Query_osByCond("销售票ID=" + slip.销售票ID).objs.Length);
             Assert.Equal(5m * 6 + 1m * 4, slip.销售金额);
