@@ -175,7 +175,7 @@ namespace Stock
         }
 
         /// <summary>Opens the cash drawer on the receipt printer's port (ESC p): a machine without the device only logs it.</summary>
-        private static void 打开钱箱()
+        internal static void 打开钱箱()
         {
             try
             {

@@ -134,23 +134,8 @@ namespace Stock
             Frame.PoleDisplayer.Display(text, Frame.PoleDisplayType.总计, Frame.global_Set.sCustomerDisplayPort ?? "", Frame.global_Set.sCustomerDisplayPortBit ?? "");
         }
 
-        /// <summary>Opens the cash drawer on the receipt printer's port (ESC p): a machine without the device only logs it.</summary>
-        private static void 打开钱箱()
-        {
-            try
-            {
-                Frame.LPTControl lpt = new Frame.LPTControl();
-                if (lpt.Open(string.IsNullOrEmpty(Frame.global_Set.sMoneyBoxPort) ? "LPT1" : Frame.global_Set.sMoneyBoxPort))
-                {
-                    lpt.Write(new byte[] { 27, 112, 0, 60, 255 });
-                    lpt.Close();
-                }
-            }
-            catch (Exception e)
-            {
-                Frame.SaveLog.Write_App("钱箱: " + e.Message);
-            }
-        }
+        /// <summary>Opens the cash drawer, as the POS window does.</summary>
+        private static void 打开钱箱() { Frm_LibPOS.打开钱箱(); }
 
         /// <summary>Clears the window for the next slip (after the slip was put on hold for the given reason).</summary>
         private void Do_ClearScreen(string 原因)
